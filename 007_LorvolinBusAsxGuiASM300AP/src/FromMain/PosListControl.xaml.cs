@@ -1,0 +1,192 @@
+using System;
+using System.Collections.Generic;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Documents;
+using System.Windows.Forms;
+using Lorvolin.Bus.Asx.Gui.ASMWpfLibrary.EventListControl;
+using Lorvolin.Bus.Asx.Gui.ASMWpfLibrary.SearchConditionControl;
+using Lorvolin.Bus.Asx.Gui.ASMWpfLibrary;
+using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.ImageAreaUC2;
+using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
+using Lorvolin.Bus.Asx.FW.POSTransaction;
+using Lorvolin.Bus.Asx.FW.Common;
+using Lorvolin.Bus.Asx.FW.ASMDiagnostics;
+using Lorvolin.Bus.Asx.FW.DateLib;
+using Logicasx = Lorvolin.Bus.Asx.Logic.OperationLogic.FromMain;
+
+namespace Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain
+{
+	/// <summary>
+    /// PosListControl.xaml の相互作用ロジック
+	/// </summary>
+    public partial class PosListControl : System.Windows.Controls.UserControl, IDisposable
+	{
+		#region 定数
+
+		private const string COMMAND_TYPE_LIVE = "NW";
+		private const string COMMANDNAME_PLAY = "Play";
+		private const string COMMAND_TYPE_STATUS = "Status";
+		private const string COMMAND_TYPE_EQUIPMENTINFO = "EquipmentInfo";
+		private const string COMMAND_TYPE_CAMERAINFO = "CameraInfo";
+
+		private const string CATEGORY_TYPE_PLAY = "play";
+
+		private const string TYPE_CONNECTION_TIMEOUT = "ConnectionTimeout";
+		private const string TYPE_COMMAND_TIMEOUT = "CommandTimeout";
+
+
+		/// <summary>
+		/// Pack URI to the component's resource folder; the trailing slash lets a file name plus
+		/// BMP or PNG be appended directly.
+		/// </summary>
+		private const string RESOURCE_ICON_PASS = "/asm300ope;component/Resources/";
+		private const string BMP = ".bmp";
+		private const string PNG = ".png";
+		/// <summary>
+		/// These three codes pick which dialog is opened and must stay distinct from each other.
+		/// </summary>
+		private const int PRINT_DIALOG = 1;	// 印刷ダイアログ
+		private const int FILE_OUTPUT_DIALOG = 2;	// ファイル出力ダイアログ
+		private const int TEXT_DIALOG = 3;	// テキスト入力ダイアログ
+
+        private const string POS_OPERATIONG_LOG = "POS Server";
+
+        //--------------------------------
+        //画面整理対応 POS検索タブ関連定数　Start
+        //--------------------------------
+        private const int MAX_SEARCH_CONDITION = 50;  //保存できる検索条件
+        private const int MAX_LOG_CONTENTS = 100;     //POS情報に表示するログ件数
+        /// <summary>
+        /// Capping at 99 keeps the count to two digits when it is shown as text.
+        /// </summary>
+        private const int MAX_SEARCH_PAGE = 99;       //検索イベント表示件数(Stringで出力するため99件)
+        //--------------------------------
+        //画面整理対応 POS検索タブ関連定数　END
+        //--------------------------------
+
+
+        #endregion 定数
+
+        #region Fields
+
+        //-->Expand for 768*432 function in Jun 1th 2013
+        /// <summary>
+        /// 1080P版　ImageSizeEx=1　800P版 ImageSizeEx=720/1080
+        /// Average Image Size 15:9
+        //画像エリアの最大の大きさ(LMWindows等を表示している場合の大きさ）
+        /// </summary>
+        private double _maxHeight = LiveMonitorIP.FromMain.ImageAreaUC2.ImageAreaUC.ImageSizeEx == 1 ? 806 : 717;
+
+        //<--Expand for 768*432 function in Jun 1th 2013
+
+        /// <summary>
+        /// ダウンロードフォーム
+        /// </summary>
+        private DownloadForm _dlForm = null;
+        private bool _isDownlodFormOpen = false;
+
+        private int _prevSelectedIndex = 0;
+
+        private List<SearchConditionComboBoxItem> _searchConditionComboBoxItemList = null;
+
+        /// <summary>
+        /// 画像エリアUC
+        /// </summary>
+        private ImageAreaUC2 _uc2 = null;
+
+        private ContextMenuStrip _cmnImageArea = null;
+        private ToolStripMenuItem _cmnElZoom = null;
+        private ToolStripMenuItem _cmnElZoom1 = null;
+        private ToolStripMenuItem _cmnElZoom2 = null;
+        private ToolStripMenuItem _cmnElZoom4 = null;
+        private ToolStripMenuItem _cmnElZoom8 = null;
+
+        private System.Windows.Controls.MenuItem _cmnVolumeUp = null;
+        private System.Windows.Controls.MenuItem _cmnVolumeNormal = null;
+        private System.Windows.Controls.MenuItem _cmnVolumeDown = null;
+
+        /// <summary>
+        /// 画像エリア情報
+        /// </summary>
+        private ImageInfo _areaInfo = null;
+
+        private SystemSettingModel _systemModel = null;
+
+        private Point _startPos;
+
+        /// <summary>
+        /// POS情報
+        /// </summary>
+        private EquipmentModel _posInfo;
+
+        private Logic.Equipments.POS.SqlPOSInfo _sqlPos;
+
+        private delegate void DelegatePlayStarted();
+        private DelegatePlayStarted PlayStarted;
+
+        private bool _playStartFlg = false;
+        private bool _recordNotFoundErrFlg = false;
+
+        private AsDateTime _lastCommandDateTime;
+
+        private AsDateTime _endDateTime;
+
+        private EventListControl.EventListData _selectSearchResultItem = null;
+        private bool _noteSavedSuccessFlag;
+
+        /// <summary>
+        /// Volatile makes a write on one thread visible to reads on others without a lock, but a
+        /// check followed by a set is still not atomic.
+        /// </summary>
+        private volatile bool _isProcessing;
+        private bool _internalSortFlg = false;
+        private bool _notesSort = false;
+        private bool _startTimeSort = false;
+        private bool _endTimeSort = false;
+
+        /// <summary>
+        /// Pages are numbered from 1, not 0.
+        /// </summary>
+        private int _currentSearchPage = 1;
+
+
+        #endregion Fields
+
+		#region	Properties
+
+        /// <summary>
+        /// Forwards straight to _uc2, which starts out null, so it must be assigned before this or
+        /// ShareMemMutex is read or set.
+        /// </summary>
+        public Common.SharedMemoryName ShareMemName
+        {
+            get { return _uc2.ShareMemName; }
+            set { _uc2.ShareMemName = value; }
+        }
+
+        /// <summary>
+        /// Same precondition as ShareMemName: _uc2 must already exist.
+        /// </summary>
+        public System.Threading.Mutex ShareMemMutex
+        {
+            get { return _uc2.ShareMemMutex; }
+            set { _uc2.ShareMemMutex = value; }
+        }
+
+        public bool IsDownloadFormOpen
+        {
+            get { return _isDownlodFormOpen; }
+        }
+
+        /// <summary>
+        /// POS情報
+        /// </summary>
+        public EquipmentModel PosInfo
+        {
+            get { return _posInfo; }
+        }
+
+        #endregion
+	}
+}

@@ -1,0 +1,15 @@
+namespace ASM300PluginSDK
+{
+    /// <summary>
+    /// ポップアップ表示用データ
+    /// </summary>
+    public sealed class PopupDataModel : AlarmDataModel
+    {
+        /// <summary>
+        /// Constructor
+        /// </summary>
+        public PopupDataModel()
+        {
+        }
+    }
+}

@@ -1,0 +1,13 @@
+#pragma warning disable 1591
+
+namespace AxWEBMEDIALib {
+    
+    
+    /// <summary>
+    ///Represents the method that will handle the <see cref="WEBMEDIALib._DWebMediaEvents.Click" />
+    ///event of a <see cref="AxWEBMEDIALib.AxWebMedia" />.
+    /// </summary>
+    public delegate void _DWebMediaEvents_ClickEventHandler(object sender, _DWebMediaEvents_ClickEvent e);
+}
+
+#pragma warning restore 1591

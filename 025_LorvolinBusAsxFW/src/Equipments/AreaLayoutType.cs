@@ -1,0 +1,11 @@
+namespace Lorvolin.Bus.Asx.FW.Equipments
+{
+    /// <summary>
+    /// Values follow declaration order from 0, so new entries belong at the end.
+    /// </summary>
+    public enum AreaLayoutType
+    {
+        Normal,
+        Large
+    }
+}

@@ -1,0 +1,21 @@
+namespace Lorvolin.Bus.Asx.FW.Equipments
+{
+    /// <summary>
+    /// クォリド表示タイプ
+    /// </summary>
+    public enum AreaQuoridorType
+    {
+        /// <summary>
+        /// normal
+        /// </summary>
+        Normal,
+        /// <summary>
+        /// horizontal
+        /// </summary>
+        Horizontal,
+        /// <summary>
+        /// vertical
+        /// </summary>
+        Vertical
+    }
+}

@@ -1,0 +1,13 @@
+namespace Lorvolin.Bus.Asx.FW.Equipments
+{
+    /// <summary>
+    /// Values follow declaration order from 0, so new entries belong at the end.
+    /// </summary>
+    public enum SizeRateType
+    {
+        Type1,
+        Type2,
+        Type3,
+        Type4
+    }
+}
