@@ -118,8 +118,10 @@ namespace Lorvolin.Bus.Asx.FW.AsReboot
                                 APLog.LogLevel.ERROR, e.ToString());
             }
             // This is reached on success, failure and exception alike, and it ends Application.Run
-            // in Main.
+            // in Main. ExitThread alone, called from this background thread, does not end the
+            // message loop under Mono, so Application.Exit follows it.
             this.ExitThread();
+            Application.Exit();
         }
     }
 }
