@@ -1,8 +1,5 @@
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.Common;
-using Lorvolin.Bus.Asx.FW.Common.CommonData;
-using Lorvolin.Bus.Asx.FW.ConstantCommon;
-using Lorvolin.Bus.Asx.FW.DB;
 using System;
 using System.Collections.Generic;
 

@@ -1,5 +1,4 @@
 using Lorvolin.Bus.Asx.FW.APLogLib;
-using Lorvolin.Bus.Asx.FW.Config;
 using System;
 using System.Management;
 using System.Security.Cryptography;

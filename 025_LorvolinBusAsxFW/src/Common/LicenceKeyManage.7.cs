@@ -477,7 +477,34 @@ namespace Lorvolin.Bus.Asx.FW.Common
             /// <summary>
             /// Plugin
             /// </summary>
-            Plugin
+            Plugin,
+
+            // 呼び出し側が使うオプション
+            ACCESS_ME, AccessController, AD, AdminOptionEnable, AdvOption, AE201, Aggregate8Screen,
+            AiPrivacyGuard, AL, ALARM, ALARM_NEO, ALARM_VIRATION_OFF, ALARMOUT_AND_VIRATION_OFF,
+            ALLOW_USE_OPE_MAX_MONITOR_SETTING, AN, APIfunction, ArchiverBackup, ASA20Boot, ASF900_non_reg,
+            ASMSimultaneousMonitors, ASR500_VIEWER, ASRX_140CHANNEL, AsxFaceCroppingIP, AsxFaceMatchingIP,
+            ASXReport, BaseLicence_EnhancementStabilizeDefogging, BilliionPixel, BODYWORNCAMERA,
+            BusinessEnterprise, ButtonLargeMonitor, BWC_BC, CAMERA_CONTROL, CameraManagement,
+            CAN_USE_LIVE_MONITOR, Controller5, ControllerMode, CORP_OPTION9, Cu950, CustomMonitor,
+            DecodingLimitCheck, DIGITAL_ZOOM, DigitalZoom, DirectElement, DoubleAuthentication, EN, ENHANCE,
+            Enhancement, ENHANCEMENT_SECURITY, EnhancementEffect, EXPORT_ADVANCED, Extend, ExtentedMic,
+            ExternalCooperation, FACE, FACE_DETECT, FACE_MATCHING, FaceCertificate, FaceDetection,
+            FaceMactching, FaceMatching, FaceMonitor, FaceRecognition, FaceRecognitionInterface,
+            FISHEYE_EMULATE, FishEyeMode, FMLIVE, FRT, Function_ASF900, GenetecLinkage, GXD300, GXD400, High,
+            HighQuality, HighSpeedPlayback, HQOptionEnable, HybridQuickReview, IDCardOCR, IkgAuthentication,
+            IMAGE_ENHANCEMENT, ImageSave, IMEXPORT, IPService, LEXS, LEXS_G, LicenseOption_HDSDD,
+            LIVE_IN_I_RECORDER, LiveMonitorMultiChFunction, LIVETAB, LongName, MailOption, MatrixSwitcher, Max,
+            MaxHigh, MAXMONITOR, MaxOpeScreen, Memo, MIC, MLU, MonitorEnhancement, MORESCREEN, MorphoFunction,
+            MR, MultiDisplay, MultiplePanelDisplay, MultiUser, NEXT, NxSeriesCamera, ObserveNumberExpansion, OP,
+            OP107, OP_Visibility_Enhancement, OperationLog, OPT_REGIST_VI, OPTION_AutoGroupScreenPattern,
+            OptionFunction_28, OriginalArea, OVER16GROUP, OverSixteen, PC_MOR, PCMOR, PCMORFunction, PCShoki,
+            PersonCounting, PlayRecImage, PlusC, PO, POS, PRIVACY_MASKING_OR_RESTORE, QuickReview, Radar_IPD,
+            REPORTING, SecurityFilter, SETTING_EXTENSION, SixteenSequence, SupportFMServer, SupportVideoInsight,
+            SupportVideoInsightServer, SwivelControl, ThirtyTwoSplitScreen, Tohoku, UpToOperationMonitorMax,
+            UserBaseMonitorFunction, USERLOGGAIN, UvSimpleOption, VAM, VI, VI1, VIDEO_ENHANCEMENT, VideoInsight,
+            VideoInsight_Server, VideoInsightJustInCase, VIModule, VISIBILITY_ENHANCEMENT,
+            Visibility_EnhancementRemoteMonitoring, ZENTELIX
         }
         /// <summary>
         /// 登録状態
@@ -636,7 +663,17 @@ namespace Lorvolin.Bus.Asx.FW.Common
             RecoveryAllowed,
 
             /// <summary>その他</summary>
-            None = 2
+            None = 2,
+
+            /// <summary>
+            /// 正常
+            /// </summary>
+            Normal,
+
+            /// <summary>
+            /// 改ざん
+            /// </summary>
+            Tamper
         }
 
         /// <summary>
