@@ -1,5 +1,8 @@
 using System;
+using System.Data.SQLite;
+using System.IO;
 using Lorvolin.Bus.Asx.FW.Common;
+using Lorvolin.Bus.Asx.FW.DBConnectionLib;
 using Xunit;
 
 namespace Lorvolin.Bus.Asx.Tests
@@ -20,6 +23,29 @@ namespace Lorvolin.Bus.Asx.Tests
         {
             Assert.False(ConstantManager.Instance.CheckKey("NoSuchConstant"));
             Assert.Throws<ArgumentException>(() => ConstantManager.Instance.GetAsInt("NoSuchConstant"));
+        }
+
+        /// <summary>A connection name selects its database file (HDDSMARTInfoService: ashddInfo.db) and a query runs on it.</summary>
+        [Fact]
+        public void SQLiteDBConnectionOpensFileOfConnectionName()
+        {
+            Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Lorvolin", "ASM300", "db"));
+            SQLiteDBConnection connection = new SQLiteDBConnection();
+            connection.SqlConnection("HDDSMARTInfoService");
+            try
+            {
+                Assert.Equal(0, connection.ErrorCode);
+                using (SQLiteDataReader reader = connection.ExecQuery(new SQLiteCommand("PRAGMA database_list")))
+                {
+                    Assert.True(reader.Read());
+                    Assert.Equal("main", reader.GetString(1));
+                    Assert.EndsWith("ashddInfo.db", reader.GetString(2));
+                }
+            }
+            finally
+            {
+                connection.Disconnect();
+            }
         }
     }
 }

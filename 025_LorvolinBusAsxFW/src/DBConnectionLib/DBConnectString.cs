@@ -3,9 +3,6 @@ using System.Collections.Generic;
 using System.Xml;
 
 using Lorvolin.Bus.Asx.FW.Common;
-using Lorvolin.Bus.Asx.FW.Common.Enum;
-using Lorvolin.Bus.Asx.FW.SettingManager;
-using Lorvolin.Bus.Asx.FW.Utils;
 using System.Security;
 
 namespace Lorvolin.Bus.Asx.FW.DBConnectionLib

@@ -5,7 +5,7 @@ using System.Data.SqlClient;
 using System.Threading;
 
 using Lorvolin.Bus.Asx.FW.APLogLib;
-using Lorvolin.Bus.Asx.FW.Utils;
+using Lorvolin.Bus.Asx.FW.Common;
 
 namespace Lorvolin.Bus.Asx.FW.DBConnectionLib
 {
