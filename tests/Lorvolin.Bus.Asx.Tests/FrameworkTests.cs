@@ -47,5 +47,17 @@ namespace Lorvolin.Bus.Asx.Tests
                 connection.Disconnect();
             }
         }
+
+        /// <summary>With no registration key in the registry, the licence reads as unregistered and nothing is granted.</summary>
+        [Fact]
+        public void LicenceKeyManageRefusesWithoutRegisteredKey()
+        {
+            LicenceKeyManage licence = LicenceKeyManage.InstanceDirect;
+            licence.GetRegistryDirect(false);
+
+            Assert.Equal(LicenceKeyManage.LicenseStatus.None, licence.CheckLicense());
+            Assert.Equal((int)LicenceKeyManage.RegistrationExistence.None, licence.RegistKeyInfoMainRegisted.RegistrationExistence);
+            Assert.Empty(licence.RegistKeyInfoOption);
+        }
     }
 }
