@@ -1,0 +1,14 @@
+using System;
+
+namespace Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel
+{
+    /// <summary>
+    /// CroppingResolutionModel
+    /// </summary>
+    [Serializable]
+    public class CroppingResolutionModel
+    {
+        public int CameraID { get; set; }
+        public int CroppingType { get; set; }
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+
+namespace Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel
+{
+    /// <summary>
+    /// LayoutSettingModel
+    /// </summary>
+    [Serializable]
+    public class LayoutSettingModel
+    {
+        public int LayoutSeq { get; set; }
+        public int ScreenCount { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+
+namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
+{
+    /// <summary>
+    /// DeviceEditorDefine
+    /// </summary>
+    public static class DeviceEditorDefine
+    {
+    }
+}

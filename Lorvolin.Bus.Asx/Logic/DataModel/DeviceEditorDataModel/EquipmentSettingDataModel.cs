@@ -1,0 +1,67 @@
+using System;
+using System.Collections.Generic;
+using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
+using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
+
+namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
+{
+    /// <summary>
+    /// EquipmentSettingDataModel
+    /// </summary>
+    [Serializable]
+    public class EquipmentSettingDataModel
+    {
+        public int Authentication { get; set; }
+        public int AuthenticationIsEnabled { get; set; }
+        public System.Data.DataTable AuthenticationItem { get; set; }
+        public System.Windows.Visibility BtnSyncSetting { get; set; }
+        public string CameraName { get; set; }
+        public System.Windows.Visibility ChkSyncTime { get; set; }
+        public CipherInfoData CipherInfoData { get; set; }
+        public bool DefaultIPFlg { get; set; }
+        public DeviceStatus DeviceStatus { get; set; }
+        public SortedList<int, NetworkMicModel> DicChMicModel { get; set; } = new SortedList<int, NetworkMicModel>();
+        public SortedList<int, int> DicMicChannelCh { get; set; } = new SortedList<int, int>();
+        public EquipmentSettingType EquipmentType { get; set; }
+        public bool ErrorColor { get; set; }
+        public DateTime ExpiredDateEnd { get; set; }
+        public DateTime ExpiredDateStart { get; set; }
+        public System.Windows.Media.Brush FailoverIcon { get; set; }
+        public int FtpPort { get; set; }
+        public int HttpPort { get; set; }
+        public bool HttpsState { get; set; }
+        public System.Windows.Media.Brush Icon { get; set; }
+        public bool InterNetMode { get; set; }
+        public string IpAddress { get; set; }
+        public bool IsBold { get; set; }
+        public bool IsChangeEquipment { get; set; }
+        public bool IsChecked { get; set; }
+        public bool IsMaster { get; set; }
+        public bool IsPasswordEmpty { get; set; }
+        public bool IsRecorderSecMode { get; set; }
+        public bool IsRegistered { get; set; }
+        public bool IsUserNameEmpty { get; set; }
+        public string MacAddress { get; set; }
+        public int MaxCh { get; set; }
+        public string ModelName { get; set; }
+        public bool NoUserRegist { get; set; }
+        public int OffLineEquipmentId { get; set; }
+        public bool OffLineFlag { get; set; }
+        public int OnLineEquipmentId { get; set; }
+        public System.Windows.Controls.PasswordBox PassBox { get; set; }
+        public string Password { get; set; }
+        public SortedList<int, List<PCMORSettingModel>> PcMORInfoList { get; set; } = new SortedList<int, List<PCMORSettingModel>>();
+        public bool ProxyFlag { get; set; }
+        public EquipmentModel RecorderInfo { get; set; }
+        public string Result { get; set; }
+        public SecureInfoData SecureInfoData { get; set; }
+        public string SecureModelName { get; set; }
+        public string SerialNo { get; set; }
+        public SortedList<int, Dictionary<string, string>> SetDataList { get; set; } = new SortedList<int, Dictionary<string, string>>();
+        public bool SslFlag { get; set; }
+        public bool TimeSync { get; set; }
+        public string UserName { get; set; }
+        public string Version { get; set; }
+        public string ViewPassword { get; set; }
+    }
+}

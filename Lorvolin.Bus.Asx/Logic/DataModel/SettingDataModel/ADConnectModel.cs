@@ -1,0 +1,20 @@
+using System;
+
+namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
+{
+    /// <summary>
+    /// ADConnectModel
+    /// </summary>
+    [Serializable]
+    public class ADConnectModel
+    {
+        public int ActiveDirectoryID { get; set; }
+        public bool DirectroryServiceFlag { get; set; }
+        public int Schema { get; set; }
+        public string BaseDN { get; set; }
+        public string IPAddress { get; set; }
+        public string LogonPassword { get; set; }
+        public string LogonUser { get; set; }
+        public int Port { get; set; }
+    }
+}

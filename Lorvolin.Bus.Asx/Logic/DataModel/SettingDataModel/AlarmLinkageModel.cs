@@ -1,0 +1,18 @@
+using System;
+
+namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
+{
+    /// <summary>
+    /// AlarmLinkageModel
+    /// </summary>
+    [Serializable]
+    public class AlarmLinkageModel
+    {
+        public int AlarmLinkageID { get; set; }
+        public int AlarmType { get; set; }
+        public int CameraID { get; set; }
+        public int EquipmentID { get; set; }
+        public object[] GroupSeq { get; set; }
+        public int IvmdUserDefinedId { get; set; }
+    }
+}

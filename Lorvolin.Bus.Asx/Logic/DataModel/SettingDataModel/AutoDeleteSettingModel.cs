@@ -1,0 +1,15 @@
+using System;
+
+namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
+{
+    /// <summary>
+    /// AutoDeleteSettingModel
+    /// </summary>
+    [Serializable]
+    public class AutoDeleteSettingModel
+    {
+        public bool LogAutoDelFlag { get; set; }
+        public int LogSaveDays { get; set; }
+        public int ManagementSeq { get; set; }
+    }
+}

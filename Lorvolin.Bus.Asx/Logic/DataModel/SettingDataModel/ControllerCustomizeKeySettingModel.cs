@@ -1,0 +1,15 @@
+using System;
+
+namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
+{
+    /// <summary>
+    /// ControllerCustomizeKeySettingModel
+    /// </summary>
+    [Serializable]
+    public class ControllerCustomizeKeySettingModel
+    {
+        public string CommandKey { get; set; }
+        public int ShiftDownKey { get; set; }
+        public int ShiftUpKey { get; set; }
+    }
+}

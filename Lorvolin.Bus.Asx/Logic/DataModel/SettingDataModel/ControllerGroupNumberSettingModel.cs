@@ -1,0 +1,16 @@
+using System;
+
+namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
+{
+    /// <summary>
+    /// ControllerGroupNumberSettingModel
+    /// </summary>
+    [Serializable]
+    public class ControllerGroupNumberSettingModel
+    {
+        public int ControllerGroupId { get; set; }
+        public int GroupId { get; set; }
+        public string GroupName { get; set; }
+        public int ScreenCount { get; set; }
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+
+namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
+{
+    /// <summary>
+    /// ErrorSettingModel
+    /// </summary>
+    [Serializable]
+    public class ErrorSettingModel
+    {
+        public bool TroubleDispFlag { get; set; }
+        public int TroubleSoundOutStatus { get; set; }
+        public int ManagementSeq { get; set; }
+    }
+}

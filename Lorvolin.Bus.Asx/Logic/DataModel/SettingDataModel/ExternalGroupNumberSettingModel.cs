@@ -1,0 +1,16 @@
+using System;
+
+namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
+{
+    /// <summary>
+    /// ExternalGroupNumberSettingModel
+    /// </summary>
+    [Serializable]
+    public class ExternalGroupNumberSettingModel
+    {
+        public int ExternalGroupId { get; set; }
+        public int ScreenCount { get; set; }
+        public int GroupId { get; set; }
+        public string GroupName { get; set; }
+    }
+}

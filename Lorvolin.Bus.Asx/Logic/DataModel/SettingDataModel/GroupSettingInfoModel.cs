@@ -1,0 +1,16 @@
+using System;
+
+namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
+{
+    /// <summary>
+    /// GroupSettingInfoModel
+    /// </summary>
+    [Serializable]
+    public class GroupSettingInfoModel
+    {
+        public int AreaNo { get; set; }
+        public int CameraId { get; set; }
+        public string CameraName { get; set; }
+        public int EquipmentId { get; set; }
+    }
+}

@@ -1,0 +1,15 @@
+using System;
+
+namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
+{
+    /// <summary>
+    /// IvmdUserDefinedModel
+    /// </summary>
+    [Serializable]
+    public class IvmdUserDefinedModel
+    {
+        public string Id { get; set; }
+        public string ItemName { get; set; }
+        public int IvmdUserDefinedId { get; set; }
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+
+namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
+{
+    /// <summary>
+    /// MaxMonitorSettingModel
+    /// </summary>
+    [Serializable]
+    public class MaxMonitorSettingModel
+    {
+        public int Live1MonitorMax { get; set; }
+        public int Live2MonitorMax { get; set; }
+        public int Live3MonitorMax { get; set; }
+        public int LiveMonitorMax { get; set; }
+        public int OpeMonitorMax { get; set; }
+    }
+}

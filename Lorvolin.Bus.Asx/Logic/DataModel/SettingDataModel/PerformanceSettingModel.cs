@@ -1,0 +1,14 @@
+using System;
+
+namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
+{
+    /// <summary>
+    /// PerformanceSettingModel
+    /// </summary>
+    [Serializable]
+    public class PerformanceSettingModel
+    {
+        public int ReceptionFrameRate { get; set; }
+        public int ManagementSeq { get; set; }
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+
+namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
+{
+    /// <summary>
+    /// SecureSettingModel
+    /// </summary>
+    [Serializable]
+    public class SecureSettingModel
+    {
+        public bool CertificateConfirmation { get; set; }
+        public bool ExpirationDateConfirmation { get; set; }
+        public bool FqdnConfirmation { get; set; }
+        public bool IpExclusionConfirmation { get; set; }
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+using System.Collections.Generic;
+
+namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
+{
+    /// <summary>
+    /// SequenceSettingModel
+    /// </summary>
+    [Serializable]
+    public class SequenceSettingModel
+    {
+        public string SequenceName { get; set; }
+        public int SequenceSeq { get; set; }
+        public List<SequenceSettingInfoModel> ColSequenceSetting { get; set; } = new List<SequenceSettingInfoModel>();
+        public string SequenceDetail { get; set; }
+    }
+}
