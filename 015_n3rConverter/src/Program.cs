@@ -26,7 +26,7 @@ namespace n3rConverter
                     Application.EnableVisualStyles();
                     msg = "NDImageConverter cannot start more than once.";
                     Common.msgDialog dlg = new Common.msgDialog(
-                        Common.iconSelect.Information, null, "OK", null, msg);
+                        Common.iconSelect.ICON_INFORMATION, null, "OK", null, msg);
                     dlg.ShowDialog();
                     // Closed here because Environment.Exit does not run the finally block below.
                     mutex.Close();
@@ -41,7 +41,7 @@ namespace n3rConverter
                     Application.EnableVisualStyles();
                     msg = "ASM300 is not installed, so you cannot start NDImageConverter.";
                     Common.msgDialog dlg = new Common.msgDialog(
-                        Common.iconSelect.Warning, null, "OK", null, msg);
+                        Common.iconSelect.ICON_WARNING, null, "OK", null, msg);
                     dlg.ShowDialog();
                     dlg = null;
                     Environment.Exit(0);
