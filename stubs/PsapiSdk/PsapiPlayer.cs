@@ -72,7 +72,7 @@ namespace PsapiSdk
 
         /// <summary>
         /// command 1 starts converting the files of fileList (one path a line) into one file in
-        /// outputFolder (the folder text ends with its separator); command 0 stops the run.
+        /// outputFolder; command 0 stops the run.
         /// format 1 writes .mp4, 6 writes .wmv.
         /// </summary>
         public int ConvertFile(int command, string outputFolder, string fileList, int format, int width, int height, int audio)
@@ -87,8 +87,10 @@ namespace PsapiSdk
                 return ERR_PARAM;
             }
             string[] files = fileList.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
-            string outputFile = outputFolder + "PSAPI_" + DateTime.Now.ToString("yyyyMMdd_HHmmssfff", CultureInfo.InvariantCulture)
-                + (format == FORMAT_MP4 ? ".mp4" : ".wmv");
+            // The folder text comes with a trailing separator ("\\" from Windows callers); the file
+            // is reported back under this system's own path form.
+            string outputFile = Path.Combine(outputFolder.TrimEnd('\\', '/'), "PSAPI_"
+                + DateTime.Now.ToString("yyyyMMdd_HHmmssfff", CultureInfo.InvariantCulture) + (format == FORMAT_MP4 ? ".mp4" : ".wmv"));
             string settings = "format=" + format + " width=" + width + " height=" + height + " audio=" + audio
                 + " videoQuality=" + VideoQuality + " refreshInterval=" + RefreshInterval;
             return start(delegate { convert(files, outputFile, settings, audio == 1); });
