@@ -40,7 +40,7 @@ namespace PsapiSdk
         private const int BLOCK_SIZE = 64 * 1024;
 
         private readonly object lockObj = new object();
-        private Thread worker;
+        private bool running;
         private volatile bool stopRequest;
         private readonly Dictionary<int, string> overlays = new Dictionary<int, string>();
         private readonly Dictionary<int, int[]> extractionAngles = new Dictionary<int, int[]>();
@@ -100,16 +100,29 @@ namespace PsapiSdk
         {
             lock (lockObj)
             {
-                if (worker != null && worker.IsAlive)
+                if (running)
                 {
                     return ERR_BUSY;
                 }
+                running = true;
                 stopRequest = false;
-                worker = new Thread(work);
-                worker.IsBackground = true;
-                worker.Start();
             }
+            Thread worker = new Thread(work);
+            worker.IsBackground = true;
+            worker.Start();
             return OK;
+        }
+
+        /// <summary>
+        /// The run counts as over before its last report, so the caller may start the next run
+        /// from that report.
+        /// </summary>
+        private void end()
+        {
+            lock (lockObj)
+            {
+                running = false;
+            }
         }
 
         private void convert(string[] files, string outputFile, string settings, bool withAudio)
@@ -121,6 +134,7 @@ namespace PsapiSdk
             }
             catch (Exception ex)
             {
+                end();
                 raiseError(ERR_WRITE, ex.Message);
                 raiseSaved(outputFile, SAVE_FORCE);
                 return;
@@ -160,7 +174,9 @@ namespace PsapiSdk
                     }
                 }
             }
-            raiseSaved(outputFile, stopRequest ? SAVE_FORCE : SAVE_NORMAL);
+            int status = stopRequest ? SAVE_FORCE : SAVE_NORMAL;
+            end();
+            raiseSaved(outputFile, status);
         }
 
         /// <summary>
@@ -210,7 +226,9 @@ namespace PsapiSdk
                         Thread.Sleep(10);
                     }
                 }
-                if (!stopRequest)
+                bool stopped = stopRequest;
+                end();
+                if (!stopped)
                 {
                     raisePlay(PLAY_END);
                 }

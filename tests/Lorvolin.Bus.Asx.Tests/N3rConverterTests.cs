@@ -1,5 +1,5 @@
 using System;
-using System.Collections.Generic;
+using System.Collections.Concurrent;
 using System.Data;
 using System.IO;
 using System.Linq;
@@ -91,13 +91,7 @@ namespace Lorvolin.Bus.Asx.Tests
                     Field<RadioButton>(form, "AudioOn").Checked = true;
 
                     Call(form, "lblStart_MouseClick");
-                    Label start = Field<Label>(form, "lblStart");
-                    for (int i = 0; i < 300 && !start.Enabled; i++)
-                    {
-                        Application.DoEvents();
-                        Thread.Sleep(50);
-                    }
-                    Assert.True(start.Enabled, "conversion did not end");
+                    Pump(form);
                     Assert.Equal(100, Field<ProgressBar>(form, "pgbFile").Value);
                     Assert.Equal("1/1", Field<Label>(form, "lblFileComp").Text);
                 }
@@ -110,11 +104,71 @@ namespace Lorvolin.Bus.Asx.Tests
             Assert.Equal("sound", System.Text.Encoding.ASCII.GetString(written, written.Length - 5, 5));
         }
 
-        /// <summary>Runs body on its own UI thread with conf/ as working folder and the ASM300 values set, then puts both back.</summary>
+        /// <summary>With File Chain off each listed file is converted on its own, the next started from the save of the one before.</summary>
+        [Fact]
+        public void ConvertWithoutChainWritesOneFilePerRow()
+        {
+            string dir = TestPaths.NewFolder("n3rchain");
+            string output = TestPaths.NewFolder("n3rout");
+            File.WriteAllText(Path.Combine(dir, "a.n3r"), "first");
+            File.WriteAllText(Path.Combine(dir, "b.n3r"), "second");
+            RunForm(1, "en", delegate
+            {
+                using (ConverterForm form = Show())
+                {
+                    Drop(form, Directory.GetFiles(dir));
+                    Field<TextBox>(form, "txtOutput").Text = output;
+                    Field<RadioButton>(form, "CouplingOff").Checked = true;
+                    Call(form, "lblStart_MouseClick");
+                    Pump(form);
+                    Assert.Equal("2/2", Field<Label>(form, "lblFileComp").Text);
+                }
+            });
+            Assert.Equal(new[] { "a.mp4", "b.mp4" }, Directory.GetFiles(output).Select(Path.GetFileName).OrderBy(f => f).ToArray());
+            Assert.EndsWith("\nfirst", File.ReadAllText(Path.Combine(output, "a.mp4")));
+            Assert.EndsWith("\nsecond", File.ReadAllText(Path.Combine(output, "b.mp4")));
+        }
+
+        /// <summary>Pumps the form's events until its Start label is enabled again, that is until the run has ended.</summary>
+        private static void Pump(ConverterForm form)
+        {
+            Label start = Field<Label>(form, "lblStart");
+            for (int i = 0; i < 300 && !start.Enabled; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+            Assert.True(start.Enabled, "conversion did not end");
+        }
+
+        /// <summary>
+        /// One UI thread for all these tests: under Mono a Windows Forms timer started on a second
+        /// UI thread of the process never fires.
+        /// </summary>
+        private static readonly BlockingCollection<Action> uiWork = StartUiThread();
+
+        private static BlockingCollection<Action> StartUiThread()
+        {
+            BlockingCollection<Action> work = new BlockingCollection<Action>();
+            Thread thread = new Thread(delegate ()
+            {
+                foreach (Action action in work.GetConsumingEnumerable())
+                {
+                    action();
+                }
+            });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            return work;
+        }
+
+        /// <summary>Runs body on the UI thread with conf/ as working folder and the ASM300 values set, then puts both back.</summary>
         private static void RunForm(int? productCode, string language, Action body)
         {
             Exception error = null;
-            Thread thread = new Thread(delegate ()
+            ManualResetEvent done = new ManualResetEvent(false);
+            uiWork.Add(delegate
             {
                 string oldDirectory = Environment.CurrentDirectory;
                 RegistryKey key = Registry.LocalMachine.CreateSubKey(ASM_KEY);
@@ -137,11 +191,10 @@ namespace Lorvolin.Bus.Asx.Tests
                     SetRegistry("LanguageSetting", oldLanguage);
                     key.Close();
                     Environment.CurrentDirectory = oldDirectory;
+                    done.Set();
                 }
             });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            Assert.True(thread.Join(60000), "UI thread did not end");
+            Assert.True(done.WaitOne(60000), "UI thread did not end");
             if (error != null)
             {
                 throw new Exception("n3rConverter test failed", error);
