@@ -1,0 +1,610 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using Lorvolin.Bus.AdminConsole.AcCommon;
+using Lorvolin.Bus.AdminConsole.ErrCode;
+
+namespace Lorvolin.Bus.AdminConsole.AcDocument
+{
+    /// <summary>
+    /// レコーダー設定プロパティ（数値のプロパティIDと最大2次元の添字で値を管理する）。
+    /// 機種・バージョンごとのサブクラスが InitFuncs で既定値・範囲・選択肢を定義する。
+    /// 定義の無いIDは最初に使われたときに既定の属性（範囲無し・配列長 DefaultArrayLength）で作られる。
+    /// </summary>
+    public class RecProperties
+    {
+        #region 公開型
+        /// <summary>
+        /// ユーザー管理系のプロパティID（各ページ共通）
+        /// </summary>
+        public enum PropRecKind
+        {
+            RecAdmin = 9001,            //!< 管理者（配列）
+            RecUser,                    //!< 一般ユーザー（配列）
+            RecUsrName2,                //!< ユーザー名
+            RecUsrPassword2,            //!< パスワード
+            UsrLevel,                   //!< ユーザーレベル
+            UsrPriority,                //!< 優先度
+            UsrStartMonitor,            //!< 監視開始カメラ
+            RecUsrCamTbl,               //!< 管理者のカメラ分割
+            UsrUserCamTbl,              //!< 一般ユーザーのカメラ分割
+        }
+
+        /// <summary>
+        /// 値の種類
+        /// </summary>
+        public enum ValueKinds
+        {
+            Int,
+            Bool,
+            String,
+            IpAddress,
+        }
+
+        /// <summary>
+        /// ファイルに書く1件の値
+        /// </summary>
+        public struct PropValue
+        {
+            public int Id;
+            public int Index1;
+            public int Index2;
+            public object Value;
+        }
+        #endregion
+
+        #region 定義
+        /// <summary>
+        /// プロパティ定義
+        /// </summary>
+        protected class PropDef
+        {
+            public ValueKinds Kind = ValueKinds.Int;
+            public int Length1 = 1;
+            public int Length2 = 1;
+            public int Min = int.MinValue;
+            public int Max = int.MaxValue;
+            public int MaxLen = 255;
+            public object Default = 0;
+            public int[] Options = null;
+            public string[] OptionTexts = null;
+            public bool Declared = false;
+        }
+
+        /// <summary>定義の無い配列プロパティの既定の長さ</summary>
+        public const int DefaultArrayLength = 16;
+
+        private readonly Dictionary<int, PropDef> m_defs = new Dictionary<int, PropDef>();
+        private readonly Dictionary<long, object> m_values = new Dictionary<long, object>();
+        private bool m_isChanged = false;
+        private int m_ipAddrId = -1;
+        #endregion
+
+        #region プロパティ
+        /// <summary>
+        /// 変更フラグ
+        /// </summary>
+        public bool IsChanged
+        {
+            get { return m_isChanged; }
+            set { m_isChanged = value; }
+        }
+
+        /// <summary>
+        /// ファイルに書く機種名（ヘッダー）
+        /// </summary>
+        public virtual string ModelName
+        {
+            get { return GetType().Name; }
+        }
+        #endregion
+
+        #region 初期化
+        /// <summary>
+        /// プロパティ定義と既定値を初期化する
+        /// </summary>
+        /// <param name="setDefault">true: 値を既定値に戻す</param>
+        public virtual void InitFuncs(bool setDefault)
+        {
+            if (setDefault)
+            {
+                m_values.Clear();
+            }
+        }
+
+        /// <summary>
+        /// 数値プロパティを定義する
+        /// </summary>
+        protected void DefineInt(int id, int min, int max, int defaultValue, int length1 = 1, int length2 = 1, int[] options = null, string[] optionTexts = null)
+        {
+            m_defs[id] = new PropDef { Kind = ValueKinds.Int, Min = min, Max = max, Default = defaultValue, Length1 = length1, Length2 = length2, Options = options, OptionTexts = optionTexts, Declared = true };
+        }
+
+        /// <summary>
+        /// ON/OFF プロパティを定義する
+        /// </summary>
+        protected void DefineBool(int id, bool defaultValue, int length1 = 1)
+        {
+            m_defs[id] = new PropDef { Kind = ValueKinds.Bool, Min = 0, Max = 1, Default = defaultValue, Length1 = length1, Options = new int[] { 0, 1 }, OptionTexts = new string[] { "OFF", "ON" }, Declared = true };
+        }
+
+        /// <summary>
+        /// 文字列プロパティを定義する
+        /// </summary>
+        protected void DefineString(int id, int maxLen, string defaultValue, int length1 = 1, int length2 = 1)
+        {
+            m_defs[id] = new PropDef { Kind = ValueKinds.String, MaxLen = maxLen, Default = defaultValue, Length1 = length1, Length2 = length2, Declared = true };
+        }
+
+        /// <summary>
+        /// IPアドレス（"a.b.c.d"）プロパティを定義する
+        /// </summary>
+        protected void DefineIpAddress(int id, string defaultValue, int length1 = 1)
+        {
+            m_defs[id] = new PropDef { Kind = ValueKinds.IpAddress, MaxLen = 15, Default = defaultValue, Length1 = length1, Declared = true };
+        }
+
+        /// <summary>
+        /// 保存ファイル名に使う本体IPアドレスのプロパティIDを指定する
+        /// </summary>
+        protected void SetIpAddrId(int id)
+        {
+            m_ipAddrId = id;
+        }
+        #endregion
+
+        #region 値の取得
+        public int GetValue(int id, ref int value) { return GetValue(id, 0, 0, ref value); }
+        public int GetValue(int id, int index1, ref int value) { return GetValue(id, index1, 0, ref value); }
+        public int GetValue(int id, int index1, int index2, ref int value)
+        {
+            object raw;
+            int ret = Read(id, index1, index2, out raw);
+            if (Result.ENUM_IM_OK == ret)
+            {
+                value = ToInt(raw);
+            }
+            return ret;
+        }
+
+        public int GetValue(int id, ref bool value) { return GetValue(id, 0, 0, ref value); }
+        public int GetValue(int id, int index1, ref bool value) { return GetValue(id, index1, 0, ref value); }
+        public int GetValue(int id, int index1, int index2, ref bool value)
+        {
+            object raw;
+            int ret = Read(id, index1, index2, out raw);
+            if (Result.ENUM_IM_OK == ret)
+            {
+                value = 0 != ToInt(raw);
+            }
+            return ret;
+        }
+
+        public int GetValue(int id, ref string value) { return GetValue(id, 0, 0, ref value); }
+        public int GetValue(int id, int index1, ref string value) { return GetValue(id, index1, 0, ref value); }
+        public int GetValue(int id, int index1, int index2, ref string value)
+        {
+            object raw;
+            int ret = Read(id, index1, index2, out raw);
+            if (Result.ENUM_IM_OK == ret)
+            {
+                value = ToText(raw);
+            }
+            return ret;
+        }
+
+        /// <summary>
+        /// 配列の長さ（1次元目）を取得する
+        /// </summary>
+        public int GetArrayLength(int id, ref int length)
+        {
+            length = Def(id, ValueKinds.Int).Length1;
+            return Result.ENUM_IM_OK;
+        }
+
+        /// <summary>
+        /// 配列の要素が未設定か
+        /// </summary>
+        public int IsEmpty(int id, int index1, ref bool isEmpty)
+        {
+            PropDef def = Def(id, ValueKinds.Int);
+            if (index1 < 0 || def.Length1 <= index1)
+            {
+                return (int)Result.ID.INDEX_RANGE_ERR;
+            }
+            isEmpty = true;
+            for (int j = 0; j < def.Length2; j++)
+            {
+                if (m_values.ContainsKey(Key(id, index1, j)))
+                {
+                    isEmpty = false;
+                    break;
+                }
+            }
+            return Result.ENUM_IM_OK;
+        }
+
+        /// <summary>
+        /// 配列の要素を削除（未設定に）する
+        /// </summary>
+        public int Erase(int id, int index1)
+        {
+            PropDef def = Def(id, ValueKinds.Int);
+            if (index1 < 0 || def.Length1 <= index1)
+            {
+                return (int)Result.ID.INDEX_RANGE_ERR;
+            }
+            for (int j = 0; j < def.Length2; j++)
+            {
+                m_values.Remove(Key(id, index1, j));
+            }
+            return Result.ENUM_IM_OK;
+        }
+        #endregion
+
+        #region 値の設定
+        public int SetValue(int id, int value) { return SetValue(id, 0, 0, value); }
+        public int SetValue(int id, int index1, int value) { return SetValue(id, index1, 0, value); }
+        public int SetValue(int id, int index1, int index2, int value) { return Write(id, index1, index2, value, ValueKinds.Int); }
+
+        public int SetValue(int id, bool value) { return SetValue(id, 0, 0, value); }
+        public int SetValue(int id, int index1, bool value) { return SetValue(id, index1, 0, value); }
+        public int SetValue(int id, int index1, int index2, bool value) { return Write(id, index1, index2, value ? 1 : 0, ValueKinds.Bool); }
+
+        public int SetValue(int id, string value) { return SetValue(id, 0, 0, value); }
+        public int SetValue(int id, int index1, string value) { return SetValue(id, index1, 0, value); }
+        public int SetValue(int id, int index1, int index2, string value) { return Write(id, index1, index2, null == value ? string.Empty : value, ValueKinds.String); }
+        #endregion
+
+        #region 値の検証
+        public int CheckValue(int id, int value) { return CheckValue(id, 0, 0, value); }
+        public int CheckValue(int id, int index1, int value) { return CheckValue(id, index1, 0, value); }
+        public int CheckValue(int id, int index1, int index2, int value)
+        {
+            PropDef def = Def(id, ValueKinds.Int);
+            int ret = CheckIndex(def, index1, index2);
+            if (Result.ENUM_IM_OK != ret)
+            {
+                return ret;
+            }
+            return CheckInt(def, value);
+        }
+
+        public int CheckValue(int id, bool value) { return CheckValue(id, 0, 0, value); }
+        public int CheckValue(int id, int index1, bool value) { return CheckValue(id, index1, 0, value); }
+        public int CheckValue(int id, int index1, int index2, bool value)
+        {
+            PropDef def = Def(id, ValueKinds.Bool);
+            return CheckIndex(def, index1, index2);
+        }
+
+        public int CheckValue(int id, string value) { return CheckValue(id, 0, 0, value); }
+        public int CheckValue(int id, int index1, string value) { return CheckValue(id, index1, 0, value); }
+        public int CheckValue(int id, int index1, int index2, string value)
+        {
+            PropDef def = Def(id, ValueKinds.String);
+            int ret = CheckIndex(def, index1, index2);
+            if (Result.ENUM_IM_OK != ret)
+            {
+                return ret;
+            }
+            if (null == value)
+            {
+                value = string.Empty;
+            }
+            switch (def.Kind)
+            {
+                case ValueKinds.Int:
+                case ValueKinds.Bool:
+                    int n;
+                    if (!int.TryParse(value, NumberStyles.Integer, CultureInfo.InvariantCulture, out n))
+                    {
+                        return (int)Result.ID.VALUE_FORMAT_ERR;
+                    }
+                    return CheckInt(def, n);
+                case ValueKinds.IpAddress:
+                    return CheckIpAddress(value);
+                default:
+                    if (def.MaxLen < value.Length)
+                    {
+                        return (int)Result.ID.STRING_LENGTH_ERR;
+                    }
+                    return Result.ENUM_IM_OK;
+            }
+        }
+        #endregion
+
+        #region 選択肢・表示文字列
+        /// <summary>
+        /// 選択できる値の一覧を取得する
+        /// </summary>
+        public int GetOption(int id, ref int[] options)
+        {
+            PropDef def = Def(id, ValueKinds.Int);
+            if (null != def.Options)
+            {
+                options = (int[])def.Options.Clone();
+                return Result.ENUM_IM_OK;
+            }
+            // 範囲が狭いときは範囲内の全値、定義の無いものは 0/1
+            if (def.Min != int.MinValue && def.Max != int.MaxValue && def.Max - def.Min < 1000)
+            {
+                options = new int[def.Max - def.Min + 1];
+                for (int i = 0; i < options.Length; i++)
+                {
+                    options[i] = def.Min + i;
+                }
+                return Result.ENUM_IM_OK;
+            }
+            options = new int[] { 0, 1 };
+            return Result.ENUM_IM_OK;
+        }
+
+        /// <summary>
+        /// 条件付きの選択肢（条件は配列の添字）を取得する
+        /// </summary>
+        public int GetOption(int id, int condition, ref int[] options)
+        {
+            return GetOption(id, ref options);
+        }
+
+        /// <summary>
+        /// 条件2つ付きの選択肢を取得する
+        /// </summary>
+        public int GetOption(int id, int condition1, int condition2, ref int[] options)
+        {
+            return GetOption(id, ref options);
+        }
+
+        /// <summary>
+        /// 選択肢の表示文字列の一覧を取得する
+        /// </summary>
+        public int GetOption(int id, ref string[] options)
+        {
+            int[] values = null;
+            GetOption(id, ref values);
+            options = new string[values.Length];
+            for (int i = 0; i < values.Length; i++)
+            {
+                options[i] = GetString(id, values[i]);
+            }
+            return Result.ENUM_IM_OK;
+        }
+
+        /// <summary>
+        /// 値の表示文字列を取得する
+        /// </summary>
+        public string GetString(int id, int value)
+        {
+            PropDef def = Def(id, ValueKinds.Int);
+            if (null != def.OptionTexts)
+            {
+                int pos = (null != def.Options) ? Array.IndexOf(def.Options, value) : value - def.Min;
+                if (0 <= pos && pos < def.OptionTexts.Length)
+                {
+                    return def.OptionTexts[pos];
+                }
+            }
+            return value.ToString(CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// テキスト入力欄の属性を取得する
+        /// </summary>
+        public int GetTextProperty(int id, ref TextProperty textProperty)
+        {
+            PropDef def = Def(id, ValueKinds.String);
+            textProperty = new TextProperty();
+            switch (def.Kind)
+            {
+                case ValueKinds.Int:
+                    textProperty.LimitedMode = true;
+                    textProperty.PattenMode = 1;
+                    textProperty.MaxLen = Math.Max(def.Min.ToString(CultureInfo.InvariantCulture).Length, def.Max.ToString(CultureInfo.InvariantCulture).Length);
+                    break;
+                case ValueKinds.IpAddress:
+                    textProperty.LimitedMode = true;
+                    textProperty.MaxLen = 15;
+                    break;
+                default:
+                    textProperty.MaxLen = def.MaxLen;
+                    break;
+            }
+            return Result.ENUM_IM_OK;
+        }
+
+        /// <summary>
+        /// 本体IPアドレス（保存ファイル名用）を取得する
+        /// </summary>
+        public string GetIpAddr()
+        {
+            string ip = string.Empty;
+            if (0 <= m_ipAddrId)
+            {
+                GetValue(m_ipAddrId, ref ip);
+            }
+            return ip;
+        }
+        #endregion
+
+        #region ファイル入出力用
+        /// <summary>
+        /// 設定済みの全値（ID・添字順）
+        /// </summary>
+        public List<PropValue> GetAllValues()
+        {
+            List<long> keys = new List<long>(m_values.Keys);
+            keys.Sort();
+            List<PropValue> list = new List<PropValue>(keys.Count);
+            foreach (long key in keys)
+            {
+                list.Add(new PropValue { Id = (int)(key >> 32), Index1 = (int)((key >> 16) & 0xFFFF), Index2 = (int)(key & 0xFFFF), Value = m_values[key] });
+            }
+            return list;
+        }
+
+        /// <summary>
+        /// ファイルから読んだ値を入れる（値の検証はしない）
+        /// </summary>
+        public void LoadValue(int id, int index1, int index2, object value)
+        {
+            PropDef def = Def(id, value is string ? ValueKinds.String : ValueKinds.Int);
+            Grow(def, index1, index2);
+            m_values[Key(id, index1, index2)] = value;
+        }
+
+        /// <summary>
+        /// プロパティの種類を取得する
+        /// </summary>
+        public ValueKinds GetKind(int id)
+        {
+            return Def(id, ValueKinds.Int).Kind;
+        }
+        #endregion
+
+        #region 内部処理
+        private static long Key(int id, int index1, int index2)
+        {
+            return ((long)id << 32) | ((long)(index1 & 0xFFFF) << 16) | (long)(index2 & 0xFFFF);
+        }
+
+        /// <summary>
+        /// 定義を取得する（無ければ既定の属性で作る）
+        /// </summary>
+        protected PropDef Def(int id, ValueKinds kindIfNew)
+        {
+            PropDef def;
+            if (!m_defs.TryGetValue(id, out def))
+            {
+                def = new PropDef { Kind = kindIfNew, Length1 = DefaultArrayLength, Length2 = DefaultArrayLength };
+                def.Default = (ValueKinds.String == kindIfNew) ? (object)string.Empty : (object)0;
+                m_defs[id] = def;
+            }
+            return def;
+        }
+
+        private static void Grow(PropDef def, int index1, int index2)
+        {
+            // 定義の無いIDは使われた添字まで伸ばす
+            if (!def.Declared)
+            {
+                def.Length1 = Math.Max(def.Length1, index1 + 1);
+                def.Length2 = Math.Max(def.Length2, index2 + 1);
+            }
+        }
+
+        private static int CheckIndex(PropDef def, int index1, int index2)
+        {
+            Grow(def, index1, index2);
+            if (index1 < 0 || def.Length1 <= index1 || index2 < 0 || def.Length2 <= index2)
+            {
+                return (int)Result.ID.INDEX_RANGE_ERR;
+            }
+            return Result.ENUM_IM_OK;
+        }
+
+        private static int CheckInt(PropDef def, int value)
+        {
+            if (null != def.Options && def.Declared)
+            {
+                return (0 <= Array.IndexOf(def.Options, value)) ? Result.ENUM_IM_OK : (int)Result.ID.VALUE_RANGE_ERR;
+            }
+            if (value < def.Min || def.Max < value)
+            {
+                return (int)Result.ID.VALUE_RANGE_ERR;
+            }
+            return Result.ENUM_IM_OK;
+        }
+
+        private static int CheckIpAddress(string value)
+        {
+            int ip;
+            try
+            {
+                ip = ConvertIp.ToInt(value);
+            }
+            catch (FormatException)
+            {
+                return (int)Result.ID.IPADDRESS_VALUE_ERR;
+            }
+            catch (OverflowException)
+            {
+                return (int)Result.ID.IPADDRESS_VALUE_ERR;
+            }
+            if (CheckParam.RETURN_CODE.CHECK_NONE != CheckParam.IpValid(ip, 0, 0, CheckParam.IP_CODE.IP))
+            {
+                return (int)Result.ID.IPADDRESS_VALUE_ERR;
+            }
+            return Result.ENUM_IM_OK;
+        }
+
+        private int Read(int id, int index1, int index2, out object raw)
+        {
+            PropDef def = Def(id, ValueKinds.Int);
+            raw = null;
+            int ret = CheckIndex(def, index1, index2);
+            if (Result.ENUM_IM_OK != ret)
+            {
+                return ret;
+            }
+            if (!m_values.TryGetValue(Key(id, index1, index2), out raw))
+            {
+                raw = def.Default;
+            }
+            return Result.ENUM_IM_OK;
+        }
+
+        private int Write(int id, int index1, int index2, object value, ValueKinds kindIfNew)
+        {
+            PropDef def = Def(id, kindIfNew);
+            int ret = CheckIndex(def, index1, index2);
+            if (Result.ENUM_IM_OK != ret)
+            {
+                return ret;
+            }
+            // 数値プロパティに文字列が来たら数値に、文字列プロパティに数値が来たら文字列にして保存する
+            if ((ValueKinds.Int == def.Kind || ValueKinds.Bool == def.Kind) && value is string)
+            {
+                value = ToInt(value);
+            }
+            else if ((ValueKinds.String == def.Kind || ValueKinds.IpAddress == def.Kind) && !(value is string))
+            {
+                value = ToText(value);
+            }
+            m_values[Key(id, index1, index2)] = value;
+            return Result.ENUM_IM_OK;
+        }
+
+        private static int ToInt(object raw)
+        {
+            if (raw is int)
+            {
+                return (int)raw;
+            }
+            if (raw is bool)
+            {
+                return ((bool)raw) ? 1 : 0;
+            }
+            int n;
+            if (null != raw && int.TryParse(raw.ToString(), NumberStyles.Integer, CultureInfo.InvariantCulture, out n))
+            {
+                return n;
+            }
+            return 0;
+        }
+
+        private static string ToText(object raw)
+        {
+            if (null == raw)
+            {
+                return string.Empty;
+            }
+            if (raw is bool)
+            {
+                return ((bool)raw) ? "1" : "0";
+            }
+            return Convert.ToString(raw, CultureInfo.InvariantCulture);
+        }
+        #endregion
+    }
+}
