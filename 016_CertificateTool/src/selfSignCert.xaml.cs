@@ -177,7 +177,7 @@ namespace CertificateTool
             }
 
             //レジストリ設定
-            string val = AsEKC.TdesConverter.Encode(AsEKC.AsEKManager.getAsEK(),pfxpass);
+            string val = Lorvolin.Bus.Asx.FW.Common.TdesConverter.Encode(new Lorvolin.Bus.Asx.FW.AsEK.AsEKManager().getAsEK(),pfxpass);
             RegistryAccess.ClsRegAccess regaccess = new RegistryAccess.ClsRegAccess();
             regaccess.setRegData(RegistryAccess.ClsRegAccess.STR_REG, "Pfxpass", val);
 

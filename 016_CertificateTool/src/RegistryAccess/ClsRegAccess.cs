@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using Microsoft.Win32;
+using Lorvolin.Bus.Asx.FW.RegistryLib;
 
 namespace CertificateTool.RegistryAccess
 {
