@@ -69,5 +69,16 @@ namespace Lorvolin.Bus.Asx.Tests
 
             Assert.EndsWith(DateTime.UtcNow.AddDays(Common.DaysSelfCert).Year + " GMT", date);
         }
+
+        /// <summary>A stored passphrase that does not open the PFX gives no date (the message then shows none).</summary>
+        [Fact]
+        public void NoExpireDateWhenStoredPassphraseIsWrong()
+        {
+            Directory.CreateDirectory(Common.SavePFXDir);
+            MakeSelfSignedPfx(TestPaths.NewFolder("certtool"), "keypass", Common.SavePFXDir + Common.PFXFileName, "pfxpass");
+            new ClsRegAccess().setRegData(ClsRegAccess.STR_REG, ClsRegAccess.STR_PFXPASS, TdesConverter.Encode(new AsEKManager().getAsEK(), "other"));
+
+            Assert.Equal(string.Empty, new GetExpireDate().ExpireDate());
+        }
     }
 }
