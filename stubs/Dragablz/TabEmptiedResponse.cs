@@ -1,0 +1,8 @@
+// Stand-in for Dragablz.TabEmptiedResponse (outside WPF library).
+namespace Dragablz
+{
+    public enum TabEmptiedResponse
+    {
+        CloseWindowOrLayoutBranch,
+    }
+}
