@@ -1,5 +1,5 @@
 using System;
-using ASM300PluginSDK.ApLogLib;
+using Lorvolin.Bus.Asx.FW.APLogLib;
 
 namespace ASM300PluginSDK
 {

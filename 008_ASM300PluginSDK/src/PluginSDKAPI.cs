@@ -1,16 +1,14 @@
 using System;
 using System.Collections.ObjectModel;
 using System.Runtime.CompilerServices;
-using ASM300PluginSDK.ApLogLib;
+using Lorvolin.Bus.Asx.FW.APLogLib;
 using ASM300PluginSDK.Dialog;
 using System.Reflection;
 using System.Threading.Tasks;
 using System.ServiceModel;
-using ASM300PluginSDK.Service;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows;
-using ASM300.Lib.PluginSdk;
 using static ASM300PluginSDK.Constants;
 
 namespace ASM300PluginSDK
