@@ -46,11 +46,12 @@ namespace ASM300PluginSDK
     public enum PopupType
     {
         /// <summary>
-        /// Both values are explicit so that the kind of popup keeps the same number when it is sent
+        /// The values are explicit so that the kind of popup keeps the same number when it is sent
         /// or saved.
         /// </summary>
         Alarm = 0,      //アラーム
-        Event = 1       //イベント
+        Event = 1,      //イベント
+        Permanent = 2   //常時表示
     }
 
     /// <summary>
