@@ -35,6 +35,8 @@ namespace MahApps.Metro.Controls.Dialogs
                 host.Owner = window;
             }
             dialog.HostWindow = host;
+            // ダイアログは HideMetroDialogAsync でだけ閉じる
+            host.Closing += (sender, e) => e.Cancel = dialog.HostWindow == host;
             host.Show();
 
             return Task.FromResult<object>(null);
