@@ -654,50 +654,50 @@ namespace AxWEBMEDIALib {
         /// null first, so an event with no subscribers is dropped quietly instead of throwing.
         /// </summary>
         internal void RaiseOnOLEDragDrop(object sender, _DWebMediaEvents_OLEDragDropEvent e) {
-            if ((this.a != null)) {
-                this.a(sender, e);
+            if ((this.oleDragDropHandler != null)) {
+                this.oleDragDropHandler(sender, e);
             }
         }
         
         internal void RaiseOnOLEDragOver(object sender, _DWebMediaEvents_OLEDragOverEvent e) {
-            if ((this.b != null)) {
-                this.b(sender, e);
+            if ((this.oleDragOverHandler != null)) {
+                this.oleDragOverHandler(sender, e);
             }
         }
         
         internal void RaiseOnErr(object sender, _DWebMediaEvents_ErrEvent e) {
-            if ((this.c != null)) {
-                this.c(sender, e);
+            if ((this.errHandler != null)) {
+                this.errHandler(sender, e);
             }
         }
         
         internal void RaiseOnOLEStartDrag(object sender, _DWebMediaEvents_OLEStartDragEvent e) {
-            if ((this.d != null)) {
-                this.d(sender, e);
+            if ((this.oleStartDragHandler != null)) {
+                this.oleStartDragHandler(sender, e);
             }
         }
         
         internal void RaiseOnMouseMoveEvent(object sender, _DWebMediaEvents_MouseMoveEvent e) {
-            if ((this.f != null)) {
-                this.f(sender, e);
+            if ((this.mouseMoveHandler != null)) {
+                this.mouseMoveHandler(sender, e);
             }
         }
         
         internal void RaiseOnMouseDownEvent(object sender, _DWebMediaEvents_MouseDownEvent e) {
-            if ((this.g != null)) {
-                this.g(sender, e);
+            if ((this.mouseDownHandler != null)) {
+                this.mouseDownHandler(sender, e);
             }
         }
         
         internal void RaiseOnMouseUpEvent(object sender, _DWebMediaEvents_MouseUpEvent e) {
-            if ((this.i != null)) {
-                this.i(sender, e);
+            if ((this.mouseUpHandler != null)) {
+                this.mouseUpHandler(sender, e);
             }
         }
         
         internal void RaiseOnDblClick(object sender, _DWebMediaEvents_DblClickEvent e) {
-            if ((this.j != null)) {
-                this.j(sender, e);
+            if ((this.dblClickHandler != null)) {
+                this.dblClickHandler(sender, e);
             }
         }
         
@@ -706,74 +706,74 @@ namespace AxWEBMEDIALib {
         /// multicaster supplies them.
         /// </summary>
         internal void RaiseOnImageReady(object sender, System.EventArgs e) {
-            if ((this.k != null)) {
-                this.k(sender, e);
+            if ((this.eventHandler1 != null)) {
+                this.eventHandler1(sender, e);
             }
         }
         
         internal void RaiseOnFileTop(object sender, System.EventArgs e) {
-            if ((this.l != null)) {
-                this.l(sender, e);
+            if ((this.eventHandler2 != null)) {
+                this.eventHandler2(sender, e);
             }
         }
         
         internal void RaiseOnFileEnd(object sender, System.EventArgs e) {
-            if ((this.m != null)) {
-                this.m(sender, e);
+            if ((this.eventHandler3 != null)) {
+                this.eventHandler3(sender, e);
             }
         }
         
         internal void RaiseOnRecordStart(object sender, System.EventArgs e) {
-            if ((this.n != null)) {
-                this.n(sender, e);
+            if ((this.eventHandler4 != null)) {
+                this.eventHandler4(sender, e);
             }
         }
         
         internal void RaiseOnRecordEnd(object sender, System.EventArgs e) {
-            if ((this.o != null)) {
-                this.o(sender, e);
+            if ((this.eventHandler5 != null)) {
+                this.eventHandler5(sender, e);
             }
         }
         
         internal void RaiseOnMenuSelect(object sender, _DWebMediaEvents_MenuSelectEvent e) {
-            if ((this.p != null)) {
-                this.p(sender, e);
+            if ((this.menuSelectHandler != null)) {
+                this.menuSelectHandler(sender, e);
             }
         }
         
         internal void RaiseOnMouseWheelEvent(object sender, _DWebMediaEvents_MouseWheelEventEvent e) {
-            if ((this.q != null)) {
-                this.q(sender, e);
+            if ((this.mouseWheelEventHandler != null)) {
+                this.mouseWheelEventHandler(sender, e);
             }
         }
         
         internal void RaiseOnRecordFinish(object sender, System.EventArgs e) {
-            if ((this.r != null)) {
-                this.r(sender, e);
+            if ((this.eventHandler6 != null)) {
+                this.eventHandler6(sender, e);
             }
         }
         
         internal void RaiseOnClickEvent(object sender, _DWebMediaEvents_ClickEvent e) {
-            if ((this.s != null)) {
-                this.s(sender, e);
+            if ((this.clickHandler != null)) {
+                this.clickHandler(sender, e);
             }
         }
         
         internal void RaiseOnAudioErr(object sender, _DWebMediaEvents_AudioErrEvent e) {
-            if ((this.t != null)) {
-                this.t(sender, e);
+            if ((this.audioErrHandler != null)) {
+                this.audioErrHandler(sender, e);
             }
         }
         
         internal void RaiseOnOnImage(object sender, _DWebMediaEvents_OnImageEvent e) {
-            if ((this.u != null)) {
-                this.u(sender, e);
+            if ((this.onImageHandler != null)) {
+                this.onImageHandler(sender, e);
             }
         }
         
         internal void RaiseOnActXEvent(object sender, _DWebMediaEvents_ActXEventEvent e) {
-            if ((this.v != null)) {
-                this.v(sender, e);
+            if ((this.actXEventHandler != null)) {
+                this.actXEventHandler(sender, e);
             }
         }
     }

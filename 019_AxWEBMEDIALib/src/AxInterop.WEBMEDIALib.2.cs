@@ -332,7 +332,7 @@ namespace AxWEBMEDIALib
         {
             add
             {
-                _DWebMediaEvents_OLEDragDropEventHandler h = a;
+                _DWebMediaEvents_OLEDragDropEventHandler h = oleDragDropHandler;
                 _DWebMediaEvents_OLEDragDropEventHandler x;
                 do
                 {
@@ -348,7 +348,7 @@ namespace AxWEBMEDIALib
                     // was read, the stored list is left alone and the loop runs again with the
                     // newer list. This way no concurrent subscription is lost, and no lock is
                     // taken.
-                    h = Interlocked.CompareExchange(ref a, w, x);
+                    h = Interlocked.CompareExchange(ref oleDragDropHandler, w, x);
                 }
                 while (!object.ReferenceEquals(h, x));
             }
@@ -357,7 +357,7 @@ namespace AxWEBMEDIALib
                 // Every event below repeats this add/remove pattern over its own field. A change
                 // to one accessor should be made to all of them, or the events would differ in
                 // thread behaviour.
-                _DWebMediaEvents_OLEDragDropEventHandler h = a;
+                _DWebMediaEvents_OLEDragDropEventHandler h = oleDragDropHandler;
                 _DWebMediaEvents_OLEDragDropEventHandler x;
                 do
                 {
@@ -369,7 +369,7 @@ namespace AxWEBMEDIALib
                     // This is the same retry rule as in add. A removal that races with an add on
                     // another thread retries against the newer list, so it does not drop that
                     // handler.
-                    h = Interlocked.CompareExchange(ref a, w, x);
+                    h = Interlocked.CompareExchange(ref oleDragDropHandler, w, x);
                 }
                 while (!object.ReferenceEquals(h, x));
             }
@@ -379,25 +379,25 @@ namespace AxWEBMEDIALib
         {
             add
             {
-                _DWebMediaEvents_OLEDragOverEventHandler h = b;
+                _DWebMediaEvents_OLEDragOverEventHandler h = oleDragOverHandler;
                 _DWebMediaEvents_OLEDragOverEventHandler x;
                 do
                 {
                     x = h;
                     _DWebMediaEvents_OLEDragOverEventHandler w = ((_DWebMediaEvents_OLEDragOverEventHandler)(System.Delegate.Combine(x, value)));
-                    h = Interlocked.CompareExchange(ref b, w, x);
+                    h = Interlocked.CompareExchange(ref oleDragOverHandler, w, x);
                 }
                 while (!object.ReferenceEquals(h, x));
             }
             remove
             {
-                _DWebMediaEvents_OLEDragOverEventHandler h = b;
+                _DWebMediaEvents_OLEDragOverEventHandler h = oleDragOverHandler;
                 _DWebMediaEvents_OLEDragOverEventHandler x;
                 do
                 {
                     x = h;
                     _DWebMediaEvents_OLEDragOverEventHandler w = ((_DWebMediaEvents_OLEDragOverEventHandler)(System.Delegate.Remove(x, value)));
-                    h = Interlocked.CompareExchange(ref b, w, x);
+                    h = Interlocked.CompareExchange(ref oleDragOverHandler, w, x);
                 }
                 while (!object.ReferenceEquals(h, x));
             }
@@ -411,25 +411,25 @@ namespace AxWEBMEDIALib
         {
             add
             {
-                _DWebMediaEvents_ErrEventHandler h = c;
+                _DWebMediaEvents_ErrEventHandler h = errHandler;
                 _DWebMediaEvents_ErrEventHandler x;
                 do
                 {
                     x = h;
                     _DWebMediaEvents_ErrEventHandler w = ((_DWebMediaEvents_ErrEventHandler)(System.Delegate.Combine(x, value)));
-                    h = Interlocked.CompareExchange(ref c, w, x);
+                    h = Interlocked.CompareExchange(ref errHandler, w, x);
                 }
                 while (!object.ReferenceEquals(h, x));
             }
             remove
             {
-                _DWebMediaEvents_ErrEventHandler h = c;
+                _DWebMediaEvents_ErrEventHandler h = errHandler;
                 _DWebMediaEvents_ErrEventHandler x;
                 do
                 {
                     x = h;
                     _DWebMediaEvents_ErrEventHandler w = ((_DWebMediaEvents_ErrEventHandler)(System.Delegate.Remove(x, value)));
-                    h = Interlocked.CompareExchange(ref c, w, x);
+                    h = Interlocked.CompareExchange(ref errHandler, w, x);
                 }
                 while (!object.ReferenceEquals(h, x));
             }
@@ -439,25 +439,25 @@ namespace AxWEBMEDIALib
         {
             add
             {
-                _DWebMediaEvents_OLEStartDragEventHandler h = d;
+                _DWebMediaEvents_OLEStartDragEventHandler h = oleStartDragHandler;
                 _DWebMediaEvents_OLEStartDragEventHandler x;
                 do
                 {
                     x = h;
                     _DWebMediaEvents_OLEStartDragEventHandler w = ((_DWebMediaEvents_OLEStartDragEventHandler)(System.Delegate.Combine(x, value)));
-                    h = Interlocked.CompareExchange(ref d, w, x);
+                    h = Interlocked.CompareExchange(ref oleStartDragHandler, w, x);
                 }
                 while (!object.ReferenceEquals(h, x));
             }
             remove
             {
-                _DWebMediaEvents_OLEStartDragEventHandler h = d;
+                _DWebMediaEvents_OLEStartDragEventHandler h = oleStartDragHandler;
                 _DWebMediaEvents_OLEStartDragEventHandler x;
                 do
                 {
                     x = h;
                     _DWebMediaEvents_OLEStartDragEventHandler w = ((_DWebMediaEvents_OLEStartDragEventHandler)(System.Delegate.Remove(x, value)));
-                    h = Interlocked.CompareExchange(ref d, w, x);
+                    h = Interlocked.CompareExchange(ref oleStartDragHandler, w, x);
                 }
                 while (!object.ReferenceEquals(h, x));
             }
@@ -471,25 +471,25 @@ namespace AxWEBMEDIALib
         {
             add
             {
-                _DWebMediaEvents_MouseMoveEventHandler h = f;
+                _DWebMediaEvents_MouseMoveEventHandler h = mouseMoveHandler;
                 _DWebMediaEvents_MouseMoveEventHandler x;
                 do
                 {
                     x = h;
                     _DWebMediaEvents_MouseMoveEventHandler w = ((_DWebMediaEvents_MouseMoveEventHandler)(System.Delegate.Combine(x, value)));
-                    h = Interlocked.CompareExchange(ref f, w, x);
+                    h = Interlocked.CompareExchange(ref mouseMoveHandler, w, x);
                 }
                 while (!object.ReferenceEquals(h, x));
             }
             remove
             {
-                _DWebMediaEvents_MouseMoveEventHandler h = f;
+                _DWebMediaEvents_MouseMoveEventHandler h = mouseMoveHandler;
                 _DWebMediaEvents_MouseMoveEventHandler x;
                 do
                 {
                     x = h;
                     _DWebMediaEvents_MouseMoveEventHandler w = ((_DWebMediaEvents_MouseMoveEventHandler)(System.Delegate.Remove(x, value)));
-                    h = Interlocked.CompareExchange(ref f, w, x);
+                    h = Interlocked.CompareExchange(ref mouseMoveHandler, w, x);
                 }
                 while (!object.ReferenceEquals(h, x));
             }
@@ -499,25 +499,25 @@ namespace AxWEBMEDIALib
         {
             add
             {
-                _DWebMediaEvents_MouseDownEventHandler h = g;
+                _DWebMediaEvents_MouseDownEventHandler h = mouseDownHandler;
                 _DWebMediaEvents_MouseDownEventHandler x;
                 do
                 {
                     x = h;
                     _DWebMediaEvents_MouseDownEventHandler w = ((_DWebMediaEvents_MouseDownEventHandler)(System.Delegate.Combine(x, value)));
-                    h = Interlocked.CompareExchange(ref g, w, x);
+                    h = Interlocked.CompareExchange(ref mouseDownHandler, w, x);
                 }
                 while (!object.ReferenceEquals(h, x));
             }
             remove
             {
-                _DWebMediaEvents_MouseDownEventHandler h = g;
+                _DWebMediaEvents_MouseDownEventHandler h = mouseDownHandler;
                 _DWebMediaEvents_MouseDownEventHandler x;
                 do
                 {
                     x = h;
                     _DWebMediaEvents_MouseDownEventHandler w = ((_DWebMediaEvents_MouseDownEventHandler)(System.Delegate.Remove(x, value)));
-                    h = Interlocked.CompareExchange(ref g, w, x);
+                    h = Interlocked.CompareExchange(ref mouseDownHandler, w, x);
                 }
                 while (!object.ReferenceEquals(h, x));
             }
@@ -527,25 +527,25 @@ namespace AxWEBMEDIALib
         {
             add
             {
-                _DWebMediaEvents_MouseUpEventHandler h = i;
+                _DWebMediaEvents_MouseUpEventHandler h = mouseUpHandler;
                 _DWebMediaEvents_MouseUpEventHandler x;
                 do
                 {
                     x = h;
                     _DWebMediaEvents_MouseUpEventHandler w = ((_DWebMediaEvents_MouseUpEventHandler)(System.Delegate.Combine(x, value)));
-                    h = Interlocked.CompareExchange(ref i, w, x);
+                    h = Interlocked.CompareExchange(ref mouseUpHandler, w, x);
                 }
                 while (!object.ReferenceEquals(h, x));
             }
             remove
             {
-                _DWebMediaEvents_MouseUpEventHandler h = i;
+                _DWebMediaEvents_MouseUpEventHandler h = mouseUpHandler;
                 _DWebMediaEvents_MouseUpEventHandler x;
                 do
                 {
                     x = h;
                     _DWebMediaEvents_MouseUpEventHandler w = ((_DWebMediaEvents_MouseUpEventHandler)(System.Delegate.Remove(x, value)));
-                    h = Interlocked.CompareExchange(ref i, w, x);
+                    h = Interlocked.CompareExchange(ref mouseUpHandler, w, x);
                 }
                 while (!object.ReferenceEquals(h, x));
             }
@@ -555,25 +555,25 @@ namespace AxWEBMEDIALib
         {
             add
             {
-                _DWebMediaEvents_DblClickEventHandler h = j;
+                _DWebMediaEvents_DblClickEventHandler h = dblClickHandler;
                 _DWebMediaEvents_DblClickEventHandler x;
                 do
                 {
                     x = h;
                     _DWebMediaEvents_DblClickEventHandler w = ((_DWebMediaEvents_DblClickEventHandler)(System.Delegate.Combine(x, value)));
-                    h = Interlocked.CompareExchange(ref j, w, x);
+                    h = Interlocked.CompareExchange(ref dblClickHandler, w, x);
                 }
                 while (!object.ReferenceEquals(h, x));
             }
             remove
             {
-                _DWebMediaEvents_DblClickEventHandler h = j;
+                _DWebMediaEvents_DblClickEventHandler h = dblClickHandler;
                 _DWebMediaEvents_DblClickEventHandler x;
                 do
                 {
                     x = h;
                     _DWebMediaEvents_DblClickEventHandler w = ((_DWebMediaEvents_DblClickEventHandler)(System.Delegate.Remove(x, value)));
-                    h = Interlocked.CompareExchange(ref j, w, x);
+                    h = Interlocked.CompareExchange(ref dblClickHandler, w, x);
                 }
                 while (!object.ReferenceEquals(h, x));
             }
@@ -586,25 +586,25 @@ namespace AxWEBMEDIALib
         {
             add
             {
-                System.EventHandler h = k;
+                System.EventHandler h = eventHandler1;
                 System.EventHandler x;
                 do
                 {
                     x = h;
                     System.EventHandler w = ((System.EventHandler)(System.Delegate.Combine(x, value)));
-                    h = Interlocked.CompareExchange(ref k, w, x);
+                    h = Interlocked.CompareExchange(ref eventHandler1, w, x);
                 }
                 while (!object.ReferenceEquals(h, x));
             }
             remove
             {
-                System.EventHandler h = k;
+                System.EventHandler h = eventHandler1;
                 System.EventHandler x;
                 do
                 {
                     x = h;
                     System.EventHandler w = ((System.EventHandler)(System.Delegate.Remove(x, value)));
-                    h = Interlocked.CompareExchange(ref k, w, x);
+                    h = Interlocked.CompareExchange(ref eventHandler1, w, x);
                 }
                 while (!object.ReferenceEquals(h, x));
             }
@@ -614,25 +614,25 @@ namespace AxWEBMEDIALib
         {
             add
             {
-                System.EventHandler h = l;
+                System.EventHandler h = eventHandler2;
                 System.EventHandler x;
                 do
                 {
                     x = h;
                     System.EventHandler w = ((System.EventHandler)(System.Delegate.Combine(x, value)));
-                    h = Interlocked.CompareExchange(ref l, w, x);
+                    h = Interlocked.CompareExchange(ref eventHandler2, w, x);
                 }
                 while (!object.ReferenceEquals(h, x));
             }
             remove
             {
-                System.EventHandler h = l;
+                System.EventHandler h = eventHandler2;
                 System.EventHandler x;
                 do
                 {
                     x = h;
                     System.EventHandler w = ((System.EventHandler)(System.Delegate.Remove(x, value)));
-                    h = Interlocked.CompareExchange(ref l, w, x);
+                    h = Interlocked.CompareExchange(ref eventHandler2, w, x);
                 }
                 while (!object.ReferenceEquals(h, x));
             }
@@ -642,25 +642,25 @@ namespace AxWEBMEDIALib
         {
             add
             {
-                System.EventHandler h = m;
+                System.EventHandler h = eventHandler3;
                 System.EventHandler x;
                 do
                 {
                     x = h;
                     System.EventHandler w = ((System.EventHandler)(System.Delegate.Combine(x, value)));
-                    h = Interlocked.CompareExchange(ref m, w, x);
+                    h = Interlocked.CompareExchange(ref eventHandler3, w, x);
                 }
                 while (!object.ReferenceEquals(h, x));
             }
             remove
             {
-                System.EventHandler h = m;
+                System.EventHandler h = eventHandler3;
                 System.EventHandler x;
                 do
                 {
                     x = h;
                     System.EventHandler w = ((System.EventHandler)(System.Delegate.Remove(x, value)));
-                    h = Interlocked.CompareExchange(ref m, w, x);
+                    h = Interlocked.CompareExchange(ref eventHandler3, w, x);
                 }
                 while (!object.ReferenceEquals(h, x));
             }
@@ -670,25 +670,25 @@ namespace AxWEBMEDIALib
         {
             add
             {
-                System.EventHandler h = n;
+                System.EventHandler h = eventHandler4;
                 System.EventHandler x;
                 do
                 {
                     x = h;
                     System.EventHandler w = ((System.EventHandler)(System.Delegate.Combine(x, value)));
-                    h = Interlocked.CompareExchange(ref n, w, x);
+                    h = Interlocked.CompareExchange(ref eventHandler4, w, x);
                 }
                 while (!object.ReferenceEquals(h, x));
             }
             remove
             {
-                System.EventHandler h = n;
+                System.EventHandler h = eventHandler4;
                 System.EventHandler x;
                 do
                 {
                     x = h;
                     System.EventHandler w = ((System.EventHandler)(System.Delegate.Remove(x, value)));
-                    h = Interlocked.CompareExchange(ref n, w, x);
+                    h = Interlocked.CompareExchange(ref eventHandler4, w, x);
                 }
                 while (!object.ReferenceEquals(h, x));
             }
@@ -698,25 +698,25 @@ namespace AxWEBMEDIALib
         {
             add
             {
-                System.EventHandler h = o;
+                System.EventHandler h = eventHandler5;
                 System.EventHandler x;
                 do
                 {
                     x = h;
                     System.EventHandler w = ((System.EventHandler)(System.Delegate.Combine(x, value)));
-                    h = Interlocked.CompareExchange(ref o, w, x);
+                    h = Interlocked.CompareExchange(ref eventHandler5, w, x);
                 }
                 while (!object.ReferenceEquals(h, x));
             }
             remove
             {
-                System.EventHandler h = o;
+                System.EventHandler h = eventHandler5;
                 System.EventHandler x;
                 do
                 {
                     x = h;
                     System.EventHandler w = ((System.EventHandler)(System.Delegate.Remove(x, value)));
-                    h = Interlocked.CompareExchange(ref o, w, x);
+                    h = Interlocked.CompareExchange(ref eventHandler5, w, x);
                 }
                 while (!object.ReferenceEquals(h, x));
             }
@@ -730,25 +730,25 @@ namespace AxWEBMEDIALib
         {
             add
             {
-                _DWebMediaEvents_MenuSelectEventHandler h = p;
+                _DWebMediaEvents_MenuSelectEventHandler h = menuSelectHandler;
                 _DWebMediaEvents_MenuSelectEventHandler x;
                 do
                 {
                     x = h;
                     _DWebMediaEvents_MenuSelectEventHandler w = ((_DWebMediaEvents_MenuSelectEventHandler)(System.Delegate.Combine(x, value)));
-                    h = Interlocked.CompareExchange(ref p, w, x);
+                    h = Interlocked.CompareExchange(ref menuSelectHandler, w, x);
                 }
                 while (!object.ReferenceEquals(h, x));
             }
             remove
             {
-                _DWebMediaEvents_MenuSelectEventHandler h = p;
+                _DWebMediaEvents_MenuSelectEventHandler h = menuSelectHandler;
                 _DWebMediaEvents_MenuSelectEventHandler x;
                 do
                 {
                     x = h;
                     _DWebMediaEvents_MenuSelectEventHandler w = ((_DWebMediaEvents_MenuSelectEventHandler)(System.Delegate.Remove(x, value)));
-                    h = Interlocked.CompareExchange(ref p, w, x);
+                    h = Interlocked.CompareExchange(ref menuSelectHandler, w, x);
                 }
                 while (!object.ReferenceEquals(h, x));
             }
@@ -758,25 +758,25 @@ namespace AxWEBMEDIALib
         {
             add
             {
-                _DWebMediaEvents_MouseWheelEventEventHandler h = q;
+                _DWebMediaEvents_MouseWheelEventEventHandler h = mouseWheelEventHandler;
                 _DWebMediaEvents_MouseWheelEventEventHandler x;
                 do
                 {
                     x = h;
                     _DWebMediaEvents_MouseWheelEventEventHandler w = ((_DWebMediaEvents_MouseWheelEventEventHandler)(System.Delegate.Combine(x, value)));
-                    h = Interlocked.CompareExchange(ref q, w, x);
+                    h = Interlocked.CompareExchange(ref mouseWheelEventHandler, w, x);
                 }
                 while (!object.ReferenceEquals(h, x));
             }
             remove
             {
-                _DWebMediaEvents_MouseWheelEventEventHandler h = q;
+                _DWebMediaEvents_MouseWheelEventEventHandler h = mouseWheelEventHandler;
                 _DWebMediaEvents_MouseWheelEventEventHandler x;
                 do
                 {
                     x = h;
                     _DWebMediaEvents_MouseWheelEventEventHandler w = ((_DWebMediaEvents_MouseWheelEventEventHandler)(System.Delegate.Remove(x, value)));
-                    h = Interlocked.CompareExchange(ref q, w, x);
+                    h = Interlocked.CompareExchange(ref mouseWheelEventHandler, w, x);
                 }
                 while (!object.ReferenceEquals(h, x));
             }
@@ -786,25 +786,25 @@ namespace AxWEBMEDIALib
         {
             add
             {
-                System.EventHandler h = r;
+                System.EventHandler h = eventHandler6;
                 System.EventHandler x;
                 do
                 {
                     x = h;
                     System.EventHandler w = ((System.EventHandler)(System.Delegate.Combine(x, value)));
-                    h = Interlocked.CompareExchange(ref r, w, x);
+                    h = Interlocked.CompareExchange(ref eventHandler6, w, x);
                 }
                 while (!object.ReferenceEquals(h, x));
             }
             remove
             {
-                System.EventHandler h = r;
+                System.EventHandler h = eventHandler6;
                 System.EventHandler x;
                 do
                 {
                     x = h;
                     System.EventHandler w = ((System.EventHandler)(System.Delegate.Remove(x, value)));
-                    h = Interlocked.CompareExchange(ref r, w, x);
+                    h = Interlocked.CompareExchange(ref eventHandler6, w, x);
                 }
                 while (!object.ReferenceEquals(h, x));
             }
@@ -818,25 +818,25 @@ namespace AxWEBMEDIALib
         {
             add
             {
-                _DWebMediaEvents_ClickEventHandler h = s;
+                _DWebMediaEvents_ClickEventHandler h = clickHandler;
                 _DWebMediaEvents_ClickEventHandler x;
                 do
                 {
                     x = h;
                     _DWebMediaEvents_ClickEventHandler w = ((_DWebMediaEvents_ClickEventHandler)(System.Delegate.Combine(x, value)));
-                    h = Interlocked.CompareExchange(ref s, w, x);
+                    h = Interlocked.CompareExchange(ref clickHandler, w, x);
                 }
                 while (!object.ReferenceEquals(h, x));
             }
             remove
             {
-                _DWebMediaEvents_ClickEventHandler h = s;
+                _DWebMediaEvents_ClickEventHandler h = clickHandler;
                 _DWebMediaEvents_ClickEventHandler x;
                 do
                 {
                     x = h;
                     _DWebMediaEvents_ClickEventHandler w = ((_DWebMediaEvents_ClickEventHandler)(System.Delegate.Remove(x, value)));
-                    h = Interlocked.CompareExchange(ref s, w, x);
+                    h = Interlocked.CompareExchange(ref clickHandler, w, x);
                 }
                 while (!object.ReferenceEquals(h, x));
             }
@@ -846,25 +846,25 @@ namespace AxWEBMEDIALib
         {
             add
             {
-                _DWebMediaEvents_AudioErrEventHandler h = t;
+                _DWebMediaEvents_AudioErrEventHandler h = audioErrHandler;
                 _DWebMediaEvents_AudioErrEventHandler x;
                 do
                 {
                     x = h;
                     _DWebMediaEvents_AudioErrEventHandler w = ((_DWebMediaEvents_AudioErrEventHandler)(System.Delegate.Combine(x, value)));
-                    h = Interlocked.CompareExchange(ref t, w, x);
+                    h = Interlocked.CompareExchange(ref audioErrHandler, w, x);
                 }
                 while (!object.ReferenceEquals(h, x));
             }
             remove
             {
-                _DWebMediaEvents_AudioErrEventHandler h = t;
+                _DWebMediaEvents_AudioErrEventHandler h = audioErrHandler;
                 _DWebMediaEvents_AudioErrEventHandler x;
                 do
                 {
                     x = h;
                     _DWebMediaEvents_AudioErrEventHandler w = ((_DWebMediaEvents_AudioErrEventHandler)(System.Delegate.Remove(x, value)));
-                    h = Interlocked.CompareExchange(ref t, w, x);
+                    h = Interlocked.CompareExchange(ref audioErrHandler, w, x);
                 }
                 while (!object.ReferenceEquals(h, x));
             }
@@ -877,25 +877,25 @@ namespace AxWEBMEDIALib
         {
             add
             {
-                _DWebMediaEvents_OnImageEventHandler h = u;
+                _DWebMediaEvents_OnImageEventHandler h = onImageHandler;
                 _DWebMediaEvents_OnImageEventHandler x;
                 do
                 {
                     x = h;
                     _DWebMediaEvents_OnImageEventHandler w = ((_DWebMediaEvents_OnImageEventHandler)(System.Delegate.Combine(x, value)));
-                    h = Interlocked.CompareExchange(ref u, w, x);
+                    h = Interlocked.CompareExchange(ref onImageHandler, w, x);
                 }
                 while (!object.ReferenceEquals(h, x));
             }
             remove
             {
-                _DWebMediaEvents_OnImageEventHandler h = u;
+                _DWebMediaEvents_OnImageEventHandler h = onImageHandler;
                 _DWebMediaEvents_OnImageEventHandler x;
                 do
                 {
                     x = h;
                     _DWebMediaEvents_OnImageEventHandler w = ((_DWebMediaEvents_OnImageEventHandler)(System.Delegate.Remove(x, value)));
-                    h = Interlocked.CompareExchange(ref u, w, x);
+                    h = Interlocked.CompareExchange(ref onImageHandler, w, x);
                 }
                 while (!object.ReferenceEquals(h, x));
             }
@@ -908,25 +908,25 @@ namespace AxWEBMEDIALib
         {
             add
             {
-                _DWebMediaEvents_ActXEventEventHandler h = v;
+                _DWebMediaEvents_ActXEventEventHandler h = actXEventHandler;
                 _DWebMediaEvents_ActXEventEventHandler x;
                 do
                 {
                     x = h;
                     _DWebMediaEvents_ActXEventEventHandler w = ((_DWebMediaEvents_ActXEventEventHandler)(System.Delegate.Combine(x, value)));
-                    h = Interlocked.CompareExchange(ref v, w, x);
+                    h = Interlocked.CompareExchange(ref actXEventHandler, w, x);
                 }
                 while (!object.ReferenceEquals(h, x));
             }
             remove
             {
-                _DWebMediaEvents_ActXEventEventHandler h = v;
+                _DWebMediaEvents_ActXEventEventHandler h = actXEventHandler;
                 _DWebMediaEvents_ActXEventEventHandler x;
                 do
                 {
                     x = h;
                     _DWebMediaEvents_ActXEventEventHandler w = ((_DWebMediaEvents_ActXEventEventHandler)(System.Delegate.Remove(x, value)));
-                    h = Interlocked.CompareExchange(ref v, w, x);
+                    h = Interlocked.CompareExchange(ref actXEventHandler, w, x);
                 }
                 while (!object.ReferenceEquals(h, x));
             }
