@@ -1,0 +1,20 @@
+using System.Runtime.Serialization;
+
+namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Client.Data
+{
+    /// <summary>
+    /// WCF通知データ（ClCamDateTimeNtyData）
+    /// </summary>
+    [DataContract]
+    public class ClCamDateTimeNtyData
+    {
+        [DataMember]
+        public long selectAreaTime;
+
+        [DataMember]
+        public int summertime;
+
+        [DataMember]
+        public int timeZone;
+    }
+}

@@ -1,0 +1,23 @@
+using System.Runtime.Serialization;
+
+namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Client.Data
+{
+    /// <summary>
+    /// WCF通知データ（ClChangeRaiseNumberOfAreaData）
+    /// </summary>
+    [DataContract]
+    public class ClChangeRaiseNumberOfAreaData
+    {
+        [DataMember]
+        public bool dewarpControlVisible;
+
+        [DataMember]
+        public bool disioration;
+
+        [DataMember]
+        public bool judgeImage;
+
+        [DataMember]
+        public int relatedOperation;
+    }
+}

@@ -1,0 +1,42 @@
+using System.Runtime.Serialization;
+
+namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Client.Data
+{
+    /// <summary>
+    /// WCF通知データ（ClDownloadNtyData）
+    /// </summary>
+    [DataContract]
+    public class ClDownloadNtyData
+    {
+        public enum DownloadType
+        {
+            ClDownloadNty,
+            normal,
+            quickly,
+        }
+
+        [DataMember]
+        public int cameraCH;
+
+        [DataMember]
+        public int cameraID;
+
+        [DataMember]
+        public ClDownloadNtyData.DownloadType downloadType;
+
+        [DataMember]
+        public int equipmentID;
+
+        [DataMember]
+        public int playState;
+
+        [DataMember]
+        public long selectAreaTime;
+
+        [DataMember]
+        public int summertime;
+
+        [DataMember]
+        public int timeZone;
+    }
+}

@@ -1,0 +1,23 @@
+using System.Runtime.Serialization;
+
+namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Client.Data
+{
+    /// <summary>
+    /// WCF通知データ（ClGetEnhancementNtyData）
+    /// </summary>
+    [DataContract]
+    public class ClGetEnhancementNtyData
+    {
+        [DataMember]
+        public int areaMode;
+
+        [DataMember]
+        public bool enable;
+
+        [DataMember]
+        public bool judgeCropping;
+
+        [DataMember]
+        public bool judgeImage;
+    }
+}

@@ -1,0 +1,38 @@
+using System.Runtime.Serialization;
+
+namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Client.Data
+{
+    /// <summary>
+    /// WCF通知データ（ClHardwareErrorNtyData）
+    /// </summary>
+    [DataContract]
+    public class ClHardwareErrorNtyData
+    {
+        public enum HardwareErrorType
+        {
+            AskBroad,
+            AskLicense,
+        }
+
+        [DataMember]
+        public int CameraConState;
+
+        [DataMember]
+        public int cameraId;
+
+        [DataMember]
+        public int equipmentID;
+
+        [DataMember]
+        public int messageID;
+
+        [DataMember]
+        public long occurTime;
+
+        [DataMember]
+        public int summertime;
+
+        [DataMember]
+        public int timeZone;
+    }
+}

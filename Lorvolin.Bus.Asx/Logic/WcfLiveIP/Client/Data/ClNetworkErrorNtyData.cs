@@ -1,0 +1,41 @@
+using System.Runtime.Serialization;
+
+namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Client.Data
+{
+    /// <summary>
+    /// WCF通知データ（ClNetworkErrorNtyData）
+    /// </summary>
+    [DataContract]
+    public class ClNetworkErrorNtyData
+    {
+        public enum NetworkErrorType
+        {
+            AskBroad,
+            AskLicense,
+        }
+
+        [DataMember]
+        public int appExeState;
+
+        [DataMember]
+        public int cameraId;
+
+        [DataMember]
+        public int equipmentID;
+
+        [DataMember]
+        public int messageID;
+
+        [DataMember]
+        public int networkErrorInfo;
+
+        [DataMember]
+        public long occurTime;
+
+        [DataMember]
+        public int summertime;
+
+        [DataMember]
+        public int timeZone;
+    }
+}

@@ -1,0 +1,43 @@
+using System.Runtime.Serialization;
+
+namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Client.Data
+{
+    /// <summary>
+    /// WCF通知データ（ClSdStreamErrorNtyData）
+    /// </summary>
+    [DataContract]
+    public class ClSdStreamErrorNtyData
+    {
+        public enum SdStreamErrType
+        {
+            Ctrl,
+            Normal,
+            PlayerNo12,
+            View,
+        }
+
+        [DataMember]
+        public int appExeState;
+
+        [DataMember]
+        public int cameraId;
+
+        [DataMember]
+        public long equipmentID;
+
+        [DataMember]
+        public int messageID;
+
+        [DataMember]
+        public int networkErrorInfo;
+
+        [DataMember]
+        public long occurTime;
+
+        [DataMember]
+        public int summertime;
+
+        [DataMember]
+        public int timeZone;
+    }
+}

@@ -1,0 +1,22 @@
+using System.Runtime.Serialization;
+
+namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Client.Data
+{
+    /// <summary>
+    /// WCF通知データ（ClSequenceNtyData）
+    /// </summary>
+    [DataContract]
+    public class ClSequenceNtyData
+    {
+        public enum SequenceType
+        {
+            START,
+            STOP,
+            Start,
+            StartStop,
+        }
+
+        [DataMember]
+        public int SequenceSeq;
+    }
+}

@@ -1,0 +1,35 @@
+using System.Runtime.Serialization;
+
+namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
+{
+    /// <summary>
+    /// WCF通知データ（ImageAreaInfoData）
+    /// </summary>
+    [DataContract]
+    public class ImageAreaInfoData
+    {
+        [DataMember]
+        public int cameraCH;
+
+        [DataMember]
+        public int cameraID;
+
+        [DataMember]
+        public int equipmentID;
+
+        [DataMember]
+        public int getTarget;
+
+        [DataMember]
+        public int height;
+
+        [DataMember]
+        public int locationX;
+
+        [DataMember]
+        public int locationY;
+
+        [DataMember]
+        public int width;
+    }
+}

@@ -1,0 +1,23 @@
+using System.Runtime.Serialization;
+
+namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
+{
+    /// <summary>
+    /// WCF通知データ（SvAlarmFrameNtyData）
+    /// </summary>
+    [DataContract]
+    public class SvAlarmFrameNtyData
+    {
+        [DataMember]
+        public int area;
+
+        [DataMember]
+        public int color;
+
+        [DataMember]
+        public int effect;
+
+        [DataMember]
+        public int mode;
+    }
+}

@@ -1,0 +1,17 @@
+using System.Runtime.Serialization;
+
+namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
+{
+    /// <summary>
+    /// WCF通知データ（SvAreaChangeNtyData）
+    /// </summary>
+    [DataContract]
+    public class SvAreaChangeNtyData
+    {
+        [DataMember]
+        public int areaMode;
+
+        [DataMember]
+        public int selectArea;
+    }
+}

@@ -1,0 +1,17 @@
+using System.Runtime.Serialization;
+
+namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
+{
+    /// <summary>
+    /// WCF通知データ（SvAreaClearSearchNtyData）
+    /// </summary>
+    [DataContract]
+    public class SvAreaClearSearchNtyData
+    {
+        [DataMember]
+        public int areaMode;
+
+        [DataMember]
+        public int selectArea;
+    }
+}

@@ -1,0 +1,20 @@
+using System.Runtime.Serialization;
+
+namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
+{
+    /// <summary>
+    /// WCF通知データ（SvAreaSelectNtyData）
+    /// </summary>
+    [DataContract]
+    public class SvAreaSelectNtyData
+    {
+        [DataMember]
+        public int areaMode;
+
+        [DataMember]
+        public int procIdx;
+
+        [DataMember]
+        public int selectArea;
+    }
+}

@@ -1,0 +1,26 @@
+using System.Runtime.Serialization;
+
+namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
+{
+    /// <summary>
+    /// WCF通知データ（SvCamAuxNtyData）
+    /// </summary>
+    [DataContract]
+    public class SvCamAuxNtyData
+    {
+        public enum AuxType
+        {
+            OFF,
+            ON,
+        }
+
+        [DataMember]
+        public int areaMode;
+
+        [DataMember]
+        public int auxtId;
+
+        [DataMember]
+        public int selectArea;
+    }
+}

@@ -1,0 +1,20 @@
+using System.Runtime.Serialization;
+
+namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
+{
+    /// <summary>
+    /// WCF通知データ（SvCamCtlJudgeImaegNtyData）
+    /// </summary>
+    [DataContract]
+    public class SvCamCtlJudgeImaegNtyData
+    {
+        [DataMember]
+        public int areaMode;
+
+        [DataMember]
+        public bool cu;
+
+        [DataMember]
+        public int selectArea;
+    }
+}

@@ -1,0 +1,21 @@
+using System.Runtime.Serialization;
+
+namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
+{
+    /// <summary>
+    /// WCF通知データ（SvCamFocusNtyData）
+    /// </summary>
+    [DataContract]
+    public class SvCamFocusNtyData
+    {
+        public enum FocusType
+        {
+        }
+
+        [DataMember]
+        public int areaMode;
+
+        [DataMember]
+        public int selectArea;
+    }
+}

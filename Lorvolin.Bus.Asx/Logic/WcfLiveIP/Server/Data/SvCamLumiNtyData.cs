@@ -1,0 +1,21 @@
+using System.Runtime.Serialization;
+
+namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
+{
+    /// <summary>
+    /// WCF通知データ（SvCamLumiNtyData）
+    /// </summary>
+    [DataContract]
+    public class SvCamLumiNtyData
+    {
+        public enum LumiType
+        {
+        }
+
+        [DataMember]
+        public int areaMode;
+
+        [DataMember]
+        public int selectArea;
+    }
+}

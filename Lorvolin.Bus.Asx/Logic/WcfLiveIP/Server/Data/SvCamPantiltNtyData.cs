@@ -1,0 +1,27 @@
+using System.Runtime.Serialization;
+
+namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
+{
+    /// <summary>
+    /// WCF通知データ（SvCamPantiltNtyData）
+    /// </summary>
+    [DataContract]
+    public class SvCamPantiltNtyData
+    {
+        public enum PantiltPantiltType
+        {
+        }
+
+        [DataMember]
+        public int X;
+
+        [DataMember]
+        public int Y;
+
+        [DataMember]
+        public int areaMode;
+
+        [DataMember]
+        public int selectArea;
+    }
+}

@@ -1,0 +1,23 @@
+using System.Runtime.Serialization;
+
+namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
+{
+    /// <summary>
+    /// WCF通知データ（SvCamPrivacyModeNtyData）
+    /// </summary>
+    [DataContract]
+    public class SvCamPrivacyModeNtyData
+    {
+        public enum PrivacyModeType
+        {
+            PrivacyModeOff,
+            PrivacyModeOn,
+        }
+
+        [DataMember]
+        public int areaMode;
+
+        [DataMember]
+        public int selectArea;
+    }
+}

@@ -1,0 +1,23 @@
+using System.Runtime.Serialization;
+
+namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
+{
+    /// <summary>
+    /// WCF通知データ（SvCamSuperdynamicNtyData）
+    /// </summary>
+    [DataContract]
+    public class SvCamSuperdynamicNtyData
+    {
+        public enum SuperdynamicType
+        {
+            SuperdynamicOFF,
+            SuperdynamicON,
+        }
+
+        [DataMember]
+        public int areaMode;
+
+        [DataMember]
+        public int selectArea;
+    }
+}

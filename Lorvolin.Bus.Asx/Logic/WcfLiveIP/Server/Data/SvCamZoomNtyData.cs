@@ -1,0 +1,21 @@
+using System.Runtime.Serialization;
+
+namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
+{
+    /// <summary>
+    /// WCF通知データ（SvCamZoomNtyData）
+    /// </summary>
+    [DataContract]
+    public class SvCamZoomNtyData
+    {
+        public enum ZoomType
+        {
+        }
+
+        [DataMember]
+        public int areaMode;
+
+        [DataMember]
+        public int selectArea;
+    }
+}

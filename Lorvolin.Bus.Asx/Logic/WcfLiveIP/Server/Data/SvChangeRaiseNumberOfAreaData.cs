@@ -1,0 +1,20 @@
+using System.Runtime.Serialization;
+
+namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
+{
+    /// <summary>
+    /// WCF通知データ（SvChangeRaiseNumberOfAreaData）
+    /// </summary>
+    [DataContract]
+    public class SvChangeRaiseNumberOfAreaData
+    {
+        [DataMember]
+        public int areaMode;
+
+        [DataMember]
+        public int relatedOperation;
+
+        [DataMember]
+        public int selectArea;
+    }
+}

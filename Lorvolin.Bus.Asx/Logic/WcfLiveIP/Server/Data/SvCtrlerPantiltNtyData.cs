@@ -1,0 +1,37 @@
+using System.Runtime.Serialization;
+
+namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
+{
+    /// <summary>
+    /// WCF通知データ（SvCtrlerPantiltNtyData）
+    /// </summary>
+    [DataContract]
+    public class SvCtrlerPantiltNtyData
+    {
+        public enum PantiltType
+        {
+            END,
+            PantiltEnd,
+            PantiltStart,
+            START,
+        }
+
+        [DataMember]
+        public int areaMode;
+
+        [DataMember]
+        public string direct;
+
+        [DataMember]
+        public int pan;
+
+        [DataMember]
+        public int selectArea;
+
+        [DataMember]
+        public int tilt;
+
+        [DataMember]
+        public int zoom;
+    }
+}

@@ -1,0 +1,35 @@
+using System.Runtime.Serialization;
+
+namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
+{
+    /// <summary>
+    /// WCF通知データ（SvGetStatusReqData）
+    /// </summary>
+    [DataContract]
+    public class SvGetStatusReqData
+    {
+        [DataMember]
+        public int areaMode;
+
+        [DataMember]
+        public bool controlPanelChecked;
+
+        [DataMember]
+        public bool flgDownloadForm;
+
+        [DataMember]
+        public bool livePlay;
+
+        [DataMember]
+        public int selectArea;
+
+        [DataMember]
+        public int soundState;
+
+        [DataMember]
+        public int volume;
+
+        [DataMember]
+        public int volume2317;
+    }
+}

@@ -1,0 +1,26 @@
+using System.Runtime.Serialization;
+
+namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
+{
+    /// <summary>
+    /// WCF通知データ（SvGlassHeaterNtyData）
+    /// </summary>
+    [DataContract]
+    public class SvGlassHeaterNtyData
+    {
+        public enum Type
+        {
+            END,
+            START,
+        }
+
+        [DataMember]
+        public int areaMode;
+
+        [DataMember]
+        public int minutes;
+
+        [DataMember]
+        public int selectArea;
+    }
+}

@@ -1,0 +1,26 @@
+using System.Runtime.Serialization;
+
+namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
+{
+    /// <summary>
+    /// WCF通知データ（SvPlayStatusReqDataRes）
+    /// </summary>
+    [DataContract]
+    public class SvPlayStatusReqDataRes
+    {
+        [DataMember]
+        public int mode;
+
+        [DataMember]
+        public long playTime;
+
+        [DataMember]
+        public bool result;
+
+        [DataMember]
+        public int speed;
+
+        [DataMember]
+        public int timeZone;
+    }
+}

@@ -1,0 +1,27 @@
+using System.Runtime.Serialization;
+
+namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
+{
+    /// <summary>
+    /// WCF通知データ（SvWhiteLedNtyData）
+    /// </summary>
+    [DataContract]
+    public class SvWhiteLedNtyData
+    {
+        public enum Type
+        {
+            END,
+            START,
+            SYNC,
+        }
+
+        [DataMember]
+        public int areaMode;
+
+        [DataMember]
+        public int selectArea;
+
+        [DataMember]
+        public int whiteLedType;
+    }
+}

@@ -1,0 +1,34 @@
+using System.Runtime.Serialization;
+
+namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
+{
+    /// <summary>
+    /// WCF通知データ（SvWiperNtyData）
+    /// </summary>
+    [DataContract]
+    public class SvWiperNtyData
+    {
+        public enum Type
+        {
+            END,
+            START,
+        }
+
+        public enum WiperType
+        {
+            High_Speed,
+            Intermittent_1,
+            Intermittent_2,
+            LowSpeed,
+        }
+
+        [DataMember]
+        public int areaMode;
+
+        [DataMember]
+        public int selectArea;
+
+        [DataMember]
+        public int wiperType;
+    }
+}
