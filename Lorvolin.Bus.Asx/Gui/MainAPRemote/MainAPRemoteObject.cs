@@ -1,0 +1,69 @@
+using System;
+using System.Collections.Generic;
+using Lorvolin.Bus.Asx.FW.Account;
+using Lorvolin.Bus.Asx.FW.Common;
+
+namespace Lorvolin.Bus.Asx.Gui.MainAPRemote
+{
+    /// <summary>
+    /// 運用クライアント（asm300ope）のリモートオブジェクト
+    /// 運用クライアントのプロセス内で公開され、ログオン中のユーザ、エディション、
+    /// ラインナップ、仕向け、オプションを他プロセス（ライブ専用モニタ等）へ渡す
+    /// </summary>
+    public class MainAPRemoteObject : MarshalByRefObject
+    {
+        /// <summary> リモートオブジェクト名（remoteobjects.xml の name） </summary>
+        public const string NAME_MainAPRemoteObject = "MainAPRemoteObject";
+
+        /// <summary> リモートオブジェクト名 </summary>
+        public const string RemoteObjectKeyName = NAME_MainAPRemoteObject;
+
+        /// <summary>
+        /// 運用クライアントが動いている間は破棄しない
+        /// </summary>
+        public override object InitializeLifetimeService()
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// ログオン中のユーザIDを取得（未ログオン時はnull）
+        /// </summary>
+        public string GetLogOnUserId()
+        {
+            return PermissionController.Instance.LogOnUserInfo?.UserId;
+        }
+
+        /// <summary>
+        /// エディションを取得
+        /// </summary>
+        public ConstantManager.EditionType GetEdition()
+        {
+            return ConstantManager.Edition;
+        }
+
+        /// <summary>
+        /// ラインナップを取得
+        /// </summary>
+        public ConstantManager.LineupValue GetLineup()
+        {
+            return ConstantManager.Lineup;
+        }
+
+        /// <summary>
+        /// 仕向けを取得
+        /// </summary>
+        public ConstantManager.DestinationType GetDestination()
+        {
+            return ConstantManager.Destination;
+        }
+
+        /// <summary>
+        /// オプション一覧を取得
+        /// </summary>
+        public List<LicenceKeyManage.OptionFunction> GetOptionList()
+        {
+            return new List<LicenceKeyManage.OptionFunction>(ConstantManager.OptionList);
+        }
+    }
+}

@@ -1,0 +1,72 @@
+using System.Collections.Generic;
+using Lorvolin.Bus.Asx.FW.Common;
+
+namespace Lorvolin.Bus.Asx.Gui.MainAPRemote
+{
+    /// <summary>
+    /// 運用クライアントのリモートオブジェクト ラッパークラス
+    /// 通信エラーは呼び出し元へそのまま通知する
+    /// </summary>
+    public static class MainAPRemoteObjectWrapper
+    {
+        /// <summary> 同一プロセス内のリモート呼び出しを1つずつ行う </summary>
+        private static object _lock = new object();
+
+        /// <summary>
+        /// ログオン中のユーザIDを取得
+        /// </summary>
+        /// <param name="remote">リモートオブジェクト</param>
+        /// <returns>ユーザID（未ログオン時はnull）</returns>
+        public static string GetLogOnUserId(MainAPRemoteObject remote)
+        {
+            lock (_lock)
+            {
+                return remote.GetLogOnUserId();
+            }
+        }
+
+        /// <summary>
+        /// エディションを取得
+        /// </summary>
+        public static ConstantManager.EditionType GetEdition(MainAPRemoteObject remote)
+        {
+            lock (_lock)
+            {
+                return remote.GetEdition();
+            }
+        }
+
+        /// <summary>
+        /// ラインナップを取得
+        /// </summary>
+        public static ConstantManager.LineupValue GetLineup(MainAPRemoteObject remote)
+        {
+            lock (_lock)
+            {
+                return remote.GetLineup();
+            }
+        }
+
+        /// <summary>
+        /// 仕向けを取得
+        /// </summary>
+        public static ConstantManager.DestinationType GetDestination(MainAPRemoteObject remote)
+        {
+            lock (_lock)
+            {
+                return remote.GetDestination();
+            }
+        }
+
+        /// <summary>
+        /// オプション一覧を取得
+        /// </summary>
+        public static List<LicenceKeyManage.OptionFunction> GetOptionList(MainAPRemoteObject remote)
+        {
+            lock (_lock)
+            {
+                return remote.GetOptionList();
+            }
+        }
+    }
+}
