@@ -281,7 +281,7 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
                 errMgr.ConnectHardwareErrorEventHandler(f.HardwareErrorEventHandler);
 
                 MaintenanceData maintenance = MaintenanceData.Instance;
-                maintenance.ReadMaintenanceData(exitCode);
+                maintenance.ReadMaintenanceData(monitorno);
 
                 Application.Run(f);
 

@@ -333,11 +333,6 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
         }
 
         /// <summary>
-        /// モニタ種別プロパティ
-        /// DB構築取得用の値を返す。
-        /// </summary>
-        private AsLogicMain.AppType _monitor;
-        /// <summary>
         /// Only the value is stored. Setting Monitor does not rebuild any display or database
         /// state, so code that depends on it has to read it again.
         /// </summary>

@@ -13,26 +13,6 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
 {
     public partial class ImageAreaUC : System.Windows.Forms.UserControl
     {
-        private const int MIN_TIMER_INTERVAL = 10;
-        private const int SD_REC_ON_STATE_FLAG = 14;
-        private ImageAreaUC.AreaModeType _areaMode;
-        /// <summary>
-        /// Pane number of the selected frame. Multi-pane layouts number panes on a grid eight wide,
-        /// so row r, column c is r * 8 + c; in SixteenMode row 1 holds panes 8 to 11.
-        /// </summary>
-        private int _selectPositon;
-        /// <summary>
-        /// A value of 1 turns on 16:9 fitting in CalculateRatioOfThreeFour.
-        /// </summary>
-        private int _imageDisplayMethod;
-        /// <summary>
-        /// A value of 1 keeps images at their own size, but CalculateRatioOfThreeFour allows this
-        /// only up to the DotByDot_PanelNumber setting and never in FourMMode.
-        /// </summary>
-        private int _dotBydot;
-        private Lorvolin.Bus.Asx.Logic.Equipments.Common.ScreenComponent _screenComponent;
-        private int _imageCount;
-        private int _parentimageCount;
 
         /// <summary>
         /// AcquiresReplayTime reads this for ASR500 equipment, matching RegistIdx against the

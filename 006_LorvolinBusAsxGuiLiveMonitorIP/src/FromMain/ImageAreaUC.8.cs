@@ -37,69 +37,26 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
     {
         #region メンバ変数/定数
 
-        /// <summary>情報バー更新頻度判定数</summary>
-        private const int INFOBAR_RENEWCOUNT = 500;
 
-        /// <summary>コマンド名：カメラ制御　カメラ</summary>
-        private const string COMMANDNAME_CAMERAPANTILT = "CameraPanTilt";
 
-        /// <summary>コマンド名：カメラ制御　プリセット（プリセット設定）</summary>
-        private const string COMMANDNAME_CAMERAPRESET = "CameraSet";
 
-        /// <summary>コマンド名：カメラ制御　プリセット（プリセットメニュー表示制御）</summary>
-        private const string COMMANDNAME_CAMERAPREENTRY = "CameraEntry";
 
-        /// <summary>コマンド名：カメラ制御　プリセット（プリセット削除（削除対象のプリセットを指定して削除））</summary>
-        private const string COMMANDNAME_CAMERAPREDELETE = "CameraDelete";
 
-        /// <summary>コマンド名：カメラ制御　補助出力</summary>
-        private const string COMMANDNAME_CAMERAAUX = "CameraAux";
 
-        /// <summary>コマンド名:自動バックフォーカス</summary>
-        private const string COMMANDNAME_CAMERAAUTOBACKFOCUS = "CameraAutoBackFocus";
 
-        /// <summary>コマンド名:アクティブメモリ/アクティブクリアサイト</summary>
-        private const string COMMANDNAME_CAMERAACTIVECLEARSIGHT = "CameraActiveClearSight";
 
-        /// <summary>コマンド名:スーパーダイナミック</summary>
-        private const string COMMANDNAME_CAMERASUPERDYNAMIC = "CameraSuperDynamic";
 
-        /// <summary>コマンド名:色差補償/赤外補正</summary>
-        private const string COMMANDNAME_CAMERACOMPENSATION = "CameraCompensation";
 
-        /// <summary>コマンド名:プライバシーマスク</summary>
-        private const string COMMANDNAME_CAMERAPRIVACYMODE = "CameraPrivacyMode";
 
-        /// <summary>情報バー更新時間閾値（10[ms] ＝ 0.01[sec]）</summary>
-        private const int MIN_TIMER_INTERVAL = 10;
 
-        private PlayStateType _playState;
 
-        /// <summary>デコード方式（デコード方式（人物追尾画面からのコピー））</summary>
-        private int _dotBydot;
 
-        /// <summary>魚眼の切り出し数</summary>
-        private int _fishEyeCropNumber;
 
-        /// <summary>ライブ再生画面の表示個数</summary>
-        private int _LiveMonitorIdx;
 
-        /// <summary>ライブ映像のパターン（自分を含む親映像数</summary>
-        private int _parentimageCount;
 
-        /// <summary>１－４画面エリア</summary>
-        private AreaInfo[] _area;
         #endregion
 
         #region プロパティ
-        /// <summary>
-        /// 顔枠キャンセルするための、顔枠有効／無効プロパティ
-        /// </summary>
-        public int FaceFrameValid { get; set; }
-        /// <summary>
-        /// デコードサイズプロパティ
-        /// </summary>
-        public int DotByDot { get; set; }
 
         #endregion
 
