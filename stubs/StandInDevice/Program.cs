@@ -1,0 +1,55 @@
+// Stand-in recorder / camera started from the command line:
+//   mono StandInDevice.exe [--port N] [--user NAME:PASSWORD] [--auth basic|digest] [--channels N]
+// It answers on 127.0.0.1 until Enter is pressed (or the process is killed).
+using System;
+using System.Threading;
+
+namespace StandInDevice
+{
+    public static class Program
+    {
+        public static int Main(string[] args)
+        {
+            var server = new DeviceServer(8080);
+            for (int i = 0; i + 1 < args.Length; i += 2)
+            {
+                switch (args[i])
+                {
+                    case "--port":
+                        server.Port = int.Parse(args[i + 1]);
+                        break;
+                    case "--user":
+                        string[] up = args[i + 1].Split(new[] { ':' }, 2);
+                        server.State.Users[up[0]] = up.Length > 1 ? up[1] : "";
+                        break;
+                    case "--auth":
+                        server.Auth.Scheme = args[i + 1].Equals("basic", StringComparison.OrdinalIgnoreCase) ? "Basic" : "Digest";
+                        break;
+                    case "--channels":
+                        server.State.Channels = int.Parse(args[i + 1]);
+                        break;
+                    case "--recording":
+                        server.State.Recording[int.Parse(args[i + 1])] = true;
+                        break;
+                    case "--alarm":
+                        server.State.Alarm = args[i + 1] == "1";
+                        break;
+                }
+            }
+            if (server.State.Users.Count == 0)
+            {
+                server.State.Users["admin"] = "admin123";
+            }
+            server.Start();
+            Console.WriteLine("StandInDevice listening on 127.0.0.1:" + server.Port + " (" + server.Auth.Scheme + ")");
+            if (Console.IsInputRedirected)
+            {
+                Thread.Sleep(Timeout.Infinite);
+            }
+            Console.ReadLine();
+            server.Stop();
+            return 0;
+        }
+
+    }
+}
