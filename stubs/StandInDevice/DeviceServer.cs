@@ -174,6 +174,21 @@ namespace StandInDevice
                     }
                     Text(stream, GetInfoReply());
                     return;
+                // Server information and recorded data for the device SDKs (ASM970.Lib.EvApi / VIApi).
+                case "/cgi-bin/serverinfo":
+                    if (!Authorized(stream, method, authorization))
+                    {
+                        return;
+                    }
+                    Text(stream, ServerInfoReply());
+                    return;
+                case "/cgi-bin/vidownload":
+                    if (!Authorized(stream, method, authorization))
+                    {
+                        return;
+                    }
+                    Reply(stream, "200 OK", "application/octet-stream", RecordedData(query["CAM"]), null);
+                    return;
                 case "/cgi-bin/httpdl.cgi":
                     Download(stream, query);
                     return;
@@ -323,6 +338,30 @@ namespace StandInDevice
             sb.Append("Fisheye_ImageMode=0<BR>\r\nFisheye_PTZ=0<BR>\r\nFisheye_UpsideDown=0<BR>\r\nratio=0<BR>\r\n");
             sb.Append("</BODY></HTML>\r\n");
             return sb.ToString();
+        }
+
+        private string ServerInfoReply()
+        {
+            var sb = new StringBuilder();
+            sb.Append("SERIAL=").Append(State.Serial).Append("\r\nVERSION=").Append(State.Version).Append("\r\n");
+            sb.Append("DEVICES=").Append(State.Channels).Append("\r\n");
+            for (int ch = 0; ch < State.Channels; ch++)
+            {
+                sb.AppendFormat("CAM_DEV_{0}={0}\r\nDEV_ID_{0}={0}\r\nDEV_AUDIOS_{0}=1\r\nDEV_AUDIO_TYPE_{0}_0=1\r\n", ch);
+            }
+            return sb.ToString();
+        }
+
+        private byte[] RecordedData(string camText)
+        {
+            int cam;
+            int.TryParse(camText, out cam);
+            SortedDictionary<DateTime, byte[]> recs;
+            if (!State.Recordings.TryGetValue(cam, out recs))
+            {
+                return new byte[0];
+            }
+            return recs.Values.SelectMany(b => b).ToArray();
         }
 
         /// <summary>

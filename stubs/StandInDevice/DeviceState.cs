@@ -18,6 +18,10 @@ namespace StandInDevice
         /// <summary>Model name reported by hdrinfo (MODEL=).</summary>
         public string Model { get; set; } = "NX300";
 
+        /// <summary>Serial (MAC address, 12 hex digits) and firmware version of the server.</summary>
+        public string Serial { get; set; } = "0080F0A1B2C3";
+        public string Version { get; set; } = "2.10";
+
         /// <summary>Number of camera channels (hdrinfo reports 16 slots, unused ones as "--").</summary>
         public int Channels { get; set; } = 4;
 

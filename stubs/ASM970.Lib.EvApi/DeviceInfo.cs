@@ -1,0 +1,8 @@
+// Stand-in for ASM970.Lib.EvApi.DeviceInfo (device SDK).
+namespace ASM970.Lib.EvApi
+{
+    public class DeviceInfo
+    {
+        public uint DeviceID { get; set; }
+    }
+}
