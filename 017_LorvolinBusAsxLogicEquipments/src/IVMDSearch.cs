@@ -890,8 +890,60 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// <summary>
         /// HTTPS接続拒否
         /// </summary>
-        HttpsConnectionRefused = 7
+        HttpsConnectionRefused = 7,
 
+        /// <summary>
+        /// ステータス取得成功(Okと同じ)
+        /// </summary>
+        OK = Ok,
+        /// <summary>
+        /// ステータス解析成功(Okと同じ)
+        /// </summary>
+        STATUS_OK = Ok,
+        /// <summary>
+        /// ステータス解析失敗(NGと同じ)
+        /// </summary>
+        STATUS_NG = NG,
+        /// <summary>
+        /// 取得済み
+        /// </summary>
+        HAD_GOT = 8,
+        /// <summary>
+        /// 装置ビジー
+        /// </summary>
+        CATALOGUS_BUSY = 9,
+        /// <summary>
+        /// 装置バージョン不一致
+        /// </summary>
+        CATALOGUS_VERSION = 10,
+        /// <summary>
+        /// 接続クライアント数超過
+        /// </summary>
+        TOO_MANY_CLIENT = 11,
+        /// <summary>
+        /// エラー
+        /// </summary>
+        ERROR = 12,
+        /// <summary>
+        /// HTTPエラー
+        /// </summary>
+        HTTP_ERROR_NG = 13,
+        /// <summary>
+        /// HTTPエラー 接続タイムアウト
+        /// </summary>
+        HTTP_ERROR_TIMEOUT_CONNECTION = 14,
+        /// <summary>
+        /// HTTPエラー 接続拒否
+        /// </summary>
+        HTTP_ERROR_REJECT_CONNECTION = 15,
+        /// <summary>
+        /// HTTPエラー 接続切断
+        /// </summary>
+        HTTP_ERROR_CONNECTION_CLOSED = 16,
+        /// <summary>
+        /// HTTPエラー その他の接続切断
+        /// </summary>
+        HTTP_ERROR_OTHER_CONNECTION_CLOSED = 17
     }
 
     /// <summary>

@@ -1,0 +1,341 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Threading;
+using Lorvolin.Bus.Asx.FW.APLogLib;
+
+namespace Lorvolin.Bus.Asx.FW.CgiLib
+{
+    /// <summary>
+    /// CGI送信クラス
+    /// </summary>
+    /// <remarks>
+    /// CGI名(キー)からURLパスと解析クラスを引き、HttpConnectionで送信して応答を解析クラスに渡す。
+    /// URLは {0},{1}... に引数を順に埋め込む書式。
+    /// </remarks>
+    public class CgiSender
+    {
+        #region 定数
+
+        /// <summary>
+        /// 既定のタイムアウト(ms)
+        /// </summary>
+        private const int DEFAULT_TIMEOUT = 10000;
+
+        /// <summary>
+        /// 既定のリトライ回数
+        /// </summary>
+        private const int DEFAULT_RETRY = 1;
+
+        /// <summary>
+        /// リトライ時の待機時間(ms)
+        /// </summary>
+        private const int RETRY_WAIT = 500;
+
+        /// <summary>
+        /// リトライ版CGI(名前に"_Retry"が付く)のリトライ回数
+        /// </summary>
+        private const int RETRY_CGI_RETRY = 3;
+
+        private const string RECORDER = "Lorvolin.Bus.Asx.Logic.Equipments.briveBex.";
+        private const string FISHEYE = "Lorvolin.Bus.Asx.Logic.Equipments.FishEyeCamera.";
+        private const string MULTISENSOR = "Lorvolin.Bus.Asx.Logic.Equipments.MultiSensorCamera.";
+        private const string NX400 = "Lorvolin.Bus.Asx.Logic.Equipments.Nx400.";
+
+        #endregion
+
+        /// <summary>
+        /// 証明書エラー種別(HttpConnectionがWebException.Data["errcode"]に設定する値)
+        /// </summary>
+        public enum CustomSslPolicyErrors
+        {
+            /// <summary>
+            /// エラーなし
+            /// </summary>
+            None = 0,
+            /// <summary>
+            /// 証明書エラー
+            /// </summary>
+            CertificateErrors = 1,
+            /// <summary>
+            /// 有効期限切れ
+            /// </summary>
+            ExpiredDate = 2,
+            /// <summary>
+            /// 名称不一致
+            /// </summary>
+            NameMismatch = 4,
+            /// <summary>
+            /// HTTPS接続拒否
+            /// </summary>
+            ConnectionRefused = 16
+        }
+
+        /// <summary>
+        /// CGI定義
+        /// </summary>
+        private sealed class CgiDefinition
+        {
+            public CgiDefinition(string url, string analyzer, int retry = DEFAULT_RETRY, int timeout = DEFAULT_TIMEOUT)
+            {
+                Url = url;
+                Analyzer = analyzer;
+                Retry = retry;
+                Timeout = timeout;
+            }
+
+            public string Url { get; }
+
+            public string Analyzer { get; }
+
+            public int Retry { get; }
+
+            public int Timeout { get; }
+        }
+
+        /// <summary>
+        /// CGI名 → URLパス、解析クラス
+        /// </summary>
+        private static readonly Dictionary<string, CgiDefinition> _cgiTable = new Dictionary<string, CgiDefinition>
+        {
+            // レコーダー ログオン/ログオフ
+            { "briveBex_Login_Cgi", new CgiDefinition("/cgi-bin/login.cgi?TEMP={0}", RECORDER + "RecorderLogOnCgiRetAnalyzer") },
+            { "briveBex_Screen_Cgi", new CgiDefinition("/cgi-bin/screen.cgi?UID={0}&TEMP={1}", null) },
+            { "briveBex_Logout_Cgi", new CgiDefinition("/cgi-bin/logout.cgi?UID={0}&TEMP={1}", null) },
+            // レコーダー ステータス
+            { "briveBex_Status_Cgi", new CgiDefinition("/cgi-bin/status.cgi?UID={0}&TEMP={1}", RECORDER + "StatusCgiRetAnalyzer", 0, 5000) },
+            { "briveBex_Status_Cgi_NoUseUID", new CgiDefinition("/cgi-bin/status.cgi?TEMP={0}", RECORDER + "StatusNoUseUIDCgiRetAnalyzer", 0, 5000) },
+            // レコーダー 機器情報
+            { "briveBexHdrInfo_Cgi", new CgiDefinition("/cgi-bin/hdrinfo.cgi?UID={0}&TEMP={1}", RECORDER + "HdrInfoCgiRetAnalyzer") },
+            { "briveBexAsGetInfo_Cgi", new CgiDefinition("/cgi-bin/getinfo.cgi?TEMP={0}", RECORDER + "SummerInfoCgiRetAnalyzer") },
+            { "briveBexTerminalInfo_Cgi", new CgiDefinition("/cgi-bin/terminalinfo.cgi?UID={0}&TEMP={1}", RECORDER + "TerminalInfoCgiRetAnalyzer") },
+            { "briveBex_FailOverCheck_Cgi", new CgiDefinition("/cgi-bin/failover.cgi?TEMP={0}", RECORDER + "FailOverInfoRetAnalyzer") },
+            // レコーダー HDD情報
+            { "briveBex_HDDSmartInfo_Cgi", new CgiDefinition("/cgi-bin/hddsmart.cgi?UID={0}&TEMP={1}", RECORDER + "HDDSmartInfoCSIDCgiRetAnalyzer") },
+            { "briveBex_Get_SCID_Cgi", new CgiDefinition("/cgi-bin/hddsmart.cgi?MODE=CSID&TEMP={0}", RECORDER + "HDDSmartInfoCSIDCgiRetAnalyzer") },
+            { "briveBex_Get_HDDSmartInfo_CSV_Cgi", new CgiDefinition("/cgi-bin/hddsmart.cgi?MODE=CSV&CSID={0}", RECORDER + "HDDSmartInfoCSVCgiRetAnalyzer") },
+            { "briveBex_Get_HDDRecordingInfo_Cgi", new CgiDefinition("/cgi-bin/hddsmart.cgi?MODE=REC&CSID={0}", RECORDER + "HDDRecordingInfoCgiRetAnalyzer") },
+            // レコーダー 再生/SD/マスク
+            { "briveBex_PlayCmd_Cgi", new CgiDefinition("/cgi-bin/play.cgi?UID={0}&CMD={1}&TEMP={2}", RECORDER + "PlayCgiRetAnalyzer") },
+            { "briveBex_GoToDateCmd_Cgi", new CgiDefinition("/cgi-bin/play.cgi?UID={0}&CMD=GOTO&TIME={1}&TEMP={2}", RECORDER + "PlayCgiRetAnalyzer") },
+            { "briveBex_SDClear_Cgi", new CgiDefinition("/cgi-bin/sdclear.cgi?UID={0}&CAM={1}&TEMP={2}", null) },
+            { "briveBex_SendMask_Cgi", new CgiDefinition("/cgi-bin/camctrl.cgi?UID={0}&CAM={1}&CMD={2}&TEMP={3}", null) },
+            { "briveBex_SdBackup_QuerySdData_Cgi", new CgiDefinition("/cgi-bin/sdbackup.cgi?UID={0}&CAM={1}&CMD=QUERY&TEMP={2}", null) },
+            { "briveBex_SdBackup_BeginSdBackup_Cgi", new CgiDefinition("/cgi-bin/sdbackup.cgi?UID={0}&CAM={1}&CMD=BEGIN&TEMP={2}", null) },
+            // レコーダー経由のカメラ画像
+            { "briveBexGetImage_Cgi", new CgiDefinition("/cgi-bin/camera?resolution={0}", RECORDER + "GetImageCgiRetAnalyzer") },
+            { "briveBexAICameraGetImage_Cgi", new CgiDefinition("/cgi-bin/camera?aipg=1{0}", RECORDER + "GetImageCgiRetAnalyzer") },
+            // カメラ ログオン(UID取得)
+            { "FishEyeCameraMpegJpeg_Getuid_Cgi", new CgiDefinition("/cgi-bin/getuid?FILE=2&vcodec={0}&TEMP={1}", FISHEYE + "LogOnCgiRetAnalyzer") },
+            { "FishEyeCameraMpegJpeg_Getuid_Cgi_Retry", new CgiDefinition("/cgi-bin/getuid?FILE=2&vcodec={0}&TEMP={1}", FISHEYE + "LogOnCgiRetAnalyzer", RETRY_CGI_RETRY) },
+            { "FishEyeCameraMpegH264_Getuid_Cgi", new CgiDefinition("/cgi-bin/getuid?FILE=2&vcodec={0}&TEMP={1}", FISHEYE + "LogOnCgiRetAnalyzer") },
+            { "FishEyeCameraMpegH264_Getuid_Cgi_Retry", new CgiDefinition("/cgi-bin/getuid?FILE=2&vcodec={0}&TEMP={1}", FISHEYE + "LogOnCgiRetAnalyzer", RETRY_CGI_RETRY) },
+            { "MultiSensorCameraMpegJpeg_Getuid_Cgi", new CgiDefinition("/cgi-bin/getuid?FILE=2&vcodec={0}&TEMP={1}", MULTISENSOR + "LogOnCgiRetAnalyzer") },
+            { "MultiSensorCameraMpegJpeg_Getuid_Cgi_Retry", new CgiDefinition("/cgi-bin/getuid?FILE=2&vcodec={0}&TEMP={1}", MULTISENSOR + "LogOnCgiRetAnalyzer", RETRY_CGI_RETRY) },
+            { "MultiSensorCameraMpegH264_Getuid_Cgi", new CgiDefinition("/cgi-bin/getuid?FILE=2&vcodec={0}&TEMP={1}", MULTISENSOR + "LogOnCgiRetAnalyzer") },
+            { "MultiSensorCameraMpegH264_Getuid_Cgi_Retry", new CgiDefinition("/cgi-bin/getuid?FILE=2&vcodec={0}&TEMP={1}", MULTISENSOR + "LogOnCgiRetAnalyzer", RETRY_CGI_RETRY) },
+            { "MultiSensorCameraMpegH265_Getuid_Cgi", new CgiDefinition("/cgi-bin/getuid?FILE=2&vcodec={0}&TEMP={1}", MULTISENSOR + "LogOnCgiRetAnalyzer") },
+            { "MultiSensorCameraMpegH265_Getuid_Cgi_Retry", new CgiDefinition("/cgi-bin/getuid?FILE=2&vcodec={0}&TEMP={1}", MULTISENSOR + "LogOnCgiRetAnalyzer", RETRY_CGI_RETRY) },
+            // カメラ 音声状態
+            { "MultiSensorCamera_Status_Cgi", new CgiDefinition("/cgi-bin/get_status?UID={0}&TEMP={1}", MULTISENSOR + "AudioStatusCgiRetAnalyzer") },
+        };
+
+        #region Singleton
+
+        private static readonly object _syncRoot = new object();
+
+        private static CgiSender _cgiSender;
+
+        /// <summary>
+        /// インスタンスを取得する。
+        /// </summary>
+        public static CgiSender Instance
+        {
+            get
+            {
+                if (_cgiSender == null)
+                {
+                    lock (_syncRoot)
+                    {
+                        if (_cgiSender == null)
+                        {
+                            _cgiSender = new CgiSender();
+                        }
+                    }
+                }
+                return _cgiSender;
+            }
+        }
+
+        private CgiSender()
+        {
+        }
+
+        #endregion
+
+        #region プロパティ
+
+        private static int _random = Environment.TickCount;
+
+        /// <summary>
+        /// キャッシュ回避用の乱数値(呼出し毎に異なる)
+        /// </summary>
+        public static string GetRandomValue
+        {
+            get
+            {
+                return ((uint)Interlocked.Increment(ref _random)).ToString();
+            }
+        }
+
+        /// <summary>
+        /// SSLポリシーモード(bit0:証明書確認 bit1:有効期限確認 bit2:FQDN確認 bit3:IPアドレス除外)
+        /// </summary>
+        public int SslPlocyMode { get; set; }
+
+        /// <summary>
+        /// 証明書有効期限の事前通知日数
+        /// </summary>
+        public int? BeforeCertificateExpirationDate { get; set; }
+
+        #endregion
+
+        #region public メソッド
+
+        /// <summary>
+        /// セキュア設定(証明書確認)を設定する
+        /// </summary>
+        /// <param name="certificateConfirmation">証明書を確認する</param>
+        /// <param name="expirationDateConfirmation">有効期限を確認する</param>
+        /// <param name="fqdnConfirmation">FQDNを確認する</param>
+        /// <param name="ipExclusionConfirmation">IPアドレス接続時はFQDN確認を除外する</param>
+        public static void SetSecureSettingInfo(bool certificateConfirmation, bool expirationDateConfirmation, bool fqdnConfirmation, bool ipExclusionConfirmation)
+        {
+            int mode = 0;
+            mode |= certificateConfirmation ? 1 : 0;
+            mode |= expirationDateConfirmation ? 2 : 0;
+            mode |= fqdnConfirmation ? 4 : 0;
+            mode |= ipExclusionConfirmation ? 8 : 0;
+            Instance.SslPlocyMode = mode;
+            APLog.Print("CgiSender", APLog.LogLevel.Warning, "SetSecureSettingInfo() SslPlocyMode=" + mode);
+        }
+
+        /// <summary>
+        /// セキュア設定(証明書確認、有効期限の事前通知日数)を設定する
+        /// </summary>
+        public static void SetSecureSettingInfo(bool certificateConfirmation, bool expirationDateConfirmation, bool fqdnConfirmation, bool ipExclusionConfirmation, int? beforeCertificateExpirationDate)
+        {
+            SetSecureSettingInfo(certificateConfirmation, expirationDateConfirmation, fqdnConfirmation, ipExclusionConfirmation);
+            Instance.BeforeCertificateExpirationDate = beforeCertificateExpirationDate;
+        }
+
+        /// <summary>
+        /// CGIを送信し、応答を解析する
+        /// </summary>
+        /// <param name="connection">接続</param>
+        /// <param name="cgiName">CGI名</param>
+        /// <param name="args">CGI引数</param>
+        /// <returns>解析クラスの結果(解析クラスのないCGIは応答文字列)</returns>
+        public object CallCgi(HttpConnection connection, string cgiName, string[] args)
+        {
+            if (connection == null)
+            {
+                throw new ArgumentNullException("connection");
+            }
+            CgiDefinition cgi = GetDefinition(cgiName);
+            string sentence = Format(cgi, args, false);
+
+            HttpStatusCode statusCode;
+            string cgiRetSentence;
+            bool authenticationErr;
+            SetSecure(connection);
+            connection.Send(sentence, cgi.Timeout, cgi.Retry, RETRY_WAIT, out statusCode, out cgiRetSentence, out authenticationErr);
+
+            if (cgi.Analyzer == null)
+            {
+                return cgiRetSentence;
+            }
+            ICgiRetAnalyzer analyzer = (ICgiRetAnalyzer)CreateAnalyzer(cgi);
+            return analyzer.Analyze(cgiRetSentence, statusCode, authenticationErr);
+        }
+
+        /// <summary>
+        /// CGIを送信し、応答のバイト列を解析する(画像などのダウンロード)
+        /// </summary>
+        /// <param name="connection">接続</param>
+        /// <param name="cgiName">CGI名</param>
+        /// <param name="retryFrequency">リトライ回数</param>
+        /// <param name="timeout">タイムアウト(ms)</param>
+        /// <param name="readWriteTimeout">読み書きタイムアウト(ms)、nullは既定値</param>
+        /// <param name="args">CGI引数</param>
+        /// <returns>解析クラスの結果(解析クラスのないCGIは応答のバイト列)</returns>
+        public object CallDlCgi(HttpConnection connection, string cgiName, int retryFrequency, int timeout, int? readWriteTimeout, string[] args)
+        {
+            if (connection == null)
+            {
+                throw new ArgumentNullException("connection");
+            }
+            CgiDefinition cgi = GetDefinition(cgiName);
+            string sentence = Format(cgi, args, false);
+
+            HttpStatusCode statusCode;
+            string cgiRetSentence;
+            byte[] httpBody;
+            bool authenticationErr;
+            SetSecure(connection);
+            connection.Send(sentence, timeout, retryFrequency, RETRY_WAIT, readWriteTimeout ?? timeout, out statusCode, out cgiRetSentence, out httpBody, out authenticationErr);
+
+            if (cgi.Analyzer == null)
+            {
+                return httpBody;
+            }
+            ICgiDlRetAnalyzer analyzer = (ICgiDlRetAnalyzer)CreateAnalyzer(cgi);
+            return analyzer.Analyze(cgiRetSentence, httpBody, statusCode, authenticationErr);
+        }
+
+        /// <summary>
+        /// CGI文を組み立て、別のCGIの引数として渡せるようにエスケープする
+        /// </summary>
+        /// <param name="cgiName">CGI名</param>
+        /// <param name="args">CGI引数</param>
+        /// <returns>エスケープしたCGI文</returns>
+        public string MaskCgiString(string cgiName, string[] args)
+        {
+            return Format(GetDefinition(cgiName), args, true);
+        }
+
+        #endregion
+
+        #region private メソッド
+
+        private static CgiDefinition GetDefinition(string cgiName)
+        {
+            CgiDefinition cgi;
+            if (cgiName == null || !_cgiTable.TryGetValue(cgiName, out cgi))
+            {
+                throw new ArgumentException("未定義のCGI名です:" + cgiName, "cgiName");
+            }
+            return cgi;
+        }
+
+        private static string Format(CgiDefinition cgi, string[] args, bool mask)
+        {
+            string sentence = string.Format(cgi.Url, (object[])(args ?? new string[0]));
+            return mask ? Uri.EscapeDataString(sentence) : sentence;
+        }
+
+        private static object CreateAnalyzer(CgiDefinition cgi)
+        {
+            Type type = typeof(CgiSender).Assembly.GetType(cgi.Analyzer, true);
+            return Activator.CreateInstance(type, true);
+        }
+
+        private void SetSecure(HttpConnection connection)
+        {
+            connection.SslPlocyMode = SslPlocyMode;
+            connection.BeforeCertificateExpirationDate = BeforeCertificateExpirationDate;
+        }
+
+        #endregion
+    }
+}
