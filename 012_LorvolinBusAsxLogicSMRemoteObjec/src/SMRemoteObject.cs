@@ -1,4 +1,3 @@
-using Fw;
 using System;
 using System.Collections.Generic;
 using System.Runtime.Remoting.Lifetime;

@@ -2,11 +2,8 @@ using System;
 using System.Threading;
 using System.Collections.ObjectModel;
 
-using Lorvolin.Bus.Asx.FW.ASDBManager;
-using Lorvolin.Bus.Asx.FW.ASDBManager.FaceDB;
 
 using Lorvolin.Bus.Asx.FW.APLogLib;
-using Lorvolin.Bus.Asx.Logic.DataModel.MasterDataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 
 using System.Runtime.Remoting;

@@ -15,12 +15,6 @@ namespace Lorvolin.Bus.Asx.Logic.ASDBRemoteObject
     /// </summary>
     public static partial class ASDBRemoteObjectWrapper
     {
-        /// <summary>
-        /// Every wrapper in this class locks this one static object, so no two threads in this
-        /// process ever talk to the remote database at the same time, whichever method they call. A
-        /// slow remote call therefore delays every other caller until it returns or throws.
-        /// </summary>
-        static object _lock = new object();
 
         #region [ASDB]
         /// <summary>

@@ -10,14 +10,8 @@ using System.Threading;
 namespace Lorvolin.Bus.Asx.Logic.ASDBRemoteObject
 {
     /// <summary>Class that wraps properies of ASDBRemote object</summary>
-    public static class ASDBRemoteObjectWrapper
+    public static partial class ASDBRemoteObjectWrapper
     {
-        /// <summary>
-        /// One lock object is shared by every method in this class, so at most one call to the
-        /// remote settings database runs at a time, whichever setting it touches. A slow call
-        /// therefore delays every other caller of this wrapper.
-        /// </summary>
-        private static Object _lock = new Object();
 
         /// <summary>Gets the controller information</summary>
         /// <param name="contInfo">Controller information</param>

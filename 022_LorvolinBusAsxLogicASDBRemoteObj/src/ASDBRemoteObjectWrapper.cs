@@ -12,7 +12,7 @@ namespace Lorvolin.Bus.Asx.Logic.ASDBRemoteObject
     /// "ASM300". At worst a caller waits about 0.9 s in sleeps plus ten remote calls before the
     /// last exception reaches it.
     /// </summary>
-    public static class ASDBRemoteObjectWrapper
+    public static partial class ASDBRemoteObjectWrapper
     {
         /// <summary>
         /// Every remote call in this class is made while holding this one lock, so two threads
