@@ -29,12 +29,10 @@ namespace Lorvolin.Bus.Asx.Tests
         {
             RunForm(null, "ja", delegate
             {
-                object check = Activator.CreateInstance(typeof(ConverterForm).Assembly.GetType("n3rConverter.ASM200Check"), true);
-                Func<bool> passes = () => (bool)check.GetType().GetMethod("check").Invoke(check, null);
-                Assert.False(passes());
+                Assert.False(InstallationCheck());
 
                 SetRegistry("ProductCode", 1);
-                Assert.True(passes());
+                Assert.True(InstallationCheck());
                 using (ConverterForm form = new ConverterForm())
                 {
                     Assert.Equal("追加", Field<Label>(form, "lblAdd").Text);
@@ -179,6 +177,7 @@ namespace Lorvolin.Bus.Asx.Tests
                     Environment.CurrentDirectory = TestPaths.OutputFolder;
                     SetRegistry("ProductCode", productCode);
                     SetRegistry("LanguageSetting", language);
+                    Assert.True(productCode == null || InstallationCheck(), "installation check refused");
                     body();
                 }
                 catch (Exception ex)
@@ -199,6 +198,13 @@ namespace Lorvolin.Bus.Asx.Tests
             {
                 throw new Exception("n3rConverter test failed", error);
             }
+        }
+
+        /// <summary>The check Program.Main makes before it opens the form.</summary>
+        private static bool InstallationCheck()
+        {
+            object check = Activator.CreateInstance(typeof(ConverterForm).Assembly.GetType("n3rConverter.ASM200Check"), true);
+            return (bool)check.GetType().GetMethod("check").Invoke(check, null);
         }
 
         private static void SetRegistry(string name, object value)
