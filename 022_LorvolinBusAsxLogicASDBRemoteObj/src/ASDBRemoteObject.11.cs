@@ -1,8 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Lorvolin.Bus.Asx.Logic.DataModel.AccountDataModel;
-using Lorvolin.Bus.Asx.Logic.DataModel.ASDBDataModel;
-using Lorvolin.Bus.Asx.Logic.DataModel.EquipmentsDataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
 

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Threading;
-using Lorvolin.Bus.Asx.Logic.DataModel.AccountDataModel;
-using Lorvolin.Bus.Asx.Logic.DataModel.ASDBDataModel;
-using Lorvolin.Bus.Asx.Logic.DataModel.EquipmentsDataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
 using Lorvolin.Bus.Asx.FW.APLogLib;
@@ -15,6 +12,12 @@ namespace Lorvolin.Bus.Asx.Logic.ASDBRemoteObject
     /// </summary>
     public static partial class ASDBRemoteObjectWrapper
     {
+        /// <summary>
+        /// Every wrapper in this class locks this one static object, so no two threads in this
+        /// process ever talk to the remote database at the same time, whichever method they call. A
+        /// slow remote call therefore delays every other caller until it returns or throws.
+        /// </summary>
+        static object _lock = new object();
 
         #region [ASDB]
         /// <summary>

@@ -15,14 +15,6 @@ namespace Lorvolin.Bus.Asx.Logic.ASDBRemoteObject
     public static partial class ASDBRemoteObjectWrapper
     {
         /// <summary>
-        /// Every remote call in this class is made while holding this one lock, so two threads
-        /// never run calls through the shared ASDB proxy at the same time. Only the call itself is
-        /// inside the lock; the sleep between attempts happens after the lock is released, so other
-        /// threads can proceed while one caller waits to retry.
-        /// </summary>
-        static object _lock = new object();
-
-        /// <summary>
         /// ASM状態を取得
         /// </summary>
         public static int GetStatus()
