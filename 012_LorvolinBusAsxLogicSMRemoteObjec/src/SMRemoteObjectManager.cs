@@ -67,9 +67,10 @@ namespace Lorvolin.Bus.Asx.Logic.SMRemoteObject
             // process that already has one.
             if (ChannelServices.GetChannel("ipc client") == null)
             {
-                IpcClientChannel clientChannel = new IpcClientChannel();
-                // The true argument turns on security for the channel.
-                ChannelServices.RegisterChannel(clientChannel, true);
+                // 既定名 "ipc client" を明示（Mono は既定で "unix" と名付け上の確認が効かない）
+                IpcClientChannel clientChannel = new IpcClientChannel(new System.Collections.Hashtable { { "name", "ipc client" } }, null);
+                // ensureSecurity true は Mono で不可のため false
+                ChannelServices.RegisterChannel(clientChannel, false);
             }
             // GetObject only builds a proxy and does not contact the server. If the service at
             // ASMServiceManager/message is not reachable, the error appears on the first method

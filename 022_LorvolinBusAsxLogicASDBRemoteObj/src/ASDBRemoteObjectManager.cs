@@ -56,7 +56,8 @@ namespace Lorvolin.Bus.Asx.Logic.ASDBRemoteObject
             // the same name would throw, so whichever runs first registers it.
             if (ChannelServices.GetChannel("ipc client") == null)
             {
-                ChannelServices.RegisterChannel(new IpcClientChannel(), true);
+                // 既定名 "ipc client" を明示（Mono は既定で "unix" と名付け上の確認が効かない）、ensureSecurity は Mono で不可のため false
+                ChannelServices.RegisterChannel(new IpcClientChannel(new System.Collections.Hashtable { { "name", "ipc client" } }, null), false);
             }
             // Activator.GetObject builds a proxy without contacting the server, so an absent
             // service surfaces only on the first remote call.
@@ -102,7 +103,8 @@ namespace Lorvolin.Bus.Asx.Logic.ASDBRemoteObject
         {
             if (ChannelServices.GetChannel("ipc client") == null)
             {
-                ChannelServices.RegisterChannel(new IpcClientChannel(), true);
+                // 既定名 "ipc client" を明示（Mono は既定で "unix" と名付け上の確認が効かない）、ensureSecurity は Mono で不可のため false
+                ChannelServices.RegisterChannel(new IpcClientChannel(new System.Collections.Hashtable { { "name", "ipc client" } }, null), false);
             }
             asdb = (ASDBRemoteObject)Activator.GetObject(typeof(ASDBRemoteObject), "ipc://ASDBRemote/message");
         }
