@@ -61,5 +61,23 @@ namespace Lorvolin.Bus.Asx.Logic.RegistryRemoteObject
             asdb = (RegistryRemoteObject)Activator.GetObject(typeof(RegistryRemoteObject), 
                 "ipc://ASDBRemote/messageRegistry");
         }
+
+        /// <summary>
+        /// レジストリのサブキー名
+        /// </summary>
+        public static class SubKey
+        {
+            /// <summary>設定</summary>
+            public const string SETTING = "ASM300_Setting";
+        }
+
+        /// <summary>
+        /// レジストリの値名
+        /// </summary>
+        public static class Value
+        {
+            /// <summary>既定の言語</summary>
+            public const string LANGUAGE_DEFAULT = "LanguageDefault";
+        }
     }
 }
