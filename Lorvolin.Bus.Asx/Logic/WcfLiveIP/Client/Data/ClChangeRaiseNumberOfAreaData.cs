@@ -1,4 +1,5 @@
 using System.Runtime.Serialization;
+using Lorvolin.Bus.Asx.FW.Common;
 
 namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Client.Data
 {
@@ -8,6 +9,9 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Client.Data
     [DataContract]
     public class ClChangeRaiseNumberOfAreaData
     {
+        [DataMember]
+        public ConstantManager.CallControls callControl;
+
         [DataMember]
         public bool dewarpControlVisible;
 

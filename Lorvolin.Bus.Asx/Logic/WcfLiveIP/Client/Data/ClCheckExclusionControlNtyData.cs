@@ -1,4 +1,5 @@
 using System.Runtime.Serialization;
+using Lorvolin.Bus.Asx.FW.Common;
 
 namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Client.Data
 {
@@ -8,5 +9,7 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Client.Data
     [DataContract]
     public class ClCheckExclusionControlNtyData
     {
+        [DataMember]
+        public ConstantManager.CallControls callControl;
     }
 }

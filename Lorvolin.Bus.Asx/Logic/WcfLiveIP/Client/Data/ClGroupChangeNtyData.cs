@@ -1,4 +1,5 @@
 using System.Runtime.Serialization;
+using Lorvolin.Bus.Asx.FW.Common;
 
 namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Client.Data
 {
@@ -10,5 +11,8 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Client.Data
     {
         [DataMember]
         public int GroupNo;
+
+        [DataMember]
+        public ConstantManager.CallControls callControl;
     }
 }

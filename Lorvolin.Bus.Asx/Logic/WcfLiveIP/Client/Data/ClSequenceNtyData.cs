@@ -1,4 +1,5 @@
 using System.Runtime.Serialization;
+using Lorvolin.Bus.Asx.FW.Common;
 
 namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Client.Data
 {
@@ -18,5 +19,8 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Client.Data
 
         [DataMember]
         public int SequenceSeq;
+
+        [DataMember]
+        public ConstantManager.CallControls callControl;
     }
 }

@@ -1,4 +1,5 @@
 using System.Runtime.Serialization;
+using Lorvolin.Bus.Asx.FW.Common;
 
 namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
 {
@@ -10,6 +11,9 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
     {
         [DataMember]
         public int areaMode;
+
+        [DataMember]
+        public ConstantManager.CallControls callControl;
 
         [DataMember]
         public int relatedOperation;
