@@ -957,6 +957,14 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
         }
 
         /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public ImageAreaUC()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
         /// リソースをクリーンアップ
         /// </summary>
         /// <param name="disposing">マネージ リソースが破棄される場合 true。アンマネージ リソースだけが破棄される場合は false。</param>
