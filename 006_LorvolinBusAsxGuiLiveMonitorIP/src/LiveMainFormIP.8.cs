@@ -4,7 +4,7 @@ using System.Linq;
 using System.Threading;
 using System.Net.NetworkInformation;
 using System.Security.Principal;
-using WebMediaLib = AxInterop.WEBMEDIALib;
+using WebMediaLib = AxWEBMEDIALib;
 using System.Reflection;
 using System.ServiceModel;
 
