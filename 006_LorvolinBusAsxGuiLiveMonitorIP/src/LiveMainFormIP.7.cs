@@ -452,7 +452,7 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
 
                             //20130716 #539対応 stt
                             AsDateTime playDateTime = null; // 再生時刻
-                            Int64 playTime = data.searchTime; ;
+                            DateTime playTime = data.searchTime; ;
                             bool DST = false;
 
                             if (data.summertime != 0)

@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.Serialization;
 
 namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Client.Data
@@ -9,10 +10,10 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Client.Data
     public class ClCamDateTimeNtyData
     {
         [DataMember]
-        public long selectAreaTime;
+        public DateTime selectAreaTime;
 
         [DataMember]
-        public int summertime;
+        public bool summertime;
 
         [DataMember]
         public int timeZone;

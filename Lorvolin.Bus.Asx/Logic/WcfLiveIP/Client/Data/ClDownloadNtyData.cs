@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.Serialization;
 
 namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Client.Data
@@ -31,10 +32,10 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Client.Data
         public int playState;
 
         [DataMember]
-        public long selectAreaTime;
+        public DateTime selectAreaTime;
 
         [DataMember]
-        public int summertime;
+        public bool summertime;
 
         [DataMember]
         public int timeZone;

@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.Serialization;
 
 namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Client.Data
@@ -27,10 +28,10 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Client.Data
         public int messageID;
 
         [DataMember]
-        public long occurTime;
+        public DateTime occurTime;
 
         [DataMember]
-        public int summertime;
+        public bool summertime;
 
         [DataMember]
         public int timeZone;

@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.Serialization;
 
 namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Client.Data
@@ -32,10 +33,10 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Client.Data
         public int networkErrorInfo;
 
         [DataMember]
-        public long occurTime;
+        public DateTime occurTime;
 
         [DataMember]
-        public int summertime;
+        public bool summertime;
 
         [DataMember]
         public int timeZone;

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 
@@ -13,7 +14,7 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
         public List<PlayAreaInfoData> areaInfo;
 
         [DataMember]
-        public long playTime;
+        public DateTime playTime;
 
         [DataMember]
         public int screenCount;

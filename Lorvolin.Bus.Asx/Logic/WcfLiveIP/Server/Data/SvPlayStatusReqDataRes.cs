@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.Serialization;
 
 namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
@@ -12,13 +13,16 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
         public int mode;
 
         [DataMember]
-        public long playTime;
+        public DateTime playTime;
 
         [DataMember]
         public bool result;
 
         [DataMember]
         public int speed;
+
+        [DataMember]
+        public int summertime;
 
         [DataMember]
         public int timeZone;
