@@ -403,12 +403,12 @@ namespace Lorvolin.Bus.Asx.Logic.ASDBRemoteObject
         public event DeleteImageFilesRemoteHandler DeleteImageFilesRemote;
 
         /// <summary>
-        /// DeleteImageFiles（ASDBサービス側の処理）
+        /// 単一ファイル削除（ASDBサービス側の処理）
         /// </summary>
         public delegate bool DeleteSingleImageFileRemoteHandler(string fileName);
 
         /// <summary>
-        /// DeleteImageFiles（ASDBサービス側で購読するイベント）
+        /// 単一ファイル削除（ASDBサービス側で購読するイベント）
         /// </summary>
         public event DeleteSingleImageFileRemoteHandler DeleteSingleImageFileRemote;
 
