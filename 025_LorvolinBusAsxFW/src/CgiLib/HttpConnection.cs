@@ -493,7 +493,27 @@ namespace Lorvolin.Bus.Asx.FW.CgiLib
             /// <summary>
             /// なし
             /// </summary>
-            None
+            None,
+            /// <summary>
+            /// プロトコル依存
+            /// </summary>
+            ProtocolDependency,
+            /// <summary>
+            /// 自動
+            /// </summary>
+            Auto,
+            /// <summary>
+            /// NTLM認証
+            /// </summary>
+            Ntlm,
+            /// <summary>
+            /// Basic認証（別名）
+            /// </summary>
+            BASIC = Basic,
+            /// <summary>
+            /// Digest認証（別名）
+            /// </summary>
+            SIMPLE_DIGEST = Digest
         }
         /// <summary>
         /// 同期
