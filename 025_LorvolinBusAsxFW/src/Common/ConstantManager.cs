@@ -145,6 +145,9 @@ namespace Lorvolin.Bus.Asx.FW.Common
             E_CONNECTION_FAILURE, PEM_E_SSL_CERT_MISSING, PEM_E_SSL_CERT_EXPIRED, PEM_E_SSL_CERT_COMMON_NAME_MISSTMATCH,
         }
 
+        /// <summary>マイク連動</summary>
+        public enum MicLineLinkage { off, on }
+
         /// <summary>パンチルト種別</summary>
         public enum PanTiltType { PanTiltTypeReverse }
 

@@ -188,7 +188,7 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
             bool ret = false;
 
             // default
-            if (this.DefaultMicLinkage != (int)ConstantManagement.MicLineLinkage.off)
+            if (this.DefaultMicLinkage != (int)Common.ConstantManager.MicLineLinkage.off)
             {
                 ret = true;
             }
@@ -198,7 +198,7 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
             {
                 if (dispCatalogName.Contains(micLinkInfo.DispCatalog))
                 {
-                    if (micLinkInfo.Type != (int)ConstantManagement.MicLineLinkage.off)
+                    if (micLinkInfo.Type != (int)Common.ConstantManager.MicLineLinkage.off)
                     {
                         ret = true;
                         break;
@@ -308,7 +308,7 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
             _fCamList = new List<FishEyeCameraInfomation>();
             // Reset before parsing so a reload without a DefaultMicLinkage element falls back to
             // on.
-            _defMicLink = (int)ConstantManagement.MicLineLinkage.on;
+            _defMicLink = (int)Common.ConstantManager.MicLineLinkage.on;
             _fCamMicLinkList = new List<FishEyeCameraMicLinkageInformation>();
             _constants = new Dictionary<string, string>();
             _dewarpEnableCameraList = new List<string>();
