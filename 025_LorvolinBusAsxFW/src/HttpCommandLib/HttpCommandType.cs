@@ -1,0 +1,22 @@
+namespace Lorvolin.Bus.Asx.FW.HttpCommandLib
+{
+    /// <summary>
+    /// 外部制御（HTTP）コマンドの種別
+    /// </summary>
+    public enum HttpCommandType
+    {
+        None = 0,
+        ALARM_FRAME, CHANGE_AREA, CHANGE_AUTOGROUP, CHANGE_GROUPAREA, CHANGE_METADATA, CHANGE_SEQUENCE,
+        CLOSE_WINDOW, DisplayAlarm, DisplayAlarmFrame, DisplayGroup, DisplayLive, DisplaySequence, END_AP,
+        ExitApp, ExitAppForcedly, FRONT_SCREEN, FRONT_SCREEN_ALARM_FRAME_DISP, FRONT_SCREEN_GROUP_CHANGE,
+        FRONT_SCREEN_RECORDING_IMAGE_DISP, FRONT_SCREEN_RECORDING_IMAGE_FORWARD,
+        FRONT_SCREEN_RECORDING_IMAGE_PLAY, FRONT_SCREEN_RECORDING_IMAGE_REVERSE,
+        FRONT_SCREEN_RECORDING_IMAGE_STOP, FRONT_SCREEN_SEQUENCE_CHANGE, FRONT_SCREEN_SEQUENCE_CONTINUE,
+        FRONT_SCREEN_SEQUENCE_START, FRONT_SCREEN_SEQUENCE_STOP, FRONT_SCREEN_TIME_LINE_CHANGE,
+        FRONT_SCREEN_TIME_LINE_CHANGE_NEXT_DAY, FRONT_SCREEN_TIME_LINE_START, FRONT_SCREEN_TIME_LINE_STOP,
+        LOGON_LIVE, LOGON_OPE, MULTI_SCREEN_DISP, PAUSE_SEQUENCE, PausePlayback, PauseSequence,
+        PlaybackToLive, POWER_RESTART, POWER_SHUTDOWN, REPLAY_SEQUENCE, RestartOs, RestartSequence,
+        ResumePlayback, ShutdownOs, StartFishEyeDnamic, StartFishEyePan, StartFishEyeQuad,
+        StartFishEyeQuad720, StartFishEyeSingle, StopCamera, StopPlayback, StopSequence, WARNING_START,
+    }
+}
