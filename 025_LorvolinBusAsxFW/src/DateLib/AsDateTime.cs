@@ -1,7 +1,7 @@
 using System;
 using System.Globalization;
 
-namespace Lorvolin.Bus.Asx.FW.Common
+namespace Lorvolin.Bus.Asx.FW.DateLib
 {
     /// <summary>
     /// 機器の日時（GMT・タイムゾーン（分）・サマータイム）
