@@ -73,5 +73,7 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
         public int TimeDisp { get; set; }
         public int VmdAlarm { get; set; }
         public int VmdSensitivity { get; set; }
+        public string CameraTypeText { get; set; }
+        public int ImageRotation { get; set; }
     }
 }

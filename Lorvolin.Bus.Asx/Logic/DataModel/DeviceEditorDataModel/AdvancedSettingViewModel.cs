@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
+using Lorvolin.Bus.Asx.FW.APLogLib;
 
 namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
 {
@@ -149,5 +151,116 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
         public int VmdSensitivity { get; set; }
         public int Zentelix { get; set; }
         public System.Data.DataTable ZentelixItem { get; set; }
+        public enum ImagePatternType { None, Normal, FourStream, MultiSensor, Fisheye, Internal, ShallowMount, SINGLE_DOUBLE, HALF_HALF, Double_Panorama, Panorama, V4PTZ, V1PTZ, Fisheye_Panorama, Fisheye_Double_Panorama, Fisheye_1PTZ, Fisheye_4PTZ, Fisheye_Corridor, Corridor, CornerPTZ, CornerView, FourDivision, Panomorphic, QuadPTZ, FisheyeAndCornerPTZ, FisheyeAndCornerView, FisheyeAndFourDivision, FisheyeAndPanomorphic, FisheyeAndSinglePTZ, Pattern2, Pattern6, crop_m }
+        public enum LiveTargetType { JpegOnly, Stream3 }
+        public enum StreamControlPeriodType { _1_HOUR, _6_HOUR, _24_HOUR, _1_WEEK }
+        public enum AudioRecordingModeTypeInCam { SelectInputMic }
+        public string CameraTypeText { get; set; }
+        public object CameraTypeIcon { get; set; }
+        public bool IsRecorderSecMode { get; set; }
+        public ScheduleDataModel ScheduleData { get; set; }
+        public object Tag { get; set; }
+        public List<string> OrgAddrs { get; set; } = new List<string>();
+        public Action<AdvancedSettingViewModel> AVTimingCorrection_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> AmountOfLightControl_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> AudioRecording_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> Authentication_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> AutoSlowShutter_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> AutoTracking_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> BackLightCorrection_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> CameraTitle_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> CameraType_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> Check_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> Cipher_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> Compression_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> DarkCorrection_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> IPAddress_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> ImagePattern_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> ImageQuality_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> ImageRotation_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> InstallationMethod_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> InternetMode_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> JpegResolution_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> LinkedCamera_PreviewValueChange { get; set; }
+        public Action<AdvancedSettingViewModel> LinkedCamera_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> LiveTarget_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> LumpDisp_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> MORInit_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> MORNormal_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> MOR_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> MicSensitivity_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> OsdName2_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> OsdNameDispPos_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> OsdNameDisp_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> OsdName_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> PanTiltFlip_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> PortNumber_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> Rate_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> RefreshInterval_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> SmartCoding_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> Ssl_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> Stream1ClientMaxBitRate_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> Stream1ControlPeriod_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> Stream1MaxBitRate_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> Stream1Resolution_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> Stream2ClientMaxBitRate_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> Stream2ControlPeriod_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> Stream2MaxBitRate_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> Stream2Resolution_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> Stream3ClientMaxBitRate_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> Stream3ControlPeriod_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> Stream3MaxBitRate_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> Stream3Resolution_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> Stream4ClientMaxBitRate_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> Stream4ControlPeriod_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> Stream4MaxBitRate_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> Stream4Resolution_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> StreamType_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> StreamingMode1_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> StreamingMode2_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> StreamingMode3_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> StreamingMode4_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> SuperDynamic_WideDynamic_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> SwitchingBlackAndWhite_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> TimeDisp_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> VmdAlarm_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> VmdSensitivity_ValueChanged { get; set; }
+        public Action<AdvancedSettingViewModel> Zentelix_ValueChanged { get; set; }
+        public System.Data.DataTable AmountOfLightControlItem { get; set; }
+        public System.Data.DataTable AudioRecordingItem { get; set; }
+        public System.Data.DataTable AutoSlowShutterItem { get; set; }
+        public System.Data.DataTable BackLightCorrectionItem { get; set; }
+        public System.Data.DataTable DarkCorrectionItem { get; set; }
+        public System.Data.DataTable ImageRotationItem { get; set; }
+        public System.Data.DataTable InstallationMethodItem { get; set; }
+        public System.Data.DataTable LumpDispItem { get; set; }
+        public System.Data.DataTable MicSensitivityItem { get; set; }
+        public System.Data.DataTable PanTiltFlipItem { get; set; }
+        public System.Data.DataTable RefreshIntervalItem { get; set; }
+        public System.Data.DataTable Stream4ClientMaxBitRateItem { get; set; }
+        public System.Data.DataTable Stream4ControlPeriodItem { get; set; }
+        public System.Data.DataTable Stream4MaxBitRateItem { get; set; }
+        public System.Data.DataTable SuperDynamic_WideDynamicItem { get; set; }
+        public System.Data.DataTable SwitchingBlackAndWhiteItem { get; set; }
+        public System.Data.DataTable VmdSensitivityItem { get; set; }
+        
+        /// <summary>
+        /// 編集用の複製を返します
+        /// </summary>
+        public AdvancedSettingViewModel GetCopy()
+        {
+            return (AdvancedSettingViewModel)this.MemberwiseClone();
+        }
+        
+        /// <summary>
+        /// 全プロパティの値をログへ出力します
+        /// </summary>
+        public void OutputProperties()
+        {
+            foreach (System.Reflection.PropertyInfo property in this.GetType().GetProperties())
+            {
+                APLog.PrintEx("ASM300", APLog.LogLevel.INF, property.Name + " = " + property.GetValue(this, null));
+            }
+        }
     }
 }

@@ -10,5 +10,6 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
     {
         public int ModelID { get; set; }
         public string ModelName { get; set; }
+        public string Compression { get; set; }
     }
 }

@@ -23,5 +23,6 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
         public EquipmentModel RecorderInfo { get; set; }
         public SecureInfoData SecureInfoData { get; set; }
         public SortedList<int, Dictionary<string, string>> SetDataList { get; set; } = new SortedList<int, Dictionary<string, string>>();
+        public NetworkMicInfoItemData NetworkMicInfoItemData { get; set; }
     }
 }

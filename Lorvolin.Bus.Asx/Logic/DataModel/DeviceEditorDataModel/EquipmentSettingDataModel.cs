@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
+using System.ComponentModel;
 
 namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
 {
@@ -9,7 +10,7 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
     /// EquipmentSettingDataModel
     /// </summary>
     [Serializable]
-    public class EquipmentSettingDataModel
+    public class EquipmentSettingDataModel : INotifyPropertyChanged
     {
         public int Authentication { get; set; }
         public int AuthenticationIsEnabled { get; set; }
@@ -63,5 +64,31 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
         public string UserName { get; set; }
         public string Version { get; set; }
         public string ViewPassword { get; set; }
+        public Lorvolin.Bus.AdminConsole.PSSSDK.DeviceData DeviceData { get; set; }
+        public EquipmentModel EquipmentInfo { get; set; }
+        public NetworkMicInfoItemData NetworkMicInfoItemData { get; set; }
+        public int No { get; set; }
+        public ScheduleViewModel SchView { get; set; }
+        public EquipmentSettingDataModel Source { get; set; }
+        public TimeSyncSettingDataModel TimeSyncSettingInfo { get; set; }
+        public Action<EquipmentSettingDataModel> Authentication_ValueChanged { get; set; }
+        
+        /// <summary>
+        /// プロパティ変更通知イベント
+        /// </summary>
+        [field: NonSerialized]
+        public event PropertyChangedEventHandler PropertyChanged;
+        
+        /// <summary>
+        /// プロパティ変更を通知します
+        /// </summary>
+        protected void OnPropertyChanged(string propertyName)
+        {
+            PropertyChangedEventHandler handler = this.PropertyChanged;
+            if (handler != null)
+            {
+                handler(this, new PropertyChangedEventArgs(propertyName));
+            }
+        }
     }
 }

@@ -12,5 +12,73 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
         public bool IsNXSeries { get; set; }
         public bool IsScheInput { get; set; }
         public int PreRecordingTime { get; set; }
+        public System.Data.DataTable EventRecordingTimeList { get; set; }
+        public System.Data.DataTable PreRecordingTimeList { get; set; }
+        
+        /// <summary>
+        /// 画面表示用のスケジュールビューモデルを作成します
+        /// </summary>
+        public ScheduleViewModel GetScheduleViewModel()
+        {
+            ScheduleViewModel view = new ScheduleViewModel();
+            view.IsScheInput = this.IsScheInput;
+            view.EventRecordingTime = this.EventRecordingTime;
+            view.PreRecordingTime = this.PreRecordingTime;
+            view.EventRecordingTimeList = this.EventRecordingTimeList;
+            view.PreRecordingTimeList = this.PreRecordingTimeList;
+        
+            view.RecordingMonday = this.RecordingDay[1];
+            view.RecordingTuesday = this.RecordingDay[2];
+            view.RecordingWednesday = this.RecordingDay[3];
+            view.RecordingThursday = this.RecordingDay[4];
+            view.RecordingFriday = this.RecordingDay[5];
+            view.RecordingSaturday = this.RecordingDay[6];
+            view.RecordingSunday = this.RecordingDay[7];
+        
+            view.ScheduleRecordRange1StartHour = this.ScheduleRecordRange[0].StTime.Hour;
+            view.ScheduleRecordRange1StartMinute = this.ScheduleRecordRange[0].StTime.Minute;
+            view.ScheduleRecordRange1EndHour = this.ScheduleRecordRange[0].EdTime.Hour;
+            view.ScheduleRecordRange1EndMinute = this.ScheduleRecordRange[0].EdTime.Minute;
+            view.ScheduleRecordRange2StartHour = this.ScheduleRecordRange[1].StTime.Hour;
+            view.ScheduleRecordRange2StartMinute = this.ScheduleRecordRange[1].StTime.Minute;
+            view.ScheduleRecordRange2EndHour = this.ScheduleRecordRange[1].EdTime.Hour;
+            view.ScheduleRecordRange2EndMinute = this.ScheduleRecordRange[1].EdTime.Minute;
+            view.ScheduleRecordRange3StartHour = this.ScheduleRecordRange[2].StTime.Hour;
+            view.ScheduleRecordRange3StartMinute = this.ScheduleRecordRange[2].StTime.Minute;
+            view.ScheduleRecordRange3EndHour = this.ScheduleRecordRange[2].EdTime.Hour;
+            view.ScheduleRecordRange3EndMinute = this.ScheduleRecordRange[2].EdTime.Minute;
+            view.EventRecordRange1StartHour = this.EventRecordRange[0].StTime.Hour;
+            view.EventRecordRange1StartMinute = this.EventRecordRange[0].StTime.Minute;
+            view.EventRecordRange1EndHour = this.EventRecordRange[0].EdTime.Hour;
+            view.EventRecordRange1EndMinute = this.EventRecordRange[0].EdTime.Minute;
+            view.EventRecordRange2StartHour = this.EventRecordRange[1].StTime.Hour;
+            view.EventRecordRange2StartMinute = this.EventRecordRange[1].StTime.Minute;
+            view.EventRecordRange2EndHour = this.EventRecordRange[1].EdTime.Hour;
+            view.EventRecordRange2EndMinute = this.EventRecordRange[1].EdTime.Minute;
+            view.EventRecordRange3StartHour = this.EventRecordRange[2].StTime.Hour;
+            view.EventRecordRange3StartMinute = this.EventRecordRange[2].StTime.Minute;
+            view.EventRecordRange3EndHour = this.EventRecordRange[2].EdTime.Hour;
+            view.EventRecordRange3EndMinute = this.EventRecordRange[2].EdTime.Minute;
+            return view;
+        }
+        public TimeRangeDataModel[] ScheduleRecordRange { get; set; }
+        public TimeRangeDataModel[] EventRecordRange { get; set; }
+        public bool[] RecordingDay { get; set; }
+        public int[] ScheduleRecordingFlag { get; set; }
+        public int[] EventRecordingFlag { get; set; }
+        
+        /// <summary>
+        /// デフォルトコンストラクタです
+        /// </summary>
+        public ScheduleDataModel()
+        {
+            // Three range slots, days at indexes 1 (Monday) to 7 (Sunday) and six recording flags,
+            // as the callers index them.
+            this.ScheduleRecordRange = new TimeRangeDataModel[] { new TimeRangeDataModel(), new TimeRangeDataModel(), new TimeRangeDataModel() };
+            this.EventRecordRange = new TimeRangeDataModel[] { new TimeRangeDataModel(), new TimeRangeDataModel(), new TimeRangeDataModel() };
+            this.RecordingDay = new bool[8];
+            this.ScheduleRecordingFlag = new int[6];
+            this.EventRecordingFlag = new int[6];
+        }
     }
 }

@@ -8,5 +8,7 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
     [Serializable]
     public class TimeSyncSettingDataModel
     {
+        public bool AutoTimeSyncFlag { get; set; }
+        public string PrimarySyncAddress { get; set; }
     }
 }
