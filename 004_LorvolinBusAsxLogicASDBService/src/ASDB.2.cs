@@ -21,7 +21,6 @@ using System.Xml.Serialization;
 using ASM300PluginSDK;
 using Lorvolin.Bus.Asx.FW.Account;
 using Lorvolin.Bus.Asx.FW.Equipments;
-using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel.Validation.DataManager;
 using Lorvolin.Bus.Asx.Logic.Setting;
 
 namespace Lorvolin.Bus.Asx.Logic.ASDBService

@@ -18,7 +18,6 @@ using Lorvolin.Bus.Asx.FW.RegistryLib;
 using Lorvolin.Bus.Asx.Logic.AsDB;
 using Lorvolin.Bus.Asx.Logic.DataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
-using Lorvolin.Bus.Asx.Logic.DataModel.ResponseDataModel;
 using Lorvolin.Bus.Asx.Logic.TranDB30;
 using Lorvolin.Bus.Asx.Logic.TranDB30.DataHandlerDefine;
 using Lorvolin.Bus.Asx.Logic.WcfDbIfLib;

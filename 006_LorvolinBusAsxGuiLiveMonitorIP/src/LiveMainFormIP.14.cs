@@ -17,9 +17,6 @@ using Lorvolin.Bus.Asx.Logic.RegistryRemoteObject;
 using Lorvolin.Bus.Asx.FW.Equipments;							// unit info.(IconType)
 using Lorvolin.Bus.Asx.FW.Account;
 using Lorvolin.Bus.Asx.FW.Common;
-using Lorvolin.Bus.Asx.Logic.DataModel.ASModel;
-using Lorvolin.Bus.Asx.Logic.DataModel.Common.ClintInfo;
-using Lorvolin.Bus.Asx.Logic.DataModel.Common.OpenGuiInfo;
 using Lorvolin.Bus.Asx.Logic.Equipments;
 
 namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP

@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel
 {
     /// <summary>
-    /// AdminType
+    /// 管理者種別
     /// </summary>
     [Serializable]
     public enum AdminType

@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel
 {
     /// <summary>
-    /// AutoPlaySwitchType
+    /// 自動再生切替種別
     /// </summary>
     [Serializable]
     public enum AutoPlaySwitchType

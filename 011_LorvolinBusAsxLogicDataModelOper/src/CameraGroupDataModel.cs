@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel
 {
     /// <summary>
-    /// CameraGroupDataModel
+    /// 映像グループ内映像のデータモデルクラス
     /// </summary>
     [Serializable]
     public class CameraGroupDataModel

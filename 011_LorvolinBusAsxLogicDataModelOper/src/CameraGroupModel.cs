@@ -4,7 +4,7 @@ using System.Collections.ObjectModel;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel
 {
     /// <summary>
-    /// CameraGroupModel
+    /// 映像グループのデータモデルクラス
     /// </summary>
     [Serializable]
     public class CameraGroupModel

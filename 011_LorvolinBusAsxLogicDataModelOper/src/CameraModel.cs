@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel
 {
     /// <summary>
-    /// CameraModel
+    /// 映像(カメラ)情報のデータモデルクラス
     /// </summary>
     [Serializable]
     public class CameraModel : ICloneable

@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel
 {
     /// <summary>
-    /// CatalogNameModel
+    /// 機種名のデータモデルクラス
     /// </summary>
     [Serializable]
     public class CatalogNameModel

@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel
 {
     /// <summary>
-    /// CollectionUserDataModel
+    /// ユーザー情報一覧のデータモデルクラス
     /// </summary>
     [Serializable]
     public class CollectionUserDataModel

@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel
 {
     /// <summary>
-    /// CroppingResolutionModel
+    /// クロッピング解像度のデータモデルクラス
     /// </summary>
     [Serializable]
     public class CroppingResolutionModel

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel
 {
     /// <summary>
-    /// EquipmentModel
+    /// 装置(録画機・カメラ)情報のデータモデルクラス
     /// </summary>
     [Serializable]
     public class EquipmentModel : ICloneable

@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel
 {
     /// <summary>
-    /// EventType
+    /// タイムラインのイベント種別
     /// </summary>
     [Serializable]
     public enum EventType

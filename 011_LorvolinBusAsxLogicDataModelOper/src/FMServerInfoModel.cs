@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel
 {
     /// <summary>
-    /// FMServerInfoModel
+    /// FMServer情報のデータモデルクラス
     /// </summary>
     [Serializable]
     public class FMServerInfoModel

@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel
 {
     /// <summary>
-    /// HDDRecordingInfoDataModel
+    /// HDD記録情報のデータモデルクラス
     /// </summary>
     [Serializable]
     public class HDDRecordingInfoDataModel

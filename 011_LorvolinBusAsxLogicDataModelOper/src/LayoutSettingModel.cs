@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel
 {
     /// <summary>
-    /// LayoutSettingModel
+    /// レイアウト設定のデータモデルクラス
     /// </summary>
     [Serializable]
     public class LayoutSettingModel

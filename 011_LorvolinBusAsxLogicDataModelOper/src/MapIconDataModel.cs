@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel
 {
     /// <summary>
-    /// MapIconDataModel
+    /// マップアイコンのデータモデルクラス
     /// </summary>
     [Serializable]
     public class MapIconDataModel

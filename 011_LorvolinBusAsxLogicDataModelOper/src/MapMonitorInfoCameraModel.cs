@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel
 {
     /// <summary>
-    /// MapMonitorInfoCameraModel
+    /// マップモニター上の映像のデータモデルクラス
     /// </summary>
     [Serializable]
     public class MapMonitorInfoCameraModel

@@ -4,7 +4,7 @@ using System.Collections.ObjectModel;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel
 {
     /// <summary>
-    /// MapMonitorInfoModel
+    /// マップモニター情報のデータモデルクラス
     /// </summary>
     [Serializable]
     public class MapMonitorInfoModel

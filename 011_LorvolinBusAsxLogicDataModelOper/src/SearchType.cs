@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel
 {
     /// <summary>
-    /// SearchType
+    /// POS検索の比較種別
     /// </summary>
     [Serializable]
     public enum SearchType

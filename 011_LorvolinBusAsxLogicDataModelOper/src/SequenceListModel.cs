@@ -4,7 +4,7 @@ using System.Collections.ObjectModel;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel
 {
     /// <summary>
-    /// SequenceListModel
+    /// シーケンス一覧のデータモデルクラス
     /// </summary>
     [Serializable]
     public class SequenceListModel

@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel
 {
     /// <summary>
-    /// SystemSettingModel
+    /// システム設定のデータモデルクラス
     /// </summary>
     [Serializable]
     public class SystemSettingModel

@@ -4,7 +4,7 @@ using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel
 {
     /// <summary>
-    /// UserDataModel
+    /// ユーザー情報のデータモデルクラス
     /// </summary>
     [Serializable]
     public class UserDataModel
@@ -15,9 +15,10 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel
         public MaxMonitorSettingModel MaxMonitorInfo { get; set; }
         public string NewPassword { get; set; }
         public string Password { get; set; }
-        public bool StartMonitorGroup { get; set; }
-        public bool StartMonitorSequence { get; set; }
-        public bool StartMonitorStatus { get; set; }
+        public int StartMonitorGroup { get; set; }
+        public int StartMonitorSequence { get; set; }
+        public int StartMonitorStatus { get; set; }
+        public int UserClassification { get; set; }
         public string UserId { get; set; }
         public int UserSeq { get; set; }
         public enum EnumUserAdminFlagType { Normal }

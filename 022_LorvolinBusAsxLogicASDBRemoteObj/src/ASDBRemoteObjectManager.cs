@@ -6,7 +6,6 @@ using Lorvolin.Bus.Asx.FW.ASDBManager;
 using Lorvolin.Bus.Asx.FW.ASDBManager.FaceDB;
 
 using Lorvolin.Bus.Asx.FW.APLogLib;
-using Lorvolin.Bus.Asx.Logic.DataModel.MasterDataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 
 using System.Runtime.Remoting;

@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Threading;
-using Lorvolin.Bus.Asx.Logic.DataModel.AccountDataModel;
-using Lorvolin.Bus.Asx.Logic.DataModel.ASDBDataModel;
-using Lorvolin.Bus.Asx.Logic.DataModel.EquipmentsDataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
 using Lorvolin.Bus.Asx.FW.APLogLib;

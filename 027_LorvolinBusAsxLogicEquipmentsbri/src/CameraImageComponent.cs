@@ -5,7 +5,6 @@ using System.Net;
 
 using Lorvolin.Bus.Asx.Logic.Equipments.Common;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
-using Lorvolin.Bus.Asx.Logic.DataModel.ASDataModel;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
 using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.FW.CgiLib;

@@ -1,6 +1,5 @@
 using System;
 using Lorvolin.Bus.Asx.Logic.Common;
-using Lorvolin.Bus.Asx.Logic.DataModel.EventColorDataModel;
 using Lorvolin.Bus.Asx.Logic.Equipments;
 using Lorvolin.Bus.Asx.Logic.Equipments.Common.CgiSender;
 using Lorvolin.Bus.Asx.Logic.Exception;
@@ -9,7 +8,6 @@ using Lorvolin.Bus.Asx.Logic.SignageComponent;
 using System.Linq;
 using Lorvolin.Bus.Asx.Logic.NetworkRecorder.PlaybackManager;
 using Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel;
-using Lorvolin.Bus.Asx.Logic.DataModel.EventHandlerDataModel;
 using Lorvolin.Bus.Asx.FW.Loader;
 using Lorvolin.Bus.Asx.Logic.Module;
 using Lorvolin.Bus.Asx.Logic.DataModel;

@@ -134,7 +134,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                                         // Secure info is copied into the editor model only when it
                                         // was fetched above; otherwise SecureInfoData is left
                                         // unset.
-                                        global::DataModel.DeviceEditorDataModel.SecureInfoData secInfo = new global::DataModel.DeviceEditorDataModel.SecureInfoData(
+                                        DataModel.DeviceEditorDataModel.SecureInfoData secInfo = new DataModel.DeviceEditorDataModel.SecureInfoData(
                                                                                     secInfoData.Item.SecConnection,
                                                                                     secInfoData.Item.SecHttpsPort,
                                                                                     secInfoData.Item.TotalLicenses,
@@ -223,7 +223,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                                             if (secInfoData != null && secInfoData.Item.TotalLicenses > 0)
                                             {
                                                 SendCgiForEquipmentSetting cgiSender = new SendCgiForEquipmentSetting();
-                                                global::DataModel.DeviceEditorDataModel.CipherInfoData cipherInfo = cgiSender.SendCgiSetCipherRecorder(
+                                                DataModel.DeviceEditorDataModel.CipherInfoData cipherInfo = cgiSender.SendCgiSetCipherRecorder(
                                                             eqSettingDataInfo.RecorderInfo.IPAddress,
                                                             eqCt.SslFlag == true ? eqSettingDataInfo.RecorderInfo.HttpPortNo : secInfoData.Item.SecHttpsPort,
                                                             this._proxyHostName,

@@ -1,4 +1,3 @@
-using DataModel.DeviceEditorDataModel;
 using Lorvolin.Bus.Asx.FW.CgiLib;
 using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel;

@@ -11,7 +11,6 @@ using Lorvolin.Bus.Asx.Logic.Common;
 using Lorvolin.Bus.Asx.Logic.Common.CsvOutput;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
-using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel.OffLine;
 using Lorvolin.Bus.Asx.Logic.OpRemoteObject;
 using Lorvolin.Bus.Asx.Logic.SettingLogic.Common;
 using Lorvolin.Bus.Asx.Logic.SettingLogic.SettingRuleCheck;

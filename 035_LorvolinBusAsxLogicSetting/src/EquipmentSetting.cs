@@ -3,7 +3,6 @@ using Lorvolin.Bus.Asx.FW;
 using Lorvolin.Bus.Asx.FW.DataModel.VMSModel;
 using Lorvolin.Bus.Asx.Logic.AsDB;
 using Lorvolin.Bus.Asx.Logic.ConstantDefine;
-using Lorvolin.Bus.Asx.Logic.DataModel.AsDBDataHelper;
 using Lorvolin.Bus.Asx.Logic.Setting.EquipmentSettingDataSetTableAdapters;
 
 namespace Lorvolin.Bus.Asx.Logic.Setting {

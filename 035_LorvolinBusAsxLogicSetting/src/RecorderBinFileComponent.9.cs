@@ -5,7 +5,6 @@ using Lorvolin.Bus.Asx.FW.DataUtility;
 using Lorvolin.Bus.Asx.AsDB;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using System.Text;
-using Lorvolin.Bus.Asx.Logic.DataModel.DataModelCommon;
 using Microsoft.Win32;
 using Lorvolin.Bus.Asx.Logic.Equipments.Common;
 using Lorvolin.Bus.Asx.Logic.Equipments.NXD400;

@@ -11,7 +11,6 @@ using Lorvolin.Bus.Asx.Logic.Equipments.Common;
 using Lorvolin.Bus.Asx.Logic.Equipments;
 using System.Collections.Generic;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
-using DataModel.DeviceEditorDataModel;
 using System.Text;
 using System.Web;
 

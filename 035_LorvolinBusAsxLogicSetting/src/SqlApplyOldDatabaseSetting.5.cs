@@ -12,7 +12,6 @@ using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.FW.DBConnectionLib;
 using Lorvolin.Bus.Asx.Logic.Common;
-using Lorvolin.Bus.Asx.Logic.DataModel.Constant;
 
 namespace Lorvolin.Bus.Asx.Logic.Setting
 {

@@ -1,6 +1,7 @@
 using System;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.DBConnectionLib;
+using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
 
 
 namespace Lorvolin.Bus.Asx.Logic.Setting

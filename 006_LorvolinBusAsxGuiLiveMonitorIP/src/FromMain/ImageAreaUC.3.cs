@@ -16,7 +16,6 @@ using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.Equipments.StateManager;
 using Lorvolin.Bus.Asx.FW.MetaConst;
 using Lorvolin.Bus.Asx.Logic.AsDB;
-using Lorvolin.Bus.Asx.Logic.DataModel.MetaData;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.AsDB.AsLogicMain;
 using Lorvolin.Bus.Asx.Logic.Equipments;

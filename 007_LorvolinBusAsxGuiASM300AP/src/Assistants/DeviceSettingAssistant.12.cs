@@ -1,5 +1,4 @@
 using Lorvolin.Bus.Asx.FW.Common;
-using Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel.Settings;
 using Lorvolin.Bus.Asx.Logic.Equipments.MediaConverter;
 using System;
 using System.Collections.Generic;
@@ -25,7 +24,6 @@ using Lorvolin.Bus.Asx.FW.Equipments.Commands.Json_Commands.AFDSettingCommand;
 
 
 using Lorvolin.Bus.AsxWCFService.RegistryService.ReqMsgData;
-using Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel.Conditions;
 using Lorvolin.Bus.AsxRegistryExtensionService;
 using System.Runtime.ExceptionServices;
 using Lorvolin.Bus.Asx.FW.DateLib;

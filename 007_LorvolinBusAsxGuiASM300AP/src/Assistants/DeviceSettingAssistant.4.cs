@@ -9,8 +9,6 @@ using System.Data;
 using Lorvolin.Bus.Asx.Logic.DataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
-using Lorvolin.Bus.Asx.Logic.DataModel.ServiceManagerDataModel;
-using Lorvolin.Bus.Asx.Logic.DataModel.UtilityDataModel;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
 using Lorvolin.Bus.Asx.Logic.Security;
 using Lorvolin.Bus.Asx.Logic.Manager;

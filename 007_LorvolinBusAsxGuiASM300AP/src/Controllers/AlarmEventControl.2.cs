@@ -13,8 +13,6 @@ using Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents.RightContents.ItemCont
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
 using Lorvolin.Bus.Asx.Logic.DataModel;
-using Lorvolin.Bus.Asx.Logic.DataModel.MasterDataModel;
-using Lorvolin.Bus.Asx.Logic.DataModel.MasterDataModel.SystemData;
 using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
 using Lorvolin.Bus.Asx.Logic.Equipments;
 using Lorvolin.Bus.Asx.Logic.Equipments.Common;

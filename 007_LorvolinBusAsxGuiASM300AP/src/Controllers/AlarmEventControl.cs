@@ -14,8 +14,6 @@ using Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.Playback.PlaybackInnerParts;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts;
 using Lorvolin.Bus.Asx.Logic.Equipments;
 using Lorvolin.Bus.Asx.Logic.Equipments.Common;
-using Lorvolin.Bus.Asx.Logic.DataModel.PresetDataModel;
-using Lorvolin.Bus.Asx.Logic.DataModel.NDataModels;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.LogicMain;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
@@ -29,7 +27,6 @@ using ASM970.control.GUI.FMPanel.FaceMatching.Types.Server;
 using ASM970.control.GUI.FMPanel.FaceMatching.Utilitys;
 using System.Windows.Controls;
 using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
-using Lorvolin.Bus.Asx.Logic.DataModel.RadarDataModel;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
 {

@@ -1,7 +1,6 @@
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.POSTransaction;
 using ASM970.control.GUI.LiveMonitorIP.FromMain;
-using Lorvolin.Bus.Asx.Logic.DataModel.AccountDataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
 using Lorvolin.Bus.Asx.Logic.Equipments;

@@ -12,8 +12,6 @@ using Lorvolin.Bus.Asx.Logic.Common.Parts;
 using Lorvolin.Bus.Asx.Logic.DataManageLogic;
 using Lorvolin.Bus.Asx.Logic.DataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel;
-using Lorvolin.Bus.Asx.Logic.DataModel.device;
-using Lorvolin.Bus.Asx.Logic.DataModel.GeneralDataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
 using Lorvolin.Bus.Asx.Logic.Setting;
 using PSSSDK = Lorvolin.Bus.AdminConsole.PSSSDK;

@@ -34,7 +34,6 @@ using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain;
 using Lorvolin.Bus.Asx.Logic.GXD300ImageNotification;
 using Lorvolin.Bus.Asx.FW.Common.Converters;
 using Lorvolin.Bus.Asx.Logic.Common  ;
-using Lorvolin.Bus.Asx.Logic.DataModel.PosDataModel;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents.Ope;
 using Lorvolin.Bus.Asx.Gui.ImageWindowControl;
 using Lorvolin.Bus.Asx.Logic.SystemManagementService;

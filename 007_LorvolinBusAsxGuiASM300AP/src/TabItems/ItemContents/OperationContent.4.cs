@@ -50,7 +50,6 @@ using Lorvolin.Bus.Asx.Logic.X509.Credentials;
 using Lorvolin.Bus.Asx.Logic.CommonFunction;
 using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data.SvEvmodeCheckNtyData;
 using static Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data.SvExtractionAudioNtyData.AudioType;
-using Lorvolin.Bus.Asx.Logic.DataModel.ServerManager;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents.UnderTabItems.OperationOptionPanel;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents

@@ -4,7 +4,7 @@ using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
 {
     /// <summary>
-    /// AdvancedSettingDataModel
+    /// 映像詳細設定のデータモデルクラス
     /// </summary>
     [Serializable]
     public class AdvancedSettingDataModel

@@ -6,9 +6,8 @@ using Lorvolin.Bus.Asx.FW.APLogLib;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
 {
     /// <summary>
-    /// AdvancedSettingViewModel
+    /// 映像詳細設定画面のビューモデルクラス
     /// </summary>
-    [Serializable]
     public class AdvancedSettingViewModel
     {
         public int AVTimingCorrection { get; set; }

@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
 {
     /// <summary>
-    /// CameraData
+    /// 録画機設定ファイルの映像機種データ
     /// </summary>
     [Serializable]
     public class CameraData

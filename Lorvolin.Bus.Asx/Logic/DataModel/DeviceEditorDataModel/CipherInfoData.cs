@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
 {
     /// <summary>
-    /// CipherInfoData
+    /// 暗号化情報のデータモデルクラス
     /// </summary>
     [Serializable]
     public class CipherInfoData

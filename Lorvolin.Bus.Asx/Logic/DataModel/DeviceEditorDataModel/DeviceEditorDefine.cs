@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
 {
     /// <summary>
-    /// DeviceEditorDefine
+    /// 装置設定エディターの定義
     /// </summary>
     public static class DeviceEditorDefine
     {

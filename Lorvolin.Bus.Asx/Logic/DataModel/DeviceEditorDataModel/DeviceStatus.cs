@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
 {
     /// <summary>
-    /// DeviceStatus
+    /// 装置の状態
     /// </summary>
     [Serializable]
     public enum DeviceStatus

@@ -6,9 +6,8 @@ using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
 {
     /// <summary>
-    /// EquipmentSettingDataInfo
+    /// 装置設定情報のデータモデルクラス
     /// </summary>
-    [Serializable]
     public class EquipmentSettingDataInfo
     {
         public CipherInfoData CipherInfoData { get; set; }

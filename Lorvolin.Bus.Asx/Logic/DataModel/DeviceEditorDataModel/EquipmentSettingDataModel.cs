@@ -7,9 +7,8 @@ using System.ComponentModel;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
 {
     /// <summary>
-    /// EquipmentSettingDataModel
+    /// 装置設定画面のデータモデルクラス
     /// </summary>
-    [Serializable]
     public class EquipmentSettingDataModel : INotifyPropertyChanged
     {
         public int Authentication { get; set; }
@@ -18,6 +17,7 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
         public System.Windows.Visibility BtnSyncSetting { get; set; }
         public string CameraName { get; set; }
         public System.Windows.Visibility ChkSyncTime { get; set; }
+        public int Cipher { get; set; }
         public CipherInfoData CipherInfoData { get; set; }
         public bool DefaultIPFlg { get; set; }
         public DeviceStatus DeviceStatus { get; set; }
@@ -59,6 +59,7 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
         public string SecureModelName { get; set; }
         public string SerialNo { get; set; }
         public SortedList<int, Dictionary<string, string>> SetDataList { get; set; } = new SortedList<int, Dictionary<string, string>>();
+        public int Ssl { get; set; }
         public bool SslFlag { get; set; }
         public bool TimeSync { get; set; }
         public string UserName { get; set; }
@@ -76,7 +77,6 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
         /// <summary>
         /// プロパティ変更通知イベント
         /// </summary>
-        [field: NonSerialized]
         public event PropertyChangedEventHandler PropertyChanged;
         
         /// <summary>

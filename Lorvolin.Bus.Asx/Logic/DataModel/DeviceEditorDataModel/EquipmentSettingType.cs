@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
 {
     /// <summary>
-    /// EquipmentSettingType
+    /// 装置設定の種別
     /// </summary>
     [Serializable]
     public enum EquipmentSettingType

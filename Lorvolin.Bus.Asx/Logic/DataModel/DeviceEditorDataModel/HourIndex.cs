@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
 {
     /// <summary>
-    /// HourIndex
+    /// 録画機設定ファイルの時の値
     /// </summary>
     [Serializable]
     public enum HourIndex

@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
 {
     /// <summary>
-    /// MinuteIndex
+    /// 録画機設定ファイルの分の値
     /// </summary>
     [Serializable]
     public enum MinuteIndex

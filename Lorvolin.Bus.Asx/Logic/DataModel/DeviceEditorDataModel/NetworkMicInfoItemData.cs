@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
 {
     /// <summary>
-    /// NetworkMicInfoItemData
+    /// ネットワークマイク情報のデータモデルクラス
     /// </summary>
     [Serializable]
     public class NetworkMicInfoItemData

@@ -3,9 +3,8 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
 {
     /// <summary>
-    /// PropEditorCameraData
+    /// 録画機設定ファイルの映像機種データ一覧
     /// </summary>
-    [Serializable]
     public class PropEditorCameraData
     {
     }

@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
 {
     /// <summary>
-    /// ScheduleDataModel
+    /// 録画スケジュールのデータモデルクラス
     /// </summary>
     [Serializable]
     public class ScheduleDataModel

@@ -3,9 +3,8 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
 {
     /// <summary>
-    /// ScheduleViewModel
+    /// 録画スケジュール画面のビューモデルクラス
     /// </summary>
-    [Serializable]
     public class ScheduleViewModel
     {
         public int EventRecordRange1EndHour { get; set; }

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
 {
     /// <summary>
-    /// SecureInfoData
+    /// セキュア通信情報のデータモデルクラス
     /// </summary>
     [Serializable]
     public class SecureInfoData

@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
 {
     /// <summary>
-    /// TimeData
+    /// 時刻(時・分)
     /// </summary>
     [Serializable]
     public class TimeData

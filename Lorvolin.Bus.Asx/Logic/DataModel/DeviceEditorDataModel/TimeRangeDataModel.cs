@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
 {
     /// <summary>
-    /// TimeRangeDataModel
+    /// 時間帯(開始・終了時刻)のデータモデルクラス
     /// </summary>
     [Serializable]
     public class TimeRangeDataModel

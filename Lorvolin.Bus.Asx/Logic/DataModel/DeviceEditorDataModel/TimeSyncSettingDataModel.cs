@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
 {
     /// <summary>
-    /// TimeSyncSettingDataModel
+    /// 時刻同期設定のデータモデルクラス
     /// </summary>
     [Serializable]
     public class TimeSyncSettingDataModel

@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
 {
     /// <summary>
-    /// ADConnectModel
+    /// ディレクトリサーバー(LDAP)接続設定のデータモデルクラス
     /// </summary>
     [Serializable]
     public class ADConnectModel

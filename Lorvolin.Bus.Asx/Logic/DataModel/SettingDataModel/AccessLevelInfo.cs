@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
 {
     /// <summary>
-    /// AccessLevelInfo
+    /// アクセスレベル情報のデータモデルクラス
     /// </summary>
     [Serializable]
     public class AccessLevelInfo

@@ -1,12 +1,13 @@
 using System;
+using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 
 namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
 {
     /// <summary>
-    /// AdminUserSettingModel
+    /// 管理者ユーザー設定のデータモデルクラス
     /// </summary>
     [Serializable]
-    public class AdminUserSettingModel
+    public class AdminUserSettingModel : UserDataModel
     {
         public int AdminFlag { get; set; }
         public int IndividualGroupSetting { get; set; }
@@ -16,6 +17,5 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
         public int StartMonitorStatus { get; set; }
         public string UserId { get; set; }
         public int UserSeq { get; set; }
-        public string NewPassword { get; set; }
     }
 }

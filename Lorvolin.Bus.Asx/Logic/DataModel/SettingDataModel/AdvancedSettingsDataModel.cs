@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
 {
     /// <summary>
-    /// AdvancedSettingsDataModel
+    /// 詳細設定のデータモデルクラス
     /// </summary>
     [Serializable]
     public class AdvancedSettingsDataModel

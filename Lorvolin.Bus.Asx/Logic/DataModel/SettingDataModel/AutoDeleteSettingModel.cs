@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
 {
     /// <summary>
-    /// AutoDeleteSettingModel
+    /// 自動削除設定のデータモデルクラス
     /// </summary>
     [Serializable]
     public class AutoDeleteSettingModel

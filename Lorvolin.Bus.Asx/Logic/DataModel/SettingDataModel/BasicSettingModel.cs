@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
 {
     /// <summary>
-    /// BasicSettingModel
+    /// 基本設定のデータモデルクラス
     /// </summary>
     [Serializable]
     public class BasicSettingModel

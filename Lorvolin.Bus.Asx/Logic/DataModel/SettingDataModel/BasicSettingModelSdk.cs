@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
 {
     /// <summary>
-    /// BasicSettingModelSdk
+    /// プラグインSDK向け基本設定のデータモデルクラス
     /// </summary>
     [Serializable]
     public class BasicSettingModelSdk

@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
 {
     /// <summary>
-    /// ControllerCameraNumberSettingModel
+    /// コントローラー映像番号設定のデータモデルクラス
     /// </summary>
     [Serializable]
     public class ControllerCameraNumberSettingModel

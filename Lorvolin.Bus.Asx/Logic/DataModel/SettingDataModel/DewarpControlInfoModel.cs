@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
 {
     /// <summary>
-    /// DewarpControlInfoModel
+    /// 歪み補正制御情報のデータモデルクラス
     /// </summary>
     [Serializable]
     public class DewarpControlInfoModel

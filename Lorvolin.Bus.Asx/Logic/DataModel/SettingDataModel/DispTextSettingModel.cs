@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
 {
     /// <summary>
-    /// DispTextSettingModel
+    /// 表示文字設定のデータモデルクラス
     /// </summary>
     [Serializable]
     public class DispTextSettingModel

@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
 {
     /// <summary>
-    /// EControllerConnectMode
+    /// コントローラー接続モード
     /// </summary>
     [Serializable]
     public enum EControllerConnectMode

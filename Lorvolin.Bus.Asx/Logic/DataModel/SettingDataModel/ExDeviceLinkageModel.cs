@@ -5,17 +5,17 @@ using System.Collections.ObjectModel;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
 {
     /// <summary>
-    /// ExDeviceLinkageModel
+    /// 外部機器連動設定のデータモデルクラス
     /// </summary>
     [Serializable]
     public class ExDeviceLinkageModel
     {
-        public int Action { get; set; }
+        public ActionType Action { get; set; }
         public int ActionTargetID { get; set; }
         public int AlarmType { get; set; }
         public string BuzzerFilePath { get; set; }
         public int BuzzerTime { get; set; }
-        public int BuzzerType { get; set; }
+        public BuzzerPattern BuzzerType { get; set; }
         public Dictionary<int, Collection<LinkageCamData>> CamIDList { get; set; } = new Dictionary<int, Collection<LinkageCamData>>();
         public int CameraID { get; set; }
         public int Category { get; set; }
@@ -23,7 +23,7 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
         public int ExDeviceLinkageID { get; set; }
         public int IvmdUserDefinedId { get; set; }
         public int LightingTime { get; set; }
-        public int LightingType { get; set; }
+        public LightingPattern LightingType { get; set; }
         public string Message { get; set; }
         public int PTZPreset { get; set; }
         public double Threshold1 { get; set; }
@@ -31,7 +31,8 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
         public double Threshold3 { get; set; }
         public double Threshold4 { get; set; }
         public string Title { get; set; }
-        public enum ActionType { Group, Mail, PTZPreset, ExDevice, Buzzer, SentMail }
+        // Group is 4: the linkage window selects value 4 as its default (Group).
+        public enum ActionType { ExDevice, PTZPreset, Buzzer, Mail, Group, SentMail }
         public enum BuzzerPattern { Nothing }
         public enum LightingPattern { None }
         public BuzzerPattern BuzzerType1 { get; set; }

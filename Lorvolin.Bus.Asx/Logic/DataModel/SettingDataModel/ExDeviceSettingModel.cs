@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
 {
     /// <summary>
-    /// ExDeviceSettingModel
+    /// 外部機器設定のデータモデルクラス
     /// </summary>
     [Serializable]
     public class ExDeviceSettingModel

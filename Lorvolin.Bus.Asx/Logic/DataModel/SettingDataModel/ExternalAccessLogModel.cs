@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
 {
     /// <summary>
-    /// ExternalAccessLogModel
+    /// 外部アクセスログのデータモデルクラス
     /// </summary>
     [Serializable]
     public class ExternalAccessLogModel

@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
 {
     /// <summary>
-    /// ExternalCameraNumberSettingModel
+    /// 外部連携映像番号設定のデータモデルクラス
     /// </summary>
     [Serializable]
     public class ExternalCameraNumberSettingModel

@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
 {
     /// <summary>
-    /// ExternalConnInfoSettingModel
+    /// 外部連携接続情報設定のデータモデルクラス
     /// </summary>
     [Serializable]
     public class ExternalConnInfoSettingModel

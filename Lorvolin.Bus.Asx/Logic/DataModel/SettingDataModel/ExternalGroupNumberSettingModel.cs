@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
 {
     /// <summary>
-    /// ExternalGroupNumberSettingModel
+    /// 外部連携グループ番号設定のデータモデルクラス
     /// </summary>
     [Serializable]
     public class ExternalGroupNumberSettingModel

@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
 {
     /// <summary>
-    /// ExternalSequenceNumberSettingModel
+    /// 外部連携シーケンス番号設定のデータモデルクラス
     /// </summary>
     [Serializable]
     public class ExternalSequenceNumberSettingModel

@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
 {
     /// <summary>
-    /// GroupSettingInfoModel
+    /// グループ設定内項目のデータモデルクラス
     /// </summary>
     [Serializable]
     public class GroupSettingInfoModel

@@ -4,12 +4,12 @@ using System.Collections.ObjectModel;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
 {
     /// <summary>
-    /// GroupSettingModel
+    /// グループ設定のデータモデルクラス
     /// </summary>
     [Serializable]
     public class GroupSettingModel
     {
-        public object[] CameraGroupSeq { get; set; }
+        public int CameraGroupSeq { get; set; }
         public int ScreenCount { get; set; }
         public Collection<GroupSettingInfoModel> SettingInfoCollection { get; set; } = new Collection<GroupSettingInfoModel>();
         public string GroupName { get; set; }

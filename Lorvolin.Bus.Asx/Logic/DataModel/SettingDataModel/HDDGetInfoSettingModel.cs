@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
 {
     /// <summary>
-    /// HDDGetInfoSettingModel
+    /// HDD情報取得設定のデータモデルクラス
     /// </summary>
     [Serializable]
     public class HDDGetInfoSettingModel

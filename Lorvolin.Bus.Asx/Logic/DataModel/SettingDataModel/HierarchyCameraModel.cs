@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
 {
     /// <summary>
-    /// HierarchyCameraModel
+    /// 階層設定内映像のデータモデルクラス
     /// </summary>
     [Serializable]
     public class HierarchyCameraModel

@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
 {
     /// <summary>
-    /// HierarchyGroupModel
+    /// 階層設定内グループのデータモデルクラス
     /// </summary>
     [Serializable]
     public class HierarchyGroupModel

@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
 {
     /// <summary>
-    /// HierarchySequenceModel
+    /// 階層設定内シーケンスのデータモデルクラス
     /// </summary>
     [Serializable]
     public class HierarchySequenceModel

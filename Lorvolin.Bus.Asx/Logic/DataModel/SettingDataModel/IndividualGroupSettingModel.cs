@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
 {
     /// <summary>
-    /// IndividualGroupSettingModel
+    /// 個別グループ設定のデータモデルクラス
     /// </summary>
     [Serializable]
     public class IndividualGroupSettingModel

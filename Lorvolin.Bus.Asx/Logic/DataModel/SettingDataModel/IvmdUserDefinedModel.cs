@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
 {
     /// <summary>
-    /// IvmdUserDefinedModel
+    /// iVMDユーザー定義のデータモデルクラス
     /// </summary>
     [Serializable]
     public class IvmdUserDefinedModel

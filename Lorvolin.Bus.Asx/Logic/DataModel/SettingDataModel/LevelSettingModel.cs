@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
 {
     /// <summary>
-    /// LevelSettingModel
+    /// 権限レベル設定のデータモデルクラス
     /// </summary>
     [Serializable]
     public class LevelSettingModel

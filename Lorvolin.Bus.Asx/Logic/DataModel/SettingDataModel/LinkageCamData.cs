@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
 {
     /// <summary>
-    /// LinkageCamData
+    /// 外部機器連動の映像データ
     /// </summary>
     [Serializable]
     public class LinkageCamData

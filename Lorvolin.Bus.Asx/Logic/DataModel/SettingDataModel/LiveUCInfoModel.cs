@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
 {
     /// <summary>
-    /// LiveUCInfoModel
+    /// ライブ表示領域情報のデータモデルクラス
     /// </summary>
     [Serializable]
     public class LiveUCInfoModel

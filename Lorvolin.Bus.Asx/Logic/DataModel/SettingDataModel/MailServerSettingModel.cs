@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
 {
     /// <summary>
-    /// MailServerSettingModel
+    /// メールサーバー設定のデータモデルクラス
     /// </summary>
     [Serializable]
     public class MailServerSettingModel

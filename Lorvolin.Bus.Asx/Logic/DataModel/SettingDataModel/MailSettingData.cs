@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
 {
     /// <summary>
-    /// MailSettingData
+    /// メール送信先設定のデータモデルクラス
     /// </summary>
     [Serializable]
     public class MailSettingData

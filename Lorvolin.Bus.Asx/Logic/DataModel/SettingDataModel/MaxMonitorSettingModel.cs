@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
 {
     /// <summary>
-    /// MaxMonitorSettingModel
+    /// 最大モニター数設定のデータモデルクラス
     /// </summary>
     [Serializable]
     public class MaxMonitorSettingModel

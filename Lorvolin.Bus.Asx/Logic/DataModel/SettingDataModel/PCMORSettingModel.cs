@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
 {
     /// <summary>
-    /// PCMORSettingModel
+    /// PC MOR設定のデータモデルクラス
     /// </summary>
     [Serializable]
     public class PCMORSettingModel

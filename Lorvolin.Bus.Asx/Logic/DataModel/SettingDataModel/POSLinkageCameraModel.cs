@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
 {
     /// <summary>
-    /// POSLinkageCameraModel
+    /// POS連動映像のデータモデルクラス
     /// </summary>
     [Serializable]
     public class POSLinkageCameraModel

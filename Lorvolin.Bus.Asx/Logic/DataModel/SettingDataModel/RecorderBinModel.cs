@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
 {
     /// <summary>
-    /// RecorderBinModel
+    /// 録画機設定ファイル(BIN)のデータモデルクラス
     /// </summary>
     [Serializable]
     public class RecorderBinModel

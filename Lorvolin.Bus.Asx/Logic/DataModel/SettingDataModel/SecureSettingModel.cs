@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
 {
     /// <summary>
-    /// SecureSettingModel
+    /// セキュア通信設定のデータモデルクラス
     /// </summary>
     [Serializable]
     public class SecureSettingModel

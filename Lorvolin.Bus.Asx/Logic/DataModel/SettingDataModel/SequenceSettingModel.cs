@@ -4,7 +4,7 @@ using System.Collections.Generic;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
 {
     /// <summary>
-    /// SequenceSettingModel
+    /// シーケンス設定のデータモデルクラス
     /// </summary>
     [Serializable]
     public class SequenceSettingModel

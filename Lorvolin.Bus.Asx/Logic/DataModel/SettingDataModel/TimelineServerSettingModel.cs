@@ -3,7 +3,7 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
 {
     /// <summary>
-    /// TimelineServerSettingModel
+    /// タイムラインサーバー設定のデータモデルクラス
     /// </summary>
     [Serializable]
     public class TimelineServerSettingModel

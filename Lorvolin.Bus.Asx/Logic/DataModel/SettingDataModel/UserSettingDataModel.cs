@@ -4,7 +4,7 @@ using System.Collections.ObjectModel;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
 {
     /// <summary>
-    /// UserSettingDataModel
+    /// ユーザー設定のデータモデルクラス
     /// </summary>
     [Serializable]
     public class UserSettingDataModel

@@ -20,7 +20,6 @@ using Lorvolin.Bus.Asx.FW.CgiLib;
 using Lorvolin.Bus.Asx.FW.CgiLib.Enum;
 using Lorvolin.Bus.Asx.FW.PluginLoader;
 using Lorvolin.Bus.Asx.Logic.EntQueryManager;
-using Lorvolin.Bus.Asx.Logic.DataModel.EntDataModel;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.ViewModel;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs;

@@ -21,12 +21,9 @@ using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
 using Lorvolin.Bus.Asx.Logic.Common;
 using Lorvolin.Bus.Asx.Logic.Equipments.Common;
 using Lorvolin.Bus.Asx.Logic.Setting;
-using Lorvolin.Bus.Asx.Logic.DataModel.DeviceSettingDataModel;
-using Lorvolin.Bus.Asx.Logic.DataModel.UpdateDataModel;
 using Lorvolin.Bus.Asx.Logic.Equipments;
 using Lorvolin.Bus.Asx.Logic.GuiMessage;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Serialization;
-using Lorvolin.Bus.Asx.Logic.DataModel.EventListViewerDataModel;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
 {
