@@ -4,7 +4,7 @@ using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
 {
     /// <summary>
-    /// AdvancedSettingDataModel
+    /// 映像詳細設定のデータモデルクラス
     /// </summary>
     [Serializable]
     public class AdvancedSettingDataModel
@@ -73,5 +73,7 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
         public int TimeDisp { get; set; }
         public int VmdAlarm { get; set; }
         public int VmdSensitivity { get; set; }
+        public string CameraTypeText { get; set; }
+        public int ImageRotation { get; set; }
     }
 }

@@ -6,9 +6,8 @@ using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
 {
     /// <summary>
-    /// EquipmentSettingDataInfo
+    /// 装置設定情報のデータモデルクラス
     /// </summary>
-    [Serializable]
     public class EquipmentSettingDataInfo
     {
         public CipherInfoData CipherInfoData { get; set; }
@@ -23,5 +22,6 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
         public EquipmentModel RecorderInfo { get; set; }
         public SecureInfoData SecureInfoData { get; set; }
         public SortedList<int, Dictionary<string, string>> SetDataList { get; set; } = new SortedList<int, Dictionary<string, string>>();
+        public NetworkMicInfoItemData NetworkMicInfoItemData { get; set; }
     }
 }

@@ -1,0 +1,13 @@
+using System;
+
+namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
+{
+    /// <summary>
+    /// 録画機設定ファイルの時の値
+    /// </summary>
+    [Serializable]
+    public enum HourIndex
+    {
+
+    }
+}
