@@ -32,7 +32,7 @@ namespace Lorvolin.Bus.AdminConsole.AcForms
         /// <summary>
         /// 子コントロールすべてのフォントを置き換える
         /// </summary>
-        protected void UpdateFontAll(Control parent, string fontFaceName, float fontSize)
+        public static void UpdateFontAll(Control parent, string fontFaceName, float fontSize)
         {
             FormControlUtility.UpdateFontAll(parent, fontFaceName, fontSize);
         }

@@ -9,26 +9,6 @@ namespace Lorvolin.Bus.AdminConsole.AcForms
     /// </summary>
     public class ComboBoxExt : ComboBox
     {
-        /// <summary>
-        /// 表示文字列と内部値の組
-        /// </summary>
-        private class Item
-        {
-            public readonly int Value;
-            public readonly string Text;
-
-            public Item(int value, string text)
-            {
-                Value = value;
-                Text = text;
-            }
-
-            public override string ToString()
-            {
-                return Text;
-            }
-        }
-
         public ComboBoxExt()
         {
             DropDownStyle = ComboBoxStyle.DropDownList;
@@ -41,7 +21,15 @@ namespace Lorvolin.Bus.AdminConsole.AcForms
         /// <param name="text">表示文字列</param>
         public void Add(int internalVal, string text)
         {
-            Items.Add(new Item(internalVal, text));
+            Items.Add(new ComboItemInfo(internalVal, text));
+        }
+
+        /// <summary>
+        /// 項目（ComboItemInfo 等）をそのまま追加する
+        /// </summary>
+        public void Add(object item)
+        {
+            Items.Add(item);
         }
 
         /// <summary>
@@ -57,7 +45,7 @@ namespace Lorvolin.Bus.AdminConsole.AcForms
         /// </summary>
         public int GetInternalVal()
         {
-            Item item = SelectedItem as Item;
+            ComboItemInfo item = SelectedItem as ComboItemInfo;
             if (null == item)
             {
                 return -1;
@@ -68,18 +56,20 @@ namespace Lorvolin.Bus.AdminConsole.AcForms
         /// <summary>
         /// 内部値が一致する項目を選択する（無ければ未選択にする）
         /// </summary>
-        public void SetInternalVal(int internalVal)
+        /// <returns>true:一致する項目があった</returns>
+        public bool SetInternalVal(int internalVal)
         {
             for (int i = 0; i < Items.Count; i++)
             {
-                Item item = Items[i] as Item;
+                ComboItemInfo item = Items[i] as ComboItemInfo;
                 if (null != item && item.Value == internalVal)
                 {
                     SelectedIndex = i;
-                    return;
+                    return true;
                 }
             }
             SelectedIndex = -1;
+            return false;
         }
 
         /// <summary>

@@ -84,14 +84,14 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor
             int ret = -1;
             int length = 0;
 
-            MainApp.PropRec.GetArrayLength(numKindId, out length);
+            MainApp.PropRec.GetArrayLength(numKindId, ref length);
 
             // A linear scan returns the lowest empty index, e.g. slots 0 and 1 used and 2 empty
             // gives 2.
             for (int i = 0; i < length; i++)
             {
                 bool flag = false;
-                MainApp.PropRec.IsEmpty(numKindId, i, out flag);
+                MainApp.PropRec.IsEmpty(numKindId, i, ref flag);
                 if (flag)
                 {
                     ret = i;
@@ -117,7 +117,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor
 
             // 各コントロールのプロパティ情報の取得
             var textInterface = new TextProperty();
-            int lRes = MainApp.PropRec.GetTextProperty(propertyKind, out textInterface);
+            int lRes = MainApp.PropRec.GetTextProperty(propertyKind, ref textInterface);
 
             // エラー時は、プロパティ取得失敗エラーを返す。
             if (Result.ENUM_IM_OK != lRes)

@@ -30,6 +30,25 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor
             Icon = global::PropEditor.Properties.Resources.AC;
         }
 
+        /// <summary>
+        /// パネルの表示設定（位置・大きさ・枠・色・フォント）を写した空のパネルを作る
+        /// </summary>
+        /// <param name="source">原型のパネル</param>
+        /// <returns>新しいパネル（子コントロールは写さない）</returns>
+        protected Panel ClonePanel( Panel source )
+        {
+            Panel panel = new Panel();
+            panel.Location = source.Location;
+            panel.Size = source.Size;
+            panel.BorderStyle = source.BorderStyle;
+            panel.BackColor = source.BackColor;
+            panel.ForeColor = source.ForeColor;
+            panel.Font = source.Font;
+            panel.Margin = source.Margin;
+            panel.Padding = source.Padding;
+            return panel;
+        }
+
         /********************************************
             コンボボックス作成支援
         *********************************************/

@@ -18,7 +18,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor
     /// <summary>
     /// Propエディタアプリケーションクラス
     /// </summary>
-    public static class MainApp
+    public static partial class MainApp
     {
         #region 公開型
         /// <summary>

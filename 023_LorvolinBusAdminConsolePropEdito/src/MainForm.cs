@@ -15,7 +15,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor
     /// <summary>
     /// アプリのメインとなるフォームクラス（共通）
     /// </summary>
-    public class MainForm : CommonForm
+    public partial class MainForm : CommonForm
     {
         #region 定数、列挙型
         #region メッセージID

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Lorvolin.Bus.AdminConsole;
 using Lorvolin.Bus.AdminConsole.AcCommon;
-using Lorvolin.Bus.AdminConsole.AcCommon.WordingCtrl;
+using static Lorvolin.Bus.AdminConsole.AcCommon.WordingCtrl;
 
 namespace Lorvolin.Bus.AdminConsole.PropEditor
 {

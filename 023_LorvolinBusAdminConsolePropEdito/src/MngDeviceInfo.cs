@@ -121,6 +121,23 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor
             NX310,
             NX410,
             NX510,
+            // MainApp が使う呼び名
+            Nd490 = ND400,
+            HD650 = HD600,
+            HD750 = HD700,
+            NV30 = NV300,
+            NV20 = NV250,
+            NX40 = NX400,
+            NX30 = NX300,
+            NX20 = NX200,
+            NX10 = NX100,
+            NU10 = NU101,
+            NU20 = NU201,
+            NU30 = NU300,
+            NU32 = NU301,
+            NX31 = NX310,
+            NX41 = NX410,
+            NX5X0 = NX510,
             All				= 18,
         }
 

@@ -4,6 +4,23 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor
 {
 	class PropEditorException : Exception
 	{
+		/// <summary>
+		/// 例外の理由（値は MainRetCode のエラーコード）
+		/// </summary>
+		public enum ErrReasons
+		{
+			InappropriateValue = MainRetCode.ErrBadParm,	///< 不適切な値（機種コード等）
+			NullForForm = MainRetCode.ErrSystem,			///< フォームに渡す情報が無い
+		}
+
+		/// <summary>
+		/// 例外の種別（値は MainRetCode のエラーコード）
+		/// </summary>
+		public enum ExceptionId
+		{
+			Generic = MainRetCode.Err,	///< 一般的なエラー
+		}
+
 		private int m_errorCode = 2;
 
 		private string m_errorText = string.Empty;
@@ -28,6 +45,16 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor
 		/// Only codes 6 and 13 get a message; any other code leaves ErrorText empty but is still
 		/// stored as ErrorCode.
 		/// </summary>
+		public PropEditorException(ErrReasons reason)
+			: this((int)reason)
+		{
+		}
+
+		public PropEditorException(ExceptionId id)
+			: this((int)id)
+		{
+		}
+
 		public PropEditorException(int errCode)
 		{
 			m_errorCode = errCode;

@@ -101,13 +101,13 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor
                                                           typeof(RecHD600.PageRecBasTime),
                                                           typeof(RecHD600.PageRecBasRecording),
                                                           typeof(RecHD600.PageRecBasAudio),
-                                                          typeof(RecHD600.PageRecBasEmeRecording)
+                                                          typeof(PageRecEmeRecording)
                                                       };
             // ใ‚คใƒ™ใƒณใƒˆ้€šๅ ฑ่จญๅฎš
             setupPagesCreateFunc[indexMenu++] = new System.Type[5]
                                                       {
                                                           typeof(RecHD600.PageRecEveCommon),
-                                                          typeof(RecHD600.PageRecEveTrm),
+                                                          typeof(PageRecEveTrm),
                                                           typeof(RecHD600.PageRecEveSite),
                                                           typeof(RecHD600.PageRecEveVideoLoss),
                                                           typeof(RecHD600.PageRecEveVmd)
@@ -150,14 +150,14 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor
                                                           typeof(RecHD600.PageRecNetBasic),
                                                           typeof(RecHD600.PageRecNetDns),
                                                           typeof(RecHD600.PageRecNetDdns),
-                                                          typeof(RecHD600.PageRecNetSnmp),
+                                                          typeof(PageRecNetSnmp),
                                                           typeof(RecHD600.PageRecNetPanp),
                                                           typeof(RecHD600.PageRecNetTransmission)
                                                       };
             // ใƒฆใƒผใ‚ถใƒผ็ฎก็†
             setupPagesCreateFunc[indexMenu++] = new System.Type[4]
                                                       {
-                                                          typeof(RecHD600.PageRecUsrBasic),
+                                                          typeof(PageRecUsrBasic),
                                                           typeof(RecHD600.PageRecUsrUser),
                                                           typeof(RecHD600.PageRecUsrHost),
                                                           typeof(RecHD600.PageRecUsrLevel)
@@ -189,13 +189,13 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor
                                                           typeof(RecHD600.PageRecBasTime),
                                                           typeof(RecHD600.PageRecBasRecording),
                                                           typeof(RecHD600.PageRecBasAudio),
-                                                          typeof(RecHD600.PageRecBasEmeRecording)
+                                                          typeof(PageRecEmeRecording)
                                                       };
             // ใ‚คใƒ™ใƒณใƒˆ้€šๅ ฑ่จญๅฎš
             setupPagesCreateFunc[indexMenu++] = new System.Type[5]
                                                       {
                                                           typeof(RecHD600.PageRecEveCommon),
-                                                          typeof(RecHD600.PageRecEveTrm),
+                                                          typeof(PageRecEveTrm),
                                                           typeof(RecHD600.PageRecEveSite),
                                                           typeof(RecHD600.PageRecEveVideoLoss),
                                                           typeof(RecHD600.PageRecEveVmd)
@@ -238,14 +238,14 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor
                                                           typeof(RecHD600.PageRecNetBasic),
                                                           typeof(RecHD600.PageRecNetDns),
                                                           typeof(RecHD600.PageRecNetDdnsV31x),
-                                                          typeof(RecHD600.PageRecNetSnmp),
+                                                          typeof(PageRecNetSnmp),
                                                           typeof(RecHD600.PageRecNetPanp),
                                                           typeof(RecHD600.PageRecNetTransmission)
                                                       };
             // ใƒฆใƒผใ‚ถใƒผ็ฎก็†
             setupPagesCreateFunc[indexMenu++] = new System.Type[4]
                                                       {
-                                                          typeof(RecHD600.PageRecUsrBasic),
+                                                          typeof(PageRecUsrBasic),
                                                           typeof(RecHD600.PageRecUsrUser),
                                                           typeof(RecHD600.PageRecUsrHost),
                                                           typeof(RecHD600.PageRecUsrLevel)
@@ -291,7 +291,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor
                                                       {
                                                           typeof(PageRecEveBasic),
                                                           typeof(PageRecEveTrm),
-                                                          typeof(PageRecEveSite),
+                                                          typeof(RecHD600.PageRecEveSite),
                                                           typeof(PageRecEveCmd)
                                                       };
             // ใ‚นใ‚ฑใ‚ธใƒฅใƒผใƒซใ‚ญใƒฃใƒญใƒƒใƒˆ
@@ -317,14 +317,14 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor
                                                       {
                                                           typeof(PageRecSrvNtp),
                                                           typeof(PageRecSrvFtp),
-                                                          typeof(PageRecSrvMail),
+                                                          typeof(RecHD600.PageRecSrvMail),
                                                           typeof(PageRecSrvProxy)
                                                       };
             // ใƒใƒƒใƒˆใƒฏใƒผใ‚ฏ่จญๅฎš
             setupPagesCreateFunc[indexMenu++] = new System.Type[4]
                                                       {
                                                           typeof(PageRecNetBasic),
-                                                          typeof(PageRecNetDdns),
+                                                          typeof(RecHD600.PageRecNetDdns),
                                                           typeof(PageRecNetSnmp),
                                                           typeof(PageRecNetPanp)
                                                       };
@@ -364,7 +364,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor
                                                       {
                                                           typeof(PageRecEveBasic),
                                                           typeof(PageRecEveTrm),
-                                                          typeof(PageRecEveSite),
+                                                          typeof(RecHD600.PageRecEveSite),
                                                           typeof(PageRecEveCmd)
                                                       };
             // ใ‚นใ‚ฑใ‚ธใƒฅใƒผใƒซใ‚ญใƒฃใƒญใƒƒใƒˆ
@@ -389,14 +389,14 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor
                                                       {
                                                            typeof(PageRecSrvNtp),
                                                           typeof(PageRecSrvFtpV12),
-                                                          typeof(PageRecSrvMail),
+                                                          typeof(RecHD600.PageRecSrvMail),
                                                           typeof(PageRecSrvProxy)
                                                       };
             // ใƒใƒƒใƒˆใƒฏใƒผใ‚ฏ่จญๅฎš
             setupPagesCreateFunc[indexMenu++] = new System.Type[4]
                                                       {
                                                           typeof(PageRecNetBasicV12x),
-                                                          typeof(PageRecNetDdns),
+                                                          typeof(RecHD600.PageRecNetDdns),
                                                           typeof(PageRecNetSnmp),
                                                           typeof(PageRecNetPanp)
                                                       };
@@ -436,7 +436,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor
                                                       {
                                                           typeof(PageRecEveBasic),
                                                           typeof(PageRecEveTrm),
-                                                          typeof(PageRecEveSite),
+                                                          typeof(RecHD600.PageRecEveSite),
                                                           typeof(PageRecEveCmd)
                                                       };
             // ใ‚นใ‚ฑใ‚ธใƒฅใƒผใƒซใ‚ญใƒฃใƒญใƒƒใƒˆ
@@ -462,14 +462,14 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor
                                                       {
                                              typeof(PageRecSrvNtp),
                                                           typeof(PageRecSrvFtpV12),
-                                                          typeof(PageRecSrvMail),
+                                                          typeof(RecHD600.PageRecSrvMail),
                                                           typeof(PageRecSrvProxy)
                                                       };
             // ใƒใƒƒใƒˆใƒฏใƒผใ‚ฏ่จญๅฎš
             setupPagesCreateFunc[indexMenu++] = new System.Type[4]
                                                       {
                                                           typeof(PageRecNetBasicV12x),
-                                                          typeof(PageRecNetDdns),
+                                                          typeof(RecHD600.PageRecNetDdns),
                                                           typeof(PageRecNetSnmp),
                                                           typeof(PageRecNetPanp)
                                                       };
@@ -508,7 +508,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor
                                                       {
                                                           typeof(PageRecEveBasic),
                                                           typeof(PageRecEveTrm),
-                                                          typeof(PageRecEveSite),
+                                                          typeof(RecHD600.PageRecEveSite),
                                                           typeof(PageRecEveCmd)
                                                       };
             // ใ‚นใ‚ฑใ‚ธใƒฅใƒผใƒซใ‚ญใƒฃใƒญใƒƒใƒˆ
@@ -534,14 +534,14 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor
                                                       {
                                                         typeof(PageRecSrvNtp),
                                                           typeof(PageRecSrvFtpV12),
-                                                          typeof(PageRecSrvMail),
+                                                          typeof(RecHD600.PageRecSrvMail),
                                                           typeof(PageRecSrvProxy)
                                                       };
             // ใƒใƒƒใƒˆใƒฏใƒผใ‚ฏ่จญๅฎš
             setupPagesCreateFunc[indexMenu++] = new System.Type[4]
                                                       {
                                                           typeof(PageRecNetBasicV12x),
-                                                          typeof(PageRecNetDdnsV31x),
+                                                          typeof(RecHD600.PageRecNetDdnsV31x),
                                                           typeof(PageRecNetSnmp),
                                                           typeof(PageRecNetPanp)
                                                       };
@@ -581,7 +581,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor
                                                       {
                                                           typeof(PageRecEveBasic),
                                                           typeof(PageRecEveTrm),
-                                                          typeof(PageRecEveSite),
+                                                          typeof(RecHD600.PageRecEveSite),
                                                           typeof(PageRecEveCmd)
                                                       };
             // ใ‚นใ‚ฑใ‚ธใƒฅใƒผใƒซใ‚ญใƒฃใƒญใƒƒใƒˆ
@@ -607,14 +607,14 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor
                                                       {
                                                         typeof(PageRecSrvNtp),
                                                           typeof(PageRecSrvFtpV12),
-                                                          typeof(PageRecSrvMail),
+                                                          typeof(RecHD600.PageRecSrvMail),
                                                           typeof(PageRecSrvProxy)
                                                       };
             // ใƒใƒƒใƒˆใƒฏใƒผใ‚ฏ่จญๅฎš
             setupPagesCreateFunc[indexMenu++] = new System.Type[4]
                                                       {
                                                           typeof(PageRecNetBasicV12x),
-                                                          typeof(PageRecNetDdnsV31x),
+                                                          typeof(RecHD600.PageRecNetDdnsV31x),
                                                           typeof(PageRecNetSnmp),
                                                           typeof(PageRecNetPanp)
                                                       };
@@ -627,7 +627,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor
                                                           typeof(PageRecUsrLevel)
                                                       };
             // ใƒ‡ใ‚ฃใ‚นใ‚ฏ็ฎก็†
-            setupPagesCreateFunc[indexMenu++] = new System.Type[1] { typeof(PageRecMainDiskV32) };
+            setupPagesCreateFunc[indexMenu++] = new System.Type[1] { typeof(PageRecMainDisk) };
 
             return setupPagesCreateFunc;
         }
@@ -653,7 +653,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor
                                                       {
                                                           typeof(PageRecEveBasic),
                                                           typeof(PageRecEveTrm),
-                                                          typeof(PageRecEveSite),
+                                                          typeof(RecHD600.PageRecEveSite),
                                                           typeof(PageRecEveCmd)
                                                       };
             // ใ‚นใ‚ฑใ‚ธใƒฅใƒผใƒซใ‚ญใƒฃใƒญใƒƒใƒˆ
@@ -679,14 +679,14 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor
                                                       {
                                                           typeof(PageRecSrvNtpV33),
                                                           typeof(PageRecSrvFtpV12),
-                                                          typeof(PageRecSrvMail),
+                                                          typeof(RecHD600.PageRecSrvMail),
                                                           typeof(PageRecSrvProxy)
                                                       };
             // ใƒใƒƒใƒˆใƒฏใƒผใ‚ฏ่จญๅฎž
             setupPagesCreateFunc[indexMenu++] = new System.Type[4]
                                                       {
                                                           typeof(PageRecNetBasicV12x),
-                                                          typeof(PageRecNetDdnsV31x),
+                                                          typeof(RecHD600.PageRecNetDdnsV31x),
                                                           typeof(PageRecNetSnmp),
                                                           typeof(PageRecNetPanp)
                                                       };
@@ -699,7 +699,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor
                                                           typeof(PageRecUsrLevel)
                                                       };
             // ใƒ‡ใ‚ฃใ‚นใ‚ฏ็ฎก็†
-            setupPagesCreateFunc[indexMenu++] = new System.Type[1] { typeof(PageRecMainDiskV32) };
+            setupPagesCreateFunc[indexMenu++] = new System.Type[1] { typeof(PageRecMainDisk) };
 
             return setupPagesCreateFunc;
         }
@@ -726,7 +726,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor
                                                       {
                                                           typeof(PageRecEveBasic),
                                                           typeof(PageRecEveTrm),
-                                                          typeof(PageRecEveSite),
+                                                          typeof(RecHD600.PageRecEveSite),
                                                           typeof(PageRecEveCmd)
                                                       };
             // ใ‚นใ‚ฑใ‚ธใƒฅใƒผใƒซใ‚ญใƒฃใƒญใƒƒใƒˆ
@@ -752,14 +752,14 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor
                                                       {
                                                           typeof(PageRecSrvNtpV33),
                                                           typeof(PageRecSrvFtpV12),
-                                                          typeof(PageRecSrvMail),
+                                                          typeof(RecHD600.PageRecSrvMail),
                                                           typeof(PageRecSrvProxy)
                                                       };
             // ใƒใƒƒใƒˆใƒฏใƒผใ‚ฏ่จญๅฎž
             setupPagesCreateFunc[indexMenu++] = new System.Type[4]
                                                       {
                                                           typeof(PageRecNetBasicV12x),
-                                                          typeof(PageRecNetDdnsV31x),
+                                                          typeof(RecHD600.PageRecNetDdnsV31x),
                                                           typeof(PageRecNetSnmp),
                                                           typeof(PageRecNetPanp)
                                                       };
@@ -769,10 +769,10 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor
                                                           typeof(PageRecUsrBasic),
                                                           typeof(PageRecUsrUser),
                                                           typeof(PageRecUsrHost),
-                                                          typeof(PageRecUsrLevelV41)
+                                                          typeof(PageRecUsrLevel)
                                                       };
             // ใƒ‡ใ‚ฃใ‚นใ‚ฏ็ฎก็†
-            setupPagesCreateFunc[indexMenu++] = new System.Type[1] { typeof(PageRecMainDiskV32) };
+            setupPagesCreateFunc[indexMenu++] = new System.Type[1] { typeof(PageRecMainDisk) };
 
             return setupPagesCreateFunc;
         }
@@ -800,7 +800,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor
                                                       {
                                                           typeof(PageRecEveBasic),
                                                           typeof(PageRecEveTrm),
-                                                          typeof(PageRecEveSite),
+                                                          typeof(RecHD600.PageRecEveSite),
                                                           typeof(PageRecEveCmd)
                                                       };
             // ใ‚นใ‚ฑใ‚ธใƒฅใƒผใƒซใ‚ญใƒฃใƒญใƒƒใƒˆ
@@ -826,14 +826,14 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor
                                                       {
                                                           typeof(PageRecSrvNtpV33),
                                                           typeof(PageRecSrvFtpV12),
-                                                          typeof(PageRecSrvMail),
+                                                          typeof(RecHD600.PageRecSrvMail),
                                                           typeof(PageRecSrvProxy)
                                                       };
             // ใƒใƒƒใƒˆใƒฏใƒผใ‚ฏ่จญๅฎž
             setupPagesCreateFunc[indexMenu++] = new System.Type[4]
                                                       {
                                                           typeof(PageRecNetBasicV12x),
-                                                          typeof(PageRecNetDdnsV31x),
+                                                          typeof(RecHD600.PageRecNetDdnsV31x),
                                                           typeof(PageRecNetSnmp),
                                                           typeof(PageRecNetPanp)
                                                       };
@@ -843,10 +843,10 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor
                                                           typeof(PageRecUsrBasic),
                                                           typeof(PageRecUsrUser),
                                                           typeof(PageRecUsrHost),
-                                                          typeof(PageRecUsrLevelV41)
+                                                          typeof(PageRecUsrLevel)
                                                       };
             // ใƒ‡ใ‚ฃใ‚นใ‚ฏ็ฎก็†
-            setupPagesCreateFunc[indexMenu++] = new System.Type[1] { typeof(PageRecMainDiskV32) };
+            setupPagesCreateFunc[indexMenu++] = new System.Type[1] { typeof(PageRecMainDisk) };
 
             return setupPagesCreateFunc;
         }
@@ -872,7 +872,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor
                                                       {
                                                           typeof(PageRecEveBasic),
                                                           typeof(PageRecEveTrm),
-                                                          typeof(PageRecEveSite),
+                                                          typeof(RecHD600.PageRecEveSite),
                                                           typeof(PageRecEveCmd)
                                                       };
             // ใ‚นใ‚ฑใ‚ธใƒฅใƒผใƒซใ‚ญใƒฃใƒญใƒƒใƒˆ
@@ -898,14 +898,14 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor
                                                       {
                                                           typeof(PageRecSrvNtpV33),
                                                           typeof(PageRecSrvFtpV12),
-                                                          typeof(PageRecSrvMail),
+                                                          typeof(RecHD600.PageRecSrvMail),
                                                           typeof(PageRecSrvProxy)
                                                       };
             // ใƒใƒƒใƒˆใƒฏใƒผใ‚ฏ่จญๅฎž
             setupPagesCreateFunc[indexMenu++] = new System.Type[4]
                                                       {
                                                           typeof(PageRecNetBasicV12x),
-                                                          typeof(PageRecNetDdnsV31x),
+                                                          typeof(RecHD600.PageRecNetDdnsV31x),
                                                           typeof(PageRecNetSnmp),
                                                           typeof(PageRecNetPanp)
                                                       };
@@ -915,10 +915,10 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor
                                                           typeof(PageRecUsrBasic),
                                                           typeof(PageRecUsrUser),
                                                           typeof(PageRecUsrHost),
-                                                          typeof(PageRecUsrLevelV41)
+                                                          typeof(PageRecUsrLevel)
                                                       };
             // ใƒ‡ใ‚ฃใ‚นใ‚ฏ็ฎก็†
-            setupPagesCreateFunc[indexMenu++] = new System.Type[1]{typeof(PageRecMainDiskV51)};
+            setupPagesCreateFunc[indexMenu++] = new System.Type[1]{typeof(PageRecMainDisk)};
 
             return setupPagesCreateFunc;
         }

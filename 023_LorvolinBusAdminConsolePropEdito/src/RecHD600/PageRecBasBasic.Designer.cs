@@ -56,7 +56,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600
 			this.comboLanguage.Size = new System.Drawing.Size(284, 21);
 			this.comboLanguage.TabIndex = 1;
 			// labelLanguage
-			this.labelLanguage.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.RecHD600.MainApp.TitleColor;
+			this.labelLanguage.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.TitleColor;
 			this.labelLanguage.Dock = System.Windows.Forms.DockStyle.Left;
 			this.labelLanguage.ForeColor = System.Drawing.Color.White;
 			this.labelLanguage.Location = new System.Drawing.Point(0, 0);
@@ -74,7 +74,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600
 			this.comboGoToLast.Size = new System.Drawing.Size(284, 21);
 			this.comboGoToLast.TabIndex = 1;
 			// labelGoToLast
-			this.labelGoToLast.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.RecHD600.MainApp.TitleColor;
+			this.labelGoToLast.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.TitleColor;
 			this.labelGoToLast.Dock = System.Windows.Forms.DockStyle.Left;
 			this.labelGoToLast.ForeColor = System.Drawing.Color.White;
 			this.labelGoToLast.Location = new System.Drawing.Point(0, 0);
@@ -92,7 +92,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600
 			this.comboErrBuzzer.Size = new System.Drawing.Size(284, 21);
 			this.comboErrBuzzer.TabIndex = 1;
 			// labelErrBuzzer
-			this.labelErrBuzzer.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.RecHD600.MainApp.TitleColor;
+			this.labelErrBuzzer.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.TitleColor;
 			this.labelErrBuzzer.Dock = System.Windows.Forms.DockStyle.Left;
 			this.labelErrBuzzer.ForeColor = System.Drawing.Color.White;
 			this.labelErrBuzzer.Location = new System.Drawing.Point(0, 0);
@@ -110,7 +110,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600
 			this.comboBlackOut.Size = new System.Drawing.Size(284, 21);
 			this.comboBlackOut.TabIndex = 1;
 			// labelBlackOut
-			this.labelBlackOut.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.RecHD600.MainApp.TitleColor;
+			this.labelBlackOut.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.TitleColor;
 			this.labelBlackOut.Dock = System.Windows.Forms.DockStyle.Left;
 			this.labelBlackOut.ForeColor = System.Drawing.Color.White;
 			this.labelBlackOut.Location = new System.Drawing.Point(0, 0);
@@ -121,7 +121,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600
 			this.labelBlackOut.Text = "停電処理開始時間";
 			this.labelBlackOut.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
 			// panelLanguage
-			this.panelLanguage.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.RecHD600.MainApp.SettingColor;
+			this.panelLanguage.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.SettingColor;
 			this.panelLanguage.Controls.Add(this.comboLanguage);
 			this.panelLanguage.Controls.Add(this.labelLanguage);
 			this.panelLanguage.Font = new System.Drawing.Font("ＭＳ Ｐゴシック", 9.75F);
@@ -130,7 +130,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600
 			this.panelLanguage.Size = new System.Drawing.Size(675, 32);
 			this.panelLanguage.TabIndex = 0;
 			// panelGoToLast
-			this.panelGoToLast.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.RecHD600.MainApp.SettingColor;
+			this.panelGoToLast.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.SettingColor;
 			this.panelGoToLast.Controls.Add(this.comboGoToLast);
 			this.panelGoToLast.Controls.Add(this.labelGoToLast);
 			this.panelGoToLast.Font = new System.Drawing.Font("ＭＳ Ｐゴシック", 9.75F);
@@ -139,7 +139,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600
 			this.panelGoToLast.Size = new System.Drawing.Size(675, 32);
 			this.panelGoToLast.TabIndex = 1;
 			// panelErrBuzzer
-			this.panelErrBuzzer.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.RecHD600.MainApp.SettingColor;
+			this.panelErrBuzzer.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.SettingColor;
 			this.panelErrBuzzer.Controls.Add(this.comboErrBuzzer);
 			this.panelErrBuzzer.Controls.Add(this.labelErrBuzzer);
 			this.panelErrBuzzer.Font = new System.Drawing.Font("ＭＳ Ｐゴシック", 9.75F);
@@ -148,7 +148,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600
 			this.panelErrBuzzer.Size = new System.Drawing.Size(675, 32);
 			this.panelErrBuzzer.TabIndex = 2;
 			// panelBlackOut
-			this.panelBlackOut.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.RecHD600.MainApp.SettingColor;
+			this.panelBlackOut.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.SettingColor;
 			this.panelBlackOut.Controls.Add(this.comboBlackOut);
 			this.panelBlackOut.Controls.Add(this.labelBlackOut);
 			this.panelBlackOut.Font = new System.Drawing.Font("ＭＳ Ｐゴシック", 9.75F);
@@ -158,7 +158,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600
 			this.panelBlackOut.TabIndex = 3;
 			// PageRecBasBasic
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
-			this.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.RecHD600.MainApp.BaseColor;
+			this.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.BaseColor;
 			this.Controls.Add(this.panelBlackOut);
 			this.Controls.Add(this.panelErrBuzzer);
 			this.Controls.Add(this.panelGoToLast);

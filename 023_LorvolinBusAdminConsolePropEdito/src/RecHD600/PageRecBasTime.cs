@@ -1,9 +1,8 @@
 using System;
 using System.Windows.Forms;
-using AcFileIO;
-using AcCommon;
+using Lorvolin.Bus.AdminConsole.AcFileIO;
+using Lorvolin.Bus.AdminConsole.AcCommon;
 using Lorvolin.Bus.AdminConsole.PropEditorNV;
-using Lorvolin.Bus.AdminConsole.ModelInfo;
 
 namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600
 {

@@ -57,7 +57,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600
             // 
             // panel1
             // 
-            this.panel1.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.RecHD600.MainApp.SettingColor;
+            this.panel1.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.SettingColor;
             this.panel1.Controls.Add(this.labelOperationMode);
             this.panel1.Controls.Add(this.comboOperationMode);
             this.panel1.Location = new System.Drawing.Point(18, 20);
@@ -67,7 +67,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600
             // 
             // labelOperationMode
             // 
-            this.labelOperationMode.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.RecHD600.MainApp.TitleColor;
+            this.labelOperationMode.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.TitleColor;
             this.labelOperationMode.Dock = System.Windows.Forms.DockStyle.Left;
             this.labelOperationMode.ForeColor = System.Drawing.Color.White;
             this.labelOperationMode.Location = new System.Drawing.Point(0, 0);
@@ -89,7 +89,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600
             // 
             // panelTrmAlarmTbl
             // 
-            this.panelTrmAlarmTbl.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.RecHD600.MainApp.SettingColor;
+            this.panelTrmAlarmTbl.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.SettingColor;
             this.panelTrmAlarmTbl.Controls.Add(this.panelCmdAlarmLst);
             this.panelTrmAlarmTbl.Controls.Add(this.panelTitle);
             this.panelTrmAlarmTbl.Location = new System.Drawing.Point(18, 63);
@@ -123,7 +123,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600
             // 
             // panelOutputTrm
             // 
-            this.panelOutputTrm.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.RecHD600.MainApp.SettingColor;
+            this.panelOutputTrm.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.SettingColor;
             this.panelOutputTrm.Controls.Add(this.comboOutputTrm);
             this.panelOutputTrm.Location = new System.Drawing.Point(459, 1);
             this.panelOutputTrm.Name = "panelOutputTrm";
@@ -141,7 +141,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600
             // 
             // labelTrmNo
             // 
-            this.labelTrmNo.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.RecHD600.MainApp.TitleColor;
+            this.labelTrmNo.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.TitleColor;
             this.labelTrmNo.Dock = System.Windows.Forms.DockStyle.Left;
             this.labelTrmNo.ForeColor = System.Drawing.Color.White;
             this.labelTrmNo.Location = new System.Drawing.Point(0, 0);
@@ -154,7 +154,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600
             // 
             // panelPreset
             // 
-            this.panelPreset.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.RecHD600.MainApp.SettingColor;
+            this.panelPreset.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.SettingColor;
             this.panelPreset.Controls.Add(this.txtPreset);
             this.panelPreset.Location = new System.Drawing.Point(306, 1);
             this.panelPreset.Name = "panelPreset";
@@ -173,7 +173,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600
             // 
             // panelRecCam
             // 
-            this.panelRecCam.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.RecHD600.MainApp.SettingColor;
+            this.panelRecCam.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.SettingColor;
             this.panelRecCam.Controls.Add(this.comboRecCam);
             this.panelRecCam.Location = new System.Drawing.Point(153, 1);
             this.panelRecCam.Name = "panelRecCam";
@@ -191,7 +191,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600
             // 
             // panelTitle
             // 
-            this.panelTitle.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.RecHD600.MainApp.SettingColor;
+            this.panelTitle.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.SettingColor;
             this.panelTitle.Controls.Add(this.labelOutputTrm);
             this.panelTitle.Controls.Add(this.labelPreset);
             this.panelTitle.Controls.Add(this.labelRecCam);
@@ -203,7 +203,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600
             // 
             // labelOutputTrm
             // 
-            this.labelOutputTrm.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.RecHD600.MainApp.TitleColor;
+            this.labelOutputTrm.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.TitleColor;
             this.labelOutputTrm.ForeColor = System.Drawing.Color.White;
             this.labelOutputTrm.Location = new System.Drawing.Point(459, 0);
             this.labelOutputTrm.Name = "labelOutputTrm";
@@ -214,7 +214,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600
             // 
             // labelPreset
             // 
-            this.labelPreset.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.RecHD600.MainApp.TitleColor;
+            this.labelPreset.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.TitleColor;
             this.labelPreset.ForeColor = System.Drawing.Color.White;
             this.labelPreset.Location = new System.Drawing.Point(306, 0);
             this.labelPreset.Margin = new System.Windows.Forms.Padding(0);
@@ -226,7 +226,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600
             // 
             // labelRecCam
             // 
-            this.labelRecCam.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.RecHD600.MainApp.TitleColor;
+            this.labelRecCam.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.TitleColor;
             this.labelRecCam.ForeColor = System.Drawing.Color.White;
             this.labelRecCam.Location = new System.Drawing.Point(153, 0);
             this.labelRecCam.Name = "labelRecCam";
@@ -238,7 +238,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600
             // labelTrm
             // 
             this.labelTrm.AutoEllipsis = true;
-            this.labelTrm.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.RecHD600.MainApp.TitleColor;
+            this.labelTrm.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.TitleColor;
             this.labelTrm.Dock = System.Windows.Forms.DockStyle.Left;
             this.labelTrm.ForeColor = System.Drawing.Color.White;
             this.labelTrm.Location = new System.Drawing.Point(0, 0);
@@ -252,7 +252,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
             this.AutoScroll = true;
-            this.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.RecHD600.MainApp.BaseColor;
+            this.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.BaseColor;
             this.Controls.Add(this.panel1);
             this.Controls.Add(this.panelTrmAlarmTbl);
             this.Font = new System.Drawing.Font("ＭＳ Ｐゴシック", 9.75F);

@@ -5,6 +5,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600
     using System.Drawing;
     using System.Windows.Forms;
     using Lorvolin.Bus.AdminConsole.AcForms;
+    using Lorvolin.Bus.AdminConsole.PropEditor.RecND400;
 
     /// <summary>
     /// 録画画面設定NET_PANP設定画面

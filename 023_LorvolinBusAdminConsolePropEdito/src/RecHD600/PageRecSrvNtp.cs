@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Lorvolin.Bus.AdminConsole.CmnUtility;
 
 namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600
 {

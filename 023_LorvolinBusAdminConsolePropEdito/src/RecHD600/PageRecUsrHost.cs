@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Lorvolin.Bus.AdminConsole.PropEditor.NV;
 
 namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600
 {

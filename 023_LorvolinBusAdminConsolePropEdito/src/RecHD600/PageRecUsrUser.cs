@@ -8,6 +8,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600
 	using System.Windows.Forms;
 
 	using KeyRec = Lorvolin.Bus.AdminConsole.PropEditor.RecHD600.RecHD600Prop.KeyRec;
+	using Lorvolin.Bus.AdminConsole.PropEditor.RecND400;
 
 	#endregion
 	/// <summary>
@@ -619,7 +620,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600
             // 
             // panelSetUsr
             // 
-            this.panelSetUsr.BackColor = global::Lorvolin.Bus.AdminConsole.MainApp.SettingColor;
+            this.panelSetUsr.BackColor = global::Lorvolin.Bus.AdminConsole.PropEditor.MainApp.SettingColor;
             this.panelSetUsr.Controls.Add(this.labelListNum);
             this.panelSetUsr.Controls.Add(this.btnDel);
             this.panelSetUsr.Controls.Add(this.btnEdit);
@@ -689,7 +690,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600
 			// 
 			// labelSetUsr
 			// 
-			this.labelSetUsr.BackColor = global::Lorvolin.Bus.AdminConsole.MainApp.TitleColor;
+			this.labelSetUsr.BackColor = global::Lorvolin.Bus.AdminConsole.PropEditor.MainApp.TitleColor;
             this.labelSetUsr.Dock = System.Windows.Forms.DockStyle.Top;
 			this.labelSetUsr.ForeColor = System.Drawing.Color.White;
 			this.labelSetUsr.Location = new System.Drawing.Point(0, 0);
@@ -703,7 +704,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600
 			// PageRecUsrUser
 			// 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
-            this.BackColor = global::Lorvolin.Bus.AdminConsole.MainApp.BaseColor;
+            this.BackColor = global::Lorvolin.Bus.AdminConsole.PropEditor.MainApp.BaseColor;
 			this.Controls.Add(this.panelSetUsr);
 			this.Font = new System.Drawing.Font("ＭＳ Ｐゴシック", 9.75F);
 			this.Name = "PageRecUsrUser";

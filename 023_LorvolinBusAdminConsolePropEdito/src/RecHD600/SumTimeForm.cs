@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using Lorvolin.Bus.AdminConsole.AcDocument;
-using Lorvolin.Bus.AdminConsole.Dlg;
 
 namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600
 {

@@ -3,8 +3,6 @@ using Lorvolin.Bus.AdminConsole.AcDocument;
 using Lorvolin.Bus.AdminConsole.AcFileIO;
 using Lorvolin.Bus.AdminConsole.AcForms;
 using Lorvolin.Bus.AdminConsole.AcCommon;
-using Common = Lorvolin.Bus.AdminConsole.AcCommon.Common;
-using NX_PropRec = Lorvolin.Bus.AdminConsole.PropEditorNX.NX_PropRec;
 
 
 namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600

@@ -613,7 +613,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600
 			// 
 			// panelStartMonitor
 			// 
-			this.panelStartMonitor.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.RecHD600.MainApp.SettingColor;
+			this.panelStartMonitor.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.SettingColor;
 			this.panelStartMonitor.Controls.Add(this.comboStartMonitor);
 			this.panelStartMonitor.Controls.Add(this.labelStartMonitor);
 			this.panelStartMonitor.Font = new System.Drawing.Font("ＭＳ Ｐゴシック", 9.75F);
@@ -633,7 +633,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600
 			// 
 			// labelStartMonitor
 			// 
-			this.labelStartMonitor.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.RecHD600.MainApp.TitleColor;
+			this.labelStartMonitor.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.TitleColor;
 			this.labelStartMonitor.Dock = System.Windows.Forms.DockStyle.Left;
 			this.labelStartMonitor.ForeColor = System.Drawing.Color.White;
 			this.labelStartMonitor.Location = new System.Drawing.Point(0, 0);
@@ -646,7 +646,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600
 			// 
 			// panelPriority
 			// 
-			this.panelPriority.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.RecHD600.MainApp.SettingColor;
+			this.panelPriority.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.SettingColor;
 			this.panelPriority.Controls.Add(this.comboPriority);
 			this.panelPriority.Controls.Add(this.labelPriority);
 			this.panelPriority.Font = new System.Drawing.Font("ＭＳ Ｐゴシック", 9.75F);
@@ -668,7 +668,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600
 			// 
 			// labelPriority
 			// 
-			this.labelPriority.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.RecHD600.MainApp.TitleColor;
+			this.labelPriority.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.TitleColor;
 			this.labelPriority.Dock = System.Windows.Forms.DockStyle.Left;
 			this.labelPriority.ForeColor = System.Drawing.Color.White;
 			this.labelPriority.Location = new System.Drawing.Point(0, 0);
@@ -681,7 +681,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600
 			// 
 			// panelLevel
 			// 
-			this.panelLevel.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.RecHD600.MainApp.SettingColor;
+			this.panelLevel.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.SettingColor;
 			this.panelLevel.Controls.Add(this.comboLevel);
 			this.panelLevel.Controls.Add(this.labelLevel);
 			this.panelLevel.Font = new System.Drawing.Font("ＭＳ Ｐゴシック", 9.75F);
@@ -701,7 +701,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600
 			// 
 			// labelLevel
 			// 
-			this.labelLevel.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.RecHD600.MainApp.TitleColor;
+			this.labelLevel.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.TitleColor;
 			this.labelLevel.Dock = System.Windows.Forms.DockStyle.Left;
 			this.labelLevel.ForeColor = System.Drawing.Color.White;
 			this.labelLevel.Location = new System.Drawing.Point(0, 0);
@@ -714,7 +714,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600
 			// 
 			// panelHostAdr
 			// 
-			this.panelHostAdr.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.RecHD600.MainApp.SettingColor;
+			this.panelHostAdr.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.SettingColor;
 			this.panelHostAdr.Controls.Add(this.txtHostAdr4);
 			this.panelHostAdr.Controls.Add(this.txtHostAdr1);
 			this.panelHostAdr.Controls.Add(this.txtHostAdr2);
@@ -804,7 +804,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600
 			// 
 			// labelHostAdr
 			// 
-			this.labelHostAdr.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.RecHD600.MainApp.TitleColor;
+			this.labelHostAdr.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.TitleColor;
 			this.labelHostAdr.Dock = System.Windows.Forms.DockStyle.Left;
 			this.labelHostAdr.ForeColor = System.Drawing.Color.White;
 			this.labelHostAdr.Location = new System.Drawing.Point(0, 0);
@@ -839,7 +839,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600
 			// 
 			// panelCamPartitionTbl
 			// 
-			this.panelCamPartitionTbl.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.RecHD600.MainApp.SettingColor;
+			this.panelCamPartitionTbl.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.SettingColor;
 			this.panelCamPartitionTbl.Controls.Add(this.panelPageLink);
 			this.panelCamPartitionTbl.Controls.Add(this.panelCamPartition);
 			this.panelCamPartitionTbl.Controls.Add(this.labelCamPartition);
@@ -906,7 +906,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600
 			// 
 			// panelCamPartition
 			// 
-			this.panelCamPartition.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.RecHD600.MainApp.SettingColor;
+			this.panelCamPartition.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.SettingColor;
 			this.panelCamPartition.Controls.Add(this.comboCamPartition);
 			this.panelCamPartition.Controls.Add(this.labelCamNo);
 			this.panelCamPartition.Location = new System.Drawing.Point(7, 42);
@@ -936,7 +936,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600
 			// 
 			// labelCamPartition
 			// 
-			this.labelCamPartition.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.RecHD600.MainApp.TitleColor;
+			this.labelCamPartition.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.TitleColor;
 			this.labelCamPartition.Dock = System.Windows.Forms.DockStyle.Top;
 			this.labelCamPartition.ForeColor = System.Drawing.Color.White;
 			this.labelCamPartition.Location = new System.Drawing.Point(0, 0);
@@ -950,7 +950,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600
 			// UsrHostForm
 			// 
 			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
-			this.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.RecHD600.MainApp.BaseColor;
+			this.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.BaseColor;
 			this.ClientSize = new System.Drawing.Size(708, 431);
 			this.Controls.Add(this.btnCancel);
 			this.Controls.Add(this.btnSave);

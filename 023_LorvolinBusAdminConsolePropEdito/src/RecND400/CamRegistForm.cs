@@ -1,6 +1,6 @@
 using Lorvolin.Bus.AdminConsole.AcForms;
 using Lorvolin.Bus.AdminConsole.AcCommon;
-using Lorvolin.Bus.AdminConsole.AcDocument.RecProperties;
+using static Lorvolin.Bus.AdminConsole.AcDocument.RecProperties;
 using System;
 using System.Collections;
 using System.ComponentModel;

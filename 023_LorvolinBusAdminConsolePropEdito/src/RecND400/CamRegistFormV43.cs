@@ -5,7 +5,7 @@ using System.Data;
 using System.Globalization;
 using System.Windows.Forms;
 
-using Lorvolin.Bus.AdminConsole.AcDocument.RecProperties;
+using static Lorvolin.Bus.AdminConsole.AcDocument.RecProperties;
 using Lorvolin.Bus.AdminConsole.AcForms;
 
 namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using Lorvolin.Bus.AdminConsole.AcDocument;
 using Lorvolin.Bus.AdminConsole.AcForms;
+using Lorvolin.Bus.AdminConsole.ErrCode;
 
 namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
 {
@@ -135,7 +136,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
             numKndPropId = (int)KndPropID.ReceiveCamSetEmeRecRate;
             // Rate choices depend on the compression kind. The recRate array is then reused for
             // the SD choices.
-            MainApp.PropRec.GetOption(numKndPropId, this.Compress, out recRate);
+            MainApp.PropRec.GetOption(numKndPropId, this.Compress, ref recRate);
             for (int i = 0; i < recRate.Length; i++)
             {
                 comboRecRate.Add(recRate[i], MainApp.PropRec.GetString(numKndPropId, recRate[i]));
@@ -161,7 +162,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
             {
                 numKndPropId2 = (int)KndPropID.ReceiveCamSetEmeSdMemory;
             }
-            MainApp.PropRec.GetOption(numKndPropId2, this.Model, this.Compress, out recRate);
+            MainApp.PropRec.GetOption(numKndPropId2, this.Model, this.Compress, ref recRate);
             for (int i = 0; i < recRate.Length; i++)
             {
                 comboSdRec.Add(recRate[i], MainApp.PropRec.GetString(numKndPropId2, recRate[i]));

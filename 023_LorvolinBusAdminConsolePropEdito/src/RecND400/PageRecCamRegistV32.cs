@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
-using Lorvolin.Bus.AdminConsole.PropEditor.Rec;
 
 namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
 {
@@ -146,7 +145,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
         /// <param name="e">イベントアグリゲーションパラメータ</param>
         private void btnEdit_Click(object sender, System.EventArgs e)
         {
-            CamRegistFormV32 frm = new CamRegistFormV32();
+            CamRegistFormV43 frm = new CamRegistFormV43();
             // Cancel leaves every property and the list as they were. Any other dialog result goes
             // on to store the entries.
             if ( DialogResult.Cancel == frm.ShowDialog())

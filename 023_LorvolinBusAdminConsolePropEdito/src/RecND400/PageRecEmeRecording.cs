@@ -134,7 +134,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
 
 			// 録画デフォルト時間 選択肢取得
 			nPropCode = (int)PropCodeRec.EmeRecordingTime;
-			MainApp.PropRec.GetOption(nPropCode, out aryValue);
+			MainApp.PropRec.GetOption(nPropCode, ref aryValue);
 			for (int i = 0; i < aryValue.Length; i++)
 			{
 				comboRecTime.Add(aryValue[i], MainApp.PropRec.GetString(nPropCode, aryValue[i]));
@@ -142,11 +142,11 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
 
 			// 録画デフォルト時間 選択値取得
 			int nRecTime = 0;
-			MainApp.PropRec.GetValue(nPropCode, out nRecTime);
+			MainApp.PropRec.GetValue(nPropCode, ref nRecTime);
 			comboRecTime.SetInternalVal(nRecTime);
 
 			// 録画レート情報取得		[Add by 2010/02/12]
-			int nResult = MainApp.PropRec.GetArrayLength((int)PropCodeRecOther.EmeRecDevice, out this.m_nMaxDeviceCnt);
+			int nResult = MainApp.PropRec.GetArrayLength((int)PropCodeRecOther.EmeRecDevice, ref this.m_nMaxDeviceCnt);
 			if (0 != nResult)
 			{
 				throw new PropEditorException(PropEditorException.ExceptionId.Generic);
@@ -180,16 +180,16 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
 
 			// 機器の設定
 			int nModel = 0;
-			MainApp.PropRec.GetValue((int)PropCodeRec.EmeRecModel, nSelectNo, out nModel);
+			MainApp.PropRec.GetValue((int)PropCodeRec.EmeRecModel, nSelectNo, ref nModel);
 
 			int nCompress = 0;
 			int nCompressUnknown = 0;
-			MainApp.PropRec.GetValue((int)PropCodeRec.EmeRecCompress, nSelectNo, out nCompress);
+			MainApp.PropRec.GetValue((int)PropCodeRec.EmeRecCompress, nSelectNo, ref nCompress);
 			int nRecRate = 0;
-			MainApp.PropRec.GetValue((int)PropCodeRecNX.EmeRecRate, nSelectNo, out nRecRate);
+			MainApp.PropRec.GetValue((int)PropCodeRecNX.EmeRecRate, nSelectNo, ref nRecRate);
 
 			bool bRecAudio = false;
-			MainApp.PropRec.GetValue((int)PropCodeRecOther.EmeRecAudio, nSelectNo, out bRecAudio);
+			MainApp.PropRec.GetValue((int)PropCodeRecOther.EmeRecAudio, nSelectNo, ref bRecAudio);
 
 			int nSdMemory = 0;
 
@@ -199,17 +199,17 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
 				if((nCompress == (int)CompressIdxND400.H264) ||
 				   (nCompress == (int)CompressIdxND400.H264_Multi))
 				{
-					MainApp.PropRec.GetValue((int)PropCodeRecND400.EmeRecSdMemoryND400, nSelectNo, out nSdMemory);
+					MainApp.PropRec.GetValue((int)PropCodeRecND400.EmeRecSdMemoryND400, nSelectNo, ref nSdMemory);
 				}
 				else
 				{
-					MainApp.PropRec.GetValue((int)PropCodeRecOther.EmeRecSdMemory, nSelectNo, out nSdMemory);
+					MainApp.PropRec.GetValue((int)PropCodeRecOther.EmeRecSdMemory, nSelectNo, ref nSdMemory);
 					// An unknown model whose ND400 SD value is MemorySelect is shown with that
 					// value, and the dialog is told to treat its compression as H.264.
 					if (nModel == (int)ModelIdxND40.UNKNOWN)
 					{
 						int nUnknownSdMemory = 0;
-						MainApp.PropRec.GetValue((int)PropCodeRecND400.EmeRecSdMemoryND400, nSelectNo, out nUnknownSdMemory);
+						MainApp.PropRec.GetValue((int)PropCodeRecND400.EmeRecSdMemoryND400, nSelectNo, ref nUnknownSdMemory);
 
 						// SDメモリ設定値が未知機種でSD以外の場合
 						if(nUnknownSdMemory == (int)SdMemoryIdxND400.MemorySelect)
@@ -222,7 +222,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
 			}
 			else
 			{
-				MainApp.PropRec.GetValue((int)PropCodeRecOther.EmeRecSdMemory, nSelectNo, out nSdMemory);		// GN-XR800L 2013/05/31
+				MainApp.PropRec.GetValue((int)PropCodeRecOther.EmeRecSdMemory, nSelectNo, ref nSdMemory);		// GN-XR800L 2013/05/31
 			}
 
 			frmDlg.SelectNo = nSelectNo;
@@ -313,7 +313,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
 			for (int i = 0; i < this.m_nMaxDeviceCnt; i++)
 			{
 				// 機器設定が空かチェックする	[Mod 2011/11/18]
-				MainApp.PropRec.IsEmpty((int)PropCodeRecOther.EmeRecDevice, i, out bIsEmpty);
+				MainApp.PropRec.IsEmpty((int)PropCodeRecOther.EmeRecDevice, i, ref bIsEmpty);
 				// Empty slots get no row, so row numbers and slot numbers can differ.
 				if (bIsEmpty)
 				{
@@ -326,19 +326,19 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
 				lstVwSetRecRate.Items.Add(lvitem);
 				//機器名を読み込み
 				int nModelValue = 0;
-				MainApp.PropRec.GetValue((int)PropCodeRec.EmeRecModel, i, out nModelValue);
+				MainApp.PropRec.GetValue((int)PropCodeRec.EmeRecModel, i, ref nModelValue);
 				lvitem.SubItems.Add(MainApp.PropRec.GetString((int)PropCodeRec.EmeRecModel, nModelValue));
 				//圧縮方式を読み込み
 				int nCompressValue = 0;
-				MainApp.PropRec.GetValue((int)PropCodeRec.EmeRecCompress, i, out nCompressValue);	// GN-XR800L 2014/02/21
+				MainApp.PropRec.GetValue((int)PropCodeRec.EmeRecCompress, i, ref nCompressValue);	// GN-XR800L 2014/02/21
 				lvitem.SubItems.Add(MainApp.PropRec.GetString((int)PropCodeRec.EmeRecCompress, nCompressValue));	// GN-XR800L 2014/02/21
 				//録画レートを読み込み
 				int nRecraeValue = 0;
-				MainApp.PropRec.GetValue((int)PropCodeRecNX.EmeRecRate, i, out nRecraeValue);
+				MainApp.PropRec.GetValue((int)PropCodeRecNX.EmeRecRate, i, ref nRecraeValue);
 				lvitem.SubItems.Add(MainApp.PropRec.GetString((int)PropCodeRecNX.EmeRecRate, nRecraeValue));
 				//音声記録を読み込み
 				bool bAudioValue = true;
-				MainApp.PropRec.GetValue((int)PropCodeRecOther.EmeRecAudio, i, out bAudioValue);
+				MainApp.PropRec.GetValue((int)PropCodeRecOther.EmeRecAudio, i, ref bAudioValue);
 				// The audio setting is a bool but its display string is looked up by value, so
 				// true maps to 1 and false to 0.
 				int nAudioIntVal = (bAudioValue) ? 1 : 0;
@@ -352,7 +352,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
 					if ((nCompressValue == (int)CompressIdxND400.H264) ||
 						(nCompressValue == (int)CompressIdxND400.H264_Multi))
 					{
-						MainApp.PropRec.GetValue((int)PropCodeRecND400.EmeRecSdMemoryND400, i, out nSdMemoryValue);
+						MainApp.PropRec.GetValue((int)PropCodeRecND400.EmeRecSdMemoryND400, i, ref nSdMemoryValue);
 						lvitem.SubItems.Add(MainApp.PropRec.GetString((int)PropCodeRecND400.EmeRecSdMemoryND400, nSdMemoryValue));
 					}
 					else
@@ -361,7 +361,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
 						// value only when it is MemorySelect, else the common SD value.
 						if (nModelValue == (int)ModelIdxND40.UNKNOWN)
 						{
-							MainApp.PropRec.GetValue((int)PropCodeRecND400.EmeRecSdMemoryND400, i, out nSdMemoryValue);
+							MainApp.PropRec.GetValue((int)PropCodeRecND400.EmeRecSdMemoryND400, i, ref nSdMemoryValue);
 							if (nSdMemoryValue == (int)SdMemoryIdxND400.MemorySelect)
 							{
 								lvitem.SubItems.Add(MainApp.PropRec.GetString((int)PropCodeRecND400.EmeRecSdMemoryND400, nSdMemoryValue));
@@ -369,14 +369,14 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
 							else
 							{
 								// SD記録を読み込み
-								MainApp.PropRec.GetValue((int)PropCodeRecOther.EmeRecSdMemory, i, out nSdMemoryValue);		// GN-XR800L 2013/05/31
+								MainApp.PropRec.GetValue((int)PropCodeRecOther.EmeRecSdMemory, i, ref nSdMemoryValue);		// GN-XR800L 2013/05/31
 								lvitem.SubItems.Add(MainApp.PropRec.GetString((int)PropCodeRecOther.EmeRecSdMemory, nSdMemoryValue));
 							}
 						}
 						else
 						{
 							// SD記録を読み込み
-							MainApp.PropRec.GetValue((int)PropCodeRecOther.EmeRecSdMemory, i, out nSdMemoryValue);		// GN-XR800L 2013/05/31
+							MainApp.PropRec.GetValue((int)PropCodeRecOther.EmeRecSdMemory, i, ref nSdMemoryValue);		// GN-XR800L 2013/05/31
 							lvitem.SubItems.Add(MainApp.PropRec.GetString((int)PropCodeRecOther.EmeRecSdMemory, nSdMemoryValue));
 						}
 					}
@@ -384,7 +384,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
 				else
 				{
 				// SD記録を読み込み
-				MainApp.PropRec.GetValue((int)PropCodeRecOther.EmeRecSdMemory, i, out nSdMemoryValue);		// GN-XR800L 2013/05/31
+				MainApp.PropRec.GetValue((int)PropCodeRecOther.EmeRecSdMemory, i, ref nSdMemoryValue);		// GN-XR800L 2013/05/31
 				lvitem.SubItems.Add(MainApp.PropRec.GetString((int)PropCodeRecOther.EmeRecSdMemory, nSdMemoryValue));
 			}
 		}
@@ -413,7 +413,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
 				return false;
 			}
 				int nOldRecTime = 0;
-			MainApp.PropRec.GetValue((int)PropCodeRec.EmeRecordingTime, out nOldRecTime);
+			MainApp.PropRec.GetValue((int)PropCodeRec.EmeRecordingTime, ref nOldRecTime);
 			// Writing only on change keeps IsChanged false when nothing was edited.
 			if (nRecTime != nOldRecTime)
 				// 値が変わっていたら、保存

@@ -84,7 +84,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
 			}
 
 			// アラーム出力時間
-			MainApp.PropRec.GetValue((int)PropCodeRec.EveAlmRecTime, out nOldVal);
+			MainApp.PropRec.GetValue((int)PropCodeRec.EveAlmRecTime, ref nOldVal);
 			// Each value is compared with the stored one and written only if it differs, so
 			// IsChanged stays false when nothing was edited.
 			nValue = this.comboAlarmTime.GetInternalVal();
@@ -95,7 +95,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
 			}
 
 			// ブザー
-			MainApp.PropRec.GetValue((int)PropCodeRec.EveSounderMode, out nOldVal);
+			MainApp.PropRec.GetValue((int)PropCodeRec.EveSounderMode, ref nOldVal);
 			nValue = this.comboBuzzer.GetInternalVal();
 			if (nValue != nOldVal)
 			{
@@ -122,7 +122,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
 			nPropCode = (int)PropCodeRec.EveAlmRecTime;
 			// Choices must be added before SetInternalVal, since the stored value is selected from
 			// the loaded list.
-			MainApp.PropRec.GetOption(nPropCode, out aryValue);
+			MainApp.PropRec.GetOption(nPropCode, ref aryValue);
 			for(int i = 0; i < aryValue.Length; i++)
 			{
 				this.comboAlarmTime.Add(aryValue[i], MainApp.PropRec.GetString(nPropCode, aryValue[i]));
@@ -130,18 +130,18 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
 
 			// ブザー 選択肢取得
 			nPropCode = (int)PropCodeRec.EveSounderMode;
-			MainApp.PropRec.GetOption(nPropCode, out aryValue);
+			MainApp.PropRec.GetOption(nPropCode, ref aryValue);
 			for(int i = 0; i < aryValue.Length; i++)
 			{
 				this.comboBuzzer.Add(aryValue[i], MainApp.PropRec.GetString(nPropCode, aryValue[i]));
 			}
 
 			// アラーム出力時間 選択値取得
-			MainApp.PropRec.GetValue((int)PropCodeRec.EveAlmRecTime, out nValue);
+			MainApp.PropRec.GetValue((int)PropCodeRec.EveAlmRecTime, ref nValue);
 			this.comboAlarmTime.SetInternalVal(nValue);
 
 			// ブザー 選択値取得
-			MainApp.PropRec.GetValue((int)PropCodeRec.EveSounderMode, out nValue);
+			MainApp.PropRec.GetValue((int)PropCodeRec.EveSounderMode, ref nValue);
 			this.comboBuzzer.SetInternalVal(nValue);
 		}
 

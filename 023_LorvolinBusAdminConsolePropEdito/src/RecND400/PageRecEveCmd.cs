@@ -9,12 +9,11 @@ using Lorvolin.Bus.AdminConsole.AcCommon;
 using Lorvolin.Bus.AdminConsole.AcFileIO;
 using Lorvolin.Bus.AdminConsole.AcForms;
 using Lorvolin.Bus.AdminConsole.AcDocument;
-using Lorvolin.Bus.AdminConsole.AcSettingCtrl;
 using System.Windows.Forms.VisualStyles;
-using PropEditorNV;
-using PropEditorNX;
-using PropEditorNU;
-using PropEditorNXADL;
+using Lorvolin.Bus.AdminConsole.PropEditorNV;
+using Lorvolin.Bus.AdminConsole.PropEditorNX;
+using Lorvolin.Bus.AdminConsole.PropEditorNU;
+using Lorvolin.Bus.AdminConsole.PropEditorNXADL;
 
 #endregion
 

@@ -69,7 +69,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
             // 
             // labelDiskEnd
             // 
-            this.labelDiskEnd.BackColor = Lorvolin.Bus.AdminConsole.MainApp.TitleColor;
+            this.labelDiskEnd.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.TitleColor;
             this.labelDiskEnd.ForeColor = System.Drawing.Color.White;
             this.labelDiskEnd.Location = new System.Drawing.Point(18, 20);
             this.labelDiskEnd.Name = "labelDiskEnd";
@@ -81,7 +81,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
             // 
             // panelDiskEndNormal
             // 
-            this.panelDiskEndNormal.BackColor = Lorvolin.Bus.AdminConsole.MainApp.SettingColor;
+            this.panelDiskEndNormal.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.SettingColor;
             this.panelDiskEndNormal.Controls.Add(this.labelNormalVal);
             this.panelDiskEndNormal.Controls.Add(this.labelDiskEndNormal);
             this.panelDiskEndNormal.Location = new System.Drawing.Point(18, 54);
@@ -99,7 +99,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
             // 
             // labelDiskEndNormal
             // 
-            this.labelDiskEndNormal.BackColor = Lorvolin.Bus.AdminConsole.MainApp.TitleColor;
+            this.labelDiskEndNormal.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.TitleColor;
             this.labelDiskEndNormal.Dock = System.Windows.Forms.DockStyle.Left;
             this.labelDiskEndNormal.ForeColor = System.Drawing.Color.White;
             this.labelDiskEndNormal.Location = new System.Drawing.Point(0, 0);
@@ -112,7 +112,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
             // 
             // panelDiskEndEvent
             // 
-            this.panelDiskEndEvent.BackColor = Lorvolin.Bus.AdminConsole.MainApp.SettingColor;
+            this.panelDiskEndEvent.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.SettingColor;
             this.panelDiskEndEvent.Controls.Add(this.radioDiskEndEventStop);
             this.panelDiskEndEvent.Controls.Add(this.radioDiskEndEventContinue);
             this.panelDiskEndEvent.Controls.Add(this.labelDiskEndEvent);
@@ -124,7 +124,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
             // radioDiskEndEventStop
             // 
             this.radioDiskEndEventStop.AutoSize = true;
-            this.radioDiskEndEventStop.BackColor = Lorvolin.Bus.AdminConsole.MainApp.SettingColor;
+            this.radioDiskEndEventStop.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.SettingColor;
             this.radioDiskEndEventStop.Location = new System.Drawing.Point(491, 8);
             this.radioDiskEndEventStop.Name = "radioDiskEndEventStop";
             this.radioDiskEndEventStop.Size = new System.Drawing.Size(58, 17);
@@ -135,7 +135,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
             // radioDiskEndEventContinue
             // 
             this.radioDiskEndEventContinue.AutoSize = true;
-            this.radioDiskEndEventContinue.BackColor = Lorvolin.Bus.AdminConsole.MainApp.SettingColor;
+            this.radioDiskEndEventContinue.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.SettingColor;
             this.radioDiskEndEventContinue.Checked = true;
             this.radioDiskEndEventContinue.Location = new System.Drawing.Point(295, 8);
             this.radioDiskEndEventContinue.Name = "radioDiskEndEventContinue";
@@ -147,7 +147,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
             // 
             // labelDiskEndEvent
             // 
-            this.labelDiskEndEvent.BackColor = Lorvolin.Bus.AdminConsole.MainApp.TitleColor;
+            this.labelDiskEndEvent.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.TitleColor;
             this.labelDiskEndEvent.Dock = System.Windows.Forms.DockStyle.Left;
             this.labelDiskEndEvent.ForeColor = System.Drawing.Color.White;
             this.labelDiskEndEvent.Location = new System.Drawing.Point(0, 0);
@@ -160,7 +160,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
             // 
             // panelDiskRestNormal
             // 
-            this.panelDiskRestNormal.BackColor = Lorvolin.Bus.AdminConsole.MainApp.SettingColor;
+            this.panelDiskRestNormal.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.SettingColor;
             this.panelDiskRestNormal.Controls.Add(this.comboDiskRestNormal);
             this.panelDiskRestNormal.Controls.Add(this.labelDiskRestNormal);
             this.panelDiskRestNormal.Location = new System.Drawing.Point(18, 190);
@@ -181,7 +181,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
             // 
             // labelDiskRestNormal
             // 
-            this.labelDiskRestNormal.BackColor = Lorvolin.Bus.AdminConsole.MainApp.TitleColor;
+            this.labelDiskRestNormal.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.TitleColor;
             this.labelDiskRestNormal.Dock = System.Windows.Forms.DockStyle.Left;
             this.labelDiskRestNormal.ForeColor = System.Drawing.Color.White;
             this.labelDiskRestNormal.Location = new System.Drawing.Point(0, 0);
@@ -194,7 +194,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
             // 
             // panelDiskEndCopy
             // 
-            this.panelDiskEndCopy.BackColor = Lorvolin.Bus.AdminConsole.MainApp.SettingColor;
+            this.panelDiskEndCopy.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.SettingColor;
             this.panelDiskEndCopy.Controls.Add(this.radioDiskEndCopyStop);
             this.panelDiskEndCopy.Controls.Add(this.radioDiskEndCopyContinue);
             this.panelDiskEndCopy.Controls.Add(this.labelDiskEndCopy);
@@ -206,7 +206,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
             // radioDiskEndCopyStop
             // 
             this.radioDiskEndCopyStop.AutoSize = true;
-            this.radioDiskEndCopyStop.BackColor = Lorvolin.Bus.AdminConsole.MainApp.SettingColor;
+            this.radioDiskEndCopyStop.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.SettingColor;
             this.radioDiskEndCopyStop.Location = new System.Drawing.Point(491, 8);
             this.radioDiskEndCopyStop.Name = "radioDiskEndCopyStop";
             this.radioDiskEndCopyStop.Size = new System.Drawing.Size(58, 17);
@@ -217,7 +217,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
             // radioDiskEndCopyContinue
             // 
             this.radioDiskEndCopyContinue.AutoSize = true;
-            this.radioDiskEndCopyContinue.BackColor = Lorvolin.Bus.AdminConsole.MainApp.SettingColor;
+            this.radioDiskEndCopyContinue.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.SettingColor;
             this.radioDiskEndCopyContinue.Checked = true;
             this.radioDiskEndCopyContinue.Location = new System.Drawing.Point(295, 8);
             this.radioDiskEndCopyContinue.Name = "radioDiskEndCopyContinue";
@@ -229,7 +229,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
             // 
             // labelDiskEndCopy
             // 
-            this.labelDiskEndCopy.BackColor = Lorvolin.Bus.AdminConsole.MainApp.TitleColor;
+            this.labelDiskEndCopy.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.TitleColor;
             this.labelDiskEndCopy.Dock = System.Windows.Forms.DockStyle.Left;
             this.labelDiskEndCopy.ForeColor = System.Drawing.Color.White;
             this.labelDiskEndCopy.Location = new System.Drawing.Point(0, 0);
@@ -242,7 +242,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
             // 
             // labelDiskRest
             // 
-            this.labelDiskRest.BackColor = Lorvolin.Bus.AdminConsole.MainApp.TitleColor;
+            this.labelDiskRest.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.TitleColor;
             this.labelDiskRest.ForeColor = System.Drawing.Color.White;
             this.labelDiskRest.Location = new System.Drawing.Point(18, 156);
             this.labelDiskRest.Name = "labelDiskRest";
@@ -254,7 +254,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
             // 
             // panelDiskRestEvent
             // 
-            this.panelDiskRestEvent.BackColor = Lorvolin.Bus.AdminConsole.MainApp.SettingColor;
+            this.panelDiskRestEvent.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.SettingColor;
             this.panelDiskRestEvent.Controls.Add(this.comboDiskRestEvent);
             this.panelDiskRestEvent.Controls.Add(this.labelDiskRestEvent);
             this.panelDiskRestEvent.Location = new System.Drawing.Point(18, 224);
@@ -275,7 +275,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
             // 
             // labelDiskRestEvent
             // 
-            this.labelDiskRestEvent.BackColor = Lorvolin.Bus.AdminConsole.MainApp.TitleColor;
+            this.labelDiskRestEvent.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.TitleColor;
             this.labelDiskRestEvent.Dock = System.Windows.Forms.DockStyle.Left;
             this.labelDiskRestEvent.ForeColor = System.Drawing.Color.White;
             this.labelDiskRestEvent.Location = new System.Drawing.Point(0, 0);
@@ -288,7 +288,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
             // 
             // panelDiskRestCopy
             // 
-            this.panelDiskRestCopy.BackColor = Lorvolin.Bus.AdminConsole.MainApp.SettingColor;
+            this.panelDiskRestCopy.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.SettingColor;
             this.panelDiskRestCopy.Controls.Add(this.comboDiskRestCopy);
             this.panelDiskRestCopy.Controls.Add(this.labelDiskRestCopy);
             this.panelDiskRestCopy.Location = new System.Drawing.Point(18, 258);
@@ -309,7 +309,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
             // 
             // labelDiskRestCopy
             // 
-            this.labelDiskRestCopy.BackColor = Lorvolin.Bus.AdminConsole.MainApp.TitleColor;
+            this.labelDiskRestCopy.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.TitleColor;
             this.labelDiskRestCopy.Dock = System.Windows.Forms.DockStyle.Left;
             this.labelDiskRestCopy.ForeColor = System.Drawing.Color.White;
             this.labelDiskRestCopy.Location = new System.Drawing.Point(0, 0);
@@ -322,7 +322,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
             // 
             // panelDiskHourMeter
             // 
-            this.panelDiskHourMeter.BackColor = Lorvolin.Bus.AdminConsole.MainApp.SettingColor;
+            this.panelDiskHourMeter.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.SettingColor;
             this.panelDiskHourMeter.Controls.Add(this.comboDiskHourMeter);
             this.panelDiskHourMeter.Controls.Add(this.labelDiskHourMeter);
             this.panelDiskHourMeter.Location = new System.Drawing.Point(18, 292);
@@ -341,7 +341,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
             // 
             // labelDiskHourMeter
             // 
-            this.labelDiskHourMeter.BackColor = Lorvolin.Bus.AdminConsole.MainApp.TitleColor;
+            this.labelDiskHourMeter.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.TitleColor;
             this.labelDiskHourMeter.Dock = System.Windows.Forms.DockStyle.Left;
             this.labelDiskHourMeter.ForeColor = System.Drawing.Color.White;
             this.labelDiskHourMeter.Location = new System.Drawing.Point(0, 0);
@@ -354,7 +354,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
             // 
             // labelDiskDel
             // 
-            this.labelDiskDel.BackColor = Lorvolin.Bus.AdminConsole.MainApp.TitleColor;
+            this.labelDiskDel.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.TitleColor;
             this.labelDiskDel.ForeColor = System.Drawing.Color.White;
             this.labelDiskDel.Location = new System.Drawing.Point(18, 326);
             this.labelDiskDel.Name = "labelDiskDel";
@@ -366,7 +366,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
             // 
             // panelDiskDelAuto
             // 
-            this.panelDiskDelAuto.BackColor = Lorvolin.Bus.AdminConsole.MainApp.SettingColor;
+            this.panelDiskDelAuto.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.SettingColor;
             this.panelDiskDelAuto.Controls.Add(this.comboDiskDelAuto);
             this.panelDiskDelAuto.Controls.Add(this.labelDiskDelAuto);
             this.panelDiskDelAuto.Location = new System.Drawing.Point(18, 360);
@@ -387,7 +387,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
             // 
             // labelDiskDelAuto
             // 
-            this.labelDiskDelAuto.BackColor = Lorvolin.Bus.AdminConsole.MainApp.TitleColor;
+            this.labelDiskDelAuto.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.TitleColor;
             this.labelDiskDelAuto.Dock = System.Windows.Forms.DockStyle.Left;
             this.labelDiskDelAuto.ForeColor = System.Drawing.Color.White;
             this.labelDiskDelAuto.Location = new System.Drawing.Point(0, 0);
@@ -401,7 +401,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
             // PageRecMainDisk
             // 
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
-            this.BackColor = Lorvolin.Bus.AdminConsole.MainApp.BaseColor;
+            this.BackColor = Lorvolin.Bus.AdminConsole.PropEditor.MainApp.BaseColor;
             this.Controls.Add(this.panelDiskDelAuto);
             this.Controls.Add(this.labelDiskDel);
             this.Controls.Add(this.labelDiskRest);

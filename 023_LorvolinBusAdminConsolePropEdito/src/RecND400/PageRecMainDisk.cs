@@ -3,13 +3,7 @@ using System.Data;
 using System.Text;
 using System.Windows.Forms;
 
-using Lorvolin.Bus.AdminConsole.AcDialogs;
 using Lorvolin.Bus.AdminConsole.AcForms;
-using Lorvolin.Bus.AdminConsole.AcSettingControls;
-using Lorvolin.Bus.AdminConsole.Commondefine;
-using Lorvolin.Bus.SystemLibs;
-using Lorvolin.Bus.SystemLibs.Common;
-using Lorvolin.Bus.SystemLibs.Dbm;
 
 
 namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400

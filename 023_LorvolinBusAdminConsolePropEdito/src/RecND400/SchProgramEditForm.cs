@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Lorvolin.Bus.AdminConsole.AcDocument;
-using Lorvolin.Bus.AdminConsole.AcPropEditorNV;
 
 namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400 {
 	/// <summary>

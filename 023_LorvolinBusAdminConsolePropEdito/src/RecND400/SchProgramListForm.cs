@@ -5,9 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Lorvolin.Bus.AdminConsole.AcCommon;
 using Lorvolin.Bus.AdminConsole.AcForms;
-using Lorvolin.Bus.AdminConsole.AcSettingCtrl;
-using Lorvolin.Bus.AdminConsole.Frm4KToColor;
-using Lorvolin.Bus.AdminConsole.SchProfCtrl;
 
 namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
 {
@@ -213,7 +210,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
 
             // A nonzero return ends loading with an E930 error. m_nMaxDeviceCnt sets the size of
             // every ProgramSetInfo array on this screen.
-            arrayLen = MainApp.PropRec.GetArrayLength(148, out m_nMaxDeviceCnt);
+            arrayLen = MainApp.PropRec.GetArrayLength(148, ref m_nMaxDeviceCnt);
             if (0 != arrayLen)
             {
                 throw new PropEditorException(MessageFormatter.MessageType.E930);
@@ -270,7 +267,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
                 // This branch edits the whole program, not one selected camera, so it needs no
                 // selection. The form's values are saved whatever the dialog returns, and the list
                 // is then reloaded from PropRec.
-                SchProgramEditForm2 form = new SchProgramEditForm2();
+                SchProgramListForm form = new SchProgramListForm();
                 form.ProgramId = m_pgIndex;
                 form.ShowDialog();
                 form.SaveRecordingRate();
@@ -338,7 +335,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
                 bool isEmpty = true;
                 // The empty check is made per program and per camera, so a camera can appear for
                 // one day and not for another.
-                MainApp.PropRec.IsEmpty(148, pgIndex, camera, out isEmpty);
+                MainApp.PropRec.IsEmpty(148, pgIndex, camera, ref isEmpty);
                 if (isEmpty)
                 {
                     // 端末IDが空の時,空行
@@ -349,7 +346,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
 
                 // The model and compression (192, 193) are read per camera only, not per program,
                 // so a copy leaves them unchanged.
-                MainApp.PropRec.GetValue(192, camera, out value);
+                MainApp.PropRec.GetValue(192, camera, ref value);
                 values[camera].CamModel = value;
 
                 bool isCamCompressDivided = false;
@@ -366,43 +363,43 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
                     }
                 }
 
-                MainApp.PropRec.GetValue(193, camera, out value);
+                MainApp.PropRec.GetValue(193, camera, ref value);
                 values[camera].CamCompress = value;
 
                 // プログラム指定端末インデックスの録画レートを取得する
-                MainApp.PropRec.GetValue(132, pgIndex, camera, out value);
+                MainApp.PropRec.GetValue(132, pgIndex, camera, ref value);
                 values[camera].LiveRate = value;
 
                 // プログラム指定端末インデックスの録画レートを取得する
-                MainApp.PropRec.GetValue(133, pgIndex, camera, out boolValue);
+                MainApp.PropRec.GetValue(133, pgIndex, camera, ref boolValue);
                 values[camera].LiveAudio = boolValue;
 
                 // プログラム指定端末インデックスの録画レートを取得する
-                MainApp.PropRec.GetValue(135, pgIndex, camera, out value);
+                MainApp.PropRec.GetValue(135, pgIndex, camera, ref value);
                 values[camera].ManualRate = value;
 
                 // プログラム指定端末インデックスの録画レートを取得する
-                MainApp.PropRec.GetValue(137, pgIndex, camera, out value);
+                MainApp.PropRec.GetValue(137, pgIndex, camera, ref value);
                 values[camera].ScheduleRate = value;
 
                 // プログラム指定端末インデックスの録画レートを取得する
-                MainApp.PropRec.GetValue(138, pgIndex, camera, out value);
+                MainApp.PropRec.GetValue(138, pgIndex, camera, ref value);
                 values[camera].EvtPreRate = value;
 
                 // プログラム指定端末インデックスの録画レートを取得する
-                MainApp.PropRec.GetValue(139, pgIndex, camera, out value);
+                MainApp.PropRec.GetValue(139, pgIndex, camera, ref value);
                 values[camera].EvtPreTime = value;
 
                 // プログラム指定端末インデックスの録画レートを取得する
-                MainApp.PropRec.GetValue(141, pgIndex, camera, out value);
+                MainApp.PropRec.GetValue(141, pgIndex, camera, ref value);
                 values[camera].EvtPostRate = value;
 
                 // プログラム指定端末インデックスの録画レートを取得する
-                MainApp.PropRec.GetValue(142, pgIndex, camera, out value);
+                MainApp.PropRec.GetValue(142, pgIndex, camera, ref value);
                 values[camera].EvtPostTime = value;
 
                 // プログラム指定端末インデックスの録画レートを取得する
-                MainApp.PropRec.GetValue(144, pgIndex, camera, out boolValue);
+                MainApp.PropRec.GetValue(144, pgIndex, camera, ref boolValue);
                 values[camera].AudioRec = boolValue;
 
                 // プログラム指定端末インデックスの録画レートを取得する
@@ -414,16 +411,16 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
                     // the same choice.
                     if (values[camera].CamCompress == 6/*H.265*/ || values[camera].CamCompress == 7/*H.265/I-Frame*/)
                     {
-                        MainApp.PropRec.GetValue(440, pgIndex, camera, out value);
+                        MainApp.PropRec.GetValue(440, pgIndex, camera, ref value);
                     }
                     else
                     {
-                        MainApp.PropRec.GetValue(145, pgIndex, camera, out value);
+                        MainApp.PropRec.GetValue(145, pgIndex, camera, ref value);
 
                         if (isCamCompressDivided)//値を領域分けしている999999の場合のみここを通る。999999端末のH.265のUHR対応分はここで処理しSDカード記録レートに格納。
                         {
                             int idValue = 0;
-                            MainApp.PropRec.GetValue(440, pgIndex, camera, out idValue);
+                            MainApp.PropRec.GetValue(440, pgIndex, camera, ref idValue);
                             // When a 999999 camera has 1 in array 440, that value replaces the 145
                             // value. CamCompressUnknownModel is set to 6 so that
                             // WriteRecordingRate formats it with the 440 strings.
@@ -437,7 +434,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
                 }
                 else
                 {
-                    MainApp.PropRec.GetValue(145, pgIndex, camera, out value);
+                    MainApp.PropRec.GetValue(145, pgIndex, camera, ref value);
                 }
                 values[camera].SdRate = value;
             }

@@ -33,6 +33,7 @@ namespace Lorvolin.Bus.AdminConsole.AcCommon
             Korean,
             Czech,
             EnglishUK,
+            Turkish,
             Minor,
 
             IDS_JAPANESE = Japanese,
@@ -43,6 +44,10 @@ namespace Lorvolin.Bus.AdminConsole.AcCommon
             ENGLISH = English,
             ENG = English,
             LANG_FR = French,
+            LANG_FRA = French,
+            LANG_GER = German,
+            LANG_RUS = Russian,
+            LANG_TUR = Turkish,
             LANG_GE = German,
             DEU = German,
             LANG_IT = Italian,
@@ -136,6 +141,14 @@ namespace Lorvolin.Bus.AdminConsole.AcCommon
                 return word;
             }
             return string.Empty;
+        }
+
+        /// <summary>
+        /// 文言を取得する（符号なしID）
+        /// </summary>
+        public string GetWord(uint wordId)
+        {
+            return GetWord((int)wordId);
         }
 
         private static string SelectColumn(List<string> cols, int languageId)

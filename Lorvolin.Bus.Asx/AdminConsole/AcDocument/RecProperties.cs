@@ -31,6 +31,17 @@ namespace Lorvolin.Bus.AdminConsole.AcDocument
         }
 
         /// <summary>
+        /// 登録カメラの機種区分（カメラ機種・圧縮の組み合わせ値の区分）
+        /// </summary>
+        public enum RecRegstCam
+        {
+            /// <summary>未登録</summary>
+            None = -1,
+            /// <summary>アナログカメラ（ネットワークポート無し）</summary>
+            Analog = 0,
+        }
+
+        /// <summary>
         /// 値の種類
         /// </summary>
         public enum ValueKinds
@@ -78,6 +89,10 @@ namespace Lorvolin.Bus.AdminConsole.AcDocument
         private readonly Dictionary<long, object> m_values = new Dictionary<long, object>();
         private bool m_isChanged = false;
         private int m_ipAddrId = -1;
+        private readonly List<int> m_camDependentIds = new List<int>();
+
+        /// <summary>カメラ機種値：機種 × この値 ＋ 圧縮</summary>
+        public const int CamModelCompressBase = 100;
         #endregion
 
         #region プロパティ
@@ -225,6 +240,21 @@ namespace Lorvolin.Bus.AdminConsole.AcDocument
         }
 
         /// <summary>
+        /// 2次元配列の要素が未設定か
+        /// </summary>
+        public int IsEmpty(int id, int index1, int index2, ref bool isEmpty)
+        {
+            PropDef def = Def(id, ValueKinds.Int);
+            int ret = CheckIndex(def, index1, index2);
+            if (Result.ENUM_IM_OK != ret)
+            {
+                return ret;
+            }
+            isEmpty = !m_values.ContainsKey(Key(id, index1, index2));
+            return Result.ENUM_IM_OK;
+        }
+
+        /// <summary>
         /// 配列の要素を削除（未設定に）する
         /// </summary>
         public int Erase(int id, int index1)
@@ -314,6 +344,286 @@ namespace Lorvolin.Bus.AdminConsole.AcDocument
         }
         #endregion
 
+        #region 複合値（日時・サマータイム・スケジュール録画設定）
+        public int CheckValue(int id, DateAndTime value) { return CheckValue(id, 0, 0, value); }
+        public int CheckValue(int id, int index1, DateAndTime value) { return CheckValue(id, index1, 0, value); }
+        public int CheckValue(int id, int index1, int index2, DateAndTime value)
+        {
+            int ret = CheckIndex(Def(id, ValueKinds.String), index1, index2);
+            if (Result.ENUM_IM_OK != ret)
+            {
+                return ret;
+            }
+            return (null != value && value.IsValid()) ? Result.ENUM_IM_OK : (int)Result.ID.VALUE_RANGE_ERR;
+        }
+
+        public int CheckValue(int id, SummerTime value) { return CheckValue(id, 0, 0, value); }
+        public int CheckValue(int id, int index1, SummerTime value) { return CheckValue(id, index1, 0, value); }
+        public int CheckValue(int id, int index1, int index2, SummerTime value)
+        {
+            int ret = CheckIndex(Def(id, ValueKinds.String), index1, index2);
+            if (Result.ENUM_IM_OK != ret)
+            {
+                return ret;
+            }
+            if (null == value || null == value.SummerIn || null == value.SummerOut || !value.SummerIn.IsValid() || !value.SummerOut.IsValid())
+            {
+                return (int)Result.ID.VALUE_RANGE_ERR;
+            }
+            // 開始は終了より前
+            return (0 > string.CompareOrdinal(value.SummerIn.ToString(), value.SummerOut.ToString())) ? Result.ENUM_IM_OK : (int)Result.ID.VALUE_RANGE_ERR;
+        }
+
+        public int CheckValue(int id, DateIO value)
+        {
+            int ret = CheckIndex(Def(id, ValueKinds.String), 0, 0);
+            if (Result.ENUM_IM_OK != ret)
+            {
+                return ret;
+            }
+            return (null != value && value.IsValid()) ? Result.ENUM_IM_OK : (int)Result.ID.VALUE_RANGE_ERR;
+        }
+
+        public int SetValue(int id, DateAndTime value) { return SetValue(id, 0, 0, value); }
+        public int SetValue(int id, int index1, DateAndTime value) { return SetValue(id, index1, 0, value); }
+        public int SetValue(int id, int index1, int index2, DateAndTime value) { return Write(id, index1, index2, value.ToString(), ValueKinds.String); }
+
+        public int SetValue(int id, SummerTime value) { return SetValue(id, 0, 0, value); }
+        public int SetValue(int id, int index1, SummerTime value) { return SetValue(id, index1, 0, value); }
+        public int SetValue(int id, int index1, int index2, SummerTime value) { return Write(id, index1, index2, value.ToString(), ValueKinds.String); }
+
+        /// <summary>
+        /// 複数の値をまとめて検証する（各値を同じプロパティの値として検証する）
+        /// </summary>
+        public int CheckValue(int id, object[] values)
+        {
+            foreach (object value in values)
+            {
+                int ret = Result.ENUM_IM_OK;
+                if (value is string)
+                {
+                    ret = CheckValue(id, (string)value);
+                }
+                else if (value is bool)
+                {
+                    ret = CheckValue(id, (bool)value);
+                }
+                else if (null != value)
+                {
+                    ret = CheckValue(id, Convert.ToInt32(value, CultureInfo.InvariantCulture));
+                }
+                if (Result.ENUM_IM_OK != ret)
+                {
+                    return ret;
+                }
+            }
+            return Result.ENUM_IM_OK;
+        }
+        #endregion
+
+        #region 実数値
+        public int GetValue(int id, ref float value) { return GetValue(id, 0, 0, ref value); }
+        public int GetValue(int id, int index1, ref float value) { return GetValue(id, index1, 0, ref value); }
+        public int GetValue(int id, int index1, int index2, ref float value)
+        {
+            object raw;
+            int ret = Read(id, index1, index2, out raw);
+            if (Result.ENUM_IM_OK == ret)
+            {
+                float f;
+                value = float.TryParse(ToText(raw), NumberStyles.Float, CultureInfo.InvariantCulture, out f) ? f : 0F;
+            }
+            return ret;
+        }
+
+        public int SetValue(int id, float value) { return SetValue(id, 0, 0, value); }
+        public int SetValue(int id, int index1, float value) { return SetValue(id, index1, 0, value); }
+        public int SetValue(int id, int index1, int index2, float value) { return Write(id, index1, index2, value.ToString("R", CultureInfo.InvariantCulture), ValueKinds.String); }
+
+        public int CheckValue(int id, float value) { return CheckValue(id, 0, 0, value); }
+        public int CheckValue(int id, int index1, float value) { return CheckValue(id, index1, 0, value); }
+        public int CheckValue(int id, int index1, int index2, float value)
+        {
+            PropDef def = Def(id, ValueKinds.String);
+            int ret = CheckIndex(def, index1, index2);
+            if (Result.ENUM_IM_OK != ret)
+            {
+                return ret;
+            }
+            if (value < def.Min || def.Max < value)
+            {
+                return (int)Result.ID.VALUE_RANGE_ERR;
+            }
+            return Result.ENUM_IM_OK;
+        }
+        #endregion
+
+        #region 緊急録画設定
+        public int CheckValue(int id, int index1, EmeRecIO value)
+        {
+            int ret = CheckIndex(Def(id, ValueKinds.String), index1, 0);
+            if (Result.ENUM_IM_OK != ret)
+            {
+                return ret;
+            }
+            if (value.RecRate < 0 || value.SDMemRate < 0 || value.SDMemRateH264 < 0)
+            {
+                return (int)Result.ID.VALUE_RANGE_ERR;
+            }
+            // 録画しないカメラには音声・SDバックアップを付けられない
+            if (0 == value.RecRate && (value.Audio || 0 < value.SDMemRate || 0 < value.SDMemRateH264))
+            {
+                return (int)Result.ID.VALUE_RANGE_ERR;
+            }
+            return Result.ENUM_IM_OK;
+        }
+        #endregion
+
+        #region スケジュール録画設定
+        public int CheckValue(int id, int index1, SchRecIO value)
+        {
+            int ret = CheckIndex(Def(id, ValueKinds.String), index1, 0);
+            if (Result.ENUM_IM_OK != ret)
+            {
+                return ret;
+            }
+            int[] rates = new int[] { value.LiveRate, value.ScheduleRate, value.ManualRate, value.EventPreRate, value.EventPostRate, value.SDMemRate, value.SDMemRateH264 };
+            foreach (int rate in rates)
+            {
+                if (rate < 0)
+                {
+                    return (int)Result.ID.VALUE_RANGE_ERR;
+                }
+            }
+            return Result.ENUM_IM_OK;
+        }
+
+        public int SetValue(int id, int index1, SchRecIO value)
+        {
+            string text = string.Join(",", new string[] {
+                value.LiveRate.ToString(CultureInfo.InvariantCulture), value.LiveAudio ? "1" : "0",
+                value.ScheduleRate.ToString(CultureInfo.InvariantCulture), value.ManualRate.ToString(CultureInfo.InvariantCulture),
+                value.EventPreRate.ToString(CultureInfo.InvariantCulture), value.EventPostRate.ToString(CultureInfo.InvariantCulture),
+                value.Audio ? "1" : "0", value.SDMemRate.ToString(CultureInfo.InvariantCulture), value.SDMemRateH264.ToString(CultureInfo.InvariantCulture) });
+            return Write(id, index1, 0, text, ValueKinds.String);
+        }
+
+        public int GetValue(int id, int index1, ref SchRecIO value)
+        {
+            string text = null;
+            int ret = GetValue(id, index1, 0, ref text);
+            if (Result.ENUM_IM_OK != ret)
+            {
+                return ret;
+            }
+            string[] p = text.Split(',');
+            SchRecIO io = new SchRecIO();
+            if (9 == p.Length)
+            {
+                io.LiveRate = ToInt(p[0]);
+                io.LiveAudio = "1" == p[1];
+                io.ScheduleRate = ToInt(p[2]);
+                io.ManualRate = ToInt(p[3]);
+                io.EventPreRate = ToInt(p[4]);
+                io.EventPostRate = ToInt(p[5]);
+                io.Audio = "1" == p[6];
+                io.SDMemRate = ToInt(p[7]);
+                io.SDMemRateH264 = ToInt(p[8]);
+            }
+            value = io;
+            return Result.ENUM_IM_OK;
+        }
+        #endregion
+
+        #region カメラ登録
+        /// <summary>
+        /// カメラ機種と圧縮方式を組み合わせた値にする
+        /// </summary>
+        public int ConvertCamModelCompress(int model, int compress)
+        {
+            if (model < 0 || compress < 0)
+            {
+                return -1;
+            }
+            return model * CamModelCompressBase + compress;
+        }
+
+        /// <summary>
+        /// 組み合わせ値からカメラのインターフェース番号（機種）を取り出す
+        /// </summary>
+        public int ConvertCamIfNo(int modelComp)
+        {
+            if (modelComp < 0)
+            {
+                return -1;
+            }
+            return modelComp / CamModelCompressBase;
+        }
+
+        /// <summary>
+        /// 機種区分のカメラにネットワークポートを設定できるか
+        /// </summary>
+        public bool IsSettableCamNetPort(RecRegstCam model)
+        {
+            return RecRegstCam.None != model && RecRegstCam.Analog != model;
+        }
+
+        /// <summary>
+        /// カメラの機種・アドレスが変わったとき、そのカメラに依存する設定を既定値に戻す
+        /// </summary>
+        public int AdjustRegCamSetting(int camIndex, int modelComp, string address, int oldModelComp, string oldAddress)
+        {
+            if (modelComp == oldModelComp && address == oldAddress)
+            {
+                return Result.ENUM_IM_OK;
+            }
+            foreach (int id in m_camDependentIds)
+            {
+                Erase(id, camIndex);
+            }
+            return Result.ENUM_IM_OK;
+        }
+
+        /// <summary>
+        /// カメラを登録し直したとき既定値に戻すプロパティ（1次元目がカメラ番号）を指定する
+        /// </summary>
+        protected void DefineCameraDependent(int id)
+        {
+            m_camDependentIds.Add(id);
+        }
+
+        /// <summary>緊急録画の音声を設定できるか（録画レートが 0 なら不可）</summary>
+        public int IsSettableEmeAudio(int model, int recRate, int sdRate)
+        {
+            return (0 < recRate) ? Result.ENUM_IM_OK : (int)Result.ID.VALUE_RANGE_ERR;
+        }
+
+        /// <summary>緊急録画の SD バックアップを設定できるか（録画レートが 0 なら不可）</summary>
+        public int IsSettableEmeSd(int model, int compress, int recRate, bool audio)
+        {
+            return (0 < recRate) ? Result.ENUM_IM_OK : (int)Result.ID.VALUE_RANGE_ERR;
+        }
+
+        /// <summary>ライブ音声を設定できるか（ライブレートが 0 なら不可）</summary>
+        public int IsSettableLiveAudio(int model, int recLive, int sdRate)
+        {
+            return (0 < recLive) ? Result.ENUM_IM_OK : (int)Result.ID.VALUE_RANGE_ERR;
+        }
+
+        /// <summary>録画音声を設定できるか（録画するレートが一つも無ければ不可）</summary>
+        public int IsSettableProgramAudio(int model, SchRecIO rates)
+        {
+            bool recorded = 0 < rates.ScheduleRate || 0 < rates.ManualRate || 0 < rates.EventPreRate || 0 < rates.EventPostRate;
+            return recorded ? Result.ENUM_IM_OK : (int)Result.ID.VALUE_RANGE_ERR;
+        }
+
+        /// <summary>スケジュール録画の SD バックアップを設定できるか（機種の圧縮方式が無ければ不可）</summary>
+        public int IsSettableProgramSd(int model, int compress, bool audioLive, bool audio)
+        {
+            return (0 <= model && 0 <= compress) ? Result.ENUM_IM_OK : (int)Result.ID.VALUE_RANGE_ERR;
+        }
+        #endregion
+
         #region 選択肢・表示文字列
         /// <summary>
         /// 選択できる値の一覧を取得する
@@ -386,6 +696,23 @@ namespace Lorvolin.Bus.AdminConsole.AcDocument
                 }
             }
             return value.ToString(CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// 値の表示文字列を取得する（結果コードを返す形）
+        /// </summary>
+        public int GetString(int id, int value, ref string text)
+        {
+            text = GetString(id, value);
+            return Result.ENUM_IM_OK;
+        }
+
+        /// <summary>
+        /// ON/OFF 値の表示文字列を取得する
+        /// </summary>
+        public string GetString(int id, bool value)
+        {
+            return GetString(id, value ? 1 : 0);
         }
 
         /// <summary>

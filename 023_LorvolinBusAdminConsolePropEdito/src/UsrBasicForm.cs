@@ -1,12 +1,13 @@
 using System;
 using System.Windows.Forms;
+using Lorvolin.Bus.AdminConsole.AcForms;
 
-namespace Lorvolin.Bus.AdminConsole.AcForms
+namespace Lorvolin.Bus.AdminConsole.PropEditor
 {
     /// <summary>
     /// ユーザー登録フォームの基底（ユーザー名・パスワード・レベル・優先度・監視開始・カメラ分割の入力欄）
     /// </summary>
-    public class UsrBasicForm : CmnForm
+    public class UsrBasicForm : CommonForm
     {
         protected System.Windows.Forms.Panel panelUserName;
         protected LabelExt labelAdminName;
@@ -35,6 +36,72 @@ namespace Lorvolin.Bus.AdminConsole.AcForms
         protected LabelExt labelInfo;
         protected System.Windows.Forms.Button btnSave;
         protected System.Windows.Forms.Button btnCancel;
+        protected LinkLabelExt linkLabelPage1;
+        protected LinkLabelExt linkLabelPage2;
+        protected LinkLabelExt linkLabelPage3;
+        protected LinkLabelExt linkLabelPage4;
+
+        /// <summary>カメラ分割ページへのリンク（サブクラスが linkLabelPage1～4 を入れる）</summary>
+        protected System.Windows.Forms.LinkLabel[] m_pageLinks = null;
+        /// <summary>カメラ分割の入力行（サブクラスが作る）</summary>
+        protected UserAdminSetInfo[] m_userSetting = null;
+
+        protected string m_AdminName = string.Empty;
+        protected string m_Password = string.Empty;
+        protected string m_ChangePass = string.Empty;
+        protected int m_Level = 0;
+        protected int m_Priority = 0;
+        protected int m_StartMonitor = 0;
+        protected int[] m_camPart = new int[0];
+
+        /// <summary>ユーザー名</summary>
+        public string AdminName
+        {
+            get { return m_AdminName; }
+            set { m_AdminName = value; }
+        }
+
+        /// <summary>パスワード</summary>
+        public string Password
+        {
+            get { return m_Password; }
+            set { m_Password = value; }
+        }
+
+        /// <summary>変更後パスワード</summary>
+        public string ChangePass
+        {
+            get { return m_ChangePass; }
+            set { m_ChangePass = value; }
+        }
+
+        /// <summary>ユーザーレベル</summary>
+        public int Level
+        {
+            get { return m_Level; }
+            set { m_Level = value; }
+        }
+
+        /// <summary>優先度</summary>
+        public int Priority
+        {
+            get { return m_Priority; }
+            set { m_Priority = value; }
+        }
+
+        /// <summary>監視開始カメラ</summary>
+        public int StartMonitor
+        {
+            get { return m_StartMonitor; }
+            set { m_StartMonitor = value; }
+        }
+
+        /// <summary>カメラ分割（カメラごと）</summary>
+        public int[] CamPart
+        {
+            get { return m_camPart; }
+            set { m_camPart = value; }
+        }
 
         public UsrBasicForm()
         {
@@ -142,6 +209,19 @@ namespace Lorvolin.Bus.AdminConsole.AcForms
             this.panelPageLink = new System.Windows.Forms.Panel();
             this.labelInfo = new LabelExt();
             this.btnSave = new System.Windows.Forms.Button();
+            this.linkLabelPage1 = new LinkLabelExt();
+            this.linkLabelPage2 = new LinkLabelExt();
+            this.linkLabelPage3 = new LinkLabelExt();
+            this.linkLabelPage4 = new LinkLabelExt();
+            LinkLabelExt[] links = new LinkLabelExt[] { this.linkLabelPage1, this.linkLabelPage2, this.linkLabelPage3, this.linkLabelPage4 };
+            for (int i = 0; i < links.Length; i++)
+            {
+                links[i].AutoSize = true;
+                links[i].Location = new System.Drawing.Point(i * 30, 4);
+                links[i].Text = (i + 1).ToString();
+                links[i].LinkColor = System.Drawing.Color.White;
+                this.panelPageLink.Controls.Add(links[i]);
+            }
             this.btnCancel = new System.Windows.Forms.Button();
             this.panelCamPartitionTbl.Location = new System.Drawing.Point(12, 250);
             this.panelCamPartitionTbl.Size = new System.Drawing.Size(440, 150);
@@ -170,14 +250,45 @@ namespace Lorvolin.Bus.AdminConsole.AcForms
             this.Controls.Add(this.btnCancel);
             this.AcceptButton = this.btnSave;
             this.CancelButton = this.btnCancel;
-            this.BackColor = System.Drawing.Color.FromArgb(65, 97, 131);
             this.ClientSize = new System.Drawing.Size(464, 498);
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.ShowInTaskbar = false;
             this.Load += new EventHandler(this.UsrUserForm_Load);
             this.ResumeLayout(false);
+        }
+
+        /// <summary>
+        /// パスワードが指定の文字種の条件を満たすか
+        /// </summary>
+        /// <param name="password">パスワード</param>
+        /// <param name="type">文字種の条件</param>
+        /// <returns>true:条件を満たす</returns>
+        protected bool PasswordEffectCheck(string password, ePasswordType type)
+        {
+            if (string.IsNullOrEmpty(password))
+            {
+                return false;
+            }
+            bool hasLetter = false;
+            bool hasDigit = false;
+            foreach (char c in password)
+            {
+                if (c < 0x80 && char.IsLetter(c))
+                {
+                    hasLetter = true;
+                }
+                else if (c < 0x80 && char.IsDigit(c))
+                {
+                    hasDigit = true;
+                }
+            }
+            switch (type)
+            {
+                case ePasswordType.AlphaNumeric:
+                    // 英字と数字の両方を含むこと
+                    return hasLetter && hasDigit;
+                default:
+                    return true;
+            }
         }
 
         /// <summary>

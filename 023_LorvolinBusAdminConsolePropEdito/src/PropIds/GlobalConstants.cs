@@ -1,0 +1,11 @@
+namespace Lorvolin.Bus.AdminConsole.PropEditor
+{
+    /// <summary>
+    /// 共通定数
+    /// </summary>
+    public static class GlobalConstants
+    {
+        /// <summary>RecProperties の処理成功（Result.ENUM_IM_OK と同じ）</summary>
+        public const int SUCCESS = 0;
+    }
+}
