@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Lorvolin.Bus.AdminConsole.AcDocument;
 using Lorvolin.Bus.AdminConsole.AcForms;
+using Lorvolin.Bus.AdminConsole.ErrCode;
 
 namespace Lorvolin.Bus.AdminConsole.PropEditor
 {
@@ -89,7 +90,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor
             foreach (EditItem item in m_items)
             {
                 int err = MainApp.PropRec.CheckValue(item.PropId, item.Index1, item.Index2, item.Combo.GetInternalVal());
-                if (GlobalConstants.SUCCESS != err)
+                if (Result.ENUM_IM_OK != err)
                 {
                     CommonControl.Error(this, item.Combo, err);
                     return;

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using Lorvolin.Bus.AdminConsole.CmnUtility;
 
 namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600
 {

@@ -1,4 +1,4 @@
-namespace Lorvolin.Bus.AdminConsole.PropEditor
+namespace Lorvolin.Bus.AdminConsole.CmnUtility
 {
     /// <summary>
     /// 共通定数

@@ -1,0 +1,159 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using Lorvolin.Bus.AdminConsole.AcCommon;
+using Lorvolin.Bus.AdminConsole.AcDocument;
+using Lorvolin.Bus.AdminConsole.AcFileIO;
+using Lorvolin.Bus.AdminConsole.CmnUtility;
+using Lorvolin.Bus.AdminConsole.ErrCode;
+using Lorvolin.Bus.AdminConsole.PropEditor;
+using Xunit;
+
+namespace Lorvolin.Bus.Asx.Tests
+{
+    /// <summary>PropEditor (parts 023/033): settings files of ND400 and HD600 through the editor's own classes.</summary>
+    public class PropEditorTests
+    {
+        private static readonly string DataDir = Path.Combine(TestPaths.OutputFolder, "Data");
+
+        /// <summary>Loads the wording and picks the model/version as MainApp does for the offline tool.</summary>
+        private static void Start(MngDeviceInfo.ModelCode model, MngDeviceInfo.VersionCode version)
+        {
+            SharedInstance.DataPath = DataDir;
+            SharedInstance.Language = WordingCtrl.LanguageType.English;
+            SharedInstance.Wording = new WordingCtrl();
+            Assert.Equal(0, SharedInstance.Wording.LoadFile((int)SharedInstance.Language, new[] {
+                Path.Combine(DataDir, "words_Common.csv"), Path.Combine(DataDir, "words_prop_editor.csv"), Path.Combine(DataDir, "words_prop_editor_nx.csv") }));
+            MainApp.DevInfo = new MngDeviceInfo();
+            Assert.True(MainApp.DevInfo.SetThisProperties((int)model, (int)version, ActionMode.PSSCT));
+        }
+
+        private static void Load(MainApp.ApplicationModes mode, string file)
+        {
+            using (MainForm form = new MainForm(ActionMode.PSSCT))
+            {
+                Assert.True(form.LoadFileDatas(mode, file));
+            }
+        }
+
+        /// <summary>Job 1: a new ND400 file from the template; camera title and recording time changed and saved.</summary>
+        private static string NewNd400File(string dir)
+        {
+            Start(MngDeviceInfo.ModelCode.ND400, MngDeviceInfo.VersionCode.Ver51x);
+            Load(MainApp.ApplicationModes.NewSetupFile, MainApp.DevInfo.DefaultFile);
+            Assert.Equal(Result.ENUM_IM_OK, MainApp.PropRec.CheckValue(PropCodeRec.EmeRecordingTime, 10));
+            MainApp.PropRec.SetValue(PropNWCamList.ID.NWCAM_LIST_CAMERATITLE, 0, "Gate");
+            MainApp.PropRec.SetValue(PropCodeRec.EmeRecordingTime, 10);
+            string file = Path.Combine(dir, "ND400_" + MainApp.PropRec.GetIpAddr() + "_" + MainApp.DevInfo.VersionString + "_shop.bin");
+            Assert.True(new DataFileNd4V51x().Save(1, file, MainApp.PropRec));
+            return file;
+        }
+
+        [Fact]
+        public void NewNd400FileIsWritten()
+        {
+            string file = NewNd400File(TestPaths.NewFolder("propeditor1"));
+            Assert.True(new FileInfo(file).Length > 0);
+        }
+
+        /// <summary>Job 2: the saved file shows the changed values and can be saved under another name.</summary>
+        [Fact]
+        public void SavedNd400FileOpensWithChangedValues()
+        {
+            string dir = TestPaths.NewFolder("propeditor2");
+            string file = NewNd400File(dir);
+            Load(MainApp.ApplicationModes.OpenSetupFile, file);
+            string title = null;
+            int recTime = 0;
+            MainApp.PropRec.GetValue(PropNWCamList.ID.NWCAM_LIST_CAMERATITLE, 0, ref title);
+            MainApp.PropRec.GetValue(PropCodeRec.EmeRecordingTime, ref recTime);
+            Assert.Equal("Gate", title);
+            Assert.Equal(10, recTime);
+            string other = Path.Combine(dir, "ND400_192.168.0.250_Nd4V51x_copy.bin");
+            Assert.True(new DataFileNd4V51x().Save(1, other, MainApp.PropRec));
+            Assert.Equal(File.ReadAllBytes(file), File.ReadAllBytes(other));
+        }
+
+        /// <summary>Job 3: HD600 NTP server address: an invalid IP address is refused, a valid one is saved.</summary>
+        [Fact]
+        public void Hd600NetworkSettingRefusesInvalidIp()
+        {
+            Start(MngDeviceInfo.ModelCode.HD600, MngDeviceInfo.VersionCode.Ver22x);
+            Load(MainApp.ApplicationModes.NewSetupFile, MainApp.DevInfo.DefaultFile);
+            Assert.Equal((int)Result.ID.IPADDRESS_VALUE_ERR, MainApp.PropRec.CheckValue(PropRecBase.IndexIDs.recHD_ntpSvrAddr, "192.168.0.256"));
+            Assert.Equal(Result.ENUM_IM_OK, MainApp.PropRec.CheckValue(PropRecBase.IndexIDs.recHD_ntpSvrAddr, "10.1.2.3"));
+            MainApp.PropRec.SetValue(PropRecBase.IndexIDs.recHD_ntpSvrAddr, "10.1.2.3");
+            string file = Path.Combine(TestPaths.NewFolder("propeditor3"), "HD600.bin");
+            Assert.True(new DataFileCtrlHd600v22x().Save(1, file, MainApp.PropRec));
+            Load(MainApp.ApplicationModes.OpenSetupFile, file);
+            string ntp = null;
+            MainApp.PropRec.GetValue(PropRecBase.IndexIDs.recHD_ntpSvrAddr, ref ntp);
+            Assert.Equal("10.1.2.3", ntp);
+        }
+
+        /// <summary>A file of another model is not opened as ND400, and a cut-off file is refused.</summary>
+        [Fact]
+        public void WrongModelOrCutFileIsRefused()
+        {
+            string dir = TestPaths.NewFolder("propeditor4");
+            RecPropertiesNd4V51x nd = new RecPropertiesNd4V51x();
+            nd.InitFuncs(true);
+            DataFileNd4V51x io = new DataFileNd4V51x();
+            Assert.False(io.Load(1, Path.Combine(DataDir, "P_HD600_v22x.BIN"), nd));
+            Assert.Equal((int)RetValErr.eErrDetails.INVALID_MODEL, io.LastResult);
+            nd.SetValue(PropCodeRec.EmeRecordingTime, 30);
+            string file = Path.Combine(dir, "cut.bin");
+            Assert.True(io.Save(1, file, nd));
+            byte[] bytes = File.ReadAllBytes(file);
+            Array.Resize(ref bytes, bytes.Length - 2);
+            File.WriteAllBytes(file, bytes);
+            Assert.False(io.Load(1, file, nd));
+            Assert.Equal((int)RetValErr.eErrDetails.INVALID_FILESIZE, io.LastResult);
+        }
+
+        /// <summary>Job 4: started with no caller id (debug mode) beside a running main console, it shows the model/version selection form.</summary>
+        [Fact]
+        public void DebugModeShowsModelVersionSelection()
+        {
+            string dir = TestPaths.NewFolder("propeditor5");
+            // The main console is found by process name; a native program under that name stands for it.
+            string console = Path.Combine(dir, CmnApp.MainConsoleProcessName);
+            File.Copy("/bin/sleep", console);
+            TestPaths.Run("chmod", "+x " + console, dir, 10000);
+            using (Process main = TestPaths.Start(console, "60", dir))
+            using (Process editor = TestPaths.Start("mono", "PropEditor.exe", TestPaths.OutputFolder))
+            {
+                try
+                {
+                    Assert.True(WaitForWindow("Model and version selection", 40000), "selection form not shown");
+                }
+                finally
+                {
+                    editor.Kill();
+                    main.Kill();
+                }
+            }
+        }
+
+        private static bool WaitForWindow(string title, int timeoutMs)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (watch.ElapsedMilliseconds < timeoutMs)
+            {
+                ProcessStartInfo info = new ProcessStartInfo("xdotool", "search --name \"" + title + "\"") { UseShellExecute = false, RedirectStandardOutput = true };
+                using (Process search = Process.Start(info))
+                {
+                    string found = search.StandardOutput.ReadToEnd();
+                    search.WaitForExit();
+                    if (0 < found.Trim().Length)
+                    {
+                        return true;
+                    }
+                }
+                Thread.Sleep(500);
+            }
+            return false;
+        }
+    }
+}
