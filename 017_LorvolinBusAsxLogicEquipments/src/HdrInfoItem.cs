@@ -5,8 +5,6 @@ using System.Security;
 using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.FW.CgiLib;
 using Lorvolin.Bus.Asx.FW.Equipments;
-using Lorvolin.Bus.Asx.Logic.Catalog;
-using Lorvolin.Bus.Asx.DataModel.Contexts;
 namespace Lorvolin.Bus.Asx.Logic.Equipments {
 
 	/// <summary>

@@ -6,7 +6,6 @@ using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.FW.CgiLib;
 using Lorvolin.Bus.Asx.FW.Equipments;
 using Lorvolin.Bus.Asx.FW.DateLib;
-using Lorvolin.Bus.Asx.Logic.Catalog;
 
 namespace Lorvolin.Bus.Asx.Logic.Equipments {
 	/// <summary>

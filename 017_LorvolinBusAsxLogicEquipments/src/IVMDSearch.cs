@@ -830,6 +830,10 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// ベネズエラ
         /// </summary>
         Venezuela = 1,
+        /// <summary>
+        /// サマータイム(装置の開始/終了日時に従う)
+        /// </summary>
+        SummerDaylightSavingTime = 2,
     }
 
     /// <summary>

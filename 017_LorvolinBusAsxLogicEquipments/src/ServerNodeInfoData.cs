@@ -1,0 +1,23 @@
+using Lorvolin.Bus.Asx.FW.CgiLib;
+
+namespace Lorvolin.Bus.Asx.Logic.Equipments
+{
+    /// <summary>
+    /// サーバーノード情報取得結果
+    /// </summary>
+    public class ServerNodeInfoData
+    {
+        private CatalogInfoCallCgiResult _result;
+
+        public ServerNodeInfoData(CatalogInfoCallCgiResult result)
+        {
+            _result = result;
+        }
+
+        public CatalogInfoCallCgiResult Result
+        {
+            get { return _result; }
+            set { _result = value; }
+        }
+    }
+}
