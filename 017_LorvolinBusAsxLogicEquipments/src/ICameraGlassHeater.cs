@@ -1,0 +1,20 @@
+using System;
+using System.Drawing;
+using System.Threading;
+using Lorvolin.Bus.Asx.FW.CgiLib;
+using Lorvolin.Bus.Asx.FW.Common;
+using Lorvolin.Bus.Asx.FW.DateLib;
+using Lorvolin.Bus.Asx.FW.Equipments;
+
+namespace Lorvolin.Bus.Asx.Logic.Equipments
+{
+    /// <summary>
+    /// カメラ制御(GlassHeater) の機能を提供するインターフェース
+    /// </summary>
+    public interface ICameraGlassHeater
+    {
+        void GlassHeaterOff(int chNo);
+
+        void GlassHeaterOn(int chNo, int minutes);
+    }
+}

@@ -1,0 +1,24 @@
+using System;
+using System.Drawing;
+using System.Threading;
+using Lorvolin.Bus.Asx.FW.CgiLib;
+using Lorvolin.Bus.Asx.FW.Common;
+using Lorvolin.Bus.Asx.FW.DateLib;
+using Lorvolin.Bus.Asx.FW.Equipments;
+
+namespace Lorvolin.Bus.Asx.Logic.Equipments
+{
+    /// <summary>
+    /// カメラ制御(Iris) の機能を提供するインターフェース
+    /// </summary>
+    public interface ICameraIris
+    {
+        void Close(int chNo);
+
+        void End(int chNo);
+
+        void Open(int chNo);
+
+        void Reset(int chNo);
+    }
+}

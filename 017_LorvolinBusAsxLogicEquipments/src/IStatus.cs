@@ -1,0 +1,22 @@
+using System;
+using System.Drawing;
+using System.Threading;
+using Lorvolin.Bus.Asx.FW.CgiLib;
+using Lorvolin.Bus.Asx.FW.Common;
+using Lorvolin.Bus.Asx.FW.DateLib;
+using Lorvolin.Bus.Asx.FW.Equipments;
+
+namespace Lorvolin.Bus.Asx.Logic.Equipments
+{
+    /// <summary>
+    /// レコーダーステータス の機能を提供するインターフェース
+    /// </summary>
+    public interface IStatus
+    {
+        StatusInfoData AcquisitionRecorderInfo();
+
+        int GetMaxCameraCount();
+
+        void NoticeRecorderInfo(StatusInfoData statusInfo);
+    }
+}
