@@ -7,7 +7,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants
     /// Validates the six schedule windows of a device: three record windows and three event
     /// windows, each given as start and end hour/minute, where -1 marks an empty field.
     /// </summary>
-    public static class DeviceSettingAssistant
+    public static partial class DeviceSettingAssistant
     {
         /// <summary>
         /// Sets or clears each window's error flag, then runs the overlap check only if every
