@@ -3,10 +3,7 @@ using System.Threading;
 using System.Collections.ObjectModel;
 using System.Data;
 using Lorvolin.Bus.Asx.FW.APLogLib;
-<<<<<<< HEAD
 using Lorvolin.Bus.Asx.Logic.DataModel;
-=======
->>>>>>> models
 using OperationDataModel = Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using SettingDataModel = Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
 

@@ -1,11 +1,6 @@
 using Lorvolin.Bus.Asx.FW.APLogLib;
-<<<<<<< HEAD
 using Lorvolin.Bus.Asx.Logic.DataModel;
 using Lorvolin.Bus.Asx.Logic.Equipments;
-=======
-using SettingDataModel = Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
-using Lorvolin.Bus.Asx.Logic.Equipment;
->>>>>>> models
 using Lorvolin.Bus.Asx.Logic.Setting;
 using System;
 using System.Collections.Generic;
@@ -13,10 +8,7 @@ using System.Collections.ObjectModel;
 using System.Threading;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
-<<<<<<< HEAD
 using SettingDataModel = Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
-=======
->>>>>>> models
 
 namespace Lorvolin.Bus.Asx.Logic.ASDBRemoteObject
 {
