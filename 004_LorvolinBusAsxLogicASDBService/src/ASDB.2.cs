@@ -2,11 +2,9 @@ using Microsoft.Win32;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.FW.RegistryLib;
-using Lorvolin.Bus.Asx.FW.System;
 using Lorvolin.Bus.Asx.FW.Utility;
 using Lorvolin.Bus.Asx.Logic.AsDB;
 using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
-using Lorvolin.Bus.Asx.Logic.WcfIFClassLibrary;
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -19,9 +17,9 @@ using System.ServiceProcess;
 using System.Text;
 using System.Xml.Serialization;
 using ASM300PluginSDK;
+using BasicSettingModelSdk = ASM300PluginSDK.BasicSettingModelSdk;
 using Lorvolin.Bus.Asx.FW.Account;
 using Lorvolin.Bus.Asx.FW.Equipments;
-using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel.Validation.DataManager;
 using Lorvolin.Bus.Asx.Logic.Setting;
 
 namespace Lorvolin.Bus.Asx.Logic.ASDBService

@@ -8,9 +8,6 @@ using System.ServiceModel;
 using System.ServiceProcess;
 using System.Threading;
 using System.Threading.Tasks;
-using AsDB;
-using AsDB.data.tldata;
-using AsDB.data.tloutkeydata;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.FW.DBConnectionLib;
@@ -18,13 +15,8 @@ using Lorvolin.Bus.Asx.FW.RegistryLib;
 using Lorvolin.Bus.Asx.Logic.AsDB;
 using Lorvolin.Bus.Asx.Logic.DataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
-using Lorvolin.Bus.Asx.Logic.DataModel.ResponseDataModel;
-using Lorvolin.Bus.Asx.Logic.TranDB30;
-using Lorvolin.Bus.Asx.Logic.TranDB30.DataHandlerDefine;
 using Lorvolin.Bus.Asx.Logic.WcfDbIfLib;
-using ASDBRemoteObject;
-using Lorvolin.Bus.Asx.FW.AsDataConvLib;
-using Lorvolin.Bus.Asx.ASDB;
+using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
 
 namespace Lorvolin.Bus.Asx.Logic.ASDBService
 {

@@ -9,7 +9,7 @@ using System.Net.NetworkInformation;
 using Lorvolin.Bus.Asx.Logic.WcfDbIfLib;
 using Lorvolin.Bus.Asx.Logic.AsDB;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
-using Lorvolin.Bus.Asx.FW.ApLogLib;
+using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.DBConnectionLib;
 using System.ServiceModel;
 using System.ServiceModel.Channels;

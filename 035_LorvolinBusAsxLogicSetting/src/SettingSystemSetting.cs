@@ -1,0 +1,37 @@
+using System;
+using System.Data;
+using Lorvolin.Bus.Asx.Logic.AsDB;
+using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
+
+namespace Lorvolin.Bus.Asx.Logic.Setting
+{
+    /// <summary>
+    /// システム設定（基本設定）
+    /// </summary>
+    public class SettingSystemSetting
+    {
+        /// <summary>
+        /// ASM300基本設定情報を取得する
+        /// </summary>
+        /// <param name="basicInfo">基本設定情報</param>
+        public void GetSystemInfo(out BasicSettingModel basicInfo)
+        {
+            basicInfo = new BasicSettingModel();
+            DataTable table = DBDataTable.LoadTable("T_MSYSTEM_SETTING", "SELECT * FROM T_MSYSTEM_SETTING WHERE MANAGEMENT_SEQ = 1");
+            if (table == null || table.Rows.Count == 0)
+            {
+                return;
+            }
+            DataRow row = table.Rows[0];
+            basicInfo.ManagementSeq = Convert.ToInt32(row["MANAGEMENT_SEQ"]);
+            basicInfo.AuthenticationFlag = Convert.ToInt32(row["AUTHENTICATION_FLG"]);
+            basicInfo.AutoLogOnFlag = Convert.ToInt32(row["AUTO_LOGON_FLG"]) != 0;
+            basicInfo.AutoLogOnUserSeq = Convert.ToInt32(row["AUTO_LOGON_USER_SEQ"]);
+            basicInfo.LimitDays = Convert.ToInt32(row["LIMIT_DAYS"]);
+            basicInfo.LimitDaysFlag = Convert.ToInt32(row["LIMIT_DAYS_FLG"]) != 0;
+            basicInfo.LogOnAuthenticationCount = Convert.ToInt32(row["LOGON_AUTHENTICATION_COUNT"]);
+            basicInfo.LogOnAuthenticationFlag = Convert.ToInt32(row["LOGON_AUTHENTICATION_FLG"]) != 0;
+            basicInfo.PasswordPolicy = Convert.ToInt32(row["PASSWORD_POLICY"]);
+        }
+    }
+}

@@ -1,0 +1,86 @@
+using System;
+using System.Data.SQLite;
+using Lorvolin.Bus.Asx.FW.DBConnectionLib;
+
+namespace Lorvolin.Bus.Asx.Logic.AsDB
+{
+    /// <summary>
+    /// ログ情報(T_TLOG_INFO)の書き込み。運用ログ・システムログはログ情報DB(asloginfo.db)に入る。
+    /// </summary>
+    public class LogInfo : IDisposable
+    {
+        /// <summary>
+        /// ログ種別(LOG_STATUS)
+        /// </summary>
+        public enum LogStatus
+        {
+            /// <summary>アラームログ</summary>
+            Alarm = 0,
+            /// <summary>機器異常ログ</summary>
+            HardwareError = 1,
+            /// <summary>ネットワーク異常ログ</summary>
+            NetworkError = 2,
+            /// <summary>システムログ</summary>
+            SystemError = 3,
+            /// <summary>運用ログ（自動削除の対象）</summary>
+            Operation = 4,
+        }
+
+        /// <summary>ログ情報DBの接続名</summary>
+        private const string CONNECTION_NAME = "LogInfo";
+
+        /// <summary>
+        /// 運用ログを追加する
+        /// </summary>
+        public void AddOperationLog(string logContents, int logEquipmentId, int logCameraId, int logUserSeq, string screenId)
+        {
+            AddLog(LogStatus.Operation, logContents, logEquipmentId, logCameraId, logUserSeq, string.Empty, screenId);
+        }
+
+        /// <summary>
+        /// 運用ログを追加する（ユーザーID指定）
+        /// </summary>
+        public void AddOperationLog(string logContents, int logEquipmentId, int logCameraId, string logUserId, string screenId)
+        {
+            AddLog(LogStatus.Operation, logContents, logEquipmentId, logCameraId, 0, logUserId, screenId);
+        }
+
+        /// <summary>
+        /// システムログを追加する
+        /// </summary>
+        public void AddSystemErrorLog(string logContents, int logEquipmentId, int logCameraId, int logUserSeq)
+        {
+            AddLog(LogStatus.SystemError, logContents, logEquipmentId, logCameraId, logUserSeq, string.Empty, string.Empty);
+        }
+
+        /// <summary>
+        /// ログを1件追加する
+        /// </summary>
+        private void AddLog(LogStatus status, string logContents, int logEquipmentId, int logCameraId, int logUserSeq, string logUserId, string screenId)
+        {
+            DateTime now = DateTime.Now;
+            SQLiteDBConnection.ExecTransCommand(CONNECTION_NAME, delegate (SQLiteDBConnection connection)
+            {
+                SQLiteCommand command = new SQLiteCommand("INSERT INTO T_TLOG_INFO (LOG_STATUS, OUTBREAK_DATETIME, SEARCH_DATETIME, LOG_CONTENTS, EQUIPMENT_ID, CAMERA_ID, USER_SEQ, USER_ID, SCREEN_ID)"
+                    + " VALUES (@logStatus, @outbreakDateTime, @searchDateTime, @logContents, @equipmentId, @cameraId, @userSeq, @userId, @screenId)");
+                command.Parameters.AddWithValue("@logStatus", (int)status);
+                command.Parameters.AddWithValue("@outbreakDateTime", now);
+                command.Parameters.AddWithValue("@searchDateTime", now);
+                command.Parameters.AddWithValue("@logContents", logContents ?? string.Empty);
+                command.Parameters.AddWithValue("@equipmentId", logEquipmentId);
+                command.Parameters.AddWithValue("@cameraId", logCameraId);
+                command.Parameters.AddWithValue("@userSeq", logUserSeq);
+                command.Parameters.AddWithValue("@userId", logUserId ?? string.Empty);
+                command.Parameters.AddWithValue("@screenId", screenId ?? string.Empty);
+                connection.ExecCommand(command);
+            });
+        }
+
+        /// <summary>
+        /// 破棄
+        /// </summary>
+        public void Dispose()
+        {
+        }
+    }
+}
