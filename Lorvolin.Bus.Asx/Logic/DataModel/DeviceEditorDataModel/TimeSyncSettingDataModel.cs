@@ -3,10 +3,12 @@ using System;
 namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
 {
     /// <summary>
-    /// TimeSyncSettingDataModel
+    /// 時刻同期設定のデータモデルクラス
     /// </summary>
     [Serializable]
     public class TimeSyncSettingDataModel
     {
+        public bool AutoTimeSyncFlag { get; set; }
+        public string PrimarySyncAddress { get; set; }
     }
 }
