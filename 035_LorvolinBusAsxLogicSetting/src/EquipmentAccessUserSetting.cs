@@ -8,7 +8,7 @@ using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
 namespace Lorvolin.Bus.Asx.Logic.Setting
 {
     /// <summary>
-    /// 機器アクセスレベル設定（T_MEQUIP_ACCESS_LEVEL：レベルごとに利用できる機器・カメラ）
+    /// 機器アクセスレベル設定（T_MEQUIP_ACC_LEVEL：レベルごとの機器ログオンアカウント）
     /// </summary>
     public class EquipmentAccessUserSetting
     {
@@ -20,8 +20,8 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
             SortedList<int, AccessLevelInfo> list = new SortedList<int, AccessLevelInfo>();
             SQLiteDBConnection.ExecTransCommand(delegate (SQLiteDBConnection connection)
             {
-                SQLiteCommand command = new SQLiteCommand("SELECT DISTINCT ACCESS_LEVEL FROM T_MEQUIP_ACCESS_LEVEL");
-                foreach (DataRow row in connection.ExecLoadTable("T_MEQUIP_ACCESS_LEVEL", command).Tables[0].Rows)
+                SQLiteCommand command = new SQLiteCommand("SELECT ACCESS_LEVEL FROM T_MEQUIP_ACC_LEVEL ORDER BY ACCESS_LEVEL");
+                foreach (DataRow row in connection.ExecLoadTable("T_MEQUIP_ACC_LEVEL", command).Tables[0].Rows)
                 {
                     list.Add(Convert.ToInt32(row["ACCESS_LEVEL"]), new AccessLevelInfo());
                 }

@@ -16,7 +16,7 @@ namespace Lorvolin.Bus.Asx.Tests
                 "INSERT INTO T_MUSER (USER_SEQ, USER_ID, PASSWORD, OPERATE_LEVEL, ADMIN_FLG) VALUES (5, 'guard', 'x', 2, 0);" +
                 "INSERT INTO T_MCAMERA (CAMERA_ID, EQUIPMENT_ID) VALUES (11, 1), (12, 1), (21, 2);" +
                 "INSERT INTO T_MLEVEL_SETTING (OPERATE_LEVEL, CATEGORY) VALUES (2, 'play'), (3, 'control');" +
-                "INSERT INTO T_MEQUIP_ACCESS_LEVEL (ACCESS_LEVEL, EQUIPMENT_ID, CAMERA_ID) VALUES (2, 1, 11), (3, 2, 21);");
+                "INSERT INTO T_MLEVEL_CAMERA (OPERATE_LEVEL, EQUIPMENT_ID, CAMERA_ID) VALUES (2, 1, 11), (3, 2, 21);");
 
             using (LogOnUserInfoProvider provider = new LogOnUserInfoProvider())
             {

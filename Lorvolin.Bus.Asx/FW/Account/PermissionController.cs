@@ -9,7 +9,7 @@ namespace Lorvolin.Bus.Asx.FW.Account
     /// <summary>
     /// ログオンユーザーの権限管理
     /// ユーザーの操作レベルに許可されたコマンド種類（T_MLEVEL_SETTING）と
-    /// 機器アクセスレベルに許可された機器・カメラ（T_MEQUIP_ACCESS_LEVEL）を保持する。
+    /// 許可された機器・カメラ（T_MLEVEL_CAMERA）を保持する。
     /// </summary>
     public class PermissionController
     {
@@ -86,7 +86,7 @@ namespace Lorvolin.Bus.Asx.FW.Account
                     info.OperateLevelInfo.Categories.Add(Convert.ToString(r["CATEGORY"]));
                 }
 
-                // 管理者は全カメラ、それ以外は操作レベルの機器アクセスレベルに登録されたカメラのみ
+                // 管理者は全カメラ、それ以外は操作レベルに登録されたカメラのみ
                 info.CameraPartition.IsAllCameraUsage = info.AdminFlag == (int)LEVEL.ADMIN;
                 SQLiteCommand cameras;
                 if (info.CameraPartition.IsAllCameraUsage)
@@ -95,7 +95,7 @@ namespace Lorvolin.Bus.Asx.FW.Account
                 }
                 else
                 {
-                    cameras = new SQLiteCommand("SELECT EQUIPMENT_ID, CAMERA_ID FROM T_MEQUIP_ACCESS_LEVEL WHERE ACCESS_LEVEL = @level");
+                    cameras = new SQLiteCommand("SELECT EQUIPMENT_ID, CAMERA_ID FROM T_MLEVEL_CAMERA WHERE OPERATE_LEVEL = @level");
                     cameras.Parameters.AddWithValue("@level", info.OperateLevelInfo.OperateLevel);
                 }
                 foreach (DataRow r in connection.ExecLoadTable("CAMERAS", cameras).Tables[0].Rows)
