@@ -265,6 +265,20 @@ namespace Lorvolin.Bus.Asx.Logic.ASDBService
         /// </summary>
         private void JoinRemoteObjectEvents()
         {
+            _remoteObject.GetStatusRemote += msg_GetStatusRemote;
+            _remoteObject.GetSystemInfoRemote += msg_GetSystemInfoRemote;
+            _remoteObject.LoadDataRemote += msg_LoadDataRemote;
+            _remoteObject.WriteCapabilityInfoRemote += msg_WriteCapabilityInfoRemote;
+            _remoteObject.WriteRecCapabilityInfoRemote += msg_WriteRecCapabilityInfoRemote;
+            _remoteObject.WriteCsvFilesRemote += WriteCsvFiles;
+            _remoteObject.DeleteImageFilesRemote += msg_DeleteImageFilesRemote;
+            _remoteObject.DeleteSingleImageFileRemote += msg_DeleteSingleImageFileRemote;
+            _remoteObject.GetMacAddrFromRegisterRemote += msg_GetMacAddrFromRegisterRemote;
+            _remoteObject.SetMacAddrToRegisterRemote += msg_SetMacAddrToRegisterRemote;
+            _remoteObject.GetExternalConnectionInfoRemote += msg_GetExternalConnectionInfo;
+            _remoteObject.SetExternalConnectionInfoRemote += msg_SetExternalConnectionInfo;
+            _remoteObject.GetExternalAccessLogRemote += msg_GetExternalAccessLog;
+            _remoteObject.SetExternalAccessLogRemote += msg_SetExternalAccessLog;
             _remoteObject.LoadEnterpriseModeSiteListRemote += msg_LoadEnterpriseModeSiteListRemote;
             _remoteObject.AddEnterpriseModeSiteListRemote += msg_AddEnterpriseModeSiteListRemote;
             _remoteObject.DelEnterpriseModeSiteListRemote += msg_DelEnterpriseModeSiteListRemote;

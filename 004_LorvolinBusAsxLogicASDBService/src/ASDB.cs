@@ -53,6 +53,7 @@ namespace Lorvolin.Bus.Asx.Logic.ASDBService
             this.InitializeComponent();
 
             this.CanShutdown = true;
+            this.que = new BlockingCollection<Object>();
         }
 
 
@@ -113,20 +114,7 @@ namespace Lorvolin.Bus.Asx.Logic.ASDBService
                 if (!File.Exists(dbPath))
                 {
                     APLog.Print(mb.ReflectedType.Name + "." + mb.Name, APLog.LogLevel.ERROR, dbPath + " not found. -> call Win32_Service");
-                    string pathname = null;
-                    ManagementClass mc = new ManagementClass("Win32_Service");
-                    foreach (ManagementObject mo in mc.GetInstances())
-                    {
-                        string name = mo["Name"].ToString();
-                        // ターゲットサービスの場合のみ保持する
-                        if (name != null && name.Equals(ASMServiceType.ASDB.ServiceName()))
-                        {
-                            pathname = mo["PathName"].ToString();
-                            break;
-                        }
-                    }
-                    int last = pathname.LastIndexOf('\\');
-                    string install_path = pathname.Substring(1, last);
+                    string install_path = GetInstallPath();
 
                     string backFilePath = install_path + "\\backup\\asdb.db";
                     string backFilePath2 = install_path + "\\backup\\asuserdb.db";
@@ -155,20 +143,7 @@ namespace Lorvolin.Bus.Asx.Logic.ASDBService
                 if (!File.Exists(userdbPath))
                 {
                     APLog.Print(mb.ReflectedType.Name + "." + mb.Name, APLog.LogLevel.ERROR, userdbPath + " not found. -> call Win32_Service");
-                    string pathname = null;
-                    ManagementClass mc = new ManagementClass("Win32_Service");
-                    foreach (ManagementObject mo in mc.GetInstances())
-                    {
-                        string name = mo["Name"].ToString();
-                        // ターゲットサービスの場合のみ保持する
-                        if (name != null && name.Equals(ASMServiceType.ASDB.ServiceName()))
-                        {
-                            pathname = mo["PathName"].ToString();
-                            break;
-                        }
-                    }
-                    int last = pathname.LastIndexOf('\\');
-                    string install_path = pathname.Substring(1, last);
+                    string install_path = GetInstallPath();
                     string backFilePath2 = install_path + "\\backup\\asuserdb.db";
                     APLog.Print(mb.ReflectedType.Name + "." + mb.Name, APLog.LogLevel.ERROR, "Copy(" + backFilePath2 + ", " + userdbPath);
                     File.Copy(backFilePath2, userdbPath);
@@ -176,20 +151,7 @@ namespace Lorvolin.Bus.Asx.Logic.ASDBService
                 if (!File.Exists(tldbPath))
                 {
                     APLog.Print(mb.ReflectedType.Name + "." + mb.Name, APLog.LogLevel.ERROR, tldbPath + " not found. -> call Win32_Service");
-                    string pathname = null;
-                    ManagementClass mc = new ManagementClass("Win32_Service");
-                    foreach (ManagementObject mo in mc.GetInstances())
-                    {
-                        string name = mo["Name"].ToString();
-                        // ターゲットサービスの場合のみ保持する
-                        if (name != null && name.Equals(ASMServiceType.ASDB.ServiceName()))
-                        {
-                            pathname = mo["PathName"].ToString();
-                            break;
-                        }
-                    }
-                    int last = pathname.LastIndexOf('\\');
-                    string install_path = pathname.Substring(1, last);
+                    string install_path = GetInstallPath();
                     string backFilePath3 = install_path + "\\backup\\astldb.db";
                     if (File.Exists(backFilePath3))
                     {
@@ -200,20 +162,7 @@ namespace Lorvolin.Bus.Asx.Logic.ASDBService
                 if (!File.Exists(ashddInfodbPath))
                 {
                     APLog.Print(mb.ReflectedType.Name + "." + mb.Name, APLog.LogLevel.ERROR, ashddInfodbPath + " not found. -> call Win32_Service");
-                    string pathname = null;
-                    ManagementClass mc = new ManagementClass("Win32_Service");
-                    foreach (ManagementObject mo in mc.GetInstances())
-                    {
-                        string name = mo["Name"].ToString();
-                        // ターゲットサービスの場合のみ保持する
-                        if (name != null && name.Equals(ASMServiceType.ASDB.ServiceName()))
-                        {
-                            pathname = mo["PathName"].ToString();
-                            break;
-                        }
-                    }
-                    int last = pathname.LastIndexOf('\\');
-                    string install_path = pathname.Substring(1, last);
+                    string install_path = GetInstallPath();
                     string backFilePath4 = install_path + "\\backup\\ashddInfo.db";
                     APLog.Print(mb.ReflectedType.Name + "." + mb.Name, APLog.LogLevel.ERROR, "Copy(" + backFilePath4 + ", " + ashddInfodbPath);
                     File.Copy(backFilePath4, ashddInfodbPath);
@@ -222,20 +171,7 @@ namespace Lorvolin.Bus.Asx.Logic.ASDBService
                 if (!SQLiteDBConnection.ValidateDB(logInfoPath) || !SQLiteDBConnection.ValidateDB(alarmLogPath))
                 {
                     APLog.Print(mb.ReflectedType.Name + "." + mb.Name, APLog.LogLevel.ERROR, logInfoPath + " or " + alarmLogPath + " not found. -> call Win32_Service");
-                    string pathname = null;
-                    ManagementClass mc = new ManagementClass("Win32_Service");
-                    foreach (ManagementObject mo in mc.GetInstances())
-                    {
-                        string name = mo["Name"].ToString();
-                        // ターゲットサービスの場合のみ保持する
-                        if (name != null && name.Equals(ASMServiceType.ASDB.ServiceName()))
-                        {
-                            pathname = mo["PathName"].ToString();
-                            break;
-                        }
-                    }
-                    int last = pathname.LastIndexOf('\\');
-                    string install_path = pathname.Substring(1, last);
+                    string install_path = GetInstallPath();
                     if (!SQLiteDBConnection.ValidateDB(logInfoPath))
                     {
                         APLog.Print(mb.ReflectedType.Name + "." + mb.Name, APLog.LogLevel.ERROR, logInfoPath + " not found.");
@@ -287,8 +223,41 @@ namespace Lorvolin.Bus.Asx.Logic.ASDBService
 
             }
 
+            // IPCサーバー(ASDBRemote)にリモートオブジェクトを登録する
+            RegisterRemoteObjects();
+            _status = 1;
+
             APLog.PrintEx(mb.ReflectedType.Name + "." + mb.Name, APLog.LogLevel.PG_FLOW, "OnStart OK");
         }
 
+        /// <summary>
+        /// インストール先フォルダ（サービスの実行ファイルのフォルダ、末尾は区切り文字）を取得する。
+        /// Win32_Service の PathName（"C:\...\ASDBService.exe" の形）から求める。
+        /// WMI を持たない環境（Mono）では実行ファイルのフォルダを返す。
+        /// </summary>
+        private static string GetInstallPath()
+        {
+            try
+            {
+                string pathname = null;
+                ManagementClass mc = new ManagementClass("Win32_Service");
+                foreach (ManagementObject mo in mc.GetInstances())
+                {
+                    string name = mo["Name"].ToString();
+                    // ターゲットサービスの場合のみ保持する
+                    if (name != null && name.Equals(ASMServiceType.ASDB.ServiceName()))
+                    {
+                        pathname = mo["PathName"].ToString();
+                        break;
+                    }
+                }
+                int last = pathname.LastIndexOf('\\');
+                return pathname.Substring(1, last);
+            }
+            catch (NotImplementedException)
+            {
+                return AppDomain.CurrentDomain.BaseDirectory;
+            }
+        }
     }
 }
