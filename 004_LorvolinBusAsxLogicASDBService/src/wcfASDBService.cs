@@ -172,6 +172,9 @@ namespace Lorvolin.Bus.Asx.Logic.ASDBService
 
 			if (properEndpoint != null) {
 				result = properEndpoint.Address;
+			} else {
+				// Mono の net.tcp はこのプロパティを付けないため、接続から相手アドレスを得る
+				result = MonoTcpRemoteAddress.Get (OperationContext.Current);
 			}
 			return result;
 		}

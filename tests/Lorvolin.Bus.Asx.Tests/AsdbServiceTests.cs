@@ -1,0 +1,166 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SQLite;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.ServiceModel;
+using System.Threading;
+using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
+using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
+using Lorvolin.Bus.Asx.Logic.RegistryRemoteObject;
+using Lorvolin.Bus.Asx.Logic.WcfDbIfLib;
+using Microsoft.Win32;
+using Xunit;
+
+namespace Lorvolin.Bus.Asx.Tests
+{
+    /// <summary>
+    /// Runs the ASDB service (004) under mono-service as a child process, on databases it makes
+    /// from its backup copies; the tests are its clients over IPC and WCF.
+    /// </summary>
+    public sealed class AsdbServiceFixture : IDisposable
+    {
+        public const int TLServerPort = 48731;
+        public static readonly string DbFolder = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "/Lorvolin/ASM300/db/";
+        public static readonly string[] DbFiles = { "asdb.db", "asuserdb.db", "astldb.db", "ashddInfo.db", "asloginfo.db", "asalarmlog.db" };
+        private static readonly string ServiceFolder = Path.GetFullPath(Path.Combine(TestPaths.OutputFolder, "../../../../004_LorvolinBusAsxLogicASDBService/bin/Debug"));
+        private const string LockFile = "/tmp/ASDB.test.lock";
+
+        private Process _service;
+
+        /// <summary>The service made all six database files on a clean start.</summary>
+        public bool CreatedDatabases { get; private set; }
+
+        public AsdbServiceFixture()
+        {
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Lorvolin\ASM300"))
+            {
+                key.SetValue("AsdbUpdateState", 2);
+            }
+            foreach (string file in DbFiles)
+            {
+                File.Delete(DbFolder + file);
+            }
+            Start();
+            Stop();
+            CreatedDatabases = DbFiles.All(file => File.Exists(DbFolder + file));
+
+            // The timeline server (WCF) opens when the system setting enables it.
+            Execute("asdb.db", "UPDATE T_MSYSTEM_SETTING SET LOCAL_TL_SERVER_ENABLE = 1, TL_SERVER_PORT = " + TLServerPort);
+            Execute("astldb.db", "INSERT INTO T_TTIMELINE_INFO (IP_ADDRESS, PORT, CH, CAMERA_ID, START_DATETIME, FIN_DATETIME, TZN, INTERVAL, DST, EVENT)"
+                + " VALUES ('127.0.0.1', 80, 1, 7, '2026-05-17 14:30:45', '2026-05-17 14:31:10', 540, 0, 0, 0)");
+            Start();
+        }
+
+        public static void Execute(string dbFile, string sql)
+        {
+            using (var conn = new SQLiteConnection("Data Source=" + DbFolder + dbFile + ";Version=3"))
+            {
+                conn.Open();
+                using (var command = new SQLiteCommand(sql, conn))
+                {
+                    command.ExecuteNonQuery();
+                }
+            }
+        }
+
+        private void Start()
+        {
+            File.Delete(LockFile);
+            _service = TestPaths.Start("mono-service", "--no-daemon -l:" + LockFile + " ASDBService.exe", ServiceFolder);
+            for (int i = 0; i < 60; i++)
+            {
+                try
+                {
+                    if (ASDBRemoteObjectWrapper.GetStatus() == 1)
+                    {
+                        return;
+                    }
+                }
+                catch (Exception)
+                {
+                }
+                Assert.False(_service.HasExited, "ASDB service ended");
+                Thread.Sleep(500);
+            }
+            throw new TimeoutException("ASDB service did not start");
+        }
+
+        private void Stop()
+        {
+            using (Process kill = Process.Start("kill", "-TERM " + _service.Id))
+            {
+                kill.WaitForExit();
+            }
+            if (!_service.WaitForExit(20000))
+            {
+                _service.Kill();
+            }
+            _service.Dispose();
+        }
+
+        public void Dispose()
+        {
+            Stop();
+        }
+    }
+
+    [Collection("IPC")]
+    public class AsdbServiceTests : IClassFixture<AsdbServiceFixture>
+    {
+        private readonly AsdbServiceFixture _fixture;
+
+        public AsdbServiceTests(AsdbServiceFixture fixture)
+        {
+            _fixture = fixture;
+        }
+
+        /// <summary>The service starts on a clean machine and makes its databases from the backup copies.</summary>
+        [Fact]
+        public void StartCreatesDatabases()
+        {
+            Assert.True(_fixture.CreatedDatabases);
+            Assert.Equal(1, ASDBRemoteObjectWrapper.GetStatus());
+        }
+
+        /// <summary>Job 5: an int and a string go into the registry folder through messageRegistry and come back.</summary>
+        [Fact]
+        public void RegistryIntAndStringThroughMessageRegistry()
+        {
+            RegistryRemoteObjectWrapper.SetIntRegistry("AsdbTest", "IntValue", 42);
+            Assert.Equal(42, RegistryRemoteObjectWrapper.GetIntRegistry("AsdbTest", "IntValue"));
+        }
+
+        /// <summary>Job 6: the timeline server authenticates over net.tcp and returns the recorded timeline.</summary>
+        [Fact]
+        public void WcfAuthenticationAndTimeLine()
+        {
+            var factory = new ChannelFactory<IWcfAsDb>(new NetTcpBinding(SecurityMode.None),
+                "net.tcp://127.0.0.1:" + AsdbServiceFixture.TLServerPort + "/asdbtlremote/WcfService");
+            try
+            {
+                IWcfAsDb client = factory.CreateChannel();
+                Assert.NotEqual(0, client.UserAuthentication(new UserAuthenticationParameter { userId = "tlnet", password = "wrong" }).Result);
+                Assert.Equal(0, client.UserAuthentication(new UserAuthenticationParameter { userId = "tlnet", password = "Tl-Net300" }).Result);
+
+                GetTimeLineInfoResult2 result = client.GetTimeLineInfo(new GetTimeLineInfoParameter
+                {
+                    recIpAddress = "127.0.0.1",
+                    recPort = 80,
+                    recChList = new List<int> { 1 },
+                    recStart = new DateTime(2026, 5, 17, 14, 0, 0),
+                    recFin = new DateTime(2026, 5, 17, 15, 0, 0),
+                });
+                Assert.Equal(0, result.Result);
+                TimeLineInfoResult timeline = TimeLineInfoResult.FromBinary(Assert.Single(result.TimeLineInfoColl));
+                Assert.Equal(new DateTime(2026, 5, 17, 14, 30, 45), timeline.Start);
+                Assert.Equal(540, timeline.Tzn);
+            }
+            finally
+            {
+                factory.Abort();
+            }
+        }
+    }
+}
