@@ -111,6 +111,15 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
             return this.Used("SELECT COUNT(*) AS CNT FROM T_MUSER U INNER JOIN T_MGROUP_PART P ON P.GROUP_PART_SEQ = U.GROUP_PART_SEQ WHERE P.CAMERA_GROUP_SEQ = @seq", cameraGroupSeq);
         }
 
+        /// <summary>
+        /// グループがアラーム連動（T_MALARM_LINKAGE_GROUP）で使われているか
+        /// </summary>
+        /// <returns>0:未使用 1:使用中</returns>
+        public int ConfirmAlarmLinkageUsage(Collection<int> cameraGroupSeq)
+        {
+            return this.Used("SELECT COUNT(*) AS CNT FROM T_MALARM_LINKAGE_GROUP WHERE CAMERA_GROUP_SEQ = @seq", cameraGroupSeq);
+        }
+
         private int Used(string sql, Collection<int> cameraGroupSeq)
         {
             int used = 0;
