@@ -16,9 +16,10 @@ namespace Lorvolin.Bus.Asx.Tests
             string relative = RegistryMove.FileMoveInstallPass("\\Lorvolin\\ASM300\\db\\asdb.db", "\\garsaVik\\ASM300\\db\\asdb.db");
             string file = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + relative.Replace('\\', '/');
             Directory.CreateDirectory(Path.GetDirectoryName(file));
-            if (File.Exists(file))
+            // a journal left by a stopped service would be taken as the new file's hot journal
+            foreach (string suffix in new[] { "", "-journal", "-wal", "-shm" })
             {
-                File.Delete(file);
+                File.Delete(file + suffix);
             }
             using (SQLiteConnection connection = new SQLiteConnection("Data Source=" + file + ";Version=3"))
             {
