@@ -259,8 +259,8 @@ namespace StandInDevice
             for (int ch = 1; ch <= 16; ch++)
             {
                 bool used = ch <= State.Channels;
-                sb.AppendFormat("LIVE_RATE_{0:D2}CH={1}\r\n", ch, used ? 30 : 0);
-                sb.AppendFormat("LIVE_COMP_{0:D2}CH=0\r\n", ch);
+                sb.AppendFormat("LIVE_RATE_{0:D2}CH={1}\r\n", ch, used ? "300" : "0");
+                sb.AppendFormat("LIVE_COMP_{0:D2}CH={1}\r\n", ch, used ? "H264" : "");
                 sb.AppendFormat("CAM_TYPE_{0:D2}CH={1}\r\n", ch, used ? 1 : 0);
                 sb.AppendFormat("CAM_TITLE_{0:D2}CH={1}\r\n", ch, used ? "CAM" + ch : "");
                 sb.AppendFormat("CAM_MODEL_{0:D2}CH={1}\r\n", ch, used ? "WV-S0000" : "--");
@@ -271,7 +271,7 @@ namespace StandInDevice
                 sb.AppendFormat("CAM_AUDIO_BITRATE_{0:D2}CH=64\r\n", ch);
                 sb.AppendFormat("CAM_AUDIO_INTERVAL_{0:D2}CH=40\r\n", ch);
                 sb.AppendFormat("CAM_ATH_{0:D2}CH=0\r\n", ch);
-                sb.AppendFormat("ACT_MODEL_{0:D2}CH=0\r\n", ch);
+                sb.AppendFormat("ACT_MODEL_{0:D2}CH=\r\n", ch);
                 sb.AppendFormat("AIPG_{0:D2}CH=0\r\n", ch);
             }
             return sb.ToString();

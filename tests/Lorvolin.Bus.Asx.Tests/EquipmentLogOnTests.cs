@@ -1,0 +1,55 @@
+using System.Security;
+using Lorvolin.Bus.Asx.Logic.Equipments;
+using Lorvolin.Bus.Asx.Logic.Equipments.briveBex;
+using StandInDevice;
+using Xunit;
+
+namespace Lorvolin.Bus.Asx.Tests
+{
+    /// <summary>Job 1: recorder log on against the stand-in recorder on 127.0.0.1.</summary>
+    public class EquipmentLogOnTests
+    {
+        private static SecureString Secure(string text)
+        {
+            var s = new SecureString();
+            foreach (char c in text) s.AppendChar(c);
+            return s;
+        }
+
+        [Fact]
+        public void RecorderLogOnGivesUidAndReleasesIt()
+        {
+            using (var device = new DeviceServer())
+            {
+                device.State.Users["operator"] = "pw-1234";
+                device.Start();
+                string uid = null;
+
+                LogOnResult ok = RecorderLogOnCgiSender.Instance.AcquireRecorderUId("127.0.0.1", device.Port, "operator", Secure("pw-1234"), false, "", 0, false, ref uid);
+                Assert.Equal(LogOnResult.OK, ok);
+                Assert.True(device.State.HasSession(uid));
+
+                RecorderLogOnCgiSender.Instance.ReleaseRecorderUId("127.0.0.1", device.Port, false, "", 0, false, uid);
+                Assert.False(device.State.HasSession(uid));
+
+                string none = null;
+                LogOnResult bad = RecorderLogOnCgiSender.Instance.AcquireRecorderUId("127.0.0.1", device.Port, "operator", Secure("wrong"), false, "", 0, false, ref none);
+                Assert.Equal(LogOnResult.USER, bad);
+                Assert.Equal(string.Empty, none);
+            }
+        }
+
+        [Fact]
+        public void RecorderFullOfUsersGivesExcess()
+        {
+            using (var device = new DeviceServer())
+            {
+                device.State.Users["operator"] = "pw";
+                device.State.MaxSessions = 0;
+                device.Start();
+                string uid = null;
+                Assert.Equal(LogOnResult.EXCESS, RecorderLogOnCgiSender.Instance.AcquireRecorderUId("127.0.0.1", device.Port, "operator", Secure("pw"), false, "", 0, false, ref uid));
+            }
+        }
+    }
+}
