@@ -742,6 +742,10 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// 3584x2688
         /// </summary>
         Cam3584x2688 = 57,
+        /// <summary>
+        /// フルHD(Fhdと同じ)
+        /// </summary>
+        FullHD = Fhd,
     }
 
     /// <summary>
@@ -796,6 +800,26 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// MPEG-4 H.264 ストリーム4
         /// </summary>
         Mpeg4_H264_4 = 5,
+        /// <summary>
+        /// ストリーム1(1st)
+        /// </summary>
+        First = 6,
+        /// <summary>
+        /// ストリーム2(2nd)
+        /// </summary>
+        Second = 7,
+        /// <summary>
+        /// ストリーム3(3rd)
+        /// </summary>
+        Third = 8,
+        /// <summary>
+        /// ストリーム4(魚眼)
+        /// </summary>
+        FourthFisheye = 9,
+        /// <summary>
+        /// ストリーム4(半球ドーム)
+        /// </summary>
+        FourthHalfDome = 10,
     }
 
     /// <summary>

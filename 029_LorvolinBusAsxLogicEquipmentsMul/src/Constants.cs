@@ -7,6 +7,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.MultiSensorCamera
     {
         Normal = 0,                                     // 通常
         QuadStitch = 1,                                 // クワッド合成
+        Off = 2,                                        // 合成なし(4ストリーム)
     }
 
     /// <summary>

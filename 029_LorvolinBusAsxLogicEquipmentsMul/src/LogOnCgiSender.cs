@@ -1,6 +1,5 @@
 using System;
 using System.Net;
-using Lorvolin.Bus.Asx.DataModel;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.CgiLib;
 using Lorvolin.Bus.Asx.FW.Common;

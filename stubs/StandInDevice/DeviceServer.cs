@@ -321,10 +321,10 @@ namespace StandInDevice
             var sb = new StringBuilder();
             sb.Append("<HTML><BODY>\r\n");
             sb.Append("UID=").Append(uid ?? "-1").Append("<BR>\r\n");
-            sb.Append("ImageFormat=").Append(codec == "jpeg" ? "JPEG" : codec == "mpeg-4" ? "MPEG-4" : codec).Append("<BR>\r\n");
+            sb.Append("ImageFormat=").Append(codec).Append("<BR>\r\n");
             sb.Append("iResolution=").Append(State.JpegResolution).Append("<BR>\r\n");
-            sb.Append("ImageCaptureMode=0<BR>\r\n");
-            sb.Append("sDelivery=").Append(State.Delivery).Append("<BR>\r\n");
+            sb.Append("ImageCaptureMode=1.3m<BR>\r\n");
+            sb.Append("sDelivery=").Append(State.Delivery == 2 ? "multi" : State.Delivery == 1 ? "uni_manual" : "uni").Append("<BR>\r\n");
             sb.Append("iUniPort=").Append(State.UnicastPort).Append("<BR>\r\n");
             string[] a = State.MulticastAddress.Split('.');
             for (int i = 0; i < 4; i++)
@@ -332,10 +332,9 @@ namespace StandInDevice
                 sb.Append("iMultiAdd").Append(i + 1).Append('=').Append(a[i]).Append("<BR>\r\n");
             }
             sb.Append("iMultiPort=").Append(State.MulticastPort).Append("<BR>\r\n");
-            sb.Append("iMultiAuto=0<BR>\r\n");
-            sb.Append("aEnable=0<BR>\r\naEnc=0<BR>\r\naBitrate=64<BR>\r\naInterval=40<BR>\r\naOutInterval=40<BR>\r\n");
+            sb.Append("aEnable=0<BR>\r\naEnc=g726<BR>\r\naBitrate=32<BR>\r\naInterval=40<BR>\r\naOutInterval=40<BR>\r\n");
             sb.Append("aInPort=34004<BR>\r\naOutPort=34005<BR>\r\n");
-            sb.Append("Fisheye_ImageMode=0<BR>\r\nFisheye_PTZ=0<BR>\r\nFisheye_UpsideDown=0<BR>\r\nratio=0<BR>\r\n");
+            sb.Append("ratio=0<BR>\r\n");
             sb.Append("</BODY></HTML>\r\n");
             return sb.ToString();
         }
