@@ -342,6 +342,14 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// タイムラインオフ
         /// </summary>
         TimeLineOff = 49,
+        /// <summary>
+        /// 障害発生(ログオン回復の通知)
+        /// </summary>
+        OCCURED,
+        /// <summary>
+        /// 障害(ログオン失敗、ステータス取得失敗)
+        /// </summary>
+        RECORVERED,
     }
 
     /// <summary>
@@ -876,7 +884,19 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// <summary>
         /// コピー失敗
         /// </summary>
-        CopyNG = 2
+        CopyNG = 2,
+        /// <summary>
+        /// コピー成功(CopyOkと同じ)
+        /// </summary>
+        OK = CopyOk,
+        /// <summary>
+        /// コピー失敗(CopyNGと同じ)
+        /// </summary>
+        NG = CopyNG,
+        /// <summary>
+        /// コピーしない(ビューアーコピー対象外)
+        /// </summary>
+        SKIP = 3
     }
 
     /// <summary>

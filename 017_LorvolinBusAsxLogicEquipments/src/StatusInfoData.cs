@@ -113,6 +113,6 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// <summary>
         /// HDDスリープ状態
         /// </summary>
-        public int Sleep { get; set; }
+        public bool Sleep { get; set; }
     }
 }

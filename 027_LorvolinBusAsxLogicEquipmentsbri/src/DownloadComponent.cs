@@ -110,12 +110,12 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
         /// <summary>
         /// ダウンロードイベント
         /// </summary>
-        public event EventHandler<Lorvolin.Bus.Asx.FW.Equipments.DownloadEventArgs> DownloadEvent;
+        public event EventHandler<Lorvolin.Bus.Asx.Logic.Equipments.DownloadEventArgs> DownloadEvent;
 
         /// <summary>
         /// ダウンロード終了イベント
         /// </summary>
-        public event EventHandler<Lorvolin.Bus.Asx.FW.Equipments.DownloadFinalEventArgs> DownloadFinalEvent;
+        public event EventHandler<Lorvolin.Bus.Asx.Logic.Equipments.DownloadFinalEventArgs> DownloadFinalEvent;
         #endregion イベント
 
         #region コンストラクタ・デストラクタ
@@ -1892,8 +1892,8 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
             }
         }
         #region デリゲート定義
-        private delegate void AsyncDownloadEvent(Lorvolin.Bus.Asx.FW.Equipments.DownloadEventArgs e);
-        private delegate void AsyncDownloadFinalEvent(Lorvolin.Bus.Asx.FW.Equipments.DownloadFinalEventArgs e);
+        private delegate void AsyncDownloadEvent(Lorvolin.Bus.Asx.Logic.Equipments.DownloadEventArgs e);
+        private delegate void AsyncDownloadFinalEvent(Lorvolin.Bus.Asx.Logic.Equipments.DownloadFinalEventArgs e);
         #endregion
 
         #region 文字列パターンをバイトサーチ

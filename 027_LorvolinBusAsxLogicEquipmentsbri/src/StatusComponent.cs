@@ -405,13 +405,18 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
         /// <param name="timeout">最大待ち時間</param>
         private static bool WaitMutex(System.Threading.Mutex mutex, int timeout)
         {
+            // Without a mutex (StartStatusCgi(result)) there is nothing to wait for.
+            if (mutex == null)
+            {
+                return true;
+            }
             try
             {
                 if (mutex != null)
                 {
                     // A timeout of 0 polls without blocking, so callers spin with SLEEP_INTERVAL
-                    // and can still check the stop flag. A null mutex and an abandoned one are
-                    // both reported as not acquired.
+                    // and can still check the stop flag. An abandoned mutex is reported as not
+                    // acquired.
                     return mutex.WaitOne(timeout, false);
                 }
             }

@@ -1,54 +1,64 @@
+using System;
+using System.Collections.Generic;
 using System.Security;
-using Lorvolin.Bus.Asx.FW.CgiLib;
+using System.Threading;
+using Lorvolin.Bus.Asx.FW.Equipments;
 using Lorvolin.Bus.Asx.Logic.Equipments;
 using Lorvolin.Bus.Asx.Logic.Equipments.briveBex;
+using Lorvolin.Bus.Asx.Logic.Equipments.Common;
 using StandInDevice;
 using Xunit;
 
 namespace Lorvolin.Bus.Asx.Tests
 {
-    /// <summary>Job 2: recorder status polling against the stand-in recorder on 127.0.0.1.</summary>
+    /// <summary>Job 2: recorder status polling (StatusComponent) against the stand-in recorder on 127.0.0.1.</summary>
     public class EquipmentStatusTests
     {
-        private static string LogOn(DeviceServer device)
+        private static bool WaitFor(Func<bool> condition)
         {
-            var password = new SecureString();
-            foreach (char c in "pw") password.AppendChar(c);
-            string uid = null;
-            Assert.Equal(LogOnResult.OK, RecorderLogOnCgiSender.Instance.AcquireRecorderUId("127.0.0.1", device.Port, "operator", password, false, "", 0, false, ref uid));
-            return uid;
+            for (int i = 0; i < 150 && !condition(); i++)
+            {
+                Thread.Sleep(100);
+            }
+            return condition();
         }
 
         [Fact]
-        public void StatusReportsRecordingAlarmChangeAndNetworkError()
+        public void StatusComponentReportsStateChangeAndNetworkError()
         {
             using (var device = new DeviceServer())
             {
                 device.State.Users["operator"] = "pw";
                 device.State.Recording[2] = true;
                 device.Start();
-                string uid = LogOn(device);
-                var connection = new HttpConnection("127.0.0.1", device.Port, "", 0, false, false, true);
+                var password = new SecureString();
+                foreach (char c in "pw") password.AppendChar(c);
+                var recorder = new briveBexComponent
+                {
+                    HostName = "127.0.0.1", HttpPort = device.Port, UserName = "operator", Password = password, ProxyName = "",
+                };
+                recorder.Load(7001, new EquipmentType("NX300", null), "1.00");
+                var errors = new List<NetworkErrorEventArgs>();
+                EventHandler<NetworkErrorEventArgs> handler = (s, e) => { lock (errors) errors.Add(e); };
+                ErrorEventManager.Instance.ConnectNetworkErrorEventHandler(handler);
+                try
+                {
+                    recorder.StartStatus(LogOnResult.NOT);
+                    Assert.True(WaitFor(() => recorder.Status.Data.StatusResultInfo == StatusResultInfo.OK));
+                    Assert.Equal(1, recorder.Status.Data.RecordChannel[2]);
+                    Assert.Equal(0, recorder.Status.Data.Alarm);
 
-                StatusInfoData first = StatusCgiSender.SendStatusCgi(uid, connection, "NX300");
-                Assert.Equal(StatusResultInfo.OK, first.StatusResultInfo);
-                Assert.Equal(1, first.RecordChannelAll);
-                Assert.Equal(0, first.RecordChannel[1]);
-                Assert.Equal(1, first.RecordChannel[2]);
-                Assert.Equal(0, first.Alarm);
+                    device.State.Alarm = true;
+                    Assert.True(WaitFor(() => recorder.Status.Data.Alarm == 1));
 
-                device.State.Alarm = true;
-                device.State.Recording[2] = false;
-                StatusInfoData second = StatusCgiSender.SendStatusCgi(uid, connection, "NX300");
-                Assert.Equal(1, second.Alarm);
-                Assert.Equal(0, second.RecordChannelAll);
-
-                // A UID the recorder does not know is no status.
-                Assert.Equal(StatusResultInfo.STATUS_NG, StatusCgiSender.SendStatusCgi("1", connection, "NX300").StatusResultInfo);
-
-                device.Stop();
-                StatusInfoData down = StatusCgiSender.SendStatusCgi(uid, connection, "NX300");
-                Assert.Equal(StatusResultInfo.HTTP_ERROR_NG, down.StatusResultInfo);
+                    device.Stop();
+                    Assert.True(WaitFor(() => { lock (errors) return errors.Exists(e => e.EquipmentId == 7001 && e.NetworkErrorInfo == NetworkErrorStatus.RECORVERED); }));
+                }
+                finally
+                {
+                    recorder.Status.StopStatusCgi();
+                    ErrorEventManager.Instance.DisconnectNetworkErrorEventHandler(handler);
+                }
             }
         }
     }

@@ -1,0 +1,34 @@
+using System;
+using Lorvolin.Bus.Asx.FW.Common;
+using Lorvolin.Bus.Asx.FW.DateLib;
+
+namespace Lorvolin.Bus.Asx.Logic.Equipments
+{
+    /// <summary>
+    /// システム障害(フェールオーバー)イベント情報
+    /// </summary>
+    public class SystemErrorEventArgs : EventArgs
+    {
+        public SystemErrorEventArgs(int equipmentId, int cameraId, string messageId, SystemErrorStatus systemErrorInfo, string nvrName, AsDateTime date)
+        {
+            EquipmentId = equipmentId;
+            CameraId = cameraId;
+            MessageId = messageId;
+            SystemErrorInfo = systemErrorInfo;
+            NvrName = nvrName;
+            Date = date;
+        }
+
+        public int EquipmentId { get; private set; }
+
+        public int CameraId { get; private set; }
+
+        public string MessageId { get; private set; }
+
+        public SystemErrorStatus SystemErrorInfo { get; private set; }
+
+        public string NvrName { get; private set; }
+
+        public AsDateTime Date { get; private set; }
+    }
+}

@@ -1,0 +1,277 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Security;
+using System.Threading;
+using System.Windows.Forms;
+using Lorvolin.Bus.Asx.FW.APLogLib;
+using Lorvolin.Bus.Asx.FW.CgiLib;
+using Lorvolin.Bus.Asx.FW.Common;
+using Lorvolin.Bus.Asx.FW.DateLib;
+using Lorvolin.Bus.Asx.FW.Equipments;
+using Lorvolin.Bus.Asx.Logic.Equipments.Common;
+
+namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
+{
+    /// <summary>
+    /// レコーダー(briveBex)機器クラス
+    /// </summary>
+    /// <remarks>
+    /// 接続情報とUIDを持ち、ステータス取得(StatusComponent)を起動し、
+    /// QueryCommandで名前に対応するコンポーネント(Live、ForcedStop、カメラ制御...)を返す。
+    /// </remarks>
+    public class briveBexComponent : IEquipment
+    {
+        /// <summary>
+        /// ログ名
+        /// </summary>
+        public const string LOG_NAME = "briveBex";
+
+        /// <summary>
+        /// コマンド名 → コンポーネントのクラス名(briveBex名前空間)
+        /// </summary>
+        private static readonly Dictionary<string, string> COMMANDS = new Dictionary<string, string>
+        {
+            { "Live", "LiveComponent" },
+            { "ForcedStop", "ForcedStopComponent" },
+            { "CameraActiveClearSight", "CameraActiveClearSightComponent" },
+            { "CameraAutoBackFocus", "CameraAutoBackFocusComponent" },
+            { "CameraAutoPan", "CameraAutoPanComponent" },
+            { "CameraEntry", "CameraPresetEntryComponent" },
+            { "CameraGlassHeater", "CameraGlassHeaterComponent" },
+            { "CameraIris", "CameraIrisComponent" },
+            { "CameraPanTilt", "CameraPanTiltComponent" },
+            { "CameraPrivacyMode", "CameraPrivacyModeComponent" },
+            { "CameraRadarTransmit", "CameraRadarTransmitComponent" },
+            { "CameraSet", "CameraPresetSetComponent" },
+            { "CameraSuperDynamic", "CameraSuperDynamicComponent" },
+            { "CameraWhiteLed", "CameraWhiteLedComponent" },
+            { "CameraWiper", "CameraWiperComponent" },
+            { "CameraZoom", "CameraZoomComponent" },
+        };
+
+        private readonly Dictionary<string, ICommand> _commands = new Dictionary<string, ICommand>();
+
+        private readonly StatusComponent _status;
+
+        private string _uid = string.Empty;
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public briveBexComponent()
+        {
+            HealthCheckResult = HealthCheckStatus.OK;
+            _status = new StatusComponent(this);
+        }
+
+        #region 接続情報
+
+        public int EquipmentId { get; set; }
+
+        public EquipmentType EquipmentType { get; set; }
+
+        public string Version { get; set; }
+
+        public string HostName { get; set; }
+
+        public int HttpPort { get; set; }
+
+        public string UserName { get; set; }
+
+        public SecureString Password { get; set; }
+
+        /// <summary>
+        /// 録画データ取得(FTP)のユーザー名
+        /// </summary>
+        public string FtpUserName { get; set; }
+
+        public bool ProxySetting { get; set; }
+
+        public string ProxyName { get; set; }
+
+        public int ProxyPort { get; set; }
+
+        public bool SslFlag { get; set; }
+
+        /// <summary>
+        /// ヘルスチェック結果(NGの間はステータス取得を止める)
+        /// </summary>
+        public HealthCheckStatus HealthCheckResult { get; set; }
+
+        /// <summary>
+        /// レコーダーのUID(未ログオンは空)
+        /// </summary>
+        public string Uid
+        {
+            get { return _uid; }
+            set { _uid = value ?? string.Empty; }
+        }
+
+        /// <summary>
+        /// レコーダーのUID(数値、Uidと同じ値)
+        /// </summary>
+        public long UID
+        {
+            get
+            {
+                long uid;
+                return long.TryParse(_uid, out uid) ? uid : 0;
+            }
+            set { _uid = value > 0 ? value.ToString() : string.Empty; }
+        }
+
+        /// <summary>
+        /// ステータス取得
+        /// </summary>
+        public StatusComponent Status
+        {
+            get { return _status; }
+        }
+
+        #endregion
+
+        #region ステータス
+
+        public void StartStatus(LogOnResult result)
+        {
+            _status.StartStatusCgi(result);
+        }
+
+        public void StartStatus(LogOnResult result, SharedMemoryName shareMemName, int areaNo, Mutex memMutex)
+        {
+            _status.StartStatusCgi(result, shareMemName, areaNo, memMutex, false);
+        }
+
+        public void StartStatus(LogOnResult result, SharedMemoryName shareMemName, int areaNo, Mutex memMutex, bool noUseUID)
+        {
+            _status.StartStatusCgi(result, shareMemName, areaNo, memMutex, noUseUID);
+        }
+
+        /// <summary>
+        /// ホスト名をIPアドレスに変換できるか(名前解決できなければfalse)
+        /// </summary>
+        public bool ConvertHostNameToIpAddress()
+        {
+            IPAddress address;
+            if (IPAddress.TryParse(HostName, out address))
+            {
+                return true;
+            }
+            try
+            {
+                return Dns.GetHostAddresses(HostName).Length > 0;
+            }
+            catch (Exception e)
+            {
+                APLog.Print(LOG_NAME, APLog.LogLevel.DEBUG, "briveBexComponent.ConvertHostNameToIpAddress() ★Exception ex=" + e.Message);
+                return false;
+            }
+        }
+
+        #endregion
+
+        #region ネットワーク障害
+
+        /// <summary>
+        /// ネットワーク障害を通知する
+        /// </summary>
+        public void FireNetworkErrorEvent(NetworkErrorStatus networkErrorStatus, LogOnResult result)
+        {
+            FireNetworkErrorEvent(networkErrorStatus, result, 0, true);
+        }
+
+        /// <summary>
+        /// ネットワーク障害を通知する
+        /// </summary>
+        /// <param name="networkErrorStatus">状態</param>
+        /// <param name="result">ログオン結果</param>
+        /// <param name="cameraId">カメラID(機器全体は0)</param>
+        /// <param name="repFlag">再送するか</param>
+        public void FireNetworkErrorEvent(NetworkErrorStatus networkErrorStatus, LogOnResult result, int cameraId, bool repFlag)
+        {
+            string messageId = "NW_LOG_RECORDER_" + result.ToString();
+            APLog.Print(LOG_NAME, APLog.LogLevel.INFO, "briveBexComponent.FireNetworkErrorEvent() " + networkErrorStatus + " " + messageId + " ip=" + HostName);
+            ErrorEventManager.Instance.FireNetworkErrorEvent(
+                new NetworkErrorEventArgs(EquipmentId, cameraId, messageId, networkErrorStatus, AsDateTime.FromNow(), repFlag));
+        }
+
+        #endregion
+
+        #region IEquipment メンバ
+
+        public void Load(int id, EquipmentType equipmentType, string version)
+        {
+            EquipmentId = id;
+            EquipmentType = equipmentType;
+            Version = version;
+        }
+
+        public void Load(int id, EquipmentType equipmentType, string version, string connection)
+        {
+            Load(id, equipmentType, version);
+        }
+
+        public void AfterLogOn(int allFrameRate)
+        {
+        }
+
+        public IVideoActiveX NewVideoActiveX(int cameraId, string type, bool dewarpCheckResult)
+        {
+            return null;
+        }
+
+        public void DeleteActiveXEvent(IVideoActiveX activeX, int cameraId)
+        {
+        }
+
+        public void AddActiveXEvent(IVideoActiveX activeX, int cameraId)
+        {
+        }
+
+        /// <summary>
+        /// 名前に対応するコマンド(コンポーネント)を返す。初回に作成し、以降は同じものを返す。
+        /// </summary>
+        public CommandInfo QueryCommand(string name, IQueryParameter queryParameter)
+        {
+            ICommand command = GetCommand(name);
+            return new CommandInfo(command, command == null ? CommandStatus.NotImplemented : CommandStatus.Ok);
+        }
+
+        public string GetInfo(string name, object additionalInfo)
+        {
+            return EquipmentType == null ? null : EquipmentType.GetInfo(name);
+        }
+
+        public bool IsQueryCommand(string name, IQueryParameter queryParameter)
+        {
+            return GetCommand(name) != null;
+        }
+
+        #endregion
+
+        private ICommand GetCommand(string name)
+        {
+            string className;
+            if (name == null || !COMMANDS.TryGetValue(name, out className))
+            {
+                return null;
+            }
+            lock (_commands)
+            {
+                ICommand command;
+                if (!_commands.TryGetValue(name, out command))
+                {
+                    Type type = typeof(briveBexComponent).Assembly.GetType(typeof(briveBexComponent).Namespace + "." + className);
+                    if (type == null)
+                    {
+                        return null;
+                    }
+                    command = (ICommand)Activator.CreateInstance(type, new object[] { this });
+                    _commands[name] = command;
+                }
+                return command;
+            }
+        }
+    }
+}
