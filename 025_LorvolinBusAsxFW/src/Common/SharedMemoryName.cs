@@ -57,6 +57,20 @@ namespace Lorvolin.Bus.Asx.FW.Common {
         /// <summary>
         /// 再生シーケンス時刻
         /// </summary>
-        SequenceLogDateTime
+        SequenceLogDateTime,
+
+        /// <summary>
+        /// プレビュー・履歴・データ転送・時刻合わせ・ライブ4
+        /// </summary>
+        Preview,
+        History,
+        DataTransfer,
+        TimeAdjustment,
+        Live4,
+
+        // 呼び出し側が使う別名
+        NONE = None, BGSV_PROC_NONE = None, SHARED_MEMORY_NAME = None, dummy = None,
+        Live = LiveSharedMem, Live1 = Live1SharedMem, Live2 = Live2SharedMem, Live3 = Live3SharedMem,
+        Main = MainSharedMem, Full = FullSharedMem
     }
 }
