@@ -29,7 +29,11 @@ namespace Lorvolin.Bus.Asx.Tests
         [Fact]
         public void SQLiteDBConnectionOpensFileOfConnectionName()
         {
-            Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Lorvolin", "ASM300", "db"));
+            // Both install layouts (RegistryMove picks one from the registry, which other programs may change).
+            foreach (string maker in new[] { "Lorvolin", "garsaVik" })
+            {
+                Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), maker, "ASM300", "db"));
+            }
             SQLiteDBConnection connection = new SQLiteDBConnection();
             connection.SqlConnection("HDDSMARTInfoService");
             try
