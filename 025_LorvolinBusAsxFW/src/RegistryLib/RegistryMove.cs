@@ -34,43 +34,41 @@ namespace Lorvolin.Bus.Asx.FW.RegistryLib
         /// </summary>
         public enum FileMoveState : int
         {
-            /// <summary>移動不要（実施済み）</summary>
-            NoMove = 0,
-            AlreadyDone = NoMove,
-            None = NoMove,
+            /// <summary>移動済（移動先に存在しない＝移動するものが無い）</summary>
+            Skip = 0,
+            NoMove = Skip,
+            AlreadyDone = Skip,
 
-            /// <summary>移動成功</summary>
-            MoveOk = 1,
-            Success = MoveOk,
+            /// <summary>移動済（移動先に存在する）</summary>
+            Finish = 1,
+            MoveOk = Finish,
+            Success = Finish,
 
-            /// <summary>未実施</summary>
-            Uncompleted = 2,
-            NotExecute = Uncompleted,
+            /// <summary>不明（どの更新でもこの状態にはならない）</summary>
+            None = 2,
 
-            /// <summary>失敗</summary>
-            Fail = 3,
-            Error = Fail,
+            /// <summary>更新未実行</summary>
+            NotExecute = 3,
+            Uncompleted = NotExecute,
+
+            /// <summary>異常</summary>
+            Error = 4,
+            Fail = Error,
 
             /// <summary>ファイル移動中</summary>
-            FileMove = 4,
+            FileMove = 5,
 
-            /// <summary>ファイル共有中</summary>
-            FileMoveSharing = 5,
-
-            /// <summary>完了</summary>
-            Finish = 6,
-
-            /// <summary>スキップ</summary>
-            Skip = 7,
+            /// <summary>共有フォルダ調整中</summary>
+            FileMoveSharing = 6,
 
             /// <summary>ファイル削除失敗</summary>
-            FileError = 8,
+            FileError = 7,
 
             /// <summary>レジストリ移動失敗</summary>
-            RegistoryMoveError = 9,
+            RegistoryMoveError = 8,
 
             /// <summary>ユーザーファイルコピー失敗</summary>
-            CopyUserFileError = 10,
+            CopyUserFileError = 9,
         }
 
         /// <summary>
@@ -103,14 +101,14 @@ namespace Lorvolin.Bus.Asx.FW.RegistryLib
         }
 
         /// <summary>
-        /// ローカルマシンのファイル移動状態を取得する（値がなければ移動不要）
+        /// ローカルマシンのファイル移動状態を取得する（値がなければ移動するものが無い＝Skip）
         /// </summary>
         public static FileMoveState GetFileMoveStateLocalMachine()
         {
             using (RegistryKey key = Registry.LocalMachine.OpenSubKey(FileMoveInstallPass(OLD_PASS, NEW_PASS)))
             {
                 object value = key == null ? null : key.GetValue(KEY_FILE_MOVE_STATE);
-                return value == null ? FileMoveState.NoMove : (FileMoveState)Convert.ToInt32(value);
+                return value == null ? FileMoveState.Skip : (FileMoveState)Convert.ToInt32(value);
             }
         }
 
