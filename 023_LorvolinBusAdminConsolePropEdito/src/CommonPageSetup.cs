@@ -12,6 +12,8 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor
         public CommonPageSetup()
         {
             AutoScaleMode = AutoScaleMode.None;
+            // ページはタブ全体に広げる（各ページのデザイナーは大きさを持たない）
+            Dock = DockStyle.Fill;
         }
 
         /// <summary>

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Lorvolin.Bus.AdminConsole.PropEditor;
+using Lorvolin.Bus.AdminConsole.AcDocument;
 
 namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
 {

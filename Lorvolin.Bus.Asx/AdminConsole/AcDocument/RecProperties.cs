@@ -90,6 +90,7 @@ namespace Lorvolin.Bus.AdminConsole.AcDocument
         private bool m_isChanged = false;
         private int m_ipAddrId = -1;
         private readonly List<int> m_camDependentIds = new List<int>();
+        private int m_camEntryId = -1;
 
         /// <summary>カメラ機種値：機種 × この値 ＋ 圧縮</summary>
         public const int CamModelCompressBase = 100;
@@ -573,6 +574,18 @@ namespace Lorvolin.Bus.AdminConsole.AcDocument
         /// </summary>
         public int AdjustRegCamSetting(int camIndex, int modelComp, string address, int oldModelComp, string oldAddress)
         {
+            // 機種とアドレスのあるカメラを登録済みにする
+            if (0 <= m_camEntryId)
+            {
+                if (0 <= modelComp && !string.IsNullOrEmpty(address))
+                {
+                    SetValue(m_camEntryId, camIndex, 1);
+                }
+                else
+                {
+                    Erase(m_camEntryId, camIndex);
+                }
+            }
             if (modelComp == oldModelComp && address == oldAddress)
             {
                 return Result.ENUM_IM_OK;
@@ -582,6 +595,14 @@ namespace Lorvolin.Bus.AdminConsole.AcDocument
                 Erase(id, camIndex);
             }
             return Result.ENUM_IM_OK;
+        }
+
+        /// <summary>
+        /// カメラの登録有無を表すプロパティ（1次元目がカメラ番号、未設定なら未登録）を指定する
+        /// </summary>
+        protected void SetCameraEntryId(int id)
+        {
+            m_camEntryId = id;
         }
 
         /// <summary>

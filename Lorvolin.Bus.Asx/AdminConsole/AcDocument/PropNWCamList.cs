@@ -1,7 +1,7 @@
-namespace Lorvolin.Bus.AdminConsole.PropEditor
+namespace Lorvolin.Bus.AdminConsole.AcDocument
 {
     /// <summary>
-    /// PropNWCamList: 設定ページが使うプロパティID・値の定数（RecProperties / .BIN の ID 体系）
+    /// ND400 ネットワークカメラ登録一覧のプロパティID（1次元目がカメラ番号）
     /// </summary>
     public static class PropNWCamList
     {
