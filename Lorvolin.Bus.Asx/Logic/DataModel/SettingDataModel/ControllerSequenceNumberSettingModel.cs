@@ -1,0 +1,13 @@
+using System;
+
+namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
+{
+    /// <summary>
+    /// コントローラーシーケンス番号設定のデータモデルクラス
+    /// </summary>
+    [Serializable]
+    public class ControllerSequenceNumberSettingModel
+    {
+        public int ControllerSequenceId { get; set; }
+    }
+}
