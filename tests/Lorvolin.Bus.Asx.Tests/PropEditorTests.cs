@@ -29,19 +29,20 @@ namespace Lorvolin.Bus.Asx.Tests
             Assert.True(MainApp.DevInfo.SetThisProperties((int)model, (int)version, ActionMode.PSSCT));
         }
 
-        private static void Load(MainApp.ApplicationModes mode, string file)
+        /// <summary>Reads a settings file into MainApp.PropRec as MainForm.LoadFileDatas does (no form: Mono WinForms
+        /// serves one UI thread, and other tests run forms of their own).</summary>
+        private static void Load(RecProperties prop, DataFileCtrl io, string file)
         {
-            using (MainForm form = new MainForm(ActionMode.PSSCT))
-            {
-                Assert.True(form.LoadFileDatas(mode, file));
-            }
+            prop.InitFuncs(true);
+            Assert.True(io.Load(1, file, prop));
+            MainApp.PropRec = prop;
         }
 
         /// <summary>Job 1: a new ND400 file from the template; camera title and recording time changed and saved.</summary>
         private static string NewNd400File(string dir)
         {
             Start(MngDeviceInfo.ModelCode.ND400, MngDeviceInfo.VersionCode.Ver51x);
-            Load(MainApp.ApplicationModes.NewSetupFile, MainApp.DevInfo.DefaultFile);
+            Load(new RecPropertiesNd4V51x(), new DataFileNd4V51x(), MainApp.DevInfo.DefaultFile);
             Assert.Equal(Result.ENUM_IM_OK, MainApp.PropRec.CheckValue(PropCodeRec.EmeRecordingTime, 10));
             MainApp.PropRec.SetValue(PropNWCamList.ID.NWCAM_LIST_CAMERATITLE, 0, "Gate");
             MainApp.PropRec.SetValue(PropCodeRec.EmeRecordingTime, 10);
@@ -63,7 +64,7 @@ namespace Lorvolin.Bus.Asx.Tests
         {
             string dir = TestPaths.NewFolder("propeditor2");
             string file = NewNd400File(dir);
-            Load(MainApp.ApplicationModes.OpenSetupFile, file);
+            Load(new RecPropertiesNd4V51x(), new DataFileNd4V51x(), file);
             string title = null;
             int recTime = 0;
             MainApp.PropRec.GetValue(PropNWCamList.ID.NWCAM_LIST_CAMERATITLE, 0, ref title);
@@ -80,13 +81,13 @@ namespace Lorvolin.Bus.Asx.Tests
         public void Hd600NetworkSettingRefusesInvalidIp()
         {
             Start(MngDeviceInfo.ModelCode.HD600, MngDeviceInfo.VersionCode.Ver22x);
-            Load(MainApp.ApplicationModes.NewSetupFile, MainApp.DevInfo.DefaultFile);
+            Load(new RecPropertiesHd600v22x(), new DataFileCtrlHd600v22x(), MainApp.DevInfo.DefaultFile);
             Assert.Equal((int)Result.ID.IPADDRESS_VALUE_ERR, MainApp.PropRec.CheckValue(PropRecBase.IndexIDs.recHD_ntpSvrAddr, "192.168.0.256"));
             Assert.Equal(Result.ENUM_IM_OK, MainApp.PropRec.CheckValue(PropRecBase.IndexIDs.recHD_ntpSvrAddr, "10.1.2.3"));
             MainApp.PropRec.SetValue(PropRecBase.IndexIDs.recHD_ntpSvrAddr, "10.1.2.3");
             string file = Path.Combine(TestPaths.NewFolder("propeditor3"), "HD600.bin");
             Assert.True(new DataFileCtrlHd600v22x().Save(1, file, MainApp.PropRec));
-            Load(MainApp.ApplicationModes.OpenSetupFile, file);
+            Load(new RecPropertiesHd600v22x(), new DataFileCtrlHd600v22x(), file);
             string ntp = null;
             MainApp.PropRec.GetValue(PropRecBase.IndexIDs.recHD_ntpSvrAddr, ref ntp);
             Assert.Equal("10.1.2.3", ntp);
