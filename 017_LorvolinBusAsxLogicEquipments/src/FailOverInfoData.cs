@@ -1,4 +1,4 @@
-using Lorvolin.Bus.Asx.FW.CgiLib.CallCgi;
+using Lorvolin.Bus.Asx.FW.CgiLib;
 
 namespace Lorvolin.Bus.Asx.Logic.Equipments
 {

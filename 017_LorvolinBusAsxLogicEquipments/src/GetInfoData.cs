@@ -1,4 +1,4 @@
-using Lorvolin.Bus.Asx.FW.CgiLib.CallCgi;
+using Lorvolin.Bus.Asx.FW.CgiLib;
 using Lorvolin.Bus.Asx.FW.Equipments;
 
 namespace Lorvolin.Bus.Asx.Logic.Equipments

@@ -1,3 +1,5 @@
+using Lorvolin.Bus.Asx.FW.CgiLib;
+
 namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
 {
     // CatalogInfoCallCgiRetAnalyzerを参考

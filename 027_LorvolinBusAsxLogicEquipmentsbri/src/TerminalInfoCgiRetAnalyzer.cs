@@ -1,5 +1,6 @@
 using System.Collections.ObjectModel;
 using System.Text.RegularExpressions;
+using Lorvolin.Bus.Asx.FW.CgiLib;
 namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
 {
     public class TerminalInfoCgiRetAnalyzer : Bus.Asx.FW.CgiLib.ICgiRetAnalyzer
