@@ -1,5 +1,6 @@
 // Stand-in recorder / camera started from the command line:
 //   mono StandInDevice.exe [--port N] [--user NAME:PASSWORD] [--auth basic|digest] [--channels N]
+//                          [--recording CH] [--alarm 0|1] [--data CH:yyMMddHHmmss:FILE]
 // It answers on 127.0.0.1 until Enter is pressed (or the process is killed).
 using System;
 using System.Threading;
@@ -30,6 +31,16 @@ namespace StandInDevice
                         break;
                     case "--recording":
                         server.State.Recording[int.Parse(args[i + 1])] = true;
+                        break;
+                    case "--data":
+                        // CH:yyMMddHHmmss:FILE  a recording of channel CH starting then, read from FILE
+                        string[] d = args[i + 1].Split(new[] { ':' }, 3);
+                        int dataCh = int.Parse(d[0]);
+                        if (!server.State.Recordings.ContainsKey(dataCh))
+                        {
+                            server.State.Recordings[dataCh] = new System.Collections.Generic.SortedDictionary<DateTime, byte[]>();
+                        }
+                        server.State.Recordings[dataCh][DateTime.ParseExact(d[1], "yyMMddHHmmss", null)] = System.IO.File.ReadAllBytes(d[2]);
                         break;
                     case "--alarm":
                         server.State.Alarm = args[i + 1] == "1";
