@@ -111,17 +111,19 @@ namespace Lorvolin.Bus.Asx.FW.CgiLib
             { "briveBexTerminalInfo_Cgi", new CgiDefinition("/cgi-bin/terminalinfo.cgi?UID={0}&TEMP={1}", RECORDER + "TerminalInfoCgiRetAnalyzer") },
             { "briveBex_FailOverCheck_Cgi", new CgiDefinition("/cgi-bin/failover.cgi?TEMP={0}", RECORDER + "FailOverInfoRetAnalyzer") },
             // レコーダー HDD情報
-            { "briveBex_HDDSmartInfo_Cgi", new CgiDefinition("/cgi-bin/hddsmart.cgi?UID={0}&TEMP={1}", RECORDER + "HDDSmartInfoCSIDCgiRetAnalyzer") },
-            { "briveBex_Get_SCID_Cgi", new CgiDefinition("/cgi-bin/hddsmart.cgi?MODE=CSID&TEMP={0}", RECORDER + "HDDSmartInfoCSIDCgiRetAnalyzer") },
+            { "briveBex_HDDSmartInfo_Cgi", new CgiDefinition("/cgi-bin/hddsmart.cgi?MODE=KEY&TEMP={0}", RECORDER + "HDDSmartInfoCSIDCgiRetAnalyzer") },
+            { "briveBex_Get_SCID_Cgi", new CgiDefinition("/cgi-bin/hddsmart.cgi?MODE=CSID&USER={0}&PASS={1}&KEY={2}&TEMP={3}", RECORDER + "HDDSmartInfoCSIDCgiRetAnalyzer") },
             { "briveBex_Get_HDDSmartInfo_CSV_Cgi", new CgiDefinition("/cgi-bin/hddsmart.cgi?MODE=CSV&CSID={0}", RECORDER + "HDDSmartInfoCSVCgiRetAnalyzer") },
             { "briveBex_Get_HDDRecordingInfo_Cgi", new CgiDefinition("/cgi-bin/hddsmart.cgi?MODE=REC&CSID={0}", RECORDER + "HDDRecordingInfoCgiRetAnalyzer") },
             // レコーダー 再生/SD/マスク
-            { "briveBex_PlayCmd_Cgi", new CgiDefinition("/cgi-bin/play.cgi?UID={0}&CMD={1}&TEMP={2}", RECORDER + "PlayCgiRetAnalyzer") },
-            { "briveBex_GoToDateCmd_Cgi", new CgiDefinition("/cgi-bin/play.cgi?UID={0}&CMD=GOTO&TIME={1}&TEMP={2}", RECORDER + "PlayCgiRetAnalyzer") },
-            { "briveBex_SDClear_Cgi", new CgiDefinition("/cgi-bin/sdclear.cgi?UID={0}&CAM={1}&TEMP={2}", null) },
-            { "briveBex_SendMask_Cgi", new CgiDefinition("/cgi-bin/camctrl.cgi?UID={0}&CAM={1}&CMD={2}&TEMP={3}", null) },
-            { "briveBex_SdBackup_QuerySdData_Cgi", new CgiDefinition("/cgi-bin/sdbackup.cgi?UID={0}&CAM={1}&CMD=QUERY&TEMP={2}", null) },
-            { "briveBex_SdBackup_BeginSdBackup_Cgi", new CgiDefinition("/cgi-bin/sdbackup.cgi?UID={0}&CAM={1}&CMD=BEGIN&TEMP={2}", null) },
+            { "briveBex_PlayCmd_Cgi", new CgiDefinition("/cgi-bin/play.cgi?UID={0}&CMD={1}&STREAM={2}&DATE={3}&TEMP={4}", RECORDER + "PlayCgiRetAnalyzer") },
+            { "briveBex_PlayCmd_DirectStepCgi", new CgiDefinition("/cgi-bin/play.cgi?UID={0}&CMD={1}&STREAM={2}&STEP={3}&DATE={4}&SMOOTH={5}&TEMP={6}", RECORDER + "PlayCgiRetAnalyzer") },
+            { "briveBex_PlayCmd_FastCgi", new CgiDefinition("/cgi-bin/play.cgi?UID={0}&CMD={1}&STREAM={2}&DATE={3}&SMOOTH={4}&TEMP={5}", RECORDER + "PlayCgiRetAnalyzer") },
+            { "briveBex_GoToDateCmd_Cgi", new CgiDefinition("/cgi-bin/play.cgi?UID={0}&CMD=GOTO&STREAM={1}&DATE={2}&SD={3}&TEMP={4}", RECORDER + "PlayCgiRetAnalyzer") },
+            { "briveBex_SDClear_Cgi", new CgiDefinition("/cgi-bin/sdclear.cgi?UID={0}&TEMP={1}", null) },
+            { "briveBex_SendMask_Cgi", new CgiDefinition("/cgi-bin/play.cgi?UID={0}&MASK={1}&DATE={2}&TEMP={3}", RECORDER + "PlayCgiRetAnalyzer") },
+            { "briveBex_SdBackup_QuerySdData_Cgi", new CgiDefinition("/cgi-bin/sdbackup.cgi?UID={0}&CMD=QUERY&TEMP={1}", null) },
+            { "briveBex_SdBackup_BeginSdBackup_Cgi", new CgiDefinition("/cgi-bin/sdbackup.cgi?UID={0}&CMD=BEGIN&TEMP={1}", null) },
             // レコーダー経由のカメラ画像
             { "briveBexGetImage_Cgi", new CgiDefinition("/cgi-bin/camera?resolution={0}", RECORDER + "GetImageCgiRetAnalyzer") },
             { "briveBexAICameraGetImage_Cgi", new CgiDefinition("/cgi-bin/camera?aipg=1{0}", RECORDER + "GetImageCgiRetAnalyzer") },
@@ -137,7 +139,7 @@ namespace Lorvolin.Bus.Asx.FW.CgiLib
             { "MultiSensorCameraMpegH265_Getuid_Cgi", new CgiDefinition("/cgi-bin/getuid?FILE=2&vcodec={0}&TEMP={1}", MULTISENSOR + "LogOnCgiRetAnalyzer") },
             { "MultiSensorCameraMpegH265_Getuid_Cgi_Retry", new CgiDefinition("/cgi-bin/getuid?FILE=2&vcodec={0}&TEMP={1}", MULTISENSOR + "LogOnCgiRetAnalyzer", RETRY_CGI_RETRY) },
             // カメラ 音声状態
-            { "MultiSensorCamera_Status_Cgi", new CgiDefinition("/cgi-bin/get_status?UID={0}&TEMP={1}", MULTISENSOR + "AudioStatusCgiRetAnalyzer") },
+            { "MultiSensorCamera_Status_Cgi", new CgiDefinition("/cgi-bin/get_status?ch={0}&TEMP={1}", MULTISENSOR + "AudioStatusCgiRetAnalyzer") },
         };
 
         #region Singleton
@@ -236,7 +238,7 @@ namespace Lorvolin.Bus.Asx.FW.CgiLib
         /// <param name="cgiName">CGI名</param>
         /// <param name="args">CGI引数</param>
         /// <returns>解析クラスの結果(解析クラスのないCGIは応答文字列)</returns>
-        public object CallCgi(HttpConnection connection, string cgiName, string[] args)
+        public object CallCgi(HttpConnection connection, string cgiName, params string[] args)
         {
             if (connection == null)
             {
