@@ -2,7 +2,7 @@ using System;
 using System.Security;
 
 using Lorvolin.Bus.Asx.FW.Equipments;
-using Lorvolin.Bus.Asx.FW.CgiLib.HttpConnection;
+using static Lorvolin.Bus.Asx.FW.CgiLib.HttpConnection;
 
 namespace Lorvolin.Bus.Asx.Logic.Equipments
 {

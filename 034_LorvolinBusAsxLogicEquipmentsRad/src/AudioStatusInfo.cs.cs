@@ -1,6 +1,5 @@
 using System.Net.Sockets;
 
-using Gconst = Lorvolin.Bus.Asx.Logic.Equipments.Common.Constant;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.FW.Equipments;

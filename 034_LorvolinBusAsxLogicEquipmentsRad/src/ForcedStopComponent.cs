@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Threading;
 using Gcom = Lorvolin.Bus.Asx.Logic.Equipments.Common.Common;
-using Gconst = Lorvolin.Bus.Asx.Logic.Equipments.Common.Constant;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.FW.Equipments;
