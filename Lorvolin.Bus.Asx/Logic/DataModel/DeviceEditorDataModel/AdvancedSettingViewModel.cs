@@ -242,7 +242,7 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
         public System.Data.DataTable SuperDynamic_WideDynamicItem { get; set; }
         public System.Data.DataTable SwitchingBlackAndWhiteItem { get; set; }
         public System.Data.DataTable VmdSensitivityItem { get; set; }
-        
+
         /// <summary>
         /// 編集用の複製を返します
         /// </summary>
@@ -250,7 +250,7 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
         {
             return (AdvancedSettingViewModel)this.MemberwiseClone();
         }
-        
+
         /// <summary>
         /// 全プロパティの値をログへ出力します
         /// </summary>

@@ -28,7 +28,7 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
         public enum SwitchBlackAndWhite { BWAlwaysOnNV, BWAutoNV1, BWAutoNV2, BWAutoNV3 }
         public enum AmountOfLightControl { Elc }
         public enum AutoSlowShutter { FixedShutterMode }
-        
+
         /// <summary>
         /// 録画機バージョン定義を数値(例: Ver21_0 → 2.10、REC_VERSION_057 → 0.57)へ変換します
         /// </summary>

@@ -73,12 +73,12 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
         public EquipmentSettingDataModel Source { get; set; }
         public TimeSyncSettingDataModel TimeSyncSettingInfo { get; set; }
         public Action<EquipmentSettingDataModel> Authentication_ValueChanged { get; set; }
-        
+
         /// <summary>
         /// プロパティ変更通知イベント
         /// </summary>
         public event PropertyChangedEventHandler PropertyChanged;
-        
+
         /// <summary>
         /// プロパティ変更を通知します
         /// </summary>

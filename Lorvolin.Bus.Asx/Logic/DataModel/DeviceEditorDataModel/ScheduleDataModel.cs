@@ -14,7 +14,7 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
         public int PreRecordingTime { get; set; }
         public System.Data.DataTable EventRecordingTimeList { get; set; }
         public System.Data.DataTable PreRecordingTimeList { get; set; }
-        
+
         /// <summary>
         /// 画面表示用のスケジュールビューモデルを作成します
         /// </summary>
@@ -26,7 +26,7 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
             view.PreRecordingTime = this.PreRecordingTime;
             view.EventRecordingTimeList = this.EventRecordingTimeList;
             view.PreRecordingTimeList = this.PreRecordingTimeList;
-        
+
             view.RecordingMonday = this.RecordingDay[1];
             view.RecordingTuesday = this.RecordingDay[2];
             view.RecordingWednesday = this.RecordingDay[3];
@@ -34,7 +34,7 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
             view.RecordingFriday = this.RecordingDay[5];
             view.RecordingSaturday = this.RecordingDay[6];
             view.RecordingSunday = this.RecordingDay[7];
-        
+
             view.ScheduleRecordRange1StartHour = this.ScheduleRecordRange[0].StTime.Hour;
             view.ScheduleRecordRange1StartMinute = this.ScheduleRecordRange[0].StTime.Minute;
             view.ScheduleRecordRange1EndHour = this.ScheduleRecordRange[0].EdTime.Hour;
@@ -66,7 +66,7 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
         public bool[] RecordingDay { get; set; }
         public int[] ScheduleRecordingFlag { get; set; }
         public int[] EventRecordingFlag { get; set; }
-        
+
         /// <summary>
         /// デフォルトコンストラクタです
         /// </summary>

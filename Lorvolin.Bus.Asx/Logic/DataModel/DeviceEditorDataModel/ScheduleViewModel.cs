@@ -51,7 +51,7 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
         public int ScheduleRecordRange3EndMinute { get; set; }
         public int ScheduleRecordRange3StartHour { get; set; }
         public int ScheduleRecordRange3StartMinute { get; set; }
-        
+
         /// <summary>
         /// 編集用の複製を返します
         /// </summary>

@@ -15,7 +15,7 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
         public int SettedLicenses { get; set; }
         public List<int> HttpsStatusList { get; set; } = new List<int>();
         public List<int> EncStatusList { get; set; } = new List<int>();
-        
+
         /// <summary>
         /// セキュア接続が有効か
         /// </summary>
@@ -23,11 +23,11 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
         {
             get { return this.SecConnection != 0; }
         }
-        
+
         public SecureInfoData()
         {
         }
-        
+
         public SecureInfoData(int secConnection, int secHttpsPort, int totalLicenses, int settedLicenses, List<int> httpsStatusList, List<int> encStatusList)
         {
             this.SecConnection = secConnection;

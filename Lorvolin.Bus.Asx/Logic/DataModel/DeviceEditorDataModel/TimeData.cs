@@ -10,7 +10,7 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
     {
         public int Hour { get; set; }
         public int Minute { get; set; }
-        
+
         /// <summary>
         /// 時刻をコピーします
         /// </summary>
@@ -19,7 +19,7 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
             this.Hour = source.Hour;
             this.Minute = source.Minute;
         }
-        
+
         /// <summary>
         /// 未設定(00:00)の時刻を返します
         /// </summary>
@@ -27,12 +27,12 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
         {
             return new TimeData();
         }
-        
+
         private int TotalMinutes
         {
             get { return this.Hour * 60 + this.Minute; }
         }
-        
+
         public static bool operator ==(TimeData left, TimeData right)
         {
             if (ReferenceEquals(left, right)) return true;

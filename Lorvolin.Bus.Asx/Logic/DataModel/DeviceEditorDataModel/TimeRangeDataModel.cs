@@ -10,7 +10,7 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
     {
         public TimeData StTime { get; set; }
         public TimeData EdTime { get; set; }
-        
+
         /// <summary>
         /// 未設定(00:00-00:00)の範囲を返します
         /// </summary>
@@ -18,7 +18,7 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
         {
             return new TimeRangeDataModel();
         }
-        
+
         /// <summary>
         /// 開始・終了時刻が同じかを返します
         /// </summary>
@@ -26,7 +26,7 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
         {
             return target != null && this.StTime == target.StTime && this.EdTime == target.EdTime;
         }
-        
+
         /// <summary>
         /// 開始時刻が終了時刻より前なら有効です
         /// </summary>
@@ -34,7 +34,7 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
         {
             return this.StTime < this.EdTime;
         }
-        
+
         public static HourIndex ToHourIndex(int value)
         {
             return (HourIndex)value;
