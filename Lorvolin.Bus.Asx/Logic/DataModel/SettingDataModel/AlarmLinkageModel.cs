@@ -12,7 +12,7 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
         public int AlarmType { get; set; }
         public int CameraID { get; set; }
         public int EquipmentID { get; set; }
-        public object[] GroupSeq { get; set; }
+        public int GroupSeq { get; set; }
         public int IvmdUserDefinedId { get; set; }
     }
 }

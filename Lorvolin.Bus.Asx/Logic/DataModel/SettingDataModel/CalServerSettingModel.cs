@@ -8,7 +8,7 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
     [Serializable]
     public class CalServerSettingModel
     {
-        public object[] CalServerID { get; set; }
+        public int CalServerID { get; set; }
         public string IpAddress { get; set; }
         public bool IsProxy { get; set; }
         public string Password { get; set; }
