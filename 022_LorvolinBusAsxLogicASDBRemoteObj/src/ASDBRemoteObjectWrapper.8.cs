@@ -1,6 +1,6 @@
 using Lorvolin.Bus.Asx.FW.APLogLib;
-using SettingDataModel = Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
-using Lorvolin.Bus.Asx.Logic.Equipment;
+using Lorvolin.Bus.Asx.Logic.DataModel;
+using Lorvolin.Bus.Asx.Logic.Equipments;
 using Lorvolin.Bus.Asx.Logic.Setting;
 using System;
 using System.Collections.Generic;
@@ -8,6 +8,7 @@ using System.Collections.ObjectModel;
 using System.Threading;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
+using SettingDataModel = Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
 
 namespace Lorvolin.Bus.Asx.Logic.ASDBRemoteObject
 {

@@ -12,16 +12,8 @@ namespace Lorvolin.Bus.Asx.Logic.ASDBRemoteObject
     /// "ASM300". At worst a caller waits about 0.9 s in sleeps plus ten remote calls before the
     /// last exception reaches it.
     /// </summary>
-    public static class ASDBRemoteObjectWrapper
+    public static partial class ASDBRemoteObjectWrapper
     {
-        /// <summary>
-        /// Every remote call in this class is made while holding this one lock, so two threads
-        /// never run calls through the shared ASDB proxy at the same time. Only the call itself is
-        /// inside the lock; the sleep between attempts happens after the lock is released, so other
-        /// threads can proceed while one caller waits to retry.
-        /// </summary>
-        static object _lock = new object();
-
         /// <summary>
         /// ASM状態を取得
         /// </summary>
