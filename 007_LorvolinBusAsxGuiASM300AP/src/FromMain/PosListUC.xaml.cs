@@ -47,7 +47,6 @@ using TraceSearch = Lorvolin.Bus.Asx.Gui.ASMWpfLibrary.SearchConditionControl.Se
 using POSResultData = Lorvolin.Bus.Asx.Gui.ASMWpfLibrary.EventListControl.EventListControl.EventListData;
 using POSResultSearch = Lorvolin.Bus.Asx.Gui.ASMWpfLibrary.EventListControl.EventListControl.EventListSearchResult;
 
-using ASM300LiveControlItem = Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel.LiveUCInfoModel;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain
 {
