@@ -1,5 +1,5 @@
 using System;
-using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
+using Lorvolin.Bus.Asx.Logic.Setting;
 
 namespace Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel
 {

@@ -1,6 +1,5 @@
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.DBConnectionLib;
-using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
 using System;
 
 namespace Lorvolin.Bus.Asx.Logic.Setting

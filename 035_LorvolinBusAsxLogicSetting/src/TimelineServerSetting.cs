@@ -1,7 +1,6 @@
 using System;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.DBConnectionLib;
-using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
 
 
 namespace Lorvolin.Bus.Asx.Logic.Setting

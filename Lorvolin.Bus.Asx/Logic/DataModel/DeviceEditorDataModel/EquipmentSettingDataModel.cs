@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Lorvolin.Bus.Asx.Logic.Setting;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
 using System.ComponentModel;

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
+using Lorvolin.Bus.Asx.Logic.Setting;
 
 namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
 {

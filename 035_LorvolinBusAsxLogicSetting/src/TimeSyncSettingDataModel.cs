@@ -1,6 +1,6 @@
 using System;
 
-namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
+namespace Lorvolin.Bus.Asx.Logic.Setting
 {
     /// <summary>
     /// 時刻同期設定のデータモデルクラス

@@ -1,6 +1,6 @@
 using System;
 
-namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
+namespace Lorvolin.Bus.Asx.Logic.Setting
 {
     /// <summary>
     /// タイムラインサーバー設定のデータモデルクラス

@@ -1,6 +1,6 @@
 using System;
 
-namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
+namespace Lorvolin.Bus.Asx.Logic.Setting
 {
     /// <summary>
     /// 最大モニター数設定のデータモデルクラス
