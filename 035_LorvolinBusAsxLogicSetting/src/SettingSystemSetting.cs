@@ -1,5 +1,7 @@
 using System;
 using System.Data;
+using System.Data.SQLite;
+using Lorvolin.Bus.Asx.FW.DBConnectionLib;
 using Lorvolin.Bus.Asx.Logic.AsDB;
 using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
 
@@ -32,6 +34,30 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
             basicInfo.LogOnAuthenticationCount = Convert.ToInt32(row["LOGON_AUTHENTICATION_COUNT"]);
             basicInfo.LogOnAuthenticationFlag = Convert.ToInt32(row["LOGON_AUTHENTICATION_FLG"]) != 0;
             basicInfo.PasswordPolicy = Convert.ToInt32(row["PASSWORD_POLICY"]);
+        }
+
+        /// <summary>
+        /// ASM300基本設定情報を更新する
+        /// </summary>
+        /// <param name="basicInfo">基本設定情報</param>
+        public void UpdateSystemInfo(BasicSettingModel basicInfo)
+        {
+            SQLiteDBConnection.ExecTransCommand(delegate (SQLiteDBConnection connection)
+            {
+                SQLiteCommand command = new SQLiteCommand("UPDATE T_MSYSTEM_SETTING SET AUTHENTICATION_FLG = @authenticationFlag, AUTO_LOGON_FLG = @autoLogOnFlag,"
+                    + " AUTO_LOGON_USER_SEQ = @autoLogOnUserSeq, LIMIT_DAYS = @limitDays, LIMIT_DAYS_FLG = @limitDaysFlag,"
+                    + " LOGON_AUTHENTICATION_COUNT = @logOnAuthenticationCount, LOGON_AUTHENTICATION_FLG = @logOnAuthenticationFlag,"
+                    + " PASSWORD_POLICY = @passwordPolicy WHERE MANAGEMENT_SEQ = 1");
+                command.Parameters.AddWithValue("@authenticationFlag", basicInfo.AuthenticationFlag);
+                command.Parameters.AddWithValue("@autoLogOnFlag", basicInfo.AutoLogOnFlag ? 1 : 0);
+                command.Parameters.AddWithValue("@autoLogOnUserSeq", basicInfo.AutoLogOnUserSeq);
+                command.Parameters.AddWithValue("@limitDays", basicInfo.LimitDays);
+                command.Parameters.AddWithValue("@limitDaysFlag", basicInfo.LimitDaysFlag ? 1 : 0);
+                command.Parameters.AddWithValue("@logOnAuthenticationCount", basicInfo.LogOnAuthenticationCount);
+                command.Parameters.AddWithValue("@logOnAuthenticationFlag", basicInfo.LogOnAuthenticationFlag ? 1 : 0);
+                command.Parameters.AddWithValue("@passwordPolicy", basicInfo.PasswordPolicy);
+                connection.ExecCommand(command);
+            });
         }
     }
 }

@@ -6,7 +6,11 @@ using System.IO;
 using System.Linq;
 using System.ServiceModel;
 using System.Threading;
+using System.Collections.ObjectModel;
+using Lorvolin.Bus.Asx.Logic.AsDB;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
+using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
+using Lorvolin.Bus.Asx.Logic.Setting;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.RegistryRemoteObject;
 using Lorvolin.Bus.Asx.Logic.WcfDbIfLib;
@@ -130,6 +134,61 @@ namespace Lorvolin.Bus.Asx.Tests
         {
             RegistryRemoteObjectWrapper.SetIntRegistry("AsdbTest", "IntValue", 42);
             Assert.Equal(42, RegistryRemoteObjectWrapper.GetIntRegistry("AsdbTest", "IntValue"));
+        }
+
+        /// <summary>Job 1: a registered user logs on with the right password; a wrong password is refused.</summary>
+        [Fact]
+        public void UserAuthentication()
+        {
+            AddUser("auth-user", "right-pass", 1);
+            int adminFlag, status, group, sequence;
+            Assert.Equal(0, new User().UserAuthentication("auth-user", "right-pass", out adminFlag, out status, out group, out sequence));
+            Assert.NotEqual(0, new User().UserAuthentication("auth-user", "wrong-pass", out adminFlag, out status, out group, out sequence));
+        }
+
+        /// <summary>Job 3: the system setting is read, one value changed, and read again.</summary>
+        [Fact]
+        public void SystemSettingChange()
+        {
+            BasicSettingModel basic;
+            new SettingSystemSetting().GetSystemInfo(out basic);
+            int limitDays = basic.LimitDays;
+            basic.LimitDays = limitDays + 1;
+            new SettingSystemSetting().UpdateSystemInfo(basic);
+            new SettingSystemSetting().GetSystemInfo(out basic);
+            Assert.Equal(limitDays + 1, basic.LimitDays);
+        }
+
+        /// <summary>Job 4: a user is added with a level, listed, given a new password and deleted.</summary>
+        [Fact]
+        public void UserAddListPasswordDelete()
+        {
+            UserSettingDataModel user = AddUser("level-user", "old-pass", 3);
+            using (var setting = new UserSetting())
+            {
+                Collection<UserSettingDataModel> users;
+                setting.GetUserList2(out users);
+                Assert.Equal(3, users.Single(u => u.UserId == "level-user").OperateLevel);
+
+                Assert.Equal(0, new User().UpdatePassword("level-user", "old-pass", "new-pass"));
+                int adminFlag, status, group, sequence;
+                Assert.Equal(0, new User().UserAuthentication("level-user", "new-pass", out adminFlag, out status, out group, out sequence));
+
+                setting.DeleteUserInfo(new Collection<UserSettingDataModel> { user });
+                setting.GetUserList2(out users);
+                Assert.DoesNotContain(users, u => u.UserId == "level-user");
+                Assert.NotEqual(0, new User().UserAuthentication("level-user", "new-pass", out adminFlag, out status, out group, out sequence));
+            }
+        }
+
+        private static UserSettingDataModel AddUser(string userId, string password, int level)
+        {
+            var user = new UserSettingDataModel { UserId = userId, NewPassword = password, OperateLevel = level };
+            using (var setting = new UserSetting())
+            {
+                Assert.Equal(0, setting.AddUserInfo(user));
+            }
+            return user;
         }
 
         /// <summary>Job 6: the timeline server authenticates over net.tcp and returns the recorded timeline.</summary>

@@ -176,6 +176,8 @@ namespace Lorvolin.Bus.Asx.FW.DBConnectionLib
                         // The trigger is temporary, so it lives only on this connection and
                         // disappears at Disconnect. It must be created again on every open that
                         // uses the new tables.
+                        // ATTACH のパスはネイティブの SQLite がそのまま開くため、この環境の区切り文字にする
+                        command.CommandText = command.CommandText.Replace('\\', System.IO.Path.DirectorySeparatorChar);
                         command.ExecuteNonQuery();
                     }
                 }
@@ -193,6 +195,8 @@ namespace Lorvolin.Bus.Asx.FW.DBConnectionLib
                                             + "\r\n                                           ATTACH [" + Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) +
                                                     RegistryMove.FileMoveInstallPass("\\Lorvolin\\ASM300\\db\\asalarmlog.db", "\\garsaVik\\ASM300\\db\\asalarmlog.db")
                                                     + "] AS db4;";
+                        // ATTACH のパスはネイティブの SQLite がそのまま開くため、この環境の区切り文字にする
+                        command.CommandText = command.CommandText.Replace('\\', System.IO.Path.DirectorySeparatorChar);
                         command.ExecuteNonQuery();
                     }
                 }
