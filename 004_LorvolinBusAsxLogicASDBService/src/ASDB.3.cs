@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -15,6 +16,7 @@ using ASM300PluginSDK;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.RegistryLib;
 using Lorvolin.Bus.Asx.Logic.AsDB;
+using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
 using Lorvolin.Bus.Asx.Logic.RegistryRemoteObject;
 
@@ -115,6 +117,49 @@ namespace Lorvolin.Bus.Asx.Logic.ASDBService
             catch (Exception ex)
             {
                 APLog.PrintEx("ASDB.writeEventLog", APLog.LogLevel.ERROR, "ex=" + ex.Message);
+            }
+        }
+
+        #endregion
+
+        #region ログ
+
+        /// <summary>
+        /// 運用ログを追加する（キュー経由でデータベースへ書き込む）
+        /// </summary>
+        private void msg_AddOperationLogRemote(string logContents, int logEquipmentId, int logCameraId, int logUserSeq, string screenId)
+        {
+            que.Add(new opeLogInfo { logContents = logContents, logEquipmentId = logEquipmentId, logCameraId = logCameraId, logUserSeq = logUserSeq, screenId = screenId });
+        }
+
+        /// <summary>
+        /// 運用ログを追加する（ユーザーID指定、キュー経由でデータベースへ書き込む）
+        /// </summary>
+        private void msg_AddOperationLog2Remote(string logContents, int logEquipmentId, int logCameraId, string logUserId, string screenId)
+        {
+            que.Add(new opeLogInfoEx { logContents = logContents, logEquipmentId = logEquipmentId, logCameraId = logCameraId, logUserId = logUserId, screenId = screenId });
+        }
+
+        /// <summary>
+        /// システムログを追加する
+        /// </summary>
+        private void msg_AddSystemErrorLogRemote(string logContents, int logEquipmentId, int logCameraId, int logUserSeq)
+        {
+            using (LogInfo logInfo = new LogInfo())
+            {
+                logInfo.AddSystemErrorLog(logContents, logEquipmentId, logCameraId, logUserSeq);
+            }
+        }
+
+        /// <summary>
+        /// 種別 logStatus のログを期間で取得する
+        /// </summary>
+        private int msg_GetDatPeriodLogRemote(bool logAll, int logStatus, DateTime startDate, DateTime endDate,
+            ref Collection<LogInfoModel> logData, ref int logCount, bool restoreFlag)
+        {
+            using (LogInfo logInfo = new LogInfo())
+            {
+                return logInfo.GetDatPeriodLog(logAll, logStatus, startDate, endDate, out logData, out logCount);
             }
         }
 

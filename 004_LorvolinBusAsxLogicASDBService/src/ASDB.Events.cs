@@ -10,6 +10,10 @@ namespace Lorvolin.Bus.Asx.Logic.ASDBService
         /// </summary>
         partial void JoinServiceRemoteObjectEvents()
         {
+            _remoteObject.AddOperationLogRemote += msg_AddOperationLogRemote;
+            _remoteObject.AddOperationLog2Remote += msg_AddOperationLog2Remote;
+            _remoteObject.AddSystemErrorLogRemote += msg_AddSystemErrorLogRemote;
+            _remoteObject.GetDatPeriodLogRemote += msg_GetDatPeriodLogRemote;
             _remoteObject.GetAdminUserInfoRemote += msg_GetAdminUserInfoRemote;
             _remoteObject.UpdateAdminUserInfoRemote += msg_UpdateAdminUserInfoRemote;
             _remoteObject.GetADSettingRemote += msg_GetADSettingRemote;

@@ -146,6 +146,25 @@ namespace Lorvolin.Bus.Asx.Tests
             Assert.NotEqual(0, new User().UserAuthentication("auth-user", "wrong-pass", out adminFlag, out status, out group, out sequence));
         }
 
+        /// <summary>Job 2: an operation log and a system log are added and read back in a date range.</summary>
+        [Fact]
+        public void LogsAddAndReadInDateRange()
+        {
+            using (var logInfo = new LogInfo())
+            {
+                logInfo.AddOperationLog("OPE_LOG_TEST", 1, 2, 3, "SCREEN");
+                logInfo.AddSystemErrorLog("SYS_LOG_TEST", 0, 0, 3);
+                Collection<LogInfoModel> logs;
+                int count;
+                logInfo.GetDatPeriodLog(false, (int)LogInfo.LogStatus.Operation, DateTime.Now.AddMinutes(-5), DateTime.Now.AddMinutes(5), out logs, out count);
+                Assert.Contains(logs, log => log.LogContents == "OPE_LOG_TEST" && log.EquipmentId == 1 && log.CameraId == 2);
+                logInfo.GetDatPeriodLog(false, (int)LogInfo.LogStatus.SystemError, DateTime.Now.AddMinutes(-5), DateTime.Now.AddMinutes(5), out logs, out count);
+                Assert.Contains(logs, log => log.LogContents == "SYS_LOG_TEST");
+                logInfo.GetDatPeriodLog(false, (int)LogInfo.LogStatus.Operation, DateTime.Now.AddDays(-3), DateTime.Now.AddDays(-2), out logs, out count);
+                Assert.Equal(0, count);
+            }
+        }
+
         /// <summary>Job 3: the system setting is read, one value changed, and read again.</summary>
         [Fact]
         public void SystemSettingChange()

@@ -1,6 +1,8 @@
 using System;
+using System.Collections.ObjectModel;
 using System.Data.SQLite;
 using Lorvolin.Bus.Asx.FW.DBConnectionLib;
+using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 
 namespace Lorvolin.Bus.Asx.Logic.AsDB
 {
@@ -51,6 +53,49 @@ namespace Lorvolin.Bus.Asx.Logic.AsDB
         public void AddSystemErrorLog(string logContents, int logEquipmentId, int logCameraId, int logUserSeq)
         {
             AddLog(LogStatus.SystemError, logContents, logEquipmentId, logCameraId, logUserSeq, string.Empty, string.Empty);
+        }
+
+        /// <summary>
+        /// 種別 logStatus のログを期間で取得する（新しい順）
+        /// </summary>
+        /// <param name="logAll">true:期間を問わず全件</param>
+        /// <param name="logStatus">ログ種別(LOG_STATUS)</param>
+        /// <param name="startDate">期間の開始（発生日時）</param>
+        /// <param name="endDate">期間の終了（発生日時）</param>
+        /// <param name="logData">ログ</param>
+        /// <param name="logCount">件数</param>
+        /// <returns>0:正常</returns>
+        public int GetDatPeriodLog(bool logAll, int logStatus, DateTime startDate, DateTime endDate,
+            out Collection<LogInfoModel> logData, out int logCount)
+        {
+            Collection<LogInfoModel> logs = new Collection<LogInfoModel>();
+            SQLiteDBConnection.ExecTransCommand(CONNECTION_NAME, delegate (SQLiteDBConnection connection)
+            {
+                SQLiteCommand command = new SQLiteCommand("SELECT * FROM T_TLOG_INFO WHERE LOG_STATUS = @logStatus"
+                    + (logAll ? "" : " AND OUTBREAK_DATETIME BETWEEN @startDate AND @endDate")
+                    + " ORDER BY OUTBREAK_DATETIME DESC, LOG_SEQ DESC");
+                command.Parameters.AddWithValue("@logStatus", logStatus);
+                command.Parameters.AddWithValue("@startDate", startDate);
+                command.Parameters.AddWithValue("@endDate", endDate);
+                using (SQLiteDataReader reader = connection.ExecQuery(command))
+                {
+                    while (reader.Read())
+                    {
+                        logs.Add(new LogInfoModel
+                        {
+                            LogSeq = Convert.ToInt32(reader["LOG_SEQ"]),
+                            OutbreakTime = Convert.ToDateTime(reader["OUTBREAK_DATETIME"]),
+                            SearchDateTime = Convert.ToDateTime(reader["SEARCH_DATETIME"]),
+                            LogContents = Convert.ToString(reader["LOG_CONTENTS"]),
+                            EquipmentId = Convert.ToInt32(reader["EQUIPMENT_ID"]),
+                            CameraId = Convert.ToInt32(reader["CAMERA_ID"]),
+                        });
+                    }
+                }
+            });
+            logData = logs;
+            logCount = logs.Count;
+            return 0;
         }
 
         /// <summary>
