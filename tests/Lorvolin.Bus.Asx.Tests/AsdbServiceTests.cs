@@ -182,6 +182,13 @@ namespace Lorvolin.Bus.Asx.Tests
         [Fact]
         public void UserAddListPasswordDelete()
         {
+            var level = new LevelSettingModel();
+            level.CategoryCollection.Add("LIVE");
+            new LevelSetting().UpdateLevelSetting(new Dictionary<int, LevelSettingModel> { { 3, level } });
+            Dictionary<int, LevelSettingModel> levels;
+            new LevelSetting().GetLevelSetting(out levels);
+            Assert.Equal(new[] { "LIVE" }, levels[3].CategoryCollection);
+
             UserSettingDataModel user = AddUser("level-user", "old-pass", 3);
             using (var setting = new UserSetting())
             {
