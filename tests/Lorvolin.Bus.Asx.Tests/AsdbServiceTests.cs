@@ -6,7 +6,11 @@ using System.IO;
 using System.Linq;
 using System.ServiceModel;
 using System.Threading;
+using System.Collections.ObjectModel;
+using Lorvolin.Bus.Asx.Logic.AsDB;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
+using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
+using Lorvolin.Bus.Asx.Logic.Setting;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.RegistryRemoteObject;
 using Lorvolin.Bus.Asx.Logic.WcfDbIfLib;
@@ -130,6 +134,87 @@ namespace Lorvolin.Bus.Asx.Tests
         {
             RegistryRemoteObjectWrapper.SetIntRegistry("AsdbTest", "IntValue", 42);
             Assert.Equal(42, RegistryRemoteObjectWrapper.GetIntRegistry("AsdbTest", "IntValue"));
+        }
+
+        /// <summary>Job 1: a registered user logs on with the right password; a wrong password is refused.</summary>
+        [Fact]
+        public void UserAuthentication()
+        {
+            AddUser("auth-user", "right-pass", 1);
+            int adminFlag, status, group, sequence;
+            Assert.Equal(0, new User().UserAuthentication("auth-user", "right-pass", out adminFlag, out status, out group, out sequence));
+            Assert.NotEqual(0, new User().UserAuthentication("auth-user", "wrong-pass", out adminFlag, out status, out group, out sequence));
+        }
+
+        /// <summary>Job 2: an operation log and a system log are added and read back in a date range.</summary>
+        [Fact]
+        public void LogsAddAndReadInDateRange()
+        {
+            using (var logInfo = new LogInfo())
+            {
+                logInfo.AddOperationLog("OPE_LOG_TEST", 1, 2, 3, "SCREEN");
+                logInfo.AddSystemErrorLog("SYS_LOG_TEST", 0, 0, 3);
+                Collection<LogInfoModel> logs;
+                int count;
+                logInfo.GetDatPeriodLog(false, (int)LogInfo.LogStatus.Operation, DateTime.Now.AddMinutes(-5), DateTime.Now.AddMinutes(5), out logs, out count);
+                Assert.Contains(logs, log => log.LogContents == "OPE_LOG_TEST" && log.EquipmentId == 1 && log.CameraId == 2);
+                logInfo.GetDatPeriodLog(false, (int)LogInfo.LogStatus.SystemError, DateTime.Now.AddMinutes(-5), DateTime.Now.AddMinutes(5), out logs, out count);
+                Assert.Contains(logs, log => log.LogContents == "SYS_LOG_TEST");
+                logInfo.GetDatPeriodLog(false, (int)LogInfo.LogStatus.Operation, DateTime.Now.AddDays(-3), DateTime.Now.AddDays(-2), out logs, out count);
+                Assert.Equal(0, count);
+            }
+        }
+
+        /// <summary>Job 3: the system setting is read, one value changed, and read again.</summary>
+        [Fact]
+        public void SystemSettingChange()
+        {
+            BasicSettingModel basic;
+            new SettingSystemSetting().GetSystemInfo(out basic);
+            int limitDays = basic.LimitDays;
+            basic.LimitDays = limitDays + 1;
+            new SettingSystemSetting().UpdateSystemInfo(basic);
+            new SettingSystemSetting().GetSystemInfo(out basic);
+            Assert.Equal(limitDays + 1, basic.LimitDays);
+        }
+
+        /// <summary>Job 4: a user is added with a level, listed, given a new password and deleted.</summary>
+        [Fact]
+        public void UserAddListPasswordDelete()
+        {
+            var level = new LevelSettingModel();
+            level.CategoryCollection.Add("LIVE");
+            new LevelSetting().UpdateLevelSetting(new Dictionary<int, LevelSettingModel> { { 3, level } });
+            Dictionary<int, LevelSettingModel> levels;
+            new LevelSetting().GetLevelSetting(out levels);
+            Assert.Equal(new[] { "LIVE" }, levels[3].CategoryCollection);
+
+            UserSettingDataModel user = AddUser("level-user", "old-pass", 3);
+            using (var setting = new UserSetting())
+            {
+                Collection<UserSettingDataModel> users;
+                setting.GetUserList2(out users);
+                Assert.Equal(3, users.Single(u => u.UserId == "level-user").OperateLevel);
+
+                Assert.Equal(0, new User().UpdatePassword("level-user", "old-pass", "new-pass"));
+                int adminFlag, status, group, sequence;
+                Assert.Equal(0, new User().UserAuthentication("level-user", "new-pass", out adminFlag, out status, out group, out sequence));
+
+                setting.DeleteUserInfo(new Collection<UserSettingDataModel> { user });
+                setting.GetUserList2(out users);
+                Assert.DoesNotContain(users, u => u.UserId == "level-user");
+                Assert.NotEqual(0, new User().UserAuthentication("level-user", "new-pass", out adminFlag, out status, out group, out sequence));
+            }
+        }
+
+        private static UserSettingDataModel AddUser(string userId, string password, int level)
+        {
+            var user = new UserSettingDataModel { UserId = userId, NewPassword = password, OperateLevel = level };
+            using (var setting = new UserSetting())
+            {
+                Assert.Equal(0, setting.AddUserInfo(user));
+            }
+            return user;
         }
 
         /// <summary>Job 6: the timeline server authenticates over net.tcp and returns the recorded timeline.</summary>
