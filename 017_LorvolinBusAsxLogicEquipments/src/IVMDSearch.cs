@@ -342,6 +342,14 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// タイムラインオフ
         /// </summary>
         TimeLineOff = 49,
+        /// <summary>
+        /// 障害発生(ログオン回復の通知)
+        /// </summary>
+        OCCURED,
+        /// <summary>
+        /// 障害(ログオン失敗、ステータス取得失敗)
+        /// </summary>
+        RECORVERED,
     }
 
     /// <summary>
@@ -742,6 +750,10 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// 3584x2688
         /// </summary>
         Cam3584x2688 = 57,
+        /// <summary>
+        /// フルHD(Fhdと同じ)
+        /// </summary>
+        FullHD = Fhd,
     }
 
     /// <summary>
@@ -796,6 +808,26 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// MPEG-4 H.264 ストリーム4
         /// </summary>
         Mpeg4_H264_4 = 5,
+        /// <summary>
+        /// ストリーム1(1st)
+        /// </summary>
+        First = 6,
+        /// <summary>
+        /// ストリーム2(2nd)
+        /// </summary>
+        Second = 7,
+        /// <summary>
+        /// ストリーム3(3rd)
+        /// </summary>
+        Third = 8,
+        /// <summary>
+        /// ストリーム4(魚眼)
+        /// </summary>
+        FourthFisheye = 9,
+        /// <summary>
+        /// ストリーム4(半球ドーム)
+        /// </summary>
+        FourthHalfDome = 10,
     }
 
     /// <summary>
@@ -852,7 +884,19 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// <summary>
         /// コピー失敗
         /// </summary>
-        CopyNG = 2
+        CopyNG = 2,
+        /// <summary>
+        /// コピー成功(CopyOkと同じ)
+        /// </summary>
+        OK = CopyOk,
+        /// <summary>
+        /// コピー失敗(CopyNGと同じ)
+        /// </summary>
+        NG = CopyNG,
+        /// <summary>
+        /// コピーしない(ビューアーコピー対象外)
+        /// </summary>
+        SKIP = 3
     }
 
     /// <summary>
