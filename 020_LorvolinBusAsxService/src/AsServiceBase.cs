@@ -8,7 +8,6 @@ using System.Security.Principal;
 using System.Threading;
 using Microsoft.Win32;
 using Lorvolin.Bus.Asx.FW.Common;
-using Lorvolin.Bus.Asx.FW.Events;
 using Lorvolin.Bus.Asx.FW.Services;
 using Lorvolin.Bus.Asx.FW.RegistryLib;
 using Lorvolin.Bus.Asx.FW.RemoteObjects;

@@ -10,6 +10,7 @@ using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.FW.RemoteObjects;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.RegistryLib;
+using Lorvolin.Bus.Asx.Logic.AsServices;
 
 namespace Lorvolin.Bus.Asx.Service
 {
@@ -51,6 +52,8 @@ namespace Lorvolin.Bus.Asx.Service
 
                 // NotifyServer.exeからも使用するリモートオブジェクトを登録
                 RemoteObjectManager.Instance.RegisterRemoteObject("ServiceRemoteObject");
+                // 運用クライアントからの警報受信サービス初期化依頼をSyteTixへ渡す
+                ServiceRemoteObject.InitializeSyteTixRemote += () => Instance.GetServiceExecutor("SyteTix").Initialize(null);
 
                 ServiceBase.Run(Instance.GetServicesToRun());
             }

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.ObjectModel;
 using System.Text;
-using SyteTix;
+using static Lorvolin.Bus.Asx.Logic.AsServices.SyteTix;
 
 namespace Lorvolin.Bus.Asx.Logic.AsServices
 {
@@ -12,6 +12,15 @@ namespace Lorvolin.Bus.Asx.Logic.AsServices
 	/// </summary>
 	public class PanapAlarmData
 	{
+		/// <summary>
+		/// カテゴリの種類
+		/// </summary>
+		public enum CategoryKind
+		{
+			/// <summary>独自カテゴリ（FMサーバー連携等）</summary>
+			Original = 0xfe
+		}
+
 		#region フィールド
 		/// <summary>機器から送信された基本システムメッセージ</summary>
 		private PanapBaseMsg _baseMsg;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using Lorvolin.Bus.Asx.Logic.AsDB;
-using SyteTix;
+using static Lorvolin.Bus.Asx.Logic.AsServices.SyteTix;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 
 namespace Lorvolin.Bus.Asx.Logic.AsServices

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using SyteTix;
+using static Lorvolin.Bus.Asx.Logic.AsServices.SyteTix;
 
 namespace Lorvolin.Bus.Asx.Logic.AsServices
 {

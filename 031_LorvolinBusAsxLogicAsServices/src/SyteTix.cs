@@ -28,9 +28,10 @@ using Lorvolin.Bus.Asx.Gui.MainAPRemote;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
 using Lorvolin.Bus.Asx.Logic.AsDB;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
-using Lorvolin.Bus.Asx.Logic.Equipments.AlarmEventArgs;
+using static Lorvolin.Bus.Asx.Logic.Equipments.AlarmEventArgs;
 using Lorvolin.Bus.Asx.Logic.Equipments.Common;
 using Lorvolin.Bus.Asx.Logic.LicenceRemoteObject;
+using ASM970.Lib.EvApi;
 
 namespace Lorvolin.Bus.Asx.Logic.AsServices
 {
