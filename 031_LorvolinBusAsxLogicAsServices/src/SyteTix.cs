@@ -288,8 +288,10 @@ namespace Lorvolin.Bus.Asx.Logic.AsServices
             BinaryServerFormatterSinkProvider providerBinary = new BinaryServerFormatterSinkProvider();
             providerBinary.TypeFilterLevel = System.Runtime.Serialization.Formatters.TypeFilterLevel.Low;
 
-            IpcServerChannel chIpc = new IpcServerChannel(propertiesIpcService, providerBinary, securityDescriptor);
-            ChannelServices.RegisterChannel(chIpc, true);
+            // Mono の IpcServerChannel にはセキュリティ記述子を取るコンストラクタがなく、
+            // ensureSecurity=true の IPC チャンネルも登録できないため、記述子なし・false で登録する
+            IpcServerChannel chIpc = new IpcServerChannel(propertiesIpcService, providerBinary);
+            ChannelServices.RegisterChannel(chIpc, false);
 
             // リモート化するオブジェクトのタイプを指定
             RemotingConfiguration.RegisterWellKnownServiceType(typeof(LicenceRemoteObject.LicenceRemoteObject),
