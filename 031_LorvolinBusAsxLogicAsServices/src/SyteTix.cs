@@ -28,9 +28,10 @@ using Lorvolin.Bus.Asx.Gui.MainAPRemote;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
 using Lorvolin.Bus.Asx.Logic.AsDB;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
-using Lorvolin.Bus.Asx.Logic.Equipments.AlarmEventArgs;
+using static Lorvolin.Bus.Asx.Logic.Equipments.AlarmEventArgs;
 using Lorvolin.Bus.Asx.Logic.Equipments.Common;
 using Lorvolin.Bus.Asx.Logic.LicenceRemoteObject;
+using ASM970.Lib.EvApi;
 
 namespace Lorvolin.Bus.Asx.Logic.AsServices
 {
@@ -287,8 +288,10 @@ namespace Lorvolin.Bus.Asx.Logic.AsServices
             BinaryServerFormatterSinkProvider providerBinary = new BinaryServerFormatterSinkProvider();
             providerBinary.TypeFilterLevel = System.Runtime.Serialization.Formatters.TypeFilterLevel.Low;
 
-            IpcServerChannel chIpc = new IpcServerChannel(propertiesIpcService, providerBinary, securityDescriptor);
-            ChannelServices.RegisterChannel(chIpc, true);
+            // Mono の IpcServerChannel にはセキュリティ記述子を取るコンストラクタがなく、
+            // ensureSecurity=true の IPC チャンネルも登録できないため、記述子なし・false で登録する
+            IpcServerChannel chIpc = new IpcServerChannel(propertiesIpcService, providerBinary);
+            ChannelServices.RegisterChannel(chIpc, false);
 
             // リモート化するオブジェクトのタイプを指定
             RemotingConfiguration.RegisterWellKnownServiceType(typeof(LicenceRemoteObject.LicenceRemoteObject),
