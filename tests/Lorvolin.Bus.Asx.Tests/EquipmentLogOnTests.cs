@@ -1,4 +1,6 @@
+using System;
 using System.Security;
+using Lorvolin.Bus.Asx.FW.CgiLib;
 using Lorvolin.Bus.Asx.Logic.Equipments;
 using Lorvolin.Bus.Asx.Logic.Equipments.briveBex;
 using StandInDevice;
@@ -49,6 +51,18 @@ namespace Lorvolin.Bus.Asx.Tests
                 device.Start();
                 string uid = null;
                 Assert.Equal(LogOnResult.EXCESS, RecorderLogOnCgiSender.Instance.AcquireRecorderUId("127.0.0.1", device.Port, "operator", Secure("pw"), false, "", 0, false, ref uid));
+            }
+        }
+
+        [Fact]
+        public void CgiNameOutsideTheTableIsRefusedBeforeAnyRequest()
+        {
+            using (var device = new DeviceServer())
+            {
+                device.Start();
+                var connection = new HttpConnection("127.0.0.1", device.Port, "", 0, false, false, true);
+                Assert.Throws<ArgumentException>(() => CgiSender.Instance.CallCgi(connection, "briveBex_NoSuch_Cgi", CgiSender.GetRandomValue));
+                Assert.Empty(device.Requests);
             }
         }
     }
