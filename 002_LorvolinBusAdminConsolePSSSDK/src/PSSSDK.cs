@@ -37,7 +37,15 @@ namespace Lorvolin.Bus.AdminConsole.PSSSDK
         /// <summary>
         /// Operation is failed.
         /// </summary>
-        Failure = 3
+        Failure = 3,
+        /// <summary>
+        /// Operation is succeed (same as Success).
+        /// </summary>
+        NoError = Success,
+        /// <summary>
+        /// A parameter (network interface) is not valid.
+        /// </summary>
+        ParamError = 4
     }
     /// <summary>
     /// The Delegate for the DeviceDetectionCompleted event.
@@ -75,7 +83,8 @@ namespace Lorvolin.Bus.AdminConsole.PSSSDK
     public enum IPAddressAutoOrder
     {
         Ascending = 0,
-        Descending = 1
+        Descending = 1,
+        Incrementing = Ascending
     }
     /// <summary>
     /// The status if IP Address change at the lease time.
@@ -126,6 +135,10 @@ namespace Lorvolin.Bus.AdminConsole.PSSSDK
         /// The detector gives this state to every device it finds, because it reads no
         /// authentication state from the devices.
         /// </summary>
-        NoEasyIp = 3
+        NoEasyIp = 3,
+        /// <summary>
+        /// Users are registered and the device asks for Digest authentication.
+        /// </summary>
+        Digest = 4
     }
 }

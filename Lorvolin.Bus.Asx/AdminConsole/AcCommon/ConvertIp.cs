@@ -31,6 +31,14 @@ namespace Lorvolin.Bus.AdminConsole.AcCommon
         }
 
         /// <summary>
+        /// IPAddress を Int32 に変換する
+        /// </summary>
+        public static int ToInt(System.Net.IPAddress ipAddress)
+        {
+            return BitConverter.ToInt32(ipAddress.GetAddressBytes(), 0);
+        }
+
+        /// <summary>
         /// Int32 を {a,b,c,d} のバイト配列に変換する
         /// </summary>
         public static byte[] ToByteArray(int ipAddress)
