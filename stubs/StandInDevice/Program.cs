@@ -1,5 +1,5 @@
 // Stand-in recorder / camera started from the command line:
-//   mono StandInDevice.exe [--port N] [--user NAME:PASSWORD] [--auth basic|digest] [--channels N]
+//   mono StandInDevice.exe [--port N] [--user NAME:PASSWORD] [--auth basic|digest] [--channels N] [--bootp UDPPORT]
 // It answers on 127.0.0.1 until Enter is pressed (or the process is killed).
 using System;
 using System.Threading;
@@ -11,6 +11,7 @@ namespace StandInDevice
         public static int Main(string[] args)
         {
             var server = new DeviceServer(8080);
+            BootpResponder bootp = null;
             for (int i = 0; i + 1 < args.Length; i += 2)
             {
                 switch (args[i])
@@ -31,6 +32,9 @@ namespace StandInDevice
                     case "--recording":
                         server.State.Recording[int.Parse(args[i + 1])] = true;
                         break;
+                    case "--bootp":
+                        bootp = new BootpResponder(server, int.Parse(args[i + 1]));
+                        break;
                     case "--alarm":
                         server.State.Alarm = args[i + 1] == "1";
                         break;
@@ -41,6 +45,7 @@ namespace StandInDevice
                 server.State.Users["admin"] = "admin123";
             }
             server.Start();
+            bootp?.Start();
             Console.WriteLine("StandInDevice listening on 127.0.0.1:" + server.Port + " (" + server.Auth.Scheme + ")");
             if (Console.IsInputRedirected)
             {
