@@ -9,11 +9,11 @@ namespace Lorvolin.Bus.AdminConsole.AcCommon
     public static class ConvertMAC
     {
         /// <summary>
-        /// バイト配列を "-" 区切りの文字列にする
+        /// バイト配列を区切り無しの文字列にする（PhysicalAddress.ToString() と同じ形式）
         /// </summary>
         public static string ToString(byte[] macAddress)
         {
-            return ToString(macAddress, "-");
+            return ToString(macAddress, string.Empty);
         }
 
         /// <summary>

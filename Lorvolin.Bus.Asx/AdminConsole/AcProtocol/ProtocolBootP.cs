@@ -211,7 +211,8 @@ namespace Lorvolin.Bus.AdminConsole.AcProtocol
                     {
                         Dictionary<string, string> reply = Receive(udp, 200, "SETRES");
                         string mac;
-                        if (null == reply || !reply.TryGetValue("MAC", out mac) || !waiting.ContainsKey(mac))
+                        if (null == reply || !reply.TryGetValue("MAC", out mac)
+                            || !waiting.ContainsKey(mac = ConvertMAC.ToString(ConvertMAC.ToByteArry(mac))))
                         {
                             continue;
                         }
@@ -295,7 +296,7 @@ namespace Lorvolin.Bus.AdminConsole.AcProtocol
         private static Dictionary<string, string> ToFields(InfoIpAddr info)
         {
             Dictionary<string, string> f = new Dictionary<string, string>();
-            f["MAC"] = ConvertMAC.ToString(info.MacAddr);
+            f["MAC"] = ConvertMAC.ToString(info.MacAddr, "-");
             f["IP"] = ConvertIp.ToString(info.IpAddr);
             f["MASK"] = ConvertIp.ToString(info.SubnetIpAddr);
             f["GW"] = ConvertIp.ToString(info.GatewayIpAddr);
