@@ -1,5 +1,6 @@
 using System.Net.NetworkInformation;
 
+using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
 
 namespace Lorvolin.Bus.Asx.Logic.Setting
@@ -45,7 +46,16 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
         /// </summary>
         public static void Initialize()
         {
-            string registered = ASDBRemoteObjectWrapper.GetMacAddrFromRegister();
+            string registered = null;
+            try
+            {
+                registered = ASDBRemoteObjectWrapper.GetMacAddrFromRegister();
+            }
+            catch (System.Exception ex)
+            {
+                // ASDB サービスに繋がらないときは登録なしとして扱う
+                APLog.Print("NetworkAdapterSettingManager.Initialize()", APLog.LogLevel.Error, ex.Message);
+            }
             NetworkInterface first = null;
             NetworkInterface found = null;
             foreach (NetworkInterface nw in NetworkInterface.GetAllNetworkInterfaces())
