@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 
 using System.Configuration;
-using Lorvolin.Bus.Asx.FW.RetVals.Cgi;
 using Lorvolin.Bus.Asx.FW.CgiLib;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 

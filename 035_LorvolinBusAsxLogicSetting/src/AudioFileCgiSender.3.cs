@@ -28,18 +28,8 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                 // but false is returned.
                 if (Task.Run(() =>
                     {
-                        var cgiconnect = new HttpConnection
-                        {
-                            IpAddress = ConnectionInfo.IpAddress,
-                            Port = ConnectionInfo.Port,
-                            ProxyIpAddress = ConnectionInfo.ProxyIpAddress,
-                            ProxyPort = ConnectionInfo.ProxyPort,
-                            IsProxy = ConnectionInfo.IsProxy,
-                            UserName = ConnectionInfo.UserName,
-                            Password = SecureStringConverter.Encode(ConnectionInfo.Password),
-                            IsSSL = ConnectionInfo.IsSSL,
-                            AuthenticationType = ConnectionInfo.AuthenticationType
-                        };
+                        var cgiconnect = new HttpConnection(ConnectionInfo.IpAddress, ConnectionInfo.Port, ConnectionInfo.ProxyIpAddress, ConnectionInfo.ProxyPort, ConnectionInfo.IsProxy,
+                            ConnectionInfo.UserName, SecureStringConverter.Encode(ConnectionInfo.Password), ConnectionInfo.IsSSL, ConnectionInfo.AuthenticationType);
 
                         // Success means only that CallCgi returned a non-null result; the response
                         // content is not checked.
@@ -86,18 +76,8 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
             string key = null;
             try
             {
-                var cgiconnect = new HttpConnection
-                {
-                    IpAddress = ConnectionInfo.IpAddress,
-                    Port = ConnectionInfo.Port,
-                    ProxyIpAddress = ConnectionInfo.ProxyIpAddress,
-                    ProxyPort = ConnectionInfo.ProxyPort,
-                    IsProxy = ConnectionInfo.IsProxy,
-                    UserName = ConnectionInfo.UserName,
-                    Password = SecureStringConverter.Encode(ConnectionInfo.Password),
-                    IsSSL = ConnectionInfo.IsSSL,
-                    AuthenticationType = ConnectionInfo.AuthenticationType
-                };
+                var cgiconnect = new HttpConnection(ConnectionInfo.IpAddress, ConnectionInfo.Port, ConnectionInfo.ProxyIpAddress, ConnectionInfo.ProxyPort, ConnectionInfo.IsProxy,
+                            ConnectionInfo.UserName, SecureStringConverter.Encode(ConnectionInfo.Password), ConnectionInfo.IsSSL, ConnectionInfo.AuthenticationType);
 
                 key = "audiofile_contract";
                 ret = CgiSender.Instance.CallCgi(

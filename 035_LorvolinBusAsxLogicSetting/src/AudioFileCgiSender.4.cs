@@ -1,7 +1,6 @@
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.CgiLib;
 using Lorvolin.Bus.Asx.FW.Common;
-using Lorvolin.Bus.Asx.Mdwe.Setting.ServiceLib.Common;
 using System;
 using System.Collections.Generic;
 

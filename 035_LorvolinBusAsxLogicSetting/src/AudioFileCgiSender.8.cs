@@ -1,4 +1,5 @@
 using Lorvolin.Bus.Asx.FW.CgiLib;
+using APLogLib = Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.Common;
 using System;
 using System.Collections.Generic;

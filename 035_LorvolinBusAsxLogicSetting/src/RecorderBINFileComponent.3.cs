@@ -1,18 +1,9 @@
 using Lorvolin.Bus.Asx.FW.APLogLib;
-using Lorvolin.Bus.Asx.Data.DBObject;
-using Lorvolin.Bus.Asx.Data.ResultCode;
-using Lorvolin.Bus.Asx.Data.ResultMessageStruct;
-using Lorvolin.Bus.Asx.Data.SecurityInfo;
 
-using Lorvolin.Bus.Asx.Logic.Common.SystemManage.AnalyticsAreaConversion;
-using Lorvolin.Bus.Asx.Logic.Common.SystemManage.CameraBinConversion;
 
-using Lorvolin.Bus.Asx.Logic.FileIO.CommonDataSerialize;
 
-using Lorvolin.Bus.Asx.AsDb.SdkLib.AsDBCameraEncryption;
 
 using Lorvolin.Bus.Asx.Logic.Setting;
-using Lorvolin.Bus.Asx.Logic.Event;
 
 namespace Lorvolin.Bus.Asx.Logic.Setting
 {

@@ -236,7 +236,7 @@ namespace Lorvolin.Bus.Asx.FW.CgiLib
         /// <param name="cgiName">CGI名</param>
         /// <param name="args">CGI引数</param>
         /// <returns>解析クラスの結果(解析クラスのないCGIは応答文字列)</returns>
-        public object CallCgi(HttpConnection connection, string cgiName, string[] args)
+        public object CallCgi(HttpConnection connection, string cgiName, params string[] args)
         {
             if (connection == null)
             {
@@ -269,7 +269,7 @@ namespace Lorvolin.Bus.Asx.FW.CgiLib
         /// <param name="readWriteTimeout">読み書きタイムアウト(ms)、nullは既定値</param>
         /// <param name="args">CGI引数</param>
         /// <returns>解析クラスの結果(解析クラスのないCGIは応答のバイト列)</returns>
-        public object CallDlCgi(HttpConnection connection, string cgiName, int retryFrequency, int timeout, int? readWriteTimeout, string[] args)
+        public object CallDlCgi(HttpConnection connection, string cgiName, int retryFrequency, int timeout, int? readWriteTimeout, params string[] args)
         {
             if (connection == null)
             {
