@@ -98,13 +98,6 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
         private DelegateConnectionCompleted _connCompleted = null;
 
         /// <summary>
-        /// 結果取得完了時デリゲート
-        /// </summary>
-        /// <param name="retType"></param>
-        /// <param name="nType"></param>
-        public delegate void DelegateConnectionCompleted(EquipmentCatalogSetting.ResultType retType, int nType);
-
-        /// <summary>
         /// 保存フラグ(false:検索,true:保存)
         /// </summary>
         bool _isSave;
@@ -121,12 +114,6 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
 
         /// <summary>エクスポートしたカレンダーサーバ設定情報ダータモデル</summary>
         CalServerSettingModel _cal;
-
-        /// <summary>
-        /// 結果取得完了時デリゲート
-        /// </summary>
-        /// <param name="cal">結果</param>
-        public delegate void DelegateConnectionCompletedForCAL(CalServerSettingModel cal);
 
         /// <summary>情報取得完了時処理</summary>
         private DelegateConnectionCompletedForCAL _connCompletedForCAL = null;
