@@ -206,6 +206,14 @@ namespace StandInDevice
                 case "/cgi-bin/jpeg":
                     Text(stream, "OK");
                     return;
+                // Concurrent access licence server: it never grants a licence (use requests get 403,
+                // checks get LICENSE=NG).
+                case "/cgi-bin/cal.cgi":
+                    Reply(stream, "403 Forbidden", "text/plain", Encoding.ASCII.GetBytes("LICENSE=NG"), null);
+                    return;
+                case "/cgi-bin/calcheck.cgi":
+                    Text(stream, "LICENSE=NG");
+                    return;
                 default:
                     Reply(stream, "404 Not Found", "text/plain", Encoding.ASCII.GetBytes("Not Found"), null);
                     return;
