@@ -72,6 +72,21 @@ namespace Lorvolin.Bus.Asx.Tests
             });
         }
 
+        /// <summary>The concurrent access licence server (stand-in) refuses: use request not OK, check false.</summary>
+        [Fact]
+        public void ConcurrentAccessLicenseIsRefused()
+        {
+            using (var server = new DeviceServer())
+            {
+                server.Start();
+                var conn = new Lorvolin.Bus.Asx.FW.CgiLib.HttpConnection("127.0.0.1", server.Port, "", 0, false, "admin",
+                    Lorvolin.Bus.Asx.FW.Common.SecureStringConverter.Encode("admin123"), false, Lorvolin.Bus.Asx.FW.CgiLib.HttpConnection.AuthenticationType.Digest);
+                ConcurrentAccessLicenseCgiSender.LocalMacAddress = "0080F0A1B2C3";
+                Assert.Equal(HttpStatusCode.Forbidden, ConcurrentAccessLicenseCgiSender.Send(conn, 0, false, true, true));
+                Assert.Equal(false, ConcurrentAccessLicenseCgiSender.SendLicenseCheck(conn, 0, false));
+            }
+        }
+
         /// <summary>Job 5: BinaryConvert (001) turns a recorder .BIN into its text form.</summary>
         [Fact]
         public void BinaryConvertWritesTextOfRecorderBin()

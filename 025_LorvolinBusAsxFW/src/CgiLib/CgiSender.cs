@@ -41,6 +41,7 @@ namespace Lorvolin.Bus.Asx.FW.CgiLib
         private const string FISHEYE = "Lorvolin.Bus.Asx.Logic.Equipments.FishEyeCamera.";
         private const string MULTISENSOR = "Lorvolin.Bus.Asx.Logic.Equipments.MultiSensorCamera.";
         private const string NX400 = "Lorvolin.Bus.Asx.Logic.Equipments.Nx400.";
+        private const string SETTING = "Lorvolin.Bus.Asx.Logic.Setting.";
 
         #endregion
 
@@ -138,6 +139,9 @@ namespace Lorvolin.Bus.Asx.FW.CgiLib
             { "MultiSensorCameraMpegH265_Getuid_Cgi_Retry", new CgiDefinition("/cgi-bin/getuid?FILE=2&vcodec={0}&TEMP={1}", MULTISENSOR + "LogOnCgiRetAnalyzer", RETRY_CGI_RETRY) },
             // カメラ 音声状態
             { "MultiSensorCamera_Status_Cgi", new CgiDefinition("/cgi-bin/get_status?UID={0}&TEMP={1}", MULTISENSOR + "AudioStatusCgiRetAnalyzer") },
+            // 同時アクセスライセンスサーバ（利用/解放要求、チェック）
+            { "ConcurrentAccessLicense_Cgi", new CgiDefinition("/cgi-bin/cal.cgi?REQ={0}&TEMP={1}", SETTING + "ConcurrentAccessLicenseCgiRetAnalyzer") },
+            { "ConcurrentAccessLicenseCheck_Cgi", new CgiDefinition("/cgi-bin/calcheck.cgi", SETTING + "ConcurrentAccessLicenseCheckCgiRetAnalyzer") },
         };
 
         #region Singleton
