@@ -50,14 +50,34 @@ namespace Lorvolin.Bus.Asx.Logic.RegistryRemoteObject
             // channel that other code in the process registered first.
             if (ChannelServices.GetChannel("ipc client") == null)
             {
-                IpcClientChannel clientChannel = new IpcClientChannel();
-                ChannelServices.RegisterChannel(clientChannel, true);
+                // 既定名 "ipc client" を明示（Mono は既定で "unix" と名付け上の確認が効かない）
+                IpcClientChannel clientChannel = new IpcClientChannel(new System.Collections.Hashtable { { "name", "ipc client" } }, null);
+                // ensureSecurity true は Mono で不可のため false
+                ChannelServices.RegisterChannel(clientChannel, false);
             }
 
             // GetObject only builds a proxy and does not contact the server. If the server process
             // is not running, the error shows up on the first remote call.
             asdb = (RegistryRemoteObject)Activator.GetObject(typeof(RegistryRemoteObject), 
                 "ipc://ASDBRemote/messageRegistry");
+        }
+
+        /// <summary>
+        /// レジストリのサブキー名
+        /// </summary>
+        public static class SubKey
+        {
+            /// <summary>設定</summary>
+            public const string SETTING = "ASM300_Setting";
+        }
+
+        /// <summary>
+        /// レジストリの値名
+        /// </summary>
+        public static class Value
+        {
+            /// <summary>既定の言語</summary>
+            public const string LANGUAGE_DEFAULT = "LanguageDefault";
         }
     }
 }

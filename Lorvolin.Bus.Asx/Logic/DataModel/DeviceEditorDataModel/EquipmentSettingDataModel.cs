@@ -2,14 +2,14 @@ using System;
 using System.Collections.Generic;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
+using System.ComponentModel;
 
 namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
 {
     /// <summary>
-    /// EquipmentSettingDataModel
+    /// 装置設定画面のデータモデルクラス
     /// </summary>
-    [Serializable]
-    public class EquipmentSettingDataModel
+    public class EquipmentSettingDataModel : INotifyPropertyChanged
     {
         public int Authentication { get; set; }
         public int AuthenticationIsEnabled { get; set; }
@@ -17,6 +17,7 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
         public System.Windows.Visibility BtnSyncSetting { get; set; }
         public string CameraName { get; set; }
         public System.Windows.Visibility ChkSyncTime { get; set; }
+        public int Cipher { get; set; }
         public CipherInfoData CipherInfoData { get; set; }
         public bool DefaultIPFlg { get; set; }
         public DeviceStatus DeviceStatus { get; set; }
@@ -58,10 +59,36 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
         public string SecureModelName { get; set; }
         public string SerialNo { get; set; }
         public SortedList<int, Dictionary<string, string>> SetDataList { get; set; } = new SortedList<int, Dictionary<string, string>>();
+        public int Ssl { get; set; }
         public bool SslFlag { get; set; }
         public bool TimeSync { get; set; }
         public string UserName { get; set; }
         public string Version { get; set; }
         public string ViewPassword { get; set; }
+        public Lorvolin.Bus.AdminConsole.PSSSDK.DeviceData DeviceData { get; set; }
+        public EquipmentModel EquipmentInfo { get; set; }
+        public NetworkMicInfoItemData NetworkMicInfoItemData { get; set; }
+        public int No { get; set; }
+        public ScheduleViewModel SchView { get; set; }
+        public EquipmentSettingDataModel Source { get; set; }
+        public TimeSyncSettingDataModel TimeSyncSettingInfo { get; set; }
+        public Action<EquipmentSettingDataModel> Authentication_ValueChanged { get; set; }
+        
+        /// <summary>
+        /// プロパティ変更通知イベント
+        /// </summary>
+        public event PropertyChangedEventHandler PropertyChanged;
+        
+        /// <summary>
+        /// プロパティ変更を通知します
+        /// </summary>
+        protected void OnPropertyChanged(string propertyName)
+        {
+            PropertyChangedEventHandler handler = this.PropertyChanged;
+            if (handler != null)
+            {
+                handler(this, new PropertyChangedEventArgs(propertyName));
+            }
+        }
     }
 }
