@@ -239,6 +239,19 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
         }
 
         /// <summary>
+        /// 自動ログインダイアログ表示後処理(ログオンユーザは起動時に読み込み済み)
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void AutoLoginDialog_DialogClosed(object sender, DialogStateChangedEventArgs e)
+        {
+            DialogManager.DialogClosed -= AutoLoginDialog_DialogClosed;
+
+            //ウィンドウ位置・サイズ復元
+            this.RestorationWindowState();
+        }
+
+        /// <summary>
         /// パスワード変更ダイアログ表示後処理
         /// </summary>
         /// <param name="sender"></param>

@@ -806,6 +806,33 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
         }
 
         /// <summary>
+        /// 自動ログオフ(分、0 は無効)の監視を設定値で始め直す。ログイン後と設定変更時に呼ばれる。
+        /// 監視は 1 秒おき(最後の 1 分は残り秒数を表示する)。
+        /// </summary>
+        public void SetAutoLogoff()
+        {
+            _autoLogoffTimer?.Stop();
+            if (_autoLogoffWindow != null)
+            {
+                _autoLogoffWindow.ForcedClose();
+                _autoLogoffWindow = null;
+            }
+            if (RegistryAssistant.Instance.AutoLogoff <= 0)
+            {
+                return;
+            }
+            _prevMousePoint = System.Windows.Forms.Cursor.Position;
+            _prevDateTime = DateTime.Now;
+            if (_autoLogoffTimer == null)
+            {
+                _autoLogoffTimer = new System.Windows.Threading.DispatcherTimer();
+                _autoLogoffTimer.Interval = TimeSpan.FromSeconds(1);
+                _autoLogoffTimer.Tick += AutoLogoffTimer_Tick;
+            }
+            _autoLogoffTimer.Start();
+        }
+
+        /// <summary>
         /// Idle logoff check. The timer is paused while it runs so that a shown window or a Close
         /// cannot trigger a re-entrant tick, and it is restarted at the end except after logoff.
         /// </summary>

@@ -18,5 +18,14 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs
             InitializeComponent();
         }
 
+        /// <summary>
+        /// 自動ログインを開始する。ログオンユーザは起動時(App)に読み込み済みなので、表示を閉じて
+        /// 運用画面のダイアログ終了処理(AutoLoginDialog_DialogClosed)へ進める。
+        /// </summary>
+        public async void AutoLoginStart()
+        {
+            await DialogManager.HideMetroDialogAsync((MahApps.Metro.Controls.MetroWindow)Application.Current.MainWindow, this);
+        }
+
     }
 }
