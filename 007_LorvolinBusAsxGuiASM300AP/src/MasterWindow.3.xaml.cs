@@ -608,5 +608,106 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
             FW.APLogLib.APLog.Print(mb.ReflectedType.Name + "." + mb.Name, FW.APLogLib.APLog.LogLevel.DUMMY, "End");
 
         }
+
+        #region メニュー(フライアウト)のボタン
+
+        /// <summary>
+        /// タブを表示する。表示中(子ウィンドウに切り離したものを含む)なら選択し、なければ作る。
+        /// </summary>
+        /// <param name="tabType">タブの型</param>
+        /// <param name="shown">表示中のタブ(なければ null)</param>
+        private void ShowTab(Type tabType, System.Windows.Controls.TabItem shown)
+        {
+            Window owner = (shown != null) ? Window.GetWindow(shown) : null;
+            if (owner != null)
+            {
+                owner.Activate();
+                shown.IsSelected = true;
+                return;
+            }
+            SetTabItems(Tab_Dragablez.Items, new Assistants.TabStateInfo { Tab = tabType.ToString(), IsSelected = true, TabId = 1 }, false, false);
+        }
+
+        /// <summary>
+        /// 設定タブを作る(選択はしない)
+        /// </summary>
+        private void SettingTabCreate()
+        {
+            SetTabItems(Tab_Dragablez.Items, new Assistants.TabStateInfo { Tab = typeof(TabItems.SettingTabItem).ToString(), IsSelected = false, TabId = 1 }, false, false);
+        }
+
+        /// <summary>
+        /// Live: ライブタブ(1 画面目)
+        /// </summary>
+        private void LiveTabButton_Click(object sender, RoutedEventArgs e)
+        {
+            _menuFlyout?.Close();
+            ShowTab(typeof(TabItems.LiveTabItem), _live1TabItem);
+        }
+
+        /// <summary>
+        /// Map: マップタブ(アラーム発生時にも呼ばれる)
+        /// </summary>
+        public void MapTabButton_Click(object sender, RoutedEventArgs e)
+        {
+            _menuFlyout?.Close();
+            ShowTab(typeof(TabItems.MapTabItem), TabItems.ItemContents.MapContent.IsMapShown ? _mapTabItem : null);
+        }
+
+        /// <summary>
+        /// Search: 検索タブ
+        /// </summary>
+        private void SearchButton_Click(object sender, RoutedEventArgs e)
+        {
+            _menuFlyout?.Close();
+            ShowTab(typeof(TabItems.SearchTabItem), TabItems.ItemContents.SearchContent.IsSearchShown ? _searchTabItem : null);
+        }
+
+        /// <summary>
+        /// Setup: 設定タブ
+        /// </summary>
+        private void SettingTabButton_Click(object sender, RoutedEventArgs e)
+        {
+            _menuFlyout?.Close();
+            System.Windows.Controls.TabItem shown = null;
+            foreach (Window window in Application.Current.Windows)
+            {
+                Dragablz.TabablzControl tabs = (window as MasterWindow)?.Tab_Dragablez ?? (window as ChildWindow)?.Tab_Dragablez;
+                if (tabs == null)
+                {
+                    continue;
+                }
+                foreach (object item in tabs.Items)
+                {
+                    if (item is TabItems.SettingTabItem)
+                    {
+                        shown = (System.Windows.Controls.TabItem)item;
+                    }
+                }
+            }
+            ShowTab(typeof(TabItems.SettingTabItem), shown);
+        }
+
+        /// <summary>
+        /// Full Screen: 全画面表示の切替
+        /// </summary>
+        public void FullScreenButton_Click(object sender, RoutedEventArgs e)
+        {
+            _menuFlyout?.Close();
+            SetFullscreenMode(!IsFullscreenMode, FW.Common.ConstantManager.CallControls.PC);
+        }
+
+        /// <summary>
+        /// Logout: ログオフ(自動ログオフと同じく、運用画面を作り直してログイン画面へ戻る)
+        /// </summary>
+        private void LogoutButton_Click(object sender, RoutedEventArgs e)
+        {
+            _menuFlyout?.Close();
+            _frmClosingFlg = true;
+            this.DialogResult = true;
+            this.Close();
+        }
+
+        #endregion
     }
 }
