@@ -510,7 +510,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
             MaxMonitorSettingModel maxMonitorSetting = new MaxMonitorSettingModel();
 
             //現在の起動ユーザのユーザ情報を取得
-            UserDataModel user = null;
+            Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel.UserDataModel user = null;
             // user is dereferenced without a check. If GetUserInfo leaves it null, this throws
             // before any tab state is changed.
             ASDBRemoteObjectWrapper.GetUserInfo(PermissionController.Instance.LogOnUserInfo.UserSeq, out user);
