@@ -36,7 +36,7 @@ using Lorvolin.Bus.Asx.FW.DateLib;
 using System.Linq;
 using Lorvolin.Bus.Asx.Gui.ASMWpfLibrary.TimeLineControl;
 using Lorvolin.Bus.Asx.FW.License;
-using Lorvolin.Bus.Asx.FW.Common.LicenceKeyManage;
+using static Lorvolin.Bus.Asx.FW.Common.LicenceKeyManage;
 using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data.SvExtractionAudioNtyData;
 using System.Windows.Threading;
 using Microsoft.Win32;

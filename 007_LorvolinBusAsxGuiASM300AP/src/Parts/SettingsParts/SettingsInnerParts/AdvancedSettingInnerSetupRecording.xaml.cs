@@ -34,7 +34,7 @@ using System.Windows.Controls.Primitives;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Controls;
 using Lorvolin.Bus.Asx.Logic.Equipments.Common.Tv;
 using Lorvolin.Bus.Asx.Logic.Common.Tv;
-using Lorvolin.Bus.Asx.FW.Common.LicenceKeyManage;
+using static Lorvolin.Bus.Asx.FW.Common.LicenceKeyManage;
 using Lorvolin.Bus.Asx.Logic.Common;
 using Lorvolin.Bus.Asx.Logic.Equipments.Cameras.Common;
 using Lorvolin.Bus.Asx.Logic.Equipments.Cameras;
