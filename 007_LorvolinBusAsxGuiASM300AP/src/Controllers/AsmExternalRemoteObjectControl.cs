@@ -82,7 +82,8 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
                     System.Runtime.Remoting.Channels.BinaryServerFormatterSinkProvider provider = new System.Runtime.Remoting.Channels.BinaryServerFormatterSinkProvider();
                     provider.TypeFilterLevel = System.Runtime.Serialization.Formatters.TypeFilterLevel.Low;
                     var serverchannel = new System.Runtime.Remoting.Channels.Ipc.IpcServerChannel(props, provider, commonDescriptor);
-                    System.Runtime.Remoting.Channels.ChannelServices.RegisterChannel(serverchannel, true);
+                    // ensureSecurity false: Mono refuses a securable IPC channel ("not securable")
+                    System.Runtime.Remoting.Channels.ChannelServices.RegisterChannel(serverchannel, false);
 
                     RemotingConfiguration.RegisterWellKnownServiceType(
                     typeof(Lorvolin.Bus.Asx.Gui.AsmExternalRemoteObject.AsmExternalRemoteObject)
