@@ -18,58 +18,23 @@ using MahApps.Metro.Controls;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.FW.Exceptions;
-using Lorvolin.Bus.Asx.FW.Installer;
-using Lorvolin.Bus.Asx.FW.Voip.DeviceInfo;
-using Lorvolin.Bus.Asx.FW.Voip.Discovery;
-using Lorvolin.Bus.Asx.FW.Voip.Sip;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.MegaPixelMaintenanceTool.Models;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.Main;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.Major;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.Major.MapOperationStatus.List;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.Major.MapOperationStatus.More;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.MapParts;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.Popup;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.CommandButtonsParts;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.FusionParts;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.MirrorBackupParts;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.MirroringParts;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SmartMapParts;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SmartMapParts.SmartMapPopups;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.TransmissionRatioAdjustments;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.WebViewParts;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.StatusList;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Properties;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems;
-using Lorvolin.Bus.Asx.Logic.ASDB;
-using Lorvolin.Bus.Asx.Logic.ASDBClient;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
-using Lorvolin.Bus.Asx.Logic.Effect;
-using Lorvolin.Bus.Asx.Logic.LiveCommManager;
-using Lorvolin.Bus.Asx.Logic.Map;
-using Lorvolin.Bus.Asx.Logic.Network;
-using Lorvolin.Bus.Asx.Logic.PSS;
 using Lorvolin.Bus.Asx.Logic.RegistryRemoteObject;
 using Lorvolin.Bus.Asx.Logic.Setting;
-using Lorvolin.Bus.Asx.Logic.SMLogger;
 using DataModel = Lorvolin.Bus.Asx.Logic.DataModel;
-using Effect = Lorvolin.Bus.Asx.Logic.Effect;
 using Event = Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel.Event;
-using EventController = Lorvolin.Bus.Asx.Logic.Effect.EventController;
 using Lorvolin.Bus.Asx.FW.Account;
 using Lorvolin.Bus.Asx.FW.Equipments;
 
-using Message = Lorvolin.Bus.Asx.FW.Message;
 
-using Hardware = Lorvolin.Bus.Asx.FW.Common.Hardware;
-using StorageInformation = Lorvolin.Bus.Asx.Logic.PSS.StorageInformation;
-using asm300liveIP.MegapixelManagement;
 using System.Windows.Controls.Primitives;
-using PluginSDKInterface;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP
 {
