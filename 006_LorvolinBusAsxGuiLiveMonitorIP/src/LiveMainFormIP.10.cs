@@ -21,7 +21,6 @@ using System.Collections.ObjectModel;
 using System.Timers;
 using System.Windows.Forms;
 using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain;
-using ASM970.control.GUI.FMPanel.FaceMatching;
 
 namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
 {

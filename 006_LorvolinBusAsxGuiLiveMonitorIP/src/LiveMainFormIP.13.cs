@@ -10,7 +10,6 @@ using Lorvolin.Bus.Asx.FW.Equipments;
 using Lorvolin.Bus.Asx.FW.Account;
 using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain;
-using WebMediaLibC;
 using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
 using System.Collections.ObjectModel;
 using ASDBRemoteObject = Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;

@@ -1,12 +1,8 @@
-using ASM970.control.GUI.FMPanel.FaceMatching;
 using System;
 using System.Collections.ObjectModel;
 using System.Windows.Forms;
 using System.Threading;
 using Lorvolin.Bus.Asx.FW.APLogLib;
-using Lorvolin.Bus.Asx.FW.CommonWindows.Controls;					// SetStringLength static method
-using Lorvolin.Bus.Asx.FW.Windows.Controls;
-using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.Common;
 using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Client;

@@ -11,41 +11,23 @@ using System.Security;
 using System.Security.Principal;
 using System.Threading;
 
-using FFA.Abss.Operation;
 
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW;
-using Lorvolin.Bus.Asx.FW.AsFile.XML;
 using Lorvolin.Bus.Asx.FW.DateLib;
 using Lorvolin.Bus.Asx.FW.Equipments;
-using Lorvolin.Bus.Asx.FW.General;
-using Lorvolin.Bus.Asx.FW.ServerComponent.Share;
-using Lorvolin.Bus.Asx.FW.StatusBroker.Remote.Data;
-using Lorvolin.Bus.Asx.FW.StatusBroker.Remote.Data.BaseData;
-using Lorvolin.Bus.Asx.FW.StatusBroker.Remote.Data.MessageData;
-using Lorvolin.Bus.Asx.FW.StatusBroker.Remote.Data.MessageData.LoginData;
-using Lorvolin.Bus.Asx.FW.StatusBroker.Remote.Data.ResultCode;
-using Lorvolin.Bus.Asx.FW.StatusBroker.Remote.Interface;
 
-using Lorvolin.Bus.Asx.Logic.Account;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.Equipments.Common;
 using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Client.Data;
 using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server;
 
-using Lorvolin.Bus.Asx.Gui.GUIModule;
 using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain;
-using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FormAlarm;
 
-using Lorvolin.Bus.Asx.FW.ServerComponent.Share.Type;
-using ASM970.control.GUI.FMPanel.FaceMatching;
 
-using DeviceInfo = Lorvolin.Bus.Asx.Logic.Equipments.VideoIPDevice.DeviceInfo;
-using Lorvolin.Bus.Asx.FW.ServerComponent.Share.Statics;
 using System.Drawing.Printing;
 using System.Runtime.CompilerServices;
 
-using AsDB.DBAcess.Event;
 using Lorvolin360UnWarpWpfControl;
 
 namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP

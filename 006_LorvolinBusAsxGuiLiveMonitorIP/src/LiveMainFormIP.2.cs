@@ -10,37 +10,16 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
 
     using Lorvolin.Bus.Asx;
     using Lorvolin.Bus.Asx.Gui;
-    using Lorvolin.Bus.Asx.Model.AsDB;
-    using Lorvolin.Bus.Asx.Model.DBCommunication;
-    using Lorvolin.Bus.Asx.Status;
-    using Lorvolin.Bus.Asx.Equipments;
     using Lorvolin.Bus.Asx.FW.APLogLib;
-    using Lorvolin.Bus.Asx.FW.DBLogLib;
 
-    using LiveIP.Wcf.Client.Client;
     using System.Reflection.Emit;
     using System.Drawing.Text;
-    using Lorvolin.Bus.Asx.Common;
-    using Lorvolin.Bus.Asx.Model.AsDB.AsDBObject;
-    using Lorvolin.Bus.Asx.DataAccess.Common;
-    using FullData = LiveIP.Wcf.Client.Client.FullData;
-    using Lorvolin.Bus.Asx.Gui.PanoramaPtz;
-    using Lorvolin.Bus.Asx.LiveMonitor;
-    using Lorvolin.Bus.Asx.Model;
-    using Lorvolin.Bus.Asx.Model.Registry;
-    using Lorvolin.Bus.Asx.Model.RegistryRemoteObjectManager;
-    using Lorvolin.Bus.Asx.Model.AsDBRemoteObjectManager;
-    using Eq = Lorvolin.Bus.Asx.Equipments;
-    using DevSrv = Lorvolin.Bus.Asx.LiveMonitorIP.DeviceService;
-    using NetMic = Lorvolin.Bus.Lib.NetworkMic;
     using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server;
     using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data;
     using System.ComponentModel.Design;
     using System.Runtime.CompilerServices;
-    using Lorvolin.Bus.Asx.Model.Account;
     using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain;
     using FullEqData = Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.ImageAreaUC.FullEqData;
-    using Lorvolin.Bus.Asx.Model.DBCommunication.IF.ASDB;
 
     #endregion
 

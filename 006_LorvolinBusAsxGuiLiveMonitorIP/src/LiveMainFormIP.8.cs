@@ -8,7 +8,6 @@ using WebMediaLib = AxWEBMEDIALib;
 using System.Reflection;
 using System.ServiceModel;
 
-using Lorvolin.Bus.Asx.Equipments;
 using Lorvolin.Bus.Asx.Logic.Equipments;
 using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.FW.DateLib;
@@ -18,12 +17,8 @@ using WcfLiveIPClientData = Lorvolin.Bus.Asx.Logic.WcfLiveIP.Client.Data;
 using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Client;
 using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server;
 using Lorvolin.Bus.Asx.FW.APLogLib;
-using WcfLiveIPCommon = Lorvolin.Bus.Asx.Logic.WcfLiveIP.Common;
 
-using Lorvolin.Bus.Asx.FW.DbWrapper;
 using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain;
-using Lorvolin.Bus.Asx.FW.Equipments.DeviceDriver;
-using Lorvolin.Bus.Asx.FW.MainApClient;//090728
 
 
 namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP

@@ -26,10 +26,6 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
     using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
     using Lorvolin.Bus.Asx.Logic.Equipments;
     using Lorvolin.Bus.Asx.Logic.Equipments.Common;
-    using Lorvolin.Bus.Asx.Logic.MonitorControlRemoteObject;          // ASM970
-    using Lorvolin.Bus.Asx.Logic.NetworkMICRemoteObject;              // ASM970
-    using Lorvolin.Bus.Asx.Logic.Camera.PTZComponent;
-    using Lorvolin.Bus.Asx.Logic.Camera.ZoomComponent;
     using Lorvolin.Bus.Asx.Logic.RegistryRemoteObject;                // ASM970
     using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Client;
     using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Client.Data;

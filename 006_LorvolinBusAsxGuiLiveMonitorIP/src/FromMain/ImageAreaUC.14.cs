@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using System.Collections.ObjectModel;
 using System.Diagnostics;
 using System.Drawing;
-using Lib_FaceTracking;
-using ASM970.control.GUI.FMPanel.FaceMatching.Pages;
 using System.Resources;
 using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.FW.RemoteObjects;

@@ -1,28 +1,18 @@
 using Lorvolin.Bus.Asx.FW.Equipments;
 using System;
 using System.Windows.Forms;
-using Lorvolin.Bus.Asx.Logic.Equipments.NetworkCam.Gui;
-using Lorvolin.Bus.Asx.Logic.Equipments.NetworkCam;
 using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.FW.Account;
 using Lorvolin.Bus.Asx.Logic.Equipments;
 using Lorvolin.Bus.Asx.Logic.Equipments.Common;
 using Lorvolin.Bus.Asx.FW.DateLib;
 using Lorvolin.Bus.Asx.FW.APLogLib;
-using Lorvolin.Bus.Asx.Logic.Equipments.GUI;
 
-using Lorvolin.Bus.Asx.Logic.Equipments.EvMode.GUI;
-using Lorvolin.Bus.Asx.Logic.Equipments.EvMode;
 using Lorvolin.Bus.Asx.FW.Commands;
 using Lorvolin.Bus.Asx.FW.Exceptions;
 using System.Diagnostics;
 using System.Globalization;
-using static Lorvolin.Bus.Asx.Logic.AsDB.AsLogicMain;
-using Lorvolin.Bus.Asx.FW.WCFServer;
-using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.WcfPccWpfControlView.Wpf;
-using Lorvolin.Bus.Asx.FW.WCFData;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
-using Lorvolin.FaceMatching;
 
 namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
 {

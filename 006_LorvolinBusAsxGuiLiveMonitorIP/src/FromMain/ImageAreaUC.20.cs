@@ -3,20 +3,14 @@ using System;
 using Lorvolin.Bus.Asx.Logic.DataModel;
 using Lorvolin.Bus.Asx.Logic.Equipments.Common;
 
-using Lorvolin.Bus.Asx.FW.Rights;
 using Lorvolin.Bus.Asx.FW.RemoteObjects;
-using Lorvolin.Bus.Asx.FW.Utils;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 
 using Lorvolin.Bus.Asx.Logic.Equipments;
-using Lorvolin.Bus.Asx.Gui.AsShared;
 
 using Lorvolin.Bus.Asx.Gui.MainAPRemote;
-using FromMain.ASX;
 using System.ServiceModel;
-using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FaceReg;
 using System.Collections.Generic;
-using Lorvolin.Bus.Logic.Equipments;
 using System.Linq;
 
 namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain

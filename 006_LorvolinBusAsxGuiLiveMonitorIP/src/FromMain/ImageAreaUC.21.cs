@@ -5,9 +5,7 @@ using System.Windows.Forms;
 using System.Threading;
 using System.Linq;
 
-using Lorvolin.Bus.Asx.Logic.Common;
 using Lorvolin.Bus.Asx.Logic.AsDB;
-using Lorvolin.Bus.Asx.Logic.MainApRemoteObject;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
 using Lorvolin.Bus.Asx.Logic.Equipments.Common;
@@ -18,10 +16,7 @@ using Lorvolin.Bus.Asx.FW.APLogLib;
 
 using ASM970.Lib.EvApi;
 using ASM970.Lib.VIApi;
-using ASM970.control.GUI.FMPanel.EvApi;
 
-using CommonESC = Lorvolin.Bus.Asx.Logic.Equipments.Common.Common;
-using AppType = Lorvolin.Bus.Asx.Logic.AsDB.AsLogicMain.AppType;
 
 namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
 {

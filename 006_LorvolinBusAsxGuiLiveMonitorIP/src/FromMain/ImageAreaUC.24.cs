@@ -9,7 +9,6 @@ using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.FW.Commands;
 using Lorvolin.Bus.Asx.FW.DateLib;
-using Lorvolin.Bus.Asx.FW.Enums;
 using Lorvolin.Bus.Asx.FW.Equipments;
 using Lorvolin.Bus.Asx.FW.RemoteObjects;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;

@@ -6,12 +6,9 @@ using System.Windows.Forms;
 
 using Microsoft.Win32;
 
-using Lorvolin.Bus.Asx.FW.Client.WcfMainController;
 using Lorvolin.Bus.Asx.FW.Equipments;
-using Lorvolin.Bus.Asx.FW.Equipments.Gui.Common;
 using Lorvolin.Bus.Asx.FW.Common;
 
-using Lorvolin.Bus.Asx.Gui.Common;
 using Lorvolin.Bus.Asx.Logic.Equipments;
 using Lorvolin.Bus.Asx.Logic.Equipments.Common;
 

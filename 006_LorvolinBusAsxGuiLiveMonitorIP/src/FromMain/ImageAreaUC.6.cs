@@ -4,22 +4,12 @@ using System.Timers;
 
 using AxWEBMEDIALib;
 
-using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.Tree;
-using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.AsDBRemote;
-using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.ViewControlRemote;
 using Lorvolin.Bus.Asx.FW.Common;
-using Lorvolin.Bus.Asx.FW.Common.ExceptionHandling;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.Equipments;
-using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.RemoteObject;
-using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.Base.Controls;
 using Lorvolin.Bus.Asx.Logic.Equipments.Common;
 using Lorvolin.Bus.Asx.Logic.Equipments;
-using Lorvolin.Bus.Asx.Logic.Equipments.Implement;
-using Lorvolin.Bus.Asx.Logic.Equipments.Common.Counting;
-using Lorvolin.Bus.Asx.Logic.Equipments.Common.FaceDetection;
 using Lorvolin.Bus.Asx.Gui.MainAPRemote;
-using Lorvolin.Bus.Asx.FW.Authentication;
 using Lorvolin.Bus.Asx.FW.RemoteObjects;
 
 namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain

@@ -5,31 +5,18 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using System.Windows.Forms.Integration;
 
-using Asm.Remoting;
 using Lorvolin.Bus.Asx.FW;
 using Lorvolin.Bus.Asx.FW.APLogLib;
-using Lorvolin.Bus.Asx.FW.AsDB;
 using Lorvolin.Bus.Asx.FW.Common;
-using Lorvolin.Bus.Asx.FW.Configuration;
 using Lorvolin.Bus.Asx.FW.Equipments;
-using Lorvolin.Bus.Asx.FW.LiveApService;
-using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.Wpf;
 using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain;
 using System.Drawing.Drawing2D;
-using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.Resource.String;
-using Lorvolin.Bus.Asx.Gui.FW;
 using Lorvolin.Bus.Asx.Logic.Equipments;
-using Lorvolin.Bus.Asx.Logic.Equipments.Common.Info;
 using Lorvolin.Bus.Asx.Logic.Equipments.Common;
-using Lorvolin.Bus.Asx.FW.LiveApService.Service;
-using Lorvolin.Bus.Asx.Logic.Equipments.Sequence;
-using Lorvolin.Bus.Asx.Lorvolin360UnWarpWpfControl;
 using Lorvolin.Bus.Asx.FW.Account;
-using Lorvolin.Bus.Asx.Gui.FW.Account;
 
 using Wv = System.Windows;
 using WvMedia = System.Windows.Media;
-using Lorvolin.Bus.Asx.ASM970.Control.NET.GUI.FM;
 
 namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
 {

@@ -7,15 +7,8 @@ using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.Equipments;
 using Lorvolin.Bus.Asx.Logic.Equipments;
 using Lorvolin.Bus.Asx.FW.Common;
-using Lorvolin.Bus.Asx.Logic.Equipments.Camera;
 using Lorvolin.Bus.Asx.Logic.Equipments.Common;
-using Lorvolin.Bus.Asx.Logic.Equipments.Cube;
-using Lorvolin.Bus.Asx.DataModel;
-using Lorvolin.Bus.Asx.MainApRemoteObject;
 using Lorvolin.Bus.Asx.FW.Commands;
-using Lorvolin.Bus.Asx.Logic.Process;
-using Lorvolin.Bus.Asx.FW.Equipments.Common;
-using Lorvolin.Bus.Asx.WcfLiveIP;
 
 namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
 {

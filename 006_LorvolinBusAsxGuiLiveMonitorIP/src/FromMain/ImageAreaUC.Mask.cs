@@ -1,32 +1,17 @@
-using Lorvolin.Budapest.AsRIA.Logic.Commands;
-using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.DisplayingTimestampSetInfo;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.Equipments;
-using Lorvolin.Bus.Asx.Logic.Services.LorvolinBasicFunctionService;
 using System;
 using System.Windows.Forms;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.FW.DateLib;
-using Lorvolin.Bus.Asx.FW.DebugLib;
 using Lorvolin.Bus.Asx.FW.Commands;
 using Lorvolin.Bus.Asx.FW.Equipments;
 using Lorvolin.Bus.Asx.FW.RemoteObjects;
-using Lorvolin.Bus.Asx.Gui.AssetsManager;
 using Lorvolin.Bus.Asx.Gui.MainAPRemote;
-using Lorvolin.Bus.Asx.Logic.Equipments.VMD.ViewModel.MaskArea;
 using WEBMEDIALib;
-using Lorvolin.Bus.Asx.Logic.Equipments.NetworkMic;
 using Lorvolin.Bus.Asx.Logic.RegistryRemoteObject;
-using Lorvolin.Bus.Asx.Gui.Control.ImageControl;
 using Lorvolin.Bus.Asx.Gui.LiveMonitorIP;
-using LogicMain = Lorvolin.Bus.Asx.Logic.AsDB.AsLogicMain;
-using Lorvolin.Bus.Asx.FW.Setting;
-using Lorvolin.Bus.Asx.Gui.DBAcqalary;
-using Lorvolin.Bus.Asx.Logic.AsLog.Operation;
-using CommonModuleComponent = Lorvolin.Bus.Asx.Logic.Equipments.CommonComponent;
-using Equipments.Map;
-using Lorvolin.Bus.Asx.Logic.Services;
 
 
 namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain

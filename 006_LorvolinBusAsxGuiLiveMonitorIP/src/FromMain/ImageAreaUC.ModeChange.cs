@@ -3,14 +3,9 @@ using Lorvolin.Bus.Asx.FW.Commands;
 using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.FW.DateLib;
 using Lorvolin.Bus.Asx.FW.Equipments;
-using Lorvolin.Bus.Asx.Gui.DBAcqalary;
 using Lorvolin.Bus.Asx.Gui.LiveMonitorIP;
-using Lorvolin.Bus.Asx.Logic.AsLog.Operation;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.Equipments;
-using Equipments.Map;
-using EquipmentsCommon = Lorvolin.Bus.Asx.Logic.Equipments.CommonComponent;
-using LogicMain = Lorvolin.Bus.Asx.Logic.AsDB.AsLogicMain;
 
 namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
 {

@@ -7,8 +7,6 @@ using Lorvolin.Bus.Asx.FW.RemoteObjects;
 using Lorvolin.Bus.Asx.Gui.MainAPRemote;
 using Lorvolin.Bus.Asx.Logic.Equipments;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
-using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.DisplayingTimestampSetInfo;
-using Lorvolin.Bus.Asx.Logic.Services.LorvolinBasicFunctionService;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

@@ -7,7 +7,6 @@ using Lorvolin.Bus.Asx.FW.APLogLib;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Lorvolin.Bus.Asx.FW.Common.Exceptions;
 
 namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
 {

@@ -7,8 +7,6 @@ using Lorvolin.Bus.Asx.FW.RemoteObjects;
 using Lorvolin.Bus.Asx.Gui.LiveMonitorIP;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.Equipments;
-using CommonModuleComponent = Lorvolin.Bus.Asx.Logic.Equipments.CommonComponent;
-using Lorvolin.Bus.Asx.Logic.Services.LorvolinBasicFunctionService;
 namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
 {
     public partial class ImageAreaUC

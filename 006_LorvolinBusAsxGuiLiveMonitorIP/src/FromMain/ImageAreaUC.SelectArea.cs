@@ -1,18 +1,13 @@
 using System.Windows.Forms;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.DateLib;
-using Lorvolin.Bus.Asx.FW.DebugLib;
 using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.FW.Equipments;
 using Lorvolin.Bus.Asx.Gui.LiveMonitorIP;
 using Lorvolin.Bus.Asx.Logic.Equipments;
-using Lorvolin.Bus.Asx.Logic.Equipments.VMD.ViewModel.VMD;
 using Lorvolin.Bus.Asx.Logic.RegistryRemoteObject;
 using Lorvolin.Bus.Asx.FW.RemoteObjects;
 using Lorvolin.Bus.Asx.Gui.MainAPRemote;
-using CommonModuleComponent = Lorvolin.Bus.Asx.Logic.Equipments.CommonComponent;
-using LogicMain = Lorvolin.Bus.Asx.Logic.AsDB.AsLogicMain;
-using Lorvolin.Bus.Asx.Logic.Services.ControlBoxService;
 
 namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
 {

@@ -10,21 +10,13 @@ using Lorvolin.Bus.Asx.FW.Common;                  // ＭＣＴ用
 
 using Lorvolin.Bus.Asx.FW;
 using Lorvolin.Bus.Asx.FW.APLogLib;
-using Lorvolin.Bus.Asx.FW.Graphics;
 using Lorvolin.Bus.Asx.FW.Equipments;
-using Lorvolin.Bus.Asx.FW.HIDClient;
-using Lorvolin.Bus.Asx.FW.WpfControls;
-using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.ChangeASR500Image;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.Equipments;
 using Lorvolin.Bus.Asx.Logic.Equipments.Common;
-using Lorvolin.Bus.Asx.Logic.Equipments.Extension;
-using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.GUI;
 using Lorvolin.Bus.Asx.FW.RemoteObjects;
 using Lorvolin.Bus.Asx.Gui.MainAPRemote;
-using ASM970.control.GUI.FMPanel.FaceMatching.Pages;
 using Lorvolin.Bus.Asx.Logic.AsDB;
-using Lorvolin.Bus.Asx.Logic.Equipments.MulticastControler;
 
 namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
 {
