@@ -48,7 +48,7 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
 		{
 			APLog.Print(APLog.LogType.TRACE, APLog.LogLevel.LV_TRACE, "MaintenanceData.ReadMaintenanceData()" + monitorNo);
 
-			RegistryKey regKey;
+			RegistryFolderKey regKey;
 			switch (monitorNo)
 			{
 				//1751IP
@@ -105,7 +105,7 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
 		{
 			APLog.Print(APLog.LogType.TRACE, APLog.LogLevel.LV_TRACE, "MaintenanceData.WriteMaintenanceData()");
 
-			RegistryKey regKey;
+			RegistryFolderKey regKey;
 			switch (monitorNo)
 			{
 				//1751IP

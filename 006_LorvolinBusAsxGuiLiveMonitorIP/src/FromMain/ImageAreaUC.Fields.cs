@@ -1,0 +1,107 @@
+using System;
+using System.Drawing;
+using System.Resources;
+
+namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
+{
+    /// <summary>
+    /// 画像エリアユーザコントロール（フィールド定義）
+    /// </summary>
+    public partial class ImageAreaUC
+    {
+        #region 定数
+
+        /// <summary>クラス名（ログ出力用）</summary>
+        private const string _CLASS_NAME = nameof(ImageAreaUC);
+
+        /// <summary>最大分割エリア数（8行×8列）</summary>
+        private const int MAX_AREA_NUMBER = 64;
+
+        /// <summary>周辺枠の一辺あたりの最大枠数</summary>
+        private const int MAX_AROUND_FRAME_NUMBER = 8;
+
+        #endregion 定数
+
+        #region 列挙
+
+        /// <summary>
+        /// ライブ種別
+        /// </summary>
+        public enum LiveIndex
+        {
+            Normal = 0,
+            /// <summary>連写スルー</summary>
+            SpeedUp = 1,
+        }
+
+        #endregion 列挙
+
+        #region フィールド
+
+        /// <summary>分割エリア情報</summary>
+        private AreaInfo[] _area = new AreaInfo[MAX_AREA_NUMBER];
+        /// <summary>分割画面数</summary>
+        private int _imageCount;
+        /// <summary>親画面の分割画面数</summary>
+        private int _parentimageCount;
+        /// <summary>ライブIPモニタのインデックス</summary>
+        private int _liveIPIndex;
+        /// <summary>ライブ種別</summary>
+        private int _liveIndex;
+        /// <summary>選択枠表示中</summary>
+        private bool _selectFrame;
+        /// <summary>選択枠表示設定（1:表示）</summary>
+        private int _selectFrameDisp;
+        /// <summary>外枠表示</summary>
+        private bool _outFrame;
+        /// <summary>魚眼PTZタイマー動作中</summary>
+        private bool _fishEyePTZTimer;
+        /// <summary>パンチルト方向</summary>
+        private PanTiltType _moveWay;
+        /// <summary>ズーム倍率</summary>
+        private int _zoomRate;
+        /// <summary>視認性向上の表示位置</summary>
+        private CameraTextPositionType _dispVisibilityEnhancementPos;
+        /// <summary>視認性向上タイマー停止フラグ</summary>
+        private bool _timerVisibilityEnhancementStopFlg;
+        /// <summary>カメラタイトル文字サイズ</summary>
+        private int _cameraTextSize;
+        /// <summary>カメラタイトル1行目文字サイズ</summary>
+        private int _cameraTitleFontSize1;
+        /// <summary>カメラタイトル2行目文字サイズ</summary>
+        private int _cameraTitleFontSize2;
+        /// <summary>カメラタイトル2行目Y座標</summary>
+        private int _cameraTitleY2;
+        /// <summary>アラーム枠情報</summary>
+        private AlarmFrameInfo[] _alarmFrame = new AlarmFrameInfo[MAX_AREA_NUMBER];
+        /// <summary>上側周辺枠情報</summary>
+        private AlarmFrameInfo[] _upperAroundFrame = new AlarmFrameInfo[MAX_AROUND_FRAME_NUMBER];
+        /// <summary>下側周辺枠情報</summary>
+        private AlarmFrameInfo[] _lowerAroundFrame = new AlarmFrameInfo[MAX_AROUND_FRAME_NUMBER];
+        /// <summary>左側周辺枠情報</summary>
+        private AlarmFrameInfo[] _leftAroundFrame = new AlarmFrameInfo[MAX_AROUND_FRAME_NUMBER];
+        /// <summary>右側周辺枠情報</summary>
+        private AlarmFrameInfo[] _rightAroundFrame = new AlarmFrameInfo[MAX_AROUND_FRAME_NUMBER];
+        /// <summary>選択中の周辺枠の配置場所（-1:なし）</summary>
+        private int _aroundSelFrameSide = -1;
+        /// <summary>選択中の周辺枠の配置番号（-1:なし）</summary>
+        private int _aroundSelFrameNo = -1;
+        /// <summary>エリア上でマウスを押した位置</summary>
+        private Point _areaDownPoint = Point.Empty;
+        /// <summary>過去音声受信許可フラグ</summary>
+        private int _pastAudioRcvEnable;
+        /// <summary>情報バーの拡大率</summary>
+        private float _scale = 1.0F;
+        /// <summary>前回ドラッグ状態確認時刻</summary>
+        private DateTime _prevDragStateCheckTime = DateTime.MinValue;
+        /// <summary>ドラッグ状態確認間隔</summary>
+        private TimeSpan _dragStateCheckInterval = TimeSpan.FromMilliseconds(500);
+        /// <summary>画面クリック時の選択エリア色表示</summary>
+        private bool _clickScreenChanges;
+        /// <summary>文字列リソース</summary>
+        private ResourceManager _mainRM = new ResourceManager(
+            "Lorvolin.Bus.Asx.Gui.LiveMonitorIP.StringResources.LiveMonitorString", typeof(ImageAreaUC).Assembly);
+
+        #endregion フィールド
+    }
+}
