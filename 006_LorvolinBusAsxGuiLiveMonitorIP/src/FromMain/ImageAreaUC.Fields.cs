@@ -17,6 +17,9 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
         /// <summary>最大分割エリア数（8行×8列）</summary>
         private const int MAX_AREA_NUMBER = 64;
 
+        /// <summary>情報バーの高さ</summary>
+        private const int INFOBAR_HIGHT = 16;
+
         /// <summary>周辺枠の一辺あたりの最大枠数</summary>
         private const int MAX_AROUND_FRAME_NUMBER = 8;
 
