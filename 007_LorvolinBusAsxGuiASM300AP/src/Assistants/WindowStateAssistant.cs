@@ -13,7 +13,6 @@ using System.Windows;
 using System.Xml.Serialization;
 using Dragablz;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.ViewModels.API;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants
 {
