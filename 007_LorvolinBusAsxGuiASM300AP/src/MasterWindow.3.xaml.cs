@@ -637,6 +637,22 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
         }
 
         /// <summary>
+        /// メニューボタン: メニュー(フライアウト)を開く
+        /// </summary>
+        private void MenuButton_Click(object sender, RoutedEventArgs e)
+        {
+            _menuFlyout?.Show();
+        }
+
+        /// <summary>
+        /// 表示倍率スライダ(%)の変更確定: 画面全体の倍率を変える
+        /// </summary>
+        private void ScaleSlider_ValueChangeCompleted(object sender, RoutedEventArgs e)
+        {
+            ChangeScale(_menuFlyout.ScallingFlyout.ScaleSlider.Value / 100d);
+        }
+
+        /// <summary>
         /// Live: ライブタブ(1 画面目)
         /// </summary>
         private void LiveTabButton_Click(object sender, RoutedEventArgs e)
