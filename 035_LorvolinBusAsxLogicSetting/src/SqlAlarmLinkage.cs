@@ -61,12 +61,10 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                 model.IvmdUserDefinedId = Convert.ToInt32(row["IVMD_USER_DEFINED_ID"]);
                 SQLiteCommand groups = new SQLiteCommand("SELECT CAMERA_GROUP_SEQ FROM T_MALARM_LINKAGE_GROUP WHERE ALARM_LINKAGE_ID = @id ORDER BY ORDER_NO");
                 groups.Parameters.AddWithValue("@id", model.AlarmLinkageID);
-                List<object> seqs = new List<object>();
                 foreach (DataRow group in connection.ExecLoadTable("T_MALARM_LINKAGE_GROUP", groups).Tables[0].Rows)
                 {
-                    seqs.Add(Convert.ToInt32(group["CAMERA_GROUP_SEQ"]));
+                    model.GroupSeq = Convert.ToInt32(group["CAMERA_GROUP_SEQ"]);
                 }
-                model.GroupSeq = seqs.ToArray();
                 list.Add(model);
             }
             this.AlarmLinkageCollection = list;
@@ -131,18 +129,14 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                 SQLiteCommand clear = new SQLiteCommand("DELETE FROM T_MALARM_LINKAGE_GROUP WHERE ALARM_LINKAGE_ID = @id");
                 clear.Parameters.AddWithValue("@id", model.AlarmLinkageID);
                 connection.ExecCommand(clear);
-                if (model.GroupSeq == null)
+                if (model.GroupSeq == 0)
                 {
                     continue;
                 }
-                for (int i = 0; i < model.GroupSeq.Length; i++)
-                {
-                    SQLiteCommand insert = new SQLiteCommand("INSERT INTO T_MALARM_LINKAGE_GROUP (ALARM_LINKAGE_ID, ORDER_NO, CAMERA_GROUP_SEQ) VALUES (@id, @order, @group)");
-                    insert.Parameters.AddWithValue("@id", model.AlarmLinkageID);
-                    insert.Parameters.AddWithValue("@order", i);
-                    insert.Parameters.AddWithValue("@group", Convert.ToInt32(model.GroupSeq[i]));
-                    connection.ExecCommand(insert);
-                }
+                SQLiteCommand insert = new SQLiteCommand("INSERT INTO T_MALARM_LINKAGE_GROUP (ALARM_LINKAGE_ID, ORDER_NO, CAMERA_GROUP_SEQ) VALUES (@id, 0, @group)");
+                insert.Parameters.AddWithValue("@id", model.AlarmLinkageID);
+                insert.Parameters.AddWithValue("@group", model.GroupSeq);
+                connection.ExecCommand(insert);
             }
         }
 
