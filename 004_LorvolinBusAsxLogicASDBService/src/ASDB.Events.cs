@@ -252,7 +252,6 @@ namespace Lorvolin.Bus.Asx.Logic.ASDBService
         partial void JoinServicePluginRemoteObjectEvents()
         {
             _pluginRemoteObject.GetStringRegistryRemote = msg_GetStringRegistry;
-            _pluginRemoteObject.GetMapListRemote = msg_GetMapListRemote;
         }
     }
 }
