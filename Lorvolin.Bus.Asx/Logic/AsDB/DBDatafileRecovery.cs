@@ -44,6 +44,11 @@ namespace Lorvolin.Bus.Asx.Logic.AsDB
         public RecoveryState State { get; private set; }
 
         /// <summary>
+        /// ASDBサービスのデータベースの最後のリカバリ結果
+        /// </summary>
+        public static RecoveryState LastASDBState { get; private set; }
+
+        /// <summary>
         /// 対象データベースのリカバリを行う
         /// </summary>
         /// <param name="type">対象データベース</param>
@@ -78,6 +83,10 @@ namespace Lorvolin.Bus.Asx.Logic.AsDB
                     APLog.PrintEx("DBDatafileRecovery", APLog.LogLevel.ERROR, "ex=" + ex.ToString());
                     State = RecoveryState.Failed;
                 }
+            }
+            if (type == DBFileType.ASDB)
+            {
+                LastASDBState = State;
             }
         }
     }

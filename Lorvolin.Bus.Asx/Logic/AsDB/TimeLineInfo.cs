@@ -85,6 +85,53 @@ namespace Lorvolin.Bus.Asx.Logic.AsDB
         }
 
         /// <summary>
+        /// タイムライン情報を全て削除する
+        /// </summary>
+        /// <returns>0:正常 -1:異常</returns>
+        public int DeleteAllTimeLineInfo()
+        {
+            return DeleteAll("T_TTIMELINE_INFO");
+        }
+
+        /// <summary>
+        /// タイムライン収集エラー情報を全て削除する
+        /// </summary>
+        /// <returns>0:正常 -1:異常</returns>
+        public int DeleteAllTimeLineColError()
+        {
+            return DeleteAll("T_TTIMELINE_COL_ERROR");
+        }
+
+        /// <summary>
+        /// タイムライン収集範囲情報を全て削除する
+        /// </summary>
+        /// <returns>0:正常 -1:異常</returns>
+        public int DeleteAllTimeLineColRangeInfo()
+        {
+            return DeleteAll("T_TTIMELINE_COL_RANGE");
+        }
+
+        /// <summary>
+        /// テーブルの行を全て削除する
+        /// </summary>
+        private int DeleteAll(string tableName)
+        {
+            try
+            {
+                SQLiteDBConnection.ExecTransCommand(CONNECTION_NAME, delegate (SQLiteDBConnection connection)
+                {
+                    connection.ExecCommand(new SQLiteCommand("DELETE FROM " + tableName));
+                });
+            }
+            catch (Exception ex)
+            {
+                APLog.PrintEx("TimeLineInfo", APLog.LogLevel.ERROR, "ex=" + ex.ToString());
+                return -1;
+            }
+            return 0;
+        }
+
+        /// <summary>
         /// 最も古いタイムラインの開始日時を取得する
         /// </summary>
         /// <param name="server">サーバー名（未使用）</param>

@@ -94,6 +94,53 @@ namespace Lorvolin.Bus.Asx.Logic.AsDB
         }
 
         /// <summary>
+        /// 自動ログオンユーザーの情報を返す（システム設定の自動ログオンが有効な場合）
+        /// </summary>
+        /// <returns>0:自動ログオンユーザーあり 1:なし</returns>
+        public int GetAutoLogOnUserInfo(out string userId, out int adminFlag, out int startMonitorStatus,
+            out int startGroupSeq, out int startSequenceSeq)
+        {
+            UserDataModel user = null;
+            List<UserDataModel> users = ReadUsers("SELECT U.* FROM T_MUSER U INNER JOIN T_MSYSTEM_SETTING S ON S.AUTO_LOGON_USER_SEQ = U.USER_SEQ"
+                + " WHERE S.MANAGEMENT_SEQ = 1 AND S.AUTO_LOGON_FLG <> 0", 0);
+            if (users.Count > 0)
+            {
+                user = users[0];
+            }
+            userId = user == null ? string.Empty : user.UserId;
+            adminFlag = user == null ? 0 : user.AdminFlag;
+            startMonitorStatus = user == null ? 0 : user.StartMonitorStatus;
+            startGroupSeq = user == null ? 0 : user.StartMonitorGroup;
+            startSequenceSeq = user == null ? 0 : user.StartMonitorSequence;
+            return user == null ? (int)UserResult.AuthenticationError : (int)UserResult.Normal;
+        }
+
+        /// <summary>
+        /// パスワードの有効期限切れか（システム設定の有効期限が有効で、最終変更から LIMIT_DAYS 日を過ぎた場合）
+        /// </summary>
+        /// <param name="userId">ユーザーID</param>
+        /// <param name="lineup">ラインナップ（判定には使わない）</param>
+        /// <returns>true:期限切れ</returns>
+        public bool CheckLimitDateTime(string userId, bool lineup)
+        {
+            bool limited = false;
+            SQLiteDBConnection.ExecTransCommand(delegate (SQLiteDBConnection connection)
+            {
+                SQLiteCommand command = new SQLiteCommand("SELECT U.UPDATE_PASS_DATETIME, S.LIMIT_DAYS FROM T_MUSER U, T_MSYSTEM_SETTING S"
+                    + " WHERE U.USER_ID = @userId AND S.MANAGEMENT_SEQ = 1 AND S.LIMIT_DAYS_FLG <> 0");
+                command.Parameters.AddWithValue("@userId", userId);
+                using (SQLiteDataReader reader = connection.ExecQuery(command))
+                {
+                    if (reader.Read() && !reader.IsDBNull(0))
+                    {
+                        limited = Convert.ToDateTime(reader[0]).AddDays(Convert.ToInt32(reader[1])) < DateTime.Now;
+                    }
+                }
+            });
+            return limited;
+        }
+
+        /// <summary>
         /// ユーザーIDのユーザーSEQを返す
         /// </summary>
         /// <returns>ユーザーSEQ（該当なしは0）</returns>
