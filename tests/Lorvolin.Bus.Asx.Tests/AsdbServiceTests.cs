@@ -165,16 +165,16 @@ namespace Lorvolin.Bus.Asx.Tests
             }
         }
 
-        /// <summary>Job 3: the system setting is read, one value changed, and read again.</summary>
+        /// <summary>Job 3: the system setting is read from the service, one value changed, and read again.</summary>
         [Fact]
         public void SystemSettingChange()
         {
-            BasicSettingModel basic;
-            new SettingSystemSetting().GetSystemInfo(out basic);
+            var basic = new BasicSettingModel();
+            Assert.True(ASDBRemoteObjectWrapper.GetSystemInfo(ref basic));
             int limitDays = basic.LimitDays;
             basic.LimitDays = limitDays + 1;
             new SettingSystemSetting().UpdateSystemInfo(basic);
-            new SettingSystemSetting().GetSystemInfo(out basic);
+            Assert.True(ASDBRemoteObjectWrapper.GetSystemInfo(ref basic));
             Assert.Equal(limitDays + 1, basic.LimitDays);
         }
 
