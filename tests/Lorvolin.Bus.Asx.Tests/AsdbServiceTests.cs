@@ -131,9 +131,9 @@ namespace Lorvolin.Bus.Asx.Tests
             Assert.Equal(1, ASDBRemoteObjectWrapper.GetStatus());
         }
 
-        /// <summary>Job 5: an int and a string go into the registry folder through messageRegistry and come back.</summary>
+        /// <summary>Job 5: an int goes into the registry folder through messageRegistry and comes back.</summary>
         [Fact]
-        public void RegistryIntAndStringThroughMessageRegistry()
+        public void RegistryIntThroughMessageRegistry()
         {
             RegistryRemoteObjectWrapper.SetIntRegistry("AsdbTest", "IntValue", 42);
             Assert.Equal(42, RegistryRemoteObjectWrapper.GetIntRegistry("AsdbTest", "IntValue"));
