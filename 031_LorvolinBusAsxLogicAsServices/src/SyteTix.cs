@@ -2411,7 +2411,7 @@ namespace Lorvolin.Bus.Asx.Logic.AsServices
         /// <param name="type">イベントログ入力の種類</param>
         private void writeEventLog(string details, EventLogEntryType type)
         {
-            string sources = Lorvolin.Bus.Asx.FW.Common.ServiceTypeExtensions.ServiceName(Lorvolin.Bus.Asx.FW.Common.ASMServiceType.AlarmReceiveServer);
+            string sources = Lorvolin.Bus.Asx.FW.Common.ASMServiceTypeExtensions.ServiceName(Lorvolin.Bus.Asx.FW.Common.ASMServiceType.SyteTix);
             try
             {
                 if (!EventLog.SourceExists(sources))

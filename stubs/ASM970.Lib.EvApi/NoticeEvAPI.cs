@@ -24,6 +24,7 @@ namespace ASM970.Lib.EvApi
         public int AlarmEnable { get; set; }
         public int ErrorEnable { get; set; }
         public int ConnectionState { get; set; }
+        public int ArchiveAlarmState { get; set; }
 
         public event EventHandler<AlarmType> evAlarm;
         public event EventHandler<ErrorArgs> evError;
