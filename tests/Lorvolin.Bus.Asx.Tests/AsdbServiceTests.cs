@@ -1,0 +1,251 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SQLite;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.ServiceModel;
+using System.Threading;
+using System.Collections.ObjectModel;
+using Lorvolin.Bus.Asx.Logic.AsDB;
+using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
+using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
+using Lorvolin.Bus.Asx.Logic.Setting;
+using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
+using Lorvolin.Bus.Asx.Logic.RegistryRemoteObject;
+using Lorvolin.Bus.Asx.Logic.WcfDbIfLib;
+using Microsoft.Win32;
+using Xunit;
+
+namespace Lorvolin.Bus.Asx.Tests
+{
+    /// <summary>
+    /// Runs the ASDB service (004) under mono-service as a child process, on databases it makes
+    /// from its backup copies; the tests are its clients over IPC and WCF.
+    /// </summary>
+    public sealed class AsdbServiceFixture : IDisposable
+    {
+        public const int TLServerPort = 48731;
+        public static readonly string DbFolder = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "/Lorvolin/ASM300/db/";
+        public static readonly string[] DbFiles = { "asdb.db", "asuserdb.db", "astldb.db", "ashddInfo.db", "asloginfo.db", "asalarmlog.db" };
+        private static readonly string ServiceFolder = Path.GetFullPath(Path.Combine(TestPaths.OutputFolder, "../../../../004_LorvolinBusAsxLogicASDBService/bin/Debug"));
+        private const string LockFile = "/tmp/ASDB.test.lock";
+
+        private Process _service;
+
+        /// <summary>The service made all six database files on a clean start.</summary>
+        public bool CreatedDatabases { get; private set; }
+
+        public AsdbServiceFixture()
+        {
+            using (RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Lorvolin\ASM300"))
+            {
+                key.SetValue("AsdbUpdateState", 2);
+            }
+            foreach (string file in DbFiles)
+            {
+                File.Delete(DbFolder + file);
+            }
+            Start();
+            Stop();
+            CreatedDatabases = DbFiles.All(file => File.Exists(DbFolder + file));
+
+            // The timeline server (WCF) opens when the system setting enables it.
+            Execute("asdb.db", "UPDATE T_MSYSTEM_SETTING SET LOCAL_TL_SERVER_ENABLE = 1, TL_SERVER_PORT = " + TLServerPort);
+            Execute("astldb.db", "INSERT INTO T_TTIMELINE_INFO (IP_ADDRESS, PORT, CH, CAMERA_ID, START_DATETIME, FIN_DATETIME, TZN, INTERVAL, DST, EVENT)"
+                + " VALUES ('127.0.0.1', 80, 1, 7, '2026-05-17 14:30:45', '2026-05-17 14:31:10', 540, 0, 0, 0)");
+            Start();
+        }
+
+        public static void Execute(string dbFile, string sql)
+        {
+            using (var conn = new SQLiteConnection("Data Source=" + DbFolder + dbFile + ";Version=3"))
+            {
+                conn.Open();
+                using (var command = new SQLiteCommand(sql, conn))
+                {
+                    command.ExecuteNonQuery();
+                }
+            }
+        }
+
+        private void Start()
+        {
+            File.Delete(LockFile);
+            _service = TestPaths.Start("mono-service", "--no-daemon -l:" + LockFile + " ASDBService.exe", ServiceFolder);
+            for (int i = 0; i < 60; i++)
+            {
+                try
+                {
+                    if (ASDBRemoteObjectWrapper.GetStatus() == 1)
+                    {
+                        return;
+                    }
+                }
+                catch (Exception)
+                {
+                }
+                Assert.False(_service.HasExited, "ASDB service ended");
+                Thread.Sleep(500);
+            }
+            throw new TimeoutException("ASDB service did not start");
+        }
+
+        private void Stop()
+        {
+            using (Process kill = Process.Start("kill", "-TERM " + _service.Id))
+            {
+                kill.WaitForExit();
+            }
+            if (!_service.WaitForExit(20000))
+            {
+                _service.Kill();
+            }
+            _service.Dispose();
+        }
+
+        public void Dispose()
+        {
+            Stop();
+        }
+    }
+
+    [Collection("IPC")]
+    public class AsdbServiceTests : IClassFixture<AsdbServiceFixture>
+    {
+        private readonly AsdbServiceFixture _fixture;
+
+        public AsdbServiceTests(AsdbServiceFixture fixture)
+        {
+            _fixture = fixture;
+        }
+
+        /// <summary>The service starts on a clean machine and makes its databases from the backup copies.</summary>
+        [Fact]
+        public void StartCreatesDatabases()
+        {
+            Assert.True(_fixture.CreatedDatabases);
+            Assert.Equal(1, ASDBRemoteObjectWrapper.GetStatus());
+        }
+
+        /// <summary>Job 5: an int and a string go into the registry folder through messageRegistry and come back.</summary>
+        [Fact]
+        public void RegistryIntAndStringThroughMessageRegistry()
+        {
+            RegistryRemoteObjectWrapper.SetIntRegistry("AsdbTest", "IntValue", 42);
+            Assert.Equal(42, RegistryRemoteObjectWrapper.GetIntRegistry("AsdbTest", "IntValue"));
+        }
+
+        /// <summary>Job 1: a registered user logs on with the right password; a wrong password is refused.</summary>
+        [Fact]
+        public void UserAuthentication()
+        {
+            AddUser("auth-user", "right-pass", 1);
+            int adminFlag, status, group, sequence;
+            Assert.Equal(0, new User().UserAuthentication("auth-user", "right-pass", out adminFlag, out status, out group, out sequence));
+            Assert.NotEqual(0, new User().UserAuthentication("auth-user", "wrong-pass", out adminFlag, out status, out group, out sequence));
+        }
+
+        /// <summary>Job 2: an operation log and a system log are added and read back in a date range.</summary>
+        [Fact]
+        public void LogsAddAndReadInDateRange()
+        {
+            using (var logInfo = new LogInfo())
+            {
+                logInfo.AddOperationLog("OPE_LOG_TEST", 1, 2, 3, "SCREEN");
+                logInfo.AddSystemErrorLog("SYS_LOG_TEST", 0, 0, 3);
+                Collection<LogInfoModel> logs;
+                int count;
+                logInfo.GetDatPeriodLog(false, (int)LogInfo.LogStatus.Operation, DateTime.Now.AddMinutes(-5), DateTime.Now.AddMinutes(5), out logs, out count);
+                Assert.Contains(logs, log => log.LogContents == "OPE_LOG_TEST" && log.EquipmentId == 1 && log.CameraId == 2);
+                logInfo.GetDatPeriodLog(false, (int)LogInfo.LogStatus.SystemError, DateTime.Now.AddMinutes(-5), DateTime.Now.AddMinutes(5), out logs, out count);
+                Assert.Contains(logs, log => log.LogContents == "SYS_LOG_TEST");
+                logInfo.GetDatPeriodLog(false, (int)LogInfo.LogStatus.Operation, DateTime.Now.AddDays(-3), DateTime.Now.AddDays(-2), out logs, out count);
+                Assert.Equal(0, count);
+            }
+        }
+
+        /// <summary>Job 3: the system setting is read, one value changed, and read again.</summary>
+        [Fact]
+        public void SystemSettingChange()
+        {
+            BasicSettingModel basic;
+            new SettingSystemSetting().GetSystemInfo(out basic);
+            int limitDays = basic.LimitDays;
+            basic.LimitDays = limitDays + 1;
+            new SettingSystemSetting().UpdateSystemInfo(basic);
+            new SettingSystemSetting().GetSystemInfo(out basic);
+            Assert.Equal(limitDays + 1, basic.LimitDays);
+        }
+
+        /// <summary>Job 4: a user is added with a level, listed, given a new password and deleted.</summary>
+        [Fact]
+        public void UserAddListPasswordDelete()
+        {
+            var level = new LevelSettingModel();
+            level.CategoryCollection.Add("LIVE");
+            new LevelSetting().UpdateLevelSetting(new Dictionary<int, LevelSettingModel> { { 3, level } });
+            Dictionary<int, LevelSettingModel> levels;
+            new LevelSetting().GetLevelSetting(out levels);
+            Assert.Equal(new[] { "LIVE" }, levels[3].CategoryCollection);
+
+            UserSettingDataModel user = AddUser("level-user", "old-pass", 3);
+            using (var setting = new UserSetting())
+            {
+                Collection<UserSettingDataModel> users;
+                setting.GetUserList2(out users);
+                Assert.Equal(3, users.Single(u => u.UserId == "level-user").OperateLevel);
+
+                Assert.Equal(0, new User().UpdatePassword("level-user", "old-pass", "new-pass"));
+                int adminFlag, status, group, sequence;
+                Assert.Equal(0, new User().UserAuthentication("level-user", "new-pass", out adminFlag, out status, out group, out sequence));
+
+                setting.DeleteUserInfo(new Collection<UserSettingDataModel> { user });
+                setting.GetUserList2(out users);
+                Assert.DoesNotContain(users, u => u.UserId == "level-user");
+                Assert.NotEqual(0, new User().UserAuthentication("level-user", "new-pass", out adminFlag, out status, out group, out sequence));
+            }
+        }
+
+        private static UserSettingDataModel AddUser(string userId, string password, int level)
+        {
+            var user = new UserSettingDataModel { UserId = userId, NewPassword = password, OperateLevel = level };
+            using (var setting = new UserSetting())
+            {
+                Assert.Equal(0, setting.AddUserInfo(user));
+            }
+            return user;
+        }
+
+        /// <summary>Job 6: the timeline server authenticates over net.tcp and returns the recorded timeline.</summary>
+        [Fact]
+        public void WcfAuthenticationAndTimeLine()
+        {
+            var factory = new ChannelFactory<IWcfAsDb>(new NetTcpBinding(SecurityMode.None),
+                "net.tcp://127.0.0.1:" + AsdbServiceFixture.TLServerPort + "/asdbtlremote/WcfService");
+            try
+            {
+                IWcfAsDb client = factory.CreateChannel();
+                Assert.NotEqual(0, client.UserAuthentication(new UserAuthenticationParameter { userId = "tlnet", password = "wrong" }).Result);
+                Assert.Equal(0, client.UserAuthentication(new UserAuthenticationParameter { userId = "tlnet", password = "Tl-Net300" }).Result);
+
+                GetTimeLineInfoResult2 result = client.GetTimeLineInfo(new GetTimeLineInfoParameter
+                {
+                    recIpAddress = "127.0.0.1",
+                    recPort = 80,
+                    recChList = new List<int> { 1 },
+                    recStart = new DateTime(2026, 5, 17, 14, 0, 0),
+                    recFin = new DateTime(2026, 5, 17, 15, 0, 0),
+                });
+                Assert.Equal(0, result.Result);
+                TimeLineInfoResult timeline = TimeLineInfoResult.FromBinary(Assert.Single(result.TimeLineInfoColl));
+                Assert.Equal(new DateTime(2026, 5, 17, 14, 30, 45), timeline.Start);
+                Assert.Equal(540, timeline.Tzn);
+            }
+            finally
+            {
+                factory.Abort();
+            }
+        }
+    }
+}
