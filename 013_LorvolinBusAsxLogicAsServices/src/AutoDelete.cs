@@ -10,6 +10,7 @@ using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.Services;
 using Lorvolin.Bus.Asx.FW.DBConnectionLib;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
+using Lorvolin.Bus.Asx.Logic.Setting;
 
 namespace Lorvolin.Bus.Asx.Logic.AsServices
 {

@@ -14,5 +14,16 @@ namespace Lorvolin.Bus.Asx.Logic.AsDB
         {
             return value == null ? null : value.Replace("'", "''");
         }
+
+        /// <summary>
+        /// 定数定義xml（aplxml/constant.xml）から、名前の配列の指定位置の名前の値を文字列で取得する
+        /// </summary>
+        /// <param name="names">定数名の配列</param>
+        /// <param name="index">配列の位置</param>
+        /// <returns>値</returns>
+        public static string GetStringValueFromXml(string[] names, int index)
+        {
+            return Lorvolin.Bus.Asx.FW.Common.ConstantManager.Instance.GetAsString(names[index]);
+        }
     }
 }
