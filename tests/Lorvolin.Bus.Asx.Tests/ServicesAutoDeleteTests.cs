@@ -28,8 +28,11 @@ namespace Lorvolin.Bus.Asx.Tests
             }
         }
 
-        [Fact]
-        public void OldLogRowsGoRecentOnesStay()
+        /// <summary>
+        /// Adds an old and a recent row, runs AutoDelete until its first timer tick has passed
+        /// (or the old row is gone) and returns whether each row is still there.
+        /// </summary>
+        private static bool[] RunAutoDelete(int logAutoDelFlag)
         {
             Directory.CreateDirectory(DbFolder);
             foreach (string file in new[] { "asdb.db", "asloginfo.db" })
@@ -40,10 +43,11 @@ namespace Lorvolin.Bus.Asx.Tests
                 }
             }
             string mark = Guid.NewGuid().ToString("N");
-            Scalar("asdb.db", "UPDATE T_MSYSTEM_SETTING SET LOG_AUTO_DEL_FLG = 1, LOG_SAVE_DAYS = 7");
+            Scalar("asdb.db", "UPDATE T_MSYSTEM_SETTING SET LOG_AUTO_DEL_FLG = " + logAutoDelFlag + ", LOG_SAVE_DAYS = 7");
             Scalar("asloginfo.db", "INSERT INTO T_TLOG_INFO (LOG_STATUS, OUTBREAK_DATETIME, SEARCH_DATETIME, LOG_CONTENTS) VALUES"
                 + " (4, datetime('now', '-30 days'), datetime('now', 'localtime', '-30 days'), 'old-" + mark + "'),"
                 + " (4, datetime('now'), datetime('now', 'localtime'), 'new-" + mark + "')");
+            Func<string, bool> exists = name => Convert.ToInt32(Scalar("asloginfo.db", "SELECT COUNT(*) FROM T_TLOG_INFO WHERE LOG_CONTENTS = '" + name + mark + "'")) > 0;
 
             var executor = new AutoDelete("AutoDeleter");
             executor.Initialize(null);
@@ -52,7 +56,7 @@ namespace Lorvolin.Bus.Asx.Tests
             try
             {
                 // The first timer tick comes 10 s after Execute starts.
-                for (int i = 0; i < 40 && Convert.ToInt32(Scalar("asloginfo.db", "SELECT COUNT(*) FROM T_TLOG_INFO WHERE LOG_CONTENTS = 'old-" + mark + "'")) > 0; i++)
+                for (int i = 0; i < 26 && exists("old-"); i++)
                 {
                     Thread.Sleep(500);
                 }
@@ -62,10 +66,20 @@ namespace Lorvolin.Bus.Asx.Tests
                 executor.Stop();
                 thread.Join();
             }
-
-            Assert.Equal(0, Convert.ToInt32(Scalar("asloginfo.db", "SELECT COUNT(*) FROM T_TLOG_INFO WHERE LOG_CONTENTS = 'old-" + mark + "'")));
-            Assert.Equal(1, Convert.ToInt32(Scalar("asloginfo.db", "SELECT COUNT(*) FROM T_TLOG_INFO WHERE LOG_CONTENTS = 'new-" + mark + "'")));
             Assert.True(executor.IsEnd());
+            return new[] { exists("old-"), exists("new-") };
+        }
+
+        [Fact]
+        public void OldLogRowsGoRecentOnesStay()
+        {
+            Assert.Equal(new[] { false, true }, RunAutoDelete(1));
+        }
+
+        [Fact]
+        public void NothingIsDeletedWhenAutoDeleteIsOff()
+        {
+            Assert.Equal(new[] { true, true }, RunAutoDelete(0));
         }
     }
 }
