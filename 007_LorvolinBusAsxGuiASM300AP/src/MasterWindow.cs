@@ -18,58 +18,23 @@ using MahApps.Metro.Controls;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.FW.Exceptions;
-using Lorvolin.Bus.Asx.FW.Installer;
-using Lorvolin.Bus.Asx.FW.Voip.DeviceInfo;
-using Lorvolin.Bus.Asx.FW.Voip.Discovery;
-using Lorvolin.Bus.Asx.FW.Voip.Sip;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.MegaPixelMaintenanceTool.Models;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.Main;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.Major;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.Major.MapOperationStatus.List;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.Major.MapOperationStatus.More;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.MapParts;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.Popup;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.CommandButtonsParts;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.FusionParts;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.MirrorBackupParts;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.MirroringParts;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SmartMapParts;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SmartMapParts.SmartMapPopups;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.TransmissionRatioAdjustments;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.WebViewParts;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.StatusList;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Properties;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems;
-using Lorvolin.Bus.Asx.Logic.ASDB;
-using Lorvolin.Bus.Asx.Logic.ASDBClient;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
-using Lorvolin.Bus.Asx.Logic.Effect;
-using Lorvolin.Bus.Asx.Logic.LiveCommManager;
-using Lorvolin.Bus.Asx.Logic.Map;
-using Lorvolin.Bus.Asx.Logic.Network;
-using Lorvolin.Bus.Asx.Logic.PSS;
 using Lorvolin.Bus.Asx.Logic.RegistryRemoteObject;
 using Lorvolin.Bus.Asx.Logic.Setting;
-using Lorvolin.Bus.Asx.Logic.SMLogger;
 using DataModel = Lorvolin.Bus.Asx.Logic.DataModel;
-using Effect = Lorvolin.Bus.Asx.Logic.Effect;
 using Event = Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel.Event;
-using EventController = Lorvolin.Bus.Asx.Logic.Effect.EventController;
 using Lorvolin.Bus.Asx.FW.Account;
 using Lorvolin.Bus.Asx.FW.Equipments;
 
-using Message = Lorvolin.Bus.Asx.FW.Message;
 
-using Hardware = Lorvolin.Bus.Asx.FW.Common.Hardware;
-using StorageInformation = Lorvolin.Bus.Asx.Logic.PSS.StorageInformation;
-using asm300liveIP.MegapixelManagement;
 using System.Windows.Controls.Primitives;
-using PluginSDKInterface;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP
 {
@@ -803,6 +768,33 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
             {
                 APLog.Print("PluginSDK", APLog.LogLevel.Info, "GetDisplayMagnification() End");
             }
+        }
+
+        /// <summary>
+        /// 自動ログオフ(分、0 は無効)の監視を設定値で始め直す。ログイン後と設定変更時に呼ばれる。
+        /// 監視は 1 秒おき(最後の 1 分は残り秒数を表示する)。
+        /// </summary>
+        public void SetAutoLogoff()
+        {
+            _autoLogoffTimer?.Stop();
+            if (_autoLogoffWindow != null)
+            {
+                _autoLogoffWindow.ForcedClose();
+                _autoLogoffWindow = null;
+            }
+            if (RegistryAssistant.Instance.AutoLogoff <= 0)
+            {
+                return;
+            }
+            _prevMousePoint = System.Windows.Forms.Cursor.Position;
+            _prevDateTime = DateTime.Now;
+            if (_autoLogoffTimer == null)
+            {
+                _autoLogoffTimer = new System.Windows.Threading.DispatcherTimer();
+                _autoLogoffTimer.Interval = TimeSpan.FromSeconds(1);
+                _autoLogoffTimer.Tick += AutoLogoffTimer_Tick;
+            }
+            _autoLogoffTimer.Start();
         }
 
         /// <summary>
