@@ -33,9 +33,6 @@ namespace StandInDevice
                     case "--recording":
                         server.State.Recording[int.Parse(args[i + 1])] = true;
                         break;
-                    case "--bootp":
-                        bootp = new BootpResponder(server, int.Parse(args[i + 1]));
-                        break;
                     case "--data":
                         // CH:yyMMddHHmmss:FILE  a recording of channel CH starting then, read from FILE
                         string[] d = args[i + 1].Split(new[] { ':' }, 3);
@@ -45,6 +42,9 @@ namespace StandInDevice
                             server.State.Recordings[dataCh] = new System.Collections.Generic.SortedDictionary<DateTime, byte[]>();
                         }
                         server.State.Recordings[dataCh][DateTime.ParseExact(d[1], "yyMMddHHmmss", null)] = System.IO.File.ReadAllBytes(d[2]);
+                        break;
+                    case "--bootp":
+                        bootp = new BootpResponder(server, int.Parse(args[i + 1]));
                         break;
                     case "--alarm":
                         server.State.Alarm = args[i + 1] == "1";
