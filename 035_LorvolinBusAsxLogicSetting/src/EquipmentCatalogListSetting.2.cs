@@ -1,34 +1,13 @@
 using System;
-using Lorvolin.Bus.Asx.Logic.Common;
 using Lorvolin.Bus.Asx.Logic.Equipments;
-using Lorvolin.Bus.Asx.Logic.Equipments.Common.CgiSender;
-using Lorvolin.Bus.Asx.Logic.Exception;
-using Lorvolin.Bus.Asx.Logic.NetworkRecorder.MOR;
-using Lorvolin.Bus.Asx.Logic.SignageComponent;
 using System.Linq;
-using Lorvolin.Bus.Asx.Logic.NetworkRecorder.PlaybackManager;
 using Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel;
-using Lorvolin.Bus.Asx.FW.Loader;
-using Lorvolin.Bus.Asx.Logic.Module;
 using Lorvolin.Bus.Asx.Logic.DataModel;
-using Lorvolin.Bus.Asx.Logic.NetworkRecorder;
-using Lorvolin.Bus.Asx.Logic.NetworkRecorder.User;
 using System.ServiceProcess;
-using Lorvolin.Bus.Asx.Logic.Equipments.Stream;
-using Lorvolin.Bus.Asx.Logic.NetworkRecorder.VMD;
 using Lorvolin.Bus.Asx.FW.CgiLib;
-using Lorvolin.Bus.Asx.Logic.NetworkRecorder.System;
-using Lorvolin.Bus.Asx.Logic.Equipments.EquipmentFinder;
 using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.Logic.Equipments.Common;
-using Lorvolin.Bus.Asx.Logic.CalendarManage;
-using Lorvolin.Bus.Asx.Logic.OperationPanel.OperationCommand;
 using Lorvolin.Bus.Asx.FW.APLogLib;
-using Lorvolin.Bus.Asx.Logic.NetworkRecorder.GlobalOperation;
-using Lorvolin.Bus.Asx.Logic.NetworkRecorder.CommonComponent;
-using Lorvolin.Bus.Asx.Logic.Equipments.AppAdd.AlarmReceiverPrimpal;
-using Lorvolin.Bus.Asx.Logic.NetworkRecorder.NetworkSetting;
-using Lorvolin.Bus.Asx.Logic.Equipments.CamX;
 
 namespace Lorvolin.Bus.Asx.Logic.Setting
 {

@@ -8,7 +8,7 @@ using Lorvolin.Bus.Asx.Logic.Equipments.Common;
 using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
 using Lorvolin.Bus.Asx.FW.APLogLib;
-using Lorvolin.Bus.Asx.FW.Common.LicenceKeyManage;
+using static Lorvolin.Bus.Asx.FW.Common.LicenceKeyManage;
 using DeviceEditorDataModel = Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel;
 
 namespace Lorvolin.Bus.Asx.Logic.Setting

@@ -6,8 +6,6 @@ using System;
 using System.Reflection;
 using System.Security;
 using Lorvolin.Bus.Asx.FW.Common;
-using Lorvolin.Bus.Asx.FW.Proxy;
-using Lorvolin.Bus.Asx.Logic.AsyncOperationLib;
 using Lorvolin.Bus.Asx.Logic.Equipments.Common;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using static Lorvolin.Bus.Asx.FW.CgiLib.HttpConnection;

@@ -1,8 +1,6 @@
 using System;
 using Lorvolin.Bus.Asx.Logic.DataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel;
-using Lorvolin.Bus.Asx.Logic.Information;
-using Lorvolin.Bus.Asx.Logic.Setting.ForConvert;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using static Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel.DeviceEditorDefine;
 using MaxChannel = Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel.DeviceEditorDefine.MaxChannel;

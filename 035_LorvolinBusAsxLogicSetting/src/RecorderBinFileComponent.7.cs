@@ -1,5 +1,5 @@
 using Lorvolin.Bus.AdminConsole.AcCommon;
-using Lorvolin.Bus.AdminConsole.AcDocument.RecProperties;
+using static Lorvolin.Bus.AdminConsole.AcDocument.RecProperties;
 using Lorvolin.Bus.AdminConsole.AcFileIO;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.Common;
