@@ -38,38 +38,64 @@ namespace Lorvolin.Bus.Asx.Tests
             }
         }
 
-        /// <summary>Job 1: EquipmentDetection finds the stand-in device (search sent to 127.0.0.1 only) and reports model and address.</summary>
+        /// <summary>Searches with EquipmentDetection (search sent to 127.0.0.1 only) for a stand-in device of the given model and MAC address.</summary>
+        private static DeviceData[] Detect(string model, string serial, out int httpPort, out string registeredNic)
+        {
+            DeviceData[] devices = null;
+            int port = 0;
+            string nic = null;
+            WithAsdb(asdb =>
+            {
+                using (var server = new DeviceServer())
+                using (var bootp = new BootpResponder(server, 0))
+                {
+                    server.State.Model = model;
+                    server.State.Serial = serial;
+                    server.Start();
+                    bootp.Start();
+                    ProtocolBootP.DestinationAddress = IPAddress.Loopback;
+                    ProtocolBootP.DevicePort = bootp.Port;
+                    NetworkAdapterSettingManager.Initialize();
+
+                    DeviceDetectionCompletedEventArgs result = null;
+                    var done = new ManualResetEvent(false);
+                    EquipmentDetection.CompEvent = (s, e) => { result = e; done.Set(); };
+                    EquipmentDetection.ChangeEvent = (s, e) => { };
+                    Assert.Equal(Lorvolin.Bus.AdminConsole.PSSSDK.ErrorCode.NoError, EquipmentDetection.Instance.startDeviceDetection(1));
+                    Assert.True(done.WaitOne(10000));
+                    EquipmentDetection.Instance.DeviceDetectionCompleted();
+                    devices = result.Devices;
+                    port = server.Port;
+                    nic = asdb.CurrentNic;
+                }
+            });
+            httpPort = port;
+            registeredNic = nic;
+            return devices;
+        }
+
+        /// <summary>Job 1: EquipmentDetection finds the stand-in device and reports model and address.</summary>
         [Fact]
         public void EquipmentDetectionFindsStandInDevice()
         {
-            WithAsdb(asdb => {
-            using (var server = new DeviceServer())
-            using (var bootp = new BootpResponder(server, 0))
-            {
-                server.State.Model = "NX400";
-                server.Start();
-                bootp.Start();
-                ProtocolBootP.DestinationAddress = IPAddress.Loopback;
-                ProtocolBootP.DevicePort = bootp.Port;
-                NetworkAdapterSettingManager.Initialize();
+            int port;
+            string nic;
+            DeviceData device = Assert.Single(Detect("NX400", "0080F0A1B2C3", out port, out nic));
+            Assert.Equal("NX400", device.ModelName);
+            Assert.Equal(IPAddress.Loopback, device.IPAddress);
+            Assert.Equal(port, device.HTTPPort);
+            Assert.Equal("0080F0A1B2C3", device.MACAddress.ToString());
+            // The network card used for the search is registered in the ASDB service.
+            Assert.Equal(NetworkAdapterSettingManager.Instance.MacAddr, nic);
+        }
 
-                DeviceDetectionCompletedEventArgs result = null;
-                var done = new ManualResetEvent(false);
-                EquipmentDetection.CompEvent = (s, e) => { result = e; done.Set(); };
-                EquipmentDetection.ChangeEvent = (s, e) => { };
-                Assert.Equal(Lorvolin.Bus.AdminConsole.PSSSDK.ErrorCode.NoError, EquipmentDetection.Instance.startDeviceDetection(1));
-                Assert.True(done.WaitOne(10000));
-                EquipmentDetection.Instance.DeviceDetectionCompleted();
-
-                DeviceData device = Assert.Single(result.Devices);
-                Assert.Equal("NX400", device.ModelName);
-                Assert.Equal(IPAddress.Loopback, device.IPAddress);
-                Assert.Equal(server.Port, device.HTTPPort);
-                Assert.Equal("0080F0A1B2C3", device.MACAddress.ToString());
-                // The network card used for the search is registered in the ASDB service.
-                Assert.Equal(NetworkAdapterSettingManager.Instance.MacAddr, asdb.CurrentNic);
-            }
-            });
+        /// <summary>EquipmentDetection leaves out switches (MAC prefix 00-C0-8F / 00-50-40): they are no equipment.</summary>
+        [Fact]
+        public void EquipmentDetectionLeavesOutSwitches()
+        {
+            int port;
+            string nic;
+            Assert.Empty(Detect("SWITCH", "00C08F010203", out port, out nic));
         }
 
         /// <summary>The concurrent access licence server (stand-in) refuses: use request not OK, check false.</summary>
