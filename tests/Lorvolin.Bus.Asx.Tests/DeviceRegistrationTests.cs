@@ -1,17 +1,13 @@
 using System;
-using System.Collections;
 using System.IO;
 using System.Net;
-using System.Runtime.Remoting;
-using System.Runtime.Remoting.Channels;
-using System.Runtime.Remoting.Channels.Ipc;
 using System.Text;
 using System.Threading;
 using Lorvolin.Bus.AdminConsole.AcForms;
 using Lorvolin.Bus.AdminConsole.AcProtocol;
 using Lorvolin.Bus.AdminConsole.PSSSDK;
-using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
 using Lorvolin.Bus.Asx.Logic.Setting;
+using Microsoft.Win32;
 using StandInDevice;
 using Xunit;
 
@@ -19,59 +15,36 @@ namespace Lorvolin.Bus.Asx.Tests
 {
     /// <summary>Device detection, registration and settings files (parts 001, 002 and 035's device side) against the stand-in device.</summary>
     [Collection("IPC")]
-    public class DeviceRegistrationTests
+    public class DeviceRegistrationTests : IClassFixture<AsdbServiceFixture>
     {
-        /// <summary>Runs fn with an ASDB remote object (port ASDBRemote) served from another AppDomain.</summary>
-        private static void WithAsdb(Action<DeviceAsdbHost> fn)
-        {
-            AppDomain domain = AppDomain.CreateDomain("ASDBRemote", null, new AppDomainSetup { ApplicationBase = TestPaths.OutputFolder });
-            DeviceAsdbHost host = (DeviceAsdbHost)domain.CreateInstanceAndUnwrap(typeof(DeviceAsdbHost).Assembly.FullName, typeof(DeviceAsdbHost).FullName);
-            host.Start();
-            try
-            {
-                fn(host);
-            }
-            finally
-            {
-                host.Stop();
-                AppDomain.Unload(domain);
-            }
-        }
-
         /// <summary>Searches with EquipmentDetection (search sent to 127.0.0.1 only) for a stand-in device of the given model and MAC address.</summary>
         private static DeviceData[] Detect(string model, string serial, out int httpPort, out string registeredNic)
         {
-            DeviceData[] devices = null;
-            int port = 0;
-            string nic = null;
-            WithAsdb(asdb =>
+            using (var server = new DeviceServer())
+            using (var bootp = new BootpResponder(server, 0))
             {
-                using (var server = new DeviceServer())
-                using (var bootp = new BootpResponder(server, 0))
-                {
-                    server.State.Model = model;
-                    server.State.Serial = serial;
-                    server.Start();
-                    bootp.Start();
-                    ProtocolBootP.DestinationAddress = IPAddress.Loopback;
-                    ProtocolBootP.DevicePort = bootp.Port;
-                    NetworkAdapterSettingManager.Initialize();
+                server.State.Model = model;
+                server.State.Serial = serial;
+                server.Start();
+                bootp.Start();
+                ProtocolBootP.DestinationAddress = IPAddress.Loopback;
+                ProtocolBootP.DevicePort = bootp.Port;
+                NetworkAdapterSettingManager.Initialize();
 
-                    DeviceDetectionCompletedEventArgs result = null;
-                    var done = new ManualResetEvent(false);
-                    EquipmentDetection.CompEvent = (s, e) => { result = e; done.Set(); };
-                    EquipmentDetection.ChangeEvent = (s, e) => { };
-                    Assert.Equal(Lorvolin.Bus.AdminConsole.PSSSDK.ErrorCode.NoError, EquipmentDetection.Instance.startDeviceDetection(1));
-                    Assert.True(done.WaitOne(10000));
-                    EquipmentDetection.Instance.DeviceDetectionCompleted();
-                    devices = result.Devices;
-                    port = server.Port;
-                    nic = asdb.CurrentNic;
+                DeviceDetectionCompletedEventArgs result = null;
+                var done = new ManualResetEvent(false);
+                EquipmentDetection.CompEvent = (s, e) => { result = e; done.Set(); };
+                EquipmentDetection.ChangeEvent = (s, e) => { };
+                Assert.Equal(Lorvolin.Bus.AdminConsole.PSSSDK.ErrorCode.NoError, EquipmentDetection.Instance.startDeviceDetection(1));
+                Assert.True(done.WaitOne(10000));
+                EquipmentDetection.Instance.DeviceDetectionCompleted();
+                httpPort = server.Port;
+                using (RegistryKey key = Registry.LocalMachine.OpenSubKey(@"Software\Lorvolin\ASM300"))
+                {
+                    registeredNic = (string)key.GetValue("CurrentNic");
                 }
-            });
-            httpPort = port;
-            registeredNic = nic;
-            return devices;
+                return result.Devices;
+            }
         }
 
         /// <summary>Job 1: EquipmentDetection finds the stand-in device and reports model and address.</summary>
@@ -85,7 +58,7 @@ namespace Lorvolin.Bus.Asx.Tests
             Assert.Equal(IPAddress.Loopback, device.IPAddress);
             Assert.Equal(port, device.HTTPPort);
             Assert.Equal("0080F0A1B2C3", device.MACAddress.ToString());
-            // The network card used for the search is registered in the ASDB service.
+            // The ASDB service registers the network card used for the search.
             Assert.Equal(NetworkAdapterSettingManager.Instance.MacAddr, nic);
         }
 
@@ -138,31 +111,6 @@ namespace Lorvolin.Bus.Asx.Tests
             Assert.Equal(3, lines.Length);
             Assert.Equal("25", lines[1].Split('\t')[6]);
             Assert.Equal("Entrance", lines[2].Split('\t')[6]);
-        }
-    }
-
-    /// <summary>ASDB remote object for the device tests: keeps the registered network card (as the service's registry value CurrentNic).</summary>
-    public sealed class DeviceAsdbHost : MarshalByRefObject
-    {
-        private IpcServerChannel _channel;
-        private ASDBRemoteObject _asdb;
-
-        public string CurrentNic { get; private set; }
-
-        public void Start()
-        {
-            _channel = new IpcServerChannel(new Hashtable { { "name", "ASDBRemote" }, { "portName", "ASDBRemote" } }, null);
-            ChannelServices.RegisterChannel(_channel, false);
-            _asdb = new ASDBRemoteObject();
-            _asdb.SetMacAddrToRegisterRemote += mac => { CurrentNic = mac; return true; };
-            _asdb.GetMacAddrFromRegisterRemote += () => CurrentNic;
-            RemotingServices.Marshal(_asdb, "message");
-        }
-
-        public void Stop()
-        {
-            RemotingServices.Disconnect(_asdb);
-            ChannelServices.UnregisterChannel(_channel);
         }
     }
 }
