@@ -32,7 +32,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
 
                 // A recorder user ID must be acquired first; if that fails the result is UserLimit
                 // and no CGI is sent.
-                if (RecorderLogOnCgiSender.Instance.AcquireRecorderUId(connection.HostName, connection.Port, connection.UserId, connection.Password, connection.UseProxy, connection.ProxyHostName, connection.ProxyPort, connection.SSL, out recorderUId) == LogOnResult.OK)
+                if (RecorderLogOnCgiSender.Instance.AcquireRecorderUId(connection.HostName, connection.Port, connection.UserId, connection.Password, connection.UseProxy, connection.ProxyHostName, connection.ProxyPort, connection.SSL, ref recorderUId) == LogOnResult.OK)
                 {
                     string defaultDesignCodeValue = RegistryRemoteObjectWrapper.GetStringRegistry("ASM300_Setting", "LanguageDefault");
                     HttpConnection sendConnection = connection;
@@ -155,7 +155,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
 
                 // As for HDR info, the recorder user ID must be obtained first; the request keeps
                 // the caller's connection unchanged.
-                if (RecorderLogOnCgiSender.Instance.AcquireRecorderUId(connection.HostName, connection.Port, connection.UserId, connection.Password, connection.UseProxy, connection.ProxyHostName, connection.ProxyPort, connection.SSL, out recorderUId) == LogOnResult.OK)
+                if (RecorderLogOnCgiSender.Instance.AcquireRecorderUId(connection.HostName, connection.Port, connection.UserId, connection.Password, connection.UseProxy, connection.ProxyHostName, connection.ProxyPort, connection.SSL, ref recorderUId) == LogOnResult.OK)
                 {
                     string[] args = new string[2];
                     args[0] = recorderUId;

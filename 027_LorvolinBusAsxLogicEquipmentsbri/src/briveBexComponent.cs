@@ -122,6 +122,18 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
         }
 
         /// <summary>
+        /// 最大カメラ接続数(機種の情報"MaxCameraConnection")
+        /// </summary>
+        public int MaxCameraCount
+        {
+            get
+            {
+                int count;
+                return EquipmentType != null && int.TryParse(EquipmentType.GetInfo("MaxCameraConnection"), out count) ? count : 0;
+            }
+        }
+
+        /// <summary>
         /// ステータス取得
         /// </summary>
         public StatusComponent Status

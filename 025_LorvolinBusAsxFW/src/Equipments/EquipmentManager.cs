@@ -1,0 +1,199 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Xml;
+using Lorvolin.Bus.Asx.FW.APLogLib;
+using Lorvolin.Bus.Asx.FW.Common;
+using Lorvolin.Bus.Asx.FW.DateLib;
+
+namespace Lorvolin.Bus.Asx.FW.Equipments
+{
+    /// <summary>
+    /// 機器管理クラス
+    /// </summary>
+    /// <remarks>
+    /// 機種定義(EquipmentType.xml: カタログ名、バージョン、機種の情報)と、登録された機器(機器ID → IEquipment)を持つ。
+    /// </remarks>
+    public class EquipmentManager
+    {
+        private static readonly object _syncRoot = new object();
+        private static EquipmentManager _instance = null;
+
+        /// <summary>
+        /// 機種定義ファイル
+        /// </summary>
+        private static string _fileName = ConstantManager.GetApplicationXmlPath() + "\\EquipmentType.xml";
+
+        // 機種定義(キー:カタログ名、値:バージョン → 機種)
+        private readonly Dictionary<string, Dictionary<string, EquipmentType>> _types =
+            new Dictionary<string, Dictionary<string, EquipmentType>>(StringComparer.OrdinalIgnoreCase);
+
+        // 機器(キー:機器ID)
+        private readonly Dictionary<int, IEquipment> _equipments = new Dictionary<int, IEquipment>();
+
+        /// <summary>
+        /// EquipmentManagerのInstanceを返却
+        /// </summary>
+        public static EquipmentManager Instance
+        {
+            get
+            {
+                if (_instance == null)
+                {
+                    lock (_syncRoot)
+                    {
+                        if (_instance == null)
+                        {
+                            _instance = new EquipmentManager();
+                        }
+                    }
+                }
+                return _instance;
+            }
+        }
+
+        /// <summary>
+        /// 機種定義ファイル名
+        /// </summary>
+        public static string XmlPathName
+        {
+            set { _fileName = value; }
+            get { return _fileName; }
+        }
+
+        private EquipmentManager()
+        {
+            LoadEquipmentTypes();
+        }
+
+        /// <summary>
+        /// 登録された機器(キー:機器ID)
+        /// </summary>
+        public Dictionary<int, IEquipment> Equipments
+        {
+            get { return _equipments; }
+        }
+
+        /// <summary>
+        /// 機種定義を読み込む
+        /// &lt;EquipmentTypes&gt;&lt;EquipmentType CatalogName="" Version=""&gt;&lt;Info Name="" Value="" /&gt;...
+        /// </summary>
+        private void LoadEquipmentTypes()
+        {
+            if (!File.Exists(_fileName))
+            {
+                APLog.Print("ASM300", APLog.LogLevel.Warning, "EquipmentManager.LoadEquipmentTypes() file not found:" + _fileName);
+                return;
+            }
+            XmlDocument doc = new XmlDocument();
+            doc.Load(_fileName);
+            foreach (XmlElement typeElement in doc.GetElementsByTagName("EquipmentType"))
+            {
+                Dictionary<string, string> info = new Dictionary<string, string>();
+                foreach (XmlElement infoElement in typeElement.GetElementsByTagName("Info"))
+                {
+                    info[infoElement.GetAttribute("Name")] = infoElement.GetAttribute("Value");
+                }
+                string catalogName = typeElement.GetAttribute("CatalogName");
+                Dictionary<string, EquipmentType> versions;
+                if (!_types.TryGetValue(catalogName, out versions))
+                {
+                    versions = new Dictionary<string, EquipmentType>();
+                    _types[catalogName] = versions;
+                }
+                versions[typeElement.GetAttribute("Version")] = new EquipmentType(catalogName, info);
+            }
+        }
+
+        /// <summary>
+        /// カタログ名とバージョンから機種を取得する
+        /// (バージョンの定義が無ければそのカタログ名の最初の定義、カタログ名の定義も無ければ情報の空な機種)
+        /// </summary>
+        public EquipmentType GetEquipmentType(string catalogName, string version)
+        {
+            Dictionary<string, EquipmentType> versions;
+            if (catalogName != null && _types.TryGetValue(catalogName, out versions))
+            {
+                EquipmentType type;
+                if (version != null && versions.TryGetValue(version, out type))
+                {
+                    return type;
+                }
+                foreach (EquipmentType first in versions.Values)
+                {
+                    return first;
+                }
+            }
+            return new EquipmentType(catalogName, null);
+        }
+
+        /// <summary>
+        /// 機器の型名からカタログ名を探す
+        /// </summary>
+        /// <param name="modelName">機器の型名(カタログ名、または機種の情報"ModelName")</param>
+        /// <param name="exactMatch">true:完全一致のみ false:型名がカタログ名で始まるものも探す</param>
+        /// <returns>カタログ名(無い場合はnull)</returns>
+        public string FindCatalogName(string modelName, bool exactMatch)
+        {
+            if (string.IsNullOrEmpty(modelName))
+            {
+                return null;
+            }
+            string found = null;
+            foreach (KeyValuePair<string, Dictionary<string, EquipmentType>> pair in _types)
+            {
+                foreach (EquipmentType type in pair.Value.Values)
+                {
+                    if (string.Equals(pair.Key, modelName, StringComparison.OrdinalIgnoreCase)
+                        || string.Equals(type.GetInfo("ModelName"), modelName, StringComparison.OrdinalIgnoreCase))
+                    {
+                        return pair.Key;
+                    }
+                }
+                // 前方一致は最も長いカタログ名を採る
+                if (!exactMatch && modelName.StartsWith(pair.Key, StringComparison.OrdinalIgnoreCase)
+                    && (found == null || found.Length < pair.Key.Length))
+                {
+                    found = pair.Key;
+                }
+            }
+            return found;
+        }
+
+        /// <summary>
+        /// 機器の情報を取得する
+        /// </summary>
+        /// <param name="equipmentId">機器ID</param>
+        /// <param name="name">情報名</param>
+        /// <param name="additionalInfo">付加情報</param>
+        /// <returns>値(機器が無い場合はnull)</returns>
+        public string GetInfo(int equipmentId, string name, object additionalInfo)
+        {
+            IEquipment equipment;
+            lock (_equipments)
+            {
+                if (!_equipments.TryGetValue(equipmentId, out equipment))
+                {
+                    return null;
+                }
+            }
+            return equipment.GetInfo(name, additionalInfo);
+        }
+
+        /// <summary>
+        /// 機器のローカル日時を機器の日時にする
+        /// (機器の情報"TimeZone"(分)、"Summertime"があればそれを使い、無ければこのPCのタイムゾーン)
+        /// </summary>
+        /// <param name="equipmentId">機器ID</param>
+        /// <param name="localTime">機器のローカル日時</param>
+        public static AsDateTime ToAsDateTime(int equipmentId, DateTime localTime)
+        {
+            int timeZone;
+            if (int.TryParse(Instance.GetInfo(equipmentId, "TimeZone", null), out timeZone))
+            {
+                return AsDateTime.FromLocalTime(localTime, timeZone, "True".Equals(Instance.GetInfo(equipmentId, "Summertime", null)));
+            }
+            return new AsDateTime(localTime);
+        }
+    }
+}
