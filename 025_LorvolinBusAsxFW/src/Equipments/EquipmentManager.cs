@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
+using System.Text.RegularExpressions;
 using System.Xml;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.Common;
@@ -12,7 +14,8 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
     /// 機器管理クラス
     /// </summary>
     /// <remarks>
-    /// 機種定義(EquipmentType.xml: カタログ名、バージョン、機種の情報)と、登録された機器(機器ID → IEquipment)を持つ。
+    /// 機種定義(EquipmentType.xml: カタログ名、バージョン、機種の情報)と、機器のキー情報(AddEquipmentKey)、
+    /// Loadでキー情報から作成した機器(機器ID → IEquipment、機種の情報"Class"のクラス)を持つ。
     /// </remarks>
     public class EquipmentManager
     {
@@ -30,6 +33,9 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
 
         // 機器(キー:機器ID)
         private readonly Dictionary<int, IEquipment> _equipments = new Dictionary<int, IEquipment>();
+
+        // 機器のキー情報(キー:機器ID)
+        private static readonly Dictionary<int, EquipmentKey> _equipmentKeys = new Dictionary<int, EquipmentKey>();
 
         /// <summary>
         /// EquipmentManagerのInstanceを返却
@@ -182,18 +188,187 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
 
         /// <summary>
         /// 機器のローカル日時を機器の日時にする
-        /// (機器の情報"TimeZone"(分)、"Summertime"があればそれを使い、無ければこのPCのタイムゾーン)
+        /// (機器のキー情報の時刻情報を使い、キー情報の無い機器はこのPCのタイムゾーン)
         /// </summary>
-        /// <param name="equipmentId">機器ID</param>
+        /// <param name="equipmentId">機器ID(カメラIDは配下の機器)</param>
         /// <param name="localTime">機器のローカル日時</param>
         public static AsDateTime ToAsDateTime(int equipmentId, DateTime localTime)
         {
-            int timeZone;
-            if (int.TryParse(Instance.GetInfo(equipmentId, "TimeZone", null), out timeZone))
+            EquipmentKey key = GetEquipmentKey(GetParentEquipmentId(equipmentId));
+            if (key == null || key.TimeInfo == null)
             {
-                return AsDateTime.FromLocalTime(localTime, timeZone, "True".Equals(Instance.GetInfo(equipmentId, "Summertime", null)));
+                return new AsDateTime(localTime);
             }
-            return new AsDateTime(localTime);
+            return AsDateTime.FromLocalTime(localTime, key.TimeInfo.TimeZone, key.TimeInfo.IsSummertime(localTime));
+        }
+
+        #region 機器のキー情報
+
+        /// <summary>
+        /// 機器のキー情報を全て消す
+        /// </summary>
+        public static void ClearEquipmentKeyList()
+        {
+            lock (_equipmentKeys)
+            {
+                _equipmentKeys.Clear();
+            }
+        }
+
+        /// <summary>
+        /// 機器のキー情報を追加する(同じ機器IDは置き換える)
+        /// </summary>
+        public static void AddEquipmentKey(EquipmentKey key)
+        {
+            lock (_equipmentKeys)
+            {
+                _equipmentKeys[key.EquipmentId] = key;
+            }
+        }
+
+        private static EquipmentKey GetEquipmentKey(int equipmentId)
+        {
+            lock (_equipmentKeys)
+            {
+                EquipmentKey key;
+                return _equipmentKeys.TryGetValue(equipmentId, out key) ? key : null;
+            }
+        }
+
+        /// <summary>
+        /// 機器IDがキー情報にあるか
+        /// </summary>
+        public static bool IsValidEquipmentId(int equipmentId)
+        {
+            return GetEquipmentKey(equipmentId) != null;
+        }
+
+        /// <summary>
+        /// カメラIDから配下の機器IDを取得する(カメラでないIDはそのまま返す)
+        /// </summary>
+        public static int GetParentEquipmentId(int id)
+        {
+            lock (_equipmentKeys)
+            {
+                foreach (EquipmentKey key in _equipmentKeys.Values)
+                {
+                    foreach (CameraKey camera in key.Cameras)
+                    {
+                        if (camera.CameraId == id)
+                        {
+                            return key.EquipmentId;
+                        }
+                    }
+                }
+            }
+            return id;
+        }
+
+        /// <summary>
+        /// 機器の配下のカメラのキー情報を取得する(無い場合はnull)
+        /// </summary>
+        public static CameraKey GetCameraKeyFromId(int equipmentId, int cameraId)
+        {
+            EquipmentKey key = GetEquipmentKey(equipmentId);
+            if (key != null)
+            {
+                foreach (CameraKey camera in key.Cameras)
+                {
+                    if (camera.CameraId == cameraId)
+                    {
+                        return camera;
+                    }
+                }
+            }
+            return null;
+        }
+
+        #endregion
+
+        /// <summary>
+        /// 機器のキー情報から機器を作成する(機種の情報"Class"のクラスを作り、Loadを呼ぶ。クラスの無い機種は作らない)
+        /// </summary>
+        public void Load()
+        {
+            List<EquipmentKey> keys;
+            lock (_equipmentKeys)
+            {
+                keys = new List<EquipmentKey>(_equipmentKeys.Values);
+            }
+            lock (_equipments)
+            {
+                _equipments.Clear();
+                foreach (EquipmentKey key in keys)
+                {
+                    EquipmentType type = GetEquipmentType(key.CatalogName, key.Version);
+                    Type componentType = string.IsNullOrEmpty(type.GetInfo("Class")) ? null : typeof(EquipmentManager).Assembly.GetType(type.GetInfo("Class"));
+                    if (componentType == null)
+                    {
+                        APLog.Print("ASM300", APLog.LogLevel.Warning, "EquipmentManager.Load() no class for catalog:" + key.CatalogName);
+                        continue;
+                    }
+                    IEquipment equipment = (IEquipment)Activator.CreateInstance(componentType);
+                    equipment.Load(key.EquipmentId, type, key.Version);
+                    _equipments[key.EquipmentId] = equipment;
+                }
+            }
+        }
+
+        private IEquipment FindEquipment(int id)
+        {
+            lock (_equipments)
+            {
+                IEquipment equipment;
+                return _equipments.TryGetValue(GetParentEquipmentId(id), out equipment) ? equipment : null;
+            }
+        }
+
+        /// <summary>
+        /// 機器(カメラIDは配下の機器)のコマンドを取得する
+        /// </summary>
+        public CommandInfo QueryCommand(int id, string name)
+        {
+            return QueryCommand(id, name, null);
+        }
+
+        /// <summary>
+        /// 機器(カメラIDは配下の機器)のコマンドを取得する
+        /// </summary>
+        public CommandInfo QueryCommand(int id, string name, IQueryParameter queryParameter)
+        {
+            IEquipment equipment = FindEquipment(id);
+            return equipment == null ? new CommandInfo(null, CommandStatus.NotImplemented) : equipment.QueryCommand(name, queryParameter);
+        }
+
+        /// <summary>
+        /// 機器(カメラIDは配下の機器)がコマンドを持つか
+        /// </summary>
+        public bool IsQueryCommand(int id, string name, IQueryParameter queryParameter)
+        {
+            IEquipment equipment = FindEquipment(id);
+            return equipment != null && equipment.IsQueryCommand(name, queryParameter);
+        }
+
+        /// <summary>
+        /// 機器の情報を型を指定して取得する
+        /// </summary>
+        public T GetInfo<T>(int equipmentId, string name)
+        {
+            string value = GetInfo(equipmentId, name, null);
+            return value == null ? default(T) : (T)Convert.ChangeType(value, typeof(T), CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// 機器のバージョン文字列から数値部分(例: "V3.10-Rd" → "3.10")を取り出す(数値が無ければそのまま)
+        /// </summary>
+        public static string AdjustVersion(string version)
+        {
+            if (version == null)
+            {
+                return null;
+            }
+            Match match = Regex.Match(version, @"\d+(\.\d+)?");
+            return match.Success ? match.Value : version;
         }
     }
 }
