@@ -81,19 +81,19 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
         {
             Instance = this;
 
-            LogClient.Print(LogClient.TRACE, LogClient.LogLevel.DEBUG,
+            LogClient.Print(LogClient.LogType.TRACE, LogClient.LogLevel.DEBUG,
                 "LiveMainFormIP" + ".LiveMainFormIP()");
 
             try
             {
                 this._wcfCtl = new ServerWcfCtrl(this, LiveMonitorUrl);
-                LogClient.Print(LogClient.TRACE, LogClient.LogLevel.DEBUG, 
+                LogClient.Print(LogClient.LogType.TRACE, LogClient.LogLevel.DEBUG, 
                                 "[WCF] call Open() " + LiveMonitorUrl);
             }
             catch (OutOfMemoryException ex)
             {
                 //ﾒﾓﾘ不足ならメインを終了すれば大丈夫かも。
-                LogClient.PrintEx(LogClient.TRACE, LogClient.LogLevel.FATAL,
+                LogClient.PrintEx(LogClient.LogType.TRACE, LogClient.LogLevel.FATAL,
                                 "OutOfMemoryException発生の為、子プロセス終了 ex=" + ex.ToString());
                 LogClient.Close();
                 // The process ends at once on out-of-memory; other WCF errors are only logged and
@@ -102,7 +102,7 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
             }
             catch (Exception ex)
             {
-                LogClient.Print(LogClient.TRACE, LogClient.LogLevel.FATAL,
+                LogClient.Print(LogClient.LogType.TRACE, LogClient.LogLevel.FATAL,
                                 "[WCF] " + ex.Message);
             }
 
@@ -414,7 +414,7 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
 				if( _LiveMonitorIPIdx == 0 && _LiveMonitorIdx == 10 )
 				{
 					uiaImageArea.SelectFrame = true;
-					LogClient.Print(LogClient.TRACE, LogClient.LogLevel.DEBUG, 
+					LogClient.Print(LogClient.LogType.TRACE, LogClient.LogLevel.DEBUG, 
                     "LiveMainFormIP" + ".LiveMainFormIP(selectframe=true)");
 				}
 			}

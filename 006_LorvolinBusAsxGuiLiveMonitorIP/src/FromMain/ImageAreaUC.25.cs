@@ -212,6 +212,14 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
             PlaySD,
             /// <summary>シーケンスライブ表示</summary>
             SequenceLive,
+            /// <summary>停止状態</summary>
+            Stop,
+            /// <summary>ライブ開始状態</summary>
+            LIVE_ON_STATUS,
+            /// <summary>ライブモード</summary>
+            LiveMode,
+            /// <summary>マルチ再生状態</summary>
+            MultiPlay,
         }
 
         /// <summary>パン・チルト移動方向</summary>
@@ -273,6 +281,14 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
             PanoramaW,
             /// <summary>Other</summary>
             Other,
+            /// <summary>Panorama（AVMD付き）</summary>
+            PanoramaWithAvmd,
+            /// <summary>その他</summary>
+            ETC,
+            /// <summary>手動切替</summary>
+            Manual,
+            /// <summary>付加情報なし（通常）</summary>
+            FISHEYE_RECEIVE_MODE_NO_ADDITION,
         }
 
         /// <summary>

@@ -106,5 +106,18 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
             "Lorvolin.Bus.Asx.Gui.LiveMonitorIP.StringResources.LiveMonitorString", typeof(ImageAreaUC).Assembly);
 
         #endregion フィールド
+
+        /// <summary>
+        /// 最大画面数（ユーザーのモニタ最大画面数）
+        /// </summary>
+        public static int MaxScreenNumber { get; set; }
+
+        /// <summary>
+        /// コントロールの表示倍率
+        /// </summary>
+        public float ControlScale
+        {
+            get { return _scale; }
+        }
     }
 }

@@ -60,6 +60,13 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
             set { _iconImage = value; Invalidate(); }
         }
 
+        /// <summary>文字色</summary>
+        public Color FontColor
+        {
+            get { return ForeColor; }
+            set { ForeColor = value; Invalidate(); }
+        }
+
         /// <summary>表示文字列A（カメラ名）</summary>
         public string TextAreaA
         {

@@ -6,6 +6,7 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
     public enum AreaLayoutType
     {
         Normal,
-        Large
+        Large,
+        CylindricalScanning
     }
 }
