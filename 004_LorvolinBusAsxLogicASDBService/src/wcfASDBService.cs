@@ -9,7 +9,7 @@ using System.Net.NetworkInformation;
 using Lorvolin.Bus.Asx.Logic.WcfDbIfLib;
 using Lorvolin.Bus.Asx.Logic.AsDB;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
-using Lorvolin.Bus.Asx.FW.ApLogLib;
+using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.DBConnectionLib;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
@@ -172,6 +172,9 @@ namespace Lorvolin.Bus.Asx.Logic.ASDBService
 
 			if (properEndpoint != null) {
 				result = properEndpoint.Address;
+			} else {
+				// Mono の net.tcp はこのプロパティを付けないため、接続から相手アドレスを得る
+				result = MonoTcpRemoteAddress.Get (OperationContext.Current);
 			}
 			return result;
 		}
