@@ -37,6 +37,92 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
             SpeedUp = 1,
         }
 
+        /// <summary>
+        /// 分割エリア番号（8行×8列：行×8＋列）
+        /// </summary>
+        public enum AreaNo
+        {
+            No0 = 0,
+            No1 = 1,
+            No2 = 2,
+            No3 = 3,
+            No4 = 4,
+            No5 = 5,
+            No6 = 6,
+            No7 = 7,
+            No8 = 8,
+            No9 = 9,
+            No10 = 10,
+            No11 = 11,
+            No12 = 12,
+            No13 = 13,
+            No14 = 14,
+            No15 = 15,
+            No16 = 16,
+            No17 = 17,
+            No18 = 18,
+            No19 = 19,
+            No20 = 20,
+            No21 = 21,
+            No22 = 22,
+            No23 = 23,
+            No24 = 24,
+            No25 = 25,
+            No26 = 26,
+            No27 = 27,
+            No28 = 28,
+            No29 = 29,
+            No30 = 30,
+            No31 = 31,
+            No32 = 32,
+            No33 = 33,
+            No34 = 34,
+            No35 = 35,
+            No36 = 36,
+            No37 = 37,
+            No38 = 38,
+            No39 = 39,
+            No40 = 40,
+            No41 = 41,
+            No42 = 42,
+            No43 = 43,
+            No44 = 44,
+            No45 = 45,
+            No46 = 46,
+            No47 = 47,
+            No48 = 48,
+            No49 = 49,
+            No50 = 50,
+            No51 = 51,
+            No52 = 52,
+            No53 = 53,
+            No54 = 54,
+            No55 = 55,
+            No56 = 56,
+            No57 = 57,
+            No58 = 58,
+            No59 = 59,
+            No60 = 60,
+            No61 = 61,
+            No62 = 62,
+            No63 = 63,
+        }
+
+        /// <summary>
+        /// 周辺枠の配置場所
+        /// </summary>
+        public enum AroundSideType
+        {
+            /// <summary>上側</summary>
+            UpperSide = 0,
+            /// <summary>下側</summary>
+            LowerSide = 1,
+            /// <summary>左側</summary>
+            LeftSide = 2,
+            /// <summary>右側</summary>
+            RightSide = 3,
+        }
+
         #endregion 列挙
 
         #region フィールド
