@@ -683,7 +683,7 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
                     )
                 {
                     // 「全画面表示設定」操作ログ書き込み(メイン画面)
-                    OperationLogWriter.Write("OPE_LOG_LIVE_FULL_SCREEN", minpinnum: 0, maxpinnum: 0, opelog_formname: OPELOG_FORM_MAIN);
+                    OperationLogWriter.Write("OPE_LOG_LIVE_FULL_SCREEN", minpinnum: 0, maxpinnum: 0, opelog_formname: OPELOG_FORM_LIVE);
                 }
                 else
                 {
@@ -711,7 +711,7 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
                     )
                 {
                     // 「全画面解除設定」操作ログ書き込み(メイン画面)
-                    OperationLogWriter.Write("OPE_LOG_LIVE_FULL_SCREEN_OFF", minpinnum: 0, maxpinnum: 0, opelog_formname: OPELOG_FORM_MAIN);
+                    OperationLogWriter.Write("OPE_LOG_LIVE_FULL_SCREEN_OFF", minpinnum: 0, maxpinnum: 0, opelog_formname: OPELOG_FORM_LIVE);
                 }
                 else
                 {
