@@ -13,6 +13,7 @@ using Lorvolin.Bus.Asx.Logic.Equipments.Common;
 using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Client;
 using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Client.Data;
 using Lorvolin.Bus.Asx.FW.Account;
+using Lorvolin.Bus.Asx.Gui.GuiLib;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
 
 namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP

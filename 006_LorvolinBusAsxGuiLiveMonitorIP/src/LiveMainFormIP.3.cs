@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 
+using Lorvolin.Bus.Asx.Gui.GuiLib;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.DateLib;
 using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data;
