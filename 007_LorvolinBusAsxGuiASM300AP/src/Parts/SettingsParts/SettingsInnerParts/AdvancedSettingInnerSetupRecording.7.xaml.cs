@@ -259,7 +259,6 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
                 }
             }
         }
-        public delegate void BackToCameraRegistDisplay();
         public delegate void DelegateSetbin(Dictionary<string, RecorderBinModel> recorderBinDic);
         public delegate void DelegateSetNonRegistCameraForRecorderCameraList(ObservableCollection<AdvancedSettingTreeNodeViewModel> registInfo, Dictionary<int, int> nodeIdChannelIdDic = null);
 

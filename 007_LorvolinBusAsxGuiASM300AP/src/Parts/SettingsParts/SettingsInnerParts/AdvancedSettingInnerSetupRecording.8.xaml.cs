@@ -27,8 +27,5 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
         /// <param name="registInfo"></param>
         /// <param name="settingResultList"></param>
         public delegate void DelegateWriteRecorderSetting(AdvancedSettingTreeNodeViewModel registInfo, Collection<EquipmentModel> equipmentList, Collection<EquipmentModel> offlineEquipmentList, Dictionary<String, String> settingResultList, SystemSettingModel systemSetting, bool isSending);
-        /// <summary>設定送信画面に進む場合の処理で使用する利用者のデリゲート</summary>
-        /// <param name="registEquipmentList"></param>
-        public delegate void GoToSendConfig(List<AdvancedSettingTreeNodeViewModel> registEquipmentList, Dictionary<String, RecorderBinModel> recorderPropertieDic);
     }
 }

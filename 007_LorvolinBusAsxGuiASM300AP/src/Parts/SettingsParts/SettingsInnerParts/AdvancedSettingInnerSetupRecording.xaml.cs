@@ -82,14 +82,6 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
 
         private object _lockObject = new object();
 
-        public delegate void GoToSendConfig();
-        public delegate void BackToCameraRegistDisplay();
-
-        /// <summary>
-        /// Receives the recorder property map together with the Edimax list to write.
-        /// </summary>
-        public delegate void DelegateWriteRecorderSetting(Dictionary<string, RecorderBinModel> _recorderPropertieDic, List<Edimax> edimaxList);
-
         /// <summary>
         /// Called to move on to the configuration sending screen.
         /// </summary>
@@ -114,11 +106,6 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
             set { _delegateWriteRecorderSetting = value; }
         }
 
-        /// <summary>
-        /// Receives the recorder property map so cameras not yet registered can be added to the
-        /// recorder camera list.
-        /// </summary>
-        public delegate void DelegateSetNonRegistCameraForRecorderCameraList(Dictionary<string, RecorderBinModel> _recorderPropertieDic);
         private DelegateSetbin _delegateSetBin;
         private GoToSendConfig _delegateGoToSendConfigDisplay;
         private BackToCameraRegistDisplay _delegateBackToCameraRegistDisplay;
@@ -130,10 +117,6 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
             set { _delegateSetNonRegistCameraForRecorderCameraList = value; }
         }
 
-        /// <summary>
-        /// Receives the recorder map, the protocol and whether the destination changed.
-        /// </summary>
-        public delegate void DelegateSetbin(Dictionary<string, RecorderBinModel> _recorderPropertieDic, Protocol protocol, bool destinationChenged);
         public DelegateSetbin SetBin
         {
             get { return _delegateSetBin; }
