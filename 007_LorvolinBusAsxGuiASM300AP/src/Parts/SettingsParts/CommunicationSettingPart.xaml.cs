@@ -3,14 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.Validator;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.ViewModel;
-using Lorvolin.Bus.Asx.FW.AsDB;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.InnerWindows;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Resource;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts;
 using Lorvolin.Bus.Asx.FW.Common;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Utility;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Properties;
 
