@@ -41,7 +41,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
             this.baseBackgroundBrush = backgroundResource;
 
             UserDataModel user = null;
-            ASDBRemoteObjectWrapper.GetUserInfo(PermissionController.Instance.LogOnUserInfo.UserSeq, out user);
+            ASDBRemoteObjectWrapper.GetUserInfo(PermissionController.Instance.LogOnUserInfo.UserSeq, ref user);
 
             // Non-administrators see the page but cannot press Set; btnSet_Click repeats the check
             // because rights may change while the page is open.
@@ -61,7 +61,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
                 UserDataModel user = null;
                 // Admin rights are re-read from the database at save time instead of trusting the
                 // state captured in the constructor.
-                ASDBRemoteObjectWrapper.GetUserInfo(PermissionController.Instance.LogOnUserInfo.UserSeq, out user); 
+                ASDBRemoteObjectWrapper.GetUserInfo(PermissionController.Instance.LogOnUserInfo.UserSeq, ref user); 
                 if (user.AdminFlag == 0)
                 {
                     MessageBox.Show(Lorvolin.Bus.Asx.Gui.ASM300AP.Properties.Resources.COMMON_0008, Lorvolin.Bus.Asx.Gui.ASM300AP.Properties.Resources.COMMON_0006, MessageBoxButton.OK, MessageBoxImage.Information);
@@ -125,7 +125,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
         private void InitializeSetting()
         {
 			// DBから初期値を取得する
-            ASDBRemoteObjectWrapper.GetNetworkInfoSetting(out this._basicInfo);
+            ASDBRemoteObjectWrapper.GetNetworkInfoSetting(ref this._basicInfo);
             // Viewに表示する
             this.DispCommunicationBasicInfo();
 
@@ -162,7 +162,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
             string eliminateStr = null;
             // Leading zeros are stripped from the text box before validation, so the cleaned text
             // is what gets checked and saved.
-            if (check1.eliminateZero(out eliminateStr))
+            if (check1.eliminateZero(ref eliminateStr))
             {
                 this.txtHttpProxyAddress.Text = eliminateStr;
             }

@@ -41,7 +41,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
             this.baseBackgroundBrush = backgroundResource;
 
             UserDataModel user = null;
-            ASDBRemoteObjectWrapper.GetUserInfo(PermissionController.Instance.LogOnUserInfo.UserSeq, out user);
+            ASDBRemoteObjectWrapper.GetUserInfo(PermissionController.Instance.LogOnUserInfo.UserSeq, ref user);
 
             // Only disables the button; btnSet_Click checks admin rights again against the
             // database on every save.
@@ -59,7 +59,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
             try
             {
                 UserDataModel user = null;
-                ASDBRemoteObjectWrapper.GetUserInfo(PermissionController.Instance.LogOnUserInfo.UserSeq, out user); 
+                ASDBRemoteObjectWrapper.GetUserInfo(PermissionController.Instance.LogOnUserInfo.UserSeq, ref user); 
                 if (user.AdminFlag == 0)
                 {
                     MessageBox.Show(Lorvolin.Bus.Asx.Gui.ASM300AP.Properties.Resources.COMMON_0008, Lorvolin.Bus.Asx.Gui.ASM300AP.Properties.Resources.COMMON_0006, MessageBoxButton.OK, MessageBoxImage.Information);
@@ -131,7 +131,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
         {
             // Replaces _mailServerSettingInfo with a fresh copy from the database, so every later
             // save starts from the stored values.
-            ASDBRemoteObjectWrapper.GetMailServerSetting(out _mailServerSettingInfo);
+            ASDBRemoteObjectWrapper.GetMailServerSetting(ref _mailServerSettingInfo);
 
             if (_mailServerSettingInfo.TransmissionMethod == 0)
                 rbtnMailTransmissionMethodManual.IsChecked = true;
@@ -181,7 +181,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
             String eliminateStr1 = null;
             // Leading zeros are stripped and written back to the text box before checking, even
             // when the result is ignored under manual transmission.
-            if (check1.eliminateZero(out eliminateStr1))
+            if (check1.eliminateZero(ref eliminateStr1))
             {
                 this.txtMailServerAddress.Text = eliminateStr1;
             }

@@ -95,7 +95,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
                 // Administrator rights are read again from the database at save time, not taken
                 // from the state of the buttons. A user whose flag is Normal gets a message and
                 // nothing is written.
-                ASDBRemoteObjectWrapper.GetUserInfo(PermissionController.Instance.LogOnUserInfo.UserSeq, out userData);
+                ASDBRemoteObjectWrapper.GetUserInfo(PermissionController.Instance.LogOnUserInfo.UserSeq, ref userData);
                 if (userData.AdminFlag == (int)UserDataModel.EnumUserAdminFlagType.Normal)
                 {
                     MessageBox.Show(Lorvolin.Bus.Asx.Gui.ASM300AP.Properties.Resources.COMMON_0008,
@@ -298,7 +298,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
         public void UpdateComboBoxEnabled()
         {
             ControllerBasicSettingModel cbSetting = new ControllerBasicSettingModel();
-            ASDBRemoteObjectWrapper.GetControllerBasicSetting(out cbSetting);
+            ASDBRemoteObjectWrapper.GetControllerBasicSetting(ref cbSetting);
 
             // Any stored mode other than Station is treated as Ap, which disables every button.
             ConnectionMode connMode = (cbSetting.ConnectionMode == (int)ConnectionMode.Station) ? ConnectionMode.Station : ConnectionMode.Ap;
@@ -316,7 +316,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
 
             // 「ユーザの管理者フラグが "1：管理者" 以外の場合」は非活性
             UserDataModel userInfo = null;
-            ASDBRemoteObjectWrapper.GetUserInfo(PermissionController.Instance.LogOnUserInfo.UserSeq, out userInfo);
+            ASDBRemoteObjectWrapper.GetUserInfo(PermissionController.Instance.LogOnUserInfo.UserSeq, ref userInfo);
             // For a non-administrator only the save button is turned off. In Station mode the
             // selection buttons stay enabled, so choices can be viewed but not saved. This runs
             // after SetEnabled so that SetEnabled(true) cannot re-enable saving.
@@ -997,7 +997,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
         private void SetDB()
         {
             List<ControllerCustomizeKeySettingModel> keys = new List<ControllerCustomizeKeySettingModel>();
-            ASDBRemoteObjectWrapper.GetControllerCustomizeKeySetting(out keys);
+            ASDBRemoteObjectWrapper.GetControllerCustomizeKeySetting(ref keys);
 
             //DB上の詳細機能オフの値を共通の詳細機能オフ(-1)に変換する
             ChangeOffFromDetailToCommon(keys);

@@ -144,7 +144,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
             this.InitializeSetting();
 
             UserDataModel userinfo = null;
-            ASDBRemoteObjectWrapper.GetUserInfo(PermissionController.Instance.LogOnUserInfo.UserSeq, out userinfo);
+            ASDBRemoteObjectWrapper.GetUserInfo(PermissionController.Instance.LogOnUserInfo.UserSeq, ref userinfo);
             // Non-admins can view the settings but the Set button is disabled. btnSet_Click checks
             // the flag again anyway.
             if (userinfo.AdminFlag == 0)
@@ -342,7 +342,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
             #endregion
 
             // Read DB Information
-            ASDBRemoteObjectWrapper.GetAlarmInfoSetting(out _alarmInfo);
+            ASDBRemoteObjectWrapper.GetAlarmInfoSetting(ref _alarmInfo);
 
             // display information
             this.DispEventAlarmInfo();

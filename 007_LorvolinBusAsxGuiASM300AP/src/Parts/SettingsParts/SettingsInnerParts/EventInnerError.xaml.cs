@@ -60,7 +60,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
             
             //権限の判別
             UserDataModel userInfo = null;
-            ASDBRemoteObjectWrapper.GetUserInfo(FW.Account.PermissionController.Instance.LogOnUserInfo.UserSeq, out userInfo);
+            ASDBRemoteObjectWrapper.GetUserInfo(FW.Account.PermissionController.Instance.LogOnUserInfo.UserSeq, ref userInfo);
             if (userInfo.AdminFlag == (int)LoginAuthority.OperationAuthority)
             {
                 // Disabling the button only blocks clicks; btnSet_Click repeats the same check
@@ -89,7 +89,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
                 UserDataModel userInfo = null;
                 // The permission is read again at save time instead of reusing the constructor's
                 // result, so the check reflects the database at the moment of saving.
-                ASDBRemoteObjectWrapper.GetUserInfo(FW.Account.PermissionController.Instance.LogOnUserInfo.UserSeq, out userInfo);
+                ASDBRemoteObjectWrapper.GetUserInfo(FW.Account.PermissionController.Instance.LogOnUserInfo.UserSeq, ref userInfo);
                 if (userInfo.AdminFlag == (int)LoginAuthority.OperationAuthority)
                 {
                     System.Windows.MessageBox.Show(Gui.ASM300AP.Properties.Resources.COMMON_0008,
@@ -155,7 +155,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
             cmbAudio.SelectedValuePath = VALUE_NAME;              //値
 
             // エラーデフォルト設定取得
-            ASDBRemoteObjectWrapper.GetErrorInfoSetting(out _errorInfo);
+            ASDBRemoteObjectWrapper.GetErrorInfoSetting(ref _errorInfo);
 
             // エラーデフォルト表示ON/OFF設定
             DispEventErrorInfo();

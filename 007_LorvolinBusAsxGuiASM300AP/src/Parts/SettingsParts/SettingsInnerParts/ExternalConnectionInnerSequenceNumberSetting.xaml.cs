@@ -87,7 +87,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
             InitializeSetting();
 
             UserDataModel userdata = null;
-            ASDBRemoteObjectWrapper.GetUserInfo(PermissionController.Instance.LogOnUserInfo.UserSeq, out userdata);
+            ASDBRemoteObjectWrapper.GetUserInfo(PermissionController.Instance.LogOnUserInfo.UserSeq, ref userdata);
             if (userdata.AdminFlag == 0)
             {
                 btnSetSequenceNumber.IsEnabled = false;
@@ -294,7 +294,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
                 UserDataModel userdata = null;
                 // The admin flag is read again at click time, in addition to the button being
                 // disabled in the constructor.
-                ASDBRemoteObjectWrapper.GetUserInfo(PermissionController.Instance.LogOnUserInfo.UserSeq, out userdata);
+                ASDBRemoteObjectWrapper.GetUserInfo(PermissionController.Instance.LogOnUserInfo.UserSeq, ref userdata);
                 if (userdata.AdminFlag == 0)
                 {
                     MessageBox.Show(Properties.Resources.COMMON_0008, Properties.Resources.COMMON_0006, MessageBoxButton.OK,
@@ -374,7 +374,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
             APLog.Print("TRACE", APLog.LogLevel.Trace, "ExternalInnerSequenceNumber.GetSequenceNumberInfoList()");
             // The grid is filled only when GetExternalSequence returns 0. Any other result leaves
             // the grid empty.
-            if (ASDBRemoteObjectWrapper.GetExternalSequence(out _colExternalOperationSequenceList) == 0)
+            if (ASDBRemoteObjectWrapper.GetExternalSequence(ref _colExternalOperationSequenceList) == 0)
             {
                 _sequenceList.Clear();
                 foreach (var seqItem in _colExternalOperationSequenceList)

@@ -113,7 +113,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
                                 // This lookup runs on the UI thread; the equipment lookup runs
                                 // inside the worker task. If csData stays null, the placeholder
                                 // branch is taken.
-                                int ret = ASDBRemoteObjectWrapper.GetCameraInfo(GroupSettingInfo.CameraId, out csData);
+                                int ret = ASDBRemoteObjectWrapper.GetCameraInfo(GroupSettingInfo.CameraId, ref csData);
                                 //ラムダの閉じ込め用の値代入
                                 int eqID = GroupSettingInfo.EquipmentId;
 
@@ -123,7 +123,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
                                 await System.Threading.Tasks.Task.Run(() =>
                                 {
                                     EquipmentModel eqModel = null;
-                                    ASDBRemoteObjectWrapper.GetEquipmentInfo(eqID, out eqModel);
+                                    ASDBRemoteObjectWrapper.GetEquipmentInfo(eqID, ref eqModel);
 
                                     System.Drawing.Bitmap bmpt = null;
                                     //カメラ情報がnullじゃない場合
@@ -246,10 +246,10 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
 
             // The table is filled only when this returns 0. Otherwise the combo stays empty, but
             // it still has both columns.
-            if (ASDBRemoteObjectWrapper.GetGroupSetting(out this._groupInfoList) == 0)
+            if (ASDBRemoteObjectWrapper.GetGroupSetting(ref this._groupInfoList) == 0)
             {
                 MaxMonitorSettingModel setting = new MaxMonitorSettingModel();
-                int ret = ASDBRemoteObjectWrapper.GetMaxMonitorSetting(out setting);
+                int ret = ASDBRemoteObjectWrapper.GetMaxMonitorSetting(ref setting);
 
                 //グループ情報をコンボボックスに格納する。
                 foreach (GroupSettingModel groupInfo in this._groupInfoList)

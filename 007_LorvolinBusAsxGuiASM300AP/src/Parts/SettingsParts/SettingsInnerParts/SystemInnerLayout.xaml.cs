@@ -90,7 +90,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
             UserDataModel userInfo = null;
             // userInfo is read once, at construction, so the enabled state of the button reflects
             // the admin flag at that moment.
-            ASDBRemoteObjectWrapper.GetUserInfo(PermissionController.Instance.LogOnUserInfo.UserSeq, out userInfo);
+            ASDBRemoteObjectWrapper.GetUserInfo(PermissionController.Instance.LogOnUserInfo.UserSeq, ref userInfo);
             //332738 - START
             if (userInfo.AdminFlag == 0)
             {
@@ -108,7 +108,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
         /// </summary>
         public void LoadDataBase()
         {
-            ASDBRemoteObjectWrapper.GetMaxMonitorSetting(out _maxMonitorSettingModel);
+            ASDBRemoteObjectWrapper.GetMaxMonitorSetting(ref _maxMonitorSettingModel);
             int OpeMaxMonitor = _maxMonitorSettingModel.OpeMonitorMax;
             // The panel is rebuilt only when the operation monitor maximum differs from the value
             // recorded by the last InitializeSetting. On the first call _initOpeMaxMonitor is
@@ -141,7 +141,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
                 // Admin rights are read again from the database at click time instead of relying
                 // on the button state set in the constructor. A user whose flag was cleared after
                 // the panel opened is still refused here.
-                ASDBRemoteObjectWrapper.GetUserInfo(PermissionController.Instance.LogOnUserInfo.UserSeq, out userInfo);
+                ASDBRemoteObjectWrapper.GetUserInfo(PermissionController.Instance.LogOnUserInfo.UserSeq, ref userInfo);
                 if (userInfo.AdminFlag == 0)
                 {
                     MessageBox.Show(Properties.Resources.COMMON_0008,
@@ -152,7 +152,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
 
                 //332738 - END
 
-                ASDBRemoteObjectWrapper.GetMaxMonitorSetting(out _maxMonitorSettingModel);
+                ASDBRemoteObjectWrapper.GetMaxMonitorSetting(ref _maxMonitorSettingModel);
 
                 int OpeMaxMonitor = _maxMonitorSettingModel.OpeMonitorMax;
 
@@ -235,7 +235,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
         {
             // The monitor maximum is read again here rather than reusing the value fetched by
             // LoadDataBase, so the value recorded and used for hiding comes from this read.
-            ASDBRemoteObjectWrapper.GetMaxMonitorSetting(out _maxMonitorSettingModel);
+            ASDBRemoteObjectWrapper.GetMaxMonitorSetting(ref _maxMonitorSettingModel);
 
             int OpeMaxMonitor = _maxMonitorSettingModel.OpeMonitorMax;
 
@@ -244,7 +244,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
             _initOpeMaxMonitor = OpeMaxMonitor;
 
             // 初期化
-            ASDBRemoteObjectWrapper.GetLayoutSetting(out _layoutSettingModel);
+            ASDBRemoteObjectWrapper.GetLayoutSetting(ref _layoutSettingModel);
             // Visibility and enabled state are reset before collapsedLayout runs, because
             // collapsedLayout only ever hides. Without the reset, a maximum raised since the last
             // load would keep the layouts hidden under the old, smaller limit.

@@ -67,7 +67,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
             var user = new UserDataModel();
             // The save button is disabled for non-administrators. SaveBtn_Click still checks again
             // on its own.
-            ASDBRemoteObjectWrapper.GetUserInfo(PermissionController.Instance.LogOnUserInfo.UserSeq, out user);
+            ASDBRemoteObjectWrapper.GetUserInfo(PermissionController.Instance.LogOnUserInfo.UserSeq, ref user);
             if (user.AdminFlag != 1)
             {
                 this.SaveBtn.IsEnabled = false;
@@ -88,7 +88,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
             try
             {
                 var user = new UserDataModel();
-                ASDBRemoteObjectWrapper.GetUserInfo(PermissionController.Instance.LogOnUserInfo.UserSeq, out user);
+                ASDBRemoteObjectWrapper.GetUserInfo(PermissionController.Instance.LogOnUserInfo.UserSeq, ref user);
                 // Administrator rights are checked again at save time, not only in the
                 // constructor. A user who lost rights after the panel opened is refused here.
                 if (user.AdminFlag != 1)
@@ -250,7 +250,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
         public void InitializeSetting()
         {
             BasicSettingModel basicSettingModel = null;
-			ASDBRemoteObjectWrapper.GetSystemInfo(out basicSettingModel);
+			ASDBRemoteObjectWrapper.GetSystemInfo(ref basicSettingModel);
 
             //0.マネジメント情報を保存
 			this._managementSeq = basicSettingModel.ManagementSeq;
@@ -344,8 +344,8 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
         /// <param name="autoLoginUserSeq">SEQ</param>
         private void SetAutoLogin(int autoLoginUserSeq)
         {
-            Collection<UserDataModel> users;
-            ASDBRemoteObjectWrapper.GetUserList(out users, ConstantManager.Instance.GetAsInt("MaxUser"));
+            Collection<UserDataModel> users = null;
+            ASDBRemoteObjectWrapper.GetUserList(ref users, ConstantManager.Instance.GetAsInt("MaxUser"));
 
             DataTable dataTable = new DataTable();
             dataTable.Columns.Add("Text", typeof(string));
