@@ -4,24 +4,11 @@ using System.Windows.Threading;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.Gui.GuiLib;
-using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.AvmdInfor;
 using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain;
-using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.Live;
-using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.MessageBox;
-using Lorvolin.Bus.Asx.Logic.AsDB.AsLogicMain;
 using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Client;
 using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Client.Data;
 using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server;
-using Lorvolin.CommunicationFramework.SAL.Setting.RemoteObject;
-using Lorvolin.CommunicationFramework.SAL.Setting.Shared;
-using Lorvolin.Ckn.Gui.EquipmentControl;
-using Lorvolin.Customize.Peace360Pilot.Gui.LiveMonitorIP.Live;
-using Lib_LivePreviewPTZ;
 using System.Threading;
-using Lib_FaceDetection;
-using Lib_FaceDetection.Class;
-using ASM970.control.GUI.FMPanel.FaceMatching;
-using Lorvolin.Bus.Asx.LogicControl.Common;
 using Lorvolin.Bus.Asx.FW;
 using Limit = Lorvolin.Bus.Asx.FW.Common.ConstantManager.Limit;
 using SettingTable = Lorvolin.Bus.Asx.FW.Common.ConstantManager.SettingTable;
@@ -697,7 +684,7 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
                     )
                 {
                     // 「全画面表示設定」操作ログ書き込み(メイン画面)
-                    OperationLogWriter.Write("OPE_LOG_LIVE_FULL_SCREEN", minpinnum: 0, maxpinnum: 0, opelog_formname: OPELOG_FORM_MAIN);
+                    OperationLogWriter.Write("OPE_LOG_LIVE_FULL_SCREEN", minpinnum: 0, maxpinnum: 0, opelog_formname: OPELOG_FORM_LIVE);
                 }
                 else
                 {
@@ -725,7 +712,7 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
                     )
                 {
                     // 「全画面解除設定」操作ログ書き込み(メイン画面)
-                    OperationLogWriter.Write("OPE_LOG_LIVE_FULL_SCREEN_OFF", minpinnum: 0, maxpinnum: 0, opelog_formname: OPELOG_FORM_MAIN);
+                    OperationLogWriter.Write("OPE_LOG_LIVE_FULL_SCREEN_OFF", minpinnum: 0, maxpinnum: 0, opelog_formname: OPELOG_FORM_LIVE);
                 }
                 else
                 {

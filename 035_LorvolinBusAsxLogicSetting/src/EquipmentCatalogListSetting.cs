@@ -10,10 +10,8 @@ using Lorvolin.Bus.Asx.Logic.DataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
-using Lorvolin.Bus.Asx.Logic.ObjectWrapper;
 using Lorvolin.Bus.Asx.FW.CgiLib;
 using Lorvolin.Bus.Asx.Logic.Equipments;
-using Lorvolin.Bus.Asx.Logic.LogManager;
 
 namespace Lorvolin.Bus.Asx.Logic.Setting
 {
@@ -98,13 +96,6 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
         private DelegateConnectionCompleted _connCompleted = null;
 
         /// <summary>
-        /// 結果取得完了時デリゲート
-        /// </summary>
-        /// <param name="retType"></param>
-        /// <param name="nType"></param>
-        public delegate void DelegateConnectionCompleted(EquipmentCatalogSetting.ResultType retType, int nType);
-
-        /// <summary>
         /// 保存フラグ(false:検索,true:保存)
         /// </summary>
         bool _isSave;
@@ -121,12 +112,6 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
 
         /// <summary>エクスポートしたカレンダーサーバ設定情報ダータモデル</summary>
         CalServerSettingModel _cal;
-
-        /// <summary>
-        /// 結果取得完了時デリゲート
-        /// </summary>
-        /// <param name="cal">結果</param>
-        public delegate void DelegateConnectionCompletedForCAL(CalServerSettingModel cal);
 
         /// <summary>情報取得完了時処理</summary>
         private DelegateConnectionCompletedForCAL _connCompletedForCAL = null;

@@ -4,9 +4,16 @@ using System.Data.SQLite;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading.Tasks;
 using System.ServiceModel;
 using System.Threading;
+using System.Collections.ObjectModel;
+using Lorvolin.Bus.Asx.Logic.AsDB;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
+using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
+using Lorvolin.Bus.Asx.Logic.Setting;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.RegistryRemoteObject;
 using Lorvolin.Bus.Asx.Logic.WcfDbIfLib;
@@ -124,12 +131,133 @@ namespace Lorvolin.Bus.Asx.Tests
             Assert.Equal(1, ASDBRemoteObjectWrapper.GetStatus());
         }
 
-        /// <summary>Job 5: an int and a string go into the registry folder through messageRegistry and come back.</summary>
+        /// <summary>Job 5: an int goes into the registry folder through messageRegistry and comes back.</summary>
         [Fact]
-        public void RegistryIntAndStringThroughMessageRegistry()
+        public void RegistryIntThroughMessageRegistry()
         {
             RegistryRemoteObjectWrapper.SetIntRegistry("AsdbTest", "IntValue", 42);
             Assert.Equal(42, RegistryRemoteObjectWrapper.GetIntRegistry("AsdbTest", "IntValue"));
+        }
+
+        /// <summary>Job 1: a registered user logs on with the right password; a wrong password is refused.</summary>
+        [Fact]
+        public void UserAuthentication()
+        {
+            AddUser("auth-user", "right-pass", 1);
+            int adminFlag, status, group, sequence;
+            Assert.Equal(0, new User().UserAuthentication("auth-user", "right-pass", out adminFlag, out status, out group, out sequence));
+            Assert.NotEqual(0, new User().UserAuthentication("auth-user", "wrong-pass", out adminFlag, out status, out group, out sequence));
+        }
+
+        /// <summary>Job 2: an operation log and a system log are added and read back in a date range.</summary>
+        [Fact]
+        public void LogsAddAndReadInDateRange()
+        {
+            using (var logInfo = new LogInfo())
+            {
+                logInfo.AddOperationLog("OPE_LOG_TEST", 1, 2, 3, "SCREEN");
+                logInfo.AddSystemErrorLog("SYS_LOG_TEST", 0, 0, 3);
+                Collection<LogInfoModel> logs;
+                int count;
+                logInfo.GetDatPeriodLog(false, (int)LogInfo.LogStatus.Operation, DateTime.Now.AddMinutes(-5), DateTime.Now.AddMinutes(5), out logs, out count);
+                Assert.Contains(logs, log => log.LogContents == "OPE_LOG_TEST" && log.EquipmentId == 1 && log.CameraId == 2);
+                logInfo.GetDatPeriodLog(false, (int)LogInfo.LogStatus.SystemError, DateTime.Now.AddMinutes(-5), DateTime.Now.AddMinutes(5), out logs, out count);
+                Assert.Contains(logs, log => log.LogContents == "SYS_LOG_TEST");
+                logInfo.GetDatPeriodLog(false, (int)LogInfo.LogStatus.Operation, DateTime.Now.AddDays(-3), DateTime.Now.AddDays(-2), out logs, out count);
+                Assert.Equal(0, count);
+            }
+        }
+
+        /// <summary>Job 3: the system setting is read from the service, one value changed, and read again.</summary>
+        [Fact]
+        public void SystemSettingChange()
+        {
+            var basic = new BasicSettingModel();
+            Assert.True(ASDBRemoteObjectWrapper.GetSystemInfo(ref basic));
+            int limitDays = basic.LimitDays;
+            basic.LimitDays = limitDays + 1;
+            new SettingSystemSetting().UpdateSystemInfo(basic);
+            Assert.True(ASDBRemoteObjectWrapper.GetSystemInfo(ref basic));
+            Assert.Equal(limitDays + 1, basic.LimitDays);
+        }
+
+        /// <summary>Job 4: a user is added with a level, listed, given a new password and deleted.</summary>
+        [Fact]
+        public void UserAddListPasswordDelete()
+        {
+            var level = new LevelSettingModel();
+            level.CategoryCollection.Add("LIVE");
+            new LevelSetting().UpdateLevelSetting(new Dictionary<int, LevelSettingModel> { { 3, level } });
+            Dictionary<int, LevelSettingModel> levels;
+            new LevelSetting().GetLevelSetting(out levels);
+            Assert.Equal(new[] { "LIVE" }, levels[3].CategoryCollection);
+
+            UserSettingDataModel user = AddUser("level-user", "old-pass", 3);
+            using (var setting = new UserSetting())
+            {
+                Collection<UserSettingDataModel> users;
+                setting.GetUserList2(out users);
+                Assert.Equal(3, users.Single(u => u.UserId == "level-user").OperateLevel);
+
+                Assert.Equal(0, new User().UpdatePassword("level-user", "old-pass", "new-pass"));
+                int adminFlag, status, group, sequence;
+                Assert.Equal(0, new User().UserAuthentication("level-user", "new-pass", out adminFlag, out status, out group, out sequence));
+
+                setting.DeleteUserInfo(new Collection<UserSettingDataModel> { user });
+                setting.GetUserList2(out users);
+                Assert.DoesNotContain(users, u => u.UserId == "level-user");
+                Assert.NotEqual(0, new User().UserAuthentication("level-user", "new-pass", out adminFlag, out status, out group, out sequence));
+            }
+        }
+
+        /// <summary>Job 6: a caller from another address (127.0.0.2, through a relay) that has not authenticated is refused.</summary>
+        [Fact]
+        public void WcfRefusesUnauthenticatedOtherAddress()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int relayPort = ((IPEndPoint)listener.LocalEndpoint).Port;
+            Task.Run(() =>
+            {
+                using (TcpClient caller = listener.AcceptTcpClient())
+                using (var service = new TcpClient(new IPEndPoint(IPAddress.Parse("127.0.0.2"), 0)))
+                {
+                    service.Connect(IPAddress.Loopback, AsdbServiceFixture.TLServerPort);
+                    Task.WaitAny(caller.GetStream().CopyToAsync(service.GetStream()), service.GetStream().CopyToAsync(caller.GetStream()));
+                }
+            });
+            var factory = new ChannelFactory<IWcfAsDb>(new NetTcpBinding(SecurityMode.None));
+            try
+            {
+                IWcfAsDb client = factory.CreateChannel(
+                    new EndpointAddress("net.tcp://127.0.0.1:" + AsdbServiceFixture.TLServerPort + "/asdbtlremote/WcfService"),
+                    new Uri("net.tcp://127.0.0.1:" + relayPort + "/asdbtlremote/WcfService"));
+                GetTimeLineInfoResult2 result = client.GetTimeLineInfo(new GetTimeLineInfoParameter
+                {
+                    recIpAddress = "127.0.0.1",
+                    recPort = 80,
+                    recChList = new List<int> { 1 },
+                    recStart = new DateTime(2026, 5, 17, 14, 0, 0),
+                    recFin = new DateTime(2026, 5, 17, 15, 0, 0),
+                });
+                Assert.Equal(-1, result.Result);
+                Assert.Empty(result.TimeLineInfoColl);
+            }
+            finally
+            {
+                factory.Abort();
+                listener.Stop();
+            }
+        }
+
+        private static UserSettingDataModel AddUser(string userId, string password, int level)
+        {
+            var user = new UserSettingDataModel { UserId = userId, NewPassword = password, OperateLevel = level };
+            using (var setting = new UserSetting())
+            {
+                Assert.Equal(0, setting.AddUserInfo(user));
+            }
+            return user;
         }
 
         /// <summary>Job 6: the timeline server authenticates over net.tcp and returns the recorded timeline.</summary>

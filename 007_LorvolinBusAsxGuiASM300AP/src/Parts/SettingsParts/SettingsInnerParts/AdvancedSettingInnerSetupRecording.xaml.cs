@@ -8,7 +8,6 @@ using Lorvolin.Bus.Asx.Gui.ASM300AP.Controller;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsProcParts;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.ViewModel;
 using Lorvolin.Bus.Asx.Logic.RegistryRemoteObject;
-using Lorvolin.BUS.ASX.Logic.DataModel.SettingDataModel.AdvancedSettingsDataModel.AdvancedSettingsTree;
 using Lorvolin.Bus.Asx.Logic.Setting;
 using Lorvolin.BUS.ASX.Logic.Setting;
 using Lorvolin.Bus.Asx.FW.AsmLog.Utility;
@@ -21,20 +20,18 @@ using Lorvolin.Bus.Asx.Logic.Equipments.Cameras.Common.Abstract;
 using Lorvolin.Bus.Asx.Logic.Sequences.Common.Abstruct;
 using Lorvolin.Bus.Asx.Logic.Equipments.Common;
 using System.Windows.Threading;
-using Lorvolin.BUS.ASX.Logic.DataModel.SettingDataModel.AdvancedSettingsDataModel;
 using Lorvolin.BUS.Asx.Gui.ASM300.Controls.ICProgressBar;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.PartsExternal.ThreadManager;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsEnums;
 using Lorvolin.Bus.Asx.FW.Localize;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.View;
 using Lorvolin.Bus.Asx.FW.Common.Encryption;
-using Lorvolin.BUS.ASX.Logic.DataModel.SettingDataModel.AdvancedSettingsDataModel.SettingsMessage;
 using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
 using System.Windows.Controls.Primitives;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Controls;
 using Lorvolin.Bus.Asx.Logic.Equipments.Common.Tv;
 using Lorvolin.Bus.Asx.Logic.Common.Tv;
-using Lorvolin.Bus.Asx.FW.Common.LicenceKeyManage;
+using static Lorvolin.Bus.Asx.FW.Common.LicenceKeyManage;
 using Lorvolin.Bus.Asx.Logic.Common;
 using Lorvolin.Bus.Asx.Logic.Equipments.Cameras.Common;
 using Lorvolin.Bus.Asx.Logic.Equipments.Cameras;
@@ -85,14 +82,6 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
 
         private object _lockObject = new object();
 
-        public delegate void GoToSendConfig();
-        public delegate void BackToCameraRegistDisplay();
-
-        /// <summary>
-        /// Receives the recorder property map together with the Edimax list to write.
-        /// </summary>
-        public delegate void DelegateWriteRecorderSetting(Dictionary<string, RecorderBinModel> _recorderPropertieDic, List<Edimax> edimaxList);
-
         /// <summary>
         /// Called to move on to the configuration sending screen.
         /// </summary>
@@ -117,11 +106,6 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
             set { _delegateWriteRecorderSetting = value; }
         }
 
-        /// <summary>
-        /// Receives the recorder property map so cameras not yet registered can be added to the
-        /// recorder camera list.
-        /// </summary>
-        public delegate void DelegateSetNonRegistCameraForRecorderCameraList(Dictionary<string, RecorderBinModel> _recorderPropertieDic);
         private DelegateSetbin _delegateSetBin;
         private GoToSendConfig _delegateGoToSendConfigDisplay;
         private BackToCameraRegistDisplay _delegateBackToCameraRegistDisplay;
@@ -133,10 +117,6 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
             set { _delegateSetNonRegistCameraForRecorderCameraList = value; }
         }
 
-        /// <summary>
-        /// Receives the recorder map, the protocol and whether the destination changed.
-        /// </summary>
-        public delegate void DelegateSetbin(Dictionary<string, RecorderBinModel> _recorderPropertieDic, Protocol protocol, bool destinationChenged);
         public DelegateSetbin SetBin
         {
             get { return _delegateSetBin; }
