@@ -37,9 +37,9 @@ namespace Lorvolin.Bus.Asx.Tests
             Directory.CreateDirectory(DbFolder);
             foreach (string file in new[] { "asdb.db", "asloginfo.db" })
             {
-                if (!File.Exists(DbFolder + file))
+                if (!File.Exists(DbFolder + file) || new FileInfo(DbFolder + file).Length == 0)
                 {
-                    File.Copy(BackupFolder + file, DbFolder + file);
+                    File.Copy(BackupFolder + file, DbFolder + file, true);
                 }
             }
             string mark = Guid.NewGuid().ToString("N");
