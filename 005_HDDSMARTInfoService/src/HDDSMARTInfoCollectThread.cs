@@ -720,13 +720,13 @@ namespace HDDSMARTInfoService
                 {
                     HDDRecordingInfoDataModel regHddRecordingInfo = new HDDRecordingInfoDataModel();
                     regHddRecordingInfo.EquipmentID = equipmentID;
-                    regHddRecordingInfo.HDDSlotName = hddRecordingInfo.DiskName;
-                    regHddRecordingInfo.DiskSize = hddRecordingInfo.DiskSize;
-                    regHddRecordingInfo.HDDRemainingCapacity = hddRecordingInfo.RemainingCapacity;
-                    regHddRecordingInfo.RecordingStartTime = hddRecordingInfo.RecordingStartTime;
-                    regHddRecordingInfo.RecordingEndTime = hddRecordingInfo.RecordingEndTime;
-                    regHddRecordingInfo.ActualRecordingStartTime = hddRecordingInfo.ActualRecordingStartTime;
-                    regHddRecordingInfo.ActualRecordingEndTime = hddRecordingInfo.ActualRecordingEndTime;
+                    regHddRecordingInfo.HDDSlotName = hddRecordingInfo.Name;
+                    regHddRecordingInfo.DiskSize = hddRecordingInfo.Capacity.ToString();
+                    regHddRecordingInfo.HDDRemainingCapacity = hddRecordingInfo.FreeSpace.ToString();
+                    regHddRecordingInfo.RecordingStartTime = hddRecordingInfo.StartTime;
+                    regHddRecordingInfo.RecordingEndTime = hddRecordingInfo.EndTime;
+                    regHddRecordingInfo.ActualRecordingStartTime = hddRecordingInfo.ValidStartTime;
+                    regHddRecordingInfo.ActualRecordingEndTime = hddRecordingInfo.ValidEndTime;
                     regHddRecordingInfo.GetInfoResult = (int)getInfoResult;
                     regHddRecordingInfo.GetInfoTime = getInfoTime;
                     registrationRecordingInfoList.Add(regHddRecordingInfo);

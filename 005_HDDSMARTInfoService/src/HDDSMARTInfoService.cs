@@ -180,7 +180,7 @@ namespace HDDSMARTInfoService
                         string serviceName = mobj["Name"].ToString();
                         // The installed service is found by its registered name to get its
                         // executable path.
-                        if (serviceName != null && serviceName.Equals(ASMServiceType.HDDSMARTService.ServiceName()))
+                        if (serviceName != null && serviceName.Equals(ASMServiceType.ASM300HDDSMARTInfoService.ServiceName()))
                         {
                             dbPath = mobj["PathName"].ToString(); 
                             break;
