@@ -31,6 +31,7 @@ using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using static Lorvolin.Bus.Asx.Logic.Equipments.AlarmEventArgs;
 using Lorvolin.Bus.Asx.Logic.Equipments.Common;
 using Lorvolin.Bus.Asx.Logic.LicenceRemoteObject;
+using Lorvolin.Bus.Asx.Logic.Setting;
 using ASM970.Lib.EvApi;
 
 namespace Lorvolin.Bus.Asx.Logic.AsServices
