@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -189,6 +190,11 @@ namespace StandInDevice
                     }
                     Reply(stream, "200 OK", "application/octet-stream", RecordedData(query["CAM"]), null);
                     return;
+                // Recorder HDD SMART: KEY gives the encryption key; CSID opens a session for a user named
+                // by encrypted USER/PASS/KEY (NU) or by HTTP authentication (NX); CSV and REC need it.
+                case "/cgi-bin/hddsmart.cgi":
+                    HddSmart(stream, method, query, authorization);
+                    return;
                 case "/cgi-bin/httpdl.cgi":
                     Download(stream, query);
                     return;
@@ -232,6 +238,118 @@ namespace StandInDevice
         }
 
         #region replies
+
+        private void HddSmart(Stream stream, string method, NameValueCollection query, string authorization)
+        {
+            switch (query["MODE"])
+            {
+                case "KEY":
+                    Text(stream, "<html><script>var strKey = \"" + State.HddKey + "\";</script></html>", "text/html");
+                    return;
+                case "CSID":
+                    {
+                        string user = null;
+                        if (query["USER"] == null)
+                        {
+                            user = Auth.Check(authorization, method, State.Users);
+                            if (string.IsNullOrEmpty(user))
+                            {
+                                Challenge(stream);
+                                return;
+                            }
+                        }
+                        else if (query["KEY"] == State.HddKey)
+                        {
+                            foreach (KeyValuePair<string, string> pair in State.Users)
+                            {
+                                if (Crypt(State.HddKey, pair.Key) == query["USER"] && Crypt(State.HddKey, pair.Value) == query["PASS"])
+                                {
+                                    user = pair.Key;
+                                }
+                            }
+                        }
+                        string csid = user == null ? null : State.OpenSession(user);
+                        Text(stream, csid == null ? "<html>ERROR</html>" : "<html><input type=\"hidden\" name=\"CSID\" value=\"" + csid + "\"></html>", "text/html");
+                        return;
+                    }
+                case "CSV":
+                    Text(stream, State.HasSession(query["CSID"]) ? HddCsvReply() : "<html>ERROR</html>", "text/html");
+                    return;
+                case "REC":
+                    Text(stream, State.HasSession(query["CSID"]) ? HddRecReply() : "", "text/plain");
+                    return;
+                default:
+                    Reply(stream, "404 Not Found", "text/plain", Encoding.ASCII.GetBytes("Not Found"), null);
+                    return;
+            }
+        }
+
+        /// <summary>
+        /// The recorder's encryption of a user name or password for a CSID request (32 bytes, each
+        /// chained with the one before and folded with every key character, as hex).
+        /// </summary>
+        private static string Crypt(string key, string word)
+        {
+            byte[] plain = new byte[32];
+            byte[] ascii = Encoding.ASCII.GetBytes(word);
+            Array.Copy(ascii, plain, Math.Min(ascii.Length, plain.Length));
+            byte[] crypted = new byte[32];
+            var sb = new StringBuilder();
+            for (int i = 0; i < 32; i++)
+            {
+                crypted[i] = plain[i];
+                if (i != 0)
+                {
+                    crypted[i] ^= crypted[i - 1];
+                }
+                foreach (byte k in Encoding.ASCII.GetBytes(key))
+                {
+                    crypted[i] = (byte)((crypted[i] ^ k) - k);
+                }
+                sb.Append(crypted[i].ToString("x2"));
+            }
+            return sb.ToString();
+        }
+
+        /// <summary>
+        /// SMART values as CSV: a header row, an ID row (SMART attribute numbers), a row a disk, and
+        /// the last slot (EXT5-9) always, empty when no disk is there.
+        /// </summary>
+        private string HddCsvReply()
+        {
+            var sb = new StringBuilder();
+            sb.Append("Item,Model,Serial Number,Temperature,Power On Hours,Reallocated Sectors Count,RAID Error Count\r\n");
+            sb.Append("ID,,,194,9,5,\r\n");
+            bool lastSlot = false;
+            foreach (HddDisk disk in State.Disks)
+            {
+                sb.AppendFormat("{0},{1},{2},{3},{4},{5},{6}\r\n", disk.Slot, disk.Model, disk.SerialNumber, disk.Temperature,
+                    disk.PowerOnHours, disk.ReallocatedSectors, disk.RaidErrorCount);
+                lastSlot |= disk.Slot == "EXT5-9";
+            }
+            if (!lastSlot)
+            {
+                sb.Append("EXT5-9,,,,,,\r\n");
+            }
+            return sb.ToString();
+        }
+
+        /// <summary>
+        /// Capacity and recorded span a disk: HDD_CAPACITY_/HDD_STARTTIME_/HDD_ENDTIME_{MAIN|EXTn}_DISK{n}= lines.
+        /// </summary>
+        private string HddRecReply()
+        {
+            var sb = new StringBuilder();
+            foreach (HddDisk disk in State.Disks)
+            {
+                string[] slot = disk.Slot.Split('-');
+                string name = slot[0] + "_DISK" + slot[1];
+                sb.AppendFormat("HDD_CAPACITY_{0}={1}\r\n", name, disk.Capacity);
+                sb.AppendFormat("HDD_STARTTIME_{0}={1}\r\n", name, disk.RecordStart.HasValue ? disk.RecordStart.Value.ToString("yyMMddHHmm", CultureInfo.InvariantCulture) : "");
+                sb.AppendFormat("HDD_ENDTIME_{0}={1}\r\n", name, disk.RecordEnd.HasValue ? disk.RecordEnd.Value.ToString("yyMMddHHmm", CultureInfo.InvariantCulture) : "");
+            }
+            return sb.ToString();
+        }
 
         private string StatusReply()
         {

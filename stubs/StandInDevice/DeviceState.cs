@@ -68,6 +68,12 @@ namespace StandInDevice
         /// <summary>Recorded data per channel: start time -> bytes of the recording.</summary>
         public Dictionary<int, SortedDictionary<DateTime, byte[]>> Recordings { get; } = new Dictionary<int, SortedDictionary<DateTime, byte[]>>();
 
+        /// <summary>Disks of the recorder (hddsmart.cgi).</summary>
+        public List<HddDisk> Disks { get; } = new List<HddDisk>();
+
+        /// <summary>Key the recorder gives for encrypting the user and password of a CSID request.</summary>
+        public string HddKey { get; set; } = Guid.NewGuid().ToString("N").Substring(0, 8);
+
         private readonly Dictionary<string, string> _sessions = new Dictionary<string, string>();
         private int _nextUid = 1000;
 

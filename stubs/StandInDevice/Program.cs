@@ -1,6 +1,7 @@
 // Stand-in recorder / camera started from the command line:
 //   mono StandInDevice.exe [--port N] [--user NAME:PASSWORD] [--auth basic|digest] [--channels N]
 //                          [--recording CH] [--alarm 0|1] [--data CH:yyMMddHHmmss:FILE] [--bootp UDPPORT]
+//                          [--disk SLOT:MODEL:TEMPERATURE] (SLOT e.g. MAIN-1)
 // It answers on 127.0.0.1 until Enter is pressed (or the process is killed).
 using System;
 using System.Threading;
@@ -42,6 +43,14 @@ namespace StandInDevice
                             server.State.Recordings[dataCh] = new System.Collections.Generic.SortedDictionary<DateTime, byte[]>();
                         }
                         server.State.Recordings[dataCh][DateTime.ParseExact(d[1], "yyMMddHHmmss", null)] = System.IO.File.ReadAllBytes(d[2]);
+                        break;
+                    case "--disk":
+                        string[] disk = args[i + 1].Split(':');
+                        server.State.Disks.Add(new HddDisk
+                        {
+                            Slot = disk[0], Model = disk[1], SerialNumber = "SN" + disk[0], Temperature = int.Parse(disk[2]),
+                            Capacity = 4000, RecordStart = DateTime.Now.AddDays(-7), RecordEnd = DateTime.Now,
+                        });
                         break;
                     case "--bootp":
                         bootp = new BootpResponder(server, int.Parse(args[i + 1]));

@@ -92,6 +92,11 @@ namespace Lorvolin.Bus.Asx.FW.CgiLib
             public int Retry { get; }
 
             public int Timeout { get; }
+
+            /// <summary>
+            /// 引数の数が異なる呼び出し形式のURL(Urlと引数の数が合わない呼び出しで使う)
+            /// </summary>
+            public string OtherUrl { get; set; }
         }
 
         /// <summary>
@@ -113,7 +118,8 @@ namespace Lorvolin.Bus.Asx.FW.CgiLib
             { "briveBex_FailOverCheck_Cgi", new CgiDefinition("/cgi-bin/failover.cgi?TEMP={0}", RECORDER + "FailOverInfoRetAnalyzer") },
             // レコーダー HDD情報
             { "briveBex_HDDSmartInfo_Cgi", new CgiDefinition("/cgi-bin/hddsmart.cgi?MODE=KEY&TEMP={0}", RECORDER + "HDDSmartInfoCSIDCgiRetAnalyzer") },
-            { "briveBex_Get_SCID_Cgi", new CgiDefinition("/cgi-bin/hddsmart.cgi?MODE=CSID&USER={0}&PASS={1}&KEY={2}&TEMP={3}", RECORDER + "HDDSmartInfoCSIDCgiRetAnalyzer") },
+            // NUは暗号化したユーザー/パスワード/キーを付け、NXはHTTP認証のみ(引数は乱数だけ)
+            { "briveBex_Get_SCID_Cgi", new CgiDefinition("/cgi-bin/hddsmart.cgi?MODE=CSID&USER={0}&PASS={1}&KEY={2}&TEMP={3}", RECORDER + "HDDSmartInfoCSIDCgiRetAnalyzer") { OtherUrl = "/cgi-bin/hddsmart.cgi?MODE=CSID&TEMP={0}" } },
             { "briveBex_Get_HDDSmartInfo_CSV_Cgi", new CgiDefinition("/cgi-bin/hddsmart.cgi?MODE=CSV&CSID={0}", RECORDER + "HDDSmartInfoCSVCgiRetAnalyzer") },
             { "briveBex_Get_HDDRecordingInfo_Cgi", new CgiDefinition("/cgi-bin/hddsmart.cgi?MODE=REC&CSID={0}", RECORDER + "HDDRecordingInfoCgiRetAnalyzer") },
             // レコーダー 再生/SD/マスク
@@ -326,7 +332,9 @@ namespace Lorvolin.Bus.Asx.FW.CgiLib
 
         private static string Format(CgiDefinition cgi, string[] args, bool mask)
         {
-            string sentence = string.Format(cgi.Url, (object[])(args ?? new string[0]));
+            object[] values = (object[])(args ?? new string[0]);
+            string url = cgi.OtherUrl != null && cgi.Url.Contains("{" + values.Length + "}") ? cgi.OtherUrl : cgi.Url;
+            string sentence = string.Format(url, values);
             return mask ? Uri.EscapeDataString(sentence) : sentence;
         }
 
