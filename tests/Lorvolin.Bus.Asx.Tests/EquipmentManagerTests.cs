@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Lorvolin.Bus.Asx.Tests
 {
-    /// <summary>EquipmentManager: a camera's local time is read in its recorder's time zone and summer time.</summary>
+    /// <summary>EquipmentManager: a camera's local time is read in its recorder's time zone and summer time; Load makes the recorders.</summary>
     public class EquipmentManagerTests
     {
         [Fact]
@@ -24,6 +24,11 @@ namespace Lorvolin.Bus.Asx.Tests
             AsDateTime winter = EquipmentManager.ToAsDateTime(9101, new DateTime(2026, 12, 1, 12, 0, 0));
             Assert.False(winter.Summertime);
             Assert.Equal(new DateTime(2026, 12, 1, 11, 0, 0), winter.Gmt);
+
+            // Load makes the recorder from its catalog type.
+            EquipmentManager.Instance.Load();
+            Assert.Equal("NX300", EquipmentManager.Instance.GetInfo<string>(9101, "IconType"));
+            Assert.IsType<Lorvolin.Bus.Asx.Logic.Equipments.briveBex.briveBexComponent>(EquipmentManager.Instance.Equipments[9101]);
         }
     }
 }
