@@ -1,3 +1,4 @@
+using ASM300PluginSDK.CustomControl;
 using MahApps.Metro.IconPacks;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants.TreeViewAssistants;

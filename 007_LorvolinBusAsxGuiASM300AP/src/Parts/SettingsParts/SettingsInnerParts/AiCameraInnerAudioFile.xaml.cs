@@ -1,3 +1,4 @@
+using ASM300PluginSDK.CustomControl;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
