@@ -76,6 +76,9 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
         #endregion
 
         #region 公開プロパティ
+        /// <summary>カメラ登録画面への移動完了を通知するデリゲート</summary>
+        public delegate void delegateNoticeCompletedGoToCameraRegistScreen();
+
         public delegate void GoToAddDevice();
 
         GoToAddDevice _delegateGoToAddDeviceDisplay;
