@@ -158,7 +158,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs
                     // Close is called before the change notification and the unsync flag are set,
                     // and all of it still happens inside the semaphore.
                     this.Close();
-                    NotifySettingsAssistant.OnNotifySettingsChanged(TabItems.SettingsType.IndividualGroup);
+                    NotifySettingsAssistant.OnNotifySettingsChanged(SettingsType.IndividualGroup);
                     MasterWindow._dbUnsyncFlg = true;
                 }
             }

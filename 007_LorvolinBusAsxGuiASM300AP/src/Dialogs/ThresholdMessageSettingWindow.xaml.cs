@@ -108,7 +108,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs
                 messageBox.ShowDialog();
                 // The change notification and unsync flag are set only after the user dismisses
                 // the completion message.
-                NotifySettingsAssistant.OnNotifySettingsChanged(TabItems.SettingsType.Maintenance);
+                NotifySettingsAssistant.OnNotifySettingsChanged(SettingsType.Maintenance);
                 MasterWindow._dbUnsyncFlg = true;
             }
             finally

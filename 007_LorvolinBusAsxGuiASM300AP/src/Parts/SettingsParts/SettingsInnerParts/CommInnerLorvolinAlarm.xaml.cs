@@ -91,7 +91,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
                 ASDBRemoteObjectWrapper.UpdateOriginalAlarmNotificationInfo(originalInfo);
 
                 // 通信設定変更通知
-                NotifySettingsAssistant.OnNotifySettingsChanged(TabItems.SettingsType.Communication);
+                NotifySettingsAssistant.OnNotifySettingsChanged(SettingsType.Communication);
 
                 // SMサーバー通知
                 MasterWindow._dbUnsyncFlg = true;

@@ -325,7 +325,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
                 // The list is rebuilt from the database so it reflects the saved values. This
                 // clears the list selection as well.
                 SetUserInfoList();
-                NotifySettingsAssistant.OnNotifySettingsChanged(Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.SettingsType.StartMonitor);
+                NotifySettingsAssistant.OnNotifySettingsChanged(Lorvolin.Bus.Asx.Gui.ASM300AP.SettingsType.StartMonitor);
                 // Marks the main window's data as not yet synchronized with the database after a
                 // successful save.
                 MasterWindow._dbUnsyncFlg = true;

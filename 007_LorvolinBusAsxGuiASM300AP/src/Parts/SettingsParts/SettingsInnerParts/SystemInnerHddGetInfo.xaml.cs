@@ -117,7 +117,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
                 //---------------------------------------------
                 //設定変更を他のビューに通知
                 //---------------------------------------------          
-                NotifySettingsAssistant.OnNotifySettingsChanged(TabItems.SettingsType.System);
+                NotifySettingsAssistant.OnNotifySettingsChanged(SettingsType.System);
 
                 //---------------------------------------------
                 //画面共通の更新フラグ
@@ -400,7 +400,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
             }
 
             //設定変更を他のビューに通知
-            NotifySettingsAssistant.OnNotifySettingsChanged(TabItems.SettingsType.SystemUpdateCheck);
+            NotifySettingsAssistant.OnNotifySettingsChanged(SettingsType.SystemUpdateCheck);
         }
         #endregion
     }

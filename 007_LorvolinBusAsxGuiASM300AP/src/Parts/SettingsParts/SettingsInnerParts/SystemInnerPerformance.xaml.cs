@@ -109,7 +109,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
                     viewModel.ShowDialog();
                 }
                 
-                NotifySettingsAssistant.OnNotifySettingsChanged(TabItems.SettingsType.System);
+                NotifySettingsAssistant.OnNotifySettingsChanged(SettingsType.System);
                 // The flag is set on every successful save, whether or not a restart follows.
                 MasterWindow._dbUnsyncFlg = true;
 
@@ -117,7 +117,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
                 {
                     // The wait cursor lasts only for the synchronous notification call.
                     this.Cursor = Cursors.Wait;
-                    NotifySettingsAssistant.OnNotifySettingsChanged(TabItems.SettingsType.RebootChild);
+                    NotifySettingsAssistant.OnNotifySettingsChanged(SettingsType.RebootChild);
                     this.Cursor = Cursors.Arrow;
                 }
 
@@ -262,7 +262,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
 
             // Raised on every keystroke and also during initialisation, so the owner can refresh
             // its unsaved-change state.
-            NotifySettingsAssistant.OnNotifySettingsChanged(TabItems.SettingsType.SystemUpdateCheck);
+            NotifySettingsAssistant.OnNotifySettingsChanged(SettingsType.SystemUpdateCheck);
         }
 
         /// <summary>

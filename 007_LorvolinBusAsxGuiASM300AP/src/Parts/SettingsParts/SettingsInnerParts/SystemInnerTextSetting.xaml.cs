@@ -83,7 +83,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
                 //更新
                 ASDBRemoteObjectWrapper.UpdateDispTextSetting(tblInfo);
 
-                NotifySettingsAssistant.OnNotifySettingsChanged(TabItems.SettingsType.System);
+                NotifySettingsAssistant.OnNotifySettingsChanged(SettingsType.System);
                 MasterWindow._dbUnsyncFlg = true;
 
                 // Only the ASM300 lineup shows the plain "saved" message; every other lineup is
@@ -293,7 +293,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
                 bInitValue = false;
             }
 
-            NotifySettingsAssistant.OnNotifySettingsChanged(TabItems.SettingsType.SystemUpdateCheck);
+            NotifySettingsAssistant.OnNotifySettingsChanged(SettingsType.SystemUpdateCheck);
         }
 
         /// <summary>
