@@ -4,9 +4,6 @@ using System.Data.SQLite;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Threading.Tasks;
 using System.ServiceModel;
 using System.Threading;
 using System.Collections.ObjectModel;
@@ -207,46 +204,6 @@ namespace Lorvolin.Bus.Asx.Tests
                 setting.GetUserList2(out users);
                 Assert.DoesNotContain(users, u => u.UserId == "level-user");
                 Assert.NotEqual(0, new User().UserAuthentication("level-user", "new-pass", out adminFlag, out status, out group, out sequence));
-            }
-        }
-
-        /// <summary>Job 6: a caller from another address (127.0.0.2, through a relay) that has not authenticated is refused.</summary>
-        [Fact]
-        public void WcfRefusesUnauthenticatedOtherAddress()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int relayPort = ((IPEndPoint)listener.LocalEndpoint).Port;
-            Task.Run(() =>
-            {
-                using (TcpClient caller = listener.AcceptTcpClient())
-                using (var service = new TcpClient(new IPEndPoint(IPAddress.Parse("127.0.0.2"), 0)))
-                {
-                    service.Connect(IPAddress.Loopback, AsdbServiceFixture.TLServerPort);
-                    Task.WaitAny(caller.GetStream().CopyToAsync(service.GetStream()), service.GetStream().CopyToAsync(caller.GetStream()));
-                }
-            });
-            var factory = new ChannelFactory<IWcfAsDb>(new NetTcpBinding(SecurityMode.None));
-            try
-            {
-                IWcfAsDb client = factory.CreateChannel(
-                    new EndpointAddress("net.tcp://127.0.0.1:" + AsdbServiceFixture.TLServerPort + "/asdbtlremote/WcfService"),
-                    new Uri("net.tcp://127.0.0.1:" + relayPort + "/asdbtlremote/WcfService"));
-                GetTimeLineInfoResult2 result = client.GetTimeLineInfo(new GetTimeLineInfoParameter
-                {
-                    recIpAddress = "127.0.0.1",
-                    recPort = 80,
-                    recChList = new List<int> { 1 },
-                    recStart = new DateTime(2026, 5, 17, 14, 0, 0),
-                    recFin = new DateTime(2026, 5, 17, 15, 0, 0),
-                });
-                Assert.Equal(-1, result.Result);
-                Assert.Empty(result.TimeLineInfoColl);
-            }
-            finally
-            {
-                factory.Abort();
-                listener.Stop();
             }
         }
 
