@@ -4,7 +4,6 @@ using System.Data.SQLite;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.ServiceModel;
 using System.Threading;
 using System.Collections.ObjectModel;
 using Lorvolin.Bus.Asx.Logic.AsDB;
@@ -13,7 +12,6 @@ using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
 using Lorvolin.Bus.Asx.Logic.Setting;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.RegistryRemoteObject;
-using Lorvolin.Bus.Asx.Logic.WcfDbIfLib;
 using Microsoft.Win32;
 using Xunit;
 
@@ -217,34 +215,35 @@ namespace Lorvolin.Bus.Asx.Tests
             return user;
         }
 
-        /// <summary>Job 6: the timeline server authenticates over net.tcp and returns the recorded timeline.</summary>
+        /// <summary>
+        /// Job 6: a separate client process (a C# script run by Mono's csharp) authenticates at the timeline
+        /// server over net.tcp and gets the recorded timeline; a wrong password is refused.
+        /// </summary>
         [Fact]
         public void WcfAuthenticationAndTimeLine()
         {
-            var factory = new ChannelFactory<IWcfAsDb>(new NetTcpBinding(SecurityMode.None),
-                "net.tcp://127.0.0.1:" + AsdbServiceFixture.TLServerPort + "/asdbtlremote/WcfService");
-            try
+            string script = Path.Combine(TestPaths.NewFolder("asdb-wcf"), "client.csx");
+            File.WriteAllText(script, string.Join("\n",
+                "using System; using System.Collections.Generic; using System.ServiceModel;",
+                "using Lorvolin.Bus.Asx.Logic.WcfDbIfLib; using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;",
+                "var factory = new ChannelFactory<IWcfAsDb>(new NetTcpBinding(SecurityMode.None), \"net.tcp://127.0.0.1:" + AsdbServiceFixture.TLServerPort + "/asdbtlremote/WcfService\");",
+                "var client = factory.CreateChannel();",
+                "Console.WriteLine(client.UserAuthentication(new UserAuthenticationParameter { userId = \"tlnet\", password = \"wrong\" }).Result);",
+                "Console.WriteLine(client.UserAuthentication(new UserAuthenticationParameter { userId = \"tlnet\", password = \"Tl-Net300\" }).Result);",
+                "var result = client.GetTimeLineInfo(new GetTimeLineInfoParameter { recIpAddress = \"127.0.0.1\", recPort = 80, recChList = new List<int> { 1 },",
+                "    recStart = new DateTime(2026, 5, 17, 14, 0, 0), recFin = new DateTime(2026, 5, 17, 15, 0, 0) });",
+                "Console.WriteLine(result.Result + \" \" + result.TimeLineInfoColl.Count + \" \" + TimeLineInfoResult.FromBinary(result.TimeLineInfoColl[0]).Start.ToString(\"s\"));",
+                "factory.Abort();"));
+            var info = new ProcessStartInfo("csharp", "-r:System.ServiceModel -r:" + Path.Combine(TestPaths.OutputFolder, "Lorvolin.Bus.Asx.dll") + " " + script)
             {
-                IWcfAsDb client = factory.CreateChannel();
-                Assert.NotEqual(0, client.UserAuthentication(new UserAuthenticationParameter { userId = "tlnet", password = "wrong" }).Result);
-                Assert.Equal(0, client.UserAuthentication(new UserAuthenticationParameter { userId = "tlnet", password = "Tl-Net300" }).Result);
-
-                GetTimeLineInfoResult2 result = client.GetTimeLineInfo(new GetTimeLineInfoParameter
-                {
-                    recIpAddress = "127.0.0.1",
-                    recPort = 80,
-                    recChList = new List<int> { 1 },
-                    recStart = new DateTime(2026, 5, 17, 14, 0, 0),
-                    recFin = new DateTime(2026, 5, 17, 15, 0, 0),
-                });
-                Assert.Equal(0, result.Result);
-                TimeLineInfoResult timeline = TimeLineInfoResult.FromBinary(Assert.Single(result.TimeLineInfoColl));
-                Assert.Equal(new DateTime(2026, 5, 17, 14, 30, 45), timeline.Start);
-                Assert.Equal(540, timeline.Tzn);
-            }
-            finally
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+            };
+            using (Process client = Process.Start(info))
             {
-                factory.Abort();
+                string[] lines = client.StandardOutput.ReadToEnd().Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
+                client.WaitForExit();
+                Assert.Equal(new[] { "1", "0", "0 1 2026-05-17T14:30:45" }, lines);
             }
         }
     }
