@@ -205,6 +205,52 @@ namespace Lorvolin.Bus.Asx.Tests
             }
         }
 
+        /// <summary>Job 6: a client process calling from 127.0.0.2 (through a relay) that has not authenticated is refused.</summary>
+        [Fact]
+        public void WcfRefusesUnauthenticatedOtherAddress()
+        {
+            string[] lines = RunClient(
+                "var listener = new TcpListener(IPAddress.Loopback, 0); listener.Start();",
+                "int relayPort = ((IPEndPoint)listener.LocalEndpoint).Port;",
+                "var relay = Task.Run(() => { var caller = listener.AcceptTcpClient(); var service = new TcpClient(new IPEndPoint(IPAddress.Parse(\"127.0.0.2\"), 0));",
+                "    service.Connect(IPAddress.Loopback, " + AsdbServiceFixture.TLServerPort + ");",
+                "    Task.WaitAny(caller.GetStream().CopyToAsync(service.GetStream()), service.GetStream().CopyToAsync(caller.GetStream())); });",
+                "var factory = new ChannelFactory<IWcfAsDb>(new NetTcpBinding(SecurityMode.None));",
+                "var client = factory.CreateChannel(new EndpointAddress(\"" + ServiceUri + "\"), new Uri(\"net.tcp://127.0.0.1:\" + relayPort + \"/asdbtlremote/WcfService\"));",
+                "var result = client.GetTimeLineInfo(" + TimeLineRequest + ");",
+                "Console.WriteLine(result.Result + \" \" + result.TimeLineInfoColl.Count);",
+                "factory.Abort();");
+            Assert.Equal(new[] { "-1 0" }, lines);
+        }
+
+        private static readonly string ServiceUri = "net.tcp://127.0.0.1:" + AsdbServiceFixture.TLServerPort + "/asdbtlremote/WcfService";
+
+        private const string TimeLineRequest = "new GetTimeLineInfoParameter { recIpAddress = \"127.0.0.1\", recPort = 80, recChList = new List<int> { 1 },"
+            + " recStart = new DateTime(2026, 5, 17, 14, 0, 0), recFin = new DateTime(2026, 5, 17, 15, 0, 0) }";
+
+        /// <summary>
+        /// Runs C# lines as a client process (Mono's csharp) with the core library, and returns what it writes.
+        /// A WCF client inside the test process leaves its later SQLite writes busy, so WCF calls go out of it.
+        /// </summary>
+        private static string[] RunClient(params string[] lines)
+        {
+            string script = Path.Combine(TestPaths.NewFolder("asdb-client"), "client.csx");
+            File.WriteAllText(script, "using System; using System.Collections.Generic; using System.Net; using System.Net.Sockets; using System.Threading.Tasks;\n"
+                + "using System.ServiceModel; using Lorvolin.Bus.Asx.Logic.WcfDbIfLib; using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;\n"
+                + string.Join("\n", lines) + "\n");
+            var info = new ProcessStartInfo("csharp", "-r:System.ServiceModel -r:" + Path.Combine(TestPaths.OutputFolder, "Lorvolin.Bus.Asx.dll") + " " + script)
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+            };
+            using (Process client = Process.Start(info))
+            {
+                string output = client.StandardOutput.ReadToEnd();
+                client.WaitForExit();
+                return output.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
+            }
+        }
+
         private static UserSettingDataModel AddUser(string userId, string password, int level)
         {
             var user = new UserSettingDataModel { UserId = userId, NewPassword = password, OperateLevel = level };
@@ -222,29 +268,15 @@ namespace Lorvolin.Bus.Asx.Tests
         [Fact]
         public void WcfAuthenticationAndTimeLine()
         {
-            string script = Path.Combine(TestPaths.NewFolder("asdb-wcf"), "client.csx");
-            File.WriteAllText(script, string.Join("\n",
-                "using System; using System.Collections.Generic; using System.ServiceModel;",
-                "using Lorvolin.Bus.Asx.Logic.WcfDbIfLib; using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;",
-                "var factory = new ChannelFactory<IWcfAsDb>(new NetTcpBinding(SecurityMode.None), \"net.tcp://127.0.0.1:" + AsdbServiceFixture.TLServerPort + "/asdbtlremote/WcfService\");",
+            string[] lines = RunClient(
+                "var factory = new ChannelFactory<IWcfAsDb>(new NetTcpBinding(SecurityMode.None), \"" + ServiceUri + "\");",
                 "var client = factory.CreateChannel();",
                 "Console.WriteLine(client.UserAuthentication(new UserAuthenticationParameter { userId = \"tlnet\", password = \"wrong\" }).Result);",
                 "Console.WriteLine(client.UserAuthentication(new UserAuthenticationParameter { userId = \"tlnet\", password = \"Tl-Net300\" }).Result);",
-                "var result = client.GetTimeLineInfo(new GetTimeLineInfoParameter { recIpAddress = \"127.0.0.1\", recPort = 80, recChList = new List<int> { 1 },",
-                "    recStart = new DateTime(2026, 5, 17, 14, 0, 0), recFin = new DateTime(2026, 5, 17, 15, 0, 0) });",
+                "var result = client.GetTimeLineInfo(" + TimeLineRequest + ");",
                 "Console.WriteLine(result.Result + \" \" + result.TimeLineInfoColl.Count + \" \" + TimeLineInfoResult.FromBinary(result.TimeLineInfoColl[0]).Start.ToString(\"s\"));",
-                "factory.Abort();"));
-            var info = new ProcessStartInfo("csharp", "-r:System.ServiceModel -r:" + Path.Combine(TestPaths.OutputFolder, "Lorvolin.Bus.Asx.dll") + " " + script)
-            {
-                UseShellExecute = false,
-                RedirectStandardOutput = true,
-            };
-            using (Process client = Process.Start(info))
-            {
-                string[] lines = client.StandardOutput.ReadToEnd().Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
-                client.WaitForExit();
-                Assert.Equal(new[] { "1", "0", "0 1 2026-05-17T14:30:45" }, lines);
-            }
+                "factory.Abort();");
+            Assert.Equal(new[] { "1", "0", "0 1 2026-05-17T14:30:45" }, lines);
         }
     }
 }
