@@ -1,7 +1,6 @@
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server;
-using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.ClientController;
 using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data;
 using System;
 using System.Collections.Generic;

@@ -8,7 +8,7 @@ using Lorvolin.Bus.Asx.Gui.ASM300AP.Or;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Scaling;
 using Lorvolin.Bus.Asx.Gui.CuW.Cu950;
 using Lorvolin.Bus.Asx.Gui.LiveMonitorIP;
-using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.ImageAreaUC;
+using static Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.ImageAreaUC;
 using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.TimeLineArea.Constant;
 using Lorvolin.Bus.Asx.Gui.Ui.Pelco;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;

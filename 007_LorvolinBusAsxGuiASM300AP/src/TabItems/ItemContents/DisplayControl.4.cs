@@ -10,7 +10,7 @@ using Lorvolin.Bus.Asx.Gui.ASM300AP.ExclusionControl;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Properties;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Thread;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.ToolTip;
-using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.ImageAreaUC;
+using static Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.ImageAreaUC;
 using Lorvolin.Bus.Asx.Logic.Accounts;
 using Lorvolin.Bus.Asx.Logic.As300;
 using Lorvolin.Bus.Asx.Logic.DataModel;

@@ -16,7 +16,7 @@ using Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents.ListDetailView;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents.Tooltip;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents.Util;
 using Lorvolin.Bus.Asx.Gui.ASMWpfLibrary.Text;
-using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.ImageAreaUC;
+using static Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.ImageAreaUC;
 using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.ImageAreaUC.SearchStatusBar;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;

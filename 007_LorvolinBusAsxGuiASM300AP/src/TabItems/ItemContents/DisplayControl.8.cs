@@ -20,7 +20,7 @@ using Lorvolin.Bus.Asx.Gui.ASM300AP.Views.CommonFunction.AreaSwitching;
 using Lorvolin.Bus.Asx.Gui.DataModel;
 using Lorvolin.Bus.Asx.Gui.GuiLib;
 using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.DisplayUC;
-using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.ImageAreaUC;
+using static Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.ImageAreaUC;
 using Lorvolin.Bus.Asx.Gui.LogicMain;
 using Lorvolin.Bus.Asx.Gui.RemoteObject;
 using Lorvolin.Bus.Asx.Gui.Setting.FromMain;

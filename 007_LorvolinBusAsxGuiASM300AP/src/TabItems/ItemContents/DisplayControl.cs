@@ -15,7 +15,7 @@ using Lorvolin.Bus.Asx.Gui.ASM300AP.Timer;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Validator;
 using Lorvolin.Bus.Asx.Gui.FromMain.FaceAppearance;
 using Lorvolin.Bus.Asx.Gui.LiveMonitorIP;
-using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.ImageAreaUC;
+using static Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.ImageAreaUC;
 using Lorvolin.Bus.Asx.Logic.Custom.ASM800.DMP;
 using Lorvolin.Bus.Asx.Logic.DataModel;
 using Lorvolin.Bus.Asx.Logic.Monitor.ImageGroup;

@@ -15,7 +15,7 @@ using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.FW.Account;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers;
 using Lorvolin.Bus.Asx.Logic.WcfDownloadQueue.Data;
-using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.ImageAreaUC;
+using static Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.ImageAreaUC;
 using Lorvolin.Bus.Asx.Logic.Equipments;
 using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data;
 using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Client.Data;

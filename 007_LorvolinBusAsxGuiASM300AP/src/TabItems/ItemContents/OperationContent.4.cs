@@ -22,7 +22,7 @@ using Lorvolin.Bus.Asx.Gui.ASM300AP.OpePlayback;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents.SdStateDialogContent;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents.UnderTabItems;
 using Lorvolin.Bus.Asx.Gui.EXlib_MD.Controllers;
-using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.ImageAreaUC;
+using static Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.ImageAreaUC;
 using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromOperation;
 using Lorvolin.Bus.Asx.Lib.EvAPI;
 using Lorvolin.Bus.Asx.Lib.VIAPI;

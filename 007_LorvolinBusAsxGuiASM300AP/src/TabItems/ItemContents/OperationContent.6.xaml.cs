@@ -16,7 +16,7 @@ using CallControls = Lorvolin.Bus.Asx.FW.Common.ConstantManager.CallControls;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
-using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.ImageAreaUC;
+using static Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.ImageAreaUC;
 using AlarmEventControl = Lorvolin.Bus.Asx.Gui.ASM300AP.AlarmEvent.AlarmEventControl;
 using Lorvolin.Bus.Asx.FW.Account;
 using System;

@@ -29,7 +29,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
     using System.Threading;
     using System.Windows.Markup;
     using System.Diagnostics;
-    using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.ImageAreaUC;
+    using static Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.ImageAreaUC;
 
     /// <summary>
     /// OperationContent.xaml の相互作用ロジック
