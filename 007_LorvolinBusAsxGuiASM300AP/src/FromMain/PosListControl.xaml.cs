@@ -122,7 +122,6 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain
 
         private Logic.Equipments.POS.SqlPOSInfo _sqlPos;
 
-        private delegate void DelegatePlayStarted();
         private DelegatePlayStarted PlayStarted;
 
         private bool _playStartFlg = false;

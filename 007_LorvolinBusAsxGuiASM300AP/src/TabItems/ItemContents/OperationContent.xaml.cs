@@ -143,21 +143,10 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
         /// </summary>
         GridLength _toControlHeight;
 
-        private enum TabNameType
-        {
-            /// <summary>
-            /// NONE is the starting value of _tabName until a real tab name is assigned.
-            /// </summary>
-            TAB_NAME_NONE
-            , TAB_NAME_GXD300
-            , TAB_NAME_OPERATIONG
-            , TAB_NAME_LIVE
-        }
-
         /// <summary>
         /// This starts as NONE and stays so until a tab name is set.
         /// </summary>
-        private TabNameType _tabName = TabNameType.TAB_NAME_NONE;
+        private TabNameType _tabName = TabNameType.NO;
 
         /// <summary>
         /// This starts false, because the tab is not treated as selected until a selection is
