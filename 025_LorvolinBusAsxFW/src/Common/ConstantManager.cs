@@ -41,7 +41,7 @@ namespace Lorvolin.Bus.Asx.FW.Common
         /// <summary>ラインナップ</summary>
         public enum LineupValue
         {
-            ASM300, ASM30, ASM290, ASM930, ASM931, AMS290, AMS300, APC, Avio, CorporateEdition, EX300,
+            ASM300 = 300, ASM30 = 290, ASM290 = 1, ASM930, ASM931, AMS290, AMS300, APC, Avio, CorporateEdition, EX300,
             LityeEdition, Ltype, Utype, OEM_CLIENT,
         }
 
@@ -112,7 +112,7 @@ namespace Lorvolin.Bus.Asx.FW.Common
 
         public enum LineUpKind { ASMSE46 }
 
-        public enum LineupCode { Asx }
+        public static class LineupCode { public const LineupValue Asx = LineupValue.ASM30; }
 
         public enum LineupId { ASM300 }
 
