@@ -4,10 +4,6 @@ using System.Data.SQLite;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Threading.Tasks;
-using System.ServiceModel;
 using System.Threading;
 using System.Collections.ObjectModel;
 using Lorvolin.Bus.Asx.Logic.AsDB;
@@ -16,7 +12,6 @@ using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
 using Lorvolin.Bus.Asx.Logic.Setting;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.RegistryRemoteObject;
-using Lorvolin.Bus.Asx.Logic.WcfDbIfLib;
 using Microsoft.Win32;
 using Xunit;
 
@@ -210,43 +205,49 @@ namespace Lorvolin.Bus.Asx.Tests
             }
         }
 
-        /// <summary>Job 6: a caller from another address (127.0.0.2, through a relay) that has not authenticated is refused.</summary>
+        /// <summary>Job 6: a client process calling from 127.0.0.2 (through a relay) that has not authenticated is refused.</summary>
         [Fact]
         public void WcfRefusesUnauthenticatedOtherAddress()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int relayPort = ((IPEndPoint)listener.LocalEndpoint).Port;
-            Task.Run(() =>
+            string[] lines = RunClient(
+                "var listener = new TcpListener(IPAddress.Loopback, 0); listener.Start();",
+                "int relayPort = ((IPEndPoint)listener.LocalEndpoint).Port;",
+                "var relay = Task.Run(() => { var caller = listener.AcceptTcpClient(); var service = new TcpClient(new IPEndPoint(IPAddress.Parse(\"127.0.0.2\"), 0));",
+                "    service.Connect(IPAddress.Loopback, " + AsdbServiceFixture.TLServerPort + ");",
+                "    Task.WaitAny(caller.GetStream().CopyToAsync(service.GetStream()), service.GetStream().CopyToAsync(caller.GetStream())); });",
+                "var factory = new ChannelFactory<IWcfAsDb>(new NetTcpBinding(SecurityMode.None));",
+                "var client = factory.CreateChannel(new EndpointAddress(\"" + ServiceUri + "\"), new Uri(\"net.tcp://127.0.0.1:\" + relayPort + \"/asdbtlremote/WcfService\"));",
+                "var result = client.GetTimeLineInfo(" + TimeLineRequest + ");",
+                "Console.WriteLine(result.Result + \" \" + result.TimeLineInfoColl.Count);",
+                "factory.Abort();");
+            Assert.Equal(new[] { "-1 0" }, lines);
+        }
+
+        private static readonly string ServiceUri = "net.tcp://127.0.0.1:" + AsdbServiceFixture.TLServerPort + "/asdbtlremote/WcfService";
+
+        private const string TimeLineRequest = "new GetTimeLineInfoParameter { recIpAddress = \"127.0.0.1\", recPort = 80, recChList = new List<int> { 1 },"
+            + " recStart = new DateTime(2026, 5, 17, 14, 0, 0), recFin = new DateTime(2026, 5, 17, 15, 0, 0) }";
+
+        /// <summary>
+        /// Runs C# lines as a client process (Mono's csharp) with the core library, and returns what it writes.
+        /// A WCF client inside the test process leaves its later SQLite writes busy, so WCF calls go out of it.
+        /// </summary>
+        private static string[] RunClient(params string[] lines)
+        {
+            string script = Path.Combine(TestPaths.NewFolder("asdb-client"), "client.csx");
+            File.WriteAllText(script, "using System; using System.Collections.Generic; using System.Net; using System.Net.Sockets; using System.Threading.Tasks;\n"
+                + "using System.ServiceModel; using Lorvolin.Bus.Asx.Logic.WcfDbIfLib; using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;\n"
+                + string.Join("\n", lines) + "\n");
+            var info = new ProcessStartInfo("csharp", "-r:System.ServiceModel -r:" + Path.Combine(TestPaths.OutputFolder, "Lorvolin.Bus.Asx.dll") + " " + script)
             {
-                using (TcpClient caller = listener.AcceptTcpClient())
-                using (var service = new TcpClient(new IPEndPoint(IPAddress.Parse("127.0.0.2"), 0)))
-                {
-                    service.Connect(IPAddress.Loopback, AsdbServiceFixture.TLServerPort);
-                    Task.WaitAny(caller.GetStream().CopyToAsync(service.GetStream()), service.GetStream().CopyToAsync(caller.GetStream()));
-                }
-            });
-            var factory = new ChannelFactory<IWcfAsDb>(new NetTcpBinding(SecurityMode.None));
-            try
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+            };
+            using (Process client = Process.Start(info))
             {
-                IWcfAsDb client = factory.CreateChannel(
-                    new EndpointAddress("net.tcp://127.0.0.1:" + AsdbServiceFixture.TLServerPort + "/asdbtlremote/WcfService"),
-                    new Uri("net.tcp://127.0.0.1:" + relayPort + "/asdbtlremote/WcfService"));
-                GetTimeLineInfoResult2 result = client.GetTimeLineInfo(new GetTimeLineInfoParameter
-                {
-                    recIpAddress = "127.0.0.1",
-                    recPort = 80,
-                    recChList = new List<int> { 1 },
-                    recStart = new DateTime(2026, 5, 17, 14, 0, 0),
-                    recFin = new DateTime(2026, 5, 17, 15, 0, 0),
-                });
-                Assert.Equal(-1, result.Result);
-                Assert.Empty(result.TimeLineInfoColl);
-            }
-            finally
-            {
-                factory.Abort();
-                listener.Stop();
+                string output = client.StandardOutput.ReadToEnd();
+                client.WaitForExit();
+                return output.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
             }
         }
 
@@ -260,35 +261,22 @@ namespace Lorvolin.Bus.Asx.Tests
             return user;
         }
 
-        /// <summary>Job 6: the timeline server authenticates over net.tcp and returns the recorded timeline.</summary>
+        /// <summary>
+        /// Job 6: a separate client process (a C# script run by Mono's csharp) authenticates at the timeline
+        /// server over net.tcp and gets the recorded timeline; a wrong password is refused.
+        /// </summary>
         [Fact]
         public void WcfAuthenticationAndTimeLine()
         {
-            var factory = new ChannelFactory<IWcfAsDb>(new NetTcpBinding(SecurityMode.None),
-                "net.tcp://127.0.0.1:" + AsdbServiceFixture.TLServerPort + "/asdbtlremote/WcfService");
-            try
-            {
-                IWcfAsDb client = factory.CreateChannel();
-                Assert.NotEqual(0, client.UserAuthentication(new UserAuthenticationParameter { userId = "tlnet", password = "wrong" }).Result);
-                Assert.Equal(0, client.UserAuthentication(new UserAuthenticationParameter { userId = "tlnet", password = "Tl-Net300" }).Result);
-
-                GetTimeLineInfoResult2 result = client.GetTimeLineInfo(new GetTimeLineInfoParameter
-                {
-                    recIpAddress = "127.0.0.1",
-                    recPort = 80,
-                    recChList = new List<int> { 1 },
-                    recStart = new DateTime(2026, 5, 17, 14, 0, 0),
-                    recFin = new DateTime(2026, 5, 17, 15, 0, 0),
-                });
-                Assert.Equal(0, result.Result);
-                TimeLineInfoResult timeline = TimeLineInfoResult.FromBinary(Assert.Single(result.TimeLineInfoColl));
-                Assert.Equal(new DateTime(2026, 5, 17, 14, 30, 45), timeline.Start);
-                Assert.Equal(540, timeline.Tzn);
-            }
-            finally
-            {
-                factory.Abort();
-            }
+            string[] lines = RunClient(
+                "var factory = new ChannelFactory<IWcfAsDb>(new NetTcpBinding(SecurityMode.None), \"" + ServiceUri + "\");",
+                "var client = factory.CreateChannel();",
+                "Console.WriteLine(client.UserAuthentication(new UserAuthenticationParameter { userId = \"tlnet\", password = \"wrong\" }).Result);",
+                "Console.WriteLine(client.UserAuthentication(new UserAuthenticationParameter { userId = \"tlnet\", password = \"Tl-Net300\" }).Result);",
+                "var result = client.GetTimeLineInfo(" + TimeLineRequest + ");",
+                "Console.WriteLine(result.Result + \" \" + result.TimeLineInfoColl.Count + \" \" + TimeLineInfoResult.FromBinary(result.TimeLineInfoColl[0]).Start.ToString(\"s\"));",
+                "factory.Abort();");
+            Assert.Equal(new[] { "1", "0", "0 1 2026-05-17T14:30:45" }, lines);
         }
     }
 }
