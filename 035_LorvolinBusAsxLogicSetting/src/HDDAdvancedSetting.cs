@@ -10,7 +10,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
     /// <summary>
     /// 閾値超過における動作の設定（T_MHDD_ADVANCED_SETTING：HDD型名と項目IDごと）
     /// </summary>
-    public class HDDAdvancedSetting
+    public class HDDAdvancedSetting : IDisposable
     {
         /// <summary>
         /// 動作の設定を保存する（同じ型名・IDの行は置き換える）
@@ -92,6 +92,13 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                     }
                 }
             });
+        }
+
+        /// <summary>
+        /// 破棄
+        /// </summary>
+        public void Dispose()
+        {
         }
     }
 }

@@ -10,7 +10,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
     /// <summary>
     /// 閾値超過におけるメッセージ設定（T_MHDD_THRESHOLD_MESSAGE）
     /// </summary>
-    public class HDDThresholdMessageSetting
+    public class HDDThresholdMessageSetting : IDisposable
     {
         /// <summary>
         /// メッセージ設定を保存する（同じIDの行は置き換える）
@@ -52,6 +52,13 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                 }
             });
             hddThresholdMsgSettingModelList = list;
+        }
+
+        /// <summary>
+        /// 破棄
+        /// </summary>
+        public void Dispose()
+        {
         }
     }
 }

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using Lorvolin.Bus.Asx.FW.Account;
 using Lorvolin.Bus.Asx.FW.Common;
+using Lorvolin.Bus.Asx.Logic.Equipments;
+using Lorvolin.Bus.Asx.Logic.Equipments.Common;
 
 namespace Lorvolin.Bus.Asx.Gui.MainAPRemote
 {
@@ -64,6 +66,27 @@ namespace Lorvolin.Bus.Asx.Gui.MainAPRemote
         public List<LicenceKeyManage.OptionFunction> GetOptionList()
         {
             return new List<LicenceKeyManage.OptionFunction>(ConstantManager.OptionList);
+        }
+
+        /// <summary>
+        /// アラームを運用クライアントへ通知する（アラームイベントの接続先へ渡す）
+        /// </summary>
+        public void NotifyAlarm(DateTime gmt, int timeZone, bool summertime, int equipmentId, int cameraId, string message,
+            bool popup, bool map, bool picout, bool isFourStreamMatch, AlarmEventArgs.FaceMatchingAlarmData fmAlarmData,
+            int messageId, bool repFlag, int category)
+        {
+            ErrorEventManager.Instance.FireAlarmEvent(new AlarmEventArgs(gmt, timeZone, summertime, equipmentId, cameraId, message,
+                popup, map, picout, isFourStreamMatch, fmAlarmData, repFlag));
+        }
+
+        /// <summary>
+        /// 機器異常を運用クライアントへ通知する（機器異常イベントの接続先へ渡す）
+        /// </summary>
+        public void NotifyHardwareError(DateTime gmt, int timeZone, bool summertime, int equipmentId, int cameraId, string message,
+            int category, int messageId, string cameraNameStr, bool isNoUseCameraId, bool getMessageRecourseFlag, string[] messageParam)
+        {
+            ErrorEventManager.Instance.FireHardwareErrorEvent(new HardwareErrorEventArgs(gmt, timeZone, summertime, equipmentId, cameraId, message,
+                category, messageId, cameraNameStr, isNoUseCameraId, getMessageRecourseFlag, messageParam));
         }
     }
 }

@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using Lorvolin.Bus.Asx.FW.Common;
+using Lorvolin.Bus.Asx.Logic.Equipments;
 
 namespace Lorvolin.Bus.Asx.Gui.MainAPRemote
 {
@@ -66,6 +68,33 @@ namespace Lorvolin.Bus.Asx.Gui.MainAPRemote
             lock (_lock)
             {
                 return remote.GetOptionList();
+            }
+        }
+
+        /// <summary>
+        /// アラームを運用クライアントへ通知
+        /// </summary>
+        public static void NotifyAlarm(MainAPRemoteObject remote, DateTime gmt, int timeZone, bool summertime, int equipmentId, int cameraId, string message,
+            bool popup, bool map, bool picout, bool isFourStreamMatch, AlarmEventArgs.FaceMatchingAlarmData fmAlarmData,
+            int messageId, bool repFlag, int category)
+        {
+            lock (_lock)
+            {
+                remote.NotifyAlarm(gmt, timeZone, summertime, equipmentId, cameraId, message, popup, map, picout, isFourStreamMatch, fmAlarmData,
+                    messageId, repFlag, category);
+            }
+        }
+
+        /// <summary>
+        /// 機器異常を運用クライアントへ通知
+        /// </summary>
+        public static void NotifyHardwareError(MainAPRemoteObject remote, DateTime gmt, int timeZone, bool summertime, int equipmentId, int cameraId, string message,
+            int category, int messageId, string cameraNameStr, bool isNoUseCameraId, bool getMessageRecourseFlag, string[] messageParam)
+        {
+            lock (_lock)
+            {
+                remote.NotifyHardwareError(gmt, timeZone, summertime, equipmentId, cameraId, message, category, messageId,
+                    cameraNameStr, isNoUseCameraId, getMessageRecourseFlag, messageParam);
             }
         }
     }

@@ -28,6 +28,37 @@ namespace Lorvolin.Bus.Asx.Logic.AsDB
             Operation = 4,
         }
 
+        /// <summary>
+        /// アラームログ1件分の引数（まとめて登録するときに使う）
+        /// </summary>
+        [Serializable]
+        public class AlarmLogArgs
+        {
+            /// <summary>発生日時(GMT)</summary>
+            public DateTime outbreakTime;
+            /// <summary>ログ内容</summary>
+            public string logContents;
+            /// <summary>機器ID</summary>
+            public int logEquipmentId;
+            /// <summary>カメラID</summary>
+            public int logCameraId;
+            /// <summary>サマータイムフラグ</summary>
+            public bool summerTimesFlag;
+            /// <summary>GMT時差(分)</summary>
+            public int timeZone;
+            /// <summary>メッセージID</summary>
+            public int messageId;
+            /// <summary>カテゴリ区分</summary>
+            public int categoryDiv;
+            /// <summary>Repフラグ</summary>
+            public bool repFlag;
+            /// <summary>カメラでの発生日時</summary>
+            public DateTime cameraOutbreakTime;
+        }
+
+        /// <summary>アラームログDBの接続名</summary>
+        private const string ALARM_CONNECTION_NAME = "AlarmLog";
+
         /// <summary>ログ情報DBの接続名</summary>
         private const string CONNECTION_NAME = "LogInfo";
 
@@ -53,6 +84,74 @@ namespace Lorvolin.Bus.Asx.Logic.AsDB
         public void AddSystemErrorLog(string logContents, int logEquipmentId, int logCameraId, int logUserSeq)
         {
             AddLog(LogStatus.SystemError, logContents, logEquipmentId, logCameraId, logUserSeq, string.Empty, string.Empty);
+        }
+
+        /// <summary>
+        /// 機器異常ログを追加する
+        /// </summary>
+        /// <param name="outbreakTime">発生日時(GMT)</param>
+        /// <param name="logContents">ログ内容</param>
+        /// <param name="logEquipmentId">機器ID</param>
+        /// <param name="logCameraId">カメラID</param>
+        /// <param name="summerTimesFlag">サマータイムフラグ</param>
+        /// <param name="timeZone">GMT時差(分)</param>
+        /// <param name="messageId">メッセージID</param>
+        /// <param name="categoryDiv">カテゴリ区分</param>
+        public void AddHardwareErrorLog(DateTime outbreakTime, string logContents, int logEquipmentId, int logCameraId, bool summerTimesFlag, int timeZone, int messageId, int categoryDiv)
+        {
+            AlarmLogArgs args = new AlarmLogArgs
+            {
+                outbreakTime = outbreakTime,
+                logContents = logContents,
+                logEquipmentId = logEquipmentId,
+                logCameraId = logCameraId,
+                summerTimesFlag = summerTimesFlag,
+                timeZone = timeZone,
+                messageId = messageId,
+                categoryDiv = categoryDiv,
+                cameraOutbreakTime = outbreakTime,
+            };
+            AddEventLogs(CONNECTION_NAME, LogStatus.HardwareError, new AlarmLogArgs[] { args }, null);
+        }
+
+        /// <summary>
+        /// アラームログを追加する
+        /// </summary>
+        /// <param name="forceEquipmentName">ログに残す機器名称（null:機器の名称）</param>
+        public void AddAlarmLog(DateTime outbreakTime, string logContents, int logEquipmentId, int logCameraId, bool summerTimesFlag, int timeZone, int messageId, int categoryDiv,
+            bool repFlag, DateTime cameraOutbreakTime, string forceEquipmentName)
+        {
+            AlarmLogArgs args = new AlarmLogArgs
+            {
+                outbreakTime = outbreakTime,
+                logContents = logContents,
+                logEquipmentId = logEquipmentId,
+                logCameraId = logCameraId,
+                summerTimesFlag = summerTimesFlag,
+                timeZone = timeZone,
+                messageId = messageId,
+                categoryDiv = categoryDiv,
+                repFlag = repFlag,
+                cameraOutbreakTime = cameraOutbreakTime,
+            };
+            AddEventLogs(ALARM_CONNECTION_NAME, LogStatus.Alarm, new AlarmLogArgs[] { args }, forceEquipmentName);
+        }
+
+        /// <summary>
+        /// アラームログを追加する（Repフラグなし）
+        /// </summary>
+        public void AddAlarmLog(DateTime outbreakTime, string logContents, int logEquipmentId, int logCameraId, bool summerTimesFlag, int timeZone, int messageId, int categoryDiv,
+            DateTime cameraOutbreakTime)
+        {
+            AddAlarmLog(outbreakTime, logContents, logEquipmentId, logCameraId, summerTimesFlag, timeZone, messageId, categoryDiv, false, cameraOutbreakTime, null);
+        }
+
+        /// <summary>
+        /// アラームログをまとめて追加する（1トランザクション）
+        /// </summary>
+        public void AddAlarmLog(System.Collections.Generic.List<AlarmLogArgs> alarmLogArgsList)
+        {
+            AddEventLogs(ALARM_CONNECTION_NAME, LogStatus.Alarm, alarmLogArgsList, null);
         }
 
         /// <summary>
@@ -118,6 +217,38 @@ namespace Lorvolin.Bus.Asx.Logic.AsDB
                 command.Parameters.AddWithValue("@userId", logUserId ?? string.Empty);
                 command.Parameters.AddWithValue("@screenId", screenId ?? string.Empty);
                 connection.ExecCommand(command);
+            });
+        }
+
+        /// <summary>
+        /// 発生日時・時差付きのログ（アラーム・機器異常）を追加する
+        /// </summary>
+        private void AddEventLogs(string connectionName, LogStatus status, System.Collections.Generic.IEnumerable<AlarmLogArgs> logs, string forceEquipmentName)
+        {
+            DateTime now = DateTime.Now;
+            SQLiteDBConnection.ExecTransCommand(connectionName, delegate (SQLiteDBConnection connection)
+            {
+                foreach (AlarmLogArgs log in logs)
+                {
+                    SQLiteCommand command = new SQLiteCommand("INSERT INTO T_TLOG_INFO (LOG_STATUS, OUTBREAK_DATETIME, SEARCH_DATETIME, LOG_CONTENTS, EQUIPMENT_ID, CAMERA_ID,"
+                        + " SUMMER_TIME_FLG, TIME_ZONE, MESSAGE_ID, CATEGORY_DIV, REP_FLG, CAMERA_OUTBREAK_DATETIME, FORCE_EQUIPMENT_NAME)"
+                        + " VALUES (@logStatus, @outbreakDateTime, @searchDateTime, @logContents, @equipmentId, @cameraId,"
+                        + " @summerTimeFlg, @timeZone, @messageId, @categoryDiv, @repFlg, @cameraOutbreakDateTime, @forceEquipmentName)");
+                    command.Parameters.AddWithValue("@logStatus", (int)status);
+                    command.Parameters.AddWithValue("@outbreakDateTime", log.outbreakTime);
+                    command.Parameters.AddWithValue("@searchDateTime", now);
+                    command.Parameters.AddWithValue("@logContents", log.logContents ?? string.Empty);
+                    command.Parameters.AddWithValue("@equipmentId", log.logEquipmentId);
+                    command.Parameters.AddWithValue("@cameraId", log.logCameraId);
+                    command.Parameters.AddWithValue("@summerTimeFlg", log.summerTimesFlag ? 1 : 0);
+                    command.Parameters.AddWithValue("@timeZone", log.timeZone);
+                    command.Parameters.AddWithValue("@messageId", log.messageId);
+                    command.Parameters.AddWithValue("@categoryDiv", log.categoryDiv);
+                    command.Parameters.AddWithValue("@repFlg", log.repFlag ? 1 : 0);
+                    command.Parameters.AddWithValue("@cameraOutbreakDateTime", log.cameraOutbreakTime);
+                    command.Parameters.AddWithValue("@forceEquipmentName", forceEquipmentName ?? string.Empty);
+                    connection.ExecCommand(command);
+                }
             });
         }
 

@@ -83,6 +83,24 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.Common
         }
 
         /// <summary>
+        /// ハードウェア障害を通知する
+        /// </summary>
+        public void FireHardwareErrorEvent(HardwareErrorEventArgs e)
+        {
+            APLog.Print("ErrorEventManager", APLog.LogLevel.Information, "FireHardwareErrorEvent() " + e.EquipmentId + " " + e.Message);
+            Notice(() => _hardwareError?.Invoke(this, e));
+        }
+
+        /// <summary>
+        /// アラームを通知する
+        /// </summary>
+        public void FireAlarmEvent(AlarmEventArgs e)
+        {
+            APLog.Print("ErrorEventManager", APLog.LogLevel.Information, "FireAlarmEvent() " + e.EquipmentId + " " + e.Message);
+            Notice(() => _alarm?.Invoke(this, e));
+        }
+
+        /// <summary>
         /// システム障害を通知する
         /// </summary>
         public void FireSystemErrorEvent(SystemErrorEventArgs e)
