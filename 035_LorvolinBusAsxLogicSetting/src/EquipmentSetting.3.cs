@@ -25,8 +25,8 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                 SQLiteDBConnection.ExecTransCommand(delegate (SQLiteDBConnection connection)
                 {
                     SQLiteCommand command = new SQLiteCommand(
-                        "INSERT INTO T_MEQUIPMENT (EQUIPMENT_NAME, EQUIPMENT_TYPE, CATALOG_NAME, DISP_CATALOG_NAME, VERSION_NO, IP_ADDRESS, HTTP_PORT_NO, MAC_ADDRESS, EQUIPMENT_LOGIN_ID) " +
-                        "VALUES (@name, @type, @catalog, @dispCatalog, @version, @ip, @port, @mac, @loginId)");
+                        "INSERT INTO T_MEQUIPMENT (EQUIPMENT_NAME, EQUIPMENT_TYPE, CATALOG_NAME, DISP_CATALOG_NAME, VERSION_NO, IP_ADDRESS, HTTP_PORT_NO, MAC_ADDRESS, EQUIPMENT_LOGIN_ID, EQUIPMENT_LOGIN_PASS) " +
+                        "VALUES (@name, @type, @catalog, @dispCatalog, @version, @ip, @port, @mac, @loginId, @loginPass)");
                     SetEquipmentParameters(command, equipment);
                     connection.ExecCommand(command);
                     equipment.EquipmentId = LastId(connection);
@@ -67,6 +67,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                         equipment.HttpPortNo = Convert.ToInt32(row["HTTP_PORT_NO"]);
                         equipment.MacAddress = Convert.ToString(row["MAC_ADDRESS"]);
                         equipment.EquipmentLoginId = Convert.ToString(row["EQUIPMENT_LOGIN_ID"]);
+                        equipment.EquipmentLoginPass = Convert.ToString(row["EQUIPMENT_LOGIN_PASS"]);
 
                         SQLiteCommand cameras = new SQLiteCommand("SELECT CAMERA_ID, CHANNEL_ID, CAMERA_NAME, CATALOG_NAME FROM T_MCAMERA WHERE EQUIPMENT_ID = @id ORDER BY CHANNEL_ID");
                         cameras.Parameters.AddWithValue("@id", equipment.EquipmentId);
@@ -105,7 +106,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                 {
                     SQLiteCommand command = new SQLiteCommand(
                         "UPDATE T_MEQUIPMENT SET EQUIPMENT_NAME = @name, EQUIPMENT_TYPE = @type, CATALOG_NAME = @catalog, DISP_CATALOG_NAME = @dispCatalog, VERSION_NO = @version, " +
-                        "IP_ADDRESS = @ip, HTTP_PORT_NO = @port, MAC_ADDRESS = @mac, EQUIPMENT_LOGIN_ID = @loginId WHERE EQUIPMENT_ID = @id");
+                        "IP_ADDRESS = @ip, HTTP_PORT_NO = @port, MAC_ADDRESS = @mac, EQUIPMENT_LOGIN_ID = @loginId, EQUIPMENT_LOGIN_PASS = @loginPass WHERE EQUIPMENT_ID = @id");
                     SetEquipmentParameters(command, target);
                     command.Parameters.AddWithValue("@id", target.EquipmentId);
                     connection.ExecCommand(command);
@@ -193,6 +194,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
             command.Parameters.AddWithValue("@port", equipment.HttpPortNo);
             command.Parameters.AddWithValue("@mac", equipment.MacAddress ?? string.Empty);
             command.Parameters.AddWithValue("@loginId", equipment.EquipmentLoginId ?? string.Empty);
+            command.Parameters.AddWithValue("@loginPass", equipment.EquipmentLoginPass ?? string.Empty);
         }
 
         private static void SaveCameras(SQLiteDBConnection connection, EquipmentModel equipment)

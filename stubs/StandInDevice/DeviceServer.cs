@@ -313,18 +313,19 @@ namespace StandInDevice
 
         /// <summary>
         /// SMART values as CSV: a header row, an ID row (SMART attribute numbers), a row a disk, and
-        /// the last slot (EXT5-9) always, empty when no disk is there.
+        /// the last slot (EXT5-9) always, empty when no disk is there. Attribute numbers and values are
+        /// hexadecimal with the decimal value after it, e.g. "0x2D(45)", as the HDD SMART service reads them.
         /// </summary>
         private string HddCsvReply()
         {
             var sb = new StringBuilder();
             sb.Append("Item,Model,Serial Number,Temperature,Power On Hours,Reallocated Sectors Count,RAID Error Count\r\n");
-            sb.Append("ID,,,194,9,5,\r\n");
+            sb.Append("ID,,,0xC2,0x09,0x05,\r\n");
             bool lastSlot = false;
             foreach (HddDisk disk in State.Disks)
             {
-                sb.AppendFormat("{0},{1},{2},{3},{4},{5},{6}\r\n", disk.Slot, disk.Model, disk.SerialNumber, disk.Temperature,
-                    disk.PowerOnHours, disk.ReallocatedSectors, disk.RaidErrorCount);
+                sb.AppendFormat("{0},{1},{2},{3},{4},{5},{6}\r\n", disk.Slot, disk.Model, disk.SerialNumber, Hex(disk.Temperature),
+                    Hex(disk.PowerOnHours), Hex(disk.ReallocatedSectors), Hex(disk.RaidErrorCount));
                 lastSlot |= disk.Slot == "EXT5-9";
             }
             if (!lastSlot)
@@ -332,6 +333,11 @@ namespace StandInDevice
                 sb.Append("EXT5-9,,,,,,\r\n");
             }
             return sb.ToString();
+        }
+
+        private static string Hex(int value)
+        {
+            return string.Format(CultureInfo.InvariantCulture, "0x{0:X2}({0})", value);
         }
 
         /// <summary>

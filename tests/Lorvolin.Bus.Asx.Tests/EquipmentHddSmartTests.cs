@@ -34,8 +34,8 @@ namespace Lorvolin.Bus.Asx.Tests
                 Assert.Equal(HDDSmartResult.Success, HDDSmartInfoCgiSender.AcquireHDDSmartInfoCSV("127.0.0.1", device.Port, "operator", password, false, "", 0, false, csid, out smart));
                 Assert.Single(smart);
                 HDDSmartInfoCGIData temperature = smart[0].Find(d => d.ItemName == "Temperature");
-                Assert.Equal("194", temperature.ID);
-                Assert.Equal("41", temperature.ItemValue);
+                Assert.Equal("0xC2", temperature.ID);
+                Assert.Equal("0x29(41)", temperature.ItemValue);
                 List<HDDRecordingInfoData> recording;
                 Assert.Equal(HDDSmartResult.Success, HDDSmartInfoCgiSender.AcquireHDDSmartInfoRecordingInfo("127.0.0.1", device.Port, "operator", password, false, "", 0, false, csid, out recording));
                 Assert.Equal("MAIN-1", recording[0].Name);

@@ -125,9 +125,10 @@ namespace Lorvolin.Bus.Asx.FW.Common
         public static string GetAssemblyPath()
         {
             string assemblyPath = Assembly.GetExecutingAssembly().Location;
-            int index = assemblyPath.LastIndexOf('\\');
+            int index = assemblyPath.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
 
-            // Cuts off the file name at the last backslash, so C:\app\x.dll gives C:\app.
+            // Cuts off the file name at the last path separator (a backslash on Windows, a slash
+            // under Mono here), so C:\app\x.dll gives C:\app.
             return assemblyPath.Substring(0, index);
         }
 
