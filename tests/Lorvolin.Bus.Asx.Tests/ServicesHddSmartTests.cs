@@ -1,0 +1,70 @@
+using System;
+using System.Data.SQLite;
+using System.IO;
+using System.Threading;
+using HDDSMARTInfoService;
+using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
+using StandInDevice;
+using Xunit;
+
+namespace Lorvolin.Bus.Asx.Tests
+{
+    /// <summary>
+    /// HDD SMART service (005): a collect thread takes a queued NX recorder, reads its SMART values and
+    /// recorded span from the stand-in recorder, stores them in ashddInfo.db, deletes rows past the
+    /// retention, and logs a threshold crossing as a hardware error.
+    /// </summary>
+    public class ServicesHddSmartTests
+    {
+        private static readonly string DbFolder = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "/Lorvolin/ASM300/db/";
+        private static readonly string BackupFolder = Path.GetFullPath(Path.Combine(TestPaths.OutputFolder, "../../../../004_LorvolinBusAsxLogicASDBService/bin/Debug/backup/"));
+
+        private static object Scalar(string dbFile, string sql)
+        {
+            using (var conn = new SQLiteConnection("Data Source=" + DbFolder + dbFile + ";Version=3;FailIfMissing=True"))
+            {
+                conn.Open();
+                using (var command = new SQLiteCommand(sql, conn))
+                {
+                    return command.ExecuteScalar();
+                }
+            }
+        }
+
+        [Fact]
+        public void SmartRowsAreStoredOldOnesDeletedAndAThresholdCrossingIsLogged()
+        {
+            Directory.CreateDirectory(DbFolder);
+            foreach (string file in new[] { "asdb.db", "ashddInfo.db", "asloginfo.db" })
+            {
+                File.Copy(BackupFolder + file, DbFolder + file, true);
+            }
+            Scalar("asdb.db", "INSERT INTO T_MHDD_ADVANCED_SETTING (MODEL_NAME, ID, ITEM_NAME, THRESHOLD1, THRESHOLD2, WARNING1, WARNING2) VALUES ('WD', 194, 'Temperature', 40, 60, 1, 1)");
+            Scalar("ashddInfo.db", "INSERT INTO T_THDD_SMART_INFO (EQUIPMENT_ID, GET_INFO_TIME, ITEM_NAME) VALUES (7, datetime('now', '-60 days'), 'OLD')");
+
+            using (var device = new DeviceServer())
+            {
+                device.State.Users["admin"] = "pw";
+                device.State.Disks.Add(new HddDisk { Slot = "MAIN-1", Model = "WD40EFRX", Temperature = 45, PowerOnHours = 100, Capacity = 4000 });
+                device.Start();
+                var equipment = new EquipmentModel { EquipmentId = 7, CatalogName = "NX400", IPAddress = "127.0.0.1", HttpPortNo = device.Port, EquipmentLoginId = "admin", EquipmentLoginPass = "pw" };
+                DataQueue.Enqueue(new Data { TargetEqModel = equipment, GetTime = DateTime.Now, InfoType = Data.GetInfoType.Both });
+
+                using (var cancel = new CancellationTokenSource())
+                using (var collect = new HDDSMARTInfoCollectThread(cancel.Token, new SystemSettingModel { HDDRetentionPeriod = 30 }, 1, new object()))
+                {
+                    for (int i = 0; i < 100 && !collect.CheckTaskComplete(); i++)
+                    {
+                        Thread.Sleep(100);
+                    }
+                    Assert.True(collect.CheckTaskComplete());
+                }
+            }
+
+            Assert.Equal(45L, Scalar("ashddInfo.db", "SELECT ID194 FROM T_THDD_SMART_INFO WHERE EQUIPMENT_ID = 7 AND ITEM_NAME = 'MAIN-1'"));
+            Assert.Equal(0L, Scalar("ashddInfo.db", "SELECT COUNT(*) FROM T_THDD_SMART_INFO WHERE ITEM_NAME = 'OLD'"));
+            Assert.Equal("4000", Scalar("ashddInfo.db", "SELECT DISK_SIZE FROM T_THDD_RECORDING_INFO WHERE EQUIPMENT_ID = 7"));
+            Assert.Equal("Temperature THRESHOLD 1 EXCEEDED", Scalar("asloginfo.db", "SELECT LOG_CONTENTS FROM T_TLOG_INFO WHERE LOG_STATUS = 1 AND EQUIPMENT_ID = 7"));
+        }
+    }
+}
