@@ -294,10 +294,9 @@ namespace Lorvolin.Bus.Asx.Logic.AsServices
             IpcServerChannel chIpc = new IpcServerChannel(propertiesIpcService, providerBinary);
             ChannelServices.RegisterChannel(chIpc, false);
 
-            // リモート化するオブジェクトのタイプを指定
-            RemotingConfiguration.RegisterWellKnownServiceType(typeof(LicenceRemoteObject.LicenceRemoteObject),
-                                                               "message",
-                                                               WellKnownObjectMode.SingleCall);
+            // リモート化するオブジェクトは下で公開するインスタンス（Windows では RemotingServices.Marshal が
+            // 同じ名前の既知型の登録より優先される）。Mono は既知型として登録済みの名前での Marshal を
+            // "Uri already in use" で拒むため、既知型（SingleCall）の登録は行わない
             // リモート化するオブジェクトのインスタンスを作成
             LicenceRemoteObject.LicenceRemoteObject lro = new LicenceRemoteObject.LicenceRemoteObject();
 
@@ -312,8 +311,8 @@ namespace Lorvolin.Bus.Asx.Logic.AsServices
             // リモート化するオブジェクトのインスタンスをオブジェクト識別名messageで公開する
             RemotingServices.Marshal(lro, "message");
 
-            // IPCチャンネルでクライアントからのリクエストのリスニングを開始する
-            chIpc.StartListening(null);
+            // IPCチャンネルはコンストラクタでリスニングを開始している（Windows では再度の StartListening は
+            // 何もしないが、Mono は同じポートの二重リスニングとして例外にするため呼ばない）
         }
 
         private ArrayList evApiList = null;

@@ -187,6 +187,16 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
         }
 
         /// <summary>
+        /// ASR500 の時差を分に変換する（ASR500 は時差を符号付きの時分 hhmm で持つ: 900 は +9:00、-330 は -3:30）
+        /// </summary>
+        /// <param name="timeZone">ASR500 の時差(hhmm)</param>
+        /// <returns>時差(分)</returns>
+        public static int GetEquipmentTimeZoneASR500(int timeZone)
+        {
+            return timeZone / 100 * 60 + timeZone % 100;
+        }
+
+        /// <summary>
         /// 機器のローカル日時を機器の日時にする
         /// (機器のキー情報の時刻情報を使い、キー情報の無い機器はこのPCのタイムゾーン)
         /// </summary>

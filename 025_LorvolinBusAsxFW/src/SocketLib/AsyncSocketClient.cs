@@ -11,9 +11,9 @@ namespace Lorvolin.Bus.Asx.FW.SocketLib
     public class AsyncSocketClient : IDisposable
     {
         /// <summary>
-        /// 1回の受信バッファのサイズ
+        /// 1回の受信バッファのサイズ（SocketServerComponent.DefaultMaxReceiveBytes の下限。警報受信(SyteTix)は1024を指定する）
         /// </summary>
-        public const int RECEIVE_BUFFER_SIZE = 8192;
+        public const int RECEIVE_BUFFER_SIZE = 1024;
 
         private readonly Socket _socket;
         private readonly byte[] _buffer;

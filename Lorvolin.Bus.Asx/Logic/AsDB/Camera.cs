@@ -34,6 +34,34 @@ namespace Lorvolin.Bus.Asx.Logic.AsDB
         }
 
         /// <summary>
+        /// 割り当てIDのカメラのカメラIDを取得する
+        /// </summary>
+        /// <param name="allocId">割り当てID</param>
+        /// <returns>カメラID（該当なしは0）</returns>
+        public int GetCameraID(int allocId)
+        {
+            Collection<EquipmentModel> equipmentList;
+            using (EquipmentInfo equipmentInfo = new EquipmentInfo())
+            {
+                if (equipmentInfo.GetEquipmentList(out equipmentList) != 0)
+                {
+                    return 0;
+                }
+            }
+            foreach (EquipmentModel equipment in equipmentList)
+            {
+                foreach (CameraModel camera in equipment.CameraList.Values)
+                {
+                    if (camera.AllocID == allocId)
+                    {
+                        return camera.CameraId;
+                    }
+                }
+            }
+            return 0;
+        }
+
+        /// <summary>
         /// 破棄
         /// </summary>
         public void Dispose()

@@ -46,6 +46,44 @@ namespace Lorvolin.Bus.Asx.Logic.AsDB
         }
 
         /// <summary>
+        /// 顔照合サーバ（機器）のノード一覧を取得する（ノードは機器のIPアドレス）
+        /// </summary>
+        /// <param name="equipmentId">顔照合サーバの機器ID</param>
+        /// <param name="fmServerInfo">サーバ情報</param>
+        /// <returns>0:正常 -1:異常または該当なし</returns>
+        public int GetFMServerNodeList(int equipmentId, out FMServerInfoModel fmServerInfo)
+        {
+            fmServerInfo = new FMServerInfoModel();
+            EquipmentModel equipment;
+            int result = GetEquipmentInfo(equipmentId, out equipment);
+            if (equipment != null)
+            {
+                fmServerInfo.NodeList.Add(equipment.IPAddress);
+                fmServerInfo.ServerVersion = equipment.VersionNo;
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// 顔照合サーバ（機器）の接続先IPアドレスを取得する
+        /// </summary>
+        /// <param name="equipmentId">顔照合サーバの機器ID</param>
+        /// <param name="serverId">サーバID（ノード）</param>
+        /// <param name="ipAddress">IPアドレス（該当なしは空）</param>
+        /// <returns>0:正常 -1:異常または該当なし</returns>
+        public int GetFMServerIP(int equipmentId, int serverId, out string ipAddress)
+        {
+            ipAddress = string.Empty;
+            EquipmentModel equipment;
+            int result = GetEquipmentInfo(equipmentId, out equipment);
+            if (equipment != null)
+            {
+                ipAddress = equipment.IPAddress;
+            }
+            return result;
+        }
+
+        /// <summary>
         /// 破棄
         /// </summary>
         public void Dispose()

@@ -221,6 +221,35 @@ namespace Lorvolin.Bus.Asx.Logic.AsDB
         }
 
         /// <summary>
+        /// 同じ機器・カメラ・カメラ発生日時のアラームログを更新する（画面表示区分ありはログ内容だけ、なしは日時・区分を更新し Rep とする）
+        /// </summary>
+        /// <param name="updateLogCount">更新した件数</param>
+        public void UpdateSimilarAlarmLog(DateTime cameraOutbreakTime, DateTime recorderOutbreakTime, bool summerTimesFlag, int timeZone, string logContents,
+            int categoryDiv, int logEquipmentId, int logCameraId, bool picout, out int updateLogCount)
+        {
+            int count = 0;
+            SQLiteDBConnection.ExecTransCommand(ALARM_CONNECTION_NAME, delegate (SQLiteDBConnection connection)
+            {
+                SQLiteCommand command = new SQLiteCommand(picout
+                    ? "UPDATE T_TLOG_INFO SET LOG_CONTENTS = @logContents"
+                    : "UPDATE T_TLOG_INFO SET OUTBREAK_DATETIME = @outbreakDateTime, CAMERA_OUTBREAK_DATETIME = @cameraOutbreakDateTime,"
+                        + " CATEGORY_DIV = @categoryDiv, REP_FLG = 1, SUMMER_TIME_FLG = @summerTimeFlg, TIME_ZONE = @timeZone");
+                command.CommandText += " WHERE LOG_STATUS = @logStatus AND EQUIPMENT_ID = @equipmentId AND CAMERA_ID = @cameraId AND CAMERA_OUTBREAK_DATETIME = @cameraOutbreakDateTime";
+                command.Parameters.AddWithValue("@logContents", logContents ?? string.Empty);
+                command.Parameters.AddWithValue("@outbreakDateTime", recorderOutbreakTime);
+                command.Parameters.AddWithValue("@cameraOutbreakDateTime", cameraOutbreakTime);
+                command.Parameters.AddWithValue("@categoryDiv", categoryDiv);
+                command.Parameters.AddWithValue("@summerTimeFlg", summerTimesFlag ? 1 : 0);
+                command.Parameters.AddWithValue("@timeZone", timeZone);
+                command.Parameters.AddWithValue("@logStatus", (int)LogStatus.Alarm);
+                command.Parameters.AddWithValue("@equipmentId", logEquipmentId);
+                command.Parameters.AddWithValue("@cameraId", logCameraId);
+                count = connection.ExecCommand(command);
+            });
+            updateLogCount = count;
+        }
+
+        /// <summary>
         /// 発生日時・時差付きのログ（アラーム・機器異常）を追加する
         /// </summary>
         private void AddEventLogs(string connectionName, LogStatus status, System.Collections.Generic.IEnumerable<AlarmLogArgs> logs, string forceEquipmentName)
