@@ -1,4 +1,4 @@
-using Lorvolin.Bus.Asx.DataModel.Setting;
+using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
 
 namespace Lorvolin.Bus.Asx.Logic.Setting
 {

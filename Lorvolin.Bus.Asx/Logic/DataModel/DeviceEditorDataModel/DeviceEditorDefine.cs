@@ -30,6 +30,17 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
         public enum AutoSlowShutter { FixedShutterMode }
 
         /// <summary>
+        /// 録画機の最大カメラ登録数(機種別)
+        /// </summary>
+        public static class MaxChannel
+        {
+            public const int NV250 = 16;
+            public const int NV250Face = 4;
+            public const int NV300 = 32;
+            public const int NV300Face = 8;
+        }
+
+        /// <summary>
         /// 録画機バージョン定義を数値(例: Ver21_0 → 2.10、REC_VERSION_057 → 0.57)へ変換します
         /// </summary>
         public static double RecVersionToDouble(this RecVersion version)
