@@ -14,6 +14,7 @@ using Lorvolin.Bus.Asx.FW.CgiLib;
 using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
 using System.Security;
+using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
 
 namespace Lorvolin.Bus.Asx.Logic.Setting
 {
@@ -41,6 +42,32 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
         /// SSLポリシーモード：IPアドレス指定時は名前の不一致を検証しない
         /// </summary>
         private const int SslPolicyModeIgnoredIpAddressOnly = 8;
+
+        /// <summary>
+        /// 設定情報をbinファイルに書き出し、レコーダにFTPでアップロードする
+        /// </summary>
+        /// <param name="recorderBinInfo">ReadBinFileで読み込んだ設定情報</param>
+        /// <returns>true:成功</returns>
+        public bool SendRecBinFile(RecorderBinModel recorderBinInfo, string ipAddr, int recModelID, int ftpPort, string user, SecureString pass)
+        {
+            try
+            {
+                // 読み込んだファイルに設定情報を書き戻してから送る
+                if (!recorderBinInfo.BinFileReader.Save(0x01, recorderBinInfo.BinFilePath, recorderBinInfo.BinProperties))
+                {
+                    return false;
+                }
+                // BinFilePath は "\\" 区切りで作られるため、ファイル名は最後の区切り文字の後ろ
+                string fileName = recorderBinInfo.BinFilePath.Substring(recorderBinInfo.BinFilePath.LastIndexOfAny(new char[] { '\\', '/' }) + 1);
+                UploadRecorderBinFile(recorderBinInfo.BinFilePath, ipAddr, fileName, recModelID, ftpPort, user, pass);
+                return true;
+            }
+            catch (WebException ex)
+            {
+                APLog.PrintEx(Const.ModuleName, APLog.LogLevel.Info, ipAddr + " : " + recorderBinInfo.BinFilePath + ", ex=" + ex.ToString());
+                return false;
+            }
+        }
 
         /// <summary>
         /// レコーダにbinファイルをアップロード

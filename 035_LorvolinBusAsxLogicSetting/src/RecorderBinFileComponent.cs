@@ -18,6 +18,7 @@ using Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
 using Lorvolin.Bus.Asx.Logic.Equipments;
 using Lorvolin.Bus.Asx.Logic.Equipments.Common;
+using Lorvolin.Bus.Asx.Logic.Equipments.briveBex;
 
 
 namespace Lorvolin.Bus.Asx.Logic.Setting
@@ -198,7 +199,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                 // UID取得
                 logOnInfo = (RecorderLogOnInfoData)CgiSender.Instance.CallCgi(conn, "GetBinFile_dLogin_Cgi", new string[] { CgiSender.GetRandomValue });
 
-                if (logOnInfo != null && logOnInfo.LoginResult == LogOnResult.AuthOk)
+                if (logOnInfo != null && logOnInfo.LoginResult == LogOnResult.OK)
                 {
                     uid = logOnInfo.RecUID;
                 }
@@ -217,7 +218,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                                 = (RecorderLogOnInfoData)CgiSender.Instance.CallCgi(conn, "GetBinFile_Login_Cgi", new string[] { encryptUserId, encryptPassword, logOnInfo.KeyCode, CgiSender.GetRandomValue });
                         }
 
-                        if (logOnInfo.LoginResult == LogOnResult.AuthOk)
+                        if (logOnInfo.LoginResult == LogOnResult.OK)
                         {
                             uid = logOnInfo.RecUID;
                         }
@@ -245,7 +246,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
         {
             string result = "NG";
 
-            if (logOnResult == LogOnResult.AuthOk
+            if (logOnResult == LogOnResult.OK
                 || logOnResult == LogOnResult.SecretModeAdmin)
             {
                 try

@@ -198,6 +198,17 @@ namespace StandInDevice
                 case "/cgi-bin/httpdl.cgi":
                     Download(stream, query);
                     return;
+                // Recorder settings file: download over HTTP (digest), FTP switched on for a session.
+                case "/cgi-bin/setbindl.cgi":
+                    if (!Authorized(stream, method, authorization))
+                    {
+                        return;
+                    }
+                    Reply(stream, "200 OK", "application/octet-stream", State.SettingsFile, null);
+                    return;
+                case "/cgi-bin/ftp.cgi":
+                    Text(stream, State.HasSession(uid) ? "OK" : "NG");
+                    return;
                 // Camera: log on with HTTP authentication, stream settings as key=value lines.
                 case "/cgi-bin/getuid":
                     if (!Authorized(stream, method, authorization))

@@ -116,6 +116,36 @@ namespace StandInDevice
             }
         }
 
+        private byte[] _settingsFile;
+
+        /// <summary>
+        /// The recorder's settings file (.BIN, "LVRECBIN" layout) served by setbindl.cgi and FTP; until one
+        /// is uploaded, a file of the model with no records (every value at its default).
+        /// </summary>
+        public byte[] SettingsFile
+        {
+            get
+            {
+                lock (_lock)
+                {
+                    if (_settingsFile != null)
+                    {
+                        return _settingsFile;
+                    }
+                }
+                var ms = new System.IO.MemoryStream();
+                using (var writer = new System.IO.BinaryWriter(ms))
+                {
+                    writer.Write(System.Text.Encoding.ASCII.GetBytes("LVRECBIN"));
+                    writer.Write(1);
+                    writer.Write(Model);
+                    writer.Write(0);
+                }
+                return ms.ToArray();
+            }
+            set { lock (_lock) { _settingsFile = value; } }
+        }
+
         public int SessionCount
         {
             get { lock (_lock) { return _sessions.Count; } }

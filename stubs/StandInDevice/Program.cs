@@ -1,7 +1,7 @@
 // Stand-in recorder / camera started from the command line:
 //   mono StandInDevice.exe [--port N] [--user NAME:PASSWORD] [--auth basic|digest] [--channels N]
 //                          [--recording CH] [--alarm 0|1] [--data CH:yyMMddHHmmss:FILE] [--bootp UDPPORT]
-//                          [--disk SLOT:MODEL:TEMPERATURE] (SLOT e.g. MAIN-1)
+//                          [--disk SLOT:MODEL:TEMPERATURE] (SLOT e.g. MAIN-1) [--ftp PORT]
 // It answers on 127.0.0.1 until Enter is pressed (or the process is killed).
 using System;
 using System.Threading;
@@ -14,6 +14,7 @@ namespace StandInDevice
         {
             var server = new DeviceServer(8080);
             BootpResponder bootp = null;
+            FtpResponder ftp = null;
             for (int i = 0; i + 1 < args.Length; i += 2)
             {
                 switch (args[i])
@@ -55,6 +56,9 @@ namespace StandInDevice
                     case "--bootp":
                         bootp = new BootpResponder(server, int.Parse(args[i + 1]));
                         break;
+                    case "--ftp":
+                        ftp = new FtpResponder(server, int.Parse(args[i + 1]));
+                        break;
                     case "--alarm":
                         server.State.Alarm = args[i + 1] == "1";
                         break;
@@ -66,6 +70,7 @@ namespace StandInDevice
             }
             server.Start();
             bootp?.Start();
+            ftp?.Start();
             Console.WriteLine("StandInDevice listening on 127.0.0.1:" + server.Port + " (" + server.Auth.Scheme + ")");
             if (Console.IsInputRedirected)
             {

@@ -150,6 +150,12 @@ namespace Lorvolin.Bus.Asx.FW.CgiLib
             // 同時アクセスライセンスサーバ（利用/解放要求、チェック）
             { "ConcurrentAccessLicense_Cgi", new CgiDefinition("/cgi-bin/cal.cgi?REQ={0}&TEMP={1}", SETTING + "ConcurrentAccessLicenseCgiRetAnalyzer") },
             { "ConcurrentAccessLicenseCheck_Cgi", new CgiDefinition("/cgi-bin/calcheck.cgi", SETTING + "ConcurrentAccessLicenseCheckCgiRetAnalyzer") },
+            // 録画機 設定ファイル(set.bin)取得用のログオン/ログオフ、FTP有効化
+            { "GetBinFile_dLogin_Cgi", new CgiDefinition("/cgi-bin/login.cgi?TEMP={0}", RECORDER + "RecorderLogOnCgiRetAnalyzer") },
+            { "GetBinFile_Start_Cgi", new CgiDefinition("/cgi-bin/login.cgi?MODE=KEY&TEMP={0}", RECORDER + "RecorderLogOnCgiRetAnalyzer") },
+            { "GetBinFile_Login_Cgi", new CgiDefinition("/cgi-bin/login.cgi?USER={0}&PASS={1}&KEY={2}&TEMP={3}", RECORDER + "RecorderLogOnCgiRetAnalyzer") },
+            { "GetBinFile_Logout_Cgi", new CgiDefinition("/cgi-bin/logout.cgi?UID={0}&TEMP={1}", null) },
+            { "FTP_On_Cgi", new CgiDefinition("/cgi-bin/ftp.cgi?UID={0}&MODE=ON&TEMP={1}", null) },
         };
 
         #region Singleton

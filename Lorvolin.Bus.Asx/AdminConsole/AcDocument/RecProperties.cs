@@ -28,6 +28,8 @@ namespace Lorvolin.Bus.AdminConsole.AcDocument
             UsrStartMonitor,            //!< 監視開始カメラ
             RecUsrCamTbl,               //!< 管理者のカメラ分割
             UsrUserCamTbl,              //!< 一般ユーザーのカメラ分割
+            PROP_REC_DEF_MAX_CH = 9201,     //!< 最大カメラ登録数
+            PROP_REC_DEF_MAX_CH_FACE,       //!< 顔認証カメラの最大登録数
         }
 
         /// <summary>
@@ -275,6 +277,7 @@ namespace Lorvolin.Bus.AdminConsole.AcDocument
 
         #region 値の設定
         public int SetValue(int id, int value) { return SetValue(id, 0, 0, value); }
+        public int SetValue(uint id, int value) { return SetValue((int)id, 0, 0, value); }
         public int SetValue(int id, int index1, int value) { return SetValue(id, index1, 0, value); }
         public int SetValue(int id, int index1, int index2, int value) { return Write(id, index1, index2, value, ValueKinds.Int); }
 

@@ -1,0 +1,16 @@
+namespace Lorvolin.Bus.AdminConsole.AcDocument
+{
+    /// <summary>
+    /// NU300 共通の設定プロパティ
+    /// </summary>
+    public class RecPropertiesNu300 : RecProperties
+    {
+        /// <summary>
+        /// ファイルに書く機種名
+        /// </summary>
+        public override string ModelName
+        {
+            get { return "NU300"; }
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Lorvolin.Bus.AdminConsole.AcFileIO
+{
+    /// <summary>
+    /// NU300 v21x 設定ファイルの読み込み
+    /// </summary>
+    public class DataFileNu300v21x : DataFileCtrlNx
+    {
+    }
+}

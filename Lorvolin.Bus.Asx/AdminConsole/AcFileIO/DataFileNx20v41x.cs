@@ -1,0 +1,9 @@
+namespace Lorvolin.Bus.AdminConsole.AcFileIO
+{
+    /// <summary>
+    /// NX200 v41x 設定ファイルの読み込み
+    /// </summary>
+    public class DataFileNx20v41x : DataFileCtrlNx
+    {
+    }
+}

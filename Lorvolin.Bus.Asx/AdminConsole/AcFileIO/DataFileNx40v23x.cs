@@ -1,0 +1,9 @@
+namespace Lorvolin.Bus.AdminConsole.AcFileIO
+{
+    /// <summary>
+    /// NX400 v23x 設定ファイルの読み込み
+    /// </summary>
+    public class DataFileNx40v23x : DataFileCtrlNx
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Lorvolin.Bus.AdminConsole.AcFileIO
+{
+    /// <summary>
+    /// NX400 v24x 設定ファイルの読み込み
+    /// </summary>
+    public class DataFileNx40v24x : DataFileCtrlNx
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Lorvolin.Bus.AdminConsole.AcFileIO
+{
+    /// <summary>
+    /// NX400 v31x 設定ファイルの読み込み
+    /// </summary>
+    public class DataFileNx40v31x : DataFileCtrlNx
+    {
+    }
+}

@@ -1,0 +1,58 @@
+using System.IO;
+using System.Security;
+using Lorvolin.Bus.AdminConsole.AcDocument;
+using Lorvolin.Bus.Asx.FW.Common;
+using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
+using Lorvolin.Bus.Asx.Logic.Setting;
+using StandInDevice;
+using Xunit;
+
+namespace Lorvolin.Bus.Asx.Tests
+{
+    /// <summary>Issue 9 jobs 2 and 3: catalog and registration, and the recorder settings file, against the stand-in recorder.</summary>
+    public class DeviceCatalogSettingsFileTests
+    {
+        private static SecureString Secure(string text)
+        {
+            var s = new SecureString();
+            foreach (char c in text) s.AppendChar(c);
+            return s;
+        }
+
+        /// <summary>Job 3: the settings .BIN is downloaded by setbindl.cgi, changed, and uploaded back by FTP.</summary>
+        [Fact]
+        public void SettingsFileIsDownloadedAndUploadedBack()
+        {
+            using (var device = new DeviceServer())
+            using (var ftp = new FtpResponder(device))
+            {
+                device.State.Users["admin"] = "pw-1234";
+                device.State.Model = "NX300";
+                device.Start();
+                ftp.Start();
+                var component = new RecorderBinFileComponent();
+                int id = (int)RecProperties.PropRecKind.PROP_REC_DEF_MAX_CH;
+
+                bool ok;
+                string path = component.GetRecBinFileHttp("127.0.0.1", device.Port, "admin", Secure("pw-1234"), "NX300", false, false, "", 0, out ok);
+                Assert.True(ok);
+                Assert.True(File.Exists(path));
+                RecorderBinModel model = component.ReadBinFile("NX300", "2.10", path, out ok);
+                Assert.True(ok);
+
+                model.BinProperties.SetValue(id, 12);
+                Assert.True(component.SendRecBinFile(model, "127.0.0.1", (int)ConstantManager.RecorderModelID.HDD20070, ftp.Port, "admin", Secure("pw-1234")));
+                Assert.Contains("/user/HDR/USER_DATA/nx300save.bin", ftp.Files.Keys);
+
+                path = component.GetRecBinFileHttp("127.0.0.1", device.Port, "admin", Secure("pw-1234"), "NX300", false, false, "", 0, out ok);
+                model = component.ReadBinFile("NX300", "2.10", path, out ok);
+                int value = 0;
+                model.BinProperties.GetValue(id, ref value);
+                Assert.Equal(12, value);
+
+                component.GetRecBinFileHttp("127.0.0.1", device.Port, "admin", Secure("wrong"), "NX300", false, false, "", 0, out ok);
+                Assert.False(ok);
+            }
+        }
+    }
+}
