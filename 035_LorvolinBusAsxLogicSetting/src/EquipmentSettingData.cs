@@ -270,7 +270,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
 
             // true only when this call switched AudioLivePlay from 0 to 1.
             bool IsFirstChangeAudioSetting = false;
-            if (ConstantManager.Lineup != ConstantManager.LineUp.ASM300) // ※ASM300のAudioLivePlay初期値は1
+            if (ConstantManager.Lineup != ConstantManager.LineupValue.ASM300) // ※ASM300のAudioLivePlay初期値は1
             {
                 // AudioLivePlay無効、且つネットワークマイクの追加時は再生音声設定を有効にする
                 if (RegistryRemoteObjectWrapper.GetIntRegistry("ASM300_Setting", "AudioLivePlay") == 0)

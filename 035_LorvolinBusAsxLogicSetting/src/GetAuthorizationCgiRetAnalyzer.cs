@@ -1,4 +1,5 @@
 using System.Net;
+using Lorvolin.Bus.Asx.Logic.Equipments;
 using Lorvolin.Bus.Asx.Logic.Equipments.Common;
 using Lorvolin.Bus.Asx.FW.CgiLib;
 

@@ -155,6 +155,9 @@ namespace Lorvolin.Bus.Asx.FW.CgiLib
             { "GetBinFile_Start_Cgi", new CgiDefinition("/cgi-bin/login.cgi?MODE=KEY&TEMP={0}", RECORDER + "RecorderLogOnCgiRetAnalyzer") },
             { "GetBinFile_Login_Cgi", new CgiDefinition("/cgi-bin/login.cgi?USER={0}&PASS={1}&KEY={2}&TEMP={3}", RECORDER + "RecorderLogOnCgiRetAnalyzer") },
             { "GetBinFile_Logout_Cgi", new CgiDefinition("/cgi-bin/logout.cgi?UID={0}&TEMP={1}", null) },
+            // カメラ 名前付きパラメータ形式のデータ取得・設定({0}は ver= と名前=値 の並び)
+            { "Get_Data_Cgi", new CgiDefinition("/cgi-bin/get_data?{0}", SETTING + "GetDataRetAnalyzer") { OtherUrl = "/cgi-bin/get_data" } },
+            { "Get_Set_AudioFile_Cgi", new CgiDefinition("/cgi-bin/set_audiofile?{0}", null) },
             { "FTP_On_Cgi", new CgiDefinition("/cgi-bin/ftp.cgi?UID={0}&MODE=ON&TEMP={1}", null) },
         };
 
@@ -275,6 +278,32 @@ namespace Lorvolin.Bus.Asx.FW.CgiLib
             }
             ICgiRetAnalyzer analyzer = (ICgiRetAnalyzer)CreateAnalyzer(cgi);
             return analyzer.Analyze(cgiRetSentence, statusCode, authenticationErr);
+        }
+
+        /// <summary>
+        /// 名前付きパラメータ形式のCGI(カメラのデータ取得・設定)を送信し、応答を解析する
+        /// </summary>
+        /// <param name="connection">接続</param>
+        /// <param name="cgiName">CGI名</param>
+        /// <param name="version">CGIのインタフェース版(ver= で送る)</param>
+        /// <param name="parameters">名前付きパラメータ(名前=値 で送る)</param>
+        /// <param name="args">CGI引数</param>
+        /// <returns>解析クラスの結果(解析クラスのないCGIは応答文字列)</returns>
+        public object CallCgi(HttpConnection connection, string cgiName, float version, Dictionary<string, string> parameters, params string[] args)
+        {
+            CgiDefinition cgi = GetDefinition(cgiName);
+            var query = new System.Text.StringBuilder("ver=" + version.ToString("0.0", System.Globalization.CultureInfo.InvariantCulture));
+            if (parameters != null)
+            {
+                foreach (KeyValuePair<string, string> pair in parameters)
+                {
+                    query.Append('&').Append(Uri.EscapeDataString(pair.Key)).Append('=').Append(Uri.EscapeDataString(pair.Value ?? string.Empty));
+                }
+            }
+            string[] allArgs = new string[(args ?? new string[0]).Length + 1];
+            allArgs[0] = query.ToString();
+            Array.Copy(args ?? new string[0], 0, allArgs, 1, allArgs.Length - 1);
+            return CallCgi(connection, cgiName, allArgs);
         }
 
         /// <summary>
