@@ -198,6 +198,14 @@ namespace StandInDevice
                 case "/cgi-bin/httpdl.cgi":
                     Download(stream, query);
                     return;
+                // Device information (MAC address, model, version) as key=value lines.
+                case "/cgi-bin/getinfo":
+                    if (!Authorized(stream, method, authorization))
+                    {
+                        return;
+                    }
+                    Text(stream, "MAC=" + State.Serial + "\r\nMODEL=" + State.Model + "\r\nVERSION=" + State.Version + "\r\n");
+                    return;
                 // Recorder settings file: download over HTTP (digest), FTP switched on for a session.
                 case "/cgi-bin/setbindl.cgi":
                     if (!Authorized(stream, method, authorization))

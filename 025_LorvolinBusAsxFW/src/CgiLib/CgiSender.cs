@@ -150,6 +150,10 @@ namespace Lorvolin.Bus.Asx.FW.CgiLib
             // 同時アクセスライセンスサーバ（利用/解放要求、チェック）
             { "ConcurrentAccessLicense_Cgi", new CgiDefinition("/cgi-bin/cal.cgi?REQ={0}&TEMP={1}", SETTING + "ConcurrentAccessLicenseCgiRetAnalyzer") },
             { "ConcurrentAccessLicenseCheck_Cgi", new CgiDefinition("/cgi-bin/calcheck.cgi", SETTING + "ConcurrentAccessLicenseCheckCgiRetAnalyzer") },
+            // 機器情報(MACアドレス、機種名、バージョン)、管理者ユーザー登録
+            { "GetInfo_Cgi", new CgiDefinition("/cgi-bin/getinfo?CH={0}&TEMP={1}", "Lorvolin.Bus.Asx.Logic.Equipments.Common.GetInfoCgiRetAnalyzer") },
+            { "UserAuthentication_Cgi", new CgiDefinition("/cgi-bin/user_regist?USER={0}&PASS={1}&REPASS={2}&LEVEL={3}&TEMP={4}", SETTING + "UserAuthenticationCgiRetAnalyzer") },
+            { "Recorder_UserAuthentication_Cgi", new CgiDefinition("/cgi-bin/user_regist.cgi?USER={0}&PASS={1}&REPASS={2}&LEVEL={3}&TEMP={4}", SETTING + "UserAuthenticationCgiRetAnalyzer") },
             // 録画機 設定ファイル(set.bin)取得用のログオン/ログオフ、FTP有効化
             { "GetBinFile_dLogin_Cgi", new CgiDefinition("/cgi-bin/login.cgi?TEMP={0}", RECORDER + "RecorderLogOnCgiRetAnalyzer") },
             { "GetBinFile_Start_Cgi", new CgiDefinition("/cgi-bin/login.cgi?MODE=KEY&TEMP={0}", RECORDER + "RecorderLogOnCgiRetAnalyzer") },
