@@ -1,7 +1,9 @@
 using System.IO;
 using System.Security;
 using Lorvolin.Bus.AdminConsole.AcDocument;
+using Lorvolin.Bus.Asx.FW.CgiLib;
 using Lorvolin.Bus.Asx.FW.Common;
+using Lorvolin.Bus.Asx.Logic.Equipments;
 using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
 using Lorvolin.Bus.Asx.Logic.Setting;
 using StandInDevice;
@@ -52,6 +54,31 @@ namespace Lorvolin.Bus.Asx.Tests
 
                 component.GetRecBinFileHttp("127.0.0.1", device.Port, "admin", Secure("wrong"), "NX300", false, false, "", 0, out ok);
                 Assert.False(ok);
+            }
+        }
+
+        /// <summary>The FTP download path: the recorder's UID from the log on CGI opens its FTP service before the file is read.</summary>
+        [Fact]
+        public void SettingsFileIsReadByFtpAfterLogOn()
+        {
+            using (var device = new DeviceServer())
+            using (var ftp = new FtpResponder(device))
+            {
+                device.State.Users["admin"] = "pw-1234";
+                device.Start();
+                ftp.Start();
+                var component = new RecorderBinFileComponent();
+                var conn = new HttpConnection("127.0.0.1", device.Port, "", 0, false, "admin", Secure("pw-1234"), false, HttpConnection.AuthenticationType.Digest);
+
+                string uid;
+                LogOnResult logOn = component.GetRecorderUid(conn, "admin", Secure("pw-1234"), out uid);
+                bool ok;
+                string path = component.GetRecBinFile("127.0.0.1", "admin", Secure("pw-1234"), "NX300", logOn, conn, uid, out ok, ftp.Port);
+                component.ReleaseRecorderUId(conn, uid);
+
+                Assert.True(ok);
+                Assert.Equal(device.State.SettingsFile, File.ReadAllBytes(path));
+                Assert.False(device.State.HasSession(uid));
             }
         }
     }
