@@ -17,5 +17,21 @@ namespace Lorvolin.Bus.Asx.FW.Common
         /// 未対応
         /// </summary>
         NotPermitted = -2,
+        /// <summary>
+        /// 処理正常（版により呼び名が異なる: いずれもOkと同じ値）
+        /// </summary>
+        Success = Ok,
+        Succeeded = Ok,
+        SUCCESS = Ok,
+        OK = Ok,
+        Normal = Ok,
+        Done = Ok,
+        Accepted = Ok,
+        Executable = Ok,
+        Permit = Ok,
+        RightExist = Ok,
+        POSSIBLE = Ok,
+        AfterQuery = Ok,
+        UNPROCESSED = Ok,
     }
 }

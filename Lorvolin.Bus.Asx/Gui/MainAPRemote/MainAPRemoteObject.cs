@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using Lorvolin.Bus.Asx.FW.Account;
 using Lorvolin.Bus.Asx.FW.Common;
+using Lorvolin.Bus.Asx.Logic.Equipments;
+using Lorvolin.Bus.Asx.Logic.Equipments.Common;
 
 namespace Lorvolin.Bus.Asx.Gui.MainAPRemote
 {
@@ -17,6 +19,11 @@ namespace Lorvolin.Bus.Asx.Gui.MainAPRemote
 
         /// <summary> リモートオブジェクト名 </summary>
         public const string RemoteObjectKeyName = NAME_MainAPRemoteObject;
+
+        /// <summary>
+        /// ライブ専用モニタの表示状態(カメラコントロールのマルチ画面表示)
+        /// </summary>
+        public bool DisplayLiveMonitorState { get; set; }
 
         /// <summary>
         /// 運用クライアントが動いている間は破棄しない
@@ -64,6 +71,14 @@ namespace Lorvolin.Bus.Asx.Gui.MainAPRemote
         public List<LicenceKeyManage.OptionFunction> GetOptionList()
         {
             return new List<LicenceKeyManage.OptionFunction>(ConstantManager.OptionList);
+        }
+
+        /// <summary>
+        /// ライブ専用モニタからの処理結果を運用クライアントへ通知する
+        /// </summary>
+        public void NotifyMessageReturn(ReturnInfo returnInfo)
+        {
+            ReturnEventManager.Instance.NotifyReturn(returnInfo);
         }
     }
 }

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Lorvolin.Bus.Asx.FW.Common;
+using Lorvolin.Bus.Asx.Logic.Equipments;
 
 namespace Lorvolin.Bus.Asx.Gui.MainAPRemote
 {
@@ -66,6 +67,17 @@ namespace Lorvolin.Bus.Asx.Gui.MainAPRemote
             lock (_lock)
             {
                 return remote.GetOptionList();
+            }
+        }
+
+        /// <summary>
+        /// ライブ専用モニタからの処理結果を通知
+        /// </summary>
+        public static void NotifyMessageReturn(MainAPRemoteObject remote, ReturnInfo returnInfo)
+        {
+            lock (_lock)
+            {
+                remote.NotifyMessageReturn(returnInfo);
             }
         }
     }

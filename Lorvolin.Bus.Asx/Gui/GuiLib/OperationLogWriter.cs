@@ -12,13 +12,13 @@ namespace Lorvolin.Bus.Asx.Gui.GuiLib
         /// ログオン中のユーザの操作ログを書き込む
         /// </summary>
         /// <param name="logContents">ログ内容</param>
-        /// <param name="equipmentId">機器ID</param>
-        /// <param name="cameraId">カメラID</param>
-        /// <param name="screenId">画面</param>
-        public static void Write(string logContents, int equipmentId, int cameraId, string screenId)
+        /// <param name="minpinnum">機器ID</param>
+        /// <param name="maxpinnum">カメラID</param>
+        /// <param name="opelog_formname">画面</param>
+        public static void Write(string logContents, int minpinnum, int maxpinnum, string opelog_formname)
         {
             int userSeq = PermissionController.Instance.LogOnUserInfo?.UserSeq ?? 0;
-            ASDBRemoteObjectWrapper.AddOperationLog(logContents, equipmentId, cameraId, userSeq, screenId);
+            ASDBRemoteObjectWrapper.AddOperationLog(logContents, minpinnum, maxpinnum, userSeq, opelog_formname);
         }
 
         /// <summary>
