@@ -150,7 +150,10 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
             /// <summary>シーケンス状態</summary>
             SequenceState = 2,
             /// <summary>ｱﾗｰﾑ状態</summary>
-            AlarmState = 3
+            AlarmState = 3,
+            LiveState,
+            NextState,
+            INIT,
         }
 
         /// <summary>

@@ -350,6 +350,17 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// 障害(ログオン失敗、ステータス取得失敗)
         /// </summary>
         RECORVERED,
+        /// <summary>他の版の呼び名</summary>
+        Normal = NoOperation,
+        NONE = NoOperation,
+        START_FROM_NOGOOD = HealthCheckNG,
+        NoResponse = HealthCheckNG,
+        openOther = 100,
+        DoNotUpdateLayout,
+        ProtocolVersionsMismatch,
+        TheConnectionWasShutDuringTheDrive,
+        CardDriveNoEventDriveFooterFileAcquisitionFailed,
+        CardDriveNoEventDriveVideoFileNotFound,
     }
 
     /// <summary>
@@ -828,6 +839,16 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// ストリーム4(半球ドーム)
         /// </summary>
         FourthHalfDome = 10,
+        /// <summary>他の版の呼び名</summary>
+        AutoStream = Auto,
+        STREAM1 = Mpeg4_H264_1,
+        STREAM2 = Mpeg4_H264_2,
+        STREAM3 = Mpeg4_H264_3,
+        STREAM4 = Mpeg4_H264_4,
+        BundleStream = 11,
+        BundleStream2 = 12,
+        BundleBlackStream = 13,
+        BundleBlackStream2 = 14,
     }
 
     /// <summary>
@@ -1082,7 +1103,10 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// <summary>
         /// その他
         /// </summary>
-        Other = 2
+        Other = 2,
+        NONE = Off,
+        BUSY = On,
+        LOCK = Other,
     }
 
     /// <summary>
@@ -1116,7 +1140,13 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// <summary>
         /// オン
         /// </summary>
-        On
+        On,
+        /// <summary>他の版の呼び名</summary>
+        None = Off,
+        NONE = Off,
+        Normal = Off,
+        SDSEARCH_STATUS_START = On,
+        OverPlayTimePlaySelectArea,
     }
 
     /// <summary>

@@ -39,5 +39,14 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         public AsDateTime Date { get; private set; }
 
         public bool RepFlag { get; private set; }
+
+        /// <summary>障害発生日時（Dateと同じ）</summary>
+        public AsDateTime RiseNetworkErrorTime
+        {
+            get { return Date; }
+        }
+
+        /// <summary>障害発生時のアプリケーション実行状態</summary>
+        public int ApplicationExecutionStatus { get; set; }
     }
 }

@@ -220,6 +220,8 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
             LiveMode,
             /// <summary>マルチ再生状態</summary>
             MultiPlay,
+            Standby,
+            Pause,
         }
 
         /// <summary>パン・チルト移動方向</summary>
@@ -262,6 +264,8 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
             FishEyeCropDoublePanorama,
             /// <summary>Other</summary> 
             Other,
+            Off,
+            Normal = FishEye,
         }
 
         /// <summary>
@@ -289,6 +293,11 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
             Manual,
             /// <summary>付加情報なし（通常）</summary>
             FISHEYE_RECEIVE_MODE_NO_ADDITION,
+            DePan,
+            NoConversionMode,
+            CenterAndCircum,
+            FishEyeNone,
+            Normal = FishEye,
         }
 
         /// <summary>
@@ -501,9 +510,11 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
             /// <summary>7A</summary>
             SevenAMode,
             /// <summary>INI設定ファイルの設定値外の場合を考慮</summary>
-            INI
+            INI,
 
 
+            Full,
+            Normal = OneMode,
         }
 
 

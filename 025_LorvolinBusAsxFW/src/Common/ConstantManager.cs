@@ -42,7 +42,7 @@ namespace Lorvolin.Bus.Asx.FW.Common
         public enum LineupValue
         {
             ASM300 = 300, ASM30 = 290, ASM290 = 1, ASM930, ASM931, AMS290, AMS300, APC, Avio, CorporateEdition, EX300,
-            LityeEdition, Ltype, Utype, OEM_CLIENT,
+            LityeEdition, Ltype, Utype, OEM_CLIENT, SX880, xBUS, xSMART_Basic,
         }
 
         /// <summary>エディション</summary>
@@ -120,7 +120,18 @@ namespace Lorvolin.Bus.Asx.FW.Common
 
         public enum LineupList { ASM30 }
 
-        public enum LineupType { ASM300, ASM30, ASM290, AM290, as290, Lite, xBUS, xSMART_Basic }
+        /// <summary>ラインナップ（他の版の呼び名: Lineupと比べる値）</summary>
+        public static class LineupType
+        {
+            public const LineupValue ASM300 = LineupValue.ASM300;
+            public const LineupValue ASM30 = LineupValue.ASM30;
+            public const LineupValue ASM290 = LineupValue.ASM290;
+            public const LineupValue AM290 = LineupValue.AMS290;
+            public const LineupValue as290 = LineupValue.ASM290;
+            public const LineupValue Lite = LineupValue.LityeEdition;
+            public const LineupValue xBUS = LineupValue.xBUS;
+            public const LineupValue xSMART_Basic = LineupValue.xSMART_Basic;
+        }
 
         public enum Lineups { ASM300 }
 
@@ -132,9 +143,18 @@ namespace Lorvolin.Bus.Asx.FW.Common
 
         public enum ProductLineup { Excellent }
 
-        public enum Project { Type_290 }
+        /// <summary>プロジェクト（Lineupと比べる値）</summary>
+        public static class Project
+        {
+            public const LineupValue Type_290 = LineupValue.ASM290;
+        }
 
-        public enum Series { X300, SX880 }
+        /// <summary>シリーズ（Lineupと比べる値）</summary>
+        public static class Series
+        {
+            public const LineupValue X300 = LineupValue.ASM300;
+            public const LineupValue SX880 = LineupValue.SX880;
+        }
 
         /// <summary>ロゴ切替</summary>
         public enum LogoSwitch { Normal }

@@ -42,5 +42,59 @@ namespace Lorvolin.Bus.Asx.FW.Common
             }
             return -1;
         }
+    
+        /// <summary>
+        /// 定数定義のマルチセンサーカメラ表示用カタログ名一覧(カンマ区切り)のキー
+        /// </summary>
+        private const string MULTI_SENSOR_CAMERA_DISP_CATALOG_NAME = "MultiSensorCameraDispCatalogName";
+
+        /// <summary>
+        /// 定数定義のマルチセンサーカメラカタログ名一覧(カンマ区切り)のキー
+        /// </summary>
+        private const string MULTI_SENSOR_CAMERA_CATALOG_NAME = "MultiSensorCameraCatalogName";
+
+        /// <summary>
+        /// マルチセンサーカメラか(表示用カタログ名で判定)
+        /// </summary>
+        public static bool IsMultiSensorCamera(string dispCatalogName)
+        {
+            return IsListed(MULTI_SENSOR_CAMERA_DISP_CATALOG_NAME, dispCatalogName);
+        }
+
+        /// <summary>
+        /// マルチセンサーカメラのカタログ名か
+        /// </summary>
+        public static bool IsMultiSensorCatalogName(string catalogName)
+        {
+            return IsListed(MULTI_SENSOR_CAMERA_CATALOG_NAME, catalogName);
+        }
+
+        /// <summary>
+        /// 定数定義の一覧(カンマ区切り)に名前があるか(定数定義にない場合はなし)
+        /// </summary>
+        private static bool IsListed(string key, string name)
+        {
+            if (string.IsNullOrEmpty(name))
+            {
+                return false;
+            }
+            string names;
+            try
+            {
+                names = ConstantManager.Instance.GetAsString(key);
+            }
+            catch (ArgumentException)
+            {
+                return false;
+            }
+            foreach (string listed in names.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                if (string.Equals(listed.Trim(), name, StringComparison.Ordinal))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
     }
 }

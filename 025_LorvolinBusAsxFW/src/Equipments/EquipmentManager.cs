@@ -38,6 +38,15 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
         private static readonly Dictionary<int, EquipmentKey> _equipmentKeys = new Dictionary<int, EquipmentKey>();
 
         /// <summary>
+        /// システムに接続する機器の種別(EquipmentModel.EquipmentTypeの値)
+        /// </summary>
+        public enum SystemConnectType
+        {
+            /// <summary>顔照合サーバ</summary>
+            FacematchingServer = 9,
+        }
+
+        /// <summary>
         /// EquipmentManagerのInstanceを返却
         /// </summary>
         public static EquipmentManager Instance
@@ -338,6 +347,43 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
         {
             IEquipment equipment = FindEquipment(id);
             return equipment == null ? new CommandInfo(null, CommandStatus.NotImplemented) : equipment.QueryCommand(name, queryParameter);
+        }
+
+        /// <summary>
+        /// 機器の映像コントロール(ActiveX)を作成する(機器が無い場合はnull)
+        /// </summary>
+        /// <param name="equipmentId">機器ID</param>
+        /// <param name="cameraId">カメラID</param>
+        /// <param name="type">映像コーデック方式(型番)</param>
+        /// <param name="dewarpCheckResult">WarpDewarpライセンスチェック結果</param>
+        public IVideoActiveX NewVideoActiveX(int equipmentId, int cameraId, string type, bool dewarpCheckResult)
+        {
+            IEquipment equipment = FindEquipment(equipmentId);
+            return equipment == null ? null : equipment.NewVideoActiveX(cameraId, type, dewarpCheckResult);
+        }
+
+        /// <summary>
+        /// 映像コントロールのイベントを機器に追加する
+        /// </summary>
+        public void AddActiveXEvent(IVideoActiveX activeX, int equipmentId, int cameraId)
+        {
+            IEquipment equipment = FindEquipment(equipmentId);
+            if (equipment != null)
+            {
+                equipment.AddActiveXEvent(activeX, cameraId);
+            }
+        }
+
+        /// <summary>
+        /// 映像コントロールのイベントを機器から削除する
+        /// </summary>
+        public void DeleteActiveXEvent(IVideoActiveX activeX, int equipmentId, int cameraId)
+        {
+            IEquipment equipment = FindEquipment(equipmentId);
+            if (equipment != null)
+            {
+                equipment.DeleteActiveXEvent(activeX, cameraId);
+            }
         }
 
         /// <summary>

@@ -1,3 +1,5 @@
+using Lorvolin.Bus.Asx.FW.Common;
+using Lorvolin.Bus.Asx.FW.Equipments;
 using System;
 using System.Data;
 using System.Data.SQLite;
@@ -144,6 +146,20 @@ namespace Lorvolin.Bus.Asx.FW.Account
                 return true;
             }
             return info.OperateLevelInfo.Categories.Contains(category);
+        }
+    
+        /// <summary>
+        /// ログオンユーザーがコマンド(機器に依らない情報取得: "CameraInfo", "EquipmentInfo" など)を使えるか問い合わせる
+        /// </summary>
+        /// <param name="command">コマンド名</param>
+        /// <param name="queryParameter">問い合わせ用のパラメータ</param>
+        /// <param name="commandInfo">コマンド情報(ログオン中は処理正常、未ログオンは不許可)</param>
+        /// <returns>コマンドの状態名</returns>
+        public string QueryCommand(string command, IQueryParameter queryParameter, out CommandInfo commandInfo)
+        {
+            CommandStatus status = this.LogOnUserInfo == null ? CommandStatus.NotPermitted : CommandStatus.Ok;
+            commandInfo = new CommandInfo(null, status);
+            return status.ToString();
         }
     }
 }

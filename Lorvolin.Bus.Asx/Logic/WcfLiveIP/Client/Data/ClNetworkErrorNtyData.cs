@@ -25,7 +25,7 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Client.Data
         public int equipmentID;
 
         [DataMember]
-        public int messageID;
+        public string messageID;
 
         [DataMember]
         public int networkErrorInfo;

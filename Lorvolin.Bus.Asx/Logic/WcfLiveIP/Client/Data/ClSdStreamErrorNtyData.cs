@@ -27,7 +27,7 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Client.Data
         public long equipmentID;
 
         [DataMember]
-        public int messageID;
+        public string messageID;
 
         [DataMember]
         public int networkErrorInfo;
