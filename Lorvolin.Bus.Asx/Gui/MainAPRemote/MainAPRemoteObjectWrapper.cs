@@ -97,5 +97,16 @@ namespace Lorvolin.Bus.Asx.Gui.MainAPRemote
                     cameraNameStr, isNoUseCameraId, getMessageRecourseFlag, messageParam);
             }
         }
+
+        /// <summary>
+        /// ライブ専用モニタからの処理結果を通知
+        /// </summary>
+        public static void NotifyMessageReturn(MainAPRemoteObject remote, ReturnInfo returnInfo)
+        {
+            lock (_lock)
+            {
+                remote.NotifyMessageReturn(returnInfo);
+            }
+        }
     }
 }
