@@ -19,6 +19,21 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
 
         void Asr500PanTiltStandbyEnd();
 
+        /// <summary>
+        /// パン・チルト(パッド操作の開始)
+        /// </summary>
+        void Start(int chNo, int coordinatesX, int coordinatesY, int fourPtzNo);
+
+        /// <summary>
+        /// パン・チルト(下)
+        /// </summary>
+        void Down(int chNo, int fourPtzNo);
+
+        /// <summary>
+        /// 画面クリック位置へのパン・チルト
+        /// </summary>
+        void ScreenPt(int chNo, int coordinatesX, int coordinatesY, int coordinatesX_org, int coordinatesY_org, int fourPtzNo);
+
         void DragAndZoom(int chNo, int sx, int sy, int ex, int ey);
 
         void End(int chNo);

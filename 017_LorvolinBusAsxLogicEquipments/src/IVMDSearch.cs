@@ -350,6 +350,12 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// 障害(ログオン失敗、ステータス取得失敗)
         /// </summary>
         RECORVERED,
+        /// <summary>
+        /// 正常(障害なしでの切断など)
+        /// </summary>
+        NORMAL = NoOperation,
+        Normal = NoOperation,
+        NOT_ERROR = NoOperation,
     }
 
     /// <summary>

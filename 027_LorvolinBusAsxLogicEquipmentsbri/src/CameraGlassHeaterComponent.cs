@@ -27,7 +27,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
 			APLog.PrintEx("briveBex", APLog.LogLevel.DETAIL_INFO, string.Empty);
 			this._equipment = (equipment as briveBexComponent);
 			// The camera list is read once at construction.
-			ASDBRemoteObjectWrapper.GetCameraList(this._equipment.EquipmentId, out this._cameraModels);
+			ASDBRemoteObjectWrapper.GetCameraList(this._equipment.EquipmentId, ref this._cameraModels);
 		}
 
 		/// <summary>
@@ -53,8 +53,8 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
 			string[] array = new string[2];
 			array[0] = chNo.ToString(CultureInfo.CurrentCulture);
 			array[1] = minutes.ToString(CultureInfo.CurrentCulture);
-			int num;
-			ControlCgiSender.Instance.PostEquipmentCgi(this._equipment.HostName, this._equipment.HttpPort, this._equipment.UserName, this._equipment.Password, this._equipment.ProxySetting, this._equipment.ProxyName, this._equipment.ProxyPort, this._equipment.HealthCheckResult, "GlassHeater_On_Cgi", this._equipment.Uid, array, this._equipment.SslFlag, this._equipment.Authentication, out num);
+			int num = 0;
+			ControlCgiSender.Instance.PostEquipmentCgi(this._equipment.HostName, this._equipment.HttpPort, this._equipment.UserName, this._equipment.Password, this._equipment.ProxySetting, this._equipment.ProxyName, this._equipment.ProxyPort, this._equipment.HealthCheckResult, "GlassHeater_On_Cgi", this._equipment.Uid, array, this._equipment.SslFlag, this._equipment.Authentication, ref num);
 			// Any certificate error code from the post is reported to the equipment.
 			this._equipment.Certificate_Error(num);
 		}
@@ -78,8 +78,8 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
 			// Off sends only the channel number.
 			string[] array = new string[1];
 			array[0] = chNo.ToString(CultureInfo.CurrentCulture);
-			int num;
-			ControlCgiSender.Instance.PostEquipmentCgi(this._equipment.HostName, this._equipment.HttpPort, this._equipment.UserName, this._equipment.Password, this._equipment.ProxySetting, this._equipment.ProxyName, this._equipment.ProxyPort, this._equipment.HealthCheckResult, "GlassHeater_Off_Cgi", this._equipment.Uid, array, this._equipment.SslFlag, this._equipment.Authentication, out num);
+			int num = 0;
+			ControlCgiSender.Instance.PostEquipmentCgi(this._equipment.HostName, this._equipment.HttpPort, this._equipment.UserName, this._equipment.Password, this._equipment.ProxySetting, this._equipment.ProxyName, this._equipment.ProxyPort, this._equipment.HealthCheckResult, "GlassHeater_Off_Cgi", this._equipment.Uid, array, this._equipment.SslFlag, this._equipment.Authentication, ref num);
 			this._equipment.Certificate_Error(num);
 		}
 

@@ -735,7 +735,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex {
                             null,
                             0,
                             _equipment.HealthCheckResult,
-                            cgiName,
+                            cgiName, null,
                             _args,
                             targetCh.Ssl == (int)ConstantManager.SslFlag.SCHEME_HTTPS,
                             targetCh.Authentication,

@@ -29,7 +29,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
 			this._equipment = (equipment as briveBexComponent);
 			// The camera list is read once here, so cameras added to the recorder later are not
 			// seen by this instance.
-			ASDBRemoteObjectWrapper.GetCameraList(this._equipment.EquipmentId, out this._cameraModels);
+			ASDBRemoteObjectWrapper.GetCameraList(this._equipment.EquipmentId, ref this._cameraModels);
 		}
 
 		public virtual object PresetEntry(int chNo, int presetNo, int fourPtzNo, string presetName)
@@ -58,8 +58,8 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
 				int num = 1;
 				array2[num] += string.Concat("&AREA=", fourPtzNo.ToString());
 			}
-			int num2;
-			ControlCgiSender.Instance.PostEquipmentCgi(this._equipment.HostName, this._equipment.HttpPort, this._equipment.UserName, this._equipment.Password, this._equipment.ProxySetting, this._equipment.ProxyName, this._equipment.ProxyPort, this._equipment.HealthCheckResult, "Preset_Entry_Cgi", this._equipment.Uid, array, this._equipment.SslFlag, this._equipment.Authentication, out num2);
+			int num2 = 0;
+			ControlCgiSender.Instance.PostEquipmentCgi(this._equipment.HostName, this._equipment.HttpPort, this._equipment.UserName, this._equipment.Password, this._equipment.ProxySetting, this._equipment.ProxyName, this._equipment.ProxyPort, this._equipment.HealthCheckResult, "Preset_Entry_Cgi", this._equipment.Uid, array, this._equipment.SslFlag, this._equipment.Authentication, ref num2);
 			// Success is returned whatever the certificate check or the post result was.
 			this._equipment.Certificate_Error(num2);
 			return new PresetEntryInfoCommon

@@ -28,7 +28,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
 			APLog.Print("briveBex", APLog.LogLevel.DETAIL_INFO, "CameraPresetSetComponent.CameraPresetSetComponent()");
 			this._equipment = (equipment as briveBexComponent);
 			// The camera list is read once at construction and is not refreshed.
-			ASDBRemoteObjectWrapper.GetCameraList(this._equipment.EquipmentId, out this._cameraModels);
+			ASDBRemoteObjectWrapper.GetCameraList(this._equipment.EquipmentId, ref this._cameraModels);
 		}
 
 		public virtual void PresetSet(int chNo, int presetNo, int fourPtzNo)
@@ -69,8 +69,8 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
 			case LogOnResult.SUCCESS:
 			case LogOnResult.REPLAY:
 			{
-				int num2;
-				ControlCgiSender.Instance.PostEquipmentCgi(this._equipment.HostName, this._equipment.HttpPort, this._equipment.UserName, this._equipment.Password, this._equipment.ProxySetting, this._equipment.ProxyName, this._equipment.ProxyPort, this._equipment.HealthCheckResult, "Preset_Set_Cgi", this._equipment.Uid, array, this._equipment.SslFlag, this._equipment.Authentication, out num2);
+				int num2 = 0;
+				ControlCgiSender.Instance.PostEquipmentCgi(this._equipment.HostName, this._equipment.HttpPort, this._equipment.UserName, this._equipment.Password, this._equipment.ProxySetting, this._equipment.ProxyName, this._equipment.ProxyPort, this._equipment.HealthCheckResult, "Preset_Set_Cgi", this._equipment.Uid, array, this._equipment.SslFlag, this._equipment.Authentication, ref num2);
 				this._equipment.Certificate_Error(num2);
 				// Log off only after a logon made here. With REPLAY an existing session is reused
 				// and is left open.

@@ -26,7 +26,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
 			APLog.PrintEx("briveBex", APLog.LogLevel.DETAIL_INFO, string.Empty);
 			this._equipment = (equipment as briveBexComponent);
 			// The camera list is read once at construction, and the subclass uses the same list.
-			ASDBRemoteObjectWrapper.GetCameraList(this._equipment.EquipmentId, out this._cameraModels);
+			ASDBRemoteObjectWrapper.GetCameraList(this._equipment.EquipmentId, ref this._cameraModels);
 		}
 
 		/// <summary>

@@ -25,7 +25,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
 			APLog.Print("briveBex", APLog.LogLevel.DETAIL_INFO, "CameraSuperDynamicComponent.CameraSuperDynamicComponent()");
 			this._equipment = (equipment as briveBexComponent);
 			// The camera list is read once at construction.
-			ASDBRemoteObjectWrapper.GetCameraList(this._equipment.EquipmentId, out this._cameraModels);
+			ASDBRemoteObjectWrapper.GetCameraList(this._equipment.EquipmentId, ref this._cameraModels);
 		}
 
 		/// <summary>

@@ -199,7 +199,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
 
             // Reset is sent once with no timer, but it still stops any running zoom first.
             int retCode = 0;
-            ControlCgiSender.Instance.PostEquipmentCgi(_equipment.HostName, _equipment.HttpPort, _equipment.UserName, _equipment.Password, _equipment.ProxySetting, _equipment.ProxyName, _equipment.ProxyPort, _equipment.HealthCheckResult, "Zoom_Reset_Cgi", _equipment.Uid, _args, _equipment.SslFlag, _equipment.Authentication, out retCode);
+            ControlCgiSender.Instance.PostEquipmentCgi(_equipment.HostName, _equipment.HttpPort, _equipment.UserName, _equipment.Password, _equipment.ProxySetting, _equipment.ProxyName, _equipment.ProxyPort, _equipment.HealthCheckResult, "Zoom_Reset_Cgi", _equipment.Uid, _args, _equipment.SslFlag, _equipment.Authentication, ref retCode);
             if (retCode != 0 && _error == 0)
             {
                 //アプリケーションメッセージ出力
@@ -220,7 +220,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
 
             int retCode = 0;
             // The first command is sent at once; the timer only adds the repeats.
-            ControlCgiSender.Instance.PostEquipmentCgi(_equipment.HostName, _equipment.HttpPort, _equipment.UserName, _equipment.Password, _equipment.ProxySetting, _equipment.ProxyName, _equipment.ProxyPort, _equipment.HealthCheckResult, _cgiName, _equipment.Uid, _args, _equipment.SslFlag, _equipment.Authentication, out retCode);
+            ControlCgiSender.Instance.PostEquipmentCgi(_equipment.HostName, _equipment.HttpPort, _equipment.UserName, _equipment.Password, _equipment.ProxySetting, _equipment.ProxyName, _equipment.ProxyPort, _equipment.HealthCheckResult, _cgiName, _equipment.Uid, _args, _equipment.SslFlag, _equipment.Authentication, ref retCode);
             if (retCode != 0 && _error == 0)
             {
                 //アプリケーションメッセージ出力
@@ -255,7 +255,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
                 {
                     APLog.Print("briveBex", APLog.LogLevel.Debug, "CameraZoomComponent.ZoomClock() cgi=" + _cgiName);
                     int retCode = 0;
-                    ControlCgiSender.Instance.PostEquipmentCgi(_equipment.HostName, _equipment.HttpPort, _equipment.UserName, _equipment.Password, _equipment.ProxySetting, _equipment.ProxyName, _equipment.ProxyPort, _equipment.HealthCheckResult, _cgiName, _equipment.Uid, _args, _equipment.SslFlag, _equipment.Authentication, out retCode);
+                    ControlCgiSender.Instance.PostEquipmentCgi(_equipment.HostName, _equipment.HttpPort, _equipment.UserName, _equipment.Password, _equipment.ProxySetting, _equipment.ProxyName, _equipment.ProxyPort, _equipment.HealthCheckResult, _cgiName, _equipment.Uid, _args, _equipment.SslFlag, _equipment.Authentication, ref retCode);
 
                     if (retCode != 0 && _error == 0)
                     {

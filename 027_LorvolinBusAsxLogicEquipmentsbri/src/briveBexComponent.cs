@@ -95,6 +95,11 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
         public bool SslFlag { get; set; }
 
         /// <summary>
+        /// 認証タイプ(Basic/Digest)
+        /// </summary>
+        public HttpConnection.AuthenticationType Authentication { get; set; }
+
+        /// <summary>
         /// ヘルスチェック結果(NGの間はステータス取得を止める)
         /// </summary>
         public HealthCheckStatus HealthCheckResult { get; set; }
@@ -183,7 +188,89 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
 
         #endregion
 
+        #region ログオン
+
+        /// <summary>
+        /// レコーダーにログオンする(UIDを取得する)。UIDを取得済みならそのまま使う(REPLAY)。
+        /// </summary>
+        /// <param name="condition">ログオン契機</param>
+        /// <returns>ログオン結果</returns>
+        public LogOnResult RecorderLogOn(LogOnCondition condition)
+        {
+            lock (this)
+            {
+                if (!string.IsNullOrEmpty(_uid))
+                {
+                    return LogOnResult.REPLAY;
+                }
+                string uid = string.Empty;
+                LogOnResult result = RecorderLogOnCgiSender.Instance.AcquireRecorderUId(HostName, HttpPort, UserName, Password, ProxySetting, ProxyName, ProxyPort, SslFlag, ref uid);
+                APLog.Print(LOG_NAME, APLog.LogLevel.INFO, "briveBexComponent.RecorderLogOn() " + condition + " result=" + result);
+                if (result == LogOnResult.OK)
+                {
+                    Uid = uid;
+                }
+                return result;
+            }
+        }
+
+        /// <summary>
+        /// レコーダーからログオフする(UIDを開放する)
+        /// </summary>
+        /// <param name="networkErrorStatus">ログオフ時の障害状態</param>
+        public void RecorderLogOff(NetworkErrorStatus networkErrorStatus)
+        {
+            lock (this)
+            {
+                APLog.Print(LOG_NAME, APLog.LogLevel.INFO, "briveBexComponent.RecorderLogOff() " + networkErrorStatus);
+                if (!string.IsNullOrEmpty(_uid))
+                {
+                    RecorderLogOnCgiSender.Instance.ReleaseRecorderUId(HostName, HttpPort, ProxySetting, ProxyName, ProxyPort, SslFlag, _uid);
+                    Uid = string.Empty;
+                }
+            }
+        }
+
+        /// <summary>
+        /// バージョン文字列("1.29"、"V1.29"など)を数値にする。読めなければ0。
+        /// </summary>
+        public double ConvertVersion(string version)
+        {
+            double value;
+            string text = (version ?? string.Empty).TrimStart('V', 'v');
+            return double.TryParse(text, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out value) ? value : 0;
+        }
+
+        #endregion
+
         #region ネットワーク障害
+
+        /// <summary>
+        /// 証明書エラーをログに残す(1:証明書 2:期限切れ 3:名前不一致 4:HTTPS接続拒否、その他は何もしない)
+        /// </summary>
+        public void Certificate_Error(int error)
+        {
+            string message;
+            switch (error)
+            {
+                case 1:
+                    message = "NW_LOG_CERTIFICATE_ERR";
+                    break;
+                case 2:
+                    message = "NW_LOG_CERTIFICATE_ERR_EXPIRED_DATE";
+                    break;
+                case 3:
+                    message = "NW_LOG_CERTIFICATE_ERR_NAME_MISMATCH";
+                    break;
+                case 4:
+                    message = "NW_LOG_HTTPS_CONNECTION_REFUSED";
+                    break;
+                default:
+                    return;
+            }
+            APLog.Print(LOG_NAME, APLog.LogLevel.INFO, "briveBexComponent.Certificate_Error() " + message);
+            Lorvolin.Bus.Asx.Logic.ASDBRemoteObject.ASDBRemoteObjectWrapper.AddNetworkErrorLog(message, EquipmentId, 0);
+        }
 
         /// <summary>
         /// ネットワーク障害を通知する

@@ -166,7 +166,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.MultiSensorCamera
             int result = 0;
             // The CGI name is passed directly, so _cgiName keeps whatever an earlier Open or Close
             // set.
-            ControlCgiSender.PostEquipmentCgi(this._equipment.HostName,
+            ControlCgiSender.Instance.PostEquipmentCgi(this._equipment.HostName,
                                 this._equipment.HttpPort,
                                 this._equipment.UserName,
                                 this._equipment.Password,
@@ -174,11 +174,11 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.MultiSensorCamera
                                 this._equipment.ProxyName,
                                 this._equipment.ProxyPort,
                                 this._equipment.HealthCheckResult,
-                                "Iris_Reset_Cgi_Multisensor",
+                                "Iris_Reset_Cgi_Multisensor", null,
                                 this._args,
                                 this._equipment.SslFlag,
                                 this._equipment.Authentication,
-                                out result);
+                                ref result);
 
             // A failure is reported only when the previous result was 0. Repeated failures raise
             // Certificate_Error once, and a later success rearms reporting.
@@ -221,7 +221,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.MultiSensorCamera
             // (1000) until End or another command stops it.
             APLog.Print("MultiSensorCamera", APLog.LogLevel.Info, "CameraIrisComponent.TimerStart() cgi=" + this._cgiName);
             int result = 0;
-            ControlCgiSender.PostEquipmentCgi(this._equipment.HostName,
+            ControlCgiSender.Instance.PostEquipmentCgi(this._equipment.HostName,
                                 this._equipment.HttpPort,
                                 this._equipment.UserName,
                                 this._equipment.Password,
@@ -229,11 +229,11 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.MultiSensorCamera
                                 this._equipment.ProxyName,
                                 this._equipment.ProxyPort,
                                 this._equipment.HealthCheckResult,
-                                this._cgiName,
+                                this._cgiName, null,
                                 this._args,
                                 this._equipment.SslFlag,
                                 this._equipment.Authentication,
-                                out result);
+                                ref result);
 
             if (result != 0 && this._error == 0)
             {
@@ -284,7 +284,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.MultiSensorCamera
                 APLog.Print("MultiSensorCamera", APLog.LogLevel.Info, "CameraIrisComponent.IrisClock() cgi=" + this._cgiName);
 
                 int result = 0;
-                ControlCgiSender.PostEquipmentCgi(this._equipment.HostName,
+                ControlCgiSender.Instance.PostEquipmentCgi(this._equipment.HostName,
                                 this._equipment.HttpPort,
                                 this._equipment.UserName,
                                 this._equipment.Password,
@@ -292,11 +292,11 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.MultiSensorCamera
                                 this._equipment.ProxyName,
                                 this._equipment.ProxyPort,
                                 this._equipment.HealthCheckResult,
-                                this._cgiName,
+                                this._cgiName, null,
                                 this._args,
                                 this._equipment.SslFlag,
                                 this._equipment.Authentication,
-                                out result);
+                                ref result);
 
                 if (result != 0 && this._error == 0)
                 {

@@ -538,9 +538,9 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.MultiSensorCamera
                 cgiName = "Pt_Pad_Cgi_Multisensor";
             }
             int httpStatusCode = 0;
-            ControlCgiSender.PostEquipmentCgi(_equipment.HostName, _equipment.HttpPort,
+            ControlCgiSender.Instance.PostEquipmentCgi(_equipment.HostName, _equipment.HttpPort,
                             _equipment.UserName, _equipment.Password, _equipment.ProxySetting, _equipment.ProxyName, _equipment.ProxyPort, _equipment.HealthCheckResult,
-                            cgiName, _args, _equipment.SslFlag, _equipment.Authentication, out httpStatusCode);
+                            cgiName, null, _args, _equipment.SslFlag, _equipment.Authentication, ref httpStatusCode);
 
             // Reports an error only on the change from success to failure. _error is updated
             // whatever the outcome.
@@ -599,9 +599,9 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.MultiSensorCamera
                 cgiName = "Drag_Zoom_Cgi_Multisensor";
             }
             int httpStatusCode = 0;
-            ControlCgiSender.PostEquipmentCgi(_equipment.HostName, _equipment.HttpPort,
+            ControlCgiSender.Instance.PostEquipmentCgi(_equipment.HostName, _equipment.HttpPort,
                             _equipment.UserName, _equipment.Password, _equipment.ProxySetting, _equipment.ProxyName, _equipment.ProxyPort, _equipment.HealthCheckResult,
-                            cgiName, _args, _equipment.SslFlag, _equipment.Authentication, out httpStatusCode);
+                            cgiName, null, _args, _equipment.SslFlag, _equipment.Authentication, ref httpStatusCode);
 
             if (httpStatusCode != 0 && _error == 0)
             {
@@ -623,9 +623,9 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.MultiSensorCamera
             // The first request is sent synchronously on the caller's thread before the timer
             // exists, so a slow camera delays the button handler.
             int httpStatusCode = 0;
-            ControlCgiSender.PostEquipmentCgi(_equipment.HostName, _equipment.HttpPort,
+            ControlCgiSender.Instance.PostEquipmentCgi(_equipment.HostName, _equipment.HttpPort,
                             _equipment.UserName, _equipment.Password, _equipment.ProxySetting, _equipment.ProxyName, _equipment.ProxyPort, _equipment.HealthCheckResult,
-                            _cgiName, _args, _equipment.SslFlag, _equipment.Authentication, out httpStatusCode);
+                            _cgiName, null, _args, _equipment.SslFlag, _equipment.Authentication, ref httpStatusCode);
 
             if (httpStatusCode != 0 && _error == 0)
             {
@@ -666,9 +666,9 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.MultiSensorCamera
                     APLog.Print("MultiSensorCamera", APLog.LogLevel.TRACE, "CameraPanTiltComponent.PanTiltClock() cgi=" + _cgiName);
 
                     int httpStatusCode = 0;
-                    ControlCgiSender.PostEquipmentCgi(_equipment.HostName, _equipment.HttpPort,
+                    ControlCgiSender.Instance.PostEquipmentCgi(_equipment.HostName, _equipment.HttpPort,
                                     _equipment.UserName, _equipment.Password, _equipment.ProxySetting, _equipment.ProxyName, _equipment.ProxyPort, _equipment.HealthCheckResult,
-                                    _cgiName, _args, _equipment.SslFlag, _equipment.Authentication, out httpStatusCode);
+                                    _cgiName, null, _args, _equipment.SslFlag, _equipment.Authentication, ref httpStatusCode);
 
                     if (httpStatusCode != 0 && _error == 0)
                     {
@@ -758,9 +758,9 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.MultiSensorCamera
                     cgiName = "Pt_Pad_Cgi_Multisensor";
                 }
                 int httpStatusCode = 0;
-                ControlCgiSender.PostEquipmentCgi(_equipment.HostName, _equipment.HttpPort,
+                ControlCgiSender.Instance.PostEquipmentCgi(_equipment.HostName, _equipment.HttpPort,
                                 _equipment.UserName, _equipment.Password, _equipment.ProxySetting, _equipment.ProxyName, _equipment.ProxyPort, _equipment.HealthCheckResult,
-                                cgiName, _args, _equipment.SslFlag, _equipment.Authentication, out httpStatusCode);
+                                cgiName, null, _args, _equipment.SslFlag, _equipment.Authentication, ref httpStatusCode);
 
                 if (httpStatusCode != 0 && _error == 0)
                 {
@@ -797,9 +797,9 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.MultiSensorCamera
                 fhdScreenPtCgiName = "Click_Centering_Cgi_Multisensor";
             }
             int fhdHttpStatusCode = 0;
-            ControlCgiSender.PostEquipmentCgi(_equipment.HostName, _equipment.HttpPort,
+            ControlCgiSender.Instance.PostEquipmentCgi(_equipment.HostName, _equipment.HttpPort,
                             _equipment.UserName, _equipment.Password, _equipment.ProxySetting, _equipment.ProxyName, _equipment.ProxyPort, _equipment.HealthCheckResult,
-                            fhdScreenPtCgiName, _args, _equipment.SslFlag, _equipment.Authentication, out fhdHttpStatusCode);
+                            fhdScreenPtCgiName, null, _args, _equipment.SslFlag, _equipment.Authentication, ref fhdHttpStatusCode);
 
             if (fhdHttpStatusCode != 0 && _error == 0)
             {

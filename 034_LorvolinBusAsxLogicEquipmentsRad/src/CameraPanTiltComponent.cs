@@ -592,7 +592,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.Radar
 				_equipment.ProxyName, 
 				_equipment.ProxyPort, 
 				_equipment.HealthCheckResult, 
-				cgiName, 
+				cgiName, null, 
 				_args, 
 				_equipment.SslFlag, _equipment.Authentication, ref error);
 
@@ -662,7 +662,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.Radar
                 _equipment.ProxyName,
                 _equipment.ProxyPort,
                 _equipment.HealthCheckResult,
-                cgiName,
+                cgiName, null,
                 _args,
                 _equipment.SslFlag, _equipment.Authentication, ref error);
 
@@ -691,7 +691,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.Radar
 				_equipment.ProxyName, 
 				_equipment.ProxyPort, 
 				_equipment.HealthCheckResult, 
-				_cgiName, 
+				_cgiName, null, 
 				_args, 
 				_equipment.SslFlag, _equipment.Authentication, ref error);
 
@@ -742,7 +742,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.Radar
                         _equipment.ProxyName,
                         _equipment.ProxyPort,
                         _equipment.HealthCheckResult,
-                        _cgiName,
+                        _cgiName, null,
                         _args,
                         _equipment.SslFlag, _equipment.Authentication, ref error);
 
@@ -837,7 +837,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.Radar
                 _equipment.ProxyName,
                 _equipment.ProxyPort,
                 _equipment.HealthCheckResult,
-                cgiName,
+                cgiName, null,
                 _args,
                 _equipment.SslFlag, _equipment.Authentication, ref error);
 

@@ -97,7 +97,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.Radar
 				_equipment.ProxyName, 
 				_equipment.ProxyPort, 
 				_equipment.HealthCheckResult, 
-                cgiName,
+                cgiName, null,
 				args,
 				_equipment.SslFlag, _equipment.Authentication, ref error);
 

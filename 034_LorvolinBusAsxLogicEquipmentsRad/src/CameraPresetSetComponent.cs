@@ -97,11 +97,11 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.Radar
                 _equipment.ProxyName, 
                 _equipment.ProxyPort, 
                 _equipment.HealthCheckResult,
-                sendCgiName, 
+                sendCgiName, null, 
                 sendData, 
                 _equipment.SslFlag, 
                 _equipment.Authentication, 
-                out error);
+                ref error);
             _equipment.Certificate_Error(error, chNo);
         }
 #endregion

@@ -49,11 +49,11 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.Radar
                 _equipment.ProxyName,
                 _equipment.ProxyPort,
                 _equipment.HealthCheckResult,
-                "RadarTransmit_On_Cgi_Camera",
+                "RadarTransmit_On_Cgi_Camera", null,
                 sendData,
                 _equipment.SslFlag,
                 _equipment.Authentication,
-                out error);
+                ref error);
             // The HTTP error code is passed to the equipment together with the channel, whatever
             // its value.
             _equipment.Certificate_Error(error, chNo);
@@ -81,11 +81,11 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.Radar
                 _equipment.ProxyName,
                 _equipment.ProxyPort,
                 _equipment.HealthCheckResult,
-                "RadarTransmit_Off_Cgi_Camera",
+                "RadarTransmit_Off_Cgi_Camera", null,
                 sendData,
                 _equipment.SslFlag,
                 _equipment.Authentication,
-                out error);
+                ref error);
             _equipment.Certificate_Error(error, chNo);
         }
 #endregion

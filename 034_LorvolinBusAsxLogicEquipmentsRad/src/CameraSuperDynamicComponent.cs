@@ -57,11 +57,11 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.Radar
                 _equipment.ProxyName,
                 _equipment.ProxyPort,
                 _equipment.HealthCheckResult,
-                "Super_Dynamic_Cgi_Multisensor",
+                "Super_Dynamic_Cgi_Multisensor", null,
                 sendData,
                 _equipment.SslFlag,
                 _equipment.Authentication,
-                out error);
+                ref error);
             _equipment.Certificate_Error(error, chNo);
         }
 #endregion

@@ -61,11 +61,11 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.Radar
                 _equipment.ProxyName,
                 _equipment.ProxyPort,
                 _equipment.HealthCheckResult,
-                "Wiper_On_Cgi_CapabilityCamera",
+                "Wiper_On_Cgi_CapabilityCamera", null,
                 sendData,
                 _equipment.SslFlag,
                 _equipment.Authentication,
-                out _error);
+                ref _error);
             // The equipment receives the error code of this command for this channel, whether or
             // not the send failed.
             _equipment.Certificate_Error(_error, chNo);
@@ -97,11 +97,11 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.Radar
                 _equipment.ProxyName,
                 _equipment.ProxyPort,
                 _equipment.HealthCheckResult,
-                "Wiper_On_Cgi_CapabilityCamera",
+                "Wiper_On_Cgi_CapabilityCamera", null,
                 sendData,
                 _equipment.SslFlag,
                 _equipment.Authentication,
-                out _error);
+                ref _error);
             _equipment.Certificate_Error(_error, chNo);
         }
 
@@ -131,11 +131,11 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.Radar
                 _equipment.ProxyName,
                 _equipment.ProxyPort,
                 _equipment.HealthCheckResult,
-                "Wiper_On_Cgi_CapabilityCamera",
+                "Wiper_On_Cgi_CapabilityCamera", null,
                 sendData,
                 _equipment.SslFlag,
                 _equipment.Authentication,
-                out _error);
+                ref _error);
             _equipment.Certificate_Error(_error, chNo);
         }
 
@@ -165,11 +165,11 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.Radar
                 _equipment.ProxyName,
                 _equipment.ProxyPort,
                 _equipment.HealthCheckResult,
-                "Wiper_On_Cgi_CapabilityCamera",
+                "Wiper_On_Cgi_CapabilityCamera", null,
                 sendData,
                 _equipment.SslFlag,
                 _equipment.Authentication,
-                out _error);
+                ref _error);
             _equipment.Certificate_Error(_error, chNo);
         }
 
@@ -200,11 +200,11 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.Radar
                 _equipment.ProxyName,
                 _equipment.ProxyPort,
                 _equipment.HealthCheckResult,
-                "Wiper_On_Cgi_CapabilityCamera",
+                "Wiper_On_Cgi_CapabilityCamera", null,
                 sendData,
                 _equipment.SslFlag,
                 _equipment.Authentication,
-                out _error);
+                ref _error);
             _equipment.Certificate_Error(_error, chNo);
         }
 #endregion

@@ -133,7 +133,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.Radar
                 this._cgiName = "Zoom_Reset_Cgi_CapabilityCamera";
             }
             int error = 0;
-            ControlCgiSender.Instance.PostEquipmentCgi(this._equipment.HostName, this._equipment.HttpPort, this._equipment.UserName, this._equipment.Password, this._equipment.ProxySetting, this._equipment.ProxyName, this._equipment.ProxyPort, this._equipment.HealthCheckResult, this._cgiName, this._args, this._equipment.SslFlag, this._equipment.Authentication, ref error);
+            ControlCgiSender.Instance.PostEquipmentCgi(this._equipment.HostName, this._equipment.HttpPort, this._equipment.UserName, this._equipment.Password, this._equipment.ProxySetting, this._equipment.ProxyName, this._equipment.ProxyPort, this._equipment.HealthCheckResult, this._cgiName, null, this._args, this._equipment.SslFlag, this._equipment.Authentication, ref error);
             // Certificate_Error is raised only when moving from no error to an error. A failure
             // that keeps repeating is reported once, until a success or StopTimer sets _error back
             // to 0.
@@ -171,7 +171,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.Radar
         {
             APLog.Print("Radar", APLog.LogLevel.Debug, "CameraZoomComponent.TimerStart() cgi=" + this._cgiName);
             int error = 0;
-            ControlCgiSender.Instance.PostEquipmentCgi(this._equipment.HostName, this._equipment.HttpPort, this._equipment.UserName, this._equipment.Password, this._equipment.ProxySetting, this._equipment.ProxyName, this._equipment.ProxyPort, this._equipment.HealthCheckResult, this._cgiName, this._args, this._equipment.SslFlag, this._equipment.Authentication, ref error);
+            ControlCgiSender.Instance.PostEquipmentCgi(this._equipment.HostName, this._equipment.HttpPort, this._equipment.UserName, this._equipment.Password, this._equipment.ProxySetting, this._equipment.ProxyName, this._equipment.ProxyPort, this._equipment.HealthCheckResult, this._cgiName, null, this._args, this._equipment.SslFlag, this._equipment.Authentication, ref error);
             if (error != 0 && this._error == 0)
             {
                 this._equipment.Certificate_Error(error, chNo);
@@ -208,7 +208,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.Radar
                 {
                     APLog.Print("Radar", APLog.LogLevel.Debug, "CameraZoomComponent.ZoomClock() cgi=" + this._cgiName);
                     int num = 0;
-                    ControlCgiSender.Instance.PostEquipmentCgi(this._equipment.HostName, this._equipment.HttpPort, this._equipment.UserName, this._equipment.Password, this._equipment.ProxySetting, this._equipment.ProxyName, this._equipment.ProxyPort, this._equipment.HealthCheckResult, this._cgiName, this._args, this._equipment.SslFlag, this._equipment.Authentication, ref num);
+                    ControlCgiSender.Instance.PostEquipmentCgi(this._equipment.HostName, this._equipment.HttpPort, this._equipment.UserName, this._equipment.Password, this._equipment.ProxySetting, this._equipment.ProxyName, this._equipment.ProxyPort, this._equipment.HealthCheckResult, this._cgiName, null, this._args, this._equipment.SslFlag, this._equipment.Authentication, ref num);
                     if (num != 0 && this._error == 0)
                     {
                         // Uses the channel saved in TimerStart, because the timer event carries no
