@@ -176,7 +176,7 @@ namespace Lorvolin.Bus.Asx.FW.Common
         public static string GetAssemblyPath()
         {
             string pathAssembly = Assembly.GetExecutingAssembly().Location;
-            int last = pathAssembly.LastIndexOf('\\');
+            int last = pathAssembly.LastIndexOf(System.IO.Path.DirectorySeparatorChar);
 
             return pathAssembly.Substring(0, last);
         }

@@ -1,0 +1,78 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.IO;
+using System.Linq;
+using System.Security;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using Lorvolin.Bus.Asx.FW.DateLib;
+using Lorvolin.Bus.Asx.FW.Equipments;
+using Lorvolin.Bus.Asx.Logic.Equipments;
+using Lorvolin.Bus.Asx.Logic.Equipments.briveBex;
+using StandInDevice;
+using Xunit;
+
+namespace Lorvolin.Bus.Asx.Tests
+{
+    /// <summary>Job 5: recorder download (httpdl.cgi multipart reply saved to files) against the stand-in recorder.</summary>
+    [Collection("IPC")]
+    public class EquipmentDownloadTests
+    {
+        [Fact]
+        public void HttpDownloadSavesEachRecordingToItsFile()
+        {
+            // The download reads the language setting through the registry remote object.
+            AppDomain domain = AppDomain.CreateDomain("ASDBRemote", null, new AppDomainSetup { ApplicationBase = TestPaths.OutputFolder });
+            RemoteServerHost server = (RemoteServerHost)domain.CreateInstanceAndUnwrap(typeof(RemoteServerHost).Assembly.FullName, typeof(RemoteServerHost).FullName);
+            server.Start("ASDBRemote");
+            try
+            {
+                using (var device = new DeviceServer())
+                {
+                    device.State.Users["operator"] = "pw";
+                    AsDateTime from = new AsDateTime(new DateTime(2026, 12, 13, 10, 0, 0));
+                    DateTime start = from.Gmt;
+                    device.State.Recordings[1] = new SortedDictionary<DateTime, byte[]>
+                    {
+                        { start, Encoding.ASCII.GetBytes("first-recording") },
+                        { start.AddMinutes(5), Encoding.ASCII.GetBytes("second-recording") },
+                    };
+                    device.Start();
+                    var password = new SecureString();
+                    foreach (char c in "pw") password.AppendChar(c);
+                    var recorder = new briveBexComponent { HostName = "127.0.0.1", HttpPort = device.Port, UserName = "operator", Password = password, ProxyName = "" };
+                    recorder.Load(7101, new EquipmentType("NX300", null), "1.00");
+
+                    var download = new DownloadComponent(recorder);
+                    DownloadEventArgs result = null;
+                    download.DownloadEvent += (s, e) => { if (e.ResultDownloadFilesStatus != DownloadStatus.Start) result = e; };
+                    string dir = TestPaths.NewFolder("download");
+                    Collection<string> names = download.GetDownloadFileNames(new[] { 1 }, from, new AsDateTime(from.LocalTime.AddMinutes(10)), false, EXTENSION.N3R);
+                    download.StartDownloadFiles(names, dir, false, false, false);
+                    for (int i = 0; i < 300 && result == null; i++)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(50);
+                    }
+
+                    Assert.NotNull(result);
+                    Assert.Equal(DownloadStatus.OK, result.ResultDownloadFilesStatus);
+                    string[] files = Directory.GetFiles(dir, "*", SearchOption.AllDirectories).OrderBy(f => f).ToArray();
+                    Assert.Equal(2, files.Length);
+                    Assert.EndsWith("01_2612131000_2612131010.n3r", files[0]);
+                    Assert.EndsWith("01_2612131005_2612131010.n3r", files[1]);
+                    Assert.Equal("first-recording", File.ReadAllText(files[0]).TrimEnd('\r', '\n'));
+                    Assert.Equal("second-recording", File.ReadAllText(files[1]).TrimEnd('\r', '\n'));
+                    Assert.Equal(0, device.State.SessionCount);
+                }
+            }
+            finally
+            {
+                server.Stop();
+                AppDomain.Unload(domain);
+            }
+        }
+    }
+}
