@@ -195,6 +195,15 @@ namespace StandInDevice
                 case "/cgi-bin/hddsmart.cgi":
                     HddSmart(stream, method, query, authorization);
                     return;
+                // Recorder: control of the camera on a channel (pan/tilt, zoom, presets, wiper, ...).
+                case "/cgi-bin/camctrl.cgi":
+                    if (!State.HasSession(uid))
+                    {
+                        Text(stream, "AS60_ERR=\"01\";");
+                        return;
+                    }
+                    Text(stream, CameraControl(query));
+                    return;
                 case "/cgi-bin/httpdl.cgi":
                     Download(stream, query);
                     return;
@@ -349,6 +358,46 @@ namespace StandInDevice
                 sb.AppendFormat("HDD_ENDTIME_{0}={1}\r\n", name, disk.RecordEnd.HasValue ? disk.RecordEnd.Value.ToString("yyMMddHHmm", CultureInfo.InvariantCulture) : "");
             }
             return sb.ToString();
+        }
+
+        /// <summary>
+        /// camctrl.cgi: PRESET_ENTRY registers preset NO on channel CH, PRESET_SET moves the camera to a
+        /// registered preset (an unknown one is refused); every command is recorded.
+        /// </summary>
+        private string CameraControl(NameValueCollection query)
+        {
+            int ch, no;
+            if (!int.TryParse(query["CH"], out ch) || ch < 1 || ch > State.Channels)
+            {
+                return "AS60_ERR=\"03\";";
+            }
+            string cmd = query["CMD"] ?? "";
+            lock (State.CameraCommands)
+            {
+                State.CameraCommands.Add(ch + ":" + cmd + string.Concat(query.AllKeys.Where(k => k != "UID" && k != "CH" && k != "CMD" && k != "TEMP").Select(k => "&" + k + "=" + query[k])));
+            }
+            int.TryParse(query["NO"], out no);
+            lock (State.Presets)
+            {
+                HashSet<int> presets;
+                if (!State.Presets.TryGetValue(ch, out presets))
+                {
+                    presets = State.Presets[ch] = new HashSet<int>();
+                }
+                if (cmd == "PRESET_ENTRY")
+                {
+                    presets.Add(no);
+                }
+                else if (cmd == "PRESET_SET")
+                {
+                    if (!presets.Contains(no))
+                    {
+                        return "AS60_ERR=\"03\";";
+                    }
+                    State.CurrentPreset[ch] = no;
+                }
+            }
+            return "OK";
         }
 
         private string StatusReply()

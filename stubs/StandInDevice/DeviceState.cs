@@ -68,6 +68,15 @@ namespace StandInDevice
         /// <summary>Recorded data per channel: start time -> bytes of the recording.</summary>
         public Dictionary<int, SortedDictionary<DateTime, byte[]>> Recordings { get; } = new Dictionary<int, SortedDictionary<DateTime, byte[]>>();
 
+        /// <summary>Camera control: preset numbers registered per channel (camctrl.cgi PRESET_ENTRY).</summary>
+        public Dictionary<int, HashSet<int>> Presets { get; } = new Dictionary<int, HashSet<int>>();
+
+        /// <summary>Camera control: preset each channel last moved to (camctrl.cgi PRESET_SET), 0 for none.</summary>
+        public Dictionary<int, int> CurrentPreset { get; } = new Dictionary<int, int>();
+
+        /// <summary>Camera control: commands received, "CH:CMD" with their other arguments ("k=v" joined by '&amp;').</summary>
+        public List<string> CameraCommands { get; } = new List<string>();
+
         /// <summary>Disks of the recorder (hddsmart.cgi).</summary>
         public List<HddDisk> Disks { get; } = new List<HddDisk>();
 
