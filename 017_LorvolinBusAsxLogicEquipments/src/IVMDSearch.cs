@@ -1088,7 +1088,9 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// <summary>
         /// その他
         /// </summary>
-        Other = 2
+        Other = 2,
+        SenderOff = Off,
+        SenderOn = On,
     }
 
     /// <summary>

@@ -16,6 +16,17 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         private readonly string _timeZoneArea;
 
         /// <summary>
+        /// コンストラクタ(機器から読まない空の情報: タイムゾーン0、サマータイム期間なし)
+        /// </summary>
+        public SummerInfoItem()
+        {
+            _summertimeOnDateTimes = new DateTime?[0];
+            _summertimeOffDateTimes = new DateTime?[0];
+            _cameraTimeZones = new int[0];
+            _timeZoneArea = string.Empty;
+        }
+
+        /// <summary>
         /// コンストラクタ
         /// </summary>
         /// <param name="timeZone">タイムゾーン番号(TMZ)</param>

@@ -102,7 +102,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.Nx400
 
             string target = string.Format(fmt, ch);
 
-            string res = AnalyzeHelper.Find(cgiReturn, target, "\r\n");
+            string res = briveBex.AnalyzeHelper.Find(cgiReturn, target, "\r\n");
             value = res;
             // Always true, so the failure branch in Analyze never runs from here; a missing key
             // yields whatever Find returns.
