@@ -361,6 +361,11 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         TheConnectionWasShutDuringTheDrive,
         CardDriveNoEventDriveFooterFileAcquisitionFailed,
         CardDriveNoEventDriveVideoFileNotFound,
+        /// <summary>
+        /// 正常(障害なしでの切断など)
+        /// </summary>
+        NORMAL = NoOperation,
+        NOT_ERROR = NoOperation,
     }
 
     /// <summary>
@@ -1107,6 +1112,8 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         NONE = Off,
         BUSY = On,
         LOCK = Other,
+        SenderOff = Off,
+        SenderOn = On,
     }
 
     /// <summary>
