@@ -13,6 +13,7 @@ using Lorvolin.Bus.Asx.Logic.Setting;
 using Lorvolin.Bus.Asx.Logic.ASDBService;
 using Lorvolin.Bus.Asx.Logic.AsDB;
 using Lorvolin.Bus.Asx.Logic.Equipments;
+using ExDeviceSettingModel = Lorvolin.Bus.Asx.Logic.Setting.ExDeviceSettingModel;
 
 namespace Lorvolin.Bus.Asx.Logic.ASDBService
 {

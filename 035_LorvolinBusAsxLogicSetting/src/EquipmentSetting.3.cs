@@ -13,11 +13,21 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
     /// </summary>
     public partial class EquipmentSetting
     {
+        /// <summary>登録機器のテーブル（機器、カメラ）</summary>
+        private static readonly string[] ONLINE = { "T_MEQUIPMENT", "T_MCAMERA" };
+        /// <summary>オフライン機器のテーブル（機器、カメラ）</summary>
+        private static readonly string[] OFFLINE = { "T_MOFFLINE_EQUIPMENT", "T_MOFFLINE_CAMERA" };
+
         /// <summary>
         /// 機器とカメラを登録する（EquipmentId, CameraId は採番される）
         /// </summary>
         /// <returns>0:正常 -1:異常</returns>
         public int AddEquipmentInfo(ref EquipmentModel newEquipment)
+        {
+            return this.AddEquipment(newEquipment, ONLINE);
+        }
+
+        private int AddEquipment(EquipmentModel newEquipment, string[] tables)
         {
             EquipmentModel equipment = newEquipment;
             try
@@ -25,12 +35,12 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                 SQLiteDBConnection.ExecTransCommand(delegate (SQLiteDBConnection connection)
                 {
                     SQLiteCommand command = new SQLiteCommand(
-                        "INSERT INTO T_MEQUIPMENT (EQUIPMENT_NAME, EQUIPMENT_TYPE, CATALOG_NAME, DISP_CATALOG_NAME, VERSION_NO, IP_ADDRESS, HTTP_PORT_NO, MAC_ADDRESS, EQUIPMENT_LOGIN_ID) " +
+                        "INSERT INTO " + tables[0] + " (EQUIPMENT_NAME, EQUIPMENT_TYPE, CATALOG_NAME, DISP_CATALOG_NAME, VERSION_NO, IP_ADDRESS, HTTP_PORT_NO, MAC_ADDRESS, EQUIPMENT_LOGIN_ID) " +
                         "VALUES (@name, @type, @catalog, @dispCatalog, @version, @ip, @port, @mac, @loginId)");
                     SetEquipmentParameters(command, equipment);
                     connection.ExecCommand(command);
                     equipment.EquipmentId = LastId(connection);
-                    SaveCameras(connection, equipment);
+                    SaveCameras(connection, equipment, tables);
                 });
                 return 0;
             }
@@ -47,14 +57,20 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
         /// <returns>0:正常 -1:異常</returns>
         public int GetEquipmentInfoAllList(out Collection<EquipmentModel> equipments)
         {
+            return this.GetEquipments(out equipments, ONLINE, -1);
+        }
+
+        private int GetEquipments(out Collection<EquipmentModel> equipments, string[] tables, int equipmentType)
+        {
             Collection<EquipmentModel> list = new Collection<EquipmentModel>();
             equipments = list;
             try
             {
                 SQLiteDBConnection.ExecTransCommand(delegate (SQLiteDBConnection connection)
                 {
-                    SQLiteCommand command = new SQLiteCommand("SELECT * FROM T_MEQUIPMENT ORDER BY EQUIPMENT_ID");
-                    foreach (DataRow row in connection.ExecLoadTable("T_MEQUIPMENT", command).Tables[0].Rows)
+                    SQLiteCommand command = new SQLiteCommand("SELECT * FROM " + tables[0] + " WHERE @type < 0 OR EQUIPMENT_TYPE = @type ORDER BY EQUIPMENT_ID");
+                    command.Parameters.AddWithValue("@type", equipmentType);
+                    foreach (DataRow row in connection.ExecLoadTable(tables[0], command).Tables[0].Rows)
                     {
                         EquipmentModel equipment = new EquipmentModel();
                         equipment.EquipmentId = Convert.ToInt32(row["EQUIPMENT_ID"]);
@@ -68,9 +84,9 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                         equipment.MacAddress = Convert.ToString(row["MAC_ADDRESS"]);
                         equipment.EquipmentLoginId = Convert.ToString(row["EQUIPMENT_LOGIN_ID"]);
 
-                        SQLiteCommand cameras = new SQLiteCommand("SELECT CAMERA_ID, CHANNEL_ID, CAMERA_NAME, CATALOG_NAME FROM T_MCAMERA WHERE EQUIPMENT_ID = @id ORDER BY CHANNEL_ID");
+                        SQLiteCommand cameras = new SQLiteCommand("SELECT CAMERA_ID, CHANNEL_ID, CAMERA_NAME, CATALOG_NAME FROM " + tables[1] + " WHERE EQUIPMENT_ID = @id ORDER BY CHANNEL_ID");
                         cameras.Parameters.AddWithValue("@id", equipment.EquipmentId);
-                        foreach (DataRow cam in connection.ExecLoadTable("T_MCAMERA", cameras).Tables[0].Rows)
+                        foreach (DataRow cam in connection.ExecLoadTable(tables[1], cameras).Tables[0].Rows)
                         {
                             CameraModel camera = new CameraModel();
                             camera.CameraId = Convert.ToInt32(cam["CAMERA_ID"]);
@@ -98,21 +114,26 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
         /// <returns>0:正常 -1:異常</returns>
         public int UpdateEquipmentInfo(ref EquipmentModel equipment)
         {
+            return this.UpdateEquipment(equipment, ONLINE);
+        }
+
+        private int UpdateEquipment(EquipmentModel equipment, string[] tables)
+        {
             EquipmentModel target = equipment;
             try
             {
                 SQLiteDBConnection.ExecTransCommand(delegate (SQLiteDBConnection connection)
                 {
                     SQLiteCommand command = new SQLiteCommand(
-                        "UPDATE T_MEQUIPMENT SET EQUIPMENT_NAME = @name, EQUIPMENT_TYPE = @type, CATALOG_NAME = @catalog, DISP_CATALOG_NAME = @dispCatalog, VERSION_NO = @version, " +
+                        "UPDATE " + tables[0] + " SET EQUIPMENT_NAME = @name, EQUIPMENT_TYPE = @type, CATALOG_NAME = @catalog, DISP_CATALOG_NAME = @dispCatalog, VERSION_NO = @version, " +
                         "IP_ADDRESS = @ip, HTTP_PORT_NO = @port, MAC_ADDRESS = @mac, EQUIPMENT_LOGIN_ID = @loginId WHERE EQUIPMENT_ID = @id");
                     SetEquipmentParameters(command, target);
                     command.Parameters.AddWithValue("@id", target.EquipmentId);
                     connection.ExecCommand(command);
 
-                    SQLiteCommand stored = new SQLiteCommand("SELECT CAMERA_ID FROM T_MCAMERA WHERE EQUIPMENT_ID = @id");
+                    SQLiteCommand stored = new SQLiteCommand("SELECT CAMERA_ID FROM " + tables[1] + " WHERE EQUIPMENT_ID = @id");
                     stored.Parameters.AddWithValue("@id", target.EquipmentId);
-                    foreach (DataRow row in connection.ExecLoadTable("T_MCAMERA", stored).Tables[0].Rows)
+                    foreach (DataRow row in connection.ExecLoadTable(tables[1], stored).Tables[0].Rows)
                     {
                         int cameraId = Convert.ToInt32(row["CAMERA_ID"]);
                         bool listed = false;
@@ -122,12 +143,12 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                         }
                         if (!listed)
                         {
-                            SQLiteCommand delete = new SQLiteCommand("DELETE FROM T_MCAMERA WHERE CAMERA_ID = @camera");
+                            SQLiteCommand delete = new SQLiteCommand("DELETE FROM " + tables[1] + " WHERE CAMERA_ID = @camera");
                             delete.Parameters.AddWithValue("@camera", cameraId);
                             connection.ExecCommand(delete);
                         }
                     }
-                    SaveCameras(connection, target);
+                    SaveCameras(connection, target, tables);
                 });
                 return 0;
             }
@@ -143,9 +164,14 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
         /// </summary>
         public void DeleteEquipmentInfo(EquipmentModel equipment)
         {
+            this.DeleteEquipment(equipment, ONLINE);
+        }
+
+        private void DeleteEquipment(EquipmentModel equipment, string[] tables)
+        {
             SQLiteDBConnection.ExecTransCommand(delegate (SQLiteDBConnection connection)
             {
-                SQLiteCommand command = new SQLiteCommand("DELETE FROM T_MCAMERA WHERE EQUIPMENT_ID = @id; DELETE FROM T_MEQUIPMENT WHERE EQUIPMENT_ID = @id");
+                SQLiteCommand command = new SQLiteCommand("DELETE FROM " + tables[1] + " WHERE EQUIPMENT_ID = @id; DELETE FROM " + tables[0] + " WHERE EQUIPMENT_ID = @id");
                 command.Parameters.AddWithValue("@id", equipment.EquipmentId);
                 connection.ExecCommand(command);
             });
@@ -195,19 +221,19 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
             command.Parameters.AddWithValue("@loginId", equipment.EquipmentLoginId ?? string.Empty);
         }
 
-        private static void SaveCameras(SQLiteDBConnection connection, EquipmentModel equipment)
+        private static void SaveCameras(SQLiteDBConnection connection, EquipmentModel equipment, string[] tables)
         {
             foreach (CameraModel camera in equipment.CameraList.Values)
             {
                 SQLiteCommand command;
                 if (camera.CameraId > 0)
                 {
-                    command = new SQLiteCommand("UPDATE T_MCAMERA SET CHANNEL_ID = @channel, CAMERA_NAME = @name, CATALOG_NAME = @catalog WHERE CAMERA_ID = @id AND EQUIPMENT_ID = @equipment");
+                    command = new SQLiteCommand("UPDATE " + tables[1] + " SET CHANNEL_ID = @channel, CAMERA_NAME = @name, CATALOG_NAME = @catalog WHERE CAMERA_ID = @id AND EQUIPMENT_ID = @equipment");
                     command.Parameters.AddWithValue("@id", camera.CameraId);
                 }
                 else
                 {
-                    command = new SQLiteCommand("INSERT INTO T_MCAMERA (EQUIPMENT_ID, CHANNEL_ID, CAMERA_NAME, CATALOG_NAME) VALUES (@equipment, @channel, @name, @catalog)");
+                    command = new SQLiteCommand("INSERT INTO " + tables[1] + " (EQUIPMENT_ID, CHANNEL_ID, CAMERA_NAME, CATALOG_NAME) VALUES (@equipment, @channel, @name, @catalog)");
                 }
                 command.Parameters.AddWithValue("@equipment", equipment.EquipmentId);
                 command.Parameters.AddWithValue("@channel", camera.ChannelId);

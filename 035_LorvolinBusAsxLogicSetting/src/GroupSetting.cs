@@ -120,6 +120,25 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
             return this.Used("SELECT COUNT(*) AS CNT FROM T_MALARM_LINKAGE_GROUP WHERE CAMERA_GROUP_SEQ = @seq", cameraGroupSeq);
         }
 
+        /// <summary>
+        /// グループがシステム設定の起動時グループ（START_GROUP_SEQ, START_GROUP_SEQ1～3）またはコントローラ番号設定（T_MCONTROLLER_GROUP）で使われているか
+        /// </summary>
+        /// <returns>0:未使用 1:使用中</returns>
+        public int ConfirmSystemSettingUsage(Collection<int> cameraGroupSeq)
+        {
+            int used = this.Used("SELECT COUNT(*) AS CNT FROM T_MSYSTEM_SETTING WHERE @seq IN (START_GROUP_SEQ, START_GROUP_SEQ1, START_GROUP_SEQ2, START_GROUP_SEQ3)", cameraGroupSeq);
+            return used == 1 ? used : this.Used("SELECT COUNT(*) AS CNT FROM T_MCONTROLLER_GROUP WHERE CAMERA_GROUP_SEQ = @seq", cameraGroupSeq);
+        }
+
+        /// <summary>
+        /// グループが外部連携番号設定（T_MEXTERNAL_GROUP）で使われているか
+        /// </summary>
+        /// <returns>0:未使用 1:使用中</returns>
+        public int ConfirmSystemSettingASE202Usage(Collection<int> cameraGroupSeq)
+        {
+            return this.Used("SELECT COUNT(*) AS CNT FROM T_MEXTERNAL_GROUP WHERE CAMERA_GROUP_SEQ = @seq", cameraGroupSeq);
+        }
+
         private int Used(string sql, Collection<int> cameraGroupSeq)
         {
             int used = 0;

@@ -51,5 +51,29 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                 connection.ExecCommand(command);
             });
         }
+
+        /// <summary>
+        /// モニタ使用フラグを更新する（ライブモニタ最大数が1以上なら使用）
+        /// </summary>
+        public void UpdateMonitorUseFlg()
+        {
+            SQLiteDBConnection.ExecTransCommand(delegate (SQLiteDBConnection connection)
+            {
+                connection.ExecCommand(new SQLiteCommand("UPDATE T_MSYSTEM_SETTING SET MONITOR_USE_FLG = CASE WHEN LIVE_MONITOR_MAX > 0 THEN 1 ELSE 0 END WHERE MANAGEMENT_SEQ = 1"));
+            });
+        }
+
+        /// <summary>
+        /// ライブモニタ1～3の最大数がライブモニタ最大数を超えていれば最大数に合わせる
+        /// </summary>
+        public void LiveMonitorMaxCompensation()
+        {
+            SQLiteDBConnection.ExecTransCommand(delegate (SQLiteDBConnection connection)
+            {
+                connection.ExecCommand(new SQLiteCommand(
+                    "UPDATE T_MSYSTEM_SETTING SET LIVE_MONITOR1_MAX = MIN(LIVE_MONITOR1_MAX, LIVE_MONITOR_MAX), LIVE_MONITOR2_MAX = MIN(LIVE_MONITOR2_MAX, LIVE_MONITOR_MAX), " +
+                    "LIVE_MONITOR3_MAX = MIN(LIVE_MONITOR3_MAX, LIVE_MONITOR_MAX) WHERE MANAGEMENT_SEQ = 1"));
+            });
+        }
     }
 }

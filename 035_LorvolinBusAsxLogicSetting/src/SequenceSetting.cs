@@ -94,6 +94,71 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
             });
         }
 
+        /// <summary>
+        /// 画面分割数が screenCount のカメラグループ一覧を取得する
+        /// </summary>
+        /// <returns>0:正常 -1:異常</returns>
+        public int GetSequenceSettingGroupList(SettingScreenCount screenCount, out Collection<GroupSettingModel> groupList)
+        {
+            Collection<GroupSettingModel> all;
+            Collection<GroupSettingModel> list = new Collection<GroupSettingModel>();
+            groupList = list;
+            int result = new GroupSetting().GetGroupSetting(out all);
+            foreach (GroupSettingModel group in all)
+            {
+                if (group.ScreenCount == (int)screenCount)
+                {
+                    list.Add(group);
+                }
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// シーケンスがシステム設定の起動時シーケンス（START_SEQUENCE_SEQ, START_SEQUENCE_SEQ1～3）で使われているか
+        /// </summary>
+        /// <returns>0:未使用 1:使用中</returns>
+        public int ConfirmSystemSettingSequenceInfoUsage(Collection<SequenceSettingModel> sequenceData)
+        {
+            return this.Used("SELECT COUNT(*) AS CNT FROM T_MSYSTEM_SETTING WHERE @seq IN (START_SEQUENCE_SEQ, START_SEQUENCE_SEQ1, START_SEQUENCE_SEQ2, START_SEQUENCE_SEQ3)", sequenceData);
+        }
+
+        /// <summary>
+        /// シーケンスがコントローラ番号設定（T_MCONTROLLER_SEQUENCE）で使われているか
+        /// </summary>
+        /// <returns>0:未使用 1:使用中</returns>
+        public int ConfirmSystemSettingSequenceASE201InfoUsage(Collection<SequenceSettingModel> sequenceData)
+        {
+            return this.Used("SELECT COUNT(*) AS CNT FROM T_MCONTROLLER_SEQUENCE WHERE SEQUENCE_SEQ = @seq", sequenceData);
+        }
+
+        /// <summary>
+        /// シーケンスが外部連携番号設定（T_MEXTERNAL_SEQUENCE）で使われているか
+        /// </summary>
+        /// <returns>0:未使用 1:使用中</returns>
+        public int ConfirmSystemSettingSequenceASE202InfoUsage(Collection<SequenceSettingModel> sequenceData)
+        {
+            return this.Used("SELECT COUNT(*) AS CNT FROM T_MEXTERNAL_SEQUENCE WHERE SEQUENCE_SEQ = @seq", sequenceData);
+        }
+
+        private int Used(string sql, Collection<SequenceSettingModel> sequenceData)
+        {
+            int used = 0;
+            SQLiteDBConnection.ExecTransCommand(delegate (SQLiteDBConnection connection)
+            {
+                foreach (SequenceSettingModel model in sequenceData)
+                {
+                    SQLiteCommand command = new SQLiteCommand(sql);
+                    command.Parameters.AddWithValue("@seq", model.SequenceSeq);
+                    if (Convert.ToInt32(connection.ExecLoadTable("CNT", command).Tables[0].Rows[0]["CNT"]) > 0)
+                    {
+                        used = 1;
+                    }
+                }
+            });
+            return used;
+        }
+
         private int Save(SequenceSettingModel sequenceData, bool add)
         {
             try

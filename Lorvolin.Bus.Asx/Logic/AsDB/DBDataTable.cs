@@ -21,6 +21,20 @@ namespace Lorvolin.Bus.Asx.Logic.AsDB
         private static DataTable _tMUser;
         /// <summary>画面モード設定テーブル</summary>
         private static DataTable _tMIvmdUserDefined;
+        /// <summary>機器テーブル</summary>
+        private static DataTable _tMEquipment;
+        /// <summary>カメラテーブル</summary>
+        private static DataTable _tMCamera;
+        /// <summary>オフライン機器テーブル</summary>
+        private static DataTable _tMOffLineEquipment;
+        /// <summary>オフラインカメラテーブル</summary>
+        private static DataTable _tMOffLineCamera;
+        /// <summary>機器階層テーブル</summary>
+        private static DataTable _tMHierarchy;
+        /// <summary>マイク連動テーブル</summary>
+        private static DataTable _tMMicLinkage;
+        /// <summary>レイアウト設定テーブル</summary>
+        private static DataTable _tMLayoutSetting;
 
         /// <summary>
         /// 初期化済みか
@@ -35,6 +49,13 @@ namespace Lorvolin.Bus.Asx.Logic.AsDB
             initialize_T_MSystemSetting();
             initialize_t_mUser();
             initialize_t_mIvmdUserDefined();
+            initialize_T_MEquipment();
+            initialize_T_MCamera();
+            initialize_T_MOffLineEquipment();
+            initialize_T_MOffLineCamera();
+            initialize_T_MHIERARCHY();
+            initialize_T_MMIC_LINKAGE();
+            initialize_t_mLayoutSetting();
             Initialized = true;
         }
 
@@ -72,6 +93,156 @@ namespace Lorvolin.Bus.Asx.Logic.AsDB
             {
                 _tMIvmdUserDefined = table;
             }
+        }
+
+        /// <summary>
+        /// 機器テーブルを読み込む
+        /// </summary>
+        public static void initialize_T_MEquipment()
+        {
+            DataTable table = LoadTable("T_MEQUIPMENT", "SELECT * FROM T_MEQUIPMENT ORDER BY EQUIPMENT_ID");
+            lock (_syncRoot)
+            {
+                _tMEquipment = table;
+            }
+        }
+
+        /// <summary>
+        /// カメラテーブルを読み込む
+        /// </summary>
+        public static void initialize_T_MCamera()
+        {
+            DataTable table = LoadTable("T_MCAMERA", "SELECT * FROM T_MCAMERA ORDER BY CAMERA_ID");
+            lock (_syncRoot)
+            {
+                _tMCamera = table;
+            }
+        }
+
+        /// <summary>
+        /// オフライン機器テーブルを読み込む
+        /// </summary>
+        public static void initialize_T_MOffLineEquipment()
+        {
+            DataTable table = LoadTable("T_MOFFLINE_EQUIPMENT", "SELECT * FROM T_MOFFLINE_EQUIPMENT ORDER BY EQUIPMENT_ID");
+            lock (_syncRoot)
+            {
+                _tMOffLineEquipment = table;
+            }
+        }
+
+        /// <summary>
+        /// オフラインカメラテーブルを読み込む
+        /// </summary>
+        public static void initialize_T_MOffLineCamera()
+        {
+            DataTable table = LoadTable("T_MOFFLINE_CAMERA", "SELECT * FROM T_MOFFLINE_CAMERA ORDER BY CAMERA_ID");
+            lock (_syncRoot)
+            {
+                _tMOffLineCamera = table;
+            }
+        }
+
+        /// <summary>
+        /// 機器階層テーブルを読み込む
+        /// </summary>
+        public static void initialize_T_MHIERARCHY()
+        {
+            DataTable table = LoadTable("T_MHIERARCHY", "SELECT * FROM T_MHIERARCHY ORDER BY PARENT_ID, LIST_OF_ORDER");
+            lock (_syncRoot)
+            {
+                _tMHierarchy = table;
+            }
+        }
+
+        /// <summary>
+        /// マイク連動テーブルを読み込む
+        /// </summary>
+        public static void initialize_T_MMIC_LINKAGE()
+        {
+            DataTable table = LoadTable("T_MMIC_LINKAGE", "SELECT * FROM T_MMIC_LINKAGE ORDER BY NETWORK_MIC_ID");
+            lock (_syncRoot)
+            {
+                _tMMicLinkage = table;
+            }
+        }
+
+        /// <summary>
+        /// レイアウト設定テーブルを読み込む
+        /// </summary>
+        public static void initialize_t_mLayoutSetting()
+        {
+            DataTable table = LoadTable("T_MLAYOUT_SETTING", "SELECT * FROM T_MLAYOUT_SETTING ORDER BY LAYOUT_SEQ");
+            lock (_syncRoot)
+            {
+                _tMLayoutSetting = table;
+            }
+        }
+
+        /// <summary>
+        /// マイク連動情報を取得する（NetworkMicInfo.GetMicLinkageInfo のキャッシュ版）
+        /// </summary>
+        /// <param name="camID">isMic が true ならマイクID、false なら連動カメラID</param>
+        /// <param name="micLinkageCamInfo">連動情報</param>
+        /// <param name="isMic">camID がマイクIDか</param>
+        /// <returns>0:正常 -1:該当なし</returns>
+        public static int GetMicLinkageInfo(int camID, out NetworkMicModel micLinkageCamInfo, bool isMic)
+        {
+            micLinkageCamInfo = null;
+            lock (_syncRoot)
+            {
+                if (_tMMicLinkage == null)
+                {
+                    return -1;
+                }
+                foreach (DataRow row in _tMMicLinkage.Rows)
+                {
+                    int id = Convert.ToInt32(row[isMic ? "NETWORK_MIC_ID" : "LINKAGE_CAMERA_ID"]);
+                    if (id == camID)
+                    {
+                        micLinkageCamInfo = ToNetworkMicModel(row);
+                        return 0;
+                    }
+                }
+            }
+            return -1;
+        }
+
+        /// <summary>
+        /// レイアウト設定を取得する
+        /// </summary>
+        /// <param name="layoutSettingModel">レイアウト設定</param>
+        public static void GetLayoutSetting(out List<LayoutSettingModel> layoutSettingModel)
+        {
+            layoutSettingModel = new List<LayoutSettingModel>();
+            lock (_syncRoot)
+            {
+                if (_tMLayoutSetting == null)
+                {
+                    return;
+                }
+                foreach (DataRow row in _tMLayoutSetting.Rows)
+                {
+                    layoutSettingModel.Add(new LayoutSettingModel
+                    {
+                        LayoutSeq = Convert.ToInt32(row["LAYOUT_SEQ"]),
+                        ScreenCount = Convert.ToInt32(row["SCREEN_COUNT"]),
+                    });
+                }
+            }
+        }
+
+        /// <summary>
+        /// マイク連動テーブルの行をモデルに変換する
+        /// </summary>
+        internal static NetworkMicModel ToNetworkMicModel(DataRow row)
+        {
+            return new NetworkMicModel
+            {
+                NetworkMicId = Convert.ToInt32(row["NETWORK_MIC_ID"]),
+                LinkageCameraId = Convert.ToInt32(row["LINKAGE_CAMERA_ID"]),
+                AVTimingRevision = Convert.ToInt32(row["AV_TIMING_REVISION"]) != 0,
+            };
         }
 
         /// <summary>

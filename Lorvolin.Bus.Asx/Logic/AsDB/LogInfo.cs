@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Data.SQLite;
 using Lorvolin.Bus.Asx.FW.DBConnectionLib;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
+using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
 
 namespace Lorvolin.Bus.Asx.Logic.AsDB
 {
@@ -96,6 +98,126 @@ namespace Lorvolin.Bus.Asx.Logic.AsDB
             logData = logs;
             logCount = logs.Count;
             return 0;
+        }
+
+        /// <summary>
+        /// アラームログを取得する（新しい順）
+        /// </summary>
+        /// <param name="logAll">true:全件 false:定数 MaxAlarmLog 件まで</param>
+        /// <param name="logData">ログ</param>
+        /// <returns>0:正常</returns>
+        public int GetAlarmLog2(bool logAll, out Collection<LogInfoModel> logData)
+        {
+            SQLiteCommand command = new SQLiteCommand("SELECT * FROM T_TLOG_INFO WHERE LOG_STATUS = @logStatus ORDER BY LOG_SEQ DESC"
+                + (logAll ? "" : " LIMIT @max"));
+            command.Parameters.AddWithValue("@logStatus", (int)LogStatus.Alarm);
+            command.Parameters.AddWithValue("@max", Lorvolin.Bus.Asx.FW.Common.ConstantManager.Instance.GetAsInt("MaxAlarmLog"));
+            logData = ReadAlarmLog(command);
+            return 0;
+        }
+
+        /// <summary>
+        /// logSeq より後に追加されたアラームログを取得する（新しい順）
+        /// </summary>
+        /// <param name="logSeq">取得済みの最終ログSEQ</param>
+        /// <param name="logData">ログ</param>
+        /// <returns>0:正常</returns>
+        public int GetAlarmLog(int logSeq, out Collection<LogInfoModel> logData)
+        {
+            SQLiteCommand command = new SQLiteCommand("SELECT * FROM T_TLOG_INFO WHERE LOG_STATUS = @logStatus AND LOG_SEQ > @logSeq ORDER BY LOG_SEQ DESC");
+            command.Parameters.AddWithValue("@logStatus", (int)LogStatus.Alarm);
+            command.Parameters.AddWithValue("@logSeq", logSeq);
+            logData = ReadAlarmLog(command);
+            return 0;
+        }
+
+        /// <summary>
+        /// アラームレポート用に、対象機器・アラーム種別（ログ内容の先頭）・期間でアラームログを取得する
+        /// </summary>
+        /// <param name="condTargets">対象の機器ID（空なら全機器）</param>
+        /// <param name="condAlarmTypes">アラーム種別（空なら全種別）</param>
+        /// <param name="startDate">期間の開始（発生日時）</param>
+        /// <param name="endDate">期間の終了（発生日時）</param>
+        /// <param name="logData">ログ</param>
+        /// <param name="logCount">件数</param>
+        /// <returns>0:正常</returns>
+        public int GetAlarmReportLog(Collection<int> condTargets, Collection<string> condAlarmTypes, DateTime startDate, DateTime endDate,
+            out Collection<LogInfoModel> logData, out int logCount)
+        {
+            SQLiteCommand command = new SQLiteCommand();
+            string sql = "SELECT * FROM T_TLOG_INFO WHERE LOG_STATUS = @logStatus AND OUTBREAK_DATETIME BETWEEN @startDate AND @endDate";
+            command.Parameters.AddWithValue("@logStatus", (int)LogStatus.Alarm);
+            command.Parameters.AddWithValue("@startDate", startDate);
+            command.Parameters.AddWithValue("@endDate", endDate);
+            if (condTargets != null && condTargets.Count > 0)
+            {
+                List<string> names = new List<string>();
+                for (int i = 0; i < condTargets.Count; i++)
+                {
+                    names.Add("@target" + i);
+                    command.Parameters.AddWithValue("@target" + i, condTargets[i]);
+                }
+                sql += " AND EQUIPMENT_ID IN (" + string.Join(", ", names) + ")";
+            }
+            if (condAlarmTypes != null && condAlarmTypes.Count > 0)
+            {
+                List<string> likes = new List<string>();
+                for (int i = 0; i < condAlarmTypes.Count; i++)
+                {
+                    likes.Add("LOG_CONTENTS LIKE @type" + i);
+                    command.Parameters.AddWithValue("@type" + i, condAlarmTypes[i] + "%");
+                }
+                sql += " AND (" + string.Join(" OR ", likes) + ")";
+            }
+            command.CommandText = sql + " ORDER BY OUTBREAK_DATETIME DESC, LOG_SEQ DESC";
+            logData = ReadAlarmLog(command);
+            logCount = logData.Count;
+            return 0;
+        }
+
+        /// <summary>
+        /// ログ内容のアラーム名を画面モード設定（ユーザー定義名）の名前に置き換える
+        /// </summary>
+        /// <param name="messageId">メッセージID（ユーザー定義の ID）</param>
+        /// <param name="logContents">ログ内容</param>
+        /// <param name="setData">ユーザー定義名</param>
+        public void AlarmNameChange(byte messageId, ref string logContents, List<IvmdUserDefinedModel> setData)
+        {
+            foreach (IvmdUserDefinedModel userDefined in setData)
+            {
+                if (userDefined.Id == messageId.ToString() && !string.IsNullOrEmpty(userDefined.ItemName))
+                {
+                    logContents = userDefined.ItemName;
+                    return;
+                }
+            }
+        }
+
+        /// <summary>
+        /// アラームログ DB からログを読む
+        /// </summary>
+        private static Collection<LogInfoModel> ReadAlarmLog(SQLiteCommand command)
+        {
+            Collection<LogInfoModel> logs = new Collection<LogInfoModel>();
+            SQLiteDBConnection.ExecTransCommand("AlarmLog", delegate (SQLiteDBConnection connection)
+            {
+                using (SQLiteDataReader reader = connection.ExecQuery(command))
+                {
+                    while (reader.Read())
+                    {
+                        logs.Add(new LogInfoModel
+                        {
+                            LogSeq = Convert.ToInt32(reader["LOG_SEQ"]),
+                            OutbreakTime = Convert.ToDateTime(reader["OUTBREAK_DATETIME"]),
+                            SearchDateTime = Convert.ToDateTime(reader["SEARCH_DATETIME"]),
+                            LogContents = Convert.ToString(reader["LOG_CONTENTS"]),
+                            EquipmentId = Convert.ToInt32(reader["EQUIPMENT_ID"]),
+                            CameraId = Convert.ToInt32(reader["CAMERA_ID"]),
+                        });
+                    }
+                }
+            });
+            return logs;
         }
 
         /// <summary>

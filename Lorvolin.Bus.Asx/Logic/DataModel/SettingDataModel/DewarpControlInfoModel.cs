@@ -8,5 +8,6 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
     [Serializable]
     public class DewarpControlInfoModel
     {
+        public int CameraID { get; set; }
     }
 }

@@ -9,5 +9,7 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
     public class HierarchyCameraModel
     {
         public int CameraID { get; set; }
+        public int HierarchyID { get; set; }
+        public int ListOfOrder { get; set; }
     }
 }

@@ -11,6 +11,8 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
         public string GroupDetail { get; set; }
         public int GroupID { get; set; }
         public string GroupName { get; set; }
+        public int HierarchyID { get; set; }
+        public int ListOfOrder { get; set; }
         public int ScreenCount { get; set; }
     }
 }
