@@ -8,5 +8,6 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel
     [Serializable]
     public class CatalogNameModel
     {
+        public string CatalogName { get; set; }
     }
 }

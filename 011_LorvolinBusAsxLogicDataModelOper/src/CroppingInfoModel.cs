@@ -8,5 +8,7 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel
     [Serializable]
     public class CroppingInfoModel
     {
+        public int CameraID { get; set; }
+        public int CroppingType { get; set; }
     }
 }

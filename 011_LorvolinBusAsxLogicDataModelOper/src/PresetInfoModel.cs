@@ -8,6 +8,7 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel
     [Serializable]
     public class PresetInfoModel
     {
+        public int CameraID { get; set; }
         public string PresetName { get; set; }
         public int PresetID { get; set; }
     }

@@ -46,10 +46,10 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
             Collection<ControllerSequenceNumberSettingModel> list = new Collection<ControllerSequenceNumberSettingModel>();
             colControllerSequenceSettingModel = list;
             return this.Read(
-                "SELECT CONTROLLER_ID FROM T_MCONTROLLER_SEQUENCE ORDER BY CONTROLLER_ID",
+                "SELECT CONTROLLER_ID, SEQUENCE_SEQ FROM T_MCONTROLLER_SEQUENCE ORDER BY CONTROLLER_ID",
                 delegate (DataRow row)
                 {
-                    list.Add(new ControllerSequenceNumberSettingModel { ControllerSequenceId = Convert.ToInt32(row["CONTROLLER_ID"]) });
+                    list.Add(new ControllerSequenceNumberSettingModel { ControllerSequenceId = Convert.ToInt32(row["CONTROLLER_ID"]), SequenceSeq = Convert.ToInt32(row["SEQUENCE_SEQ"]) });
                 });
         }
 
@@ -109,8 +109,9 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
             {
                 foreach (ControllerSequenceNumberSettingModel model in colControllerSequenceSettingModel)
                 {
-                    SQLiteCommand command = new SQLiteCommand("INSERT INTO T_MCONTROLLER_SEQUENCE (CONTROLLER_ID) VALUES (@id)");
+                    SQLiteCommand command = new SQLiteCommand("INSERT INTO T_MCONTROLLER_SEQUENCE (CONTROLLER_ID, SEQUENCE_SEQ) VALUES (@id, @sequence)");
                     command.Parameters.AddWithValue("@id", model.ControllerSequenceId);
+                    command.Parameters.AddWithValue("@sequence", model.SequenceSeq);
                     connection.ExecCommand(command);
                 }
             });

@@ -84,7 +84,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                         equipment.MacAddress = Convert.ToString(row["MAC_ADDRESS"]);
                         equipment.EquipmentLoginId = Convert.ToString(row["EQUIPMENT_LOGIN_ID"]);
 
-                        SQLiteCommand cameras = new SQLiteCommand("SELECT CAMERA_ID, CHANNEL_ID, CAMERA_NAME, CATALOG_NAME FROM " + tables[1] + " WHERE EQUIPMENT_ID = @id ORDER BY CHANNEL_ID");
+                        SQLiteCommand cameras = new SQLiteCommand("SELECT CAMERA_ID, CHANNEL_ID, CAMERA_NAME, CATALOG_NAME, ALLOC_ID FROM " + tables[1] + " WHERE EQUIPMENT_ID = @id ORDER BY CHANNEL_ID");
                         cameras.Parameters.AddWithValue("@id", equipment.EquipmentId);
                         foreach (DataRow cam in connection.ExecLoadTable(tables[1], cameras).Tables[0].Rows)
                         {
@@ -94,6 +94,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                             camera.ChannelId = Convert.ToInt32(cam["CHANNEL_ID"]);
                             camera.CameraName = Convert.ToString(cam["CAMERA_NAME"]);
                             camera.CatalogName = Convert.ToString(cam["CATALOG_NAME"]);
+                            camera.AllocID = Convert.ToInt32(cam["ALLOC_ID"]);
                             equipment.CameraList.Add(camera.ChannelId, camera);
                         }
                         list.Add(equipment);
@@ -228,17 +229,18 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                 SQLiteCommand command;
                 if (camera.CameraId > 0)
                 {
-                    command = new SQLiteCommand("UPDATE " + tables[1] + " SET CHANNEL_ID = @channel, CAMERA_NAME = @name, CATALOG_NAME = @catalog WHERE CAMERA_ID = @id AND EQUIPMENT_ID = @equipment");
+                    command = new SQLiteCommand("UPDATE " + tables[1] + " SET CHANNEL_ID = @channel, CAMERA_NAME = @name, CATALOG_NAME = @catalog, ALLOC_ID = @alloc WHERE CAMERA_ID = @id AND EQUIPMENT_ID = @equipment");
                     command.Parameters.AddWithValue("@id", camera.CameraId);
                 }
                 else
                 {
-                    command = new SQLiteCommand("INSERT INTO " + tables[1] + " (EQUIPMENT_ID, CHANNEL_ID, CAMERA_NAME, CATALOG_NAME) VALUES (@equipment, @channel, @name, @catalog)");
+                    command = new SQLiteCommand("INSERT INTO " + tables[1] + " (EQUIPMENT_ID, CHANNEL_ID, CAMERA_NAME, CATALOG_NAME, ALLOC_ID) VALUES (@equipment, @channel, @name, @catalog, @alloc)");
                 }
                 command.Parameters.AddWithValue("@equipment", equipment.EquipmentId);
                 command.Parameters.AddWithValue("@channel", camera.ChannelId);
                 command.Parameters.AddWithValue("@name", camera.CameraName ?? string.Empty);
                 command.Parameters.AddWithValue("@catalog", camera.CatalogName ?? string.Empty);
+                command.Parameters.AddWithValue("@alloc", camera.AllocID);
                 connection.ExecCommand(command);
                 if (camera.CameraId <= 0)
                 {

@@ -57,5 +57,19 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
             });
             ivmdUserDefinedList = list;
         }
+
+        /// <summary>
+        /// 画面モード deleteNo の設定情報を削除する
+        /// </summary>
+        /// <param name="deleteNo">画面モード番号（IVMD_USER_DEFINED_ID）</param>
+        public void DeleteIvmdUserDefinedSetting(int deleteNo)
+        {
+            SQLiteDBConnection.ExecTransCommand(delegate (SQLiteDBConnection connection)
+            {
+                SQLiteCommand command = new SQLiteCommand("DELETE FROM T_MIVMD_USER_DEFINED WHERE IVMD_USER_DEFINED_ID = @ivmdUserDefinedId");
+                command.Parameters.AddWithValue("@ivmdUserDefinedId", deleteNo);
+                connection.ExecCommand(command);
+            });
+        }
     }
 }

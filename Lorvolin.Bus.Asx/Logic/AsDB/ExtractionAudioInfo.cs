@@ -58,6 +58,52 @@ namespace Lorvolin.Bus.Asx.Logic.AsDB
         }
 
         /// <summary>
+        /// 音声抽出情報を保存する（渡されたグループの情報を置き換える）
+        /// </summary>
+        /// <returns>0:正常 -1:異常</returns>
+        public int SetExtractionAudioInfo(Dictionary<int, Dictionary<int, ExtractionAudioModel>> exAudioInfo)
+        {
+            try
+            {
+                SQLiteDBConnection.ExecTransCommand(delegate (SQLiteDBConnection connection)
+                {
+                    foreach (KeyValuePair<int, Dictionary<int, ExtractionAudioModel>> group in exAudioInfo)
+                    {
+                        SQLiteCommand clear = new SQLiteCommand("DELETE FROM T_MEXTRACTION_AUDIO WHERE GROUP_SEQ_ID = @group");
+                        clear.Parameters.AddWithValue("@group", group.Key);
+                        connection.ExecCommand(clear);
+                        foreach (KeyValuePair<int, ExtractionAudioModel> camera in group.Value)
+                        {
+                            ExtractionAudioModel model = camera.Value;
+                            SQLiteCommand insert = new SQLiteCommand(
+                                "INSERT INTO T_MEXTRACTION_AUDIO (GROUP_SEQ_ID, CAMERA_ID, EXTRACTION_AUDIO_ENABLE01, EXTRACTION_AUDIO_HORIZONTAL01, EXTRACTION_AUDIO_VERTICAL01, " +
+                                "EXTRACTION_AUDIO_ENABLE02, EXTRACTION_AUDIO_HORIZONTAL02, EXTRACTION_AUDIO_VERTICAL02, VOICE_CLEAR, NOISE_REDUCTION, MIC_VOLUME) " +
+                                "VALUES (@group, @camera, @enable1, @horizontal1, @vertical1, @enable2, @horizontal2, @vertical2, @voiceClear, @noiseReduction, @micVolume)");
+                            insert.Parameters.AddWithValue("@group", group.Key);
+                            insert.Parameters.AddWithValue("@camera", camera.Key);
+                            insert.Parameters.AddWithValue("@enable1", model.ExtractionAudioEnable01 ? 1 : 0);
+                            insert.Parameters.AddWithValue("@horizontal1", model.ExtractionAudioHorizontal01);
+                            insert.Parameters.AddWithValue("@vertical1", model.ExtractionAudioVertical01);
+                            insert.Parameters.AddWithValue("@enable2", model.ExtractionAudioEnable02 ? 1 : 0);
+                            insert.Parameters.AddWithValue("@horizontal2", model.ExtractionAudioHorizontal02);
+                            insert.Parameters.AddWithValue("@vertical2", model.ExtractionAudioVertical02);
+                            insert.Parameters.AddWithValue("@voiceClear", model.VoiceClear);
+                            insert.Parameters.AddWithValue("@noiseReduction", model.NoiseReduction);
+                            insert.Parameters.AddWithValue("@micVolume", model.MicVolume);
+                            connection.ExecCommand(insert);
+                        }
+                    }
+                });
+                return 0;
+            }
+            catch (Exception ex)
+            {
+                APLog.Print("ExtractionAudioInfo.SetExtractionAudioInfo", APLog.LogLevel.ERROR, ex.ToString());
+                return -1;
+            }
+        }
+
+        /// <summary>
         /// 各グループから外れたカメラの音声抽出情報を削除する
         /// </summary>
         /// <returns>0:正常 -1:異常</returns>

@@ -21,13 +21,31 @@ namespace Lorvolin.Bus.Asx.Logic.AsDB
         /// <returns>0:正常 -1:異常</returns>
         public int GetSequenceList(out Collection<SequenceListModel> sequenceListData, bool withCameras = false)
         {
+            return this.Read(-1, out sequenceListData, withCameras);
+        }
+
+        /// <summary>
+        /// シーケンスを1件、順番ごとのカメラグループ（カメラ付き）と共に取得する
+        /// </summary>
+        /// <returns>0:正常 1:該当なし -1:異常</returns>
+        public int GetSequenceInfo(int sequenceSeq, out SequenceListModel sequenceListData)
+        {
+            Collection<SequenceListModel> sequences;
+            int result = this.Read(sequenceSeq, out sequences, true);
+            sequenceListData = sequences.Count > 0 ? sequences[0] : null;
+            return result != 0 ? result : (sequences.Count > 0 ? 0 : 1);
+        }
+
+        private int Read(int sequenceSeq, out Collection<SequenceListModel> sequenceListData, bool withCameras)
+        {
             Collection<SequenceListModel> list = new Collection<SequenceListModel>();
             sequenceListData = list;
             try
             {
                 SQLiteDBConnection.ExecTransCommand(delegate (SQLiteDBConnection connection)
                 {
-                    SQLiteCommand sequences = new SQLiteCommand("SELECT SEQUENCE_SEQ, SEQUENCE_NAME FROM T_MSEQUENCE_GRP ORDER BY SEQUENCE_SEQ");
+                    SQLiteCommand sequences = new SQLiteCommand("SELECT SEQUENCE_SEQ, SEQUENCE_NAME FROM T_MSEQUENCE_GRP WHERE @seq < 0 OR SEQUENCE_SEQ = @seq ORDER BY SEQUENCE_SEQ");
+                    sequences.Parameters.AddWithValue("@seq", sequenceSeq);
                     foreach (DataRow row in connection.ExecLoadTable("T_MSEQUENCE_GRP", sequences).Tables[0].Rows)
                     {
                         SequenceListModel sequence = new SequenceListModel();

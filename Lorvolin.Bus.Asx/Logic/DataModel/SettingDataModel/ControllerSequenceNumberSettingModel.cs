@@ -9,5 +9,6 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
     public class ControllerSequenceNumberSettingModel
     {
         public int ControllerSequenceId { get; set; }
+        public int SequenceSeq { get; set; }
     }
 }

@@ -1,0 +1,500 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.ServiceProcess;
+using System.Threading;
+using Lorvolin.Bus.Asx.FW.APLogLib;
+using Lorvolin.Bus.Asx.FW.Common;
+using Lorvolin.Bus.Asx.FW.Utility;
+using Lorvolin.Bus.Asx.Logic.AsDB;
+using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
+using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
+using Lorvolin.Bus.Asx.Logic.Setting;
+using ExDeviceSettingModel = Lorvolin.Bus.Asx.Logic.Setting.ExDeviceSettingModel;
+
+namespace Lorvolin.Bus.Asx.Logic.ASDBService
+{
+    /// <summary>
+    /// ASDB プログレスサービス（ASDBService(.2,.3).cs に処理のないリモート呼び出しの msg_*）
+    /// </summary>
+    public partial class ASDB : ServiceBase
+    {
+        #region サービス
+
+        /// <summary>
+        /// サービスの停止要求（呼び出しを返してから停止する）
+        /// </summary>
+        private void msg_OnStopRequestRemote()
+        {
+            new Thread(() => this.Stop()).Start();
+        }
+
+        /// <summary>
+        /// ASM サービスマネージャを再起動する
+        /// </summary>
+        /// <returns>0:正常 -1:異常</returns>
+        private int msg_ASMServiceManagerRebootRemote()
+        {
+            try
+            {
+                using (ServiceController controller = new ServiceController(ASMServiceType.ASMServiceManager.ServiceName()))
+                {
+                    if (controller.Status != ServiceControllerStatus.Stopped)
+                    {
+                        controller.Stop();
+                        controller.WaitForStatus(ServiceControllerStatus.Stopped, TimeSpan.FromSeconds(60));
+                    }
+                    controller.Start();
+                }
+                return 0;
+            }
+            catch (Exception ex)
+            {
+                APLog.PrintEx("AsdbService", APLog.LogLevel.Error, "ex=" + ex);
+                return -1;
+            }
+        }
+
+        /// <summary>
+        /// レポート種別を読み込む（出力先は ReportTypeManager が都度求める）
+        /// </summary>
+        private void msg_ReportTypeLoadRemote()
+        {
+            APLog.Print("AsdbService", APLog.LogLevel.DEBUG, "ReportTypeLoad: " + ReportTypeManager.Instance.PriorityPath);
+        }
+
+        #endregion
+
+        #region 機器・カメラ・グループ
+
+        private int msg_GetEquipmentListRemote(ref Collection<EquipmentModel> equipmentData)
+        {
+            return new EquipmentSetting().GetEquipmentInfoAllList(out equipmentData);
+        }
+
+        private int msg_GetEquipmentInfoRemote(int equipmentId, ref EquipmentModel equipmentData)
+        {
+            Collection<EquipmentModel> equipments;
+            int result = new EquipmentSetting().GetEquipmentInfoAllList(out equipments);
+            foreach (EquipmentModel equipment in equipments)
+            {
+                if (equipment.EquipmentId == equipmentId)
+                {
+                    equipmentData = equipment;
+                    return result;
+                }
+            }
+            return result == 0 ? 1 : result;
+        }
+
+        private int msg_GetCameraListRemote(int equipmentId, ref Collection<CameraModel> cameraData)
+        {
+            EquipmentModel equipment = null;
+            int result = msg_GetEquipmentInfoRemote(equipmentId, ref equipment);
+            cameraData = new Collection<CameraModel>();
+            if (equipment != null)
+            {
+                foreach (CameraModel camera in equipment.CameraList.Values)
+                {
+                    cameraData.Add(camera);
+                }
+            }
+            return result;
+        }
+
+        private int msg_GetCameraInfoRemote(int cameraId, ref CameraModel cameraModel)
+        {
+            return new NetworkMicSetting().GetCameraInfo(cameraId, out cameraModel);
+        }
+
+        private int msg_GetCatalogNameListRemote(ref Collection<CatalogNameModel> catalogName)
+        {
+            Collection<EquipmentModel> equipments;
+            int result = new EquipmentSetting().GetEquipmentInfoAllList(out equipments);
+            catalogName = new Collection<CatalogNameModel>();
+            List<string> names = new List<string>();
+            foreach (EquipmentModel equipment in equipments)
+            {
+                if (!names.Contains(equipment.CatalogName))
+                {
+                    names.Add(equipment.CatalogName);
+                    catalogName.Add(new CatalogNameModel { CatalogName = equipment.CatalogName });
+                }
+            }
+            return result;
+        }
+
+        private int msg_GetAllocIDRemote(int cameraID)
+        {
+            CameraModel camera;
+            return new NetworkMicSetting().GetCameraInfo(cameraID, out camera) == 0 ? AllocIdOf(camera) : -1;
+        }
+
+        private int msg_GetCameraIDRemote(int allocID)
+        {
+            Collection<EquipmentModel> equipments;
+            new EquipmentSetting().GetEquipmentInfoAllList(out equipments);
+            foreach (EquipmentModel equipment in equipments)
+            {
+                foreach (CameraModel camera in equipment.CameraList.Values)
+                {
+                    if (camera.AllocID == allocID)
+                    {
+                        return camera.CameraId;
+                    }
+                }
+            }
+            return -1;
+        }
+
+        private static int AllocIdOf(CameraModel camera)
+        {
+            Collection<EquipmentModel> equipments;
+            new EquipmentSetting().GetEquipmentInfoAllList(out equipments);
+            foreach (EquipmentModel equipment in equipments)
+            {
+                if (equipment.CameraList.ContainsKey(camera.ChannelId) && equipment.CameraList[camera.ChannelId].CameraId == camera.CameraId)
+                {
+                    return equipment.CameraList[camera.ChannelId].AllocID;
+                }
+            }
+            return -1;
+        }
+
+        private int msg_GetGroupListRemote(ref Collection<CameraGroupModel> cameraGroup)
+        {
+            return new GroupList().GetGroupList(out cameraGroup);
+        }
+
+        private int msg_GetHierarchyInfoRemote(int targetID, ref List<HierarchySettingModel> hierarchySetting, ref List<HierarchyCameraModel> hierarchyCamera)
+        {
+            return new HierarchySetting().GetHierarchyInfo(targetID, out hierarchySetting, out hierarchyCamera);
+        }
+
+        #endregion
+
+        #region FMサーバ
+
+        private int msg_GetFMServerCameraListRemote(int equipmentId, ref Collection<FMServerCameraInfoModel.FMSERVER_CAMERA_INFO> fmsCamInfoData)
+        {
+            Collection<CameraModel> cameras = null;
+            int result = msg_GetCameraListRemote(equipmentId, ref cameras);
+            fmsCamInfoData = new Collection<FMServerCameraInfoModel.FMSERVER_CAMERA_INFO>();
+            foreach (CameraModel camera in cameras)
+            {
+                FMServerCameraInfoModel.FMSERVER_CAMERA_INFO info = new FMServerCameraInfoModel.FMSERVER_CAMERA_INFO();
+                info.CameraID = camera.CameraId;
+                info.ChannelID = camera.ChannelId;
+                info.GUID = string.Empty;
+                fmsCamInfoData.Add(info);
+            }
+            return result;
+        }
+
+        private int msg_GetFMServerIPRemote(int eqID, int svrID, ref string ipAddress)
+        {
+            EquipmentModel equipment = null;
+            int result = msg_GetEquipmentInfoRemote(eqID, ref equipment);
+            if (equipment != null)
+            {
+                ipAddress = equipment.IPAddress;
+            }
+            return result;
+        }
+
+        private int msg_GetFMServerNodeListRemote(int eqID, ref FMServerInfoModel svrInfo)
+        {
+            EquipmentModel equipment = null;
+            int result = msg_GetEquipmentInfoRemote(eqID, ref equipment);
+            svrInfo = new FMServerInfoModel();
+            svrInfo.NodeList = new List<string>();
+            if (equipment != null)
+            {
+                svrInfo.NodeList.Add(equipment.IPAddress);
+                svrInfo.ServerVersion = equipment.VersionNo;
+            }
+            return result;
+        }
+
+        #endregion
+
+        #region コントローラ・外部連携の番号
+
+        private int msg_GetControllerGroupInfoRemote(int controllerGroupId, ref CameraGroupModel cameraGroupModel)
+        {
+            Collection<ControllerGroupNumberSettingModel> numbers;
+            new ControllerNumberSetting().GetControllerGroup(out numbers);
+            foreach (ControllerGroupNumberSettingModel number in numbers)
+            {
+                if (number.ControllerGroupId == controllerGroupId)
+                {
+                    return new GroupList().GetGroupInfo(number.GroupId, out cameraGroupModel);
+                }
+            }
+            return 1;
+        }
+
+        private int msg_GetControllerSequenceInfoRemote(int controllerSequenceId, ref SequenceListModel sequenceListData)
+        {
+            Collection<ControllerSequenceNumberSettingModel> numbers;
+            new ControllerNumberSetting().GetControllerSequence(out numbers);
+            foreach (ControllerSequenceNumberSettingModel number in numbers)
+            {
+                if (number.ControllerSequenceId == controllerSequenceId)
+                {
+                    return new SequenceList().GetSequenceInfo(number.SequenceSeq, out sequenceListData);
+                }
+            }
+            return 1;
+        }
+
+        private int msg_GetControllerCameraInfoRemote(int controllerCameraId, ref CameraModel cameraModel)
+        {
+            Collection<ControllerCameraNumberSettingModel> numbers;
+            new ControllerNumberSetting().GetControllerCamera(out numbers);
+            foreach (ControllerCameraNumberSettingModel number in numbers)
+            {
+                if (number.ControllerCameraId == controllerCameraId)
+                {
+                    return new NetworkMicSetting().GetCameraInfo(number.CameraId, out cameraModel);
+                }
+            }
+            return 1;
+        }
+
+        private int msg_GetExternalGroupInfoRemote(int externalGroupId, ref CameraGroupModel cameraGroupModel)
+        {
+            Collection<ExternalGroupNumberSettingModel> numbers;
+            new ExternalNumberSetting().GetExternalGroup(out numbers);
+            foreach (ExternalGroupNumberSettingModel number in numbers)
+            {
+                if (number.ExternalGroupId == externalGroupId)
+                {
+                    return new GroupList().GetGroupInfo(number.GroupId, out cameraGroupModel);
+                }
+            }
+            return 1;
+        }
+
+        private int msg_GetExternalSequenceInfoRemote(int externalSequenceId, ref SequenceListModel sequenceListData)
+        {
+            Collection<ExternalSequenceNumberSettingModel> numbers;
+            new ExternalNumberSetting().GetExternalSequence(out numbers);
+            foreach (ExternalSequenceNumberSettingModel number in numbers)
+            {
+                if (number.ExternalSequenceId == externalSequenceId)
+                {
+                    return new SequenceList().GetSequenceInfo(number.SequenceSeq, out sequenceListData);
+                }
+            }
+            return 1;
+        }
+
+        private int msg_GetExternalCameraInfoRemote(int externalCameraId, ref CameraModel cameraModel)
+        {
+            Collection<ExternalCameraNumberSettingModel> numbers;
+            new ExternalNumberSetting().GetExternalCamera(out numbers);
+            foreach (ExternalCameraNumberSettingModel number in numbers)
+            {
+                if (number.ExternalCameraId == externalCameraId)
+                {
+                    return new NetworkMicSetting().GetCameraInfo(number.CameraId, out cameraModel);
+                }
+            }
+            return 1;
+        }
+
+        private int msg_GetControllerBasicSettingRemote(ref ControllerBasicSettingModel controllerBasicModel)
+        {
+            return new ControllerBasicSetting().GetControllerBasicSetting(out controllerBasicModel);
+        }
+
+        private int msg_SetControllerBasicSettingRemote(ControllerBasicSettingModel controllerBasicModel)
+        {
+            return new ControllerBasicSetting().SetControllerBasicSetting(controllerBasicModel);
+        }
+
+        private int msg_GetControllerCustomizeKeySettingRemote(ref List<ControllerCustomizeKeySettingModel> controllerCustomizeKeySettingModel)
+        {
+            return new ControllerCustomizeKeySetting().GetControllerCustomizeKeySetting(out controllerCustomizeKeySettingModel);
+        }
+
+        private int msg_SetControllerCustomizeKeySettingRemote(List<ControllerCustomizeKeySettingModel> controllerCustomizeKeySettingModel)
+        {
+            return new ControllerCustomizeKeySetting().SetControllerCustomizeKeySetting(controllerCustomizeKeySettingModel);
+        }
+
+        #endregion
+
+        #region 設定の取得（設定画面以外の呼び出し名）
+
+        private int msg_GetADConnectInfoRemote(ref ADConnectModel adConnectSetting)
+        {
+            return new ADSetting().GetADSetting(out adConnectSetting);
+        }
+
+        private int msg_GetAlarmLinkageListRemote(ref Collection<AlarmLinkageModel> alInfoData)
+        {
+            using (AlarmLinkageSetting alarmLinkage = new AlarmLinkageSetting())
+            {
+                return alarmLinkage.GetAlarmLinkageSetting(out alInfoData);
+            }
+        }
+
+        private int msg_GetCategoryInfoListRemote(ref SortedList<int, string> categoryList, ref SortedList<int, int[]> colorList)
+        {
+            return new CategorySetting().GetCategorySetting(out categoryList, out colorList);
+        }
+
+        private int msg_GetExDeviceSettingInfoRemote(ref ExDeviceSettingModel.ExDeviceSetting exdeviceInfo)
+        {
+            return new ExDeviceSetting().GetExDeviceSetting(out exdeviceInfo);
+        }
+
+        private int msg_GetExDeviceLinkageInfoRemote(ref List<ExDeviceLinkageModel> exdeviceLinkageInfo)
+        {
+            return new ExDeviceSetting().GetExDeviceLinkage(out exdeviceLinkageInfo);
+        }
+
+        private int msg_GetExtractionAudioInfoAsDbRemote(ref Dictionary<int, Dictionary<int, ExtractionAudioModel>> exAudioInfo)
+        {
+            return new ExtractionAudioInfo().GetExtractionAudioInfo(out exAudioInfo);
+        }
+
+        private int msg_SetExtractionAudioInfoAsDbRemote(Dictionary<int, Dictionary<int, ExtractionAudioModel>> exAudioInfo)
+        {
+            return new ExtractionAudioInfo().SetExtractionAudioInfo(exAudioInfo);
+        }
+
+        private void msg_GetIvmdUserDefinedRemote(ref List<IvmdUserDefinedModel> ivmdUserDefinedList, int count)
+        {
+            new IvmdUserDefinedSetting().SelectIvmdUserDefinedSetting(out ivmdUserDefinedList, count);
+        }
+
+        private void msg_AddIvmdUserDefinedRemote(IvmdUserDefinedModel model)
+        {
+            new IvmdUserDefinedSetting().UpdateIvmdUserDefinedSetting(new IvmdUserDefinedModel[] { model });
+            DBDataTable.initialize_t_mIvmdUserDefined();
+        }
+
+        private void msg_UpdateIvmdUserDefinedRemote(IvmdUserDefinedModel[] model)
+        {
+            new IvmdUserDefinedSetting().UpdateIvmdUserDefinedSetting(model);
+            DBDataTable.initialize_t_mIvmdUserDefined();
+        }
+
+        private void msg_DeleteIvmdUserDefinedRemote(int deleteNo)
+        {
+            new IvmdUserDefinedSetting().DeleteIvmdUserDefinedSetting(deleteNo);
+            DBDataTable.initialize_t_mIvmdUserDefined();
+        }
+
+        #endregion
+
+        #region プリセット・AUX・魚眼切り出し・切り出し
+
+        private int msg_GetPresetInfoListRemote(int cameraID, ref List<PresetInfoModel> presetInfo)
+        {
+            return new PresetInfo().GetPresetInfoList(cameraID, out presetInfo);
+        }
+
+        private int msg_SetPresetInfoListRemote(List<PresetInfoModel> presetInfo)
+        {
+            return new PresetInfo().SetPresetInfoList(presetInfo);
+        }
+
+        private bool msg_CheckPresetInfoRemote(int cameraID, int presetID)
+        {
+            return new PresetInfo().CheckPresetInfo(cameraID, presetID);
+        }
+
+        private int msg_DeletePresetInfoRemote(int cameraID)
+        {
+            return new PresetInfo().DeletePresetInfo(cameraID);
+        }
+
+        private int msg_GetAuxInfoListRemote(int cameraID, ref List<AuxInfoModel> auxInfo)
+        {
+            return new AuxInfo().GetAuxInfoList(cameraID, out auxInfo);
+        }
+
+        private int msg_SetAuxInfoListRemote(List<AuxInfoModel> auxInfo)
+        {
+            return new AuxInfo().SetAuxInfoList(auxInfo);
+        }
+
+        private bool msg_CheckAuxInfoRemote(int cameraID, int auxID)
+        {
+            return new AuxInfo().CheckAuxInfo(cameraID, auxID);
+        }
+
+        private int msg_DeleteAuxInfoRemote(int cameraID)
+        {
+            return new AuxInfo().DeleteAuxInfo(cameraID);
+        }
+
+        /// <summary>
+        /// カメラにプリセットか AUX が1件でもあるか
+        /// </summary>
+        private bool msg_CheckAuxOrPresetRemote(int cameraID)
+        {
+            return new PresetInfo().CheckPresetInfo(cameraID, -1) || new AuxInfo().CheckAuxInfo(cameraID, -1);
+        }
+
+        private int msg_GetFishEyeCropInfoListRemote(int cameraID, ref List<FishEyeCropInfoModel> fisheyeCropInfo)
+        {
+            return new FishEyeCropInfo().GetFishEyeCropInfoList(cameraID, out fisheyeCropInfo);
+        }
+
+        private int msg_SetFishEyeCropInfoListRemote(List<FishEyeCropInfoModel> fisheyeCropInfo)
+        {
+            return new FishEyeCropInfo().SetFishEyeCropInfoList(fisheyeCropInfo);
+        }
+
+        private bool msg_CheckFishEyeCropInfoRemote(int cameraID)
+        {
+            return new FishEyeCropInfo().CheckFishEyeCropInfo(cameraID);
+        }
+
+        private int msg_DeleteFishEyeCropInfoRemote(int cameraID)
+        {
+            return new FishEyeCropInfo().DeleteFishEyeCropInfo(cameraID);
+        }
+
+        private int msg_GetCroppingSettingInfoListRemote(ref List<CroppingInfoModel> croppingSettingInfo, short croppingType)
+        {
+            return new CroppingInfo().GetCroppingSettingInfoList(out croppingSettingInfo, croppingType);
+        }
+
+        private int msg_SetCroppingSettingInfoListRemote(List<CroppingInfoModel> croppingSettingInfo)
+        {
+            return new CroppingInfo().SetCroppingSettingInfoList(croppingSettingInfo);
+        }
+
+        private int msg_SetCroppingTypeRemote(CroppingResolutionModel croppingResolutionInfo)
+        {
+            return new CroppingInfo().SetCroppingType(croppingResolutionInfo);
+        }
+
+        private int msg_SetCroppingResolutionRemote(CroppingResolutionModel croppingResolutionInfo)
+        {
+            return new CroppingInfo().SetCroppingType(croppingResolutionInfo);
+        }
+
+        private bool msg_JudgeAndGetCroppingTypeRemote(int cameraId, ref int croppingType)
+        {
+            return new CroppingInfo().JudgeAndGetCroppingType(cameraId, out croppingType);
+        }
+
+        /// <summary>
+        /// カメラに切り出し種別が登録されているか（解像度は保持していない）
+        /// </summary>
+        private bool msg_JudgeCroppingResolutionExistRemote(int camId, int resolutionWidth, int resolutionHeight)
+        {
+            int croppingType;
+            return new CroppingInfo().JudgeAndGetCroppingType(camId, out croppingType);
+        }
+
+        #endregion
+    }
+}
