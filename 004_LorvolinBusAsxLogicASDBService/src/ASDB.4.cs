@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using ASM300PluginSDK;
 using System.ServiceProcess;
 using System.Threading;
 using Lorvolin.Bus.Asx.FW.APLogLib;
@@ -493,6 +494,86 @@ namespace Lorvolin.Bus.Asx.Logic.ASDBService
         {
             int croppingType;
             return new CroppingInfo().JudgeAndGetCroppingType(camId, out croppingType);
+        }
+
+        #endregion
+
+        #region プラグイン（messagePlugin）
+
+        /// <summary>
+        /// 機器一覧をプラグイン SDK のモデルで返す
+        /// </summary>
+        private int msg_GetEquipmentListPluginRemote(out Collection<PluginSDKEquipmentModel> equipmentData)
+        {
+            equipmentData = new Collection<PluginSDKEquipmentModel>();
+            Collection<EquipmentModel> equipments;
+            int result = new EquipmentSetting().GetEquipmentInfoAllList(out equipments);
+            foreach (EquipmentModel equipment in equipments)
+            {
+                PluginSDKEquipmentModel sdkEquipment = new PluginSDKEquipmentModel();
+                sdkEquipment.EquipmentId = equipment.EquipmentId;
+                foreach (KeyValuePair<int, CameraModel> camera in equipment.CameraList)
+                {
+                    sdkEquipment.CameraList.Add(camera.Key, ToSdkCamera(equipment, camera.Value));
+                }
+                equipmentData.Add(sdkEquipment);
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// 機器のカメラ一覧をプラグイン SDK のモデルで返す
+        /// </summary>
+        private int msg_GetCameraListPluginRemote(int equipmentId, out Collection<PluginSDKCameraModel> cameraData)
+        {
+            cameraData = new Collection<PluginSDKCameraModel>();
+            EquipmentModel equipment = null;
+            int result = msg_GetEquipmentInfoRemote(equipmentId, ref equipment);
+            if (equipment != null)
+            {
+                foreach (CameraModel camera in equipment.CameraList.Values)
+                {
+                    cameraData.Add(ToSdkCamera(equipment, camera));
+                }
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// マップ一覧（画像・カメラ位置付き）をプラグイン SDK のモデルで返す
+        /// </summary>
+        private int msg_GetMapListPluginRemote(out Collection<MapDataModel> mapList)
+        {
+            mapList = new Collection<MapDataModel>();
+            MapSetting mapSetting = new MapSetting();
+            Collection<MapSettingModel> maps;
+            int result = mapSetting.GetMapSetting(out maps);
+            foreach (MapSettingModel map in maps)
+            {
+                MapDataModel sdkMap = new MapDataModel();
+                sdkMap.MapSeq = map.MapSeq;
+                sdkMap.MapName = map.MapName;
+                byte[] image;
+                mapSetting.GetMapImage(map.MapSeq, out image);
+                sdkMap.MapImage = image;
+                sdkMap.CameraData = new Collection<MapCameraDataModel>();
+                foreach (MapCameraArrangeModel arrange in map.CameraArrangeList)
+                {
+                    sdkMap.CameraData.Add(new MapCameraDataModel { CameraId = arrange.CameraId, XPosition = (int)arrange.XPosition, YPosition = (int)arrange.YPosition });
+                }
+                mapList.Add(sdkMap);
+            }
+            return result;
+        }
+
+        private PluginSDKCameraModel ToSdkCamera(EquipmentModel equipment, CameraModel camera)
+        {
+            PluginSDKCameraModel sdkCamera = new PluginSDKCameraModel();
+            CopyProperty(sdkCamera, camera);
+            sdkCamera.EquipmentId = equipment.EquipmentId;
+            sdkCamera.IPAddress = equipment.IPAddress;
+            sdkCamera.HttpPortNo = equipment.HttpPortNo;
+            return sdkCamera;
         }
 
         #endregion

@@ -307,6 +307,9 @@ namespace Lorvolin.Bus.Asx.Logic.ASDBService
         partial void JoinServicePluginRemoteObjectEvents()
         {
             _pluginRemoteObject.GetStringRegistryRemote = msg_GetStringRegistry;
+            _pluginRemoteObject.GetEquipmentListRemote = msg_GetEquipmentListPluginRemote;
+            _pluginRemoteObject.GetCameraListRemote = msg_GetCameraListPluginRemote;
+            _pluginRemoteObject.GetMapListRemote = msg_GetMapListPluginRemote;
         }
     }
 }
