@@ -12,8 +12,15 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
     /// コントローラ番号設定：コントローラから指定する番号とグループ・シーケンス・カメラの対応
     /// （T_MCONTROLLER_GROUP, T_MCONTROLLER_SEQUENCE, T_MCONTROLLER_CAMERA）
     /// </summary>
-    public class ControllerNumberSetting
+    public class ControllerNumberSetting : IDisposable
     {
+        /// <summary>
+        /// 保持する資源はありません（using で使われるため）
+        /// </summary>
+        public void Dispose()
+        {
+        }
+
         /// <summary>
         /// 番号とグループの対応を取得する
         /// </summary>

@@ -314,7 +314,7 @@ private void UpdateEquipment() {
                     // && binds tighter than ||, so this reads as (DVR and STREAM3 target and FTP
                     // disabled) or (not DVR and JPEG compression); only AUTO cameras matching one
                     // of these two cases move to STREAM1.
-                    if (equipmentCommonModel?.EquipmentType == (int)CommonConst.deviceType.DVR && (cameraCommonData.Value?.GetTarget == (int)eqiuipmentGetTaget.STREAM3 && cameraCommonData.Value?.FtpPortNo == (int)FTPSettingValue.DISENABLE) ||
+                    if (equipmentCommonModel?.EquipmentType == (int)CommonConst.deviceType.DVR && (cameraCommonData.Value?.GetTarget == (int)equipmentGetTarget.STREAM3 && cameraCommonData.Value?.FtpPortNo == (int)FTPSettingValue.DISENABLE) ||
                         equipmentCommonModel?.EquipmentType != (int)CommonConst.deviceType.DVR && cameraCommonData.Value?.CompressType == (int)CompressTypeValue.JPEG) {
                         // 機器ログを保存する
                         APLog.Print("UpdateEquipment", APLog.LogLevel.QUEST, equipmentCommonModel?.DispCatalogName + "/" + cameraCommonData.Value?.DispCatalogName + " StreamType Changed(Auto→Stream1)");

@@ -11,23 +11,10 @@ using System.Threading;
 using Microsoft.Win32;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.Common;
-using Lorvolin.Bus.Asx.FW.Common.BU;
-using Lorvolin.Bus.Asx.FW.Common.Command;
-using Lorvolin.Bus.Asx.FW.Common.Constants;
-using Lorvolin.Bus.Asx.FW.Common.Equipments;
-using Lorvolin.Bus.Asx.FW.Common.Exceptions;
-using Lorvolin.Bus.Asx.FW.Common.GUILib;
-using Lorvolin.Bus.Asx.FW.Common.Net;
-using Lorvolin.Bus.Asx.FW.Common.OS;
-using Lorvolin.Bus.Asx.FW.Common.OS.Models;
-using Lorvolin.Bus.Asx.FW.Common.SecurityAccessControl;
 using Lorvolin.Bus.Asx.FW.Equipments;
-using Lorvolin.Bus.Asx.FW.InfoManager;
-using Lorvolin.Bus.Asx.FW.RemoteObjectManager;
 using Lorvolin.Bus.Asx.Logic.AsDB;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
-using EquipmentType = Lorvolin.Bus.Asx.FW.Common.EquipmentType;
 
 namespace Lorvolin.Bus.Asx.Logic.Setting
 {
@@ -252,7 +239,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                         return;
                     }
 
-                    if (ConstantManager.Lineup != Lorvolin.Bus.Asx.FW.Common.ConstantManager.LineupKind.FisheyeLine)
+                    if (ConstantManager.Lineup != Lorvolin.Bus.Asx.FW.Common.ConstantManager.LineupValue.FisheyeLine)
                     {
                         APLog.Print(targetMethod.ReflectedType.Name + "." + targetMethod.Name, APLog.LogLevel.INFO, "Stop ASM300TimeLineService");
                         // ASM300TimeLineService サービスを停止する。
@@ -490,7 +477,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                                 {
                                     var basicSetting = new ControllerBasicSettingModel();
                                     ctlSetting.GetControllerBasicSetting(out basicSetting);
-                                    basicSetting.ConnectionMode = (int)ControllerConnectionModeKind.Monitor;
+                                    basicSetting.ConnectionMode = (int)EControllerConnectMode.PreView;
                                     ctlSetting.SetControllerBasicSetting(basicSetting);
                                 }
                             }
@@ -559,7 +546,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                                     // On FisheyeLine the TimeLine and HTTPReceive starts are
                                     // skipped. tempResult then still holds the AlarmReceiver
                                     // result, and that value decides whether HDDSMART is started.
-                                    if (ConstantManager.Lineup != Lorvolin.Bus.Asx.FW.Common.ConstantManager.LineupKind.FisheyeLine)
+                                    if (ConstantManager.Lineup != Lorvolin.Bus.Asx.FW.Common.ConstantManager.LineupValue.FisheyeLine)
                                     {
                                         APLog.Print(targetMethod.ReflectedType.Name + "." + targetMethod.Name, APLog.LogLevel.INFO, "Start ASM300TimeLineService");
                                         tempResult = StartWindowsService(ASMServiceType.TimeLine.ServiceName());

@@ -37,10 +37,10 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
             }
 
             _sqlMaintenance.DataFilePath = this.GetDataFilePath();
-            _sqlMaintenance.FilePath = this.GetTempDbPath();
-            _sqlMaintenance.FilePath2 = this.GetTemp2DbPath();
-            _sqlMaintenance.FilePath3 = this.GetTemp3DbPath();
-            _sqlMaintenance.FilePath4 = this.GetTemp4DbPath();
+            _sqlMaintenance.FilePath = GetTempDbPath();
+            _sqlMaintenance.FilePath2 = GetTemp2DbPath();
+            _sqlMaintenance.FilePath3 = GetTemp3DbPath();
+            _sqlMaintenance.FilePath4 = GetTemp4DbPath();
 
             // DB情報格納
             _saveFilePath = loadFilePath;
@@ -83,10 +83,10 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
             }
 
             _sqlMaintenance.DataFilePath = this.GetDataFilePath();
-            _sqlMaintenance.FilePath = this.GetTempDbPath();
-            _sqlMaintenance.FilePath2 = this.GetTemp2DbPath();
-            _sqlMaintenance.FilePath3 = this.GetTemp3DbPath();
-            _sqlMaintenance.FilePath4 = this.GetTemp4DbPath();
+            _sqlMaintenance.FilePath = GetTempDbPath();
+            _sqlMaintenance.FilePath2 = GetTemp2DbPath();
+            _sqlMaintenance.FilePath3 = GetTemp3DbPath();
+            _sqlMaintenance.FilePath4 = GetTemp4DbPath();
 
             // DB情報格納
             _saveFilePath = loadFilePath;
@@ -160,10 +160,10 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
             // These are the master temp paths, not the ones LoadDBData and SyncDBData use, so
             // reading the sync time does not overwrite their temp files.
             _sqlMaintenance.DataFilePath = syncDataPath;
-            _sqlMaintenance.FilePath = this.GetTempMasterDbPath();
-            _sqlMaintenance.FilePath2 = this.GetTemp2MasterDbPath();
-            _sqlMaintenance.FilePath3 = this.GetTemp3MasterDbPath();
-            _sqlMaintenance.FilePath4 = this.GetTemp4MasterDbPath();
+            _sqlMaintenance.FilePath = GetTempMasterDbPath();
+            _sqlMaintenance.FilePath2 = GetTemp2MasterDbPath();
+            _sqlMaintenance.FilePath3 = GetTemp3MasterDbPath();
+            _sqlMaintenance.FilePath4 = GetTemp4MasterDbPath();
 
             // 作業フォルダ内に不要ファイル残存の場合は削除する
             if (System.IO.File.Exists(this._sqlMaintenance.FilePath))
@@ -209,7 +209,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                     {
                         // A failed copy is only logged, and the method goes on to the version
                         // check.
-                        System.IO.File.Copy(this.GetInitializeDb2Path(), this._sqlMaintenance.FilePath2);
+                        System.IO.File.Copy(GetInitializeDb2Path(), this._sqlMaintenance.FilePath2);
                     }
                     catch (System.Exception ex)
                     {
@@ -385,11 +385,11 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                 throw new System.ArgumentException("パラメータsaveFilePathに設定された値が無効です。");
             }
 
-            _sqlMaintenance.FilePath = this.GetTempDbPath();
-            _sqlMaintenance.FilePath2 = this.GetTemp2DbPath();
-            _sqlMaintenance.FilePath3 = this.GetTemp3DbPath();
-            _sqlMaintenance.FilePath4 = this.GetTemp4DbPath();
-            _sqlMaintenance.TlFilePath = this.GetTempTlDbPath();
+            _sqlMaintenance.FilePath = GetTempDbPath();
+            _sqlMaintenance.FilePath2 = GetTemp2DbPath();
+            _sqlMaintenance.FilePath3 = GetTemp3DbPath();
+            _sqlMaintenance.FilePath4 = GetTemp4DbPath();
+            _sqlMaintenance.TlFilePath = GetTempTlDbPath();
 
 
             // DB情報格納
@@ -425,11 +425,11 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
             }
 
             _sqlMaintenance.DataFilePath = this.GetDataFilePath();
-            _sqlMaintenance.FilePath = this.GetTempDbPath();
-            _sqlMaintenance.FilePath2 = this.GetTemp2DbPath();
-            _sqlMaintenance.FilePath3 = this.GetTemp3DbPath();
-            _sqlMaintenance.FilePath4 = this.GetTemp4DbPath();
-            _sqlMaintenance.TlFilePath = this.GetTempTlDbPath();
+            _sqlMaintenance.FilePath = GetTempDbPath();
+            _sqlMaintenance.FilePath2 = GetTemp2DbPath();
+            _sqlMaintenance.FilePath3 = GetTemp3DbPath();
+            _sqlMaintenance.FilePath4 = GetTemp4DbPath();
+            _sqlMaintenance.TlFilePath = GetTempTlDbPath();
 
 
             // DB情報格納
@@ -500,7 +500,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                 throw new ArgumentException("パラメータloadFilePathに設定された値が無効です。");
             }
 
-            _sqlMaintenance.HDDInfoFilePath = this.GetTempHDDInfoDbPath();
+            _sqlMaintenance.HDDInfoFilePath = GetTempHDDInfoDbPath();
 
             // DB情報格納
             if(_saveFilePath != loadFilePath)
@@ -532,10 +532,10 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
         {
             APLog.Print("TRACE", APLog.LogLevel.DEBUG, "DataBaseMaintenance.InitializeDbData()");
             // 保存元のバックアップファイルを固定とする．
-            _sqlMaintenance.FilePath = this.GetInitializeDbPath();
-            _sqlMaintenance.FilePath2 = this.GetInitializeDb2Path();
-            _sqlMaintenance.FilePath3 = this.GetInitializeDb3Path();
-            _sqlMaintenance.FilePath4 = this.GetInitializeDb4Path();
+            _sqlMaintenance.FilePath = GetInitializeDbPath();
+            _sqlMaintenance.FilePath2 = GetInitializeDb2Path();
+            _sqlMaintenance.FilePath3 = GetInitializeDb3Path();
+            _sqlMaintenance.FilePath4 = GetInitializeDb4Path();
 
             if (workProgressDialog != null)
             {
@@ -555,10 +555,10 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
         {
             APLog.Print("TRACE", APLog.LogLevel.DEBUG, "DataBaseMaintenance.InitDbDataForLite()");
             // 保存元のバックアップファイルを固定とする．
-            _sqlMaintenance.FilePath = this.GetInitializeDbPath();
-            _sqlMaintenance.FilePath2 = this.GetInitializeDb2Path();
-            _sqlMaintenance.FilePath3 = this.GetInitializeDb3Path();
-            _sqlMaintenance.FilePath4 = this.GetInitializeDb4Path();
+            _sqlMaintenance.FilePath = GetInitializeDbPath();
+            _sqlMaintenance.FilePath2 = GetInitializeDb2Path();
+            _sqlMaintenance.FilePath3 = GetInitializeDb3Path();
+            _sqlMaintenance.FilePath4 = GetInitializeDb4Path();
 
             // A sentinel value, so ret differs from SUCCESS until a service start has actually
             // run.
@@ -588,7 +588,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
 
                 // Only non-LITE lineups stop the NTP client. The network disk service is stopped
                 // only when the observe-number expansion option is licensed.
-                if (ConstantManager.Lineup != LicenceKeyManage.LineUp.LITE)
+                if (ConstantManager.Lineup != ConstantManager.LineupValue.LITE)
                 {
                     // NTPClient停止
                     Result = this.StopWindowsService(ASMServiceType.ASM300_NTPClientService.ServiceName());
@@ -643,7 +643,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                 // Nothing set on the system key persists until this Save call.
                 RegistryLib.RegistryFolder.Instance.GetKey(XML_SYSTEM_KEY_NAME).Save();
 
-                if (ConstantManager.Lineup != LicenceKeyManage.LineUp.LITE)
+                if (ConstantManager.Lineup != ConstantManager.LineupValue.LITE)
                 {
                     // The timeline data is reset only for non-LITE lineups, which matches the
                     // services stopped above.

@@ -1,27 +1,15 @@
-using Lorvolin.Bus.Asx.FW.ApLibraryService;
 using Lorvolin.Bus.Asx.FW.APLogLib;
-using Lorvolin.Bus.Asx.FW.AsDB;
 using Lorvolin.Bus.Asx.FW.Common;
-using Lorvolin.Bus.Asx.FW.Dao;
-using Lorvolin.Bus.Asx.FW.Dao.DataSetAsExtensions;
-using Lorvolin.Bus.Asx.FW.DataModel.SortableMergedRow;
 using Lorvolin.Bus.Asx.FW.DBConnectionLib;
 using Lorvolin.Bus.Asx.FW.Equipments;
-using Lorvolin.Bus.Asx.FW.GuUtility;
 using Lorvolin.Bus.Asx.FW.RegistryLib;
-using Lorvolin.Bus.Asx.FW.SmBase;
-using Lorvolin.Bus.Asx.Logic.SmApp;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Security.Cryptography;
 using System.IO;
-using Lorvolin.Bus.Asx.FW.sm3;
 using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
-using Lorvolin.Bus.Asx.FW.smaircord;
 using System.ServiceProcess;
-using Lorvolin.Bus.Asx.FW.ASDBRemoteObjectManager;
-using RegMutex = Lorvolin.Bus.Asx.FW.GuUtility.Mutex.RegMutex;
 
 namespace Lorvolin.Bus.Asx.Logic.Setting
 {

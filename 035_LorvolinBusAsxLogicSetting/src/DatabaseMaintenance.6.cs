@@ -9,7 +9,6 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
     using System.Threading;
 
 
-    using Lorvolin.Bus.Asx.FW.GuiLib;
     using Lorvolin.Bus.Asx.FW.DBConnectionLib;
     using Lorvolin.Bus.Asx.FW.APLogLib;
     using Lorvolin.Bus.Asx.FW.Common;

@@ -285,7 +285,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
             // For a new-style load, the log and alarm-log databases are copied to files with a "_"
             // suffix. After migration those copies are written back over the originals and
             // removed. Any file error aborts with RETVALUE_CONFLICTFILE.
-            if (dbLoadType == (Int32)DbLoadType.DB_LOAD_NEW)
+            if (dbLoadType == (Int32)DbLoadCode.DATAIMPORT)
             {
                 try
                 {
@@ -367,7 +367,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
             // Result is reset to success here, discarding any non-fatal codes returned by the
             // migration steps above.
             Result = (Int32)Lorvolin.Bus.Asx.FW.Common.ErrorInformation.RETVALUE_SUCCEED;
-            if (dbLoadType == (Int32)DbLoadType.DB_LOAD_NEW)
+            if (dbLoadType == (Int32)DbLoadCode.DATAIMPORT)
             {
                 try
                 {
@@ -405,7 +405,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                 if (Result == (int)FW.Common.ErrorInformation.RETVALUE_SUCCEED)
                 {
                     ReloadRegValue();
-                    AsDB.SystemSetting systemData = new AsDB.SystemSetting();
+                    SystemSetting systemData = new SystemSetting();
                     DataModel.OperationDataModel.SystemSettingModel systemSetting = null;
                     systemData.GetSystemSetting(out systemSetting, null);
 

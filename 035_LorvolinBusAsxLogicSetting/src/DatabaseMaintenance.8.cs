@@ -6,7 +6,6 @@ using System.IO;
 using System.Linq;
 using System.ServiceProcess;
 using System.Xml.XPath;
-using Lorvolin.Bus.Asx.Equipments.Equipment;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.FW.RegistryLib;
@@ -14,9 +13,6 @@ using Lorvolin.Bus.Asx.Gui.GuiLib;
 using Lorvolin.Bus.Asx.Logic.AsDB;
 using Lorvolin.Bus.Asx.Logic.DataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
-using Lorvolin.Bus.Asx.Logic.ManagementObject;
-using Lorvolin.Bus.Asx.Logic.RemoteObject;
-using Lorvolin.Bus.Asx.Logic.RemoteObject.RemoteObject.ASDB;
 
 namespace Lorvolin.Bus.Asx.Logic.Setting
 {

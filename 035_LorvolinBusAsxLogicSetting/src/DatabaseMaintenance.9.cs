@@ -253,7 +253,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                     }
 
                     // AX1000は除外する
-                    if (ConstantManager.Lineup != Lineup.AX1000)
+                    if (ConstantManager.Lineup != ConstantManager.LineupValue.AX1000)
                     {
                         //ASMServiceType.APSmEventCheckerService
                         svrRet = StopWindowsService(ASMServiceType.APSmEventCheckerService.ServiceName());
@@ -361,7 +361,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                                     APLog.Print(m.ReflectedType.Name + "." + m.Name, APLog.LogSerchKey.Init, "サービス起動　完了　" + ASMServiceType.APOpeConfService.ServiceName());
 
                                     // AX1000は除外する
-                                    if (ConstantManager.Lineup != Lineup.AX1000)
+                                    if (ConstantManager.Lineup != ConstantManager.LineupValue.AX1000)
                                     {
                                         //ASMServiceType.APSmEventCheckerService
                                         svrRet = StartWindowsService(ASMServiceType.APSmEventCheckerService.ServiceName());

@@ -31,7 +31,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
         private ServiceController _serviceController = null;
 
         /// <summary>レジストリキー </summary>
-        private RegistryKey _key;
+        private RegistryFolderKey _key;
 
         private const string SQL_SERVICE_NAME = "MSSQL$ASM200";
         private const string LANGUAGE_KEY_NAME = "LanguageSetting";

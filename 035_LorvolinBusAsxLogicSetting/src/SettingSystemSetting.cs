@@ -10,8 +10,15 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
     /// <summary>
     /// システム設定（基本設定）
     /// </summary>
-    public class SettingSystemSetting
+    public class SettingSystemSetting : IDisposable
     {
+        /// <summary>
+        /// 保持する資源はありません（using で使われるため）
+        /// </summary>
+        public void Dispose()
+        {
+        }
+
         /// <summary>
         /// ASM300基本設定情報を取得する
         /// </summary>
