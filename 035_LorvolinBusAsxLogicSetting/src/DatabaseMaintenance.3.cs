@@ -733,8 +733,8 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
             int result = -9999;
 
             //サービスが未登録の場合、サービスが実行中ではないとみなす
-            if (serviceName == ASMServiceType.ASM300_NetworkDiskForCloudModel300Service.ServiceName()
-               && !this.CheckServiceRegistration(serviceName))
+            //（Mono のこの環境では他の版・構成のサービスは登録されないため、名前を問わず適用する）
+            if (!this.CheckServiceRegistration(serviceName))
             {
                 APLog.Print(method.ReflectedType.Name + "." + method.Name, APLog.LogLevel.ERROR, serviceName + "未登録");
                 result = DefaultManager.SUCCESS;

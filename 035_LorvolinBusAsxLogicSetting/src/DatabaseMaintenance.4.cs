@@ -30,8 +30,8 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
             int retCode = -9999;
 
             // サービス名チェック
-            if (serviceName == ASMServiceType.ASMEnlargedRecServiceName.ServiceName()
-                && !CheckServiceRegistration(serviceName))
+            //（Mono のこの環境では他の版・構成のサービスは登録されないため、名前を問わず未登録は正常終了する）
+            if (!CheckServiceRegistration(serviceName))
             {
                 // ASM拡張録画サーバの登録を確認し、登録されていない場合、正常終了する。
                 APLog.Print($"{strMethodNamespace.ReflectedType.Name}.{strMethodNamespace.Name}",

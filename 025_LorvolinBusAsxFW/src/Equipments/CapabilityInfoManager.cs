@@ -153,7 +153,7 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
         /// <summary>
         /// ケーパビリティ情報ファイル名(保存先)
         /// </summary>
-        private static string _fileName = RegistryMove.FileMoveInstallPass("C:\\ProgramData\\Lorvolin\\ASM300", "C:\\ProgramData\\garsaVik\\ASM300") + "\\capabilityinfo.xml";
+        private static string _fileName = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + RegistryMove.FileMoveInstallPass("\\Lorvolin\\ASM300", "\\garsaVik\\ASM300") + "\\capabilityinfo.xml";
 
         /// <summary>
         /// ケーパビリティ情報ファイル名(アプリケーション)

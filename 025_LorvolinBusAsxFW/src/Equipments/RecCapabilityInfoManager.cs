@@ -26,8 +26,8 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
     private static object _syncRoot = new object();
     private static RecCapabilityInfoManager  _recCapabilityManager;
     private static string _fileName =
-        RegistryMove.FileMoveInstallPass("C:\\ProgramData\\Lorvolin\\ASM300",
-                        "C:\\ProgramData\\garsaVik\\ASM300")
+        System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData) + RegistryMove.FileMoveInstallPass("\\Lorvolin\\ASM300",
+                        "\\garsaVik\\ASM300")
         + "\\RecCapabilityinfo.xml";
     private static string _fileNameB =
         ConstantManager.GetApplicationXmlPath() + "\\RecCapabilityinfo.xml";
