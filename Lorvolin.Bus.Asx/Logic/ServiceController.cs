@@ -14,8 +14,8 @@ namespace Lorvolin.Bus.Asx.Logic
     /// ServiceController that the Logic.* namespaces (Logic.Setting's DatabaseMaintenance, the
     /// ASMServicesManager service) use instead of the one in System.ServiceProcess.
     /// Here a service is a mono-service process:
-    /// - registered: HKLM\SYSTEM\CurrentControlSet\Services\&lt;name&gt; holds ImagePath (the service exe),
-    ///   the place Windows keeps it; Mono keeps that registry in files;
+    /// - registered: HKLM\SYSTEM\CurrentControlSet\Services\&lt;name&gt; holds ImagePath (the service exe)
+    ///   and DisplayName (the service name: Mono keeps that registry in files with lower-case key names);
     /// - running: its lock file &lt;temp&gt;/&lt;name&gt;.lock names a live mono-service process;
     /// - Start runs "mono-service -l:&lt;lock&gt; -n:&lt;name&gt; -d:&lt;exe folder&gt; &lt;exe&gt;"; Stop sends it SIGTERM
     ///   (mono-service then calls OnStop).
@@ -74,7 +74,8 @@ namespace Lorvolin.Bus.Asx.Logic
                         {
                             if (serviceKey != null && serviceKey.GetValue("ImagePath") != null)
                             {
-                                services.Add(new ServiceController(name));
+                                // Mono のレジストリはキー名を小文字で保持するため、名前は DisplayName から取る
+                                services.Add(new ServiceController(serviceKey.GetValue("DisplayName") as string ?? name));
                             }
                         }
                     }
