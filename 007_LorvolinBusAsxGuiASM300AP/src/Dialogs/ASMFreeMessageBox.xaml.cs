@@ -1,11 +1,9 @@
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Services;
 using System;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Interop;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants;
-using Lorvolin.Bus.Asx.Equipments;
 using Lorvolin.Bus.Asx.Equipments.Common;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs

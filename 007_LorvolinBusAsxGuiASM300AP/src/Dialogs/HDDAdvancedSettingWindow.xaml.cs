@@ -10,8 +10,6 @@ using System.Windows.Media;
 using MahApps.Metro.Controls;
 using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
-using Lorvolin.Bus.Asx.Logic.AccountManager;
-using Lorvolin.Bus.Asx.Logic.ASMServicesManagerRemoteObject;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.ViewModel;

@@ -1,5 +1,3 @@
-using Lorvolin.Bus.Asx.Global;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Res.Text;
 using Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel;
 using System;
 using System.Collections.ObjectModel;

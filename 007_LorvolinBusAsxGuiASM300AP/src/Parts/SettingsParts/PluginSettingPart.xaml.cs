@@ -10,7 +10,6 @@ using System.Windows.Interop;
 using System.Drawing;
 using FW = Lorvolin.Bus.Asx.FW.Common;
 using ASM300PluginSDK;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents.DisplayContent;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts
 {

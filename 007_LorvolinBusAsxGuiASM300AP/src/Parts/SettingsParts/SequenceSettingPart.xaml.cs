@@ -1,7 +1,6 @@
 using ASM300PluginSDK.CustomControl;
 using MahApps.Metro.IconPacks;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants.TreeViewAssistants;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Converters;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Properties;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems;
@@ -10,7 +9,6 @@ using Lorvolin.Bus.Asx.Gui.GuiLib;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
-using Lorvolin.Bus.Asx.Logic.TCPAgent;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -25,7 +23,6 @@ using System.Windows.Media;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.Account;
 using Lorvolin.Bus.Asx.FW.Common;
-using Lorvolin.Bus.Asx.Logic.ServicesCommunication.ASMServicesManager;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts
 {

@@ -12,15 +12,11 @@ using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.FW.Equipments;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Common;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.DialogParts;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.ViewModel;
-using Lorvolin.Bus.Asx.Gui.GuiLib.Elements;
 using Lorvolin.Bus.Asx.Logic.DataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel;
 using Lorvolin.Bus.Asx.Logic.Equipments;
 using Lorvolin.Bus.Asx.Logic.Equipments.Common;
-using Lorvolin.Bus.Asx.Logic.Util;
-using static Lorvolin.Bus.Asx.Gui.GuiLib.Elements.FontAwesomeImageButton;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
 {

@@ -17,26 +17,17 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Markup;
 using System.Windows.Threading;
-using Lorvolin.Bus.Asx.Fw;
 using Lorvolin.Bus.Asx.FW.APLogLib;
-using Lorvolin.Bus.Asx.FW.AsDB.DBAccess.AsDB;
-using Lorvolin.Bus.Asx.FW.AsDB.DBAccess.AsDB.Clone;
-using Lorvolin.Bus.Asx.FW.AsDB.DBAccess.AsDB.Device;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Helper;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Properties;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.ViewModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel;
-using Lorvolin.Bus.Asx.FW.AsDB.DBAccess.AsDB.BasCtrlInf;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.UserControls.Dialog;
 using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.Logic.Common;
 
 #endregion
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts {
-    using Logic.EquipmentAdapter;
-    using FW.AsDB.DBAccess.AsDB.RecordCtrlIfStgInf;
     /// <summary>
     /// 全ページ態様共通部Partsの系（カメラ）部
     /// </summary>

@@ -4,37 +4,18 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Controller;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsProcParts;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.ViewModel;
 using Lorvolin.Bus.Asx.Logic.RegistryRemoteObject;
 using Lorvolin.Bus.Asx.Logic.Setting;
-using Lorvolin.BUS.ASX.Logic.Setting;
 using Lorvolin.Bus.Asx.FW.AsmLog.Utility;
-using Lorvolin.Bus.Asx.FW.AsmLog;
-using Lorvolin.Bus.Asx.Logic.Setting.AdvancedSettings;
 using Lorvolin.Bus.Asx.FW.Common;
-using Lorvolin.Bus.Asx.Logic.AsmExternalRemoteObject;
-using Lorvolin.Bus.Asx.Logic.Setting.AdvancedSettings.AdvancedSettingsDataType;
-using Lorvolin.Bus.Asx.Logic.Equipments.Cameras.Common.Abstract;
-using Lorvolin.Bus.Asx.Logic.Sequences.Common.Abstruct;
 using Lorvolin.Bus.Asx.Logic.Equipments.Common;
 using System.Windows.Threading;
-using Lorvolin.BUS.Asx.Gui.ASM300.Controls.ICProgressBar;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.PartsExternal.ThreadManager;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsEnums;
-using Lorvolin.Bus.Asx.FW.Localize;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.View;
-using Lorvolin.Bus.Asx.FW.Common.Encryption;
 using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
 using System.Windows.Controls.Primitives;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Controls;
-using Lorvolin.Bus.Asx.Logic.Equipments.Common.Tv;
-using Lorvolin.Bus.Asx.Logic.Common.Tv;
 using static Lorvolin.Bus.Asx.FW.Common.LicenceKeyManage;
 using Lorvolin.Bus.Asx.Logic.Common;
 using Lorvolin.Bus.Asx.Logic.Equipments.Cameras.Common;
-using Lorvolin.Bus.Asx.Logic.Equipments.Cameras;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
 {

@@ -23,11 +23,9 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
     using Microsoft.Win32;
     using FW.APLogLib;
     using FW.DateLib;
-    using FW.DlgLib;
     using FW.Equipments;
     using Logic.ASDBRemoteObject;
     using Logic.AsDB;
-    using Logic.PortInfoManager;
     using Logic.RegistryRemoteObject;
     using Logic.Utility;
     using Properties;

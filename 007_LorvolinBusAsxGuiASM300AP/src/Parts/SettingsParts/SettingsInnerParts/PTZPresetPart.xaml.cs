@@ -1,7 +1,6 @@
 using MahApps.Metro.Controls;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.ViewModel;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Views.SettingsView;
 using Lorvolin.Bus.Asx.Logic.AsDB;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using ASM970.control.GUI.Parts.SettingsParts.SettingsInnerParts;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.FW.Exceptions;

@@ -2,17 +2,14 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 
-using Lorvolin.Bus.Asx.FW.AplogLib;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Properties;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Tools;
 using Lorvolin.Bus.Asx.Gui.GuiLib;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
 using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
 
-using OPPM300;
 using Lorvolin.Bus.Asx.FW.Account;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 
