@@ -1,3 +1,4 @@
+using Lorvolin.Bus.Asx.Gui.ASM300AP.Commands;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Properties;

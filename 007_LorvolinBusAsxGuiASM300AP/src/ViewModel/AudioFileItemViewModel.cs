@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Windows.Media;
+using Lorvolin.Bus.Asx.Gui.ASM300AP.Commands;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.ViewModel
 {

@@ -1,6 +1,9 @@
 using System.Text.RegularExpressions;
 using System.Windows.Media;
 using Lorvolin.Bus.Asx.FW.Account;
+using Lorvolin.Bus.Asx.FW.WPFUtilities.Commands;
+using Lorvolin.Bus.Asx.FW.WPFUtilities.MVVM;
+using Lorvolin.Bus.Asx.FW.WPFUtilities.Services;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Properties;

@@ -1,5 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
+using Lorvolin.Bus.Asx.FW.WPFUtilities.Services;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.ViewModel;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
