@@ -45,7 +45,23 @@ namespace Lorvolin.Bus.AdminConsole.PSSSDK
         /// <summary>
         /// A parameter (network interface) is not valid.
         /// </summary>
-        ParamError = 4
+        ParamError = 4,
+        /// <summary>
+        /// Operation is succeed (same as Success).
+        /// </summary>
+        SUCCESS = Success,
+        /// <summary>
+        /// Operation is failed (same as Failure).
+        /// </summary>
+        FailedGeneral = Failure,
+        /// <summary>
+        /// Operation is canceled.
+        /// </summary>
+        ERROR_CANCELED = 5,
+        /// <summary>
+        /// The network could not be opened.
+        /// </summary>
+        ERROR_NET_OPEN_FAILED = 6
     }
     /// <summary>
     /// The Delegate for the DeviceDetectionCompleted event.

@@ -4,7 +4,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Interop;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants;
-using Lorvolin.Bus.Asx.Equipments.Common;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs
 {

@@ -11,8 +11,8 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs
     using Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers;
     using Lorvolin.Bus.Asx.Gui.ASM300AP.Properties;
     using Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents;
+    using static Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.ImageAreaUC;
     using Lorvolin.Bus.Asx.Gui.GuiLib;
-    using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.ImageAreaUC;
     using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
     using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
     using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;

@@ -6,7 +6,6 @@ using Lorvolin.Bus.Asx.FW.RegistryLib;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.ViewModel;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents.SettingContent;
 using Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel;
@@ -30,8 +29,8 @@ using static Lorvolin.Bus.Asx.Logic.Setting.EquipmentDetection;
 using System.Collections.ObjectModel;
 using System.Windows.Media;
 using System.Configuration;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents.SettingContent;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts;
+using static Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents.SettingContent;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts
 {
@@ -623,7 +622,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts
                             // Keep the grid's PasswordBox in step with the new password, because
                             // ChangeDeviceMatchList reads Password back from it.
                             passBox.Password = pass;
-                            data.ViewPassword = EasySettingInnerDeviceDetection.ConvertPasswordChar(pass, passBox.PasswordChar);
+                            data.ViewPassword = SetupSettingInnerAddDevice.ConvertPasswordChar(pass, passBox.PasswordChar);
                             data.NoUserRegist = false;
                             data.Icon = ResourceAssistant.GetResources("states_normal") as Brush;
                         }
@@ -953,7 +952,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts
                         {
                             var passBox = dataModel.PassBox as PasswordBox;
                             passBox.Password = password;
-                            dataModel.ViewPassword = EasySettingInnerDeviceDetection.ConvertPasswordChar(password, passBox.PasswordChar);
+                            dataModel.ViewPassword = SetupSettingInnerAddDevice.ConvertPasswordChar(password, passBox.PasswordChar);
                             dataModel.Icon = ResourceAssistant.GetResources("states_normal") as Brush;
                         });
                         dataModel.NoUserRegist = false;

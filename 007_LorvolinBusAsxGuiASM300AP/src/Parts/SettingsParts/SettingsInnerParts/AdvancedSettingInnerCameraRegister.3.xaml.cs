@@ -14,7 +14,6 @@ using Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.Setting;
 using Lorvolin.Bus.AdminConsole.AcDocument;
-using Lorvolin.Bus.Asx.Logic.EquipmentsLogic.Common;
 using Bus = Lorvolin.Bus;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 

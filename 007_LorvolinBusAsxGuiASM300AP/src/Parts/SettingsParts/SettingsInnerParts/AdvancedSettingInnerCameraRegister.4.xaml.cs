@@ -11,7 +11,6 @@ using System.Xml.Linq;
 using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.FW.Equipments;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Common;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.ViewModel;
 using Lorvolin.Bus.Asx.Logic.DataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel;

@@ -27,7 +27,6 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
     using Logic.ASDBRemoteObject;
     using Logic.AsDB;
     using Logic.RegistryRemoteObject;
-    using Logic.Utility;
     using Properties;
     using ViewModel;
     using EquipmentManager = FW.Equipments.EquipmentManager;
