@@ -99,8 +99,11 @@ namespace Lorvolin.Bus.Asx.FW.Common
         /// <summary>カメラ構成種別</summary>
         public enum CameraCompType { NETWORK_MIC_CHANNEL }
 
-        /// <summary>構成種別</summary>
-        public enum ComposeType { ASM300LITE }
+        /// <summary>構成種別（Lineupと比べる値）</summary>
+        public static class ComposeType
+        {
+            public const LineupValue ASM300LITE = LineupValue.LityeEdition;
+        }
 
         /// <summary>検出オプション</summary>
         public enum DetectOption { DIRECT }
@@ -126,7 +129,11 @@ namespace Lorvolin.Bus.Asx.FW.Common
 
         public enum ModelLineup { LINEUP_NA, LINEUP_Q }
 
-        public enum ModelType { ASM300 }
+        /// <summary>機種種別（Lineupと比べる値）</summary>
+        public static class ModelType
+        {
+            public const LineupValue ASM300 = LineupValue.ASM300;
+        }
 
         public enum MyProduct { ASM20, ASR300 }
 
