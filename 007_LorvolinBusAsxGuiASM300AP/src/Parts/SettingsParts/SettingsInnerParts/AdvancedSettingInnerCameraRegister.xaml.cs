@@ -1,4 +1,5 @@
 using System;
+using ASM300PluginSDK.CustomControl;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
