@@ -19,6 +19,22 @@ namespace Lorvolin.Bus.Asx.Logic.RegistryRemoteObject
         /// </summary>
         private static object _lock = new object();
 
+        /// <summary>
+        /// 画像情報表示(ASM300_Setting ImageInfoDisplay の値)
+        /// </summary>
+        public enum ImageInfoDisplayType
+        {
+            AreaDisplay = 3,
+        }
+
+        /// <summary>
+        /// AIプライバシーガードOff表示(ASM300_Setting AiPrivacyGuardOffDisplay の値)
+        /// </summary>
+        public enum AiPrivacyGuardOffDisplayType
+        {
+            Display = 1,
+        }
+
         public static string GetStringRegistry(string keyName, string valueName)
         {
             // Attempts 0 through 9. The fallback return after the loop is reached only if the loop
