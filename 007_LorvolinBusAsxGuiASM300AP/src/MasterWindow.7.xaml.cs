@@ -10,22 +10,14 @@ using MahApps.Metro.Controls;
 using MahApps.Metro.Controls.Dialogs;
 using Microsoft.Win32;
 using Lorvolin.Bus.Asx.FW.Account;
-using Lorvolin.Bus.Asx.FW.ApLogLib;
 using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.FW.Equipments;
-using Lorvolin.Bus.Asx.FW.Equipments.Common;
-using Lorvolin.Bus.Asx.FW.WcfDownloadQueue;
-using Lorvolin.Bus.Asx.FW.WcfLiveIP;
-using Lorvolin.Bus.Asx.GuiLib;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Parts;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.LoadWindow;
-using Lorvolin.Bus.Asx.Logic.Common;
-using Lorvolin.Bus.Asx.Logic.LogicMain;
 using Lorvolin.Bus.Asx.Logic.Setting;
 using Lorvolin.Bus.Asx.Logic.AsDB;
 using System.ComponentModel;
@@ -38,7 +30,6 @@ using System.Windows.Controls;
 using System.Xml.Serialization;
 using System.Windows.Threading;
 using Control = System.Windows.Controls.Control;
-using Lorvolin.Bus.Asx.Logic.Lib;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP
 {

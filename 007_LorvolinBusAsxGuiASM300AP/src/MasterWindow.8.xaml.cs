@@ -8,7 +8,6 @@ using System.Timers;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP
 {
-    using Lorvolin.Bus.Asx.Gui.Component;
     using Lorvolin.Bus.Asx.Gui.ASM300AP;
 
     /// <summary>

@@ -1,5 +1,4 @@
 using Lorvolin.Bus.Asx.FW.Common;
-using Lorvolin.Bus.Asx.Logic.Equipments.MediaConverter;
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
@@ -7,29 +6,15 @@ using System.Text.RegularExpressions;
 using System.Web;
 using System.Windows;
 using Lorvolin.Bus.Asx.FW;
-using Lorvolin.Bus.Asx.FW.Enums;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.Equipments;
-using Lorvolin.Bus.Asx.FW.EquipmentSystemManager;
 using Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel;
-using Lorvolin.Bus.AsxWCFService;
-using Lorvolin.Bus.AsxWCFService.DeviceLiveService;
-using Lorvolin.Bus.AsxWCFService.RegistryService;
-using Lorvolin.Bus.AsxWCFService.StatusCheckService;
-using Lorvolin.Bus.Asx.FW.Invariable;
-using Lorvolin.Bus.Asx.FW.Equipments.Commands.Json_Commands;
-using Lorvolin.Bus.Asx.FW.Equipments.Commands.Json_Commands.AddSystemModeSettingCommand;
-
-using Lorvolin.Bus.Asx.FW.Equipments.Commands.Json_Commands.AFDSettingCommand;
 
 
-using Lorvolin.Bus.AsxWCFService.RegistryService.ReqMsgData;
-using Lorvolin.Bus.AsxRegistryExtensionService;
+
 using System.Runtime.ExceptionServices;
 using Lorvolin.Bus.Asx.FW.DateLib;
-using MsApplicationEngine;
 using Lorvolin.Bus.Asx.Logic.Equipments.Common;
-using Lorvolin.Bus.AsxWCFService.DeviceLiveService.DeviceLiveServiceData;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants
 {

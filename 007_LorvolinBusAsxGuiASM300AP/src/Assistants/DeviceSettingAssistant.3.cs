@@ -13,7 +13,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using APCamera = Lorvolin.Bus.Asx.Logic.Equipments.Camera;
-using Lorvolin.Bus.Asx.Logic.Tasks.RemoteTask;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants
 {

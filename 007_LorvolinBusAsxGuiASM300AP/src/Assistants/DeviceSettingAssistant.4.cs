@@ -10,26 +10,15 @@ using Lorvolin.Bus.Asx.Logic.DataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
-using Lorvolin.Bus.Asx.Logic.Security;
-using Lorvolin.Bus.Asx.Logic.Manager;
-using Lorvolin.Bus.Asx.Logic.Manager.VMSManager;
 using Lorvolin.Bus.Asx.Logic.Equipments;
 using Lorvolin.Bus.Asx.Logic.Equipments.Common;
-using Lorvolin.Bus.Asx.Logic.Logger;
 using Lorvolin.Bus.Asx.FW.Common;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Services;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Services.RadarCommunication.ApiInvoker;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.ViewModel;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Controls;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Properties;
-using Lorvolin.Bus.Asx.FW.ApServiceLib;
 using System.ServiceModel;
 using Lorvolin.Bus.AdminConsole.AcDocument;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Sv032;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Sv003;
 using Lorvolin.Bus.Asx.FW.Equipments;
 using Lorvolin.Bus.Asx.FW.APLogLib;
-using ScalingLibrary;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants
 {

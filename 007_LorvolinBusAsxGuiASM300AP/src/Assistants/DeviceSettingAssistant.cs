@@ -9,24 +9,10 @@ using System.Windows.Controls.Primitives;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.FW.Equipments;
-using Lorvolin.Bus.Asx.FW.WcfLiveIPObject.Data;
-using Lorvolin.Bus.Asx.FW.WcfLiveIPObject.Service;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Common.ForceProcess;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Common.Helper;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Implementation;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Service;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Service.ObjectViewModels;
 using Lorvolin.Bus.Asx.Logic.DataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.Equipments.Common;
-using Lorvolin.Bus.Asx.Logic.Equipments.PropertyDialog.RecorderName;
 using Lorvolin.Bus.Asx.FW;
-using Lorvolin.Bus.Asx.Logic.Equipments.Common.Certificate;
-using Lorvolin.Bus.Asx.Logic.Equipments.Common.CameraTitle;
-using Lorvolin.Bus.Asx.FW.Settings;
-using Lorvolin.Bus.Asx.FW.LicenceRegistry;
-using Lorvolin.Bus.Asx.FW.Settings.Common;
-using Lorvolin.Bus.Asx.FW.WcfDownloadQueueObject.Service;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants
 {

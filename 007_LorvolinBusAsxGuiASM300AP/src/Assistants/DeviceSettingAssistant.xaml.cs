@@ -1,7 +1,5 @@
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.Common;
-using Lorvolin.Bus.Asx.FW.GUI.CustomControl;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Setting;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
 using Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
@@ -9,8 +7,6 @@ using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
 using Lorvolin.Bus.Asx.Logic.Equipments;
 using Lorvolin.Bus.Asx.Logic.RegistryRemoteObject;
 using Lorvolin.Bus.Asx.Logic.Setting;
-using Lorvolin.Bus.Asx.Logic.Setting.EquipmentCatalogSetting;
-using Lorvolin.Bus.Asx.Service.RemoteObjectContract;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -12,7 +12,6 @@ using Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.Equipments;
 using Lorvolin.Bus.Asx.Logic.Setting;
-using Lorvolin.Bus.Asx.WcfLiveIP;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants
 {

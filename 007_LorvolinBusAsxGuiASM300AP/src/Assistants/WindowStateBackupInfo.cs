@@ -10,7 +10,6 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants
     using System.Windows;
     using Dragablz;
     using Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems;
-    using Lorvolin.Bus.Asx.Gui.ASM300AP.ViewModels.API;
 
     /// <summary>
     /// Window state information

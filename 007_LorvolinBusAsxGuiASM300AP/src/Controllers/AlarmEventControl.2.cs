@@ -3,20 +3,16 @@ using MahApps.Metro.Controls.Dialogs;
 using Microsoft.Win32;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.Common;
-using Lorvolin.Bus.Asx.FW.DataModel.MasterDataModel.Account;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.ExclusionControl;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents.RightContents;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents.RightContents.ItemContents;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
 using Lorvolin.Bus.Asx.Logic.DataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
 using Lorvolin.Bus.Asx.Logic.Equipments;
 using Lorvolin.Bus.Asx.Logic.Equipments.Common;
-using Lorvolin.Bus.Asx.Logic.Equipments.NetworkMic;
 using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data;
 using System;
 using System.Collections;
@@ -27,7 +23,6 @@ using System.Text;
 using System.Windows.Controls;
 using System.Drawing;
 using System.Linq;
-using Lorvolin.Bus.Asx.Logic.Equipments.FM;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
 {

@@ -7,7 +7,6 @@ using System.Windows.Threading;
 using MaterialDesignThemes.Wpf;
 using Lorvolin.Bus.Asx.Logic.Equipments;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs;
-using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.ImageAreaUC;
 using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems;
@@ -18,11 +17,8 @@ using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants;
 using Lorvolin.Bus.Asx.FW.Equipments;
 using Lorvolin.Bus.Asx.FW.RemoteObjects;
-using Lorvolin.Bus.Asx.Logic.Common;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents;
-using Lorvolin.Bus.Asx.Logic.Equipments.NetworkMic;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.ExclusionControl;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Common;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
 {

@@ -1,11 +1,9 @@
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.Common;
-using Lorvolin.Bus.Asx.FW.ExternalCommandLib.Analyzer;
 using Lorvolin.Bus.Asx.FW.ExternalCommandLib.DataModel;
 using Lorvolin.Bus.Asx.FW.ExternalCommandLib.Manager;
 using Lorvolin.Bus.Asx.FW.HttpCommandLib;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants;
-using Lorvolin.Bus.Asx.Gui.AsmExternalRemoteObject;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
 using Lorvolin.Bus.Asx.Logic.Setting;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.ObjectModel;
 using System.Windows;
 using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain;
-using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.ImageAreaUC;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants;

@@ -11,9 +11,7 @@ using Lorvolin.Bus.Asx.Gui.ASM300AP.Properties;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.ViewModel;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Objects;
 using Lorvolin.Bus.Asx.FW.Account;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Controls;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
 
 

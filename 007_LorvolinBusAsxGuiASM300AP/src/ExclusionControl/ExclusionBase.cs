@@ -1,7 +1,6 @@
 using System;
 using System.Timers;
 using Lorvolin.Bus.Asx.FW.APLogLib;
-using Lorvolin.Bus.Asx.FW.Common.Trace;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.ExclusionControl

@@ -7,8 +7,6 @@ using System.Xml;
 using Lorvolin.Bus.Asx.FW.Account;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.Common;
-using Lorvolin.Bus.Asx.FW.ControllerLib;
-using Lorvolin.Bus.Asx.FW.ControllerLib.Cu950;
 using Lorvolin.Bus.Asx.FW.DateLib;
 
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;

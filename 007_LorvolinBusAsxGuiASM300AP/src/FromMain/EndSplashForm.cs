@@ -2,13 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Lorvolin.Bus.Asx.FW.Common;
-using Lorvolin.Bus.Asx.FW.Common.Maintenance;
 using Lorvolin.Bus.Asx.Logic.AsDB;
-using Lorvolin.Bus.Asx.mccDatabaseSetting;
-using Lorvolin.Bus.Equipments.Ipswitch;
-using Lorvolin.Bus.Equipments.Licences;
-using Lorvolin.Bus.Equipments.Streaming;
-using VCollab10.Common.Env;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain {
     // Implementation of subthread symbol for starting and ending of startup screen

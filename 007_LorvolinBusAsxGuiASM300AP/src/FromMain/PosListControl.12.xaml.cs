@@ -1,4 +1,3 @@
-using ASM970.control.GUI.FMPanel.Genetec;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.Common;
 using System;
@@ -10,31 +9,17 @@ using System.ComponentModel;
 using System.Collections.ObjectModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using System.Windows.Threading;
-using Lorvolin.Bus.Asx.FW.AcSession;
-using Lorvolin.Bus.Asx.FW.FontFormats;
-using Lorvolin.Bus.Asx.FW.AcService;
-using Lorvolin.Bus.Asx.Gui.GuiLib.CustomEvent;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
-using ASM970.control.GUI.FMRdr.UserGif;
-using Lorvolin.Bus.Asx.FW.Office;
 using Lorvolin.Bus.Asx.Gui.ASMWpfLibrary.EventListControl;
-using Lorvolin.Bus.Asx.FW.Common.ImageCare;
-using Lorvolin.Bus.Asx.Logic.LibEvAPI;
 using Lorvolin.Bus.Asx.Gui.ASMWpfLibrary.SearchConditionControl;
 using Lorvolin.Bus.Asx.Gui.ASMWpfLibrary.ImageWindowControl;
-using Lorvolin.Bus.Asx.Gui.DisplayController;
-using Lorvolin.Bus.Asx.FW.SettingGui;
 using Lorvolin.Bus.Asx.FW.Account;
-using Lorvolin.Bus.Asx.Gui.Common;
 using System.Windows.Data;
 using System.Windows.Media;
 using Lorvolin.Bus.Asx.Gui.GuiLib;
 using System.Windows.Forms;
-using Lorvolin.Bus.Asx.Gui.ASMWpfLibrary._32bitProcess.Lib_VIAPI;
 using System.Windows.Media.Animation;
 using System.Runtime.CompilerServices;
-using ASM970.control.GUI.FMPanel.FaceMatching;
-using ASM970.control.GUI.FMPanel.FaceMatching.FMPanel.Wf.FMPanel.Common;
 using FACECOMMON = ASM970.control.GUI.FMPanel.FaceMatching.FMPanel.Model.Face.FaceCommon;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain

@@ -1,11 +1,8 @@
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.POSTransaction;
-using ASM970.control.GUI.LiveMonitorIP.FromMain;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
 using Lorvolin.Bus.Asx.Logic.Equipments;
-using Lorvolin.Bus.Asx.Logic.Equipments.POS;
-using Lorvolin.Bus.Asx.Logic.Report;
 using System;
 using System.ComponentModel;
 using System.Globalization;
@@ -13,7 +10,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
-using asm300liveIP;
 using Lorvolin.Bus.Asx.Gui.ASMWpfLibrary.EventListControl;
 using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain;
 
@@ -25,11 +21,7 @@ using Microsoft.Win32;
 using System.Timers;
 using POS = Lorvolin.Bus.Asx.Logic.Equipments.POS;
 using System.Runtime.InteropServices;
-using ASM970.control.GUI.FMPanel.FaceMatching;
-using ASM970.control.GUI.FMPanel.Genetec;
-using ASM970.logic.Setting;
 using Lorvolin.Bus.Asx.Gui.GuiLib;
-using Lorvolin.Bus.Asx.Gui.GuiLib.ServiceInterface;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain
 {

@@ -1,5 +1,3 @@
-using Ap.Settings;
-using GuiLib;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -9,13 +7,11 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media;
-using Fw.ApLogLib;
 using Lorvolin.Bus.Asx.Logic.Equipments;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Properties;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Common;
 using static Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain.MainAP;
 using MessageBox = System.Windows.Forms.MessageBox;
 using Microsoft.VisualBasic;
@@ -23,11 +19,9 @@ using System.Windows.Interop;
 using WF = System.Windows.Forms;
 using static Lorvolin.Bus.Asx.Logic.Equipments.POS.SqlPOSInfo;
 using Lorvolin.Bus.Asx.Gui.ASMWpfLibrary.SearchConditionControl;
-using Lorvolin.Bus.Asx.Logic.Equipments.POS.POSSearchCondition;
 using System.Windows.Forms;
 using static Lorvolin.Bus.Asx.Logic.Equipments.POS.POSSearchCondition.SearchCondition;
 using System.Globalization;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Common.Common;
 using System.Windows.Documents.DocumentStructures;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain

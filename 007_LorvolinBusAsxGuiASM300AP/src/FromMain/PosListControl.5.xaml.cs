@@ -4,12 +4,6 @@ using System.Windows.Controls;
 using Microsoft.Win32;
 
 using Lorvolin.Bus.Asx.FW.APLogLib;
-using Lorvolin.Bus.Asx.ASMServicesManager.Equipments;
-using Lorvolin.Bus.Asx.Equipments;
-using Lorvolin.Bus.Asx.GuiLib;
-using DataModel;
-using Lorvolin.Bus.Asx.ASM300APLib.Lib;
-using Lorvolin.Bus.Asx.GuiLib.Appear;
 
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain

@@ -8,32 +8,21 @@ using System.Windows.Media.Imaging;
 
 using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.FW.Equipments;
-using Lorvolin.Bus.Asx.FW.Licence;
-using Lorvolin.Bus.Asx.FW.Log;
 using Lorvolin.Bus.Asx.FW.POSTransaction;
-using Lorvolin.Bus.Asx.FW.Watcher;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Properties;
 using Lorvolin.Bus.Asx.Gui.ASMWpfLibrary.SearchConditionControl;
-using Lorvolin.Bus.Asx.Gui.ASMWpfLibrary.DateTimeControl;
 using Lorvolin.Bus.Asx.Gui.ASMWpfLibrary.EventListControl;
 using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
-using Lorvolin.Bus.Asx.Logic.Equipments.POS;
-using Lorvolin.Bus.Asx.Logic.Exceptions;
-using Lorvolin.Bus.Asx.Logic.RemoteObject;
-using Lorvolin.Bus.Asx.Logic.SQLServer;
-using Lorvolin.Bus.Asx.Logic.Watcher;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants;
 using Lorvolin.Bus.Asx.FW.DateLib;
-using Lorvolin.Bus.Asx.FW.POSTransaction.CommunicationPOS;
 using Lorvolin.Bus.Asx.Logic.LicenceRemoteObject;
 using Lorvolin.Bus.Asx.Logic.RegistryRemoteObject;
 using Lorvolin.Bus.Asx.Logic.SMRemoteObject;
 using System.Collections.ObjectModel;
 using System.Timers;
-using Lorvolin.Bus.Asx.FW.Grid.ASMColumn;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain
 {

@@ -7,11 +7,9 @@ using System.Windows.Forms;
 using Lorvolin.Bus.Asx.Gui.ASMWpfLibrary.EventListControl;
 using Lorvolin.Bus.Asx.Gui.ASMWpfLibrary.SearchConditionControl;
 using Lorvolin.Bus.Asx.Gui.ASMWpfLibrary;
-using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.ImageAreaUC2;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.FW.POSTransaction;
 using Lorvolin.Bus.Asx.FW.Common;
-using Lorvolin.Bus.Asx.FW.ASMDiagnostics;
 using Lorvolin.Bus.Asx.FW.DateLib;
 using Logicasx = Lorvolin.Bus.Asx.Logic.OperationLogic.FromMain;
 

@@ -12,35 +12,21 @@ using System.Windows.Forms;
 using System.Drawing.Printing;
 
 using Lorvolin.Bus.Asx.Gui.ASMWpfLibrary.EventListControl;
-using Lorvolin.Bus.Common.FW.DateTimeControl;
 using Lorvolin.Bus.Asx.Gui.ASMWpfLibrary.SearchConditionControl;
-using Lorvolin.Bus.Asx.Gui.ASMWpfLibrary.ExportConditionControl;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
 using Lorvolin.Bus.Asx.FW.Account;
-using Lorvolin.Bus.Asx.FW.EventTypeLib;
 using Lorvolin.Bus.Asx.FW.Common;
-using Lorvolin.Bus.Asx.FW.EventInstructions;
-using Lorvolin.Bus.Asx.FW.DBWrapper;
 using Lorvolin.Bus.Asx.FW.DateLib;
 using Lorvolin.Bus.Asx.FW.POSTransaction;
 using Lorvolin.Bus.Asx.FW.APLogLib;
-using Lorvolin.Bus.Asx.FW.SV;
 using Lorvolin.Bus.Asx.FW.Equipments;
 
-using Lorvolin.Bus.Asx.Logic.Equipments.POS;
-using Lorvolin.Bus.Asx.Logic.Equipments.Axis;
 
 using Lorvolin.Bus.Asx.Gui.LiveMonitorIP;
 using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain;
 
-using Lorvolin.Bus.Asx.Gui.ASM300AP.ApControlData;
 
-using Lorvolin.Bus.Asx.Gui.ASM300AP.CommonOperationProcess;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.CommonOperationProcessPos;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.FromMonitorLive;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.FromMonitorPlay;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.FromForm;
 
 using Lorvolin.Bus.Asx.Gui.ASMWpfLibrary;
 using TraceSearch = Lorvolin.Bus.Asx.Gui.ASMWpfLibrary.SearchConditionControl.SearchConditionControl.SearchData;

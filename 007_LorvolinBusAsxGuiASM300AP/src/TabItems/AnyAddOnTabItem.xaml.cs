@@ -1,11 +1,9 @@
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems
 {
-    using Lorvolin.Bus.Asx.GUISystemManager;
     using System.Collections.Generic;
     using System.ServiceModel;
     using System.Windows.Controls;
     using System.Windows.Media;
-    using Lorvolin.Bus.Asx.Gui.ASM300AP.Pages;
     using Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents;
 
     /// <summary>

@@ -1,12 +1,9 @@
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems
 {
-    using Lorvolin.Bus.Asx.Gui.ASM300AP.Const;
-    using Lorvolin.Bus.Asx.GUISystemManager;
     using Lorvolin.Bus.Asx.FW.APLogLib;
     using System.Collections.Generic;
     using System.ServiceModel;
     using System.Windows.Controls;
-    using Lorvolin.Bus.Asx.Gui.ASM300AP.Pages;
     using System.Windows;
     using System.Windows.Forms;
     using Lorvolin.Bus.Asx.Gui.ASM300AP.Properties;

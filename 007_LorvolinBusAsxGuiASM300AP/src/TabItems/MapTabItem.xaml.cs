@@ -1,11 +1,8 @@
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems
 {
-    using Lorvolin.Bus.Asx.Gui.ASM300AP.Const;
-    using Lorvolin.Bus.Asx.GUISystemManager;
     using System.Collections.Generic;
     using System.ServiceModel;
     using System.Windows.Controls;
-    using Lorvolin.Bus.Asx.Gui.ASM300AP.Pages;
 
     /// <summary>
     /// MapTabItem.xaml の相互作用ロジック

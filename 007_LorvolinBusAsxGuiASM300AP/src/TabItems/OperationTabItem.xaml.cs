@@ -1,8 +1,6 @@
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems
 {
     using Lorvolin.Bus.Asx.FW.Common;
-    using Lorvolin.Bus.Asx.Gui.ASM300AP.Const;
-    using Lorvolin.Bus.Asx.GUISystemManager;
     using System.Collections.Generic;
     using System.Windows.Controls;
     using Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents;

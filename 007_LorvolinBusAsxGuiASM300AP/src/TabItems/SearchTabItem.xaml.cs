@@ -1,9 +1,6 @@
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems
 {
-    using Lorvolin.Bus.Asx.Gui.ASM300AP.Const;
-    using Lorvolin.Bus.Asx.GUISystemManager;
     using System.Collections.Generic;
-    using Lorvolin.Bus.Asx.Gui.ASM300AP.Pages;
 
     /// <summary>
     /// SearchTabItem.xaml の相互作用ロジック

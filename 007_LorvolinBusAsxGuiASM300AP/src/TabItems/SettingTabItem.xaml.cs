@@ -1,7 +1,5 @@
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems
 {
-    using Lorvolin.Bus.Asx.Gui.ASM300AP.Const;
-    using Lorvolin.Bus.Asx.GUISystemManager;
     using System.Collections.Generic;
 
     /// <summary>

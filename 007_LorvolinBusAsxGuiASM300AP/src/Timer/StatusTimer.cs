@@ -1,16 +1,12 @@
 using System;
 using System.Windows.Threading;
 using System.Runtime.InteropServices;
-using Lorvolin.Bus.Asx.Gui.Common;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Mediators;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.ViewModel;
-using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.ImageAreaUC;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.ViewModel.Multi;
 using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data;
 using System.Diagnostics;
 using Lorvolin.Bus.Asx.FW.APLogLib;

@@ -21,16 +21,10 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
     using Lorvolin.Bus.Asx.FW.DateLib;
     using Lorvolin.Bus.Asx.FW.Equipments;
     using Lorvolin.Bus.Asx.FW.HttpCommandLib;
-    using Lorvolin.Bus.Asx.FW.Log;
-    using Lorvolin.Bus.Asx.FW.Setting;
     using Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants;
     using Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers;
     using Lorvolin.Bus.Asx.Logic.Equipments;
-    using Lorvolin.Bus.Asx.Gui.ExternalDevice.RS422Alarm;
-    using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.ImageAreaUC.TelopEvent;
     using Lorvolin.Bus.Asx.Logic.Equipments.Common;
-    using Lorvolin.Bus.Asx.Logic.Equipments.DataModel;
-    using Lorvolin.Bus.Asx.Logic.LogicMain;
     using Lorvolin.Bus.Asx.Logic.RegistryRemoteObject;
     using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data;
     using static App;

@@ -1,9 +1,7 @@
-using LiveIP_Assist;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Design;
 using static Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.ImageAreaUC;
 using Lorvolin.Bus.Asx.Logic.WcfLiveIP;
 using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data;

@@ -1,39 +1,12 @@
 using System.Windows;
 using System.Windows.Controls;
 
-using asm300communication.Code;
-using asm300communication.Communication;
-using asm300liveIP.Communication;
 
-using Lorvolin.Bus.Asx.Controls.ControlServer;
-using Lorvolin.Bus.Asx.Controls.ControlServer.Client.FromMain;
-using Lorvolin.Bus.Asx.DB.ASM970AP;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.DataModel.Live;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.DataModel.Search;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.DataModel.Setting;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.Common;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.MainMenu;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.Search;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.Signin;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Views.CommonFunction.AreaSwitching;
-using Lorvolin.Bus.Asx.Gui.DataModel;
 using Lorvolin.Bus.Asx.Gui.GuiLib;
-using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.DisplayUC;
 using static Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.ImageAreaUC;
-using Lorvolin.Bus.Asx.Gui.LogicMain;
-using Lorvolin.Bus.Asx.Gui.RemoteObject;
-using Lorvolin.Bus.Asx.Gui.Setting.FromMain;
-using Lorvolin.Bus.Asx.Gui.Util;
-using Lorvolin.Bus.Asx.Gui.Util.HttpLib;
-using Lorvolin.Bus.Asx.Network.Common;
-using Lorvolin.Bus.Asx.Panavision.ASM300PluginSDK;
-using Lorvolin.Bus.Asx.Util;
-using Lorvolin.Bus.Asx.Util.Enums;
 
-using AcBackupStore_CS;
 
-using ASMLowEventData;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
 {

@@ -1,30 +1,14 @@
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.Common;
-using Lorvolin.Bus.Asx.FW.ConfigData;
-using Lorvolin.Bus.Asx.FW.CustomControl.StaticMessage;
-using Lorvolin.Bus.Asx.FW.Util;
-using Lorvolin.Bus.Asx.Gen.EquipmentControl;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.ExclusionControl;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Key;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Provider;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Streaming;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Streaming.Data;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Timer;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Validator;
-using Lorvolin.Bus.Asx.Gui.FromMain.FaceAppearance;
 using Lorvolin.Bus.Asx.Gui.LiveMonitorIP;
 using static Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.ImageAreaUC;
-using Lorvolin.Bus.Asx.Logic.Custom.ASM800.DMP;
 using Lorvolin.Bus.Asx.Logic.DataModel;
-using Lorvolin.Bus.Asx.Logic.Monitor.ImageGroup;
 using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Client;
 using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Client.Data;
-using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Client.WcfCtl;
-using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Public.Data;
-using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Public.WcfCtl;
-using Lorvolin.Bus.Asx.Service.Equipment.ASM300.Impl;
 using System;
 using System.Drawing;
 using System.ServiceModel;
@@ -39,8 +23,6 @@ using System.Windows.Media.Animation;
 using System.Windows.Media.TextFormatting;
 using System.Windows.Threading;
 using System.Xml.Serialization;
-using ASM970.control.GUI.FMPanel.FaceMatching;
-using ASM970.control.GUI.FMPanel.FaceMatching.Defines;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
 {

@@ -7,30 +7,14 @@ using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.FW.DateLib;
 using Lorvolin.Bus.Asx.FW.Equipments;
-using Lorvolin.Bus.Asx.FW.GuiLib;
 using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.Equipments;
 using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data;
-using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Interface;
 using Lorvolin.Bus.Asx.Gui;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Controls;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.PositionPersons;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers.Converter;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemParts;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Utility;
-using Lorvolin.Bus.Asx.Logic.Configuration;
-using Lorvolin.Bus.Asx.Logic.Equipments.ControlCamera.Interface;
-using Lorvolin.Bus.Asx.Logic.CaMap.Interface;
-using Lorvolin.Bus.Asx.Logic.Signal;
-using Lorvolin.Bus.Asx.Gui.License;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Controls.LiveSTM;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers.Log;
-using Lorvolin.Bus.Asx.Logic.IntelligenceAnalysis.Interface;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Leveling;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
 {

@@ -1,29 +1,12 @@
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.Common;
-using Lorvolin.Bus.Asx.FW.Controls;
 using Lorvolin.Bus.Asx.FW.DateLib;
-using Lorvolin.Bus.Asx.FW.OptionsControl;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.ViewModel;
-using Lorvolin.Bus.Asx.Gui.AsmCommon;
-using Lorvolin.Bus.Asx.Gui.AsmCommon.ViewModelBase;
-using Lorvolin.Bus.Asx.Gui.LiveMonitorCommon;
 using Lorvolin.Bus.Asx.Gui.LiveMonitorIP;
 using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain;
-using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.Resident;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
-using Lorvolin.Bus.Asx.Logic.ASMServicesManagerCommon;
-using Lorvolin.Bus.Asx.Logic.ASSPool;
-using Lorvolin.Bus.Asx.Logic.EquipmentIp;
-using Lorvolin.Bus.Asx.Logic.Export.Downloable;
-using Lorvolin.Bus.Asx.Logic.LiveMonitoringManager;
-using Lorvolin.Bus.Asx.Logic.Log;
-using Lorvolin.Bus.Asx.Logic.MonitorManager.Objects;
-using Lorvolin.Bus.Asx.Logic.POP;
-using Lorvolin.Bus.Asx.Logic.RegistRemoteObject;
 using Lorvolin.Bus.Asx.Logic.Setting;
-using Lorvolin.Bus.Asx.Logic.WcfDownloadQueue.Client.Controller;
-using Lorvolin.Bus.Asx.Logic.WcfDownloadQueue.Client.Data;
 using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Client.Data;
 using ProgressbarApp;
 using System;
@@ -40,14 +23,9 @@ using System.Windows.Media.Media3D;
 
 using Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems;
 
-using Lorvolin.Bus.ASX.ASM.Common.Const;
 
 using MahApps.Metro.Controls;
-using Lorvolin.Bus.Asx.FW.FaceMatchingManage;
-using Lorvolin.Bus.Asx.Logic.Log.Plugin;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs;
-using Lorvolin.Bus.Asx.Gui.AsmCommon.ViewModels;
-using Lorvolin.Bus.Asx.Gui.AsmCommon.ViewModels.MainWindow;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
 {

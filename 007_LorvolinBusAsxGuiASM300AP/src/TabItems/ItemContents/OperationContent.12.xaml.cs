@@ -3,7 +3,6 @@ using Lorvolin.Bus.Asx.FW.Common;
 using static Lorvolin.Bus.Asx.FW.Common.LicenceKeyManage;
 using Lorvolin.Bus.Asx.FW.RegistryLib;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Common;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Parts;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Properties;
@@ -20,7 +19,6 @@ using System.Windows.Media;
 using System.Windows.Shapes;
 using Lorvolin.Bus.Asx.FW.Account;
 using System.Collections.Generic;
-using Lorvolin.Bus.Asx.WcfLiveIP;
 using System.Windows.Markup;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents

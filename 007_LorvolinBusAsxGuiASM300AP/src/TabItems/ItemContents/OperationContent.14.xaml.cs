@@ -3,38 +3,21 @@ using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;
 
-using Lorvolin.Bus.Asx.Gui.ASM300AP.ControlPanel;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Ope.Log;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.OperationPageItems.Control;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Resources.Resx;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.ViewModel;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
-using Lorvolin.Bus.Asx.Logic.Azure.QAS;
-using Lorvolin.Bus.Asx.Logic.Azure.QAS.Models;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.Equipments.Common;
-using Lorvolin.Bus.Asx.Logic.FMDetection;
-using Lorvolin.Bus.Asx.Logic.FMDetection.Common;
-using Lorvolin.Bus.Asx.Logic.Ope.Log;
-using Lorvolin.Bus.Asx.Logic.Account;
-using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Common;
 using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.Account;
 using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.FW.Equipments;
 
-using ASM970.control.GUI.FMPanel.FaceMatching;
 using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain;
 
-using ASM970.control.GUI.FMPanel.Genetec;
-using Lorvolin.Bus.Asx.ASM300LiveIP.FromMain;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers;
-using Lorvolin.Bus.Asx.Logic.Misc;
-using Lorvolin.Bus.Asx.FW.Privacy;
-using Lorvolin.Bus.Asx.FW.Common.Privacy;
 using QASCommon = Lorvolin.Bus.Asx.Logic.Azure.QAS.Common;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents

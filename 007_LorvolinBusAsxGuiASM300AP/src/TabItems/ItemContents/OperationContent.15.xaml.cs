@@ -15,7 +15,6 @@ using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Timer;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Controls;
 using Men = System.Windows.Controls.Menu;
 using Point = System.Windows.Point;
 

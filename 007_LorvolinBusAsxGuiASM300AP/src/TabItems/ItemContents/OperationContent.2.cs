@@ -1,20 +1,11 @@
 #define USE_LIVE_MONITOR_STATE_IDLING
-using ASM970.control.GUI.FMPanel.FaceMatching.Utilitys;
-using ASM970.control.GUI.FMPanel.Genetec.Sdk.Entities;
 using Lorvolin.Bus.Asx.FW;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.Account;
-using Lorvolin.Bus.Asx.FW.AvAMqUtility;
 using Lorvolin.Bus.Asx.FW.Common;
-using Lorvolin.Bus.Asx.FW.Common.Exceptions;
 using static Lorvolin.Bus.Asx.FW.Common.LicenceKeyManage;
 using Lorvolin.Bus.Asx.FW.Equipments;
-using Lorvolin.Bus.Asx.FW.Equipments.Common;
 using Lorvolin.Bus.Asx.FW.HttpCommandLib;
-using Lorvolin.Bus.Asx.FW.MainPluginBase;
-using Lorvolin.Bus.Asx.FW.MailServer;
-using Lorvolin.Bus.Asx.FW.PSVToPSPV;
-using Lorvolin.Bus.Asx.FW.Setting;
 using Lorvolin.Bus.Asx.Gui.ASM300AP;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers;
@@ -22,9 +13,7 @@ using Lorvolin.Bus.Asx.Gui.ASM300AP.ExclusionControl;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Parts;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Properties;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.ViewModel;
-using Lorvolin.Bus.Asx.Gui.ASMWpfLibrary.ImageWindow;
 using Lorvolin.Bus.Asx.Gui.ASMWpfLibrary.TimeLineControl;
-using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.DragDrop;
 using static Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.ImageAreaUC;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
@@ -38,7 +27,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using Utility = Lorvolin.Bus.Asx.FW.Utility;
 using PSVToPSPVManager = Lorvolin.Bus.Asx.FW.PSVToPSPV.PSVToPSPVManager;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Exceptions;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
 {

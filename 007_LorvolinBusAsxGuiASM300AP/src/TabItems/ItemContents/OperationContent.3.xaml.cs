@@ -1,17 +1,9 @@
-using AsDB;
-using ASDBService.Gui.Setting;
 using ASM300PluginSDK;
-using ASM970control.views.GUI.FMPanel.FaceMatching.ViewModel;
-using asm300liveIP;
-using ASM970.control.GUI.FMPanel.FaceMatching.View;
 using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.ExclusionControl;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.ViewModel;
-using Lorvolin.Bus.Asx.Gui.SubControl;
-using Lorvolin.Bus.Asx.Gui.ThumbnailSearch.SearchConditionControl.FMSearch;
-using Lorvolin.Bus.Asx.Gui.VisibilityAssistants;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
 using Lorvolin.Bus.Asx.Logic.AsDB;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
@@ -19,18 +11,7 @@ using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
 using Lorvolin.Bus.Asx.Logic.Equipments;
 using Lorvolin.Bus.Asx.Logic.LicenceRemoteObject;
 using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Client.Data;
-using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Controller;
 using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data;
-using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Event;
-using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Interface;
-using ASM970control.views.GUI.FMPanel.FaceMatching.Common;
-using ASM970.control.GUI.FMPanel.FaceMatching.View;
-using AsmExternalPluginService;
-using AsmMutex;
-using AsmProcess;
-using ASMWpfLibrary.MessageBox;
-using Lib.MakeMp4;
-using Lib.SdDecryption.FileAccess;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -44,10 +25,8 @@ using System.Windows.Automation;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Threading;
-using WriteToFile;
 using ProgressbarApp;
 using Lorvolin.Bus.Asx.FW.APLogLib;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Util;
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
 {
     /// <summary>

@@ -7,18 +7,14 @@ using System.Windows.Media.Animation;
 using System.Windows.Threading;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.Common;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Animations;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.ExclusionControl;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Properties;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.SharedCollections;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.UserControls;
 using logic = Lorvolin.Bus.Asx.Logic;
 using Lorvolin.Bus.Asx.Logic;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
 using Lorvolin.Bus.Asx.FW.Account;
 using Lorvolin.Bus.Asx.Logic.Setting;
-using Lorvolin.Bus.Asx.Logic.ASMServicesManager;
 using Lorvolin.Bus.Asx.Logic.Equipments;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 

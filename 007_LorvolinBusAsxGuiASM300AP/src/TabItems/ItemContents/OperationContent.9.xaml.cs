@@ -7,11 +7,9 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
     using System.Windows.Controls;
     using System.Windows.Controls.Primitives;
     using Lorvolin.Bus.Asx.FW.APLogLib;
-    using Lorvolin.Bus.Asx.FW.ApplicationLib;
     using Lorvolin.Bus.Asx.FW.DateLib;
     using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
     using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Client.Data;
-    using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Client.Service;
     using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data;
     using Lorvolin.Bus.Asx.FW.Common;
     using System.Windows.Threading;
@@ -20,8 +18,6 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
     using Lorvolin.Bus.Asx.Logic.Equipments.Common;
     using Lorvolin.Bus.Asx.Gui.LiveMonitorIP;
     using Lorvolin.Bus.Asx.Gui.ASM300AP.ViewModel;
-    using Lorvolin.Bus.Asx.FW.SysCtlLib;
-    using Lorvolin.Bus.Asx.Logic.CaseComment;
     using Lorvolin.Bus.Asx.Logic.AsDB;
     using Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs;
     using Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants;

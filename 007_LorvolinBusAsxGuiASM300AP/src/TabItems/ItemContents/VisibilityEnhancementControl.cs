@@ -13,14 +13,11 @@ using System.Drawing.Imaging;
 using DrawPoint = System.Drawing.Point;
 using PointSystem = System.Drawing.Point;
 
-using Lorvolin.Bus.Asx.Framework;
-using Lorvolin.Bus.Asx.Common;
 using Lorvolin;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs;
 using Lorvolin.Bus.Asx.Logic.DataModel;
 using Lorvolin.Bus.Asx.Logic.Equipments;
-using Lorvolin.Bus.Asx.Logic.EventUtil;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
 using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.FW.APLogLib;

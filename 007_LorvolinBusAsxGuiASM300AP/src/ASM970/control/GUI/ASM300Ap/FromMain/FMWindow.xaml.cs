@@ -11,21 +11,11 @@ using Lorvolin.Bus.Asx.FW.Account;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.FW.RegistryLib;
-using Lorvolin.Bus.Asx.FW.Util.UtilityMethods;
-using Lorvolin.Bus.Asx.FW.WindowHelper;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
 using Microsoft.Win32;
-using ASM970.control.GUI.FMPanel.FaceMatching;
-using ASM970.control.GUI.FMPanel.FaceMatching.Pages;
-using ASM970.control.GUI.FMPanel.FaceMatching.Properties;
-using ASM970.control.GUI.FMPanel.FaceMatching.UserControls;
-using ASM970.control.GUI.FMPanel.FaceMatching.UserControls.UCKnowWhoSearch;
-using ASM970.control.GUI.FMPanel.FaceMatching.Utilitys;
-using ASM970.control.GUI.FMPanel.Genetec.Sdk;
-using ASM970.control.GUI.FMPanel.Genetec.Sdk.Entities;
 using Point = System.Windows.Point;
 
 namespace ASM970.control.GUI.ASM300Ap.FromMain
