@@ -34,7 +34,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.ExclusionControl
         /// caller.
         /// </summary>
         private int _exclusionControlCount; // 排他制御用
-        private Timer _releaseTimer;
+        private System.Timers.Timer _releaseTimer;
 
         // プロパティ（詳細はコンストラクタにて）
         protected Caller _callerId;
@@ -115,7 +115,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.ExclusionControl
             int timeOutInterval = 0;
             _callerId = callerId;
             _tabId = tabId;
-            _releaseTimer = new Timer();
+            _releaseTimer = new System.Timers.Timer();
 
             // Get System Setting
             timeOutInterval = GetTimeOutval(callerId);
