@@ -29,7 +29,6 @@ using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.RegistryRemoteObject;
 using Lorvolin.Bus.Asx.Logic.Setting;
 using DataModel = Lorvolin.Bus.Asx.Logic.DataModel;
-using Event = Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel.Event;
 using Lorvolin.Bus.Asx.FW.Account;
 using Lorvolin.Bus.Asx.FW.Equipments;
 

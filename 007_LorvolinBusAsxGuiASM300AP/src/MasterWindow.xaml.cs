@@ -27,7 +27,7 @@ using Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Flyouts;
-using Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SearchParts.SearchCommonControl;
+using static Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SearchParts.SearchCommonControl;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems;
@@ -38,9 +38,6 @@ using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
 using Lorvolin.Bus.Asx.Logic.ASMServicesManagerService;
 using Lorvolin.Bus.Asx.Logic.Equipments.Common;
 using Lorvolin.Bus.Asx.Logic.Setting;
-using GroupAccounts = Lorvolin.Bus.Asx.Logic.ASDBRemoteObject.GroupAccounts;
-using AccessLog = Lorvolin.Bus.Asx.Logic.AsDB.AccessLog;
-using OperationLog = Lorvolin.Bus.Asx.Logic.AsDB.OperationLog;
 using Timer = System.Timers.Timer;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP
