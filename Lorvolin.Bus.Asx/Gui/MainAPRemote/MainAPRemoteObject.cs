@@ -21,6 +21,11 @@ namespace Lorvolin.Bus.Asx.Gui.MainAPRemote
         public const string RemoteObjectKeyName = NAME_MainAPRemoteObject;
 
         /// <summary>
+        /// ライブ専用モニタの表示状態(カメラコントロールのマルチ画面表示)
+        /// </summary>
+        public bool DisplayLiveMonitorState { get; set; }
+
+        /// <summary>
         /// 運用クライアントが動いている間は破棄しない
         /// </summary>
         public override object InitializeLifetimeService()
@@ -87,6 +92,14 @@ namespace Lorvolin.Bus.Asx.Gui.MainAPRemote
         {
             ErrorEventManager.Instance.FireHardwareErrorEvent(new HardwareErrorEventArgs(gmt, timeZone, summertime, equipmentId, cameraId, message,
                 category, messageId, cameraNameStr, isNoUseCameraId, getMessageRecourseFlag, messageParam));
+        }
+
+        /// <summary>
+        /// ライブ専用モニタからの処理結果を運用クライアントへ通知する
+        /// </summary>
+        public void NotifyMessageReturn(ReturnInfo returnInfo)
+        {
+            ReturnEventManager.Instance.NotifyReturn(returnInfo);
         }
     }
 }
