@@ -85,7 +85,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                         equipment.EquipmentLoginId = Convert.ToString(row["EQUIPMENT_LOGIN_ID"]);
                         equipment.EquipmentLoginPass = Convert.ToString(row["EQUIPMENT_LOGIN_PASS"]);
 
-                        SQLiteCommand cameras = new SQLiteCommand("SELECT CAMERA_ID, CHANNEL_ID, CAMERA_NAME, CATALOG_NAME, ALLOC_ID FROM " + tables[1] + " WHERE EQUIPMENT_ID = @id ORDER BY CHANNEL_ID");
+                        SQLiteCommand cameras = new SQLiteCommand("SELECT CAMERA_ID, CHANNEL_ID, CAMERA_NAME, CATALOG_NAME, ALLOC_ID, IP_ADDRESS FROM " + tables[1] + " WHERE EQUIPMENT_ID = @id ORDER BY CHANNEL_ID");
                         cameras.Parameters.AddWithValue("@id", equipment.EquipmentId);
                         foreach (DataRow cam in connection.ExecLoadTable(tables[1], cameras).Tables[0].Rows)
                         {
@@ -96,6 +96,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                             camera.CameraName = Convert.ToString(cam["CAMERA_NAME"]);
                             camera.CatalogName = Convert.ToString(cam["CATALOG_NAME"]);
                             camera.AllocID = Convert.ToInt32(cam["ALLOC_ID"]);
+                            camera.IPAddress = Convert.ToString(cam["IP_ADDRESS"]);
                             equipment.CameraList.Add(camera.ChannelId, camera);
                         }
                         list.Add(equipment);
@@ -231,18 +232,19 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                 SQLiteCommand command;
                 if (camera.CameraId > 0)
                 {
-                    command = new SQLiteCommand("UPDATE " + tables[1] + " SET CHANNEL_ID = @channel, CAMERA_NAME = @name, CATALOG_NAME = @catalog, ALLOC_ID = @alloc WHERE CAMERA_ID = @id AND EQUIPMENT_ID = @equipment");
+                    command = new SQLiteCommand("UPDATE " + tables[1] + " SET CHANNEL_ID = @channel, CAMERA_NAME = @name, CATALOG_NAME = @catalog, ALLOC_ID = @alloc, IP_ADDRESS = @ip WHERE CAMERA_ID = @id AND EQUIPMENT_ID = @equipment");
                     command.Parameters.AddWithValue("@id", camera.CameraId);
                 }
                 else
                 {
-                    command = new SQLiteCommand("INSERT INTO " + tables[1] + " (EQUIPMENT_ID, CHANNEL_ID, CAMERA_NAME, CATALOG_NAME, ALLOC_ID) VALUES (@equipment, @channel, @name, @catalog, @alloc)");
+                    command = new SQLiteCommand("INSERT INTO " + tables[1] + " (EQUIPMENT_ID, CHANNEL_ID, CAMERA_NAME, CATALOG_NAME, ALLOC_ID, IP_ADDRESS) VALUES (@equipment, @channel, @name, @catalog, @alloc, @ip)");
                 }
                 command.Parameters.AddWithValue("@equipment", equipment.EquipmentId);
                 command.Parameters.AddWithValue("@channel", camera.ChannelId);
                 command.Parameters.AddWithValue("@name", camera.CameraName ?? string.Empty);
                 command.Parameters.AddWithValue("@catalog", camera.CatalogName ?? string.Empty);
                 command.Parameters.AddWithValue("@alloc", camera.AllocID);
+                command.Parameters.AddWithValue("@ip", camera.IPAddress ?? string.Empty);
                 connection.ExecCommand(command);
                 if (camera.CameraId <= 0)
                 {
