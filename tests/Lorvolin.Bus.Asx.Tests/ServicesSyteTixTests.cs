@@ -15,6 +15,43 @@ using Xunit;
 
 namespace Lorvolin.Bus.Asx.Tests
 {
+    /// <summary>Serves ipc://ASDBRemote/message with the equipment lookup SyteTix makes for a received alarm.</summary>
+    public class AsdbRemoteHost : MarshalByRefObject
+    {
+        public AsdbRemoteHost()
+        {
+            ASDBRemoteObject asdb = new ASDBRemoteObject();
+            asdb.GetEquipmentInfoRemote += (int equipmentId, ref EquipmentModel equipment) =>
+            {
+                equipment = new EquipmentModel { EquipmentId = equipmentId };
+                return 0;
+            };
+            ChannelServices.RegisterChannel(new IpcServerChannel(new Hashtable { { "name", "ASDBRemote" }, { "portName", "ASDBRemote" } }, null), false);
+            RemotingServices.Marshal(asdb, "message");
+        }
+    }
+
+    /// <summary>Runs SyteTix as the AsService host does: Initialize, then Execute on its own thread until Stop.</summary>
+    public class SyteTixHost : MarshalByRefObject
+    {
+        private readonly SyteTix _syteTix = new SyteTix("SyteTix");
+        private Thread _thread;
+
+        public void Start()
+        {
+            _syteTix.Initialize(null);
+            _thread = new Thread(_syteTix.Execute) { IsBackground = true };
+            _thread.Start();
+            Thread.Sleep(500);
+        }
+
+        public void Stop()
+        {
+            _syteTix.Stop();
+            _thread.Join(10000);
+        }
+    }
+
     /// <summary>
     /// The alarm receiver SyteTix (031) as the AsService host runs it: a PANAP alarm sent to its port
     /// is parsed and written to the alarm log; a malformed message is rejected as invalid received
@@ -104,41 +141,32 @@ namespace Lorvolin.Bus.Asx.Tests
             Scalar("asdb.db", "INSERT INTO T_MEQUIPMENT (EQUIPMENT_ID, EQUIPMENT_NAME, CATALOG_NAME, IP_ADDRESS, MAC_ADDRESS) VALUES (41, 'rec', 'NX400', '127.0.0.1', '00-80-45-11-22-33')");
             Scalar("asdb.db", "INSERT INTO T_MCAMERA (CAMERA_ID, EQUIPMENT_ID, CHANNEL_ID, IP_ADDRESS) VALUES (42, 41, 1, '127.0.0.1')");
 
-            ASDBRemoteObject asdb = new ASDBRemoteObject();
-            asdb.GetEquipmentInfoRemote += (int equipmentId, ref EquipmentModel equipment) =>
-            {
-                equipment = new EquipmentModel { EquipmentId = equipmentId, EquipmentType = 0 };
-                return 0;
-            };
-            SyteTix syteTix = new SyteTix("SyteTix");
-            Thread thread = null;
+            // The ASDB service's equipment lookup and SyteTix each in an application domain of their own:
+            // under Mono every IPC channel is named "unix" and a domain holds one, and unloading the
+            // domains takes their channels and remote objects away after the test.
+            AppDomain asdbDomain = AppDomain.CreateDomain("ASDBRemote", null, AppDomain.CurrentDomain.SetupInformation);
+            AppDomain syteTixDomain = AppDomain.CreateDomain("SyteTix", null, AppDomain.CurrentDomain.SetupInformation);
             try
             {
-                syteTix.Initialize(null);
-                thread = new Thread(syteTix.Execute) { IsBackground = true };
-                thread.Start();
-                Thread.Sleep(500);
-
+                asdbDomain.CreateInstanceAndUnwrap(typeof(AsdbRemoteHost).Assembly.FullName, typeof(AsdbRemoteHost).FullName);
+                var host = (SyteTixHost)syteTixDomain.CreateInstanceAndUnwrap(typeof(SyteTixHost).Assembly.FullName, typeof(SyteTixHost).FullName);
+                host.Start();
                 Send(port, PanapAlarm(DateTime.Now));
                 Send(port, new byte[] { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10 });
-                object alarm = null;
-                object rejected = null;
-                for (int i = 0; i < 40 && (alarm == null || rejected == null); i++)
+                Func<object> alarm = () => Scalar("asalarmlog.db", "SELECT LOG_CONTENTS FROM T_TLOG_INFO WHERE LOG_STATUS = 0 AND EQUIPMENT_ID = 41 AND CAMERA_ID = 42");
+                Func<long> rejected = () => (long)Scalar("asloginfo.db", "SELECT COUNT(*) FROM T_TLOG_INFO WHERE LOG_STATUS = 3 AND LOG_CONTENTS = 'SYS_LOG_ALARMBADFORMAT'");
+                for (int i = 0; i < 40 && (alarm() == null || rejected() == 0); i++)
                 {
                     Thread.Sleep(250);
-                    alarm = Scalar("asalarmlog.db", "SELECT LOG_CONTENTS FROM T_TLOG_INFO WHERE LOG_STATUS = 0 AND EQUIPMENT_ID = 41 AND CAMERA_ID = 42");
-                    rejected = Scalar("asloginfo.db", "SELECT COUNT(*) FROM T_TLOG_INFO WHERE LOG_STATUS = 3 AND LOG_CONTENTS = 'SYS_LOG_ALARMBADFORMAT'");
-                    rejected = Convert.ToInt32(rejected) == 1 ? rejected : null;
                 }
-                Assert.Equal("CAM1 TERMINAL ALARM", alarm);
-                Assert.NotNull(rejected);
+                host.Stop();
+                Assert.Equal("CAM1 TERMINAL ALARM", alarm());
+                Assert.Equal(1L, rejected());
             }
             finally
             {
-                syteTix.Stop();
-                thread?.Join(10000);
-                foreach (string f in Directory.GetFiles("/usr/share/Lorvolin/ASM300/log")) File.Copy(f, "/root/s3run/" + Path.GetFileName(f), true); File.WriteAllText("/root/s3run/port.txt", port + " " + Scalar("asdb.db", "SELECT ORIGINAL_PORT_NO || '/' || ORIGINAL_ALARM_RECEPTION_FLG FROM T_MSYSTEM_SETTING")); System.Diagnostics.Process.Start("bash", "-c \"ss -ltn > /root/s3run/ss.txt\"").WaitForExit(); { var srv = (Lorvolin.Bus.Asx.FW.SocketLib.SocketServerComponent)typeof(SyteTix).GetField("_server", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(syteTix); File.WriteAllText("/root/s3run/srv.txt", srv == null ? "null" : srv.ListenPort + " " + srv.ListenIPAddress + " err=" + srv.ListenError + " thread=" + thread.ThreadState); }
-                System.Console.WriteLine("ALARMLOG=" + Scalar("asalarmlog.db", "SELECT group_concat(LOG_CONTENTS) FROM T_TLOG_INFO") + " SYSLOG=" + Scalar("asloginfo.db", "SELECT group_concat(LOG_CONTENTS) FROM T_TLOG_INFO"));
+                AppDomain.Unload(syteTixDomain);
+                AppDomain.Unload(asdbDomain);
             }
         }
     }
