@@ -66,5 +66,35 @@ namespace Lorvolin.Bus.Asx.Tests
             Assert.Equal("4000", Scalar("ashddInfo.db", "SELECT DISK_SIZE FROM T_THDD_RECORDING_INFO WHERE EQUIPMENT_ID = 7"));
             Assert.Equal("Temperature THRESHOLD 1 EXCEEDED", Scalar("asloginfo.db", "SELECT LOG_CONTENTS FROM T_TLOG_INFO WHERE LOG_STATUS = 1 AND EQUIPMENT_ID = 7"));
         }
+
+        /// <summary>A recorder that does not answer is retried, then closed with one error row a part.</summary>
+        [Fact]
+        public void AnUnreachableRecorderGetsErrorRowsAfterTheRetries()
+        {
+            Directory.CreateDirectory(DbFolder);
+            foreach (string file in new[] { "asdb.db", "ashddInfo.db", "asloginfo.db" })
+            {
+                File.Copy(BackupFolder + file, DbFolder + file, true);
+            }
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            int closedPort = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            var equipment = new EquipmentModel { EquipmentId = 8, CatalogName = "NX400", IPAddress = "127.0.0.1", HttpPortNo = closedPort, EquipmentLoginId = "admin", EquipmentLoginPass = "pw" };
+            DataQueue.Enqueue(new Data { TargetEqModel = equipment, GetTime = DateTime.Now, InfoType = Data.GetInfoType.Both });
+
+            using (var cancel = new CancellationTokenSource())
+            using (var collect = new HDDSMARTInfoCollectThread(cancel.Token, new SystemSettingModel { HDDRetentionPeriod = 30 }, 2, new object()))
+            {
+                for (int i = 0; i < 200 && !collect.CheckTaskComplete(); i++)
+                {
+                    Thread.Sleep(100);
+                }
+                Assert.True(collect.CheckTaskComplete());
+            }
+
+            Assert.Equal("1", Convert.ToString(Scalar("ashddInfo.db", "SELECT group_concat(GET_INFO_RESULT) FROM T_THDD_SMART_INFO WHERE EQUIPMENT_ID = 8")));
+            Assert.Equal("1", Convert.ToString(Scalar("ashddInfo.db", "SELECT group_concat(GET_INFO_RESULT) FROM T_THDD_RECORDING_INFO WHERE EQUIPMENT_ID = 8")));
+        }
     }
 }

@@ -92,9 +92,9 @@ namespace Lorvolin.Bus.Asx.Tests
 
         /// <summary>
         /// A PANAP message with base part, extended message and sender information: alarm input
-        /// (category 2, message 0, alarm bit 1) of camera 1 from the recorder with the MAC address.
+        /// (category 2, message 0, alarm bit 1) of camera 1 from the recorder with MAC 00-80-45-11-22-xx.
         /// </summary>
-        private static byte[] PanapAlarm(DateTime local)
+        private static byte[] PanapAlarm(DateTime local, byte macLast)
         {
             byte[] data = new byte[20 + 12 + 24];
             data[0] = 127; data[3] = 1;
@@ -110,7 +110,7 @@ namespace Lorvolin.Bus.Asx.Tests
             int s = 32;                 // sender information: id 2, size 18, MAC, camera 1, local time, +9:00
             data[s + 1] = 0x02;
             data[s + 3] = 18;
-            byte[] mac = { 0x00, 0x80, 0x45, 0x11, 0x22, 0x33 };
+            byte[] mac = { 0x00, 0x80, 0x45, 0x11, 0x22, macLast };
             Array.Copy(mac, 0, data, s + 4, 6);
             data[s + 11] = 1;
             data[s + 12] = Bcd(local.Year - 2000); data[s + 13] = Bcd(local.Month); data[s + 14] = Bcd(local.Day);
@@ -151,17 +151,19 @@ namespace Lorvolin.Bus.Asx.Tests
                 asdbDomain.CreateInstanceAndUnwrap(typeof(AsdbRemoteHost).Assembly.FullName, typeof(AsdbRemoteHost).FullName);
                 var host = (SyteTixHost)syteTixDomain.CreateInstanceAndUnwrap(typeof(SyteTixHost).Assembly.FullName, typeof(SyteTixHost).FullName);
                 host.Start();
-                Send(port, PanapAlarm(DateTime.Now));
+                Send(port, PanapAlarm(DateTime.Now, 0x33));
                 Send(port, new byte[] { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10 });
+                Send(port, PanapAlarm(DateTime.Now, 0x34));
                 Func<object> alarm = () => Scalar("asalarmlog.db", "SELECT LOG_CONTENTS FROM T_TLOG_INFO WHERE LOG_STATUS = 0 AND EQUIPMENT_ID = 41 AND CAMERA_ID = 42");
-                Func<long> rejected = () => (long)Scalar("asloginfo.db", "SELECT COUNT(*) FROM T_TLOG_INFO WHERE LOG_STATUS = 3 AND LOG_CONTENTS = 'SYS_LOG_ALARMBADFORMAT'");
-                for (int i = 0; i < 40 && (alarm() == null || rejected() == 0); i++)
+                Func<object> rejected = () => Scalar("asloginfo.db", "SELECT group_concat(LOG_CONTENTS) FROM (SELECT LOG_CONTENTS FROM T_TLOG_INFO WHERE LOG_STATUS = 3 ORDER BY LOG_CONTENTS)");
+                for (int i = 0; i < 40 && (alarm() == null || Convert.ToString(rejected()).Split(',').Length < 2); i++)
                 {
                     Thread.Sleep(250);
                 }
                 host.Stop();
                 Assert.Equal("CAM1 TERMINAL ALARM", alarm());
-                Assert.Equal(1L, rejected());
+                // the malformed message, and the alarm from a MAC address no recorder has
+                Assert.Equal("SYS_LOG_ALARMBADFORMAT,SYS_LOG_ALARMNOMATCHEQUIPMENT", rejected());
             }
             finally
             {
