@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Data;
 using ASM300PluginSDK;
 using System.ServiceProcess;
 using System.Threading;
@@ -103,6 +104,34 @@ namespace Lorvolin.Bus.Asx.Logic.ASDBService
             return result;
         }
 
+        private int msg_GetCameraList2Remote(ref Collection<CameraModel> cameraData)
+        {
+            Collection<EquipmentModel> equipments;
+            int result = new EquipmentSetting().GetEquipmentInfoAllList(out equipments);
+            cameraData = new Collection<CameraModel>();
+            foreach (EquipmentModel equipment in equipments)
+            {
+                foreach (CameraModel camera in equipment.CameraList.Values)
+                {
+                    cameraData.Add(camera);
+                }
+            }
+            return result;
+        }
+
+        private int msg_GetEquipmentInfo2Remote(int equipmentId, ref DataTable equipmentInfoTable)
+        {
+            return new EquipmentSetting().GetEquipmentInfoTable(equipmentId, out equipmentInfoTable);
+        }
+
+        private int msg_GetPOSInfo2Remote(int equipmentID, ref List<POSLinkageCameraModel> posLinkCamInfo)
+        {
+            Dictionary<int, POSLinkageCameraModel> posLinkCamList;
+            int result = new EquipmentSetting().GetPOSInfo(equipmentID, out posLinkCamList);
+            posLinkCamInfo = new List<POSLinkageCameraModel>(posLinkCamList.Values);
+            return result;
+        }
+
         private int msg_GetCameraInfoRemote(int cameraId, ref CameraModel cameraModel)
         {
             return new NetworkMicSetting().GetCameraInfo(cameraId, out cameraModel);
@@ -180,6 +209,22 @@ namespace Lorvolin.Bus.Asx.Logic.ASDBService
         {
             Collection<CameraModel> cameras = null;
             int result = msg_GetCameraListRemote(equipmentId, ref cameras);
+            fmsCamInfoData = new Collection<FMServerCameraInfoModel.FMSERVER_CAMERA_INFO>();
+            foreach (CameraModel camera in cameras)
+            {
+                FMServerCameraInfoModel.FMSERVER_CAMERA_INFO info = new FMServerCameraInfoModel.FMSERVER_CAMERA_INFO();
+                info.CameraID = camera.CameraId;
+                info.ChannelID = camera.ChannelId;
+                info.GUID = string.Empty;
+                fmsCamInfoData.Add(info);
+            }
+            return result;
+        }
+
+        private int msg_GetFMServerCameraList2Remote(ref Collection<FMServerCameraInfoModel.FMSERVER_CAMERA_INFO> fmsCamInfoData)
+        {
+            Collection<CameraModel> cameras = null;
+            int result = msg_GetCameraList2Remote(ref cameras);
             fmsCamInfoData = new Collection<FMServerCameraInfoModel.FMSERVER_CAMERA_INFO>();
             foreach (CameraModel camera in cameras)
             {
@@ -494,6 +539,124 @@ namespace Lorvolin.Bus.Asx.Logic.ASDBService
         {
             int croppingType;
             return new CroppingInfo().JudgeAndGetCroppingType(camId, out croppingType);
+        }
+
+        #endregion
+
+        #region ログ
+
+        private void msg_AddAlarmLogRemote(DateTime outbreakTime, string logContents, int logEquipmentId, int logCameraId, bool summerTimesFlag, int timeZone,
+            int messageId, int categoryDiv, bool repFlag, DateTime cameraOutbreakTime, string forceEquipmentName)
+        {
+            new LogInfo().AddAlarmLog(outbreakTime, logContents, logEquipmentId, logCameraId, summerTimesFlag, timeZone, messageId, categoryDiv, repFlag, cameraOutbreakTime, forceEquipmentName);
+        }
+
+        private void msg_AddHardwareErrorLogRemote(DateTime outbreakTime, string logContents, int logEquipmentId, int logCameraId, bool summerTimesFlag, int timeZone,
+            int messageId, int categoryDiv)
+        {
+            new LogInfo().AddHardwareErrorLog(outbreakTime, logContents, logEquipmentId, logCameraId, summerTimesFlag, timeZone, messageId, categoryDiv);
+        }
+
+        private void msg_AddNetworkErrorLogRemote(string logContents, int logEquipmentId, int logCameraId)
+        {
+            new LogInfo().AddNetworkErrorLog(logContents, logEquipmentId, logCameraId);
+        }
+
+        private void msg_AddNetworkErrorLogExpRemote(DateTime outbreakTime, string logContents, int logEquipmentId, int logCameraId, bool summerTimesFlag, int timeZone, string apparatusName)
+        {
+            new LogInfo().AddNetworkErrorLog(outbreakTime, logContents, logEquipmentId, logCameraId, summerTimesFlag, timeZone, apparatusName);
+        }
+
+        private void msg_AddNetworkErrorLog2Remote(DateTime outbreakTime, string logContents, int logEquipmentId, int logCameraId, bool summerTimesFlag, int timeZone)
+        {
+            new LogInfo().AddNetworkErrorLog(outbreakTime, logContents, logEquipmentId, logCameraId, summerTimesFlag, timeZone, null);
+        }
+
+        private int msg_GetAlarmLog3Remote(int[] logSequences, ref Collection<LogInfoModel> logData)
+        {
+            return new LogInfo().GetLog(logSequences, LogInfo.LogStatus.Alarm, out logData);
+        }
+
+        private int msg_GetHardwareErrorLog2Remote(int[] logSequences, ref Collection<LogInfoModel> logData)
+        {
+            return new LogInfo().GetLog(logSequences, LogInfo.LogStatus.HardwareError, out logData);
+        }
+
+        private int msg_GetNetworkErrorLog2Remote(bool logAll, DateTime startDate, DateTime endDate, ref Collection<LogInfoModel> logData)
+        {
+            int logCount;
+            return new LogInfo().GetDatPeriodLog(logAll, (int)LogInfo.LogStatus.NetworkError, startDate, endDate, out logData, out logCount);
+        }
+
+        private void msg_AddSystemErrorLogExtRemote(string logContents, int logEquipmentId, int logCameraId, string logUserName)
+        {
+            new LogInfo().AddSystemErrorLog(logContents, logEquipmentId, logCameraId, logUserName);
+        }
+
+        private int msg_GetAlarmLogRemote(bool logAll, DateTime startDate, DateTime endDate, ref Collection<LogInfoModel> logData)
+        {
+            return new LogInfo().GetAlarmLog(logAll, startDate, endDate, out logData);
+        }
+
+        private int msg_GetHardwareErrorLogRemote(bool logAll, ref Collection<LogInfoModel> logData)
+        {
+            return new LogInfo().GetLog(logAll, LogInfo.LogStatus.HardwareError, out logData);
+        }
+
+        private int msg_GetNetworkErrorLogRemote(bool logAll, ref Collection<LogInfoModel> logData)
+        {
+            return new LogInfo().GetLog(logAll, LogInfo.LogStatus.NetworkError, out logData);
+        }
+
+        /// <summary>
+        /// 種別 logStatus のログを取得する（restoreFlag に当たる別のログ DB はない）
+        /// </summary>
+        private int msg_GetDatePeriodLogRemote(bool logAll, int logStatus, ref Collection<LogInfoModel> logData, ref int logCount, bool restoreFlag)
+        {
+            int result = new LogInfo().GetLog(logAll, (LogInfo.LogStatus)logStatus, out logData);
+            logCount = logData.Count;
+            return result;
+        }
+
+        private int msg_GetAlarmLogForReportingRemote(bool logAll, DateTime startDate, DateTime endDate, int condDayOfWeek, Collection<string> condCameras,
+            Collection<int> condColContentId, Collection<int> condColCountryId, Collection<int> condColAgeId, Collection<int> condColGroupId,
+            Collection<int> condColResultId, Dictionary<int, Collection<int>> condIdList, ref Collection<LogInfoModel> logData)
+        {
+            return new LogInfo().GetAlarmLogForReporting(logAll, startDate, endDate, condDayOfWeek, condCameras, condColContentId, condColCountryId,
+                condColAgeId, condColGroupId, condColResultId, out logData);
+        }
+
+        private void msg_UpdateAlarmLogRemote(int logSeq, int reportId, int sexId, int ageId, int groupId, string note, int countryId, int weekId, int resultId)
+        {
+            new LogInfo().UpdateAlarmLog(logSeq, reportId, sexId, ageId, groupId, note, countryId, weekId, resultId);
+        }
+
+        private bool msg_DeleteAllLogInfoRemote()
+        {
+            return new LogInfo().DeleteAllLogInfo();
+        }
+
+        private void msg_DeleteSpecificLogInfoRemote(string deleteLogSeqList)
+        {
+            new LogInfo().DeleteSpecificLogInfo(deleteLogSeqList);
+        }
+
+        /// <summary>
+        /// 機器・カメラのアラームログを期間で取得する（messageFace）
+        /// </summary>
+        private int msg_GetFaceAlarmLog2Remote(bool logAll, DateTime startDate, DateTime endDate, int equipmentID, int cameraID, ref Collection<LogInfoModel> logData)
+        {
+            Collection<LogInfoModel> all;
+            int result = new LogInfo().GetAlarmLog(logAll, startDate, endDate, out all);
+            logData = new Collection<LogInfoModel>();
+            foreach (LogInfoModel log in all)
+            {
+                if (log.EquipmentId == equipmentID && log.CameraId == cameraID)
+                {
+                    logData.Add(log);
+                }
+            }
+            return result;
         }
 
         #endregion

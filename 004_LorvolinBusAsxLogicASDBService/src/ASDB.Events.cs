@@ -235,6 +235,27 @@ namespace Lorvolin.Bus.Asx.Logic.ASDBService
             _remoteObject.GetASDBRecoveryInfoRemote += msg_GetASDBRecoveryInfoRemote;
             _remoteObject.GetSequenceListODMSettingRemote += msg_GetSequenceListODMSetting;
             _remoteObject.GetSequenceListRemote += msg_GetSequenceListRemote;
+            _remoteObject.AddAlarmLogRemote += msg_AddAlarmLogRemote;
+            _remoteObject.AddHardwareErrorLogRemote += msg_AddHardwareErrorLogRemote;
+            _remoteObject.AddNetworkErrorLogRemote += msg_AddNetworkErrorLogRemote;
+            _remoteObject.AddNetworkErrorLogExpRemote += msg_AddNetworkErrorLogExpRemote;
+            _remoteObject.AddSystemErrorLogExtRemote += msg_AddSystemErrorLogExtRemote;
+            _remoteObject.GetAlarmLogRemote += msg_GetAlarmLogRemote;
+            _remoteObject.GetHardwareErrorLogRemote += msg_GetHardwareErrorLogRemote;
+            _remoteObject.GetNetworkErrorLogRemote += msg_GetNetworkErrorLogRemote;
+            _remoteObject.GetDatePeriodLogRemote += msg_GetDatePeriodLogRemote;
+            _remoteObject.GetAlarmLogForReportingRemote += msg_GetAlarmLogForReportingRemote;
+            _remoteObject.UpdateAlarmLogRemote += msg_UpdateAlarmLogRemote;
+            _remoteObject.DeleteAllLogInfoRemote += msg_DeleteAllLogInfoRemote;
+            _remoteObject.DeleteSpecificLogInfoRemote += msg_DeleteSpecificLogInfoRemote;
+            _remoteObject.AddNetworkErrorLog2Remote += msg_AddNetworkErrorLog2Remote;
+            _remoteObject.GetAlarmLog3Remote += msg_GetAlarmLog3Remote;
+            _remoteObject.GetHardwareErrorLog2Remote += msg_GetHardwareErrorLog2Remote;
+            _remoteObject.GetNetworkErrorLog2Remote += msg_GetNetworkErrorLog2Remote;
+            _remoteObject.GetCameraList2Remote += msg_GetCameraList2Remote;
+            _remoteObject.GetEquipmentInfo2Remote += msg_GetEquipmentInfo2Remote;
+            _remoteObject.GetPOSInfo2Remote += msg_GetPOSInfo2Remote;
+            _remoteObject.GetFMServerCameraList2Remote += msg_GetFMServerCameraList2Remote;
             _remoteObject.OnStopRequestRemote += msg_OnStopRequestRemote;
             _remoteObject.ASMServiceManagerRebootRemote += msg_ASMServiceManagerRebootRemote;
             _remoteObject.ReportTypeLoadRemote += msg_ReportTypeLoadRemote;
@@ -299,6 +320,14 @@ namespace Lorvolin.Bus.Asx.Logic.ASDBService
         {
             _registryRemoteObject.GetStringRegistryRemote += msg_GetStringRegistry;
             _registryRemoteObject.SetStringRegistryRemote += msg_SetStringRegistry;
+        }
+
+        /// <summary>
+        /// messageFace のイベントを結び付ける
+        /// </summary>
+        partial void JoinServiceFaceRemoteObjectEvents()
+        {
+            _faceRemoteObject.GetFaceAlarmLog2Remote += msg_GetFaceAlarmLog2Remote;
         }
 
         /// <summary>

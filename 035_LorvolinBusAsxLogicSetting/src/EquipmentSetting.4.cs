@@ -201,6 +201,32 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
         }
 
         /// <summary>
+        /// 機器の登録内容（T_MEQUIPMENT の行）をそのまま取得する
+        /// </summary>
+        /// <returns>0:正常 1:該当なし -1:異常</returns>
+        public int GetEquipmentInfoTable(int equipmentId, out DataTable equipmentInfoTable)
+        {
+            DataTable table = null;
+            try
+            {
+                SQLiteDBConnection.ExecTransCommand(delegate (SQLiteDBConnection connection)
+                {
+                    SQLiteCommand command = new SQLiteCommand("SELECT * FROM T_MEQUIPMENT WHERE EQUIPMENT_ID = @id");
+                    command.Parameters.AddWithValue("@id", equipmentId);
+                    table = connection.ExecLoadTable("T_MEQUIPMENT", command).Tables[0];
+                });
+                equipmentInfoTable = table;
+                return table.Rows.Count > 0 ? 0 : 1;
+            }
+            catch (Exception ex)
+            {
+                APLog.Print("EquipmentSetting.GetEquipmentInfoTable", APLog.LogLevel.ERROR, ex.ToString());
+                equipmentInfoTable = table;
+                return -1;
+            }
+        }
+
+        /// <summary>
         /// POS の連動カメラを POS番号ごとに取得する
         /// </summary>
         /// <returns>0:正常 -1:異常</returns>

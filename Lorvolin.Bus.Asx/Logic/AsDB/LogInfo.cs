@@ -200,6 +200,211 @@ namespace Lorvolin.Bus.Asx.Logic.AsDB
         }
 
         /// <summary>
+        /// ネットワーク異常ログを追加する
+        /// </summary>
+        public void AddNetworkErrorLog(string logContents, int logEquipmentId, int logCameraId)
+        {
+            AddLog(LogStatus.NetworkError, logContents, logEquipmentId, logCameraId, 0, string.Empty, string.Empty);
+        }
+
+        /// <summary>
+        /// ネットワーク異常ログを発生日時・時差付きで追加する
+        /// </summary>
+        /// <param name="apparatusName">ログに残す機器名称</param>
+        public void AddNetworkErrorLog(DateTime outbreakTime, string logContents, int logEquipmentId, int logCameraId, bool summerTimesFlag, int timeZone, string apparatusName)
+        {
+            AlarmLogArgs args = new AlarmLogArgs
+            {
+                outbreakTime = outbreakTime,
+                logContents = logContents,
+                logEquipmentId = logEquipmentId,
+                logCameraId = logCameraId,
+                summerTimesFlag = summerTimesFlag,
+                timeZone = timeZone,
+                cameraOutbreakTime = outbreakTime,
+            };
+            AddEventLogs(CONNECTION_NAME, LogStatus.NetworkError, new AlarmLogArgs[] { args }, apparatusName);
+        }
+
+        /// <summary>
+        /// システムログを追加する（ユーザー名指定）
+        /// </summary>
+        public void AddSystemErrorLog(string logContents, int logEquipmentId, int logCameraId, string logUserName)
+        {
+            AddLog(LogStatus.SystemError, logContents, logEquipmentId, logCameraId, 0, logUserName, string.Empty);
+        }
+
+        /// <summary>
+        /// 種別 logStatus のログを取得する（新しい順、logAll が false なら定数 MaxAlarmLog 件まで）
+        /// </summary>
+        /// <returns>0:正常</returns>
+        public int GetLog(bool logAll, LogStatus logStatus, out Collection<LogInfoModel> logData)
+        {
+            SQLiteCommand command = new SQLiteCommand("SELECT * FROM T_TLOG_INFO WHERE LOG_STATUS = @logStatus ORDER BY LOG_SEQ DESC" + (logAll ? "" : " LIMIT @max"));
+            command.Parameters.AddWithValue("@logStatus", (int)logStatus);
+            command.Parameters.AddWithValue("@max", Lorvolin.Bus.Asx.FW.Common.ConstantManager.Instance.GetAsInt("MaxAlarmLog"));
+            logData = ReadLog(logStatus == LogStatus.Alarm ? ALARM_CONNECTION_NAME : CONNECTION_NAME, command);
+            return 0;
+        }
+
+        /// <summary>
+        /// 種別 logStatus のログを LOG_SEQ の一覧で取得する（新しい順）
+        /// </summary>
+        /// <returns>0:正常</returns>
+        public int GetLog(int[] logSequences, LogStatus logStatus, out Collection<LogInfoModel> logData)
+        {
+            SQLiteCommand command = new SQLiteCommand();
+            command.CommandText = "SELECT * FROM T_TLOG_INFO WHERE LOG_STATUS = @logStatus" + InCondition(command, "LOG_SEQ", logSequences ?? new int[0]) + " ORDER BY LOG_SEQ DESC";
+            command.Parameters.AddWithValue("@logStatus", (int)logStatus);
+            logData = logSequences == null || logSequences.Length == 0
+                ? new Collection<LogInfoModel>()
+                : ReadLog(logStatus == LogStatus.Alarm ? ALARM_CONNECTION_NAME : CONNECTION_NAME, command);
+            return 0;
+        }
+
+        /// <summary>
+        /// アラームログを期間で取得する（新しい順）
+        /// </summary>
+        /// <param name="logAll">true:期間を問わず全件</param>
+        /// <returns>0:正常</returns>
+        public int GetAlarmLog(bool logAll, DateTime startDate, DateTime endDate, out Collection<LogInfoModel> logData)
+        {
+            SQLiteCommand command = new SQLiteCommand("SELECT * FROM T_TLOG_INFO WHERE LOG_STATUS = @logStatus"
+                + (logAll ? "" : " AND OUTBREAK_DATETIME BETWEEN @startDate AND @endDate") + " ORDER BY OUTBREAK_DATETIME DESC, LOG_SEQ DESC");
+            command.Parameters.AddWithValue("@logStatus", (int)LogStatus.Alarm);
+            command.Parameters.AddWithValue("@startDate", startDate);
+            command.Parameters.AddWithValue("@endDate", endDate);
+            logData = ReadLog(ALARM_CONNECTION_NAME, command);
+            return 0;
+        }
+
+        /// <summary>
+        /// 期間・曜日・カメラ・アラーム内容・国籍・年代・団体・指令結果の条件でアラームログを取得する（新しい順、空の条件は問わない）
+        /// </summary>
+        /// <param name="condDayOfWeek">曜日ID（0 以下は問わない）</param>
+        /// <param name="condCameras">カメラIDリスト</param>
+        /// <returns>0:正常</returns>
+        public int GetAlarmLogForReporting(bool logAll, DateTime startDate, DateTime endDate, int condDayOfWeek, Collection<string> condCameras,
+            Collection<int> condColContentId, Collection<int> condColCountryId, Collection<int> condColAgeId, Collection<int> condColGroupId,
+            Collection<int> condColResultId, out Collection<LogInfoModel> logData)
+        {
+            SQLiteCommand command = new SQLiteCommand();
+            string sql = "SELECT * FROM T_TLOG_INFO WHERE LOG_STATUS = @logStatus" + (logAll ? "" : " AND OUTBREAK_DATETIME BETWEEN @startDate AND @endDate");
+            command.Parameters.AddWithValue("@logStatus", (int)LogStatus.Alarm);
+            command.Parameters.AddWithValue("@startDate", startDate);
+            command.Parameters.AddWithValue("@endDate", endDate);
+            if (condDayOfWeek > 0)
+            {
+                sql += " AND WEEK_ID = @week";
+                command.Parameters.AddWithValue("@week", condDayOfWeek);
+            }
+            List<int> cameras = new List<int>();
+            if (condCameras != null)
+            {
+                foreach (string camera in condCameras)
+                {
+                    int cameraId;
+                    if (int.TryParse(camera, out cameraId))
+                    {
+                        cameras.Add(cameraId);
+                    }
+                }
+            }
+            sql += InCondition(command, "CAMERA_ID", cameras);
+            sql += InCondition(command, "MESSAGE_ID", condColContentId);
+            sql += InCondition(command, "COUNTRY_ID", condColCountryId);
+            sql += InCondition(command, "AGE_ID", condColAgeId);
+            sql += InCondition(command, "GROUP_ID", condColGroupId);
+            sql += InCondition(command, "RESULT_ID", condColResultId);
+            command.CommandText = sql + " ORDER BY OUTBREAK_DATETIME DESC, LOG_SEQ DESC";
+            logData = ReadLog(ALARM_CONNECTION_NAME, command);
+            return 0;
+        }
+
+        /// <summary>
+        /// アラームログにレポートの内容（指令結果・性別・年齢・団体・備考・国籍・曜日）を記録する
+        /// </summary>
+        public void UpdateAlarmLog(int logSeq, int reportId, int sexId, int ageId, int groupId, string note, int countryId, int weekId, int resultId)
+        {
+            SQLiteDBConnection.ExecTransCommand(ALARM_CONNECTION_NAME, delegate (SQLiteDBConnection connection)
+            {
+                SQLiteCommand command = new SQLiteCommand("UPDATE T_TLOG_INFO SET REPORT_ID = @report, SEX_ID = @sex, AGE_ID = @age, GROUP_ID = @group, NOTE = @note,"
+                    + " COUNTRY_ID = @country, WEEK_ID = @week, RESULT_ID = @result WHERE LOG_SEQ = @logSeq");
+                command.Parameters.AddWithValue("@report", reportId);
+                command.Parameters.AddWithValue("@sex", sexId);
+                command.Parameters.AddWithValue("@age", ageId);
+                command.Parameters.AddWithValue("@group", groupId);
+                command.Parameters.AddWithValue("@note", note ?? string.Empty);
+                command.Parameters.AddWithValue("@country", countryId);
+                command.Parameters.AddWithValue("@week", weekId);
+                command.Parameters.AddWithValue("@result", resultId);
+                command.Parameters.AddWithValue("@logSeq", logSeq);
+                connection.ExecCommand(command);
+            });
+        }
+
+        /// <summary>
+        /// ログ情報DBとアラームログDBのログを全て削除する
+        /// </summary>
+        /// <returns>true:正常</returns>
+        public bool DeleteAllLogInfo()
+        {
+            foreach (string connectionName in new string[] { CONNECTION_NAME, ALARM_CONNECTION_NAME })
+            {
+                SQLiteDBConnection.ExecTransCommand(connectionName, delegate (SQLiteDBConnection connection)
+                {
+                    connection.ExecCommand(new SQLiteCommand("DELETE FROM T_TLOG_INFO"));
+                });
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// 指定したアラームログを削除する
+        /// </summary>
+        /// <param name="deleteLogSeqList">ログSEQ のカンマ区切り</param>
+        public void DeleteSpecificLogInfo(string deleteLogSeqList)
+        {
+            List<int> seqs = new List<int>();
+            foreach (string seq in (deleteLogSeqList ?? string.Empty).Split(','))
+            {
+                int logSeq;
+                if (int.TryParse(seq.Trim(), out logSeq))
+                {
+                    seqs.Add(logSeq);
+                }
+            }
+            SQLiteCommand command = new SQLiteCommand();
+            command.CommandText = "DELETE FROM T_TLOG_INFO WHERE 1 = 1" + InCondition(command, "LOG_SEQ", seqs);
+            if (seqs.Count > 0)
+            {
+                SQLiteDBConnection.ExecTransCommand(ALARM_CONNECTION_NAME, delegate (SQLiteDBConnection connection)
+                {
+                    connection.ExecCommand(command);
+                });
+            }
+        }
+
+        /// <summary>
+        /// 値の一覧を column IN (...) の条件にする（空なら条件なし）
+        /// </summary>
+        private static string InCondition(SQLiteCommand command, string column, IList<int> values)
+        {
+            if (values == null || values.Count == 0)
+            {
+                return string.Empty;
+            }
+            List<string> names = new List<string>();
+            for (int i = 0; i < values.Count; i++)
+            {
+                string name = "@" + column.ToLowerInvariant() + i;
+                names.Add(name);
+                command.Parameters.AddWithValue(name, values[i]);
+            }
+            return " AND " + column + " IN (" + string.Join(", ", names) + ")";
+        }
+
+        /// <summary>
         /// アラームログを取得する（新しい順）
         /// </summary>
         /// <param name="logAll">true:全件 false:定数 MaxAlarmLog 件まで</param>
@@ -211,7 +416,7 @@ namespace Lorvolin.Bus.Asx.Logic.AsDB
                 + (logAll ? "" : " LIMIT @max"));
             command.Parameters.AddWithValue("@logStatus", (int)LogStatus.Alarm);
             command.Parameters.AddWithValue("@max", Lorvolin.Bus.Asx.FW.Common.ConstantManager.Instance.GetAsInt("MaxAlarmLog"));
-            logData = ReadAlarmLog(command);
+            logData = ReadLog(ALARM_CONNECTION_NAME, command);
             return 0;
         }
 
@@ -226,7 +431,7 @@ namespace Lorvolin.Bus.Asx.Logic.AsDB
             SQLiteCommand command = new SQLiteCommand("SELECT * FROM T_TLOG_INFO WHERE LOG_STATUS = @logStatus AND LOG_SEQ > @logSeq ORDER BY LOG_SEQ DESC");
             command.Parameters.AddWithValue("@logStatus", (int)LogStatus.Alarm);
             command.Parameters.AddWithValue("@logSeq", logSeq);
-            logData = ReadAlarmLog(command);
+            logData = ReadLog(ALARM_CONNECTION_NAME, command);
             return 0;
         }
 
@@ -248,16 +453,7 @@ namespace Lorvolin.Bus.Asx.Logic.AsDB
             command.Parameters.AddWithValue("@logStatus", (int)LogStatus.Alarm);
             command.Parameters.AddWithValue("@startDate", startDate);
             command.Parameters.AddWithValue("@endDate", endDate);
-            if (condTargets != null && condTargets.Count > 0)
-            {
-                List<string> names = new List<string>();
-                for (int i = 0; i < condTargets.Count; i++)
-                {
-                    names.Add("@target" + i);
-                    command.Parameters.AddWithValue("@target" + i, condTargets[i]);
-                }
-                sql += " AND EQUIPMENT_ID IN (" + string.Join(", ", names) + ")";
-            }
+            sql += InCondition(command, "EQUIPMENT_ID", condTargets);
             if (condAlarmTypes != null && condAlarmTypes.Count > 0)
             {
                 List<string> likes = new List<string>();
@@ -269,7 +465,7 @@ namespace Lorvolin.Bus.Asx.Logic.AsDB
                 sql += " AND (" + string.Join(" OR ", likes) + ")";
             }
             command.CommandText = sql + " ORDER BY OUTBREAK_DATETIME DESC, LOG_SEQ DESC";
-            logData = ReadAlarmLog(command);
+            logData = ReadLog(ALARM_CONNECTION_NAME, command);
             logCount = logData.Count;
             return 0;
         }
@@ -293,12 +489,12 @@ namespace Lorvolin.Bus.Asx.Logic.AsDB
         }
 
         /// <summary>
-        /// アラームログ DB からログを読む
+        /// 接続名 connectionName のログ DB からログを読む
         /// </summary>
-        private static Collection<LogInfoModel> ReadAlarmLog(SQLiteCommand command)
+        private static Collection<LogInfoModel> ReadLog(string connectionName, SQLiteCommand command)
         {
             Collection<LogInfoModel> logs = new Collection<LogInfoModel>();
-            SQLiteDBConnection.ExecTransCommand("AlarmLog", delegate (SQLiteDBConnection connection)
+            SQLiteDBConnection.ExecTransCommand(connectionName, delegate (SQLiteDBConnection connection)
             {
                 using (SQLiteDataReader reader = connection.ExecQuery(command))
                 {
@@ -312,6 +508,11 @@ namespace Lorvolin.Bus.Asx.Logic.AsDB
                             LogContents = Convert.ToString(reader["LOG_CONTENTS"]),
                             EquipmentId = Convert.ToInt32(reader["EQUIPMENT_ID"]),
                             CameraId = Convert.ToInt32(reader["CAMERA_ID"]),
+                            SummerTimeFlag = Convert.ToInt32(reader["SUMMER_TIME_FLG"]) != 0,
+                            TimeZone = Convert.ToInt32(reader["TIME_ZONE"]),
+                            MessageId = Convert.ToInt32(reader["MESSAGE_ID"]),
+                            CategoryDiv = Convert.ToInt32(reader["CATEGORY_DIV"]),
+                            RepFlag = Convert.ToInt32(reader["REP_FLG"]) != 0,
                         });
                     }
                 }
