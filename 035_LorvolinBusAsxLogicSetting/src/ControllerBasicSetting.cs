@@ -10,8 +10,15 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
     /// <summary>
     /// コントローラ基本設定（T_MCONTROLLER_BASIC の1行）
     /// </summary>
-    public class ControllerBasicSetting
+    public class ControllerBasicSetting : IDisposable
     {
+        /// <summary>
+        /// 保持する資源はありません（using で使われるため）
+        /// </summary>
+        public void Dispose()
+        {
+        }
+
         /// <summary>
         /// コントローラ基本設定を取得する（未登録なら既定値）
         /// </summary>

@@ -473,7 +473,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                                      .Where(x => x.ControllerSequenceId != 0)
                                      .Count() > 0))
                             {
-                                using (var ctlSetting = new CtlBasicSetting())
+                                using (var ctlSetting = new ControllerBasicSetting())
                                 {
                                     var basicSetting = new ControllerBasicSettingModel();
                                     ctlSetting.GetControllerBasicSetting(out basicSetting);

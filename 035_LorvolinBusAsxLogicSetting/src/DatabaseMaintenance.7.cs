@@ -595,7 +595,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                             && controllerSeqlist.Where(x => x.ControllerSequenceId != 0).Count() > 0)
                         )
                     {
-                        using (AsDB.CtlBasicSetting BasicData = new AsDB.CtlBasicSetting())
+                        using (ControllerBasicSetting BasicData = new ControllerBasicSetting())
                         {
                             DataModel.SettingDataModel.ControllerBasicSettingModel basicData = new DataModel.SettingDataModel.ControllerBasicSettingModel();
                             BasicData.GetControllerBasicSetting(out basicData);
