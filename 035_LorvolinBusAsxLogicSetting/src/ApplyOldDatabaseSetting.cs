@@ -167,7 +167,8 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                 connection.Open();
                 using (SQLiteCommand attach = new SQLiteCommand("ATTACH DATABASE @oldFile AS olddb", connection))
                 {
-                    attach.Parameters.AddWithValue("@oldFile", oldFile);
+                    // SQL の ATTACH にはパスの区切りがそのまま渡るため、この環境の区切り文字にそろえる
+                    attach.Parameters.AddWithValue("@oldFile", oldFile.Replace('\\', Path.DirectorySeparatorChar));
                     attach.ExecuteNonQuery();
                 }
                 List<string> tables = ReadList(connection, "SELECT name FROM main.sqlite_master WHERE type = 'table' AND name NOT LIKE 'sqlite_%' AND name <> 'T_MVERSION'");
