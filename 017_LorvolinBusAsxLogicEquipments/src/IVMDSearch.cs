@@ -350,12 +350,19 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// 障害(ログオン失敗、ステータス取得失敗)
         /// </summary>
         RECORVERED,
-        /// <summary>
-        /// 正常(障害なしでの切断など)
-        /// </summary>
-        NORMAL = NoOperation,
+        /// <summary>他の版の呼び名</summary>
         Normal = NoOperation,
+        NORMAL = NoOperation,
         NOT_ERROR = NoOperation,
+        NONE = NoOperation,
+        START_FROM_NOGOOD = HealthCheckNG,
+        NoResponse = HealthCheckNG,
+        openOther = 100,
+        DoNotUpdateLayout,
+        ProtocolVersionsMismatch,
+        TheConnectionWasShutDuringTheDrive,
+        CardDriveNoEventDriveFooterFileAcquisitionFailed,
+        CardDriveNoEventDriveVideoFileNotFound,
     }
 
     /// <summary>
@@ -834,6 +841,16 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// ストリーム4(半球ドーム)
         /// </summary>
         FourthHalfDome = 10,
+        /// <summary>他の版の呼び名</summary>
+        AutoStream = Auto,
+        STREAM1 = Mpeg4_H264_1,
+        STREAM2 = Mpeg4_H264_2,
+        STREAM3 = Mpeg4_H264_3,
+        STREAM4 = Mpeg4_H264_4,
+        BundleStream = 11,
+        BundleStream2 = 12,
+        BundleBlackStream = 13,
+        BundleBlackStream2 = 14,
     }
 
     /// <summary>
@@ -1091,6 +1108,9 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         Other = 2,
         SenderOff = Off,
         SenderOn = On,
+        NONE = Off,
+        BUSY = On,
+        LOCK = Other,
     }
 
     /// <summary>
@@ -1124,7 +1144,13 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// <summary>
         /// オン
         /// </summary>
-        On
+        On,
+        /// <summary>他の版の呼び名</summary>
+        None = Off,
+        NONE = Off,
+        Normal = Off,
+        SDSEARCH_STATUS_START = On,
+        OverPlayTimePlaySelectArea,
     }
 
     /// <summary>
