@@ -24,41 +24,28 @@ namespace Lorvolin.Bus.Asx.Tests
         public void HttpDownloadSavesEachRecordingToItsFile()
         {
             // The download reads the language setting through the registry remote object.
-            AppDomain domain = AppDomain.CreateDomain("ASDBRemote", null, new AppDomainSetup { ApplicationBase = TestPaths.OutputFolder });
-            RemoteServerHost server = (RemoteServerHost)domain.CreateInstanceAndUnwrap(typeof(RemoteServerHost).Assembly.FullName, typeof(RemoteServerHost).FullName);
+            AppDomain serverDomain = AppDomain.CreateDomain("ASDBRemote", null, new AppDomainSetup { ApplicationBase = TestPaths.OutputFolder });
+            RemoteServerHost server = (RemoteServerHost)serverDomain.CreateInstanceAndUnwrap(typeof(RemoteServerHost).Assembly.FullName, typeof(RemoteServerHost).FullName);
             server.Start("ASDBRemote");
+            // The component posts its events through a WinForms control; it runs in its own AppDomain so that
+            // its WinForms state does not stay with this test thread.
+            AppDomain clientDomain = AppDomain.CreateDomain("download", null, new AppDomainSetup { ApplicationBase = TestPaths.OutputFolder });
             try
             {
                 using (var device = new DeviceServer())
                 {
                     device.State.Users["operator"] = "pw";
-                    AsDateTime from = new AsDateTime(new DateTime(2026, 12, 13, 10, 0, 0));
-                    DateTime start = from.Gmt;
+                    DateTime start = new AsDateTime(new DateTime(2026, 12, 13, 10, 0, 0)).Gmt;
                     device.State.Recordings[1] = new SortedDictionary<DateTime, byte[]>
                     {
                         { start, Encoding.ASCII.GetBytes("first-recording") },
                         { start.AddMinutes(5), Encoding.ASCII.GetBytes("second-recording") },
                     };
                     device.Start();
-                    var password = new SecureString();
-                    foreach (char c in "pw") password.AppendChar(c);
-                    var recorder = new briveBexComponent { HostName = "127.0.0.1", HttpPort = device.Port, UserName = "operator", Password = password, ProxyName = "" };
-                    recorder.Load(7101, new EquipmentType("NX300", null), "1.00");
-
-                    var download = new DownloadComponent(recorder);
-                    DownloadEventArgs result = null;
-                    download.DownloadEvent += (s, e) => { if (e.ResultDownloadFilesStatus != DownloadStatus.Start) result = e; };
                     string dir = TestPaths.NewFolder("download");
-                    Collection<string> names = download.GetDownloadFileNames(new[] { 1 }, from, new AsDateTime(from.LocalTime.AddMinutes(10)), false, EXTENSION.N3R);
-                    download.StartDownloadFiles(names, dir, false, false, false);
-                    for (int i = 0; i < 300 && result == null; i++)
-                    {
-                        Application.DoEvents();
-                        Thread.Sleep(50);
-                    }
+                    DownloadRunner runner = (DownloadRunner)clientDomain.CreateInstanceAndUnwrap(typeof(DownloadRunner).Assembly.FullName, typeof(DownloadRunner).FullName);
 
-                    Assert.NotNull(result);
-                    Assert.Equal(DownloadStatus.OK, result.ResultDownloadFilesStatus);
+                    Assert.Equal(DownloadStatus.OK, runner.Download(device.Port, dir));
                     string[] files = Directory.GetFiles(dir, "*", SearchOption.AllDirectories).OrderBy(f => f).ToArray();
                     Assert.Equal(2, files.Length);
                     Assert.EndsWith("01_2612131000_2612131010.n3r", files[0]);
@@ -70,8 +57,35 @@ namespace Lorvolin.Bus.Asx.Tests
             }
             finally
             {
+                AppDomain.Unload(clientDomain);
                 server.Stop();
-                AppDomain.Unload(domain);
+                AppDomain.Unload(serverDomain);
+            }
+        }
+    }
+
+    /// <summary>Downloads channel 1, 10:00-10:10 of the recorder on 127.0.0.1 with the 027 DownloadComponent; runs in its own AppDomain.</summary>
+    public sealed class DownloadRunner : MarshalByRefObject
+    {
+        public DownloadStatus Download(int port, string dir)
+        {
+            var password = new SecureString();
+            foreach (char c in "pw") password.AppendChar(c);
+            var recorder = new briveBexComponent { HostName = "127.0.0.1", HttpPort = port, UserName = "operator", Password = password, ProxyName = "" };
+            recorder.Load(7101, new EquipmentType("NX300", null), "1.00");
+            AsDateTime from = new AsDateTime(new DateTime(2026, 12, 13, 10, 0, 0));
+            using (var download = new DownloadComponent(recorder))
+            {
+                DownloadEventArgs result = null;
+                download.DownloadEvent += (s, e) => { if (e.ResultDownloadFilesStatus != DownloadStatus.Start) result = e; };
+                Collection<string> names = download.GetDownloadFileNames(new[] { 1 }, from, new AsDateTime(from.LocalTime.AddMinutes(10)), false, EXTENSION.N3R);
+                download.StartDownloadFiles(names, dir, false, false, false);
+                for (int i = 0; i < 300 && result == null; i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(50);
+                }
+                return result == null ? DownloadStatus.NG : result.ResultDownloadFilesStatus;
             }
         }
     }
