@@ -20,7 +20,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
     /// 接続情報とUIDを持ち、ステータス取得(StatusComponent)を起動し、
     /// QueryCommandで名前に対応するコンポーネント(Live、ForcedStop、カメラ制御...)を返す。
     /// </remarks>
-    public class briveBexComponent : IEquipment
+    public class briveBexComponent : IndependEquipment
     {
         /// <summary>
         /// ログ名
@@ -67,16 +67,6 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
 
         #region 接続情報
 
-        public int EquipmentId { get; set; }
-
-        public EquipmentType EquipmentType { get; set; }
-
-        public string Version { get; set; }
-
-        public string HostName { get; set; }
-
-        public int HttpPort { get; set; }
-
         public string UserName { get; set; }
 
         public SecureString Password { get; set; }
@@ -86,13 +76,6 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
         /// </summary>
         public string FtpUserName { get; set; }
 
-        public bool ProxySetting { get; set; }
-
-        public string ProxyName { get; set; }
-
-        public int ProxyPort { get; set; }
-
-        public bool SslFlag { get; set; }
 
         /// <summary>
         /// 認証タイプ(Basic/Digest)
@@ -299,50 +282,38 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
 
         #region IEquipment メンバ
 
-        public void Load(int id, EquipmentType equipmentType, string version)
-        {
-            EquipmentId = id;
-            EquipmentType = equipmentType;
-            Version = version;
-        }
-
-        public void Load(int id, EquipmentType equipmentType, string version, string connection)
-        {
-            Load(id, equipmentType, version);
-        }
-
-        public void AfterLogOn(int allFrameRate)
+        public override void AfterLogOn(int allFrameRate)
         {
         }
 
-        public IVideoActiveX NewVideoActiveX(int cameraId, string type, bool dewarpCheckResult)
+        public override IVideoActiveX NewVideoActiveX(int cameraId, string type, bool dewarpCheckResult)
         {
             return null;
         }
 
-        public void DeleteActiveXEvent(IVideoActiveX activeX, int cameraId)
+        public override void DeleteActiveXEvent(IVideoActiveX activeX, int cameraId)
         {
         }
 
-        public void AddActiveXEvent(IVideoActiveX activeX, int cameraId)
+        public override void AddActiveXEvent(IVideoActiveX activeX, int cameraId)
         {
         }
 
         /// <summary>
         /// 名前に対応するコマンド(コンポーネント)を返す。初回に作成し、以降は同じものを返す。
         /// </summary>
-        public CommandInfo QueryCommand(string name, IQueryParameter queryParameter)
+        public override CommandInfo QueryCommand(string name, IQueryParameter queryParameter)
         {
             ICommand command = GetCommand(name);
             return new CommandInfo(command, command == null ? CommandStatus.NotImplemented : CommandStatus.Ok);
         }
 
-        public string GetInfo(string name, object additionalInfo)
+        public override string GetInfo(string name, object additionalInfo)
         {
             return EquipmentType == null ? null : EquipmentType.GetInfo(name);
         }
 
-        public bool IsQueryCommand(string name, IQueryParameter queryParameter)
+        public override bool IsQueryCommand(string name, IQueryParameter queryParameter)
         {
             return GetCommand(name) != null;
         }

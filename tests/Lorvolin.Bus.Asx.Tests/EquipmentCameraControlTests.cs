@@ -5,6 +5,7 @@ using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Ipc;
 using System.Security;
+using System.Threading;
 using Lorvolin.Bus.Asx.FW.Equipments;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
@@ -55,6 +56,43 @@ namespace Lorvolin.Bus.Asx.Tests
                     Assert.Equal(1, device.State.SessionCount);
                     recorder.RecorderLogOff(NetworkErrorStatus.NORMAL);
                     Assert.Equal(0, device.State.SessionCount);
+                }
+            }
+            finally
+            {
+                server.Stop();
+                AppDomain.Unload(domain);
+            }
+        }
+
+        [Fact]
+        public void ZoomRepeatsUntilEndAndNoCommandFollowsEnd()
+        {
+            AppDomain domain = AppDomain.CreateDomain("ASDBRemote", null, new AppDomainSetup { ApplicationBase = TestPaths.OutputFolder });
+            CameraListHost server = (CameraListHost)domain.CreateInstanceAndUnwrap(typeof(CameraListHost).Assembly.FullName, typeof(CameraListHost).FullName);
+            server.Start();
+            try
+            {
+                using (var device = new DeviceServer())
+                {
+                    device.State.Users["operator"] = "pw";
+                    device.Start();
+                    var password = new SecureString();
+                    foreach (char c in "pw") password.AppendChar(c);
+                    var recorder = new briveBexComponent { HostName = "127.0.0.1", HttpPort = device.Port, UserName = "operator", Password = password, ProxyName = "" };
+                    recorder.Load(7202, new EquipmentType("NX300", null), "1.00");
+                    Assert.Equal(LogOnResult.OK, recorder.RecorderLogOn(LogOnCondition.General));
+                    var zoom = (ICameraZoom)recorder.QueryCommand("CameraZoom", null).Command;
+
+                    zoom.Tele(2, 1);
+                    Thread.Sleep(2500);
+                    zoom.End(2);
+                    int sent = device.State.CameraCommands.Count;
+                    Assert.True(sent >= 2, "zoom commands sent: " + sent);
+                    Assert.All(device.State.CameraCommands, c => Assert.Equal("2:ZOOM_TELE&AREA=1", c));
+                    Thread.Sleep(2500);
+                    Assert.Equal(sent, device.State.CameraCommands.Count);
+                    recorder.RecorderLogOff(NetworkErrorStatus.NORMAL);
                 }
             }
             finally
