@@ -354,6 +354,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         Normal = NoOperation,
         NORMAL = NoOperation,
         NOT_ERROR = NoOperation,
+        OK = NoOperation,
         NONE = NoOperation,
         START_FROM_NOGOOD = HealthCheckNG,
         NoResponse = HealthCheckNG,

@@ -332,7 +332,9 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
                 ICommand command;
                 if (!_commands.TryGetValue(name, out command))
                 {
-                    Type type = typeof(briveBexComponent).Assembly.GetType(typeof(briveBexComponent).Namespace + "." + className);
+                    // 派生クラス(機種別)の名前空間のコンポーネントを優先する
+                    Type type = GetType().Assembly.GetType(GetType().Namespace + "." + className)
+                        ?? typeof(briveBexComponent).Assembly.GetType(typeof(briveBexComponent).Namespace + "." + className);
                     if (type == null)
                     {
                         return null;
