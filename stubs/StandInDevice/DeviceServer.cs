@@ -516,6 +516,12 @@ namespace StandInDevice
             sb.Append("aEnable=0<BR>\r\naEnc=g726<BR>\r\naBitrate=32<BR>\r\naInterval=40<BR>\r\naOutInterval=40<BR>\r\n");
             sb.Append("aInPort=34004<BR>\r\naOutPort=34005<BR>\r\n");
             sb.Append("ratio=0<BR>\r\n");
+            if (State.FishEyeMount != null)
+            {
+                sb.Append("Fisheye_ImageMode=").Append(State.FishEyeImageMode).Append("<BR>\r\n");
+                sb.Append("Fisheye_UpsideDown=").Append(State.FishEyeMount).Append("<BR>\r\n");
+                sb.Append("Fisheye_PTZ=").Append(State.FishEyePtz ? "yes" : "no").Append("<BR>\r\n");
+            }
             sb.Append("</BODY></HTML>\r\n");
             return sb.ToString();
         }

@@ -62,6 +62,15 @@ namespace StandInDevice
         public string MulticastAddress { get; set; } = "239.192.0.20";
         public int MulticastPort { get; set; } = 37004;
 
+        /// <summary>Fish-eye camera: mounting ("wall", "ceiling", "desktop"); null for a camera that is no fish-eye.</summary>
+        public string FishEyeMount { get; set; }
+
+        /// <summary>Fish-eye camera: image mode (Fisheye_ImageMode=, e.g. "SinglePTZ", "4stream").</summary>
+        public string FishEyeImageMode { get; set; } = "SinglePTZ";
+
+        /// <summary>Fish-eye camera: PTZ enabled (Fisheye_PTZ= yes/no).</summary>
+        public bool FishEyePtz { get; set; } = true;
+
         /// <summary>Camera: JPEG resolution (iResolution=).</summary>
         public int JpegResolution { get; set; } = 640;
 
