@@ -33,6 +33,8 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
         private static readonly Dictionary<string, string> COMMANDS = new Dictionary<string, string>
         {
             { "Live", "LiveComponent" },
+            { "Download", "DownloadComponent" },
+            { "HttpDownload", "DownloadComponent" },
             { "ForcedStop", "ForcedStopComponent" },
             { "CameraActiveClearSight", "CameraActiveClearSightComponent" },
             { "CameraAutoBackFocus", "CameraAutoBackFocusComponent" },
