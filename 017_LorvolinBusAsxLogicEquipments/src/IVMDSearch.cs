@@ -352,6 +352,9 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         RECORVERED,
         /// <summary>他の版の呼び名</summary>
         Normal = NoOperation,
+        NORMAL = NoOperation,
+        NOT_ERROR = NoOperation,
+        OK = NoOperation,
         NONE = NoOperation,
         START_FROM_NOGOOD = HealthCheckNG,
         NoResponse = HealthCheckNG,
@@ -361,11 +364,6 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         TheConnectionWasShutDuringTheDrive,
         CardDriveNoEventDriveFooterFileAcquisitionFailed,
         CardDriveNoEventDriveVideoFileNotFound,
-        /// <summary>
-        /// 正常(障害なしでの切断など)
-        /// </summary>
-        NORMAL = NoOperation,
-        NOT_ERROR = NoOperation,
     }
 
     /// <summary>
@@ -1109,11 +1107,11 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// その他
         /// </summary>
         Other = 2,
+        SenderOff = Off,
+        SenderOn = On,
         NONE = Off,
         BUSY = On,
         LOCK = Other,
-        SenderOff = Off,
-        SenderOn = On,
     }
 
     /// <summary>
