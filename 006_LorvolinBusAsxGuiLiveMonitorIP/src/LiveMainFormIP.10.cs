@@ -344,7 +344,7 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
                     // The sheet change only applies outside single-area mode when playback stream
                     // mode is Mode2. Otherwise it is false.
                     if ((uiaImageArea.AreaMode != ImageAreaUC.AreaModeType.OneMode) &&
-                        (SettingData.Instance.PlayStreamMode == (int)DisplayMode.Mode2))
+                        (SettingData.Instance.PlayStreamMode == (int)Constants.DisplayMode.Mode2))
                     {
                         sheetChangenFlg = true;
                     }

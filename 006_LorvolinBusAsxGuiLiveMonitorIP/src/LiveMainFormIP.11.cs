@@ -14,6 +14,7 @@ using Limit = Lorvolin.Bus.Asx.FW.Common.ConstantManager.Limit;
 using SettingTable = Lorvolin.Bus.Asx.FW.Common.ConstantManager.SettingTable;
 using OptionFunction = Lorvolin.Bus.Asx.FW.Common.LicenceKeyManage.OptionFunction;
 
+using AppType = Lorvolin.Bus.Asx.Logic.AsDB.AsLogicMain.AppType;
 namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
 {
     /// <summary>

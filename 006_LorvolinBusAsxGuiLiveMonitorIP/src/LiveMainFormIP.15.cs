@@ -59,7 +59,7 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
                         {
                             // Only channel 1 of a media converter carries audio. This return also
                             // skips the _prevOutStatus update.
-                            if (uiaImageArea.SelectAreaInfo.equipmentType == (int)EquipmentType.MediaConverter && (uiaImageArea.SelectAreaInfo.cameraCH != 1))
+                            if (uiaImageArea.SelectAreaInfo.equipmentType == (int)Equipment.EquipmentType.MediaConverter && (uiaImageArea.SelectAreaInfo.cameraCH != 1))
                             {
                                 NonDisplayAudioIcon(ref res);
                                 return;
@@ -928,7 +928,7 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
             // Only EvZG equipment can report SD operation. With CapabilityInfo "True" the camera's
             // catalog name and version decide. Otherwise SDMemoryCardDownload "True" alone is
             // enough.
-            if (imageInfo.equipmentType == (int)EquipmentType.EvZG)
+            if (imageInfo.equipmentType == (int)Equipment.EquipmentType.EvZG)
             {
                 if ("True" == EquipmentManager.Instance.GetInfo(imageInfo.equipmentID, "CapabilityInfo", null))
                 {

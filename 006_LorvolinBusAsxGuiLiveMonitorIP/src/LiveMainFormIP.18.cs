@@ -29,7 +29,7 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
         /// <param name="equipment">Equipmentログフラグ</param>
         /// <param name="camera">Cameraログフラグ</param>
         /// <param name="allInfo">全Camera一括ログフラグ</param>
-        private void OperationLogWriterLap(string logMasseg, bool equipment, bool camera, bool allInfo, bool selectUserName = false)
+        private void OperationLogWriterLap(string logMasseg, bool equipment = false, bool camera = false, bool allInfo = false, bool selectUserName = false)
         {
             int equipLog = 0;
             int cameraLog = 0;
@@ -445,8 +445,8 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
         private void SetStreamCheckedFlag(int stream)
         {
             // Any value other than Secondary checks the primary stream item.
-            cmnStreamControl1.Checked = !(stream == (int)ImageAreaUC.PlayStreamType.Secondary);
-            cmnStreamControl2.Checked = (stream == (int)ImageAreaUC.PlayStreamType.Secondary);
+            cmnStreamControl1.Checked = !(stream == (int)ImageAreaUC.PlayStreamKind.Secondary);
+            cmnStreamControl2.Checked = (stream == (int)ImageAreaUC.PlayStreamKind.Secondary);
         }
 
         /// <summary>

@@ -19,7 +19,6 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
     using System.ComponentModel.Design;
     using System.Runtime.CompilerServices;
     using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain;
-    using FullEqData = Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.ImageAreaUC.FullEqData;
 
     #endregion
 
@@ -450,7 +449,7 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
                     imageInfo.isLive = false;
 
                     // 指定の1エリアを再セットアップ
-                    uiaImageArea.StartLiveSingularImage(imageInfo, (ImageAreaUC.AreaType)data.area);
+                    uiaImageArea.StartLiveSingularImage(imageInfo, (int)data.area);
 
                     // 大エリアの状態から戻っていること
                     uiaImageArea.PlayState = ImageAreaUC.PlayStateType.Live;

@@ -384,7 +384,7 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
                         int directStep = data.directStep;
                         int addSeconds = data.addSeconds;
                         AsDateTime playDateTime = null; // 再生時刻
-                        Int64 playTime = data.playTime;
+                        DateTime playTime = data.playTime;
                         bool DST = false;
 
                         // Any nonzero summertime flag means daylight saving time is in effect.

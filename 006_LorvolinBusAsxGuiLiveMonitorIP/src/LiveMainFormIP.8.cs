@@ -261,7 +261,7 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
                                 if (imageInfo[index].equipmentID > 0)
                                 {
                                     imageInfo[index].equipmentName = this.GetEquipmentName(imageInfo[index].equipmentID);
-                                    imageInfo[index].equipmentType = this.GetEquipmentType(imageInfo[index].equipmentID);
+                                    imageInfo[index].equipmentType = GetEquipmentType(imageInfo[index].equipmentID);
                                     imageInfo[index].iconType = EquipmentManager.Instance.GetInfo(imageInfo[index].equipmentID, "IconType", null);
                                 }
                                 else
@@ -293,7 +293,7 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
                                 if (imageInfo[multiIndex].equipmentID > 0)
                                 {
                                     imageInfo[multiIndex].equipmentName = this.GetEquipmentName(imageInfo[multiIndex].equipmentID);
-                                    imageInfo[multiIndex].equipmentType = this.GetEquipmentType(imageInfo[multiIndex].equipmentID);
+                                    imageInfo[multiIndex].equipmentType = GetEquipmentType(imageInfo[multiIndex].equipmentID);
                                     imageInfo[multiIndex].iconType = EquipmentManager.Instance.GetInfo(imageInfo[multiIndex].equipmentID, "IconType", null);
                                 }
                                 else
@@ -483,7 +483,7 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
                                     
                                     imageInfo.equipmentID = data.equipmentID;
                                     imageInfo.equipmentName = this.GetEquipmentName(imageInfo.equipmentID);
-                                    imageInfo.equipmentType = this.GetEquipmentType(imageInfo.equipmentID);
+                                    imageInfo.equipmentType = GetEquipmentType(imageInfo.equipmentID);
                                     imageInfo.cameraCH = data.cameraCH;
                                     imageInfo.cameraID = data.cameraID;
                                     imageInfo.cameraName = this.GetCameraName(imageInfo.cameraID);

@@ -14,5 +14,10 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
     public interface IForcedStop
     {
         bool ForcedStop(IVideoActiveX[] activeX, NetworkErrorStatus networkErrorStatus);
+
+        /// <summary>
+        /// 強制停止する(共有メモリで他プロセスとログオン情報を共有する)
+        /// </summary>
+        bool ForcedStop(IVideoActiveX[] activeX, SharedMemoryName shareMemName, int procNo, System.Threading.Mutex memMutex, NetworkErrorStatus networkErrorStatus);
     }
 }

@@ -13,6 +13,7 @@ using Lorvolin.Bus.Asx.Logic.AsDB;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.FW;
 
+using AppType = Lorvolin.Bus.Asx.Logic.AsDB.AsLogicMain.AppType;
 namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
 {
     /// <summary>

@@ -74,7 +74,7 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
                         }
 
                         //連写スルーでのズーム表示対応 ※1
-                        if (_liveIndex == (int)LiveIndex.SpeedUp
+                        if (_liveIndex == (int)LiveIndexType.SpeedUp
                             && _areaMode == AreaModeType.OneMode && _imageDisplayMethod != 2)
                         {
                             //マルチ映像USERVIAPI向けにズーム設定を追加
@@ -187,7 +187,7 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
                             }
 
                             //連写スルーでのズーム表示対応 ※1
-                            if (_liveIndex == (int)LiveIndex.SpeedUp
+                            if (_liveIndex == (int)LiveIndexType.SpeedUp
                                 && _areaMode == AreaModeType.OneMode && _imageDisplayMethod != 2)
                             {
                                 //マルチ映像USERVIAPI向けにズーム設定を追加

@@ -14,6 +14,7 @@ using System.Diagnostics;
 using System.Globalization;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 
+using AppType = Lorvolin.Bus.Asx.Logic.AsDB.AsLogicMain.AppType;
 namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
 {
     /// <summary>

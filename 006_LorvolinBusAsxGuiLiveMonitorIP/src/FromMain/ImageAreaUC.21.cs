@@ -18,6 +18,7 @@ using ASM970.Lib.EvApi;
 using ASM970.Lib.VIApi;
 
 
+using AppType = Lorvolin.Bus.Asx.Logic.AsDB.AsLogicMain.AppType;
 namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
 {
     ///<summary>
@@ -517,21 +518,21 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
                 //4.0開発_サムネイルなし用にタイマを再定義する追加
                 if (userControl.GetType() == typeof(VIVideo))
                 {
-                    ((UserVIAPI)userControl).SleepMilliseconds = timerInterval;
+                    ((VIVideo)userControl).SleepMilliseconds = timerInterval;
                 }
                 else
                 {
-                    ((UserEvAPI)userControl).SleepMilliseconds = timerInterval;
+                    ((EvVideo)userControl).SleepMilliseconds = timerInterval;
                 }
 
                 //プロトコルⅡのタイマ設定反映（aiENGINE）
                 if (userControl.GetType() == typeof(VIVideo))
                 {
-                    ((UserVIAPI)userControl).SetFrameFullrateTimerIntervalReversePlay = ConstantManager.Instance.GetAsInt("SetFrameFullrateTimerInterval");
+                    ((VIVideo)userControl).SetFrameFullrateTimerIntervalReversePlay = ConstantManager.Instance.GetAsInt("SetFrameFullrateTimerInterval");
                 }
                 else
                 {
-                    ((UserEvAPI)userControl).SetFrameFullrateTimerIntervalReversePlay = ConstantManager.Instance.GetAsInt("SetFrameFullrateTimerInterval");
+                    ((EvVideo)userControl).SetFrameFullrateTimerIntervalReversePlay = ConstantManager.Instance.GetAsInt("SetFrameFullrateTimerInterval");
                 }
 
                 // 4.0開発に取り込み：画像表示部の位置を設定する

@@ -986,6 +986,7 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
         public ImageAreaUC()
         {
             InitializeComponent();
+            _screenComponent = new ScreenComponent(MaxScreenNumber);
         }
 
         /// <summary>

@@ -30,7 +30,7 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
         /// <summary>
         /// ライブ種別
         /// </summary>
-        public enum LiveIndex
+        public enum LiveIndexType
         {
             Normal = 0,
             /// <summary>連写スルー</summary>

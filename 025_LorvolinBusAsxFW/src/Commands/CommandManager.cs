@@ -31,7 +31,7 @@ namespace Lorvolin.Bus.Asx.FW.Commands
         /// <returns>コマンド情報（機器が無い場合は未実装）</returns>
         public CommandInfo QueryCommand(string name, QueryCommandParameter queryParameter)
         {
-            return EquipmentManager.Instance.QueryCommand(queryParameter.EquipmentId, name, queryParameter);
+            return EquipmentManager.Instance.QueryCommand(queryParameter.EquipmentId ?? 0, name, queryParameter);
         }
     }
 }

@@ -10,6 +10,6 @@ namespace Lorvolin.Bus.Asx.FW.Common
         /// <summary>
         /// 対象の機器ID（カメラIDは配下の機器）
         /// </summary>
-        public int EquipmentId { get; set; }
+        public int? EquipmentId { get; set; }
     }
 }

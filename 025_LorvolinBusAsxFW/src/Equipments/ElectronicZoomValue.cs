@@ -20,6 +20,15 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
         /// <summary>
         /// 8倍
         /// </summary>
-        X8
+        X8,
+        /// <summary>他の版の呼び名(倍率の段階は同じ値)</summary>
+        ONETIME = X1,
+        TWOTIMES = X2,
+        FOURTIMES = X4,
+        EIGHTTIMES = X8,
+        OneTimes = X1,
+        Off = X1,
+        On = X2,
+        ElectronicZoomValue_MC1 = X1,
     }
 }

@@ -16,6 +16,11 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
         /// <summary>
         /// 再生表示中
         /// </summary>
-        Play
+        Play,
+        NoOperation = None,
+        Playback = Play,
+        Pause,
+        Offline,
+        Ready,
     }
 }

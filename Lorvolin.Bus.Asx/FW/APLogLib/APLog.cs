@@ -100,6 +100,11 @@ namespace Lorvolin.Bus.Asx.FW.APLogLib
             Print(type.ToString(), level, message);
         }
 
+        public static void PrintEx(LogType type, LogLevel level, string message)
+        {
+            PrintEx(type.ToString(), level, message);
+        }
+
         public static void Print(Message type, string message)
         {
             Print(type.ToString(), LogLevel.TRACE, message);

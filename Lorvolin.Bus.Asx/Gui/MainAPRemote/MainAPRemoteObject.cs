@@ -80,5 +80,14 @@ namespace Lorvolin.Bus.Asx.Gui.MainAPRemote
         {
             ReturnEventManager.Instance.NotifyReturn(returnInfo);
         }
+    
+
+        /// <summary>
+        /// ライブ専用モニタのスナップショットを運用クライアントへ通知する
+        /// </summary>
+        public void NotifySnapShot(SnapShotResult snapShotResult)
+        {
+            PcMorRectEditEventManager.Instance.NotifyGetSnapShot(snapShotResult);
+        }
     }
 }

@@ -80,5 +80,17 @@ namespace Lorvolin.Bus.Asx.Gui.MainAPRemote
                 remote.NotifyMessageReturn(returnInfo);
             }
         }
+    
+
+        /// <summary>
+        /// ライブ専用モニタのスナップショットを通知
+        /// </summary>
+        public static void NotifySnapShot(MainAPRemoteObject remote, SnapShotResult snapShotResult)
+        {
+            lock (_lock)
+            {
+                remote.NotifySnapShot(snapShotResult);
+            }
+        }
     }
 }

@@ -76,6 +76,17 @@ namespace Lorvolin.Bus.Asx.Logic.AsDB
             ASR530_LIVE_2,
             /// <summary>ASR530ライブ3</summary>
             ASR530_LIVE_3,
+            /// <summary>他の版の呼び名</summary>
+            MainAp,
+            Dynamic,
+            Main,
+            AsReplay,
+            AsOperator,
+            Sub,
+            LiveMonitor1,
+            LiveMonitor2,
+            LiveMonitor3,
+            LiveMonitor4,
         }
 
         /// <summary>

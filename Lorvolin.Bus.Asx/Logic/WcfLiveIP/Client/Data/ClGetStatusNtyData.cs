@@ -52,7 +52,7 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Client.Data
         public bool isChangeFishEyeDecode;
 
         [DataMember]
-        public bool judgeCropping;
+        public int judgeCropping;
 
         [DataMember]
         public int liveMonitorIPIdx;

@@ -1,3 +1,4 @@
+using System;
 using System.Runtime.Serialization;
 
 namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
@@ -24,7 +25,7 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
         public int directStep;
 
         [DataMember]
-        public long playTime;
+        public DateTime playTime;
 
         [DataMember]
         public int summertime;
