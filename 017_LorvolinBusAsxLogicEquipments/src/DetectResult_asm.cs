@@ -24,7 +24,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         {
             _score = score;
             Pose = pose;
-            Thumbnail = thumbnail;
+            BytesImage = thumbnail;
             X = x;
             Y = y;
             Width = width;
@@ -35,7 +35,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         public int Pose { get; private set; }
 
         /// <summary> 顔のサムネイル画像 </summary>
-        public byte[] Thumbnail { get; private set; }
+        public byte[] BytesImage { get; private set; }
 
         public int X { get; private set; }
 

@@ -23,6 +23,21 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
 
         void End(int chNo);
 
+        /// <summary>
+        /// 下方向へパン・チルトする
+        /// </summary>
+        void Down(int chNo, int fourPtzNo);
+
+        /// <summary>
+        /// 指定座標の方向へパン・チルトを開始する
+        /// </summary>
+        void Start(int chNo, int coordinatesX, int coordinatesY, int fourPtzNo);
+
+        /// <summary>
+        /// 画面の指定座標を中心にする(クリックセンタリング)
+        /// </summary>
+        void ScreenPt(int chNo, int coordinatesX, int coordinatesY, int coordinatesX_org, int coordinatesY_org, int fourPtzNo);
+
         void Left(int chNo, int fourPtzNo);
 
         void LeftDown(int chNo, int fourPtzNo);

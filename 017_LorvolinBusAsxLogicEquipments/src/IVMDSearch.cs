@@ -361,6 +361,17 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         TheConnectionWasShutDuringTheDrive,
         CardDriveNoEventDriveFooterFileAcquisitionFailed,
         CardDriveNoEventDriveVideoFileNotFound,
+        Normality = NoOperation,
+        A_0210 = 110,
+        LAN,
+        LAN_CAMERA,
+        Nedia,
+        NetworkStopError,
+        NotRestart,
+        OK_NO_TIMEOUT_OR_SEVER_DISCONN,
+        SDStreamError,
+        TargetNodeChange,
+        WriteNoticeOff,
     }
 
     /// <summary>
@@ -1147,6 +1158,12 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         Normal = Off,
         SDSEARCH_STATUS_START = On,
         OverPlayTimePlaySelectArea,
+        Disuse,
+        Execution,
+        MOVEMENT,
+        RETURN,
+        Sd,
+        Search,
     }
 
     /// <summary>
@@ -1300,6 +1317,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// その他エラー
         /// </summary>
         OtherError = 2,
+        ExErrText = -100,
     }
 
     /// <summary>

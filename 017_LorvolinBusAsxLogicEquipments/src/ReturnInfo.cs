@@ -40,6 +40,17 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// <param name="type">処理結果の種類</param>
         /// <param name="returnValue">結果値</param>
         /// <param name="liveIP">ライブ専用モニタの番号</param>
+        public ReturnInfo(int type, int returnValue, int liveIP)
+            : this(type, returnValue, liveIP, null, null)
+        {
+        }
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        /// <param name="type">処理結果の種類</param>
+        /// <param name="returnValue">結果値</param>
+        /// <param name="liveIP">ライブ専用モニタの番号</param>
         /// <param name="equipment">対象の機器</param>
         public ReturnInfo(int type, int returnValue, int liveIP, EquipmentModel equipment)
             : this(type, returnValue, liveIP, equipment, null)

@@ -761,27 +761,27 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
 			switch (pos)
 			{
 				// 左上
-				case (int)CameraTextPosition.TopLeft:
+				case (int)CameraTextPositionType.TopLeft:
 					_dispVisibilityEnhancementPos = CameraTextPositionType.TopLeft;
 					break;
 
-				case (int)CameraTextPosition.TopCenter:
+				case (int)CameraTextPositionType.TopCenter:
 					_dispVisibilityEnhancementPos = CameraTextPositionType.TopCenter;
 					break;
 
-				case (int)CameraTextPosition.TopRight:
+				case (int)CameraTextPositionType.TopRight:
 					_dispVisibilityEnhancementPos = CameraTextPositionType.TopRight;
 					break;
 
-				case (int)CameraTextPosition.BottomLeft:
+				case (int)CameraTextPositionType.BottomLeft:
 					_dispVisibilityEnhancementPos = CameraTextPositionType.BottomLeft;
 					break;
 
-				case (int)CameraTextPosition.BottomCenter:
+				case (int)CameraTextPositionType.BottomCenter:
 					_dispVisibilityEnhancementPos = CameraTextPositionType.BottomCenter;
 					break;
 
-				case (int)CameraTextPosition.BottomRight:
+				case (int)CameraTextPositionType.BottomRight:
 					_dispVisibilityEnhancementPos = CameraTextPositionType.BottomRight;
 					break;
 

@@ -327,7 +327,7 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
             int[] areaNo = _screenComponent.GetAreaNo(scCount);
             switch (imageInfoLength)
             {
-                case (int)ImageCount.ONE://1画面  
+                case (int)ImageCountType.ONE://1画面  
 
                     _selectPositon = 0;
                     // A one-tile layout always resets the selection to position 0 before assigning
@@ -337,9 +337,9 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
                     break;
 
                 //2 4 5枚  ※12枚とISっぽい動きになるため、必ず正しい画面枚数で送って来ること。
-                case (int)ImageCount.TWO:
-                case (int)ImageCount.FOUR:
-                case (int)ImageCount.FIVE:
+                case (int)ImageCountType.TWO:
+                case (int)ImageCountType.FOUR:
+                case (int)ImageCountType.FIVE:
                     // Indexes imageInfo by areaNo's length, so imageInfo must have at least
                     // areaNo.Length entries or this throws IndexOutOfRangeException.
                     for (int i = 0; i < areaNo.Length; i++)
@@ -350,7 +350,7 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
                     break;
 
                 //6枚
-                case (int)ImageCount.SIX:
+                case (int)ImageCountType.SIX:
                     for (int i = 0; i < areaNo.Length; i++)
                     {
                         SetCameraInfo(imageInfo[i], areaNo[i]);
@@ -359,7 +359,7 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
                     break;
 
                 //9枚
-                case (int)ImageCount.NINE:
+                case (int)ImageCountType.NINE:
                     for (int i = 0; i < areaNo.Length; i++)
                     {
                         SetCameraInfo(imageInfo[i], areaNo[i]);
@@ -368,7 +368,7 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
                     break;
 
                 //16枚
-                case (int)ImageCount.SIXTEEN:
+                case (int)ImageCountType.SIXTEEN:
                     for (int i = 0; i < areaNo.Length; i++)
                     {
                         SetCameraInfo(imageInfo[i], areaNo[i]);
@@ -377,7 +377,7 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
                     break;
 
                 //64枚
-                case (int)ImageCount.SIXTYFOUR:
+                case (int)ImageCountType.SIXTYFOUR:
                     // For 64 tiles, image i goes straight to area i and areaNo is not used.
                     for (int i = 0; i < imageInfoLength; i++)
                     {
@@ -386,7 +386,7 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
 
                     break;
 
-                case (int)ImageCount.THREE:
+                case (int)ImageCountType.THREE:
                     for (int i = 0; i < areaNo.Length; i++)
                     {
                         SetCameraInfo(imageInfo[i], areaNo[i]);
@@ -394,14 +394,14 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
 
                     break;
 
-                case (int)ImageCount.SEVEN:
+                case (int)ImageCountType.SEVEN:
                     for (int i = 0; i < areaNo.Length; i++)
                     {
                         SetCameraInfo(imageInfo[i], areaNo[i]);
                     }
 
                     break;
-                case (int)ImageCount.TEN:
+                case (int)ImageCountType.TEN:
                     for (int i = 0; i < areaNo.Length; i++)
                     {
                         SetCameraInfo(imageInfo[i], areaNo[i]);
@@ -409,7 +409,7 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
 
                     break;
 
-                case (int)ImageCount.THIRTEEN:
+                case (int)ImageCountType.THIRTEEN:
                     for (int i = 0; i < areaNo.Length; i++)
                     {
                         SetCameraInfo(imageInfo[i], areaNo[i]);
@@ -436,16 +436,16 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
             APLog.Print(GetType().Name, APLog.LogLevel.CONFIRM, "SetCameraInfo()");
 
             // Stays ZERO for modes not listed in this switch.
-            int scCount = (int)ImageCount.ZERO;
+            int scCount = (int)ImageCountType.ZERO;
             switch (areaModeIP)
             {
                 case AreaModeType.OneMode:
-                    scCount = (int)ImageCount.ONE;
+                    scCount = (int)ImageCountType.ONE;
                     break;
 
                 case AreaModeType.TwoAMode:
                 case AreaModeType.TwoBMode:
-                    scCount = (int)ImageCount.TWO;
+                    scCount = (int)ImageCountType.TWO;
                     break;
 
                 case AreaModeType.FourAMode:
@@ -455,68 +455,68 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
                 case AreaModeType.FourMode:
                 case AreaModeType.FourEMode:
                 case AreaModeType.FourMMode:
-                    scCount = (int)ImageCount.FOUR;
+                    scCount = (int)ImageCountType.FOUR;
                     break;
 
                 case AreaModeType.FiveAMode:
                 case AreaModeType.FiveMode:
-                    scCount = (int)ImageCount.FIVE;
+                    scCount = (int)ImageCountType.FIVE;
                     break;
 
                 case AreaModeType.SixAMode:
                 case AreaModeType.SixBMode:
                 case AreaModeType.SixCMode:
                 case AreaModeType.SixMode:
-                    scCount = (int)ImageCount.SIX;
+                    scCount = (int)ImageCountType.SIX;
                     break;
 
                 case AreaModeType.NineMode:
                 case AreaModeType.NineEtcMode:
-                    scCount = (int)ImageCount.NINE;
+                    scCount = (int)ImageCountType.NINE;
                     break;
 
                 case AreaModeType.TwelveAMode:
                 case AreaModeType.TwelveBMode:
-                    scCount = (int)ImageCount.TWELVE;
+                    scCount = (int)ImageCountType.TWELVE;
                     break;
 
                 case AreaModeType.SixteenMode:
-                    scCount = (int)ImageCount.SIXTEEN;
+                    scCount = (int)ImageCountType.SIXTEEN;
                     break;
 
                 case AreaModeType.TwentyFiveMode:
-                    scCount = (int)ImageCount.TWENTYFIVE;
+                    scCount = (int)ImageCountType.TWENTYFIVE;
                     break;
 
                 case AreaModeType.ThirtySixMode:
-                    scCount = (int)ImageCount.THIRTYSIX;
+                    scCount = (int)ImageCountType.THIRTYSIX;
                     break;
 
                 case AreaModeType.FortyNineMode:
-                    scCount = (int)ImageCount.FORTYNINE;
+                    scCount = (int)ImageCountType.FORTYNINE;
                     break;
 
                 case AreaModeType.SixtyFourMode:
-                    scCount = (int)ImageCount.SIXTYFOUR;
+                    scCount = (int)ImageCountType.SIXTYFOUR;
                     break;
 
                 case AreaModeType.ThreeAMode:
                 case AreaModeType.ThreeBMode:
                 case AreaModeType.ThreeCMode:
-                    scCount = (int)ImageCount.THREE;
+                    scCount = (int)ImageCountType.THREE;
                     break;
 
                 case AreaModeType.SevenMode:
                 case AreaModeType.SevenAMode:
-                    scCount = (int)ImageCount.SEVEN;
+                    scCount = (int)ImageCountType.SEVEN;
                     break;
 
                 case AreaModeType.TenMode:
-                    scCount = (int)ImageCount.TEN;
+                    scCount = (int)ImageCountType.TEN;
                     break;
 
                 case AreaModeType.ThirteenMode:
-                    scCount = (int)ImageCount.THIRTEEN;
+                    scCount = (int)ImageCountType.THIRTEEN;
                     break;
             }
 
@@ -937,12 +937,12 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
             switch (_areaMode)
             {
                 case AreaModeType.OneMode:
-                    _imageCount = (int)ImageCount.ONE;
+                    _imageCount = (int)ImageCountType.ONE;
                     break;
 
                 case AreaModeType.TwoAMode:
                 case AreaModeType.TwoBMode:
-                    _imageCount = (int)ImageCount.TWO;
+                    _imageCount = (int)ImageCountType.TWO;
                     break;
 
                 case AreaModeType.FourAMode:
@@ -952,90 +952,90 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
                 case AreaModeType.FourMode:
                 case AreaModeType.FourEMode:
                 case AreaModeType.FourMMode:
-                    _imageCount = (int)ImageCount.FOUR;
+                    _imageCount = (int)ImageCountType.FOUR;
                     break;
 
                 case AreaModeType.FiveAMode:
                 case AreaModeType.FiveMode:
-                    _imageCount = (int)ImageCount.FIVE;
+                    _imageCount = (int)ImageCountType.FIVE;
                     break;
 
                 case AreaModeType.SixAMode:
                 case AreaModeType.SixBMode:
                 case AreaModeType.SixCMode:
                 case AreaModeType.SixMode:
-                    _imageCount = (int)ImageCount.SIX;
+                    _imageCount = (int)ImageCountType.SIX;
                     break;
 
                 case AreaModeType.EightAMode:
                 case AreaModeType.EightBMode:
                 case AreaModeType.EightCMode:
-                    _imageCount = (int)ImageCount.EIGHT;
+                    _imageCount = (int)ImageCountType.EIGHT;
                     break;
 
                 case AreaModeType.NineMode:
                 case AreaModeType.NineEtcMode:
-                    _imageCount = (int)ImageCount.NINE;
+                    _imageCount = (int)ImageCountType.NINE;
                     break;
 
                 case AreaModeType.TwelveAMode:
                 case AreaModeType.TwelveBMode:
-                    _imageCount = (int)ImageCount.TWELVE;
+                    _imageCount = (int)ImageCountType.TWELVE;
                     break;
 
                 case AreaModeType.ThirteenAMode:
                 case AreaModeType.ThirteenBMode:
-                    _imageCount = (int)ImageCount.THIRTEEN;
+                    _imageCount = (int)ImageCountType.THIRTEEN;
                     break;
 
                 case AreaModeType.SixteenMode:
-                    _imageCount = (int)ImageCount.SIXTEEN;
+                    _imageCount = (int)ImageCountType.SIXTEEN;
                     break;
 
                 case AreaModeType.TwentyFiveMode:
-                    _imageCount = (int)ImageCount.TWENTYFIVE;
+                    _imageCount = (int)ImageCountType.TWENTYFIVE;
                     break;
 
                 case AreaModeType.ThirtySixMode:
-                    _imageCount = (int)ImageCount.THIRTYSIX;
+                    _imageCount = (int)ImageCountType.THIRTYSIX;
                     break;
 
                 case AreaModeType.FortyNineMode:
-                    _imageCount = (int)ImageCount.FORTYNINE;
+                    _imageCount = (int)ImageCountType.FORTYNINE;
                     break;
 
                 case AreaModeType.SixtyFourMode:
-                    _imageCount = (int)ImageCount.SIXTYFOUR;
+                    _imageCount = (int)ImageCountType.SIXTYFOUR;
                     break;
 
                 case AreaModeType.HimaMode:
-                    _imageCount = (int)ImageCount.HIMA;
+                    _imageCount = (int)ImageCountType.HIMA;
                     break;
 
                 case AreaModeType.ThreeAMode:
                 case AreaModeType.ThreeBMode:
                 case AreaModeType.ThreeCMode:
-                    _imageCount = (int)ImageCount.THREE;
+                    _imageCount = (int)ImageCountType.THREE;
                     break;
 
                 case AreaModeType.SevenMode:
                 case AreaModeType.SevenAMode:
-                    _imageCount = (int)ImageCount.SEVEN;
+                    _imageCount = (int)ImageCountType.SEVEN;
                     break;
 
                 case AreaModeType.TenMode:
-                    _imageCount = (int)ImageCount.TEN;
+                    _imageCount = (int)ImageCountType.TEN;
                     break;
 
                 case AreaModeType.ThirteenMode:
-                    _imageCount = (int)ImageCount.THIRTEEN;
+                    _imageCount = (int)ImageCountType.THIRTEEN;
                     break;
 
                 // Unknown modes fall back to a one-tile count, but _areaMode itself is not
                 // changed.
                 default:
                     APLog.Print(GetType().Name, APLog.LogLevel.CONFIRM, "ChangesAreaMode() ERROR");
-                    _imageCount = (int)ImageCount.ONE;
+                    _imageCount = (int)ImageCountType.ONE;
                     break;
             }
             //Viewed状態で画面サイズ変更によるレイアウト変更で、選択枠のアラームフレーム位置がずれる対策 ※2

@@ -222,6 +222,8 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
             MultiPlay,
             Standby,
             Pause,
+            Start,
+            LIVE = Live,
         }
 
         /// <summary>パン・チルト移動方向</summary>
@@ -298,6 +300,8 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
             CenterAndCircum,
             FishEyeNone,
             Normal = FishEye,
+            DeWarp = 14,
+            FishEyeMinViewMode = 15,
         }
 
         /// <summary>
@@ -348,6 +352,7 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
             Play = 0,
             /// <summary>再生モードSD</summary>
             SDPlay,
+            Idle,
         }
 
         /// <summary>ズーム倍率</summary>
@@ -515,6 +520,8 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
 
             Full,
             Normal = OneMode,
+            Balloon = 100,
+            Default = 101,
         }
 
 

@@ -1,5 +1,6 @@
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.Equipments;
+using Lorvolin.Bus.Asx.Logic.Equipments.NetworkMic;
 using System;
 using System.Windows.Forms;
 using Lorvolin.Bus.Asx.FW.APLogLib;

@@ -6,6 +6,7 @@ using Lorvolin.Bus.Asx.FW.Equipments;
 using Lorvolin.Bus.Asx.Gui.LiveMonitorIP;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.Equipments;
+using LogicMain = Lorvolin.Bus.Asx.Logic.AsDB.AsLogicMain;
 
 namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
 {

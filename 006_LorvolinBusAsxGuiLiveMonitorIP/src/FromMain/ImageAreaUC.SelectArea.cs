@@ -5,6 +5,7 @@ using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.FW.Equipments;
 using Lorvolin.Bus.Asx.Gui.LiveMonitorIP;
 using Lorvolin.Bus.Asx.Logic.Equipments;
+using LogicMain = Lorvolin.Bus.Asx.Logic.AsDB.AsLogicMain;
 using Lorvolin.Bus.Asx.Logic.RegistryRemoteObject;
 using Lorvolin.Bus.Asx.FW.RemoteObjects;
 using Lorvolin.Bus.Asx.Gui.MainAPRemote;

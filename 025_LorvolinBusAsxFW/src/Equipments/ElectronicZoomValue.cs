@@ -28,7 +28,7 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
         EIGHTTIMES = X8,
         OneTimes = X1,
         Off = X1,
-        On = X2,
+        On = X1,
         ElectronicZoomValue_MC1 = X1,
     }
 }

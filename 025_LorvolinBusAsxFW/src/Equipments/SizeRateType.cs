@@ -8,6 +8,11 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
         Type1,
         Type2,
         Type3,
-        Type4
+        Type4,
+        /// <summary>他の版の呼び名</summary>
+        LOWIMSIZE = Type1,
+        MIDIUMIMSIZE = Type2,
+        SVGATYPE = Type3,
+        HIGHIMSIZE = Type4,
     }
 }

@@ -89,5 +89,22 @@ namespace Lorvolin.Bus.Asx.Gui.MainAPRemote
         {
             PcMorRectEditEventManager.Instance.NotifyGetSnapShot(snapShotResult);
         }
+    
+
+        /// <summary>
+        /// ライブ専用モニタの顔追跡の結果を運用クライアントへ通知する
+        /// </summary>
+        public void NotifyFaceTrackResult(System.Collections.ObjectModel.Collection<DetectResult_asm> detectResult, int particularPersonMenuSelect)
+        {
+            FaceTrackEventManager.Instance.NotifyFaceTrack(detectResult, particularPersonMenuSelect);
+        }
+
+        /// <summary>
+        /// ライブ専用モニタの可視性向上処理の結果を運用クライアントへ通知する
+        /// </summary>
+        public void NotifyVisibilityEnhancementResult(VisibilityEnhancementResult result)
+        {
+            VisibilityEnhancementEventManager.Instance.NotifyVisibilityEnhancement(result);
+        }
     }
 }

@@ -92,5 +92,28 @@ namespace Lorvolin.Bus.Asx.Gui.MainAPRemote
                 remote.NotifySnapShot(snapShotResult);
             }
         }
+    
+
+        /// <summary>
+        /// ライブ専用モニタの顔追跡の結果を通知
+        /// </summary>
+        public static void NotifyFaceTrackResult(MainAPRemoteObject remote, System.Collections.ObjectModel.Collection<DetectResult_asm> detectResult, int particularPersonMenuSelect)
+        {
+            lock (_lock)
+            {
+                remote.NotifyFaceTrackResult(detectResult, particularPersonMenuSelect);
+            }
+        }
+
+        /// <summary>
+        /// ライブ専用モニタの可視性向上処理の結果を通知
+        /// </summary>
+        public static void NotifyVisibilityEnhancementResult(MainAPRemoteObject remote, VisibilityEnhancementResult result)
+        {
+            lock (_lock)
+            {
+                remote.NotifyVisibilityEnhancementResult(result);
+            }
+        }
     }
 }

@@ -36,9 +36,11 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.Common
         /// <summary>
         /// 機器のサーバーに接続する
         /// </summary>
-        public void svOpen()
+        /// <returns>true:接続した</returns>
+        public bool svOpen()
         {
             ServerOpen = true;
+            return ServerOpen;
         }
 
         /// <summary>
