@@ -19,24 +19,24 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
 
         void Asr500PanTiltStandbyEnd();
 
-        void DragAndZoom(int chNo, int sx, int sy, int ex, int ey);
-
-        void End(int chNo);
-
         /// <summary>
-        /// 下方向へパン・チルトする
-        /// </summary>
-        void Down(int chNo, int fourPtzNo);
-
-        /// <summary>
-        /// 指定座標の方向へパン・チルトを開始する
+        /// パン・チルト(パッド操作の開始)
         /// </summary>
         void Start(int chNo, int coordinatesX, int coordinatesY, int fourPtzNo);
 
         /// <summary>
-        /// 画面の指定座標を中心にする(クリックセンタリング)
+        /// パン・チルト(下)
+        /// </summary>
+        void Down(int chNo, int fourPtzNo);
+
+        /// <summary>
+        /// 画面クリック位置へのパン・チルト
         /// </summary>
         void ScreenPt(int chNo, int coordinatesX, int coordinatesY, int coordinatesX_org, int coordinatesY_org, int fourPtzNo);
+
+        void DragAndZoom(int chNo, int sx, int sy, int ex, int ey);
+
+        void End(int chNo);
 
         void Left(int chNo, int fourPtzNo);
 

@@ -372,6 +372,11 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         SDStreamError,
         TargetNodeChange,
         WriteNoticeOff,
+        /// <summary>
+        /// 正常(障害なしでの切断など)
+        /// </summary>
+        NORMAL = NoOperation,
+        NOT_ERROR = NoOperation,
     }
 
     /// <summary>
@@ -1118,6 +1123,8 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         NONE = Off,
         BUSY = On,
         LOCK = Other,
+        SenderOff = Off,
+        SenderOn = On,
     }
 
     /// <summary>

@@ -74,6 +74,27 @@ namespace Lorvolin.Bus.Asx.Gui.MainAPRemote
         }
 
         /// <summary>
+        /// アラームを運用クライアントへ通知する（アラームイベントの接続先へ渡す）
+        /// </summary>
+        public void NotifyAlarm(DateTime gmt, int timeZone, bool summertime, int equipmentId, int cameraId, string message,
+            bool popup, bool map, bool picout, bool isFourStreamMatch, AlarmEventArgs.FaceMatchingAlarmData fmAlarmData,
+            int messageId, bool repFlag, int category)
+        {
+            ErrorEventManager.Instance.FireAlarmEvent(new AlarmEventArgs(gmt, timeZone, summertime, equipmentId, cameraId, message,
+                popup, map, picout, isFourStreamMatch, fmAlarmData, repFlag));
+        }
+
+        /// <summary>
+        /// 機器異常を運用クライアントへ通知する（機器異常イベントの接続先へ渡す）
+        /// </summary>
+        public void NotifyHardwareError(DateTime gmt, int timeZone, bool summertime, int equipmentId, int cameraId, string message,
+            int category, int messageId, string cameraNameStr, bool isNoUseCameraId, bool getMessageRecourseFlag, string[] messageParam)
+        {
+            ErrorEventManager.Instance.FireHardwareErrorEvent(new HardwareErrorEventArgs(gmt, timeZone, summertime, equipmentId, cameraId, message,
+                category, messageId, cameraNameStr, isNoUseCameraId, getMessageRecourseFlag, messageParam));
+        }
+
+        /// <summary>
         /// ライブ専用モニタからの処理結果を運用クライアントへ通知する
         /// </summary>
         public void NotifyMessageReturn(ReturnInfo returnInfo)
