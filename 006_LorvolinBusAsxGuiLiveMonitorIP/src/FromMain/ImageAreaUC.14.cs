@@ -9,6 +9,7 @@ using Lorvolin.Bus.Asx.FW.RemoteObjects;
 using Lorvolin.Bus.Asx.Gui.MainAPRemote;
 
 using ASM970.control.GUI.FMPanel.FaceMatching.Pages;
+using Lorvolin.Bus.Asx.FW.Equipments;
 namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
 {
     public partial class ImageAreaUC : System.Windows.Forms.UserControl

@@ -331,5 +331,62 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
             }
             return GetAreaLayoutType(areaMode, cellNo) == AreaLayoutType.CylindricalScanning ? AreaQuoridorType.Horizontal : AreaQuoridorType.Normal;
         }
+    
+
+        /// <summary>
+        /// 機器の映像を表示しているエリアの映像コントロール(エリア番号順)
+        /// </summary>
+        public List<VideoCtrs> GetVideoCtrList(int equipmentId)
+        {
+            return GetVideoCtrList().FindAll(videoCtrs => videoCtrs.EquipmentId == equipmentId);
+        }
+
+        /// <summary>
+        /// 再生中のエリアで最も新しいフレームの日時(なければnull)
+        /// </summary>
+        private FW.DateLib.AsDateTime AcquiresMostRecentAreaTime()
+        {
+            return AcquiresAreaTime(true);
+        }
+
+        /// <summary>
+        /// 再生中のエリアで最も遅れているフレームの日時(なければnull)
+        /// </summary>
+        private FW.DateLib.AsDateTime AcquiresSlowestAreaTime()
+        {
+            return AcquiresAreaTime(false);
+        }
+
+        private FW.DateLib.AsDateTime AcquiresAreaTime(bool mostRecent)
+        {
+            FW.DateLib.AsDateTime result = null;
+            foreach (VideoCtrs videoCtrs in GetVideoCtrList())
+            {
+                foreach (IVideoActiveX activeX in videoCtrs.iVideoActiveX)
+                {
+                    FW.DateLib.AsDateTime frameDate = activeX.FrameDate;
+                    if (frameDate != null && (result == null || (mostRecent ? frameDate.Gmt > result.Gmt : frameDate.Gmt < result.Gmt)))
+                    {
+                        result = frameDate;
+                    }
+                }
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// 指定した速度で早送り・早戻しする
+        /// </summary>
+        /// <param name="forward">true:早送り false:早戻し</param>
+        /// <param name="speed">速度</param>
+        private void DirectFastPlaySetting(bool forward, int speed)
+        {
+            if (PlayStateType.Live == _playState)
+            {
+                return;
+            }
+            _camPlaySpeed = speed;
+            ExecutivePlayCommand(forward ? PlayCommand.FastPlay : PlayCommand.BackFastPlay);
+        }
     }
 }

@@ -433,5 +433,18 @@ namespace Lorvolin.Bus.Asx.FW.Common
         {
             return GetAssemblyPath() + "\\backup";
         }
+    
+
+        /// <summary>
+        /// カメラタイトルの個別設定を取得する(定数定義 CameraTitle_{IPアドレス}_{チャンネル}_{行}、なければ空文字)
+        /// </summary>
+        /// <param name="ipAddress">機器のIPアドレス</param>
+        /// <param name="channel">カメラのチャンネル</param>
+        /// <param name="line">行(1または2)</param>
+        public string GetCameraTitle(string ipAddress, int channel, int line)
+        {
+            string key = "CameraTitle_" + ipAddress + "_" + channel + "_" + line;
+            return CheckKey(key) ? GetAsString(key) : string.Empty;
+        }
     }
 }

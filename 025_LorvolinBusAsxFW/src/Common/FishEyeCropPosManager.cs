@@ -821,5 +821,19 @@ namespace Lorvolin.Bus.Asx.FW.Common
             return ret;
         }
         #endregion
+    
+
+        /// <summary>
+        /// 切り出し位置を保存したときの表示状態(FishEyeCropPosData.playState の値)
+        /// </summary>
+        public static class PlayStateType
+        {
+            /// <summary>ライブ</summary>
+            public const int PlayStateLive = 0;
+            /// <summary>再生</summary>
+            public const int PlayStatePlay = 1;
+            /// <summary>マルチ画面(4:3)</summary>
+            public const int PlayStateMultiAspect4to3 = 2;
+        }
     }
 }

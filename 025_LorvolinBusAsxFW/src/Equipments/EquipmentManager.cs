@@ -180,6 +180,17 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
         /// </summary>
         /// <param name="equipmentId">機器ID</param>
         /// <param name="name">情報名</param>
+        /// <returns>値(機器が無い場合はnull)</returns>
+        public string GetInfo(int equipmentId, string name)
+        {
+            return GetInfo(equipmentId, name, null);
+        }
+
+        /// <summary>
+        /// 機器の情報を取得する
+        /// </summary>
+        /// <param name="equipmentId">機器ID</param>
+        /// <param name="name">情報名</param>
         /// <param name="additionalInfo">付加情報</param>
         /// <returns>値(機器が無い場合はnull)</returns>
         public string GetInfo(int equipmentId, string name, object additionalInfo)

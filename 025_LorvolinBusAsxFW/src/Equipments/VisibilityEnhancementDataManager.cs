@@ -1,0 +1,43 @@
+using Lorvolin.Bus.Asx.FW.APLogLib;
+
+namespace Lorvolin.Bus.Asx.FW.Equipments
+{
+    /// <summary>
+    /// 可視性向上処理の設定を扱う
+    /// </summary>
+    public class VisibilityEnhancementDataManager
+    {
+        private static readonly VisibilityEnhancementDataManager _instance = new VisibilityEnhancementDataManager();
+
+        /// <summary>
+        /// インスタンス
+        /// </summary>
+        public static VisibilityEnhancementDataManager Instance
+        {
+            get { return _instance; }
+        }
+
+        private VisibilityEnhancementDataManager()
+        {
+        }
+
+        /// <summary>
+        /// 可視性向上処理の設定をデバッグログに出力する
+        /// </summary>
+        /// <param name="className">呼び出し元のクラス名</param>
+        /// <param name="methodName">呼び出し元のメソッド名</param>
+        /// <param name="info">設定</param>
+        public void WriteDebugLogForVisibilityEnhancementParam(string className, string methodName, EnhancementInfo info)
+        {
+            if (info == null)
+            {
+                APLog.Print(className, APLog.LogLevel.Debug, methodName + " EnhancementInfo=null");
+                return;
+            }
+            string snow = info.ParamSnow == null ? "-" : string.Format("{0},{1},{2}", info.ParamSnow.IsUse, info.ParamSnow.Mode, info.ParamSnow.Level);
+            string dtcc = info.ParamDtcc == null ? "-" : string.Format("{0},{1},{2},{3},{4},{5}", info.ParamDtcc.IsUse, info.ParamDtcc.Mode, info.ParamDtcc.Level, info.ParamDtcc.Brightness, info.ParamDtcc.ColorLevel, info.ParamDtcc.Size);
+            string frmsyn = info.ParamFrmsyn == null ? "-" : string.Format("{0},{1},{2},{3},{4},{5},{6}", info.ParamFrmsyn.IsUse, info.ParamFrmsyn.Type, info.ParamFrmsyn.Precision, info.ParamFrmsyn.Range, info.ParamFrmsyn.DetectMode, info.ParamFrmsyn.DetectLevel, info.ParamFrmsyn.NoiseLevel);
+            APLog.Print(className, APLog.LogLevel.Debug, methodName + " SelectMode=" + info.EnhancementSelectMode + " Snow=" + snow + " Dtcc=" + dtcc + " Frmsyn=" + frmsyn);
+        }
+    }
+}
