@@ -34,7 +34,7 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
         {
             childLayout = uiaImageArea.ScreenCompnent.GetAreaNo(AreaModeToScreenType(areaMode));
             isFishEyeSplit = false;
-            return childIdx >= 0 && childIdx < childLayout.Length ? childLayout[childIdx] : childIdx;
+            return childIdx >= 0 && childIdx < childLayout.Length ? childLayout[childIdx] : -1;
         }
 
         /// <summary>

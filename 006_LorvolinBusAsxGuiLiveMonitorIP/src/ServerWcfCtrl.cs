@@ -87,6 +87,8 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
             server.SvPlayTimeNtyEvent += form.SvPlayTimeNtyEvent;
             server.SvPlayMultiNtyEvent += form.SvPlayMultiNtyEvent;
             server.SvStopAreaNtyEvent += form.SvStopAreaNtyEvent;
+            server.SvImageInfoNtyEvent += form.SvImageInfoNtyEvent;
+            server.SvStopAllAreaNtyEvent += form.SvStopAllAreaNtyEvent;
             server.SvCtrlerPantiltNtyEvent += form.SvCtrlerPantiltNtyEvent;
             server.SvDirectFirstPlayNtyEvent += form.SvDirectFirstPlayNtyEvent;
             server.SvSetContextMenuNtyEvent += form.SvSetContextMenuNtyEvent;

@@ -9,6 +9,9 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
     public class ImageAreaInfoData
     {
         [DataMember]
+        public string alarmMessage;
+
+        [DataMember]
         public int cameraCH;
 
         [DataMember]
@@ -28,6 +31,9 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
 
         [DataMember]
         public int locationY;
+
+        [DataMember]
+        public string type;
 
         [DataMember]
         public int width;

@@ -1,0 +1,157 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Runtime.Remoting;
+using System.Runtime.Remoting.Channels;
+using System.Runtime.Remoting.Channels.Ipc;
+using System.ServiceModel;
+using Lorvolin.Bus.Asx.FW.Account;
+using Lorvolin.Bus.Asx.FW.RemoteObjects;
+using Lorvolin.Bus.Asx.Logic.AsDB;
+using Lorvolin.Bus.Asx.Logic.LicenceRemoteObject;
+using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Client;
+using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server;
+using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data;
+
+namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.Example
+{
+    /// <summary>
+    /// 運用クライアント側の例：ログオン中のユーザで MainAPRemoteObject を公開し、ライブ専用モニタ(asm300liveIP)を
+    /// 3つの引数で起動して、ClientWcfCtrl と同じ呼び出しで WCF の通知を送る。
+    /// 使い方: LiveMonitorOperatorExample USERID LIVEIP_EXE IDX MONITORNO URL
+    /// 標準入力の1行が1つの通知(例: "image 37 0=1:101:1,1=1:102:2,8=1:103:3,9=1:104:4", "fullscreen 1", "clear 0", "quit")。
+    /// ライブ専用モニタは MainAPRemoteObject を運用クライアントのプロセス名(asm300ope)で探すため、このプログラムは
+    /// その名前のプロセスで動かす(README)。
+    /// </summary>
+    internal static class OperatorSide
+    {
+        private static int Main(string[] args)
+        {
+            if (args.Length < 5)
+            {
+                Console.Error.WriteLine("usage: LiveMonitorOperatorExample USERID LIVEIP_EXE IDX MONITORNO URL");
+                return 2;
+            }
+
+            // ライセンス情報のレジストリ(このマシンのレジストリにはライセンス情報がない：読み出しは常に「なし」)
+            IpcServerChannel licenceChannel = new IpcServerChannel(new Hashtable { { "name", "licenceReg" }, { "portName", "licenceReg" } }, null);
+            ChannelServices.RegisterChannel(licenceChannel, false);
+            LicenceRemoteObject licence = new LicenceRemoteObject();
+            licence.licenceRead += (string pass, string name, string key, ref string value, bool selectKey) => false;
+            RemotingServices.Marshal(licence, "message");
+
+            // ログオン中のユーザ
+            using (LogOnUserInfoProvider provider = new LogOnUserInfoProvider())
+            {
+                provider.UserId = args[0];
+                PermissionController.Instance.LoadUserInfo(provider);
+            }
+            RemoteObjectManager.Instance.RegisterRemoteObject("MainAPRemoteObject");
+
+            // ライブ専用モニタを起動する
+            ProcessStartInfo info = new ProcessStartInfo("mono", "\"" + args[1] + "\" Idx=" + args[2] + " MonitorNo=" + args[3] + " Url=" + args[4])
+            {
+                UseShellExecute = false,
+                WorkingDirectory = Path.GetDirectoryName(Path.GetFullPath(args[1])),
+            };
+            Process liveIP = Process.Start(info);
+            liveIP.EnableRaisingEvents = true;
+            liveIP.Exited += (sender, e) => Console.WriteLine("exited " + liveIP.ExitCode);
+            Console.WriteLine("started " + liveIP.Id);
+
+            IServer server = null;
+            string line;
+            while ((line = Console.ReadLine()) != null)
+            {
+                string[] words = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+                if (words.Length == 0)
+                {
+                    continue;
+                }
+                if (words[0] == "quit")
+                {
+                    break;
+                }
+                try
+                {
+                    if (server == null)
+                    {
+                        server = Connect(args[4]);
+                    }
+                    Send(server, words);
+                    Console.WriteLine("sent " + line);
+                }
+                catch (Exception ex)
+                {
+                    Console.WriteLine("error " + ex.Message);
+                    server = null;
+                }
+            }
+
+            if (!liveIP.HasExited)
+            {
+                liveIP.Kill();
+            }
+            return 0;
+        }
+
+        /// <summary>
+        /// ライブ専用モニタの WCF サービスに接続する(ClientWcfCtrl と同じ net.tcp の双方向チャネル)
+        /// </summary>
+        private static IServer Connect(string url)
+        {
+            DuplexChannelFactory<IServer> duplex = new DuplexChannelFactory<IServer>(new ClientImpl());
+            duplex.Endpoint.Binding = new NetTcpBinding();
+            duplex.Endpoint.Contract.ContractType = typeof(IServer);
+            duplex.Endpoint.Address = new EndpointAddress(url);
+            IServer service = duplex.CreateChannel();
+            service.Initialize();
+            return service;
+        }
+
+        /// <summary>
+        /// 1行の通知を送る
+        /// </summary>
+        private static void Send(IServer server, string[] words)
+        {
+            switch (words[0])
+            {
+                case "image":
+                    // image AREAMODE AREANO=EQUIPMENT:CAMERA:CH,... (全画面のエリア番号ごとのカメラ、運用クライアントと同じく64エリアで送る)
+                    SvImageInfoNtyData image = new SvImageInfoNtyData();
+                    image.areaMode = int.Parse(words[1]);
+                    image.selectArea = 0;
+                    image.area = new List<ImageAreaInfoData>();
+                    for (int i = 0; i < 64; i++)
+                    {
+                        image.area.Add(new ImageAreaInfoData());
+                    }
+                    foreach (string camera in words[2].Split(','))
+                    {
+                        string[] areaAndIds = camera.Split('=');
+                        string[] ids = areaAndIds[1].Split(':');
+                        image.area[int.Parse(areaAndIds[0])] = new ImageAreaInfoData { equipmentID = int.Parse(ids[0]), cameraID = int.Parse(ids[1]), cameraCH = int.Parse(ids[2]) };
+                    }
+                    server.SvStopAllAreaNty(0, false);
+                    server.SvImageInfoNty(image);
+                    break;
+                case "fullscreen":
+                    server.SvFullScreenNty(int.Parse(words[1]));
+                    break;
+                case "clear":
+                    server.SvVideoClearNty(new SvVideoClearNtyData { val = int.Parse(words[1]) });
+                    break;
+                case "group":
+                    server.SvGroupChangeNty(new SvGroupChangeNtyData { groupSeq = int.Parse(words[1]) });
+                    break;
+                case "sequence":
+                    server.SvSequenceNty(new SvSequenceNtyData { SequenceSeq = int.Parse(words[2]) }, words[1] == "start" ? SvSequenceNtyData.SequenceType.Start : SvSequenceNtyData.SequenceType.Stop);
+                    break;
+                default:
+                    throw new ArgumentException("unknown notification " + words[0]);
+            }
+        }
+    }
+}
