@@ -20,7 +20,8 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.Example
     /// <summary>
     /// 運用クライアント側の例：ログオン中のユーザで MainAPRemoteObject を公開し、ライブ専用モニタ(asm300liveIP)を
     /// 3つの引数で起動して、ClientWcfCtrl と同じ呼び出しで WCF の通知を送る。
-    /// 使い方: LiveMonitorOperatorExample USERID LIVEIP_EXE IDX MONITORNO URL
+    /// 使い方: LiveMonitorOperatorExample USERID LIVEIP_EXE Idx=N MonitorNo=N Url=URL
+    /// (USERID が "-" のときはログオン中のユーザなし。LIVEIP_EXE の後の引数はそのままライブ専用モニタに渡す)
     /// 標準入力の1行が1つの通知(例: "image 37 0=1:101:1,1=1:102:2,8=1:103:3,9=1:104:4", "fullscreen 1", "clear 0", "quit")。
     /// ライブ専用モニタは MainAPRemoteObject を運用クライアントのプロセス名(asm300ope)で探すため、このプログラムは
     /// その名前のプロセスで動かす(README)。
@@ -29,10 +30,19 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.Example
     {
         private static int Main(string[] args)
         {
-            if (args.Length < 5)
+            if (args.Length < 2)
             {
-                Console.Error.WriteLine("usage: LiveMonitorOperatorExample USERID LIVEIP_EXE IDX MONITORNO URL");
+                Console.Error.WriteLine("usage: LiveMonitorOperatorExample USERID|- LIVEIP_EXE Idx=N MonitorNo=N Url=URL");
                 return 2;
+            }
+            string liveArguments = string.Join(" ", args, 2, args.Length - 2);
+            string url = null;
+            foreach (string arg in args)
+            {
+                if (arg.StartsWith("Url="))
+                {
+                    url = arg.Substring("Url=".Length);
+                }
             }
 
             // ライセンス情報のレジストリ(このマシンのレジストリにはライセンス情報がない：読み出しは常に「なし」)
@@ -43,15 +53,18 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.Example
             RemotingServices.Marshal(licence, "message");
 
             // ログオン中のユーザ
-            using (LogOnUserInfoProvider provider = new LogOnUserInfoProvider())
+            if (args[0] != "-")
             {
-                provider.UserId = args[0];
-                PermissionController.Instance.LoadUserInfo(provider);
+                using (LogOnUserInfoProvider provider = new LogOnUserInfoProvider())
+                {
+                    provider.UserId = args[0];
+                    PermissionController.Instance.LoadUserInfo(provider);
+                }
             }
             RemoteObjectManager.Instance.RegisterRemoteObject("MainAPRemoteObject");
 
             // ライブ専用モニタを起動する
-            ProcessStartInfo info = new ProcessStartInfo("mono", "\"" + args[1] + "\" Idx=" + args[2] + " MonitorNo=" + args[3] + " Url=" + args[4])
+            ProcessStartInfo info = new ProcessStartInfo("mono", "\"" + args[1] + "\" " + liveArguments)
             {
                 UseShellExecute = false,
                 WorkingDirectory = Path.GetDirectoryName(Path.GetFullPath(args[1])),
@@ -78,7 +91,7 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.Example
                 {
                     if (server == null)
                     {
-                        server = Connect(args[4]);
+                        server = Connect(url);
                     }
                     Send(server, words);
                     Console.WriteLine("sent " + line);
@@ -94,6 +107,7 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.Example
             {
                 liveIP.Kill();
             }
+            liveIP.WaitForExit();
             return 0;
         }
 
