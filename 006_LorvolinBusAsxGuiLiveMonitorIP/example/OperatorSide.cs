@@ -161,7 +161,19 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.Example
                     server.SvGroupChangeNty(new SvGroupChangeNtyData { groupSeq = int.Parse(words[1]) });
                     break;
                 case "sequence":
-                    server.SvSequenceNty(new SvSequenceNtyData { SequenceSeq = int.Parse(words[2]) }, words[1] == "start" ? SvSequenceNtyData.SequenceType.Start : SvSequenceNtyData.SequenceType.Stop);
+                    // sequence start SEQ / sequence stop / sequence resume (ClientWcfCtrl.SequenceNty と SequenceStateNty)
+                    if (words[1] == "start")
+                    {
+                        server.SvSequenceNty(new SvSequenceNtyData { SequenceSeq = int.Parse(words[2]) }, SvSequenceNtyData.SequenceType.Invoke);
+                    }
+                    else
+                    {
+                        server.SvSequenceNty(new SvSequenceNtyData { SequenceSeq = words[1] == "stop" ? 1 : 0 }, SvSequenceNtyData.SequenceType.Restart);
+                    }
+                    break;
+                case "still":
+                    // still TYPE SAVETYPE (ClientWcfCtrl.StillPictureNty)
+                    server.SvStillPictureNty((SvStillPictureNtyData.PicutureType)Enum.Parse(typeof(SvStillPictureNtyData.PicutureType), words[1]), new SvStillPictureNtyData { saveType = int.Parse(words[2]) });
                     break;
                 default:
                     throw new ArgumentException("unknown notification " + words[0]);
