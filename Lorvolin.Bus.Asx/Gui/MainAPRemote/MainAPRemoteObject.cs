@@ -101,5 +101,31 @@ namespace Lorvolin.Bus.Asx.Gui.MainAPRemote
         {
             ReturnEventManager.Instance.NotifyReturn(returnInfo);
         }
+    
+
+        /// <summary>
+        /// ライブ専用モニタのスナップショットを運用クライアントへ通知する
+        /// </summary>
+        public void NotifySnapShot(SnapShotResult snapShotResult)
+        {
+            PcMorRectEditEventManager.Instance.NotifyGetSnapShot(snapShotResult);
+        }
+    
+
+        /// <summary>
+        /// ライブ専用モニタの顔追跡の結果を運用クライアントへ通知する
+        /// </summary>
+        public void NotifyFaceTrackResult(System.Collections.ObjectModel.Collection<DetectResult_asm> detectResult, int particularPersonMenuSelect)
+        {
+            FaceTrackEventManager.Instance.NotifyFaceTrack(detectResult, particularPersonMenuSelect);
+        }
+
+        /// <summary>
+        /// ライブ専用モニタの可視性向上処理の結果を運用クライアントへ通知する
+        /// </summary>
+        public void NotifyVisibilityEnhancementResult(VisibilityEnhancementResult result)
+        {
+            VisibilityEnhancementEventManager.Instance.NotifyVisibilityEnhancement(result);
+        }
     }
 }
