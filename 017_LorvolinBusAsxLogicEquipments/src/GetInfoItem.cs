@@ -28,7 +28,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
 
         public string MacAddress { get; private set; }
 
-        public string CatalogName { get; private set; }
+        public string CatalogName { get; set; }
 
         public string DispCatalogName { get; set; }
 

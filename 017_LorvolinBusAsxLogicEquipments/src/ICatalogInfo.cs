@@ -22,5 +22,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         SummerInfoData GetSummerInfo(HttpConnection connection);
 
         TerminalInfoData GetTerminalInfo(HttpConnection connection);
+
+        FailOverInfoData GetFailOverInfo(HttpConnection connection);
     }
 }

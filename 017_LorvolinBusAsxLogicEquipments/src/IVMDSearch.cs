@@ -847,6 +847,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// <summary>他の版の呼び名</summary>
         AutoStream = Auto,
         STREAM1 = Mpeg4_H264_1,
+        MAIN_STREAM = Mpeg4_H264_1,
         STREAM2 = Mpeg4_H264_2,
         STREAM3 = Mpeg4_H264_3,
         STREAM4 = Mpeg4_H264_4,

@@ -119,8 +119,11 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         RecordTimeIsLong = 107,
         SecretModeAdmin = 108,
         SecureMisMatch = 109,
-        Success = 110,
         Undefined = 111,
+        /// <summary>
+        /// ログオン成功(OKと同じ)
+        /// </summary>
+        Success = OK,
         /// <summary>
         /// ログオン成功(OKと同じ)
         /// </summary>

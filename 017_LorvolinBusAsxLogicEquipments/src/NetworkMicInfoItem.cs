@@ -53,5 +53,39 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         {
             get { return _mic; }
         }
+
+        /// <summary>チャンネル</summary>
+        public int Ch
+        {
+            get { return _channel; }
+        }
+
+        /// <summary>マイクのID（レコーダーのチャンネル）</summary>
+        public int ID
+        {
+            get { return _channel; }
+        }
+
+        /// <summary>IPアドレス</summary>
+        public string IPAddress
+        {
+            get { return _address; }
+        }
+
+        /// <summary>HTTPポート</summary>
+        public int Port
+        {
+            get { return _httpPort; }
+        }
+
+        /// <summary>連動カメラのチャンネル（マイク設定の値、無い場合は0）</summary>
+        public int LinkageCh
+        {
+            get
+            {
+                int ch;
+                return int.TryParse(_mic, out ch) ? ch : 0;
+            }
+        }
     }
 }

@@ -1,6 +1,7 @@
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.CgiLib;
 using Lorvolin.Bus.Asx.FW.Common;
+using Lorvolin.Bus.Asx.FW.DBAppLib;
 using Lorvolin.Bus.Asx.FW.Equipments;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
 using Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel;
@@ -347,7 +348,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                             }
 
                             // カメラ情報に影響があれば影響確認対象とする
-                            if (ASDBRemoteObjectWrapper.ConfirmCameraInfoUsage(datCameras[item.Channel]) != (int)ImpactPatternArea.None)
+                            if (ASDBRemoteObjectWrapper.ConfirmCameraInfoUsage(datCameras[item.Channel]) != (int)EquipmentUsageStatus.NotUse)
                             {
                                 retData.IsChangeImpactCamera = true;
                             }
@@ -530,7 +531,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                     }
 
                     // カメラ情報に影響があれば影響確認対象とする
-                    if (ASDBRemoteObjectWrapper.ConfirmCameraInfoUsage(datCameras[camera]) != (int)ImpactPatternArea.None)
+                    if (ASDBRemoteObjectWrapper.ConfirmCameraInfoUsage(datCameras[camera]) != (int)EquipmentUsageStatus.NotUse)
                     {
                         retData.IsChangeImpactCamera = true;
                     }

@@ -6,6 +6,7 @@ using System.Text;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using System.Windows.Forms;
 using System.Xml.Serialization;
+using Lorvolin.Bus.Asx.FW.DBAppLib;
 using System.Text.RegularExpressions;
 
 namespace Lorvolin.Bus.Asx.FW.Common

@@ -70,6 +70,19 @@ namespace Lorvolin.Bus.Asx.FW.Common
         }
 
         /// <summary>
+        /// 定数定義の次世代マルチセンサーカメラ表示用カタログ名一覧(カンマ区切り)のキー
+        /// </summary>
+        private const string NEXT_MULTI_SENSOR_CAMERA_DISP_CATALOG_NAME = "NextMultiSensorCameraDispCatalogName";
+
+        /// <summary>
+        /// 次世代マルチセンサーカメラか(表示用カタログ名で判定)
+        /// </summary>
+        public static bool IsNextMultiSensorCamera(string dispCatalogName)
+        {
+            return IsListed(NEXT_MULTI_SENSOR_CAMERA_DISP_CATALOG_NAME, dispCatalogName);
+        }
+
+        /// <summary>
         /// 定数定義の一覧(カンマ区切り)に名前があるか(定数定義にない場合はなし)
         /// </summary>
         private static bool IsListed(string key, string name)

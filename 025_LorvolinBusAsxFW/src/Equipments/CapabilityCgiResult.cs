@@ -20,6 +20,10 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
         /// <summary>
         /// 情報不正
         /// </summary>
-        FormatError
+        FormatError,
+        /// <summary>
+        /// 他の版の呼び名
+        /// </summary>
+        OK = Ok
     }
 }

@@ -143,6 +143,26 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
         }
 
         /// <summary>
+        /// 機器種別(機種の情報"Type": Recorder、Camera など)の機種の一覧を取得する
+        /// </summary>
+        /// <param name="typeName">機器種別</param>
+        public System.Collections.ObjectModel.Collection<EquipmentType> FindEquipmentTypeCollection(string typeName)
+        {
+            System.Collections.ObjectModel.Collection<EquipmentType> types = new System.Collections.ObjectModel.Collection<EquipmentType>();
+            foreach (Dictionary<string, EquipmentType> versions in _types.Values)
+            {
+                foreach (EquipmentType type in versions.Values)
+                {
+                    if (string.Equals(type.GetInfo("Type"), typeName, StringComparison.OrdinalIgnoreCase))
+                    {
+                        types.Add(type);
+                    }
+                }
+            }
+            return types;
+        }
+
+        /// <summary>
         /// 機器の型名からカタログ名を探す
         /// </summary>
         /// <param name="modelName">機器の型名(カタログ名、または機種の情報"ModelName")</param>

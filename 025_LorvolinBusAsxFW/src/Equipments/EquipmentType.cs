@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 namespace Lorvolin.Bus.Asx.FW.Equipments
@@ -35,6 +36,39 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
             string value;
             return _info.TryGetValue(name, out value) ? value : string.Empty;
         }
+
+        /// <summary>
+        /// 機種の情報（キーと値）
+        /// </summary>
+        public IDictionary<string, string> Infos
+        {
+            get { return _info; }
+        }
+
+        /// <summary>
+        /// 機種のコマンド（機種の情報"Command.名前"にクラス名）を持つか
+        /// </summary>
+        /// <param name="name">コマンド名</param>
+        public bool ContainsTypeCommandName(string name)
+        {
+            return !string.IsNullOrEmpty(GetInfo(CommandPrefix + name));
+        }
+
+        /// <summary>
+        /// 機種のコマンド（機種の情報"Command.名前"のクラス）を作成する
+        /// </summary>
+        /// <param name="name">コマンド名</param>
+        /// <returns>コマンド（クラスの無い場合はnull）</returns>
+        public object NewTypeCommand(string name)
+        {
+            Type commandType = ContainsTypeCommandName(name) ? typeof(EquipmentType).Assembly.GetType(GetInfo(CommandPrefix + name)) : null;
+            return commandType == null ? null : Activator.CreateInstance(commandType);
+        }
+
+        /// <summary>
+        /// コマンドのクラス名を持つ情報名の接頭辞
+        /// </summary>
+        private const string CommandPrefix = "Command.";
 
         public override string ToString()
         {

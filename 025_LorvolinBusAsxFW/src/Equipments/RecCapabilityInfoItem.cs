@@ -24,6 +24,12 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
         public string Data { get; set; }
 
         /// <summary>
+        /// 取得結果（xmlには保存しない）
+        /// </summary>
+        [XmlIgnore]
+        public RecCapabilityCgiResult Result { get; set; }
+
+        /// <summary>
         /// 応答文字列をキーと値に分けたもの（xmlには保存しない）
         /// </summary>
         [XmlIgnore]

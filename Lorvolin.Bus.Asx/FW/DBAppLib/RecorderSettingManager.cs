@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Xml.Serialization;
 using System.Xml.Linq;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.Common;
@@ -82,5 +84,106 @@ namespace Lorvolin.Bus.Asx.FW.DBAppLib
             }
             return false;
         }
+
+
+        #region 録画解像度設定（RecorderSettingResolution.xml）
+
+        /// <summary>録画解像度設定ファイル名</summary>
+        private const string RESOLUTION_FILE_NAME = "RecorderSettingResolution.xml";
+
+        /// <summary>録画解像度設定（未読込はnull）</summary>
+        private RecorderSettingResolution _resolutionSetting;
+
+        /// <summary>
+        /// 録画解像度設定を取得する（初回に読み込む。ファイルの無い場合はnull）
+        /// </summary>
+        private RecorderSettingResolution ResolutionSetting
+        {
+            get
+            {
+                if (_resolutionSetting == null)
+                {
+                    string path = Path.Combine(ConstantManager.GetApplicationXmlPath(), RESOLUTION_FILE_NAME);
+                    if (!File.Exists(path))
+                    {
+                        APLog.PrintEx("RecorderSettingManager", APLog.LogLevel.ERROR, "file not found:" + path);
+                        return null;
+                    }
+                    using (FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read))
+                    {
+                        _resolutionSetting = (RecorderSettingResolution)new XmlSerializer(typeof(RecorderSettingResolution)).Deserialize(fs);
+                    }
+                }
+                return _resolutionSetting;
+            }
+        }
+
+        /// <summary>
+        /// レコーダーが録画解像度設定の対象か
+        /// </summary>
+        private bool IsTargetRecorder(RecorderSettingResolution setting, int recorder)
+        {
+            return setting != null && setting.recorderidlist != null && setting.recorderidlist.recorderid != null &&
+                setting.recorderidlist.recorderid.Any(r => r.id == recorder);
+        }
+
+        /// <summary>
+        /// 解像度IDから録画パラメータを取得する（無い場合はnull）
+        /// </summary>
+        public recparameter GetRecParameterByResolutionId(int recorder, int resolutionid, string version)
+        {
+            RecorderSettingResolution setting = ResolutionSetting;
+            if (!IsTargetRecorder(setting, recorder) || setting.recparametertable == null || setting.recparametertable.recparameter == null)
+            {
+                return null;
+            }
+            return setting.recparametertable.recparameter.FirstOrDefault(p => p.resolutionid == resolutionid);
+        }
+
+        /// <summary>
+        /// 録画IDから録画パラメータを取得する（無い場合はnull）
+        /// </summary>
+        public recparameter GetRecParameterByRecId(int recorder, int recid, string version)
+        {
+            RecorderSettingResolution setting = ResolutionSetting;
+            if (!IsTargetRecorder(setting, recorder) || setting.recparametertable == null || setting.recparametertable.recparameter == null)
+            {
+                return null;
+            }
+            return setting.recparametertable.recparameter.FirstOrDefault(p => p.recid == recid);
+        }
+
+        /// <summary>
+        /// レコーダー・バージョン・カメラ機種の解像度情報の一覧を取得する（無い場合はnull）
+        /// バージョンの一致するカメラ一覧を先に、バージョン指定の無い一覧を後に探す。
+        /// </summary>
+        public List<resolutioninfo> GetRecorderCompress(int recorderid, string model, string version)
+        {
+            RecorderSettingResolution setting = ResolutionSetting;
+            if (!IsTargetRecorder(setting, recorderid) || setting.cameralist == null)
+            {
+                return null;
+            }
+            foreach (cameralist cameras in setting.cameralist.Where(c => c.version == version).Concat(setting.cameralist.Where(c => string.IsNullOrEmpty(c.version))))
+            {
+                modelinfolist info = cameras.modelinfolist == null ? null : cameras.modelinfolist.FirstOrDefault(m => m.cameraname == model);
+                if (info != null)
+                {
+                    return info.resolutionlist ?? new List<resolutioninfo>();
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// レコーダー・バージョン・カメラ機種の、圧縮方式・ストリームの解像度情報の一覧を取得する（無い場合はnull）
+        /// </summary>
+        public List<resolutioninfo> GetRecorderResolution(int recorderid, string model, int comp, string version, int stream)
+        {
+            List<resolutioninfo> list = GetRecorderCompress(recorderid, model, version);
+            return list == null ? null : list.Where(r => r.comp == comp && r.stream == stream).ToList();
+        }
+
+        #endregion
     }
 }

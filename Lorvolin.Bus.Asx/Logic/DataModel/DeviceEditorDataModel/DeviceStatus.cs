@@ -53,22 +53,22 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
         LogOnErrorRecorder,
         LoginFinished,
         MUST_BE_ASSIGNED,
-        Match,
+
         MaxRecordingHours,
         ModelMismatch,
         NEGIGISTERED,
-        NORMAL,
+
         NetworkError,
         NoError,
         NoResError,
-        Normal,
+
         NotImplementYet,
         NotRespond,
         NotSupport,
         NotSupportedDevice,
-        OK,
+
         OPERATION_CANCEL,
-        Ok,
+
         Other_Error,
         OverConnectionNumber,
         ProxyAuthAndResponseError,
@@ -77,13 +77,20 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
         RequiredNWLicense,
         SearchErr,
         SettingValueOutOfRange,
-        Success,
+
         Suspended,
         Unauthorized,
         UnauthorizedAccessErr,
         UnauthorizedErr,
         Unknown,
         UserCancel,
-        Wrong_Type
+        Wrong_Type,
+        /// <summary>正常（NoErrorと同じ：版によって呼び名が異なる）</summary>
+        Match = NoError,
+        NORMAL = NoError,
+        Normal = NoError,
+        OK = NoError,
+        Ok = NoError,
+        Success = NoError,
     }
 }
