@@ -108,7 +108,11 @@ namespace Lorvolin.Bus.AdminConsole.PSSSDK
     public enum IPAddressChangeStatus
     {
         Disable = 0,
-        Enable = 1
+        Enable = 1,
+        /// <summary>
+        /// The address is given automatically (same as Enable).
+        /// </summary>
+        IPAddressChangeStatus_AUTO = Enable
     }
     /// <summary>
     /// The Delegate for the IPAddressSetupCompleted event.
@@ -122,7 +126,15 @@ namespace Lorvolin.Bus.AdminConsole.PSSSDK
     public enum IPAddressSetupKind
     {
         AssignAuto = 0,
-        Setup = 1
+        Setup = 1,
+        /// <summary>
+        /// The ping phase of the automatic assignment (same as AssignAuto).
+        /// </summary>
+        KIND_PING_SEND = AssignAuto,
+        /// <summary>
+        /// The phase that sends the addresses (same as Setup).
+        /// </summary>
+        KIND_SEND = Setup
     }
     /// <summary>
     /// The Delegate for the IPAddressSetupProgressChanged event.
@@ -155,6 +167,22 @@ namespace Lorvolin.Bus.AdminConsole.PSSSDK
         /// <summary>
         /// Users are registered and the device asks for Digest authentication.
         /// </summary>
-        Digest = 4
+        Digest = 4,
+        /// <summary>
+        /// Not supported User Authentication (same as UnSupported).
+        /// </summary>
+        NotOwned = UnSupported,
+        /// <summary>
+        /// One or more Users are not registered (same as NoUserRegist).
+        /// </summary>
+        Invalid = NoUserRegist,
+        /// <summary>
+        /// One or more Users are registered (same as UserRegist).
+        /// </summary>
+        Valid = UserRegist,
+        /// <summary>
+        /// The state was not read from the device (same as NoEasyIp).
+        /// </summary>
+        Unknown = NoEasyIp
     }
 }

@@ -20,6 +20,7 @@ using Lorvolin.Bus.Asx.FW.Equipments;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Parts;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.ViewModel;
+using Lorvolin.Bus.Asx.Logic.Equipments;
 using Lorvolin.Bus.Asx.Logic.AsDB;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;

@@ -136,7 +136,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs
                     // from the database.
                     if (!CheckGroupInfo())
                     {
-                        ASMMessageBox messageBox = new ASMMessageBox(Resources.TAB_SET_0002_0005_001, "", MessageBoxButton.OK, MessageBoxImage.Exclamation, MessageBoxResult.OK, this, false);
+                        ASMMessageBox messageBox = new ASMMessageBox(Properties.Resources.TAB_SET_0002_0005_001, "", MessageBoxButton.OK, MessageBoxImage.Exclamation, MessageBoxResult.OK, this, false);
                         messageBox.ShowDialog();
                         return;
                     }

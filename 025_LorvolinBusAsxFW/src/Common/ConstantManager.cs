@@ -42,7 +42,7 @@ namespace Lorvolin.Bus.Asx.FW.Common
         public enum LineupValue
         {
             ASM300 = 300, ASM30 = 290, ASM290 = 1, ASM930, ASM931, AMS290, AMS300, APC, Avio, CorporateEdition, EX300,
-            LityeEdition, Ltype, Utype, OEM_CLIENT, SX880, xBUS, xSMART_Basic, FisheyeLine, LITE, AX1000,
+            LityeEdition, Ltype, Utype, OEM_CLIENT, SX880, xBUS, xSMART_Basic, FisheyeLine, LITE, AX1000, Excellent,
         }
 
         /// <summary>エディション</summary>
@@ -148,7 +148,11 @@ namespace Lorvolin.Bus.Asx.FW.Common
 
         public enum MyProduct { ASM20, ASR300 }
 
-        public enum ProductLineup { Excellent }
+        /// <summary>製品ラインナップ（Lineupと比べる値）</summary>
+        public static class ProductLineup
+        {
+            public const LineupValue Excellent = LineupValue.Excellent;
+        }
 
         /// <summary>プロジェクト（Lineupと比べる値）</summary>
         public static class Project

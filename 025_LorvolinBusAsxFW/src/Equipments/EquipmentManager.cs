@@ -124,7 +124,7 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
         /// カタログ名とバージョンから機種を取得する
         /// (バージョンの定義が無ければそのカタログ名の最初の定義、カタログ名の定義も無ければ情報の空な機種)
         /// </summary>
-        public EquipmentType GetEquipmentType(string catalogName, string version)
+        public EquipmentType GetEquipmentType(string catalogName, string version = null)
         {
             Dictionary<string, EquipmentType> versions;
             if (catalogName != null && _types.TryGetValue(catalogName, out versions))

@@ -152,7 +152,13 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
             Two,
             Three,
             Four,
-            Five
+            Five,
+            LEVEL_NONE = Non,
+            LEVEL_1 = One,
+            LEVEL_2 = Two,
+            LEVEL_3 = Three,
+            LEVEL_4 = Four,
+            LEVEL_5 = Five
 
         };
         #endregion // "定義"

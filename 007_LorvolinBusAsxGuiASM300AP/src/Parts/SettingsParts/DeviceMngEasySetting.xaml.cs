@@ -924,7 +924,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts
                 this._deviceDetection.EqDetection.EasyIpSettingInfo.DeviceDetectionCompleted -= Setting.EquipmentDetection.CompEvent;
                 this._deviceDetection.EqDetection.EasyIpSettingInfo.DeviceDetectionProgressChanged -= Setting.EquipmentDetection.ChangeEvent;
 
-                SendCgiForEquipmentSetting sender = null;
+                SendCgiForEquipmentSetting cgiSender = null;
                 string userName = string.Empty;
                 string password = string.Empty;
                 string rePassword = string.Empty;
@@ -936,8 +936,8 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts
                     password = this._ipDialog.txtPassword.Password;
                     rePassword = this._ipDialog.txtRePassword.Password;
                 });
-                sender = new SendCgiForEquipmentSetting(userName, password, rePassword);
-                this._defaultEquipmentList = sender.SendCgiUserAuthSetting(this._defaultEquipmentList);
+                cgiSender = new SendCgiForEquipmentSetting(userName, password, rePassword);
+                this._defaultEquipmentList = cgiSender.SendCgiUserAuthSetting(this._defaultEquipmentList);
                 foreach (EquipmentSettingDataModel dataModel in this._defaultEquipmentList)
                 {
                     if (dataModel.DeviceStatus == DeviceStatus.Normal)

@@ -39,7 +39,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts
         private String pluginName;
         private Boolean isLinked;
         // リサイズ遅延 [ms]
-        private readonly Int32 resizeDelay = FW.ConstantManager.Instance.GetAsInt("PluginSettingResizeDelay");
+        private readonly Int32 resizeDelay = FW.Common.ConstantManager.Instance.GetAsInt("PluginSettingResizeDelay");
         // 表示倍率
         private Double displayScale = 1.0;
 

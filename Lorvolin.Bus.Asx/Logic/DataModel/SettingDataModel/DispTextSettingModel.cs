@@ -11,5 +11,7 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
         public bool DispTextFlag { get; set; }
         public int DispTextFontSize { get; set; }
         public int DispTextPosition { get; set; }
+        public bool PcMorDispTextFlag { get; set; }
+        public int PcMorDispTextPosition { get; set; }
     }
 }

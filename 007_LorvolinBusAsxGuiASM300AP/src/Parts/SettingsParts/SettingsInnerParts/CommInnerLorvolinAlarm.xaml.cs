@@ -71,7 +71,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
                 if (userData.AdminFlag == 0)
                 {
                     // 権限なし
-                    MessageBox.Show(Resources.COMMON_0008, Resources.COMMON_0006,
+                    MessageBox.Show(Properties.Resources.COMMON_0008, Properties.Resources.COMMON_0006,
                                     MessageBoxButton.OK, MessageBoxImage.Information);
                     return;
                 }

@@ -211,7 +211,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
                 // gets the message below, and nothing is saved.
                 ASDBRemoteObjectWrapper.GetUserInfo(
                     PermissionController.Instance.LogOnUserInfo.UserSeq,
-                    out userinfo);
+                    ref userinfo);
                 if (userinfo.AdminFlag == 0)
                 {
                     MessageBox.Show(

@@ -61,6 +61,15 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
         }
 
         /// <summary>
+        /// 外部デバイスのレベルで選べる点灯パターンに絞る
+        /// </summary>
+        /// <param name="level">外部デバイスのレベル(1～5)</param>
+        public void SetLightingPattern(int level)
+        {
+            cboLighting.ItemsSource = Items(typeof(ExDeviceLinkageModel.LightingPattern)).Where(i => i.Value <= level).ToList();
+        }
+
+        /// <summary>
         /// ブザー種別の変更: ブザーなしのとき鳴動時間は選べない
         /// </summary>
         public void cboBuzzer_SelectionChanged(object sender, SelectionChangedEventArgs e)

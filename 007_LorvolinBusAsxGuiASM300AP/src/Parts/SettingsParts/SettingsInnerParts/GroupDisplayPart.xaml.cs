@@ -248,7 +248,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
             if (ASDBRemoteObjectWrapper.GetGroupSetting(ref this._groupInfoList) == 0)
             {
                 MaxMonitorSettingModel setting = new MaxMonitorSettingModel();
-                int ret = ASDBRemoteObjectWrapper.GetMaxMonitorSetting(ref setting);
+                ASDBRemoteObjectWrapper.GetMaxMonitorSetting(ref setting);
 
                 //グループ情報をコンボボックスに格納する。
                 foreach (GroupSettingModel groupInfo in this._groupInfoList)

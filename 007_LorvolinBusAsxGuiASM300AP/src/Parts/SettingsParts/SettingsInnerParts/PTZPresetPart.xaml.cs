@@ -1,6 +1,7 @@
 using MahApps.Metro.Controls;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.ViewModel;
+using Lorvolin.Bus.Asx.Logic.Equipments;
 using Lorvolin.Bus.Asx.Logic.AsDB;
 using System;
 using System.Collections.Generic;

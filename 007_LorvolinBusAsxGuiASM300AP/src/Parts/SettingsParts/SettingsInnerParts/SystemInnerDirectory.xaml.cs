@@ -288,7 +288,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
             // IsChecked is a nullable bool; null counts as disabled.
             adSetting.DirectroryServiceFlag = DirectoryServiceTgl.IsChecked == true ? true : false;
             adSetting.IPAddress = LDAPAddressTxt.Text;
-            adSetting.Port = LDAPPorttext.Text;
+            adSetting.Port = System.Convert.ToInt32(LDAPPorttext.Text);
             // Schema is read back through SelectedValuePath "Value", so it is the int from the
             // combo table. The cast throws when nothing is selected, for example when the stored
             // schema matched no row.
