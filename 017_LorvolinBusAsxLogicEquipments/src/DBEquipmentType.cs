@@ -47,5 +47,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         INTEGRATED_CAMERA = 15,
         /// <summary>プリセットカメラ</summary>
         PRESET_CAMERA = 16,
+        /// <summary>グループカメラ</summary>
+        GROUP_CAMERA = 17,
     }
 }

@@ -19,5 +19,10 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
             get { return _result; }
             set { _result = value; }
         }
+
+        /// <summary>
+        /// 特定人物サーバー情報(0:なし)
+        /// </summary>
+        public int ParticularPersonServerInfo { get; set; }
     }
 }

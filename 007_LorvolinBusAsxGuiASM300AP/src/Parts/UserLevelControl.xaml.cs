@@ -883,7 +883,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts
 			ServerNodeInfoData serverInfo = null;
 
 			// 全機器情報取得
-			ASDBRemoteObjectWrapper.GetEquipmentInfoList(4, out equipmentInfoCollection);
+			ASDBRemoteObjectWrapper.GetEquipmentInfoList(4, ref equipmentInfoCollection);
 
 			if (equipmentInfoCollection.Count > 0)
 			{
@@ -892,7 +892,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts
 					EquipmentModel tempEquipment = equipment;
 
 					//FM情報の取得
-					ASDBRemoteObjectWrapper.GetFMServerCameraInfo(ref tempEquipment, out serverInfo);
+					ASDBRemoteObjectWrapper.GetFMServerCameraInfo(ref tempEquipment, ref serverInfo);
 
 					// serverInfo is overwritten for each device, so only the current device's
 					// value is tested.

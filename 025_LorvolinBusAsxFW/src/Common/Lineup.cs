@@ -1,0 +1,10 @@
+namespace Lorvolin.Bus.Asx.FW.Common
+{
+    /// <summary>
+    /// ラインナップ（ConstantManager.Lineup と比べる値）
+    /// </summary>
+    public static class Lineup
+    {
+        public const ConstantManager.LineupValue ARK = ConstantManager.LineupValue.ARK;
+    }
+}
