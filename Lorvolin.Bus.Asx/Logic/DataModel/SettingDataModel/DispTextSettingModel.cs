@@ -11,7 +11,8 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel
         public bool DispTextFlag { get; set; }
         public int DispTextFontSize { get; set; }
         public int DispTextPosition { get; set; }
-        public bool PcMorDispTextFlag { get; set; }
-        public int PcMorDispTextPosition { get; set; }
+        // PC-MOR の表示文字設定は同じ項目で読み書きされる(PC-MOR用の取得/更新で別の行になる)
+        public bool PcMorDispTextFlag { get { return DispTextFlag; } set { DispTextFlag = value; } }
+        public int PcMorDispTextPosition { get { return DispTextPosition; } set { DispTextPosition = value; } }
     }
 }
