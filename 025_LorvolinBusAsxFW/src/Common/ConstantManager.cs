@@ -42,7 +42,7 @@ namespace Lorvolin.Bus.Asx.FW.Common
         public enum LineupValue
         {
             ASM300 = 300, ASM30 = 290, ASM290 = 1, ASM930, ASM931, AMS290, AMS300, APC, Avio, CorporateEdition, EX300,
-            LityeEdition, Ltype, Utype, OEM_CLIENT, SX880, xBUS, xSMART_Basic, FisheyeLine, LITE, AX1000, Excellent, ARK,
+            LityeEdition, Ltype, Utype, OEM_CLIENT, SX880, xBUS, xSMART_Basic, FisheyeLine, LITE, AX1000, Excellent, ARK, ASM400,
         }
 
         /// <summary>エディション</summary>
@@ -134,6 +134,7 @@ namespace Lorvolin.Bus.Asx.FW.Common
             public const LineupValue Lite = LineupValue.LityeEdition;
             public const LineupValue xBUS = LineupValue.xBUS;
             public const LineupValue xSMART_Basic = LineupValue.xSMART_Basic;
+            public const LineupValue ASE290 = LineupValue.ASM290;
         }
 
         public enum Lineups { ASM300 }

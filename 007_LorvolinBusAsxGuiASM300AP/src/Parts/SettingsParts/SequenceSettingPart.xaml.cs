@@ -1905,7 +1905,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts
             // configuration value 1, and a lineup other than ASE290.
             if (ConstantManager.OptionList.Contains(LicenceKeyManage.OptionFunction.LongName)
                 && ConstantManager.Instance.GetAsInt("IsOverSixteenSequnece") == 1
-                && ConstantManager.Lineup != LineupType.ASE290)
+                && ConstantManager.Lineup != ConstantManager.LineupType.ASE290)
             {
                 sizeLength = 64;
             }
@@ -2564,7 +2564,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts
                 // Without the long-name option, or on ASE290, 25, 36, 49 and 64 screens all fall
                 // back to the 4×4 layout.
                 case 25:
-                    if (!ConstantManager.OptionList.Contains(LicenceKeyManage.OptionFunction.LongName) || ConstantManager.Lineup == LineupType.ASE290)
+                    if (!ConstantManager.OptionList.Contains(LicenceKeyManage.OptionFunction.LongName) || ConstantManager.Lineup == ConstantManager.LineupType.ASE290)
                     {
                         this.CreateLayout(4, 4);
                         this.CreateImage((int)ImageLayout.ImageLayout_16);
@@ -2577,7 +2577,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts
                     break;
 
                 case 36:
-                    if (!ConstantManager.OptionList.Contains(LicenceKeyManage.OptionFunction.LongName) || ConstantManager.Lineup == LineupType.ASE290)
+                    if (!ConstantManager.OptionList.Contains(LicenceKeyManage.OptionFunction.LongName) || ConstantManager.Lineup == ConstantManager.LineupType.ASE290)
                     {
                         this.CreateLayout(4, 4);
                         this.CreateImage((int)ImageLayout.ImageLayout_16);
@@ -2590,7 +2590,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts
                     break;
 
                 case 49:
-                    if (!ConstantManager.OptionList.Contains(LicenceKeyManage.OptionFunction.LongName) || ConstantManager.Lineup == LineupType.ASE290)
+                    if (!ConstantManager.OptionList.Contains(LicenceKeyManage.OptionFunction.LongName) || ConstantManager.Lineup == ConstantManager.LineupType.ASE290)
                     {
                         this.CreateLayout(4, 4);
                         this.CreateImage((int)ImageLayout.ImageLayout_16);
@@ -2603,7 +2603,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts
                     break;
 
                 case 64:
-                    if (!ConstantManager.OptionList.Contains(LicenceKeyManage.OptionFunction.LongName) || ConstantManager.Lineup == LineupType.ASE290)
+                    if (!ConstantManager.OptionList.Contains(LicenceKeyManage.OptionFunction.LongName) || ConstantManager.Lineup == ConstantManager.LineupType.ASE290)
                     {
                         this.CreateLayout(4, 4);
                         this.CreateImage((int)ImageLayout.ImageLayout_16);
