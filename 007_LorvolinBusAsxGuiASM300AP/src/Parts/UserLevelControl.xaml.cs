@@ -826,12 +826,12 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts
 				KnowWhoSearchOutputArea.Visibility = Visibility.Collapsed;
 			}
 			//ARKの時は非表示
-			if (ConstantManager.Lineup == Lineup.ARK)
+			if (ConstantManager.Lineup == ConstantManager.LineupType.ARK)
 			{
 				ExtractionAudioSettingArea.Visibility = Visibility.Collapsed;
 			}
 			//ライセンスが映像R&Hではない場合(映像R&H機能)、またはARKの場合
-			if (!ConstantManager.OptionList.Contains(OptionFunction.MR) || ConstantManager.Lineup == Lineup.ARK)
+			if (!ConstantManager.OptionList.Contains(OptionFunction.MR) || ConstantManager.Lineup == ConstantManager.LineupType.ARK)
 			{
 				// On the ARK lineup this row is hidden even when MR is licensed.
 				MORArea.Visibility = Visibility.Collapsed;

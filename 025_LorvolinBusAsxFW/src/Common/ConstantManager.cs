@@ -135,6 +135,7 @@ namespace Lorvolin.Bus.Asx.FW.Common
             public const LineupValue xBUS = LineupValue.xBUS;
             public const LineupValue xSMART_Basic = LineupValue.xSMART_Basic;
             public const LineupValue ASE290 = LineupValue.ASM290;
+            public const LineupValue ARK = LineupValue.ARK;
         }
 
         public enum Lineups { ASM300 }

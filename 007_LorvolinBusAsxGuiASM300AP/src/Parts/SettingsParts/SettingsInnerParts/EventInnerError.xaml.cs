@@ -178,7 +178,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
             // 短め（約２秒）
             dt.Rows.Add(SettingMessageResource.EVT_CTL_AUDIO_TYPE_1, ITEM_AUDIO_TYPE_1);
             // 長め要素はASM300のみ
-            if (ConstantManager.Lineup == LINEUP.ASM300)
+            if (ConstantManager.Lineup == ConstantManager.LineupType.ASM300)
             {
                 // 長め（約３秒）
                 dt.Rows.Add(SettingMessageResource.EVT_CTL_AUDIO_TYPE_2, ITEM_AUDIO_TYPE_2);
