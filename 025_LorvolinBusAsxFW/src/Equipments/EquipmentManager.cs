@@ -182,7 +182,7 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
         /// <param name="name">情報名</param>
         /// <param name="additionalInfo">付加情報</param>
         /// <returns>値(機器が無い場合はnull)</returns>
-        public string GetInfo(int equipmentId, string name, object additionalInfo)
+        public string GetInfo(int equipmentId, string name, object additionalInfo = null)
         {
             IEquipment equipment;
             lock (_equipments)
