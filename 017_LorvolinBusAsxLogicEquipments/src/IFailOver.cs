@@ -13,6 +13,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
     /// </summary>
     public interface IFailOver
     {
-
+        /// <summary>フェールオーバー情報を取得します。</summary>
+        FailOverInfoData GetInfo();
     }
 }
