@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Data.SQLite;
 using Lorvolin.Bus.Asx.FW.DBConnectionLib;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
+using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
 
 namespace Lorvolin.Bus.Asx.Logic.AsDB
 {
@@ -27,6 +29,37 @@ namespace Lorvolin.Bus.Asx.Logic.AsDB
             /// <summary>運用ログ（自動削除の対象）</summary>
             Operation = 4,
         }
+
+        /// <summary>
+        /// アラームログ1件分の引数（まとめて登録するときに使う）
+        /// </summary>
+        [Serializable]
+        public class AlarmLogArgs
+        {
+            /// <summary>発生日時(GMT)</summary>
+            public DateTime outbreakTime;
+            /// <summary>ログ内容</summary>
+            public string logContents;
+            /// <summary>機器ID</summary>
+            public int logEquipmentId;
+            /// <summary>カメラID</summary>
+            public int logCameraId;
+            /// <summary>サマータイムフラグ</summary>
+            public bool summerTimesFlag;
+            /// <summary>GMT時差(分)</summary>
+            public int timeZone;
+            /// <summary>メッセージID</summary>
+            public int messageId;
+            /// <summary>カテゴリ区分</summary>
+            public int categoryDiv;
+            /// <summary>Repフラグ</summary>
+            public bool repFlag;
+            /// <summary>カメラでの発生日時</summary>
+            public DateTime cameraOutbreakTime;
+        }
+
+        /// <summary>アラームログDBの接続名</summary>
+        private const string ALARM_CONNECTION_NAME = "AlarmLog";
 
         /// <summary>ログ情報DBの接続名</summary>
         private const string CONNECTION_NAME = "LogInfo";
@@ -53,6 +86,74 @@ namespace Lorvolin.Bus.Asx.Logic.AsDB
         public void AddSystemErrorLog(string logContents, int logEquipmentId, int logCameraId, int logUserSeq)
         {
             AddLog(LogStatus.SystemError, logContents, logEquipmentId, logCameraId, logUserSeq, string.Empty, string.Empty);
+        }
+
+        /// <summary>
+        /// 機器異常ログを追加する
+        /// </summary>
+        /// <param name="outbreakTime">発生日時(GMT)</param>
+        /// <param name="logContents">ログ内容</param>
+        /// <param name="logEquipmentId">機器ID</param>
+        /// <param name="logCameraId">カメラID</param>
+        /// <param name="summerTimesFlag">サマータイムフラグ</param>
+        /// <param name="timeZone">GMT時差(分)</param>
+        /// <param name="messageId">メッセージID</param>
+        /// <param name="categoryDiv">カテゴリ区分</param>
+        public void AddHardwareErrorLog(DateTime outbreakTime, string logContents, int logEquipmentId, int logCameraId, bool summerTimesFlag, int timeZone, int messageId, int categoryDiv)
+        {
+            AlarmLogArgs args = new AlarmLogArgs
+            {
+                outbreakTime = outbreakTime,
+                logContents = logContents,
+                logEquipmentId = logEquipmentId,
+                logCameraId = logCameraId,
+                summerTimesFlag = summerTimesFlag,
+                timeZone = timeZone,
+                messageId = messageId,
+                categoryDiv = categoryDiv,
+                cameraOutbreakTime = outbreakTime,
+            };
+            AddEventLogs(CONNECTION_NAME, LogStatus.HardwareError, new AlarmLogArgs[] { args }, null);
+        }
+
+        /// <summary>
+        /// アラームログを追加する
+        /// </summary>
+        /// <param name="forceEquipmentName">ログに残す機器名称（null:機器の名称）</param>
+        public void AddAlarmLog(DateTime outbreakTime, string logContents, int logEquipmentId, int logCameraId, bool summerTimesFlag, int timeZone, int messageId, int categoryDiv,
+            bool repFlag, DateTime cameraOutbreakTime, string forceEquipmentName)
+        {
+            AlarmLogArgs args = new AlarmLogArgs
+            {
+                outbreakTime = outbreakTime,
+                logContents = logContents,
+                logEquipmentId = logEquipmentId,
+                logCameraId = logCameraId,
+                summerTimesFlag = summerTimesFlag,
+                timeZone = timeZone,
+                messageId = messageId,
+                categoryDiv = categoryDiv,
+                repFlag = repFlag,
+                cameraOutbreakTime = cameraOutbreakTime,
+            };
+            AddEventLogs(ALARM_CONNECTION_NAME, LogStatus.Alarm, new AlarmLogArgs[] { args }, forceEquipmentName);
+        }
+
+        /// <summary>
+        /// アラームログを追加する（Repフラグなし）
+        /// </summary>
+        public void AddAlarmLog(DateTime outbreakTime, string logContents, int logEquipmentId, int logCameraId, bool summerTimesFlag, int timeZone, int messageId, int categoryDiv,
+            DateTime cameraOutbreakTime)
+        {
+            AddAlarmLog(outbreakTime, logContents, logEquipmentId, logCameraId, summerTimesFlag, timeZone, messageId, categoryDiv, false, cameraOutbreakTime, null);
+        }
+
+        /// <summary>
+        /// アラームログをまとめて追加する（1トランザクション）
+        /// </summary>
+        public void AddAlarmLog(System.Collections.Generic.List<AlarmLogArgs> alarmLogArgsList)
+        {
+            AddEventLogs(ALARM_CONNECTION_NAME, LogStatus.Alarm, alarmLogArgsList, null);
         }
 
         /// <summary>
@@ -99,6 +200,126 @@ namespace Lorvolin.Bus.Asx.Logic.AsDB
         }
 
         /// <summary>
+        /// アラームログを取得する（新しい順）
+        /// </summary>
+        /// <param name="logAll">true:全件 false:定数 MaxAlarmLog 件まで</param>
+        /// <param name="logData">ログ</param>
+        /// <returns>0:正常</returns>
+        public int GetAlarmLog2(bool logAll, out Collection<LogInfoModel> logData)
+        {
+            SQLiteCommand command = new SQLiteCommand("SELECT * FROM T_TLOG_INFO WHERE LOG_STATUS = @logStatus ORDER BY LOG_SEQ DESC"
+                + (logAll ? "" : " LIMIT @max"));
+            command.Parameters.AddWithValue("@logStatus", (int)LogStatus.Alarm);
+            command.Parameters.AddWithValue("@max", Lorvolin.Bus.Asx.FW.Common.ConstantManager.Instance.GetAsInt("MaxAlarmLog"));
+            logData = ReadAlarmLog(command);
+            return 0;
+        }
+
+        /// <summary>
+        /// logSeq より後に追加されたアラームログを取得する（新しい順）
+        /// </summary>
+        /// <param name="logSeq">取得済みの最終ログSEQ</param>
+        /// <param name="logData">ログ</param>
+        /// <returns>0:正常</returns>
+        public int GetAlarmLog(int logSeq, out Collection<LogInfoModel> logData)
+        {
+            SQLiteCommand command = new SQLiteCommand("SELECT * FROM T_TLOG_INFO WHERE LOG_STATUS = @logStatus AND LOG_SEQ > @logSeq ORDER BY LOG_SEQ DESC");
+            command.Parameters.AddWithValue("@logStatus", (int)LogStatus.Alarm);
+            command.Parameters.AddWithValue("@logSeq", logSeq);
+            logData = ReadAlarmLog(command);
+            return 0;
+        }
+
+        /// <summary>
+        /// アラームレポート用に、対象機器・アラーム種別（ログ内容の先頭）・期間でアラームログを取得する
+        /// </summary>
+        /// <param name="condTargets">対象の機器ID（空なら全機器）</param>
+        /// <param name="condAlarmTypes">アラーム種別（空なら全種別）</param>
+        /// <param name="startDate">期間の開始（発生日時）</param>
+        /// <param name="endDate">期間の終了（発生日時）</param>
+        /// <param name="logData">ログ</param>
+        /// <param name="logCount">件数</param>
+        /// <returns>0:正常</returns>
+        public int GetAlarmReportLog(Collection<int> condTargets, Collection<string> condAlarmTypes, DateTime startDate, DateTime endDate,
+            out Collection<LogInfoModel> logData, out int logCount)
+        {
+            SQLiteCommand command = new SQLiteCommand();
+            string sql = "SELECT * FROM T_TLOG_INFO WHERE LOG_STATUS = @logStatus AND OUTBREAK_DATETIME BETWEEN @startDate AND @endDate";
+            command.Parameters.AddWithValue("@logStatus", (int)LogStatus.Alarm);
+            command.Parameters.AddWithValue("@startDate", startDate);
+            command.Parameters.AddWithValue("@endDate", endDate);
+            if (condTargets != null && condTargets.Count > 0)
+            {
+                List<string> names = new List<string>();
+                for (int i = 0; i < condTargets.Count; i++)
+                {
+                    names.Add("@target" + i);
+                    command.Parameters.AddWithValue("@target" + i, condTargets[i]);
+                }
+                sql += " AND EQUIPMENT_ID IN (" + string.Join(", ", names) + ")";
+            }
+            if (condAlarmTypes != null && condAlarmTypes.Count > 0)
+            {
+                List<string> likes = new List<string>();
+                for (int i = 0; i < condAlarmTypes.Count; i++)
+                {
+                    likes.Add("LOG_CONTENTS LIKE @type" + i);
+                    command.Parameters.AddWithValue("@type" + i, condAlarmTypes[i] + "%");
+                }
+                sql += " AND (" + string.Join(" OR ", likes) + ")";
+            }
+            command.CommandText = sql + " ORDER BY OUTBREAK_DATETIME DESC, LOG_SEQ DESC";
+            logData = ReadAlarmLog(command);
+            logCount = logData.Count;
+            return 0;
+        }
+
+        /// <summary>
+        /// ログ内容のアラーム名を画面モード設定（ユーザー定義名）の名前に置き換える
+        /// </summary>
+        /// <param name="messageId">メッセージID（ユーザー定義の ID）</param>
+        /// <param name="logContents">ログ内容</param>
+        /// <param name="setData">ユーザー定義名</param>
+        public void AlarmNameChange(byte messageId, ref string logContents, List<IvmdUserDefinedModel> setData)
+        {
+            foreach (IvmdUserDefinedModel userDefined in setData)
+            {
+                if (userDefined.Id == messageId.ToString() && !string.IsNullOrEmpty(userDefined.ItemName))
+                {
+                    logContents = userDefined.ItemName;
+                    return;
+                }
+            }
+        }
+
+        /// <summary>
+        /// アラームログ DB からログを読む
+        /// </summary>
+        private static Collection<LogInfoModel> ReadAlarmLog(SQLiteCommand command)
+        {
+            Collection<LogInfoModel> logs = new Collection<LogInfoModel>();
+            SQLiteDBConnection.ExecTransCommand("AlarmLog", delegate (SQLiteDBConnection connection)
+            {
+                using (SQLiteDataReader reader = connection.ExecQuery(command))
+                {
+                    while (reader.Read())
+                    {
+                        logs.Add(new LogInfoModel
+                        {
+                            LogSeq = Convert.ToInt32(reader["LOG_SEQ"]),
+                            OutbreakTime = Convert.ToDateTime(reader["OUTBREAK_DATETIME"]),
+                            SearchDateTime = Convert.ToDateTime(reader["SEARCH_DATETIME"]),
+                            LogContents = Convert.ToString(reader["LOG_CONTENTS"]),
+                            EquipmentId = Convert.ToInt32(reader["EQUIPMENT_ID"]),
+                            CameraId = Convert.ToInt32(reader["CAMERA_ID"]),
+                        });
+                    }
+                }
+            });
+            return logs;
+        }
+
+        /// <summary>
         /// ログを1件追加する
         /// </summary>
         private void AddLog(LogStatus status, string logContents, int logEquipmentId, int logCameraId, int logUserSeq, string logUserId, string screenId)
@@ -118,6 +339,38 @@ namespace Lorvolin.Bus.Asx.Logic.AsDB
                 command.Parameters.AddWithValue("@userId", logUserId ?? string.Empty);
                 command.Parameters.AddWithValue("@screenId", screenId ?? string.Empty);
                 connection.ExecCommand(command);
+            });
+        }
+
+        /// <summary>
+        /// 発生日時・時差付きのログ（アラーム・機器異常）を追加する
+        /// </summary>
+        private void AddEventLogs(string connectionName, LogStatus status, System.Collections.Generic.IEnumerable<AlarmLogArgs> logs, string forceEquipmentName)
+        {
+            DateTime now = DateTime.Now;
+            SQLiteDBConnection.ExecTransCommand(connectionName, delegate (SQLiteDBConnection connection)
+            {
+                foreach (AlarmLogArgs log in logs)
+                {
+                    SQLiteCommand command = new SQLiteCommand("INSERT INTO T_TLOG_INFO (LOG_STATUS, OUTBREAK_DATETIME, SEARCH_DATETIME, LOG_CONTENTS, EQUIPMENT_ID, CAMERA_ID,"
+                        + " SUMMER_TIME_FLG, TIME_ZONE, MESSAGE_ID, CATEGORY_DIV, REP_FLG, CAMERA_OUTBREAK_DATETIME, FORCE_EQUIPMENT_NAME)"
+                        + " VALUES (@logStatus, @outbreakDateTime, @searchDateTime, @logContents, @equipmentId, @cameraId,"
+                        + " @summerTimeFlg, @timeZone, @messageId, @categoryDiv, @repFlg, @cameraOutbreakDateTime, @forceEquipmentName)");
+                    command.Parameters.AddWithValue("@logStatus", (int)status);
+                    command.Parameters.AddWithValue("@outbreakDateTime", log.outbreakTime);
+                    command.Parameters.AddWithValue("@searchDateTime", now);
+                    command.Parameters.AddWithValue("@logContents", log.logContents ?? string.Empty);
+                    command.Parameters.AddWithValue("@equipmentId", log.logEquipmentId);
+                    command.Parameters.AddWithValue("@cameraId", log.logCameraId);
+                    command.Parameters.AddWithValue("@summerTimeFlg", log.summerTimesFlag ? 1 : 0);
+                    command.Parameters.AddWithValue("@timeZone", log.timeZone);
+                    command.Parameters.AddWithValue("@messageId", log.messageId);
+                    command.Parameters.AddWithValue("@categoryDiv", log.categoryDiv);
+                    command.Parameters.AddWithValue("@repFlg", log.repFlag ? 1 : 0);
+                    command.Parameters.AddWithValue("@cameraOutbreakDateTime", log.cameraOutbreakTime);
+                    command.Parameters.AddWithValue("@forceEquipmentName", forceEquipmentName ?? string.Empty);
+                    connection.ExecCommand(command);
+                }
             });
         }
 
