@@ -70,6 +70,45 @@ namespace Lorvolin.Bus.Asx.FW.Common
         }
 
         /// <summary>
+        /// 定数定義のマルチPTZカメラ表示用カタログ名一覧(カンマ区切り)のキー
+        /// </summary>
+        private const string MULTI_PTZ_CAMERA_DISP_CATALOG_NAME = "MultiPtzCameraDispCatalogName";
+
+        /// <summary>
+        /// 定数定義の旧型マルチセンサーカメラ表示用カタログ名一覧(カンマ区切り)のキー
+        /// </summary>
+        private const string OLD_MULTI_SENSOR_CAMERA_DISP_CATALOG_NAME = "OldMultiSensorCameraDispCatalogName";
+
+        /// <summary>
+        /// 定数定義の2眼マルチセンサーカメラ表示用カタログ名一覧(カンマ区切り)のキー
+        /// </summary>
+        private const string MULTI_SENSOR_CAMERA_2EYES_DISP_CATALOG_NAME = "MultiSensorCamera2EyesDispCatalogName";
+
+        /// <summary>
+        /// マルチPTZカメラか(表示用カタログ名で判定)
+        /// </summary>
+        public static bool IsMultiPtzCameraLongName(string dispCatalogName)
+        {
+            return IsListed(MULTI_PTZ_CAMERA_DISP_CATALOG_NAME, dispCatalogName);
+        }
+
+        /// <summary>
+        /// 旧型のマルチセンサーカメラか(表示用カタログ名で判定)
+        /// </summary>
+        public static bool IsOldMultiSensorCamera(string dispCatalogName)
+        {
+            return IsListed(OLD_MULTI_SENSOR_CAMERA_DISP_CATALOG_NAME, dispCatalogName);
+        }
+
+        /// <summary>
+        /// 2眼のマルチセンサーカメラか(表示用カタログ名で判定)
+        /// </summary>
+        public static bool IsMultiSensorCamera2Eyes(string dispCatalogName)
+        {
+            return IsListed(MULTI_SENSOR_CAMERA_2EYES_DISP_CATALOG_NAME, dispCatalogName);
+        }
+
+        /// <summary>
         /// 定数定義の一覧(カンマ区切り)に名前があるか(定数定義にない場合はなし)
         /// </summary>
         private static bool IsListed(string key, string name)

@@ -21,13 +21,12 @@ using System.Windows.Input;
 using static Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.ImageAreaUC.BaseMonitorAreaControl;
 using System.Collections.Generic;
 using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data;
-using Lorvolin.Bus.Asx.FW.Common.ConstantManager;
+using static Lorvolin.Bus.Asx.FW.Common.ConstantManager;
 using static Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data.SvCroppingNtyData;
 using static Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data.SvPlaySwitchNtyData;
 using static Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data.SvLiveStartNtyData;
 using Microsoft.VisualBasic;
 using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data;
-using Lorvolin.Bus.Asx.FW.Common.ConstantManager;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
 {

@@ -21,7 +21,6 @@ using System.ComponentModel;
 using System.Configuration;
 using System.ServiceModel;
 using System.Diagnostics;
-using System.DirectoryServices;
 using System.Linq;
 using System.Management;
 using System.Runtime.Remoting;

@@ -30,7 +30,6 @@ using System.Reflection;
 using Lorvolin.Bus.Asx.Logic.Equipments;
 using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
-using System.DirectoryServices;
 using System.ServiceProcess;
 
 

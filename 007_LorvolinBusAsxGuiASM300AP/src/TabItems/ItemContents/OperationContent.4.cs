@@ -17,12 +17,12 @@ using Lorvolin.Bus.Asx.FW.DateLib;
 using System.Linq;
 using Lorvolin.Bus.Asx.Gui.ASMWpfLibrary.TimeLineControl;
 using static Lorvolin.Bus.Asx.FW.Common.LicenceKeyManage;
-using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data.SvExtractionAudioNtyData;
+using static Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data.SvExtractionAudioNtyData;
 using System.Windows.Threading;
 using Microsoft.Win32;
 using static Lorvolin.Bus.Asx.FW.OutputPreviewLog.OutputPreviewLog;
 using System.Windows.Automation;
-using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data.SvEvmodeCheckNtyData;
+using static Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data.SvEvmodeCheckNtyData;
 using static Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data.SvExtractionAudioNtyData.AudioType;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
