@@ -15,6 +15,7 @@ using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
 using Lorvolin.Bus.Asx.Logic.Equipments;
 using Lorvolin.Bus.Asx.Logic.Equipments.Common;
+using Lorvolin.Bus.Asx.Logic.Equipments.NetworkMic;
 using CameraGroupModel = Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel.CameraGroupModel;
 using SequenceListModel = Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel.SequenceListModel;
 

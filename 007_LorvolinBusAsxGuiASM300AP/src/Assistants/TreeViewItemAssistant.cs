@@ -25,6 +25,7 @@ using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using System.Windows.Media;
+using Lorvolin.Bus.Asx.Logic.Equipments.NetworkMic;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants
 {

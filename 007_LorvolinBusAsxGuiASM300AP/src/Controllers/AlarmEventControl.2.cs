@@ -23,6 +23,7 @@ using System.Text;
 using System.Windows.Controls;
 using System.Drawing;
 using System.Linq;
+using Lorvolin.Bus.Asx.Logic.Equipments.NetworkMic;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
 {

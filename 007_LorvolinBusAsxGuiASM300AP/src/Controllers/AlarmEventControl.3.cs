@@ -19,6 +19,7 @@ using Lorvolin.Bus.Asx.FW.Equipments;
 using Lorvolin.Bus.Asx.FW.RemoteObjects;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.ExclusionControl;
+using Lorvolin.Bus.Asx.Logic.Equipments.NetworkMic;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
 {

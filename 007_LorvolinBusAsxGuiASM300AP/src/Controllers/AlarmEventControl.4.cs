@@ -21,6 +21,7 @@ using Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Properties;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents;
+using Lorvolin.Bus.Asx.Logic.Equipments.NetworkMic;
 
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers

@@ -19,6 +19,7 @@ using System.Collections.ObjectModel;
 using System.Windows.Threading;
 using System.Windows.Controls;
 using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
+using Lorvolin.Bus.Asx.Logic.Equipments.NetworkMic;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
 {

@@ -17,6 +17,7 @@ using System.Globalization;
 using System.Net;
 using System.Windows;
 using System.Windows.Input;
+using Lorvolin.Bus.Asx.Logic.Equipments.NetworkMic;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
 {

@@ -15,8 +15,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 
-using Operation = Lorvolin.Asm.Logic.ASDBRemoteObject.ASDBRemoteObjectManager.OperationData;
-using OperationLog = Lorvolin.Bus.Asx.Gui.ASM300AP.Log.OperationLog;
 using LogLevel = Lorvolin.Bus.Asx.FW.APLogLib.APLog.LogLevel;
 using System.Windows.Input;
 using System.Windows.Threading;

@@ -12,7 +12,6 @@ using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Properties;
-using static Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain.MainAP;
 using MessageBox = System.Windows.Forms.MessageBox;
 using Microsoft.VisualBasic;
 using System.Windows.Interop;

@@ -28,6 +28,7 @@ using System.Windows.Documents;
 using System.Windows.Input;
 using System.Windows.Media.Imaging;
 using System.Windows.Threading;
+using Lorvolin.Bus.Asx.Logic.Equipments.NetworkMic;
 using static Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.ImageAreaUC2;
 using BitmapImage = System.Windows.Media.Imaging.BitmapImage;
 using FormsToolTip = System.Windows.Forms.ToolTip;

@@ -15,7 +15,6 @@ using Lorvolin.Bus.Asx.Logic.Equipments;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Properties;
 using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain;
 using Lorvolin.Bus.Asx.Gui.ASMWpfLibrary.EventListControl;
-using static Lorvolin.Bus.Asx.Gui.ASM300AP.Ipc.IpcProxy;
 using Lorvolin.Bus.Asx.Gui.ASMWpfLibrary;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain

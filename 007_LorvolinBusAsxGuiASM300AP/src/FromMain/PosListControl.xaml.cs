@@ -11,7 +11,6 @@ using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.FW.POSTransaction;
 using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.FW.DateLib;
-using Logicasx = Lorvolin.Bus.Asx.Logic.OperationLogic.FromMain;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain
 {

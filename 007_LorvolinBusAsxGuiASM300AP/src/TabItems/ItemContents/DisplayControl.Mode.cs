@@ -23,7 +23,6 @@ using System.Collections.Generic;
 using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data;
 using static Lorvolin.Bus.Asx.FW.Common.ConstantManager;
 using static Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data.SvCroppingNtyData;
-using static Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data.SvPlaySwitchNtyData;
 using static Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data.SvLiveStartNtyData;
 using Microsoft.VisualBasic;
 using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data;

@@ -36,10 +36,9 @@ using System.Windows.Threading;
 using System.ServiceModel.PeerResolvers;
 using System.ServiceModel.Description;
 using System.Security.Policy;
-using static Lorvolin.Bus.Asx.Gui.ProgressBarControl.Window.AsmProgressBarWindow;
-using static Lorvolin.Bus.Asx.Gui.ImportExportLib.ImportExportControl.ImportSettingsControl;
 using System.Windows.Media.Media3D;
 using Lorvolin.Bus.Asx.Logic.RegistryRemoteObject;
+using Lorvolin.Bus.Asx.Logic.Equipments.NetworkMic;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
 {

@@ -31,6 +31,7 @@ using Lorvolin.Bus.Asx.Logic.LicenceRemoteObject;
 using Lorvolin.Bus.Asx.Logic.WcfLiveIP;
 using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Client;
 using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data;
+using Lorvolin.Bus.Asx.Logic.Equipments.NetworkMic;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents;
 

@@ -25,8 +25,6 @@ using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
-using Utility = Lorvolin.Bus.Asx.FW.Utility;
-using PSVToPSPVManager = Lorvolin.Bus.Asx.FW.PSVToPSPV.PSVToPSPVManager;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
 {

@@ -36,9 +36,8 @@ using System.Windows.Media.Animation;
 using System.Windows.Threading;
 using System.Collections.Concurrent;
 using System.Security.Cryptography;
-using LayoutTabItem = Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents.LayoutTabItem;
-using LiveTabItem = Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents.LiveTabItem;
-using OperationTabItem = Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents.OperationTabItem;
+using LiveTabItem = Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.LiveTabItem;
+using OperationTabItem = Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.OperationTabItem;
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
 {
     /// <summary>

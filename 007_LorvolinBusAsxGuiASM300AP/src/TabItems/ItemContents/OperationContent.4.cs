@@ -20,7 +20,6 @@ using static Lorvolin.Bus.Asx.FW.Common.LicenceKeyManage;
 using static Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data.SvExtractionAudioNtyData;
 using System.Windows.Threading;
 using Microsoft.Win32;
-using static Lorvolin.Bus.Asx.FW.OutputPreviewLog.OutputPreviewLog;
 using System.Windows.Automation;
 using static Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data.SvEvmodeCheckNtyData;
 using static Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data.SvExtractionAudioNtyData.AudioType;

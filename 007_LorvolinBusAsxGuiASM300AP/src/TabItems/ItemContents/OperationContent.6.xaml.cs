@@ -14,7 +14,6 @@ using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
 using static Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.ImageAreaUC;
-using AlarmEventControl = Lorvolin.Bus.Asx.Gui.ASM300AP.AlarmEvent.AlarmEventControl;
 using Lorvolin.Bus.Asx.FW.Account;
 using System;
 using System.Collections.Generic;

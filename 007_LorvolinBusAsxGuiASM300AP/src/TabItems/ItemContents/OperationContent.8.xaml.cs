@@ -31,7 +31,6 @@ using Lorvolin.Bus.Asx.Gui.ASM300AP.Timer;
 using Lorvolin.Bus.Asx.Logic;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
 using Lorvolin.Bus.Asx.Logic.Setting;
-using MessageBox = Lorvolin.Bus.Asx.Gui.ASM300AP.Tools.MessageBox;
 using Thickness = System.Windows.Thickness;
 using Control = System.Windows.Controls.Control;
 using ListView = System.Windows.Controls.ListView;
