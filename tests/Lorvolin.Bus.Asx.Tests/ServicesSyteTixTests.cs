@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Data.SQLite;
+using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -8,50 +9,12 @@ using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Ipc;
 using System.Threading;
-using Lorvolin.Bus.Asx.Logic.AsServices;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Xunit;
 
 namespace Lorvolin.Bus.Asx.Tests
 {
-    /// <summary>Serves ipc://ASDBRemote/message with the equipment lookup SyteTix makes for a received alarm.</summary>
-    public class AsdbRemoteHost : MarshalByRefObject
-    {
-        public AsdbRemoteHost()
-        {
-            ASDBRemoteObject asdb = new ASDBRemoteObject();
-            asdb.GetEquipmentInfoRemote += (int equipmentId, ref EquipmentModel equipment) =>
-            {
-                equipment = new EquipmentModel { EquipmentId = equipmentId };
-                return 0;
-            };
-            ChannelServices.RegisterChannel(new IpcServerChannel(new Hashtable { { "name", "ASDBRemote" }, { "portName", "ASDBRemote" } }, null), false);
-            RemotingServices.Marshal(asdb, "message");
-        }
-    }
-
-    /// <summary>Runs SyteTix as the AsService host does: Initialize, then Execute on its own thread until Stop.</summary>
-    public class SyteTixHost : MarshalByRefObject
-    {
-        private readonly SyteTix _syteTix = new SyteTix("SyteTix");
-        private Thread _thread;
-
-        public void Start()
-        {
-            _syteTix.Initialize(null);
-            _thread = new Thread(_syteTix.Execute) { IsBackground = true };
-            _thread.Start();
-            Thread.Sleep(500);
-        }
-
-        public void Stop()
-        {
-            _syteTix.Stop();
-            _thread.Join(10000);
-        }
-    }
-
     /// <summary>
     /// The alarm receiver SyteTix (031) as the AsService host runs it: a PANAP alarm sent to its port
     /// is parsed and written to the alarm log; a malformed message is rejected as invalid received
@@ -141,35 +104,71 @@ namespace Lorvolin.Bus.Asx.Tests
             Scalar("asdb.db", "INSERT INTO T_MEQUIPMENT (EQUIPMENT_ID, EQUIPMENT_NAME, CATALOG_NAME, IP_ADDRESS, MAC_ADDRESS) VALUES (41, 'rec', 'NX400', '127.0.0.1', '00-80-45-11-22-33')");
             Scalar("asdb.db", "INSERT INTO T_MCAMERA (CAMERA_ID, EQUIPMENT_ID, CHANNEL_ID, IP_ADDRESS) VALUES (42, 41, 1, '127.0.0.1')");
 
-            // The ASDB service's equipment lookup and SyteTix each in an application domain of their own:
-            // under Mono every IPC channel is named "unix" and a domain holds one, and unloading the
-            // domains takes their channels and remote objects away after the test.
-            AppDomain asdbDomain = AppDomain.CreateDomain("ASDBRemote", null, AppDomain.CurrentDomain.SetupInformation);
-            AppDomain syteTixDomain = AppDomain.CreateDomain("SyteTix", null, AppDomain.CurrentDomain.SetupInformation);
+            // SyteTix runs in a process of its own (Mono's C# shell), as the AsService host runs it:
+            // under Mono every IPC channel is named "unix" and a process domain holds one, and this
+            // process serves the ASDB service's equipment lookup that SyteTix makes for an alarm.
+            ASDBRemoteObject asdb = new ASDBRemoteObject();
+            asdb.GetEquipmentInfoRemote += (int equipmentId, ref EquipmentModel equipment) =>
+            {
+                equipment = new EquipmentModel { EquipmentId = equipmentId };
+                return 0;
+            };
+            IpcServerChannel channel = new IpcServerChannel(new Hashtable { { "name", "ASDBRemote" }, { "portName", "ASDBRemote" } }, null);
+            ChannelServices.RegisterChannel(channel, false);
+            RemotingServices.Marshal(asdb, "message");
+            string script = Path.Combine(TestPaths.NewFolder("syteTix"), "SyteTix.csx");
+            File.WriteAllText(script, "var syteTix = new Lorvolin.Bus.Asx.Logic.AsServices.SyteTix(\"SyteTix\");\n"
+                + "syteTix.Initialize(null);\n"
+                + "var thread = new System.Threading.Thread(syteTix.Execute);\n"
+                + "thread.Start();\n"
+                + "System.Console.WriteLine(\"started\");\n"
+                + "System.Console.ReadLine();\n"
+                + "syteTix.Stop();\n"
+                + "thread.Join();\n");
+            var info = new ProcessStartInfo("csharp", "-r:Lorvolin.Bus.Asx.dll -r:System.Runtime.Remoting " + script)
+            {
+                UseShellExecute = false,
+                WorkingDirectory = TestPaths.OutputFolder,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+            };
+            info.EnvironmentVariables["MONO_IOMAP"] = "all";
+            Func<object> alarm = () => Scalar("asalarmlog.db", "SELECT LOG_CONTENTS FROM T_TLOG_INFO WHERE LOG_STATUS = 0 AND EQUIPMENT_ID = 41 AND CAMERA_ID = 42");
+            Func<object> rejected = () => Scalar("asloginfo.db", "SELECT group_concat(LOG_CONTENTS) FROM (SELECT LOG_CONTENTS FROM T_TLOG_INFO WHERE LOG_STATUS = 3 ORDER BY LOG_CONTENTS)");
             try
             {
-                asdbDomain.CreateInstanceAndUnwrap(typeof(AsdbRemoteHost).Assembly.FullName, typeof(AsdbRemoteHost).FullName);
-                var host = (SyteTixHost)syteTixDomain.CreateInstanceAndUnwrap(typeof(SyteTixHost).Assembly.FullName, typeof(SyteTixHost).FullName);
-                host.Start();
-                Send(port, PanapAlarm(DateTime.Now, 0x33));
-                Send(port, new byte[] { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10 });
-                Send(port, PanapAlarm(DateTime.Now, 0x34));
-                Func<object> alarm = () => Scalar("asalarmlog.db", "SELECT LOG_CONTENTS FROM T_TLOG_INFO WHERE LOG_STATUS = 0 AND EQUIPMENT_ID = 41 AND CAMERA_ID = 42");
-                Func<object> rejected = () => Scalar("asloginfo.db", "SELECT group_concat(LOG_CONTENTS) FROM (SELECT LOG_CONTENTS FROM T_TLOG_INFO WHERE LOG_STATUS = 3 ORDER BY LOG_CONTENTS)");
-                for (int i = 0; i < 40 && (alarm() == null || Convert.ToString(rejected()).Split(',').Length < 2); i++)
+                using (Process syteTix = Process.Start(info))
                 {
-                    Thread.Sleep(250);
+                    try
+                    {
+                        Assert.Equal("started", syteTix.StandardOutput.ReadLine());
+                        Thread.Sleep(500);
+                        Send(port, PanapAlarm(DateTime.Now, 0x33));
+                        Send(port, new byte[] { 1, 2, 3, 4, 5, 6, 7, 8, 9, 10 });
+                        Send(port, PanapAlarm(DateTime.Now, 0x34));
+                        for (int i = 0; i < 40 && (alarm() == null || Convert.ToString(rejected()).Split(',').Length < 2); i++)
+                        {
+                            Thread.Sleep(250);
+                        }
+                    }
+                    finally
+                    {
+                        syteTix.StandardInput.WriteLine();
+                        if (!syteTix.WaitForExit(20000))
+                        {
+                            syteTix.Kill();
+                        }
+                    }
                 }
-                host.Stop();
-                Assert.Equal("CAM1 TERMINAL ALARM", alarm());
-                // the malformed message, and the alarm from a MAC address no recorder has
-                Assert.Equal("SYS_LOG_ALARMBADFORMAT,SYS_LOG_ALARMNOMATCHEQUIPMENT", rejected());
             }
             finally
             {
-                AppDomain.Unload(syteTixDomain);
-                AppDomain.Unload(asdbDomain);
+                RemotingServices.Disconnect(asdb);
+                ChannelServices.UnregisterChannel(channel);
             }
+            Assert.Equal("CAM1 TERMINAL ALARM", alarm());
+            // the malformed message, and the alarm from a MAC address no recorder has
+            Assert.Equal("SYS_LOG_ALARMBADFORMAT,SYS_LOG_ALARMNOMATCHEQUIPMENT", rejected());
         }
     }
 }
