@@ -826,12 +826,12 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts
 				KnowWhoSearchOutputArea.Visibility = Visibility.Collapsed;
 			}
 			//ARKの時は非表示
-			if (ConstantManager.Lineup == Lineup.ARK)
+			if (ConstantManager.Lineup == ConstantManager.LineupType.ARK)
 			{
 				ExtractionAudioSettingArea.Visibility = Visibility.Collapsed;
 			}
 			//ライセンスが映像R&Hではない場合(映像R&H機能)、またはARKの場合
-			if (!ConstantManager.OptionList.Contains(OptionFunction.MR) || ConstantManager.Lineup == Lineup.ARK)
+			if (!ConstantManager.OptionList.Contains(OptionFunction.MR) || ConstantManager.Lineup == ConstantManager.LineupType.ARK)
 			{
 				// On the ARK lineup this row is hidden even when MR is licensed.
 				MORArea.Visibility = Visibility.Collapsed;
@@ -883,7 +883,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts
 			ServerNodeInfoData serverInfo = null;
 
 			// 全機器情報取得
-			ASDBRemoteObjectWrapper.GetEquipmentInfoList(4, out equipmentInfoCollection);
+			ASDBRemoteObjectWrapper.GetEquipmentInfoList(4, ref equipmentInfoCollection);
 
 			if (equipmentInfoCollection.Count > 0)
 			{
@@ -892,7 +892,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts
 					EquipmentModel tempEquipment = equipment;
 
 					//FM情報の取得
-					ASDBRemoteObjectWrapper.GetFMServerCameraInfo(ref tempEquipment, out serverInfo);
+					ASDBRemoteObjectWrapper.GetFMServerCameraInfo(ref tempEquipment, ref serverInfo);
 
 					// serverInfo is overwritten for each device, so only the current device's
 					// value is tested.
