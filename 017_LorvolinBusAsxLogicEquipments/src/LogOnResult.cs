@@ -121,6 +121,10 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         SecureMisMatch = 109,
         Undefined = 111,
         /// <summary>
+        /// 管理者でない
+        /// </summary>
+        InvalidAdmin = 112,
+        /// <summary>
         /// ログオン成功(OKと同じ)
         /// </summary>
         Success = OK,

@@ -4,22 +4,10 @@ using Lorvolin.Bus.Asx.Logic.DataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.Equipments;
 using Lorvolin.Bus.Asx.Logic.Equipments.Common;
-using Lorvolin.Bus.Asx.Logic.Vision;
 
-using CfgInfo = Lorvolin.Bus.Asx.Logic.Setting.CameraMultiSettingModel.CfgInfo;
-using CfgSettingData = Lorvolin.Bus.Asx.Logic.Setting.CameraMultiSettingModel.CfgSettingData;
-using CamDataModel=Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel.CameraDataModel;
-using Lorvolin.Bus.Asx.Logic.CcuRemoteObject.PreSet;
-using Lorvolin.Bus.Asx.Logic.Common;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using Lorvolin.Bus.Asx.Logic.EvaChul;
 using Lorvolin.Bus.Asx.FW.APLogLib;
-using Lorvolin.Bus.Asx.Logic.CcuRemoteObject;
-using Lorvolin.Bus.Asx.Logic.CommonViewModel;
-using Lorvolin.Bus.Asx.Logic.Vision.Cameras;
-using Lorvolin.Bus.Asx.Logic.ConsoleRemoteObject;
-using Lorvolin.Bus.Asx.Logic.EquipmentDataCollector;
 
 namespace Lorvolin.Bus.Asx.Logic.Setting
 {
@@ -42,7 +30,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
             ASDBRemoteObjectWrapper.GetSystemSetting(ref systemSetting);
 
             var response = ControlCgiSender.Instance.PostEquipmentCgiRet(hostName, httpPort, userName, password, proxySetting, systemSetting.HttpProxyAddress,
-                    systemSetting.HttpProxyPortNo, HealthCheckStatus.Ok, "Set_Data_Cgi", ssl, authentication, ref errorCode);
+                    systemSetting.HttpProxyPortNo, HealthCheckStatus.Ok, "Set_Data_Cgi", string.Empty, null, ssl, authentication, ref errorCode);
             return response as Dictionary<string,string>;
 
         }

@@ -8,6 +8,7 @@ using Lorvolin.Bus.Asx.Logic.Equipments;
 using Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel;
 using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.FW.CgiLib;
+using Lorvolin.Bus.Asx.FW;
 using APLoglib = Lorvolin.Bus.Asx.FW.APLogLib;
 using FwEquipments = Lorvolin.Bus.Asx.FW.Equipments;
 using DeviceEditorDataModel = Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel;
@@ -231,7 +232,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                       && getInfoData.Item.CatalogName != "ASF900") // 機器がASF900以外
                     {
                         // NG
-                        getInfoData.Result = Logic.Equipments.CatalogInfoCallCgiResult.DisabledLicense;
+                        getInfoData.Result = CatalogInfoCallCgiResult.DisabledLicense;
                         status = DeviceEditorDataModel.DeviceStatus.HTTP_AUTHORIZATION_FAILURE;
                         break;
                     }
@@ -393,7 +394,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                     // unnecessary. This shortcut is not taken for recorder capability names or
                     // names containing the given string. The "== false" test also means a null
                     // name does not take this branch.
-                    if (Equipments.Common.CapabilityInfoCommon.ExistCapabilityInfo(getInfoData.Item.DispCatalogName, getInfoData.Item.Version)
+                    if (CapabilityInfoCommon.ExistCapabilityInfo(getInfoData.Item.DispCatalogName, getInfoData.Item.Version)
                         && !FwEquipments.RecCapabilityInfoManager.Instance.IsRecCapabilityName(getInfoData.Item.BaseCatalogName)
                         && getInfoData.Item?.DispCatalogName?.Contains("U61300") == false)
                     {
@@ -426,7 +427,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                         else
                         {
                             // Capabilityを取得して機種類似性チェック
-                            if (!Equipments.Common.CapabilityInfoCommon.CheckCamera(capabilityInfo.ConvertedData))
+                            if (!CapabilityInfoCommon.CheckCamera(capabilityInfo.ConvertedData))
                             {
                                 // 機器名相違で推定できず
                                 status = DeviceEditorDataModel.DeviceStatus.NotImplementYet; // 未対応機器
@@ -452,24 +453,24 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
             {
                 // The CGI result is cast straight to LogOnResult. A return of another type throws
                 // InvalidCastException, which is caught by the general handler below.
-                var result = (Equipments.Common.LogOnResult)CgiSender.Instance.CallCgi(httpConnection, "Camera_Check_Authorization_Cgi", CgiSender.GetRandomValue);
-                if (result == Equipments.Common.LogOnResult.Success)
+                var result = (LogOnResult)CgiSender.Instance.CallCgi(httpConnection, "Camera_Check_Authorization_Cgi", CgiSender.GetRandomValue);
+                if (result == LogOnResult.Success)
                 {
                     status = DeviceEditorDataModel.DeviceStatus.Ok;
                 }
-                else if (result == Equipments.Common.LogOnResult.InvalidAdmin)
+                else if (result == LogOnResult.InvalidAdmin)
                 {
                     status = DeviceEditorDataModel.DeviceStatus.HTTP_AUTHORIZATION_FAILURE;
                 }
-                else if (result == Equipments.Common.LogOnResult.EquipmentLogonCerificationError)
+                else if (result == LogOnResult.EquipmentLogonCerificationError)
                 {
                     status = DeviceEditorDataModel.DeviceStatus.AUTHORIZATION_FAILURE;
                 }
-                else if (result == Equipments.Common.LogOnResult.OperationMustBeAssigned)
+                else if (result == LogOnResult.OperationMustBeAssigned)
                 {
                     status = DeviceEditorDataModel.DeviceStatus.MUST_BE_ASSIGNED;
                 }
-                else if (result == Equipments.Common.LogOnResult.OperationCancel)
+                else if (result == LogOnResult.OperationCancel)
                 {
                     status = DeviceEditorDataModel.DeviceStatus.OPERATION_CANCEL;
                 }
@@ -534,24 +535,24 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
             try
             {
                 // The CGI result is cast through object before converting to LogOnResult.
-                Logic.Equipments.Common.LogOnResult result = (Equipments.Common.LogOnResult)(object)CgiSender.Instance.CallCgi(httpConnection, "Camera_Check_Authorization_Cgi", CgiSender.GetRandomValue);
-                if (result == Equipments.Common.LogOnResult.Success)
+                LogOnResult result = (LogOnResult)(object)CgiSender.Instance.CallCgi(httpConnection, "Camera_Check_Authorization_Cgi", CgiSender.GetRandomValue);
+                if (result == LogOnResult.Success)
                 {
                     status = DeviceEditorDataModel.DeviceStatus.Ok;
                 }
-                else if (result == Equipments.Common.LogOnResult.InvalidAdmin)
+                else if (result == LogOnResult.InvalidAdmin)
                 {
                     status = DeviceEditorDataModel.DeviceStatus.HTTP_AUTHORIZATION_FAILURE;
                 }
-                else if (result == Equipments.Common.LogOnResult.EquipmentLogonCerificationError)
+                else if (result == LogOnResult.EquipmentLogonCerificationError)
                 {
                     status = DeviceEditorDataModel.DeviceStatus.AUTHORIZATION_FAILURE;
                 }
-                else if (result == Equipments.Common.LogOnResult.OperationMustBeAssigned)
+                else if (result == LogOnResult.OperationMustBeAssigned)
                 {
                     status = DeviceEditorDataModel.DeviceStatus.MUST_BE_ASSIGNED;
                 }
-                else if (result == Equipments.Common.LogOnResult.OperationCancel)
+                else if (result == LogOnResult.OperationCancel)
                 {
                     status = DeviceEditorDataModel.DeviceStatus.OPERATION_CANCEL;
                 }

@@ -211,7 +211,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                                         }
 
                                         var secureData = default(GetSecureInfoData);
-                                        var language = RegistryRemoteObject.GetStringRegistry("ASM300_Setting", "LanguageDefault");
+                                        var language = Lorvolin.Bus.Asx.Logic.RegistryRemoteObject.RegistryRemoteObjectWrapper.GetStringRegistry("ASM300_Setting", "LanguageDefault");
                                         if (NxSeriesCommon.IsNxSeries(item.SecureModelName) || NxSeriesCommon.IsNuSeries(item.SecureModelName) || NxSeriesCommon.IsNxHighendSeries(item.SecureModelName))
                                         {
                                             // The secure settings are only read when the default

@@ -6,6 +6,7 @@ using System.Security;
 using System.Threading;
 using ASM970.Lib.EvApi;
 using ASM970.Lib.VIApi;
+using Lorvolin.Bus.Asx.FW;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.CgiLib;
 using Lorvolin.Bus.Asx.FW.Common;
@@ -34,7 +35,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
 
             string tmpIpAddress = param.IpAddress;
             int tmpHttpPort = param.HttpPort;
-            EquipmentHardwareType tmpEquipmentType = param.EquipmentType;
+            EquipmentHardwareType tmpEquipmentType = (EquipmentHardwareType)param.EquipmentType;
             EquipmentModel tmpEquipmentInfo = dbEquipmentInfo;
             string tmpUserId = param.UserName;
             SecureString tmpPassword = SecureStringConverter.Encode(param.Password);
@@ -138,12 +139,12 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
             _result = EquipmentCatalogSetting.ResultType.NG;
             GetInfoData getInfoData = null;
             RegistKeyInfoMain info = LicenceKeyManage.Instance.RegistKeyInfoMainRegisted;
-            if (info.Category == (int)AsdbLibrary.AuthenticationProc.Common.LicenseKeyModelName.DTS &&
+            if (info.Category == (int)LicenceKeyManage.Category.OnlyForASR500 &&
                 !ConstantManager.OptionList.Contains(LicenceKeyManage.OptionFunction.ASR500_VIEWER))
             {
                 // This is pre-seeded with SystemError so that the Result check below never sees
                 // null, even when Open fails or GetServerInfo returns null.
-                getInfoData = new GetInfoData(Equipments.CatalogInfoCallCgiResult.SystemError, null);
+                getInfoData = new GetInfoData(CatalogInfoCallCgiResult.SystemError, null);
 
                 // The loop makes 1 + _retryCount attempts; for example, a _retryCount of 2 gives
                 // three attempts. In this license branch, model data comes only from GetServerInfo
@@ -229,7 +230,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                         // With this license and option combination, only the ASF900 catalog may be
                         // registered. Any other model returns null, and the caller sees the NG
                         // result preset above.
-                        if (info.Category == (int)AsdbLibrary.AuthenticationProc.Common.LicenseKeyModelName.DTS &&
+                        if (info.Category == (int)LicenceKeyManage.Category.OnlyForASR500 &&
                              ConstantManager.OptionList.Contains(LicenceKeyManage.OptionFunction.ASR500_VIEWER) &&
                             getInfoData.Item.CatalogName != "ASF900")
                         {
@@ -682,25 +683,25 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                 // BB-HCM3701AはHタイプ手動ダイアルを使用してアナログ通信で接続する為RS485アドレスを持っていない
                 // 記録用機種が存在していないか
                 // 特殊登録は不要
-                if (Equipments.Common.CapabilityInfoCommon.ExistCapabilityInfo(getInfoData.Item.DispCatalogName, getInfoData.Item.Version) &&
+                if (CapabilityInfoCommon.ExistCapabilityInfo(getInfoData.Item.DispCatalogName, getInfoData.Item.Version) &&
                     !_eqCatalogSetteing.checkRS485Camera(getInfoData.Item.DispCatalogName) &&
                     !CapabilityInfoManager.Instance.CheckSpecialDispCatalogName(getInfoData.Item.DispCatalogName) &&
                     !RecCapabilityInfoManager.Instance.IsRecCapabilityName(getInfoData.Item.BaseCatalogName) &&
                     getInfoData.Item?.DispCatalogName?.Contains("U61300") == false)
                 {
-                    if (!Equipments.Common.CapabilityInfoCommon.CheckCamera(
+                    if (!CapabilityInfoCommon.CheckCamera(
                             getInfoData.Item.DispCatalogName, getInfoData.Item.Version))
                     {
                         APLog.Print("EquipmentCatalogSetting", APLog.LogLevel.Info, "workProgressDialog_DoWork ★Capability情報がカメラ以外の為終了");
                         return null;
                     }
-                    if (!Equipments.Common.CapabilityInfoCommon.CheckDefaultPanTiltType(
+                    if (!CapabilityInfoCommon.CheckDefaultPanTiltType(
                             getInfoData.Item.DispCatalogName, getInfoData.Item.Version))
                     {
                         APLog.Print("EquipmentCatalogSetting", APLog.LogLevel.Info, "workProgressDialog_DoWork ★Capability情報フォーマット異常(パンチルトタイプ)の為終了");
                         return null;
                     }
-                    if (!Equipments.Common.CapabilityInfoCommon.CheckDefaultCompressType(
+                    if (!CapabilityInfoCommon.CheckDefaultCompressType(
                             getInfoData.Item.DispCatalogName, getInfoData.Item.Version))
                     {
                         APLog.Print("EquipmentCatalogSetting", APLog.LogLevel.Info, "workProgressDialog_DoWork ★Capability情報フォーマット異常(圧縮方式)の為終了");
@@ -734,18 +735,18 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                             return null;
                         }
 
-                        if (!Equipments.Common.CapabilityInfoCommon.CheckCamera(item.ConvertedData))
+                        if (!CapabilityInfoCommon.CheckCamera(item.ConvertedData))
                         {
                             APLog.Print("EquipmentCatalogSetting", APLog.LogLevel.Info, "workProgressDialog_DoWork ★Capability情報がカメラ以外の為終了");
                             return null;
                         }
-                        if (!Equipments.Common.CapabilityInfoCommon.CheckDefaultPanTiltType(
+                        if (!CapabilityInfoCommon.CheckDefaultPanTiltType(
                                 item.ConvertedData))
                         {
                             APLog.Print("EquipmentCatalogSetting", APLog.LogLevel.Info, "workProgressDialog_DoWork ★Capability情報フォーマット異常(パンチルトタイプ)の為終了");
                             return null;
                         }
-                        if (!Equipments.Common.CapabilityInfoCommon.CheckDefaultCompressType(
+                        if (!CapabilityInfoCommon.CheckDefaultCompressType(
                                 item.ConvertedData))
                         {
                             APLog.Print("EquipmentCatalogSetting", APLog.LogLevel.Info, "workProgressDialog_DoWork ★Capability情報フォーマット異常(圧縮方式)の為終了");
@@ -769,7 +770,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                 }
 
                 // 全方位対応カメラ（球体パノラマ変換とパノラマ（2画面切出し）変換）
-                if (Equipments.Common.CapabilityInfoCommon.CheckFishEyeFunction(
+                if (CapabilityInfoCommon.CheckFishEyeFunction(
                              getInfoData.Item.DispCatalogName, getInfoData.Item.Version))
                 {
                     getInfoData.Item.CatalogName = "IND_FISHEYE_CAMERA";
@@ -782,12 +783,12 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                 {
                     getInfoData.Item.CatalogName = "IND_RADAR";	// カタログで取得しているカメラ種類かを判断できるようにするためにしている
                 }
-                else if (Equipments.Common.CapabilityInfoCommon.Check4K2KCameraFunction(
+                else if (CapabilityInfoCommon.Check4K2KCameraFunction(
                     getInfoData.Item.DispCatalogName, getInfoData.Item.Version))
                 {
                     getInfoData.Item.CatalogName = "IND_CAMERA_4K2K";
                 }
-                else if (Equipments.Common.CapabilityInfoCommon.CheckH265Function(
+                else if (CapabilityInfoCommon.CheckH265Function(
                     getInfoData.Item.DispCatalogName, getInfoData.Item.Version))
                 {
                     getInfoData.Item.CatalogName = "IND_H265_CAMERA";
@@ -1069,7 +1070,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
             if (tmpEquipmentType == EquipmentHardwareType.Recorder)
             {
                 // editモードによって条件分岐処理。
-                if (_editType == EquipmentCatalogSetting.EditMode.New_Mode)
+                if (_editType == EquipmentCatalogSetting.EditType.AddType)
                 {
                     status = null;
                     //ND400,NV200 / NXT対応 statusを取得
@@ -1135,13 +1136,13 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                                     }
                                     else
                                     {
-                                        if (Equipments.Common.CapabilityInfoCommon.ExistCapabilityInfo(hdrItem.DispCatalogName) &&
+                                        if (CapabilityInfoCommon.ExistCapabilityInfo(hdrItem.DispCatalogName) &&
                                             !_eqCatalogSetteing.checkRS485Camera(hdrItem.DispCatalogName) &&
                                             !_eqCatalogSetteing.CheckSpecialDispCatalogName(hdrItem,cameraCon) &&
                                             !RecCapabilityInfoManager.Instance.IsRecCapabilityName(hdrItem.BaseCatalogName) &&
                                             hdrItem?.DispCatalogName?.Contains("U61300") == false)
                                         {
-                                            if (!Equipments.Common.CapabilityInfoCommon.CheckCamera(hdrItem.DispCatalogName, hdrItem.Version))
+                                            if (!CapabilityInfoCommon.CheckCamera(hdrItem.DispCatalogName, hdrItem.Version))
                                             {
                                                 APLog.Print("EquipmentCatalogSetting", APLog.LogLevel.Debug,string.Format(
                                                     "workProgressDialog_DoWork Count={0}, Ch={1} ★Capability情報がカメラ以外の為終了", i, hdrItem.Channel));
@@ -1184,7 +1185,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
 
                                                 if (item != null && item.Result == CapabilityCgiResult.Ok)
                                                 {
-                                                    if (!Equipments.Common.CapabilityInfoCommon.CheckCamera(
+                                                    if (!CapabilityInfoCommon.CheckCamera(
                                                             item.ConvertedData))
                                                     {
                                                         APLog.Print("EquipmentCatalogSetting", APLog.LogLevel.Debug,string.Format(
@@ -1192,9 +1193,9 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
 
                                                         hdrItem.CatalogName = "other";
                                                     }
-                                                    else if (Equipments.Common.CapabilityInfoCommon.CheckDefaultPanTiltType(
+                                                    else if (CapabilityInfoCommon.CheckDefaultPanTiltType(
                                                          item.ConvertedData) &&
-                                                         Equipments.Common.CapabilityInfoCommon.CheckDefaultCompressType(
+                                                         CapabilityInfoCommon.CheckDefaultCompressType(
                                                          item.ConvertedData))
                                                     {
                                                         // RS485接続カメラのカメラ判定
@@ -1368,13 +1369,13 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                                         }
                                         else
                                         {
-                                            if (Equipments.Common.CapabilityInfoCommon.ExistCapabilityInfo(hdrItem.DispCatalogName) &&
+                                            if (CapabilityInfoCommon.ExistCapabilityInfo(hdrItem.DispCatalogName) &&
                                                 !_eqCatalogSetteing.checkRS485Camera(hdrItem.DispCatalogName) &&
                                                 !_eqCatalogSetteing.CheckSpecialDispCatalogName(hdrItem, cameraCon) &&
                                                 !RecCapabilityInfoManager.Instance.IsRecCapabilityName(hdrItem.BaseCatalogName) &&
                                                 hdrItem?.DispCatalogName?.Contains("U61300") == false)
                                             {
-                                                if (!Equipments.Common.CapabilityInfoCommon.CheckCamera(
+                                                if (!CapabilityInfoCommon.CheckCamera(
                                                             hdrItem.DispCatalogName, hdrItem.Version))
                                                 {
                                                     APLog.Print("EquipmentCatalogSetting", APLog.LogLevel.Debug, string.Format(
@@ -1414,7 +1415,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
 
                                                     if (item != null && item.Result == CapabilityCgiResult.Ok)
                                                     {
-                                                        if (!Equipments.Common.CapabilityInfoCommon.CheckCamera(
+                                                        if (!CapabilityInfoCommon.CheckCamera(
                                                                 item.ConvertedData))
                                                         {
                                                             APLog.Print("EquipmentCatalogSetting", APLog.LogLevel.Debug, string.Format(
@@ -1422,9 +1423,9 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
 
                                                             hdrItem.CatalogName = "other";
                                                         }
-                                                        else if (Equipments.Common.CapabilityInfoCommon.CheckDefaultPanTiltType(
+                                                        else if (CapabilityInfoCommon.CheckDefaultPanTiltType(
                                                              item.ConvertedData) &&
-                                                             Equipments.Common.CapabilityInfoCommon.CheckDefaultCompressType(
+                                                             CapabilityInfoCommon.CheckDefaultCompressType(
                                                              item.ConvertedData))
                                                         {
                                                             // RS485接続カメラのカメラ判定
@@ -1507,13 +1508,13 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                                     }
                                     else
                                     {
-                                        if (Equipments.Common.CapabilityInfoCommon.ExistCapabilityInfo(hdrItem.DispCatalogName) &&
+                                        if (CapabilityInfoCommon.ExistCapabilityInfo(hdrItem.DispCatalogName) &&
                                             !_eqCatalogSetteing.checkRS485Camera(hdrItem.DispCatalogName) &&
                                             !_eqCatalogSetteing.CheckSpecialDispCatalogName(hdrItem, cameraCon) &&
                                             !RecCapabilityInfoManager.Instance.IsRecCapabilityName(hdrItem.BaseCatalogName) &&
                                             hdrItem?.DispCatalogName?.Contains("U61300") == false)
                                         {
-                                            if (!Equipments.Common.CapabilityInfoCommon.CheckCamera(
+                                            if (!CapabilityInfoCommon.CheckCamera(
                                                         hdrItem.DispCatalogName, hdrItem.Version))
                                             {
                                                 APLog.Print("EquipmentCatalogSetting", APLog.LogLevel.Debug, string.Format(
@@ -1553,7 +1554,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
 
                                                 if (item != null && item.Result == CapabilityCgiResult.Ok)
                                                 {
-                                                    if (!Equipments.Common.CapabilityInfoCommon.CheckCamera(
+                                                    if (!CapabilityInfoCommon.CheckCamera(
                                                             item.ConvertedData))
                                                     {
                                                         APLog.Print("EquipmentCatalogSetting", APLog.LogLevel.Debug, string.Format(
@@ -1561,9 +1562,9 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
 
                                                         hdrItem.CatalogName = "other";
                                                     }
-                                                    else if (Equipments.Common.CapabilityInfoCommon.CheckDefaultPanTiltType(
+                                                    else if (CapabilityInfoCommon.CheckDefaultPanTiltType(
                                                          item.ConvertedData) &&
-                                                         Equipments.Common.CapabilityInfoCommon.CheckDefaultCompressType(
+                                                         CapabilityInfoCommon.CheckDefaultCompressType(
                                                          item.ConvertedData))
                                                     {
                                                         // RS485接続カメラのカメラ判定

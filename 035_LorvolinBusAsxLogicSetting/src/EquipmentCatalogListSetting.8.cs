@@ -7,6 +7,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
     using System.Threading;
     using ASM970.Lib.EvApi;
     using ASM970.Lib.VIApi;
+    using FW;
     using FW.APLogLib;
     using FW.CgiLib;
     using FW.Common;
@@ -33,7 +34,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
 
             var ipAddress = param.IpAddress;
             var httpPort = param.HttpPort;
-            var equipmentType = param.EquipmentType;
+            var equipmentType = (EquipmentHardwareType)param.EquipmentType;
             var beforeEquipmentInfo = dbEquipmentInfo;
             var userId = param.UserName;
             // The password stays encoded until a native API needs it as plain text.
@@ -87,7 +88,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                                                   userId,
                                                   password,
                                                   param.SslFlag,
-                                                  param.Authentication);
+                                                  (HttpConnection.AuthenticationType)param.Authentication);
             }
             else
             {
@@ -99,7 +100,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                                                   userId,
                                                   password,
                                                   param.SslFlag,
-                                                  param.Authentication);
+                                                  (HttpConnection.AuthenticationType)param.Authentication);
             }
             
             var resultCheckAuth = DeviceStatus.SearchErr;
@@ -211,7 +212,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                             userEvAPI.Port = (ushort)httpPort;
                             userEvAPI.UserName = userId;
                             userEvAPI.Password = SecureStringConverter.Decode(password);
-                            if (userEvAPI.Open() == (int)ASR500LibIDefines_V1.ASR500LibIDefines.RESULT_CODE.RESULT_OK)
+                            if (userEvAPI.Open() == ASM970.Lib.EvApi.ASM970Err.ERR_NONE)
                             {
                                 var serverInfo = userEvAPI.GetServerInfo();
                                 userEvAPI.Close();
@@ -433,7 +434,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                             LibVIAPILight.UserName = userId;
                             LibVIAPILight.Password = SecureStringConverter.Decode(password);
 
-                            if (LibVIAPILight.Open() == (int)ASR500LibIDefines_V1.ASR500LibIDefines.RESULT_CODE.RESULT_OK)
+                            if (LibVIAPILight.Open() == ASM970.Lib.VIApi.ASM970Err.ERR_NONE)
                             {
                                 var serverInfo = LibVIAPILight.GetServerInfo();
                                 LibVIAPILight.Close();
@@ -539,7 +540,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                         userEvAPI.Port = (ushort)httpPort;
                         userEvAPI.UserName = userId;
                         userEvAPI.Password = SecureStringConverter.Decode(password);
-                        if (userEvAPI.Open() == (int)ASR500LibIDefines_V1.ASR500LibIDefines.RESULT_CODE.RESULT_OK)
+                        if (userEvAPI.Open() == ASM970.Lib.EvApi.ASM970Err.ERR_NONE)
                         {
                             var serverInfo = userEvAPI.GetServerInfo();
                             userEvAPI.Close();
@@ -1140,7 +1141,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
             if (equipmentType == EquipmentHardwareType.Recorder)
             {
                 // DBに既に情報がある場合は追加処理
-                if (editType == EquipmentCatalogSetting.EditType.Edit)
+                if (editType == EquipmentCatalogSetting.EditType.UpdateType)
                 {
                     status = null;
 
@@ -1213,7 +1214,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                                         item.UserId,
                                         item.Password,
                                         item.Ssl,
-                                        param.Authentication);
+                                        (HttpConnection.AuthenticationType)param.Authentication);
 
                                     // With Security set, no direct capability request is made.
                                     // cgiWaitFlg then stays true, so the rec-capability step below
@@ -1520,7 +1521,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                                                 item.UserId,
                                                 item.Password,
                                                 item.Ssl,
-                                                param.Authentication);
+                                                (HttpConnection.AuthenticationType)param.Authentication);
 
                                             if (hdrInfo.Security)
                                             {
@@ -1708,7 +1709,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                                                 item.UserId,
                                                 item.Password,
                                                 item.Ssl,
-                                                param.Authentication);
+                                                (HttpConnection.AuthenticationType)param.Authentication);
 
                                             if (hdrInfo.Security)
                                             {

@@ -23,9 +23,9 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
             APLog.Print(MethodInfo.GetCurrentMethod().DeclaringType.Name, APLog.LogLevel.DEBG, MethodInfo.GetCurrentMethod().Name);
             string ipAddress = param.IpAddress;
             int httpPort = param.HttpPort;
-            string equipmentType = param.EquipmentType;
+            string equipmentType = param.EquipmentType.ToString();
             string userName = param.UserName;
-            string password = SecureStringConverter.Encode(param.Password);
+            SecureString password = SecureStringConverter.Encode(param.Password);
             bool proxyFlag = param.ProxyFlag;
             
             //機器のUIDを取得
@@ -162,9 +162,9 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
             APLog.Print("EquipmentCatalogListSetting", APLog.LogLevel.DEBG, "GetSecureSetting");
             string ipAddress = param.IpAddress;
             int httpPort = param.HttpPort;
-            string equipmentType = param.EquipmentType;
+            string equipmentType = param.EquipmentType.ToString();
             string userName = param.UserName;
-            string password = SecureStringConverter.Encode(param.Password);
+            SecureString password = SecureStringConverter.Encode(param.Password);
             bool proxyFlag = param.ProxyFlag;
             
             //機器のUIDを取得

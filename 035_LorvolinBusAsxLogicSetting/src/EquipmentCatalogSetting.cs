@@ -75,6 +75,7 @@ public class EquipmentCatalogSetting
     {
         AddType = 0,
         UpdateType = 1,
+        NoEdit = 2,
     }
 
     /// <summary>

@@ -97,7 +97,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
             }
             // A type not handled by the switch returns an empty info object carrying only the
             // equipment type.
-            ret.EquipmentType = recorderCatalog.EquipmentType;           
+            ret.EquipmentType = (EquipmentSettingType)recorderCatalog.EquipmentType;           
 
             #endregion           
             return ret;

@@ -248,6 +248,37 @@ namespace StandInDevice
                 case "/cgi-bin/calcheck.cgi":
                     Text(stream, "LICENSE=NG");
                     return;
+                // Recorder registration: serial number, licensed camera count, secure-communication
+                // settings and which channels have a camera connected (key=value lines).
+                case "/cgi-bin/serial.cgi":
+                    if (!Authorized(stream, method, authorization))
+                    {
+                        return;
+                    }
+                    Text(stream, State.Serial);
+                    return;
+                case "/cgi-bin/license.cgi":
+                    if (!Authorized(stream, method, authorization))
+                    {
+                        return;
+                    }
+                    Text(stream, "MAX_CH=" + State.Channels + "\r\n");
+                    return;
+                case "/cgi-bin/secureinfo.cgi":
+                    if (!State.HasSession(uid))
+                    {
+                        Text(stream, "AS60_ERR=\"01\";");
+                        return;
+                    }
+                    Text(stream, SecureInfoReply());
+                    return;
+                case "/cgi-bin/camconnect.cgi":
+                    if (!Authorized(stream, method, authorization))
+                    {
+                        return;
+                    }
+                    Text(stream, CameraConnectReply());
+                    return;
                 default:
                     Reply(stream, "404 Not Found", "text/plain", Encoding.ASCII.GetBytes("Not Found"), null);
                     return;
@@ -266,6 +297,28 @@ namespace StandInDevice
         }
 
         #region replies
+
+        /// <summary>Secure communication: HTTPS port 443, no encryption licences, every channel plain.</summary>
+        private string SecureInfoReply()
+        {
+            var sb = new StringBuilder("SEC_CONNECTION=0\r\nSEC_HTTPS_PORT=443\r\nTOTAL_LICENSES=0\r\nSETTED_LICENSES=0\r\n");
+            for (int ch = 1; ch <= State.Channels; ch++)
+            {
+                sb.AppendFormat("HTTPS_STATUS_{0:D2}CH=0\r\nENC_STATUS_{0:D2}CH=0\r\n", ch);
+            }
+            return sb.ToString();
+        }
+
+        /// <summary>Every channel of the recorder has its camera connected.</summary>
+        private string CameraConnectReply()
+        {
+            var sb = new StringBuilder();
+            for (int ch = 1; ch <= State.Channels; ch++)
+            {
+                sb.AppendFormat("CAM_CONNECT_{0:D2}CH=1\r\n", ch);
+            }
+            return sb.ToString();
+        }
 
         private void HddSmart(Stream stream, string method, NameValueCollection query, string authorization)
         {

@@ -187,7 +187,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.ViewModel
         /// secure, on port 443.
         /// </summary>
         public AdvancedSettingTreeNodeViewModel(EquipmentSettingTreeNodeViewModel baseViewModel)
-            : base(baseViewModel.Icon,
+            : base(baseViewModel.Icon as System.Windows.Media.Brush,
                       baseViewModel.IconSelected,
                       baseViewModel.Text,
                       baseViewModel.IsRegisted,

@@ -32,6 +32,6 @@ namespace Lorvolin.Bus.Asx.FW.CgiLib
         RequiredNWLicense, ScrambleMisMatchErr, ServerSettingErr, ServerSettingError, ServerTimeout,
         SettingValueOutOfRange, SystemError, TerminalErr, TerminalError, TimeOutErr, TimeOutErrLogOn,
         UNAUTH, Unauthorized, UnauthorizedErr, Unknown, UnknownVersion, UnsupportCameraError, UseridExpires,
-        UserLimit, UserMaxSession, VersionMismatch,
+        UserLimit, UserMaxSession, VersionMismatch, Recorder_202002_3_EC_42153,
     }
 }

@@ -183,6 +183,18 @@ namespace Lorvolin.Bus.Asx.FW.CgiLib
             { "Get_Data_Cgi", new CgiDefinition("/cgi-bin/get_data?{0}", SETTING + "GetDataRetAnalyzer") { OtherUrl = "/cgi-bin/get_data" } },
             { "Get_Set_AudioFile_Cgi", new CgiDefinition("/cgi-bin/set_audiofile?{0}", null) },
             { "FTP_On_Cgi", new CgiDefinition("/cgi-bin/ftp.cgi?UID={0}&MODE=ON&TEMP={1}", null) },
+            // 機器登録: シリアル番号(応答は番号のみ)、ライセンスのカメラ数、セキュア通信情報、配下カメラの接続状態、機能情報
+            { "Recorder_Serial_Cgi", new CgiDefinition("/cgi-bin/serial.cgi?TEMP={0}", null) },
+            { "Camera_Serial_Cgi", new CgiDefinition("/cgi-bin/serial?TEMP={0}", null) },
+            { "Encoder_Serial_Cgi", new CgiDefinition("/cgi-bin/serial?TEMP={0}", null) },
+            { "Recorder_License_Cgi", new CgiDefinition("/cgi-bin/license.cgi?TEMP={0}", "Lorvolin.Bus.Asx.Logic.Equipments.Common.RecorderLicenseCgiRetAnalyzer") },
+            { "GetSecureInfo_Cgi", new CgiDefinition("/cgi-bin/secureinfo.cgi?UID={0}&TEMP={1}", null) },
+            { "RecorderConnectionStatus_Cgi", new CgiDefinition("/cgi-bin/camconnect.cgi?TEMP={0}", null) },
+            { "Capability_Cgi", new CgiDefinition("/cgi-bin/capability?TEMP={0}", null) },
+            { "Capability_Transfer_Cgi", new CgiDefinition("/cgi-bin/capability.cgi?CH={0}&TEMP={1}", null) },
+            { "RecCapability_Cgi", new CgiDefinition("/cgi-bin/reccapability?TEMP={0}", null) },
+            { "RecCapability_Transfer_Cgi", new CgiDefinition("/cgi-bin/reccapability.cgi?CH={0}&TEMP={1}", null) },
+            { "Top_Page", new CgiDefinition("/?TEMP={0}", null) },
         };
 
         #region Singleton

@@ -28,6 +28,23 @@ namespace Lorvolin.Bus.Asx.FW.DateLib
         /// <summary>
         /// 「DD/MMM/YYYY」形式。
         /// </summary>
-        Ddmmmyyyy
+        Ddmmmyyyy,
+
+        /// <summary>
+        /// 「YYYY年MM月DD日」形式。
+        /// </summary>
+        JP_YYYYMMDD,
+
+        /// <summary>
+        /// 「MM月DD日YYYY年」形式。
+        /// </summary>
+        JP_MMDDYYYY,
+
+        /// <summary>
+        /// 他の版の呼び名
+        /// </summary>
+        YYYYMMDD = Yyyymmdd,
+        MMDDYYYY = Mmddyyyy,
+        DDMMYYYY = Ddmmyyyy,
     }
 }

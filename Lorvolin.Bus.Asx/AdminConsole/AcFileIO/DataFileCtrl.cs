@@ -22,6 +22,15 @@ namespace Lorvolin.Bus.AdminConsole.AcFileIO
         /// <summary>形式版</summary>
         public const int FormatVersion = 1;
 
+        /// <summary>
+        /// ファイル種別（Load/Save の mode）
+        /// </summary>
+        public enum FileType
+        {
+            /// <summary>録画機設定ファイル(.BIN)</summary>
+            FILETYPE_RECORDER_BIN = 1,
+        }
+
         private const byte KindInt = 0;
         private const byte KindString = 1;
 

@@ -15,9 +15,9 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
         public int Authentication { get; set; }
         public int AuthenticationIsEnabled { get; set; }
         public System.Data.DataTable AuthenticationItem { get; set; }
-        public System.Windows.Visibility BtnSyncSetting { get; set; }
+        public object BtnSyncSetting { get; set; }
         public string CameraName { get; set; }
-        public System.Windows.Visibility ChkSyncTime { get; set; }
+        public object ChkSyncTime { get; set; }
         public int Cipher { get; set; }
         public CipherInfoData CipherInfoData { get; set; }
         public bool DefaultIPFlg { get; set; }
@@ -28,11 +28,11 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
         public bool ErrorColor { get; set; }
         public DateTime ExpiredDateEnd { get; set; }
         public DateTime ExpiredDateStart { get; set; }
-        public System.Windows.Media.Brush FailoverIcon { get; set; }
+        public object FailoverIcon { get; set; }
         public int FtpPort { get; set; }
         public int HttpPort { get; set; }
         public bool HttpsState { get; set; }
-        public System.Windows.Media.Brush Icon { get; set; }
+        public object Icon { get; set; }
         public bool InterNetMode { get; set; }
         public string IpAddress { get; set; }
         public bool IsBold { get; set; }
@@ -50,7 +50,7 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
         public int OffLineEquipmentId { get; set; }
         public bool OffLineFlag { get; set; }
         public int OnLineEquipmentId { get; set; }
-        public System.Windows.Controls.PasswordBox PassBox { get; set; }
+        public object PassBox { get; set; }
         public string Password { get; set; }
         public SortedList<int, List<PCMORSettingModel>> PcMORInfoList { get; set; } = new SortedList<int, List<PCMORSettingModel>>();
         public bool ProxyFlag { get; set; }

@@ -60,6 +60,14 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.Common
         }
 
         /// <summary>
+        /// 同時アクセスライセンスサーバの機器情報を取得する
+        /// </summary>
+        public GetInfoData GetCalServerInfo(HttpConnection connection)
+        {
+            return SendGetInfoCgi(connection, EquipmentHardwareType.Unknown, 0);
+        }
+
+        /// <summary>
         /// 機能情報(Capability)の版を知るための機器情報取得CGIを送信する
         /// </summary>
         public GetInfoData SendGetInfoCgiForCapability(HttpConnection connection)
