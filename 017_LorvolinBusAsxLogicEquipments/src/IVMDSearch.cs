@@ -352,6 +352,9 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         RECORVERED,
         /// <summary>他の版の呼び名</summary>
         Normal = NoOperation,
+        NORMAL = NoOperation,
+        NOT_ERROR = NoOperation,
+        OK = NoOperation,
         NONE = NoOperation,
         START_FROM_NOGOOD = HealthCheckNG,
         NoResponse = HealthCheckNG,
@@ -361,11 +364,17 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         TheConnectionWasShutDuringTheDrive,
         CardDriveNoEventDriveFooterFileAcquisitionFailed,
         CardDriveNoEventDriveVideoFileNotFound,
-        /// <summary>
-        /// 正常(障害なしでの切断など)
-        /// </summary>
-        NORMAL = NoOperation,
-        NOT_ERROR = NoOperation,
+        Normality = NoOperation,
+        A_0210 = 110,
+        LAN,
+        LAN_CAMERA,
+        Nedia,
+        NetworkStopError,
+        NotRestart,
+        OK_NO_TIMEOUT_OR_SEVER_DISCONN,
+        SDStreamError,
+        TargetNodeChange,
+        WriteNoticeOff,
     }
 
     /// <summary>
@@ -1110,11 +1119,11 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// その他
         /// </summary>
         Other = 2,
+        SenderOff = Off,
+        SenderOn = On,
         NONE = Off,
         BUSY = On,
         LOCK = Other,
-        SenderOff = Off,
-        SenderOn = On,
     }
 
     /// <summary>
@@ -1155,6 +1164,12 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         Normal = Off,
         SDSEARCH_STATUS_START = On,
         OverPlayTimePlaySelectArea,
+        Disuse,
+        Execution,
+        MOVEMENT,
+        RETURN,
+        Sd,
+        Search,
     }
 
     /// <summary>
@@ -1308,6 +1323,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// その他エラー
         /// </summary>
         OtherError = 2,
+        ExErrText = -100,
     }
 
     /// <summary>

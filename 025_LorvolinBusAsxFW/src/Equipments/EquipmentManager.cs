@@ -124,7 +124,7 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
         /// カタログ名とバージョンから機種を取得する
         /// (バージョンの定義が無ければそのカタログ名の最初の定義、カタログ名の定義も無ければ情報の空な機種)
         /// </summary>
-        public EquipmentType GetEquipmentType(string catalogName, string version)
+        public EquipmentType GetEquipmentType(string catalogName, string version = null)
         {
             Dictionary<string, EquipmentType> versions;
             if (catalogName != null && _types.TryGetValue(catalogName, out versions))
@@ -200,9 +200,20 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
         /// </summary>
         /// <param name="equipmentId">機器ID</param>
         /// <param name="name">情報名</param>
+        /// <returns>値(機器が無い場合はnull)</returns>
+        public string GetInfo(int equipmentId, string name)
+        {
+            return GetInfo(equipmentId, name, null);
+        }
+
+        /// <summary>
+        /// 機器の情報を取得する
+        /// </summary>
+        /// <param name="equipmentId">機器ID</param>
+        /// <param name="name">情報名</param>
         /// <param name="additionalInfo">付加情報</param>
         /// <returns>値(機器が無い場合はnull)</returns>
-        public string GetInfo(int equipmentId, string name, object additionalInfo)
+        public string GetInfo(int equipmentId, string name, object additionalInfo = null)
         {
             IEquipment equipment;
             lock (_equipments)
@@ -213,6 +224,16 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
                 }
             }
             return equipment.GetInfo(name, additionalInfo);
+        }
+
+        /// <summary>
+        /// ASR500 の時差を分に変換する（ASR500 は時差を符号付きの時分 hhmm で持つ: 900 は +9:00、-330 は -3:30）
+        /// </summary>
+        /// <param name="timeZone">ASR500 の時差(hhmm)</param>
+        /// <returns>時差(分)</returns>
+        public static int GetEquipmentTimeZoneASR500(int timeZone)
+        {
+            return timeZone / 100 * 60 + timeZone % 100;
         }
 
         /// <summary>

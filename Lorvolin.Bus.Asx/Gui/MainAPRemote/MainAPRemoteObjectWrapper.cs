@@ -108,5 +108,40 @@ namespace Lorvolin.Bus.Asx.Gui.MainAPRemote
                 remote.NotifyMessageReturn(returnInfo);
             }
         }
+    
+
+        /// <summary>
+        /// ライブ専用モニタのスナップショットを通知
+        /// </summary>
+        public static void NotifySnapShot(MainAPRemoteObject remote, SnapShotResult snapShotResult)
+        {
+            lock (_lock)
+            {
+                remote.NotifySnapShot(snapShotResult);
+            }
+        }
+    
+
+        /// <summary>
+        /// ライブ専用モニタの顔追跡の結果を通知
+        /// </summary>
+        public static void NotifyFaceTrackResult(MainAPRemoteObject remote, System.Collections.ObjectModel.Collection<DetectResult_asm> detectResult, int particularPersonMenuSelect)
+        {
+            lock (_lock)
+            {
+                remote.NotifyFaceTrackResult(detectResult, particularPersonMenuSelect);
+            }
+        }
+
+        /// <summary>
+        /// ライブ専用モニタの可視性向上処理の結果を通知
+        /// </summary>
+        public static void NotifyVisibilityEnhancementResult(MainAPRemoteObject remote, VisibilityEnhancementResult result)
+        {
+            lock (_lock)
+            {
+                remote.NotifyVisibilityEnhancementResult(result);
+            }
+        }
     }
 }
