@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using Lorvolin.Bus.Asx.FW.Equipments;
 using Lorvolin.Bus.Asx.Logic.Equipments;
@@ -96,6 +97,165 @@ namespace Lorvolin.Bus.Asx.FW.Common
             string[] values = GetValues(dispCatalogName, versionNo, "CapabilityStreamNum");
             int count;
             return values != null && values.Length > 0 && int.TryParse(values[0].Trim(), out count) && count >= 4;
+        }
+
+        /// <summary>
+        /// 応答(キーと値)から定数定義で名前を指定した項目の値を取得する(項目なしはnull)
+        /// </summary>
+        private static string[] GetValues(Dictionary<string, string> capability, string constantName)
+        {
+            string subKey;
+            try
+            {
+                subKey = ConstantManager.Instance.GetAsString(constantName);
+            }
+            catch (ArgumentException)
+            {
+                return null;
+            }
+            string[] values;
+            return capability != null && CapabilityInfoManager.Instance.Search(capability, subKey, out values) ? values : null;
+        }
+
+        /// <summary>
+        /// 項目の先頭の値を数値で取得する(項目なし・数値でない場合はnull)
+        /// </summary>
+        private static int? FirstNumber(string[] values)
+        {
+            int value;
+            return values != null && values.Length > 0 && int.TryParse(values[0], out value) ? value : (int?)null;
+        }
+
+        /// <summary> 機種のケーパビリティ情報があるか </summary>
+        public static bool ExistCapabilityInfo(string dispCatalogName)
+        {
+            return CapabilityInfoManager.Instance.Search(dispCatalogName);
+        }
+
+        /// <summary> 機種・バージョンのケーパビリティ情報があるか </summary>
+        public static bool ExistCapabilityInfo(string dispCatalogName, string versionNo)
+        {
+            return CapabilityInfoManager.Instance.Search(dispCatalogName, versionNo);
+        }
+
+        /// <summary> ケーパビリティ情報がカメラのものか </summary>
+        public static bool CheckCamera(string dispCatalogName, string versionNo)
+        {
+            return IsEnabled(dispCatalogName, versionNo, "CapabilityCamera");
+        }
+
+        /// <summary> ケーパビリティCGIの応答がカメラのものか </summary>
+        public static bool CheckCamera(Dictionary<string, string> capability)
+        {
+            string[] values = GetValues(capability, "CapabilityCamera");
+            return values != null && values.Length > 0 && values[0] == "1";
+        }
+
+        /// <summary> 応答に既定のパンチルト種別(数値)があるか </summary>
+        public static bool CheckDefaultPanTiltType(Dictionary<string, string> capability)
+        {
+            return FirstNumber(GetValues(capability, "CapabilityPanTiltType")).HasValue;
+        }
+
+        /// <summary> 応答に既定の圧縮方式(数値)があるか </summary>
+        public static bool CheckDefaultCompressType(Dictionary<string, string> capability)
+        {
+            return FirstNumber(GetValues(capability, "CapabilityCompressType")).HasValue;
+        }
+
+        /// <summary> ケーパビリティ情報に既定のパンチルト種別(数値)があるか </summary>
+        public static bool CheckDefaultPanTiltType(string dispCatalogName, string versionNo)
+        {
+            return FirstNumber(GetValues(dispCatalogName, versionNo, "CapabilityPanTiltType")).HasValue;
+        }
+
+        /// <summary> ケーパビリティ情報に既定の圧縮方式(数値)があるか </summary>
+        public static bool CheckDefaultCompressType(string dispCatalogName, string versionNo)
+        {
+            return FirstNumber(GetValues(dispCatalogName, versionNo, "CapabilityCompressType")).HasValue;
+        }
+
+        /// <summary> 全方位(魚眼)カメラか </summary>
+        public static bool CheckFishEyeFunction(string dispCatalogName, string versionNo)
+        {
+            return IsEnabled(dispCatalogName, versionNo, "CapabilityFishEye");
+        }
+
+        /// <summary> H.265に対応するか </summary>
+        public static bool CheckH265Function(string dispCatalogName, string versionNo)
+        {
+            return IsEnabled(dispCatalogName, versionNo, "CapabilityH265");
+        }
+
+        /// <summary> 4Kカメラか </summary>
+        public static bool Check4K2KCameraFunction(string dispCatalogName, string versionNo)
+        {
+            return IsEnabled(dispCatalogName, versionNo, "Capability4K2K");
+        }
+
+        /// <summary> 切り出し(Zentelix)機能があるか </summary>
+        public static bool CheckZentelixFunction(string dispCatalogName, string versionNo)
+        {
+            return IsEnabled(dispCatalogName, versionNo, "CapabilityZentelix");
+        }
+
+        /// <summary> クロッピングモードがあるか </summary>
+        public static bool CheckCroppingModeFunction(string dispCatalogName, string versionNo)
+        {
+            return IsEnabled(dispCatalogName, versionNo, "CapabilityCroppingMode");
+        }
+
+        /// <summary> 既定のパンチルト種別(項目なしは0) </summary>
+        public static int GetDefaultPanTiltType(string dispCatalogName, string versionNo)
+        {
+            return FirstNumber(GetValues(dispCatalogName, versionNo, "CapabilityPanTiltType")) ?? 0;
+        }
+
+        /// <summary> 既定の圧縮方式(項目なしはH.264) </summary>
+        public static CompressType GetDefaultCompressType(string dispCatalogName, string versionNo)
+        {
+            int? value = FirstNumber(GetValues(dispCatalogName, versionNo, "CapabilityCompressType"));
+            return value.HasValue ? (CompressType)value.Value : CompressType.H264;
+        }
+
+        /// <summary> 選択できる圧縮方式の一覧(項目なしは既定の圧縮方式のみ) </summary>
+        public static Collection<CompressType> GetCompressTypes(string dispCatalogName, string versionNo)
+        {
+            Collection<CompressType> types = new Collection<CompressType>();
+            string[] values = GetValues(dispCatalogName, versionNo, "CapabilityCompressTypes");
+            int value;
+            foreach (string text in values ?? new string[0])
+            {
+                if (int.TryParse(text, out value))
+                {
+                    types.Add((CompressType)value);
+                }
+            }
+            if (types.Count == 0)
+            {
+                types.Add(GetDefaultCompressType(dispCatalogName, versionNo));
+            }
+            return types;
+        }
+
+        /// <summary> 既定のストリーム(項目なしはストリーム1) </summary>
+        public static StreamType GetDefaultStreamType(string dispCatalogName, string versionNo)
+        {
+            int? value = FirstNumber(GetValues(dispCatalogName, versionNo, "CapabilityStreamType"));
+            return value.HasValue ? (StreamType)value.Value : StreamType.Mpeg4_H264_1;
+        }
+
+        /// <summary> 既定の解像度(項目なしはVGA) </summary>
+        public static ResolutionType GetDefaultResolutionType(string dispCatalogName, string versionNo)
+        {
+            int? value = FirstNumber(GetValues(dispCatalogName, versionNo, "CapabilityResolutionType"));
+            return value.HasValue ? (ResolutionType)value.Value : ResolutionType.Vga;
+        }
+
+        /// <summary> 既定のフレームレート(項目なしは定数定義 DefaultFrameRate) </summary>
+        public static int GetDefaultFrameRate(string dispCatalogName, string versionNo)
+        {
+            return FirstNumber(GetValues(dispCatalogName, versionNo, "CapabilityFrameRate")) ?? CatalogInfoCommon.DefaultFrameRate;
         }
     }
 }
