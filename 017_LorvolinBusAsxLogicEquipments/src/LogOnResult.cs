@@ -44,7 +44,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         DeviceLicenseOut = 32,
         DeviceLogOnMisc = 33,
         EquipmentLogonCerificationError = 34,
-        OK = 35,
+        OK = Ok,	// 成功(Okと同じ：版によって呼び名が異なる)
         NOT = 36,
         LOGGING_ON = 37,
         EXCESS = 38,
