@@ -137,6 +137,12 @@ namespace Lorvolin.Bus.Asx.FW.Common
         /// </summary>
         [XmlAttribute("maxstream")]
         public int maxstream { get; set; }
+
+        /// <summary>
+        /// 属性：quoridortype（1:クオリダー対象）
+        /// </summary>
+        [XmlAttribute("quoridortype")]
+        public int quoridortype { get; set; }
     }
 
     /// <summary>
