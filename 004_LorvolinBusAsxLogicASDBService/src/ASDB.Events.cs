@@ -235,6 +235,82 @@ namespace Lorvolin.Bus.Asx.Logic.ASDBService
             _remoteObject.GetASDBRecoveryInfoRemote += msg_GetASDBRecoveryInfoRemote;
             _remoteObject.GetSequenceListODMSettingRemote += msg_GetSequenceListODMSetting;
             _remoteObject.GetSequenceListRemote += msg_GetSequenceListRemote;
+            _remoteObject.AddAlarmLogRemote += msg_AddAlarmLogRemote;
+            _remoteObject.AddHardwareErrorLogRemote += msg_AddHardwareErrorLogRemote;
+            _remoteObject.AddNetworkErrorLogRemote += msg_AddNetworkErrorLogRemote;
+            _remoteObject.AddNetworkErrorLogExpRemote += msg_AddNetworkErrorLogExpRemote;
+            _remoteObject.AddSystemErrorLogExtRemote += msg_AddSystemErrorLogExtRemote;
+            _remoteObject.GetAlarmLogRemote += msg_GetAlarmLogRemote;
+            _remoteObject.GetHardwareErrorLogRemote += msg_GetHardwareErrorLogRemote;
+            _remoteObject.GetNetworkErrorLogRemote += msg_GetNetworkErrorLogRemote;
+            _remoteObject.GetDatePeriodLogRemote += msg_GetDatePeriodLogRemote;
+            _remoteObject.GetAlarmLogForReportingRemote += msg_GetAlarmLogForReportingRemote;
+            _remoteObject.UpdateAlarmLogRemote += msg_UpdateAlarmLogRemote;
+            _remoteObject.DeleteAllLogInfoRemote += msg_DeleteAllLogInfoRemote;
+            _remoteObject.DeleteSpecificLogInfoRemote += msg_DeleteSpecificLogInfoRemote;
+            _remoteObject.AddNetworkErrorLog2Remote += msg_AddNetworkErrorLog2Remote;
+            _remoteObject.GetAlarmLog3Remote += msg_GetAlarmLog3Remote;
+            _remoteObject.GetHardwareErrorLog2Remote += msg_GetHardwareErrorLog2Remote;
+            _remoteObject.GetNetworkErrorLog2Remote += msg_GetNetworkErrorLog2Remote;
+            _remoteObject.GetCameraList2Remote += msg_GetCameraList2Remote;
+            _remoteObject.GetEquipmentInfo2Remote += msg_GetEquipmentInfo2Remote;
+            _remoteObject.GetPOSInfo2Remote += msg_GetPOSInfo2Remote;
+            _remoteObject.GetFMServerCameraList2Remote += msg_GetFMServerCameraList2Remote;
+            _remoteObject.OnStopRequestRemote += msg_OnStopRequestRemote;
+            _remoteObject.ASMServiceManagerRebootRemote += msg_ASMServiceManagerRebootRemote;
+            _remoteObject.ReportTypeLoadRemote += msg_ReportTypeLoadRemote;
+            _remoteObject.GetEquipmentListRemote += msg_GetEquipmentListRemote;
+            _remoteObject.GetEquipmentInfoRemote += msg_GetEquipmentInfoRemote;
+            _remoteObject.GetCameraListRemote += msg_GetCameraListRemote;
+            _remoteObject.GetCameraInfoRemote += msg_GetCameraInfoRemote;
+            _remoteObject.GetCatalogNameListRemote += msg_GetCatalogNameListRemote;
+            _remoteObject.GetAllocIDRemote += msg_GetAllocIDRemote;
+            _remoteObject.GetCameraIDRemote += msg_GetCameraIDRemote;
+            _remoteObject.GetGroupListRemote += msg_GetGroupListRemote;
+            _remoteObject.GetHierarchyInfoRemote += msg_GetHierarchyInfoRemote;
+            _remoteObject.GetFMServerCameraListRemote += msg_GetFMServerCameraListRemote;
+            _remoteObject.GetFMServerIPRemote += msg_GetFMServerIPRemote;
+            _remoteObject.GetFMServerNodeListRemote += msg_GetFMServerNodeListRemote;
+            _remoteObject.GetControllerGroupInfoRemote += msg_GetControllerGroupInfoRemote;
+            _remoteObject.GetControllerSequenceInfoRemote += msg_GetControllerSequenceInfoRemote;
+            _remoteObject.GetControllerCameraInfoRemote += msg_GetControllerCameraInfoRemote;
+            _remoteObject.GetExternalGroupInfoRemote += msg_GetExternalGroupInfoRemote;
+            _remoteObject.GetExternalSequenceInfoRemote += msg_GetExternalSequenceInfoRemote;
+            _remoteObject.GetExternalCameraInfoRemote += msg_GetExternalCameraInfoRemote;
+            _remoteObject.GetControllerBasicSettingRemote += msg_GetControllerBasicSettingRemote;
+            _remoteObject.SetControllerBasicSettingRemote += msg_SetControllerBasicSettingRemote;
+            _remoteObject.GetControllerCustomizeKeySettingRemote += msg_GetControllerCustomizeKeySettingRemote;
+            _remoteObject.SetControllerCustomizeKeySettingRemote += msg_SetControllerCustomizeKeySettingRemote;
+            _remoteObject.GetADConnectInfoRemote += msg_GetADConnectInfoRemote;
+            _remoteObject.GetAlarmLinkageListRemote += msg_GetAlarmLinkageListRemote;
+            _remoteObject.GetCategoryInfoListRemote += msg_GetCategoryInfoListRemote;
+            _remoteObject.GetExDeviceSettingInfoRemote += msg_GetExDeviceSettingInfoRemote;
+            _remoteObject.GetExDeviceLinkageInfoRemote += msg_GetExDeviceLinkageInfoRemote;
+            _remoteObject.GetExtractionAudioInfoAsDbRemote += msg_GetExtractionAudioInfoAsDbRemote;
+            _remoteObject.SetExtractionAudioInfoAsDbRemote += msg_SetExtractionAudioInfoAsDbRemote;
+            _remoteObject.GetIvmdUserDefinedRemote += msg_GetIvmdUserDefinedRemote;
+            _remoteObject.AddIvmdUserDefinedRemote += msg_AddIvmdUserDefinedRemote;
+            _remoteObject.UpdateIvmdUserDefinedRemote += msg_UpdateIvmdUserDefinedRemote;
+            _remoteObject.DeleteIvmdUserDefinedRemote += msg_DeleteIvmdUserDefinedRemote;
+            _remoteObject.GetPresetInfoListRemote += msg_GetPresetInfoListRemote;
+            _remoteObject.SetPresetInfoListRemote += msg_SetPresetInfoListRemote;
+            _remoteObject.CheckPresetInfoRemote += msg_CheckPresetInfoRemote;
+            _remoteObject.DeletePresetInfoRemote += msg_DeletePresetInfoRemote;
+            _remoteObject.GetAuxInfoListRemote += msg_GetAuxInfoListRemote;
+            _remoteObject.SetAuxInfoListRemote += msg_SetAuxInfoListRemote;
+            _remoteObject.CheckAuxInfoRemote += msg_CheckAuxInfoRemote;
+            _remoteObject.DeleteAuxInfoRemote += msg_DeleteAuxInfoRemote;
+            _remoteObject.CheckAuxOrPresetRemote += msg_CheckAuxOrPresetRemote;
+            _remoteObject.GetFishEyeCropInfoListRemote += msg_GetFishEyeCropInfoListRemote;
+            _remoteObject.SetFishEyeCropInfoListRemote += msg_SetFishEyeCropInfoListRemote;
+            _remoteObject.CheckFishEyeCropInfoRemote += msg_CheckFishEyeCropInfoRemote;
+            _remoteObject.DeleteFishEyeCropInfoRemote += msg_DeleteFishEyeCropInfoRemote;
+            _remoteObject.GetCroppingSettingInfoListRemote += msg_GetCroppingSettingInfoListRemote;
+            _remoteObject.SetCroppingSettingInfoListRemote += msg_SetCroppingSettingInfoListRemote;
+            _remoteObject.SetCroppingTypeRemote += msg_SetCroppingTypeRemote;
+            _remoteObject.SetCroppingResolutionRemote += msg_SetCroppingResolutionRemote;
+            _remoteObject.JudgeAndGetCroppingTypeRemote += msg_JudgeAndGetCroppingTypeRemote;
+            _remoteObject.JudgeCroppingResolutionExistRemote += msg_JudgeCroppingResolutionExistRemote;
         }
 
         /// <summary>
@@ -247,11 +323,22 @@ namespace Lorvolin.Bus.Asx.Logic.ASDBService
         }
 
         /// <summary>
+        /// messageFace のイベントを結び付ける
+        /// </summary>
+        partial void JoinServiceFaceRemoteObjectEvents()
+        {
+            _faceRemoteObject.GetFaceAlarmLog2Remote += msg_GetFaceAlarmLog2Remote;
+        }
+
+        /// <summary>
         /// messagePlugin のデリゲートを結び付ける
         /// </summary>
         partial void JoinServicePluginRemoteObjectEvents()
         {
             _pluginRemoteObject.GetStringRegistryRemote = msg_GetStringRegistry;
+            _pluginRemoteObject.GetEquipmentListRemote = msg_GetEquipmentListPluginRemote;
+            _pluginRemoteObject.GetCameraListRemote = msg_GetCameraListPluginRemote;
+            _pluginRemoteObject.GetMapListRemote = msg_GetMapListPluginRemote;
         }
     }
 }

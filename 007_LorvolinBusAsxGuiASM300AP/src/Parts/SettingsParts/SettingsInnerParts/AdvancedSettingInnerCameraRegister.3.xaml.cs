@@ -10,13 +10,10 @@ using Lorvolin.Bus.Asx.FW.Equipments;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.ViewModel;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
-using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject.ASDBRemoteObjectLogic;
 using Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.Setting;
 using Lorvolin.Bus.AdminConsole.AcDocument;
-using Lorvolin.Bus.Asx.Logic.EquipmentsLogic;
-using Lorvolin.Bus.Asx.Logic.EquipmentsLogic.Common;
 using Bus = Lorvolin.Bus;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 
