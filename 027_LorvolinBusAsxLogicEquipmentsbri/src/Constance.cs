@@ -9,5 +9,20 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
 		/// ログID
 		/// </summary>
 		public const string LogId = briveBexComponent.LOG_NAME;
+
+		/// <summary>
+		/// レコーダー経由でカメラにCGIを流すCGIキー(応答なし)
+		/// </summary>
+		public const string GetCamDataCgiKey_NoResponse = "briveBexGetCamData_Cgi";
+
+		/// <summary>
+		/// レコーダー経由でカメラにCGIを流すCGIキー(画像応答)
+		/// </summary>
+		public const string GetCamDataCgiKey_ImageResponse = "briveBexGetCamDataImage_Cgi";
+
+		/// <summary>
+		/// レコーダー経由でカメラにCGIを流すCGIキー(文字列応答)
+		/// </summary>
+		public const string GetCamDataCgiKey_StringResponse = "briveBexGetCamDataString_Cgi";
 	}
 }

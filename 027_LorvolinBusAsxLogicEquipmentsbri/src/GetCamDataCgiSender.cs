@@ -136,7 +136,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
 				if (string.IsNullOrEmpty(uid))
 				{
 					// RecorderLogOnCgiSender::AcquisitionRecorderInfoから移設
-					ret = RecorderLogOnCgiSender.Instance.AcquireRecorderUId(conn.HostName, conn.Port, conn.UserId, conn.Password, conn.UseProxy, conn.ProxyHostName, conn.ProxyPort, conn.SSL, out uidResult);
+					ret = RecorderLogOnCgiSender.Instance.AcquireRecorderUId(conn.HostName, conn.Port, conn.UserId, conn.Password, conn.UseProxy, conn.ProxyHostName, conn.ProxyPort, conn.SSL, ref uidResult);
 				}
 				else
 				{

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Net;
 using System.Security;
 using System.Threading;
@@ -9,6 +10,8 @@ using Lorvolin.Bus.Asx.FW.CgiLib;
 using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.FW.DateLib;
 using Lorvolin.Bus.Asx.FW.Equipments;
+using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
+using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.Equipments.Common;
 
 namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
@@ -35,6 +38,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
             { "Live", "LiveComponent" },
             { "Download", "DownloadComponent" },
             { "HttpDownload", "DownloadComponent" },
+            { "OperatingWindow", "OperatingWindow" },
             { "ForcedStop", "ForcedStopComponent" },
             { "CameraActiveClearSight", "CameraActiveClearSightComponent" },
             { "CameraAutoBackFocus", "CameraAutoBackFocusComponent" },
@@ -57,6 +61,8 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
         private readonly StatusComponent _status;
 
         private string _uid = string.Empty;
+
+        private Dictionary<int, int> _displayImage;
 
         /// <summary>
         /// コンストラクタ
@@ -120,6 +126,44 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
             {
                 int count;
                 return EquipmentType != null && int.TryParse(EquipmentType.GetInfo("MaxCameraConnection"), out count) ? count : 0;
+            }
+        }
+
+        /// <summary>
+        /// 接続スキーム("http"/"https")
+        /// </summary>
+        public string SSLString
+        {
+            get { return SslFlag ? "https" : "http"; }
+        }
+
+        /// <summary>
+        /// 操作画面(ブラウザ)を複数開いているか
+        /// </summary>
+        public bool MultiBrowser { get; set; }
+
+        /// <summary>
+        /// カメラID → 映像の取得先(1:レコーダー経由 2:カメラ直接、カメラ情報のGetTarget)。初回にDBから読む。
+        /// </summary>
+        public Dictionary<int, int> DisplayImage
+        {
+            get
+            {
+                lock (_commands)
+                {
+                    if (_displayImage == null)
+                    {
+                        Collection<CameraModel> cameras = new Collection<CameraModel>();
+                        ASDBRemoteObjectWrapper.GetCameraList(EquipmentId, ref cameras);
+                        Dictionary<int, int> displayImage = new Dictionary<int, int>();
+                        foreach (CameraModel camera in cameras)
+                        {
+                            displayImage[camera.CameraId] = camera.GetTarget;
+                        }
+                        _displayImage = displayImage;
+                    }
+                    return _displayImage;
+                }
             }
         }
 

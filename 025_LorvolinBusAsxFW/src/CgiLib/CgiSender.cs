@@ -157,6 +157,10 @@ namespace Lorvolin.Bus.Asx.FW.CgiLib
             { "Iris_Open_Cgi", new CgiDefinition("/cgi-bin/camctrl.cgi?UID={0}&CH={1}&CMD=IRIS_OPEN&TEMP={2}", null) },
             { "Iris_Close_Cgi", new CgiDefinition("/cgi-bin/camctrl.cgi?UID={0}&CH={1}&CMD=IRIS_CLOSE&TEMP={2}", null) },
             { "Iris_Reset_Cgi", new CgiDefinition("/cgi-bin/camctrl.cgi?UID={0}&CH={1}&CMD=IRIS_RESET&TEMP={2}", null) },
+            // レコーダー経由でカメラへ流すCGI(UID、チャンネル、エスケープしたカメラCGI、乱数)
+            { "briveBexGetCamData_Cgi", new CgiDefinition("/cgi-bin/camdata.cgi?UID={0}&CH={1}&CGI={2}&TEMP={3}", null) },
+            { "briveBexGetCamDataImage_Cgi", new CgiDefinition("/cgi-bin/camdata.cgi?UID={0}&CH={1}&CGI={2}&TEMP={3}", RECORDER + "GetImageCgiRetAnalyzer") },
+            { "briveBexGetCamDataString_Cgi", new CgiDefinition("/cgi-bin/camdata.cgi?UID={0}&CH={1}&CGI={2}&TEMP={3}", null) },
             // カメラ ログオン(UID取得)
             { "FishEyeCameraMpegJpeg_Getuid_Cgi", new CgiDefinition("/cgi-bin/getuid?FILE=2&vcodec={0}&TEMP={1}", FISHEYE + "LogOnCgiRetAnalyzer") },
             { "FishEyeCameraMpegJpeg_Getuid_Cgi_Retry", new CgiDefinition("/cgi-bin/getuid?FILE=2&vcodec={0}&TEMP={1}", FISHEYE + "LogOnCgiRetAnalyzer", RETRY_CGI_RETRY) },
