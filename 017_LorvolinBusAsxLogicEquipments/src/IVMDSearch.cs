@@ -364,6 +364,17 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         TheConnectionWasShutDuringTheDrive,
         CardDriveNoEventDriveFooterFileAcquisitionFailed,
         CardDriveNoEventDriveVideoFileNotFound,
+        Normality = NoOperation,
+        A_0210 = 110,
+        LAN,
+        LAN_CAMERA,
+        Nedia,
+        NetworkStopError,
+        NotRestart,
+        OK_NO_TIMEOUT_OR_SEVER_DISCONN,
+        SDStreamError,
+        TargetNodeChange,
+        WriteNoticeOff,
     }
 
     /// <summary>
@@ -845,6 +856,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// <summary>他の版の呼び名</summary>
         AutoStream = Auto,
         STREAM1 = Mpeg4_H264_1,
+        MAIN_STREAM = Mpeg4_H264_1,
         STREAM2 = Mpeg4_H264_2,
         STREAM3 = Mpeg4_H264_3,
         STREAM4 = Mpeg4_H264_4,
@@ -1152,6 +1164,12 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         Normal = Off,
         SDSEARCH_STATUS_START = On,
         OverPlayTimePlaySelectArea,
+        Disuse,
+        Execution,
+        MOVEMENT,
+        RETURN,
+        Sd,
+        Search,
     }
 
     /// <summary>
@@ -1305,6 +1323,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// その他エラー
         /// </summary>
         OtherError = 2,
+        ExErrText = -100,
     }
 
     /// <summary>

@@ -124,7 +124,7 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
         /// カタログ名とバージョンから機種を取得する
         /// (バージョンの定義が無ければそのカタログ名の最初の定義、カタログ名の定義も無ければ情報の空な機種)
         /// </summary>
-        public EquipmentType GetEquipmentType(string catalogName, string version)
+        public EquipmentType GetEquipmentType(string catalogName, string version = null)
         {
             Dictionary<string, EquipmentType> versions;
             if (catalogName != null && _types.TryGetValue(catalogName, out versions))
@@ -140,6 +140,26 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
                 }
             }
             return new EquipmentType(catalogName, null);
+        }
+
+        /// <summary>
+        /// 機器種別(機種の情報"Type": Recorder、Camera など)の機種の一覧を取得する
+        /// </summary>
+        /// <param name="typeName">機器種別</param>
+        public System.Collections.ObjectModel.Collection<EquipmentType> FindEquipmentTypeCollection(string typeName)
+        {
+            System.Collections.ObjectModel.Collection<EquipmentType> types = new System.Collections.ObjectModel.Collection<EquipmentType>();
+            foreach (Dictionary<string, EquipmentType> versions in _types.Values)
+            {
+                foreach (EquipmentType type in versions.Values)
+                {
+                    if (string.Equals(type.GetInfo("Type"), typeName, StringComparison.OrdinalIgnoreCase))
+                    {
+                        types.Add(type);
+                    }
+                }
+            }
+            return types;
         }
 
         /// <summary>
@@ -180,9 +200,20 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
         /// </summary>
         /// <param name="equipmentId">機器ID</param>
         /// <param name="name">情報名</param>
+        /// <returns>値(機器が無い場合はnull)</returns>
+        public string GetInfo(int equipmentId, string name)
+        {
+            return GetInfo(equipmentId, name, null);
+        }
+
+        /// <summary>
+        /// 機器の情報を取得する
+        /// </summary>
+        /// <param name="equipmentId">機器ID</param>
+        /// <param name="name">情報名</param>
         /// <param name="additionalInfo">付加情報</param>
         /// <returns>値(機器が無い場合はnull)</returns>
-        public string GetInfo(int equipmentId, string name, object additionalInfo)
+        public string GetInfo(int equipmentId, string name, object additionalInfo = null)
         {
             IEquipment equipment;
             lock (_equipments)
