@@ -2,10 +2,8 @@ using System.Net;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.CgiLib;
 using Lorvolin.Bus.Asx.FW.Equipments;
-using Lorvolin.Bus.Asx.FW.DataModel;
 using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.Logic.Equipments.Common;
-using Fw.Common.Util;
 using System.Security;
 
 namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex

@@ -39,6 +39,8 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
             { "Download", "DownloadComponent" },
             { "HttpDownload", "DownloadComponent" },
             { "OperatingWindow", "OperatingWindow" },
+            { "Print", "PrintComponent" },
+            { "SdBackup", "SdBackupComponent" },
             { "ForcedStop", "ForcedStopComponent" },
             { "CameraActiveClearSight", "CameraActiveClearSightComponent" },
             { "CameraAutoBackFocus", "CameraAutoBackFocusComponent" },
@@ -273,6 +275,32 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
         #endregion
 
         #region ネットワーク障害
+
+        /// <summary>
+        /// HTTP送信の例外の証明書エラー(HttpConnectionのerrcode 1,2,4,16)をログに残す
+        /// </summary>
+        public void Certificate_WebException_Error(WebException e)
+        {
+            if (e == null || !e.Data.Contains("errcode"))
+            {
+                return;
+            }
+            switch ((int)e.Data["errcode"])
+            {
+                case (int)CgiSender.CustomSslPolicyErrors.CertificateErrors:
+                    Certificate_Error(1);
+                    break;
+                case (int)CgiSender.CustomSslPolicyErrors.ExpiredDate:
+                    Certificate_Error(2);
+                    break;
+                case (int)CgiSender.CustomSslPolicyErrors.NameMismatch:
+                    Certificate_Error(3);
+                    break;
+                case (int)CgiSender.CustomSslPolicyErrors.ConnectionRefused:
+                    Certificate_Error(4);
+                    break;
+            }
+        }
 
         /// <summary>
         /// 証明書エラーをログに残す(1:証明書 2:期限切れ 3:名前不一致 4:HTTPS接続拒否、その他は何もしない)

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.ObjectModel;
+using System.Linq;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Ipc;
@@ -66,7 +67,7 @@ namespace Lorvolin.Bus.Asx.Tests
         }
 
         [Fact]
-        public void ZoomRepeatsUntilEndAndNoCommandFollowsEnd()
+        public void ZoomRepeatsUntilEndAndPadStopGoesToTheLastArea()
         {
             AppDomain domain = AppDomain.CreateDomain("ASDBRemote", null, new AppDomainSetup { ApplicationBase = TestPaths.OutputFolder });
             CameraListHost server = (CameraListHost)domain.CreateInstanceAndUnwrap(typeof(CameraListHost).Assembly.FullName, typeof(CameraListHost).FullName);
@@ -92,6 +93,15 @@ namespace Lorvolin.Bus.Asx.Tests
                     Assert.All(device.State.CameraCommands, c => Assert.Equal("2:ZOOM_TELE&AREA=1", c));
                     Thread.Sleep(2500);
                     Assert.Equal(sent, device.State.CameraCommands.Count);
+
+                    // The pad stop goes to the split area of the last move.
+                    var panTilt = (ICameraPanTilt)recorder.QueryCommand("CameraPanTilt", null).Command;
+                    device.State.CameraCommands.Clear();
+                    panTilt.Start(2, 32, 0, 3);
+                    panTilt.PtPadEnd(2);
+                    Assert.StartsWith("2:PT_PAD&PAN=", device.State.CameraCommands[0]);
+                    Assert.EndsWith("&AREA=3", device.State.CameraCommands[0]);
+                    Assert.Equal("2:PT_PAD&PAN=0&TILT=0&AREA=3", device.State.CameraCommands.Last());
                     recorder.RecorderLogOff(NetworkErrorStatus.NORMAL);
                 }
             }

@@ -90,6 +90,24 @@ namespace Lorvolin.Bus.Asx.FW.Common
             return IsEnabled(dispCatalogName, versionNo, "CapabilityMetaTypeSdrec");
         }
 
+        /// <summary> ドラッグズームができるか </summary>
+        public static bool CheckDragZoomFunction(string dispCatalogName, string versionNo)
+        {
+            return IsEnabled(dispCatalogName, versionNo, "CapabilityDragZoom");
+        }
+
+        /// <summary> RS485接続のカメラ制御か </summary>
+        public static bool CheckRS485Function(string dispCatalogName, string versionNo)
+        {
+            return IsEnabled(dispCatalogName, versionNo, "CapabilityRS485");
+        }
+
+        /// <summary> アイリス制御ができるか </summary>
+        public static bool CheckIrisFunction(string dispCatalogName, string versionNo)
+        {
+            return IsEnabled(dispCatalogName, versionNo, "CapabilityIris");
+        }
+
         /// <summary> 4ストリーム機能があるか </summary>
         public static bool Check4StreamFunction(string dispCatalogName, string versionNo)
         {

@@ -106,10 +106,10 @@ namespace Lorvolin.Bus.Asx.FW.Common
         }
 
         /// <summary>検出オプション</summary>
-        public enum DetectOption { DIRECT }
+        public enum DetectOption { DIRECT = 2 }
 
         /// <summary>4ストリームモード</summary>
-        public enum FourStreamMode { Use }
+        public enum FourStreamMode { Use = 1 }
 
         public enum LineUp { ASM300 }
 
