@@ -932,7 +932,13 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// <summary>
         /// コピーしない(ビューアーコピー対象外)
         /// </summary>
-        SKIP = 3
+        SKIP = 3,
+        /// <summary>
+        /// ビューアなしでデータだけコピー
+        /// </summary>
+        BINARY_COPY_ONLY = 4,
+        NO_ERROR = CopyOk,
+        ERROR = CopyNG,
     }
 
     /// <summary>

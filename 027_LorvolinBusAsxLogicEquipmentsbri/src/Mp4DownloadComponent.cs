@@ -16,10 +16,7 @@ using Lorvolin.Bus.Asx.FW.DateLib;
 using Lorvolin.Bus.Asx.FW.Exceptions;
 using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.FW.Equipments;
-using Lorvolin.Bus.Asx.FW.Equipments.Info;
 using Lorvolin.Bus.Asx.FW.APLogLib;
-using Lorvolin.Bus.Asx.FW.Findings;
-using Lorvolin.Bus.Asx.FW.EquipmentUtilities.Instance;
 using Lorvolin.Bus.Asx.FW.CgiLib;
 
 using Lorvolin.Bus.Asx.Logic.Equipments.Common;

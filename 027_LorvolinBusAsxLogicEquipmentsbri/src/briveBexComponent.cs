@@ -38,6 +38,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
             { "Live", "LiveComponent" },
             { "Download", "DownloadComponent" },
             { "HttpDownload", "DownloadComponent" },
+            { "Mp4Download", "Mp4DownloadComponent" },
             { "OperatingWindow", "OperatingWindow" },
             { "Print", "PrintComponent" },
             { "SdBackup", "SdBackupComponent" },
