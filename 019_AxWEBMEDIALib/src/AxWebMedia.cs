@@ -925,5 +925,30 @@ namespace AxWEBMEDIALib
 				ocx.H264DelayRecoveryMode = value;
 			}
 		}
+
+		/// <summary>
+		/// H.264のデコーダー種別(H264DecoderType)
+		/// </summary>
+		[DispId(272)]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public virtual int H264DecoderType
+		{
+			get 
+			{
+				if( ocx == null )
+				{
+					throw new AxHost.InvalidActiveXStateException("H264DecoderType", AxHost.ActiveXInvokeKind.PropertyGet);
+				}
+				return ocx.H264DecoderType;
+			}
+			set 
+			{
+				if( ocx == null )
+				{
+					throw new AxHost.InvalidActiveXStateException("H264DecoderType", AxHost.ActiveXInvokeKind.PropertySet);
+				}
+				ocx.H264DecoderType = value;
+			}
+		}
 	}
 }

@@ -11,6 +11,16 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
 		public const string LogId = briveBexComponent.LOG_NAME;
 
 		/// <summary>
+		/// 映像をカメラから直接取得している(DisplayImageの値)カメラ
+		/// </summary>
+		public const int ForcedStopCamera = 2;
+
+		/// <summary>
+		/// 1プロセスの画面のエリア数(共有メモリのエリア番号の単位)
+		/// </summary>
+		public const int MonitorArea = 16;
+
+		/// <summary>
 		/// レコーダー経由でカメラにCGIを流すCGIキー(応答なし)
 		/// </summary>
 		public const string GetCamDataCgiKey_NoResponse = "briveBexGetCamData_Cgi";

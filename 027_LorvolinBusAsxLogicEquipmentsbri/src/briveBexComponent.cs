@@ -264,6 +264,19 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
         }
 
         /// <summary>
+        /// レコーダーのUIDを開放せずにこの画面のログオンだけ終える(同じレコーダーを他の画面が使っている)
+        /// </summary>
+        public void RecorderLogOffNotReleaseUId(NetworkErrorStatus networkErrorStatus)
+        {
+            APLog.Print(LOG_NAME, APLog.LogLevel.INFO, "briveBexComponent.RecorderLogOffNotReleaseUId() " + networkErrorStatus + " uid kept");
+        }
+
+        /// <summary>
+        /// 再生を止めたか(強制停止、ライブ開始で立て、再生開始で下ろす)
+        /// </summary>
+        public bool IsStopPlay { get; set; }
+
+        /// <summary>
         /// バージョン文字列("1.29"、"V1.29"など)を数値にする。読めなければ0。
         /// </summary>
         public double ConvertVersion(string version)

@@ -233,6 +233,8 @@ namespace WEBMEDIALib
 
         public int RTSPScheme { get; set; }
 
+        public int H264DecoderType { get; set; }
+
         public int RTSPSchemeAudio { get; set; }
 
         public int RateEstimateMode { get; set; }

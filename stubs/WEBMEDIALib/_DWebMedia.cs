@@ -111,6 +111,7 @@ namespace WEBMEDIALib
         int ProxyPort { get; set; }
         string RTSPPathNameAudio { get; set; }
         int RTSPScheme { get; set; }
+        int H264DecoderType { get; set; }
         int RTSPSchemeAudio { get; set; }
         int RateEstimateMode { get; set; }
         int RawImageHeight { get; set; }

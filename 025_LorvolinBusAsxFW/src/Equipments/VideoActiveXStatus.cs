@@ -22,5 +22,6 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
         Pause,
         Offline,
         Ready,
+        IDLE = None,
     }
 }
