@@ -1318,6 +1318,13 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// リモートフェールオーバーアクティブ
         /// </summary>
         FailOverActive = 3,
+        /// <summary>
+        /// 障害(フェールオーバー停止、異常)
+        /// </summary>
+        Failure = 4,
+        Normal = FailOvedrOff,
+        Warning = FailOverStandby,
+        Information = FailOverActive,
     }
 
     /// <summary>

@@ -271,6 +271,35 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
             APLog.Print(LOG_NAME, APLog.LogLevel.INFO, "briveBexComponent.RecorderLogOffNotReleaseUId() " + networkErrorStatus + " uid kept");
         }
 
+        #region フェールオーバー
+
+        /// <summary>
+        /// フェールオーバーの状態
+        /// </summary>
+        public FailOverStatus FailOverStatus { get; set; }
+
+        /// <summary>
+        /// フェールオーバー先NVRのインデックス
+        /// </summary>
+        public int FailOverNvrIndex { get; set; }
+
+        /// <summary>
+        /// フェールオーバーのNVR IPアドレス(5台)
+        /// </summary>
+        public string[] FailOverNvrList { get; } = { "", "", "", "", "" };
+
+        /// <summary>
+        /// フェールオーバー確認のHealthCheckの状態
+        /// </summary>
+        public HealthCheckStatus FailOverHealthCheckStatus { get; set; }
+
+        /// <summary>
+        /// フェールオーバー確認で得た証明書の有効期限までの日数
+        /// </summary>
+        public int? FailOverUntilCertificateExpirationDate { get; set; }
+
+        #endregion
+
         /// <summary>
         /// 再生を止めたか(強制停止、ライブ開始で立て、再生開始で下ろす)
         /// </summary>
