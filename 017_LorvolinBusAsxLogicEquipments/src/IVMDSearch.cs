@@ -355,6 +355,14 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         NORMAL = NoOperation,
         NOT_ERROR = NoOperation,
         OK = NoOperation,
+        DISCONNECTED = 201,
+        EXCEPTION = 202,
+        RECONNECTED = 203,
+        CONTINUED = 204,
+        RECONNECT_SUSPEND = 205,
+        RECONNECTED_SUSPEND = 206,
+        TIMEOUT_SUSPEND = 207,
+        RECONNECT_TIMEOUT_SUSPEND = 208,
         NONE = NoOperation,
         START_FROM_NOGOOD = HealthCheckNG,
         NoResponse = HealthCheckNG,
@@ -932,7 +940,13 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// <summary>
         /// コピーしない(ビューアーコピー対象外)
         /// </summary>
-        SKIP = 3
+        SKIP = 3,
+        /// <summary>
+        /// ビューアなしでデータだけコピー
+        /// </summary>
+        BINARY_COPY_ONLY = 4,
+        NO_ERROR = CopyOk,
+        ERROR = CopyNG,
     }
 
     /// <summary>
@@ -1304,6 +1318,13 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// リモートフェールオーバーアクティブ
         /// </summary>
         FailOverActive = 3,
+        /// <summary>
+        /// 障害(フェールオーバー停止、異常)
+        /// </summary>
+        Failure = 4,
+        Normal = FailOvedrOff,
+        Warning = FailOverStandby,
+        Information = FailOverActive,
     }
 
     /// <summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Net;
 using System.Security;
 using System.Threading;
@@ -9,6 +10,8 @@ using Lorvolin.Bus.Asx.FW.CgiLib;
 using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.FW.DateLib;
 using Lorvolin.Bus.Asx.FW.Equipments;
+using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
+using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.Equipments.Common;
 
 namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
@@ -35,6 +38,10 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
             { "Live", "LiveComponent" },
             { "Download", "DownloadComponent" },
             { "HttpDownload", "DownloadComponent" },
+            { "Mp4Download", "Mp4DownloadComponent" },
+            { "OperatingWindow", "OperatingWindow" },
+            { "Print", "PrintComponent" },
+            { "SdBackup", "SdBackupComponent" },
             { "ForcedStop", "ForcedStopComponent" },
             { "CameraActiveClearSight", "CameraActiveClearSightComponent" },
             { "CameraAutoBackFocus", "CameraAutoBackFocusComponent" },
@@ -57,6 +64,8 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
         private readonly StatusComponent _status;
 
         private string _uid = string.Empty;
+
+        private Dictionary<int, int> _displayImage;
 
         /// <summary>
         /// コンストラクタ
@@ -120,6 +129,44 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
             {
                 int count;
                 return EquipmentType != null && int.TryParse(EquipmentType.GetInfo("MaxCameraConnection"), out count) ? count : 0;
+            }
+        }
+
+        /// <summary>
+        /// 接続スキーム("http"/"https")
+        /// </summary>
+        public string SSLString
+        {
+            get { return SslFlag ? "https" : "http"; }
+        }
+
+        /// <summary>
+        /// 操作画面(ブラウザ)を複数開いているか
+        /// </summary>
+        public bool MultiBrowser { get; set; }
+
+        /// <summary>
+        /// カメラID → 映像の取得先(1:レコーダー経由 2:カメラ直接、カメラ情報のGetTarget)。初回にDBから読む。
+        /// </summary>
+        public Dictionary<int, int> DisplayImage
+        {
+            get
+            {
+                lock (_commands)
+                {
+                    if (_displayImage == null)
+                    {
+                        Collection<CameraModel> cameras = new Collection<CameraModel>();
+                        ASDBRemoteObjectWrapper.GetCameraList(EquipmentId, ref cameras);
+                        Dictionary<int, int> displayImage = new Dictionary<int, int>();
+                        foreach (CameraModel camera in cameras)
+                        {
+                            displayImage[camera.CameraId] = camera.GetTarget;
+                        }
+                        _displayImage = displayImage;
+                    }
+                    return _displayImage;
+                }
             }
         }
 
@@ -217,6 +264,48 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
         }
 
         /// <summary>
+        /// レコーダーのUIDを開放せずにこの画面のログオンだけ終える(同じレコーダーを他の画面が使っている)
+        /// </summary>
+        public void RecorderLogOffNotReleaseUId(NetworkErrorStatus networkErrorStatus)
+        {
+            APLog.Print(LOG_NAME, APLog.LogLevel.INFO, "briveBexComponent.RecorderLogOffNotReleaseUId() " + networkErrorStatus + " uid kept");
+        }
+
+        #region フェールオーバー
+
+        /// <summary>
+        /// フェールオーバーの状態
+        /// </summary>
+        public FailOverStatus FailOverStatus { get; set; }
+
+        /// <summary>
+        /// フェールオーバー先NVRのインデックス
+        /// </summary>
+        public int FailOverNvrIndex { get; set; }
+
+        /// <summary>
+        /// フェールオーバーのNVR IPアドレス(5台)
+        /// </summary>
+        public string[] FailOverNvrList { get; } = { "", "", "", "", "" };
+
+        /// <summary>
+        /// フェールオーバー確認のHealthCheckの状態
+        /// </summary>
+        public HealthCheckStatus FailOverHealthCheckStatus { get; set; }
+
+        /// <summary>
+        /// フェールオーバー確認で得た証明書の有効期限までの日数
+        /// </summary>
+        public int? FailOverUntilCertificateExpirationDate { get; set; }
+
+        #endregion
+
+        /// <summary>
+        /// 再生を止めたか(強制停止、ライブ開始で立て、再生開始で下ろす)
+        /// </summary>
+        public bool IsStopPlay { get; set; }
+
+        /// <summary>
         /// バージョン文字列("1.29"、"V1.29"など)を数値にする。読めなければ0。
         /// </summary>
         public double ConvertVersion(string version)
@@ -229,6 +318,32 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
         #endregion
 
         #region ネットワーク障害
+
+        /// <summary>
+        /// HTTP送信の例外の証明書エラー(HttpConnectionのerrcode 1,2,4,16)をログに残す
+        /// </summary>
+        public void Certificate_WebException_Error(WebException e)
+        {
+            if (e == null || !e.Data.Contains("errcode"))
+            {
+                return;
+            }
+            switch ((int)e.Data["errcode"])
+            {
+                case (int)CgiSender.CustomSslPolicyErrors.CertificateErrors:
+                    Certificate_Error(1);
+                    break;
+                case (int)CgiSender.CustomSslPolicyErrors.ExpiredDate:
+                    Certificate_Error(2);
+                    break;
+                case (int)CgiSender.CustomSslPolicyErrors.NameMismatch:
+                    Certificate_Error(3);
+                    break;
+                case (int)CgiSender.CustomSslPolicyErrors.ConnectionRefused:
+                    Certificate_Error(4);
+                    break;
+            }
+        }
 
         /// <summary>
         /// 証明書エラーをログに残す(1:証明書 2:期限切れ 3:名前不一致 4:HTTPS接続拒否、その他は何もしない)

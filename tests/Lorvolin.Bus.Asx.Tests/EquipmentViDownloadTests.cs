@@ -48,9 +48,9 @@ namespace Lorvolin.Bus.Asx.Tests
             }
             finally
             {
-                AppDomain.Unload(clientDomain);
                 server.Stop();
                 AppDomain.Unload(serverDomain);
+                AppDomain.Unload(clientDomain);
             }
         }
     }
