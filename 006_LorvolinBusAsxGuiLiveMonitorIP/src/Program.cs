@@ -138,7 +138,7 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
                 }
 
                 //--★★逃げの多国語化処理、追加 ここから--
-                string getLanguageDefault = RegistryRemoteObjectWrapper.GetStringRegistry(
+                string getLanguageDefault = SettingData.ReadStringRegistry(
                     RegistryRemoteObjectManager.SubKey.SETTING, RegistryRemoteObjectManager.Value.LANGUAGE_DEFAULT);
                 //選択言語が中国語の場合はcgi送信しない
                 if (getLanguageDefault != "zh-CN")
@@ -381,6 +381,7 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
         {
             try
             {
+                APLog.Print(nameof(Program), APLog.LogLevel.ERROR, "OnExceptionRised() " + e);
                 try
                 {
                     // Iterates from the last index down because disposing a form removes it from

@@ -115,13 +115,30 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
         #endregion プロパティ
 
         /// <summary>
+        /// レジストリ文字列値を取得する。ASDB サービスが文字列値を扱えない場合は null（既定値を使う）
+        /// </summary>
+        internal static string ReadStringRegistry(string keyName, string valueName)
+        {
+            try
+            {
+                return RegistryRemoteObjectWrapper.GetStringRegistry(keyName, valueName);
+            }
+            catch (System.Exception ex)
+            {
+                APLog.Print(nameof(SettingData), APLog.LogLevel.WARN,
+                    "ReadStringRegistry() " + keyName + "\\" + valueName + " unavailable, default used: " + ex.GetType().Name);
+                return null;
+            }
+        }
+
+        /// <summary>
         /// 設定情報読込
         /// </summary>
         public void ReadSettingData()
         {
             APLog.Print(nameof(SettingData), APLog.LogLevel.INFO, "ReadSettingData()");
 
-            string culture = RegistryRemoteObjectWrapper.GetStringRegistry(SETTING_KEY_NAME, "LanguageSetting");
+            string culture = ReadStringRegistry(SETTING_KEY_NAME, "LanguageSetting");
             if (!string.IsNullOrEmpty(culture))
             {
                 Culture = culture;

@@ -992,8 +992,10 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
         /// </summary>
         public ImageAreaUC()
         {
-            InitializeComponent();
+            // Made before InitializeComponent: setting the designer size raises Resize, whose
+            // handler lays the areas out through the screen component.
             _screenComponent = new ScreenComponent(MaxScreenNumber);
+            InitializeComponent();
         }
 
         /// <summary>

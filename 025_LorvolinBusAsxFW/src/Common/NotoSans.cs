@@ -20,7 +20,9 @@ namespace Lorvolin.Bus.Asx.FW.Common
 
         private static bool _initial = false;
         private static string _languege = "en";
-        private static System.Windows.Media.FontFamily _fontFamily = null;
+        // Held as object so the class loads where WPF (PresentationCore) is missing, e.g. Mono;
+        // only the FontFamily property and CreateFontFamily touch the WPF type.
+        private static object _fontFamily = null;
         private static Font _font = null;
         private static PrivateFontCollection _pfc = null;
 
@@ -78,7 +80,7 @@ namespace Lorvolin.Bus.Asx.FW.Common
         {
             get
             {
-                return _fontFamily;
+                return (System.Windows.Media.FontFamily)_fontFamily;
             }
         }
 
@@ -183,11 +185,27 @@ namespace Lorvolin.Bus.Asx.FW.Common
                     _pfc.AddFontFile(file);
                 }
 
-                _fontFamily = new System.Windows.Media.FontFamily(u, localeUniName);
+                try
+                {
+                    _fontFamily = CreateFontFamily(u, localeUniName);
+                }
+                catch (Exception)
+                {
+                    // WPF is not available (Mono): the WinForms font above still applies.
+                }
             }
             catch (Exception)
             {
             }
+        }
+
+        /// <summary>
+        /// WPF の FontFamily を作る。別メソッドにして、WPF が無い環境では呼び出し時の例外で済ませる
+        /// </summary>
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
+        private static object CreateFontFamily(System.Uri baseUri, string familyName)
+        {
+            return new System.Windows.Media.FontFamily(baseUri, familyName);
         }
 
         private static IEnumerable<Control> GetAllControl(Control anyItem)
