@@ -99,6 +99,7 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.Example
                 catch (Exception ex)
                 {
                     Console.WriteLine("error " + ex.Message);
+                    Console.Error.WriteLine(ex);
                     server = null;
                 }
             }
@@ -116,10 +117,10 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.Example
         /// </summary>
         private static IServer Connect(string url)
         {
-            DuplexChannelFactory<IServer> duplex = new DuplexChannelFactory<IServer>(new ClientImpl());
-            duplex.Endpoint.Binding = new NetTcpBinding();
-            duplex.Endpoint.Contract.ContractType = typeof(IServer);
-            duplex.Endpoint.Address = new EndpointAddress(url);
+            // Binding and address go to the constructor: Mono's factory made from the callback
+            // object alone has no endpoint to set them on (ClientWcfCtrl's way).
+            DuplexChannelFactory<IServer> duplex = new DuplexChannelFactory<IServer>(
+                new InstanceContext(new ClientImpl()), new NetTcpBinding(), new EndpointAddress(url));
             IServer service = duplex.CreateChannel();
             service.Initialize();
             return service;
