@@ -915,7 +915,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants
         /// </summary>
         /// <param name="ptType">パンチルトタイプ</param>
         /// <param name="aiPrivacyGuard">AI Privacy Guardの有効設定（1：無効、2：有効）</param>
-        public static Brush GetCameraIcon(int ptType, int aiPrivacyGuard)
+        public static Brush GetCameraIcon(int ptType, int aiPrivacyGuard = 1)
         {
             // Pan-tilt codes are not in numeric order. The case labels of this switch must all be
             // distinct, so a new PAN_TILT constant given an existing number stops this file
@@ -1178,7 +1178,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants
         /// <summary>
         /// CAMERAアイコンを取得する。(AI Privacy Guard対応version)
         /// </summary>
-        public static Brush GetCameraSelectedIcon(int ptType, int aiPrivacyGuard)
+        public static Brush GetCameraSelectedIcon(int ptType, int aiPrivacyGuard = 1)
         {
             // Selected-state counterpart of GetCameraIcon. It must cover the same codes, and its
             // keys add _SELECTED before _AIPG. For example, code 1 with the guard on gives
