@@ -10,7 +10,7 @@ namespace Lorvolin.Bus.Asx.FW.Common
     {
         #region ◇定数
 
-        public enum OptionType { None, Face, ForeignOnly };
+        public enum OptionType { None, Face, ForeignOnly, Discovery };
 
         #endregion
 
