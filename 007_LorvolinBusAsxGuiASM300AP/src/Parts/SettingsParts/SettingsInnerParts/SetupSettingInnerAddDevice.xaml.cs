@@ -1117,7 +1117,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
                 equipmentData.EquipmentType = type;
                 equipmentData.IpAddress = deviceDataList[i].IPAddress.ToString();
                 equipmentData.HttpPort = deviceDataList[i].HTTPPort;
-                equipmentData.HttpsState = deviceDataList[i].HttpsState;
+                equipmentData.HttpsState = deviceDataList[i].HttpsState != 0;
                 equipmentData.ModelName = modelName;
                 // A device already in the database takes its stored name; cameras use the Left
                 // entry of their camera list.
@@ -1206,7 +1206,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
                 // start unchecked and not bold.
                 equipmentData.IsChecked = true;
                 equipmentData.IsBold = true;
-                if (deviceDataList[i].Result != ErrorCode.Success)
+                if (deviceDataList[i].Result != (int)ErrorCode.Success)
                 {
                     equipmentData.Result = IpResurt.failed + "(" + deviceDataList[i].Result.ToString() + ")";
                 }
@@ -1219,7 +1219,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
 
                 if (equipmentData.EquipmentType == EquipmentSettingType.NetworkMic)
                 {
-                    equipmentData.NetworkMicInfoItemData = new DataModel.DeviceEditorDataModel.NetworkMicInfoItemData();
+                    equipmentData.NetworkMicInfoItemData = new NetworkMicInfoItemData();
                 }
 
                 _eqSettingViewModelList.Add(equipmentData);
@@ -1337,7 +1337,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
                                 {               
                                     NetworkMicModel network = null;
                                     ASDBRemoteObjectWrapper.GetSelectNetworkMicSetting(item.CameraList.Values[0].CameraId, ref network);
-                                    data.NetworkMicInfoItemData = new DataModel.DeviceEditorDataModel.NetworkMicInfoItemData();
+                                    data.NetworkMicInfoItemData = new NetworkMicInfoItemData();
                                     data.NetworkMicInfoItemData.CameraId = network.LinkageCameraId;
                                     data.NetworkMicInfoItemData.AvTiming = network.AVTimingRevision;
                                 }
