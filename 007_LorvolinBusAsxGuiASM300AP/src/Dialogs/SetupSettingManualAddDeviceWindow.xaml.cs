@@ -74,7 +74,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs
             data.Password = txtPassword.Password;
             data.ViewPassword = SetupSettingInnerAddDevice.ConvertPasswordChar(data.Password, txtPassword.PasswordChar);
             data.SslFlag = chkSSLMode.IsChecked;
-            data.EquipmentType = EasySettingInnerDeviceDetection.GetSettingType(data.ModelName);
+            data.EquipmentType = EquipmentSettingDataModel.AnalyzeEquipmentTypeFromCatalogName(data.ModelName);
 
             EquipmentModel info = data.RecorderInfo;
             info.CatalogName = data.ModelName;

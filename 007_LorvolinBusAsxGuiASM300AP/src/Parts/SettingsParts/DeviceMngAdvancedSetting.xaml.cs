@@ -55,7 +55,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts
 
             List<EquipmentSettingDataModel> eqList = eqModels.Select(model =>
             {
-                EquipmentSettingType type = EasySettingInnerDeviceDetection.GetSettingType(model.CatalogName);
+                EquipmentSettingType type = EquipmentSettingDataModel.AnalyzeEquipmentTypeFromCatalogName(model.CatalogName);
                 return new EquipmentSettingDataModel
                 {
                     EquipmentType = type,

@@ -76,6 +76,22 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
         public Action<EquipmentSettingDataModel> Authentication_ValueChanged { get; set; }
 
         /// <summary>
+        /// 機種名から機器種別を求める(機種定義の Type、定義にない機種はカメラ)
+        /// </summary>
+        /// <param name="catalogName">機種名</param>
+        public static EquipmentSettingType AnalyzeEquipmentTypeFromCatalogName(string catalogName)
+        {
+            switch (FW.Equipments.EquipmentManager.Instance.GetEquipmentType(catalogName).GetInfo("Type"))
+            {
+                case "Recorder": return EquipmentSettingType.Recorder;
+                case "NetworkMic": return EquipmentSettingType.NetworkMic;
+                case "Decoder": return EquipmentSettingType.Decoder;
+                case "Encoder": return EquipmentSettingType.Encoder;
+                default: return EquipmentSettingType.Camera;
+            }
+        }
+
+        /// <summary>
         /// プロパティ変更通知イベント
         /// </summary>
         public event PropertyChangedEventHandler PropertyChanged;

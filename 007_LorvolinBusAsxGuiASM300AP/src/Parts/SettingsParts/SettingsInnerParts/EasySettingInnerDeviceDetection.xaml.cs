@@ -119,7 +119,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
         {
             return new EquipmentSettingDataModel
             {
-                EquipmentType = GetSettingType(device.ModelName),
+                EquipmentType = EquipmentSettingDataModel.AnalyzeEquipmentTypeFromCatalogName(device.ModelName),
                 ModelName = device.ModelName,
                 CameraName = string.IsNullOrEmpty(device.CameraName) ? device.ModelName : device.CameraName,
                 IpAddress = device.IPAddress.ToString(),
@@ -133,23 +133,6 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
                 IsChecked = true,
                 DeviceData = device,
             };
-        }
-
-        /// <summary>
-        /// 機種名から機器種別を求める(機種定義にない機種はカメラ)
-        /// </summary>
-        /// <param name="modelName">機種名</param>
-        public static EquipmentSettingType GetSettingType(string modelName)
-        {
-            EquipmentType eType = EquipmentManager.Instance.GetEquipmentType(modelName);
-            switch (eType == null ? null : eType.GetInfo("Type"))
-            {
-                case "Recorder": return EquipmentSettingType.Recorder;
-                case "NetworkMic": return EquipmentSettingType.NetworkMic;
-                case "Decoder": return EquipmentSettingType.Decoder;
-                case "Encoder": return EquipmentSettingType.Encoder;
-                default: return EquipmentSettingType.Camera;
-            }
         }
 
         private void BackBtn_Click(object sender, RoutedEventArgs e)
