@@ -8,6 +8,7 @@ namespace Lorvolin.Bus.Asx.Tests
     /// <summary>
     /// Live display: a camera dragged from the operator client's tree onto a split of the live monitor
     /// (asm300liveIP) travels through the ASM_DragDrop shared memory that DragDropMemoryMap writes and reads.
+    /// Mono keeps named memory maps inside one process, so here writer and reader are one process.
     /// </summary>
     public class OperatorClientDragDropTests
     {
