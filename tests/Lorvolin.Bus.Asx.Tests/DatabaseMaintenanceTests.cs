@@ -109,14 +109,14 @@ namespace Lorvolin.Bus.Asx.Tests
                     RegistryFolder.Instance.GetKey("ASM300_Setting").Save();
                     DateTime start = DateTime.Now;
                     Assert.Equal(0, sm.SaveDBData(backup));
-                    Assert.Equal(50, WaitStatus(sm, start)[0]);
+                    Assert.Equal(new[] { 50, 0 }, WaitStatus(sm, start, 50));
                     Assert.Equal("0", SaveLocal(backup));
 
                     RegistryFolder.Instance.GetKey("ASM300_Setting").SetIntValue("AlarmLog", 1);
                     RegistryFolder.Instance.GetKey("ASM300_Setting").Save();
                     start = DateTime.Now;
                     Assert.Equal(0, sm.LoadDBData(backup, "300"));
-                    Assert.Equal(new[] { 100, 0 }, WaitStatus(sm, start));
+                    Assert.Equal(new[] { 100, 0 }, WaitStatus(sm, start, 100));
                     RegistryFolder.Instance.Reload();
                     Assert.Equal(3, RegistryFolder.Instance.GetKey("ASM300_Setting").GetIntValue("AlarmLog"));
                 }
@@ -176,8 +176,8 @@ namespace Lorvolin.Bus.Asx.Tests
             return new[] { percent, result };
         }
 
-        /// <summary>Waits until the service reports the end of a step (50 or 100): { percent, result }.</summary>
-        private static int[] WaitStatus(SMRemoteObject sm, DateTime start)
+        /// <summary>Waits until the service reports the given progress (50: the save's registry step, 100: the end): { percent, result }.</summary>
+        private static int[] WaitStatus(SMRemoteObject sm, DateTime start, int end)
         {
             int percent = 0, result = 0;
             List<string> errors = null;
@@ -185,7 +185,7 @@ namespace Lorvolin.Bus.Asx.Tests
             WaitFor(() =>
             {
                 start = sm.InquiryStatusChangeRequest(start, ref percent, ref result, ref errors, ref message);
-                return percent == 50 || percent == 100;
+                return percent == end;
             });
             return new[] { percent, result };
         }
