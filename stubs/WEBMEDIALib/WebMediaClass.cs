@@ -1340,5 +1340,56 @@ namespace WEBMEDIALib
             Record("ViewFull", mode);
             return 0;
         }
+
+        // Stream and audio settings the live components of the recorders and cameras set.
+        public string AudioHealthCheckUrl { get; set; }
+
+        public int AudioMode { get; set; }
+
+        public string AudioMyPortString { get; set; }
+
+        public int AudioUDPPort { get; set; }
+
+        public int DecodeBufferCount { get; set; }
+
+        public int ErrorConcealment { get; set; }
+
+        public string H264PullUrl { get; set; }
+
+        public string H264StartUrl { get; set; }
+
+        public string H264StopUrl { get; set; }
+
+        public string HTTPPullUrl { get; set; }
+
+        public string HTTPPushStopUrl { get; set; }
+
+        public string HTTPPushUrl { get; set; }
+
+        public int InterpolationMode { get; set; }
+
+        public int MPEG4DecHeight { get; set; }
+
+        public int MPEG4DecWidth { get; set; }
+
+        public int MPEG4FluctionCtrl { get; set; }
+
+        public int Mute { get; set; }
+
+        public string RTPStopUrl { get; set; }
+
+        public string RTPUrl { get; set; }
+
+        public int ReceiveWaitTime { get; set; }
+
+        public int RecorderType { get; set; }
+
+        public int VMDAreaMax { get; set; }
+
+        public int VoiceBuffer { get; set; }
+
+        public int VoiceInterval { get; set; }
+
+        public int Volume { get; set; }
     }
 }

@@ -325,5 +325,32 @@ namespace WEBMEDIALib
         void ThinningOut();
         int UpdateCroppingView(int mode);
         int ViewFull(int mode);
+
+        // Stream and audio settings the live components of the recorders and cameras set.
+        string AudioHealthCheckUrl { get; set; }
+        int AudioMode { get; set; }
+        string AudioMyPortString { get; set; }
+        int AudioUDPPort { get; set; }
+        int DecodeBufferCount { get; set; }
+        int ErrorConcealment { get; set; }
+        string H264PullUrl { get; set; }
+        string H264StartUrl { get; set; }
+        string H264StopUrl { get; set; }
+        string HTTPPullUrl { get; set; }
+        string HTTPPushStopUrl { get; set; }
+        string HTTPPushUrl { get; set; }
+        int InterpolationMode { get; set; }
+        int MPEG4DecHeight { get; set; }
+        int MPEG4DecWidth { get; set; }
+        int MPEG4FluctionCtrl { get; set; }
+        int Mute { get; set; }
+        string RTPStopUrl { get; set; }
+        string RTPUrl { get; set; }
+        int ReceiveWaitTime { get; set; }
+        int RecorderType { get; set; }
+        int VMDAreaMax { get; set; }
+        int VoiceBuffer { get; set; }
+        int VoiceInterval { get; set; }
+        int Volume { get; set; }
     }
 }
