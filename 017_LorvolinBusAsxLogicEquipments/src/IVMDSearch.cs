@@ -383,6 +383,10 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         SDStreamError,
         TargetNodeChange,
         WriteNoticeOff,
+        LoginFailed = UIdNG,
+        HealthCheckError = HealthCheckNG,
+        Disconnect,
+        UidLost,
     }
 
     /// <summary>

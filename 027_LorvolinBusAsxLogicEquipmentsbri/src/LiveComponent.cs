@@ -121,7 +121,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
 
 				// 指定エリアの同一機器が存在しているか確認
 				#region 接続数カウント
-				equipIDShare = SharedMemoryComponent.EquipmentIDSearch(shareMemName, _equipment.EquipmentId, !checkDispImageCameraImage);
+				equipIDShare = SharedMemoryComponent.EquipmentIDSearchNew(shareMemName, _equipment.EquipmentId, !checkDispImageCameraImage);
 				long equipIDShareAll = SharedMemoryComponent.EquipmentIDSearch(shareMemName, _equipment.EquipmentId);
 				#endregion
 				if (!(equipIDShare > 0 && equipIDShareAll > 0)

@@ -23,7 +23,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
     /// 接続情報とUIDを持ち、ステータス取得(StatusComponent)を起動し、
     /// QueryCommandで名前に対応するコンポーネント(Live、ForcedStop、カメラ制御...)を返す。
     /// </remarks>
-    public class briveBexComponent : IndependEquipment
+    public partial class briveBexComponent : IndependEquipment
     {
         /// <summary>
         /// ログ名
@@ -401,6 +401,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
 
         public override void AfterLogOn(int allFrameRate)
         {
+            AllFrameRate = allFrameRate;
         }
 
         public override IVideoActiveX NewVideoActiveX(int cameraId, string type, bool dewarpCheckResult)

@@ -43,6 +43,7 @@ namespace Lorvolin.Bus.Asx.FW.Common
         {
             ASM300 = 300, ASM30 = 290, ASM290 = 1, ASM930, ASM931, AMS290, AMS300, APC, Avio, CorporateEdition, EX300,
             LityeEdition, Ltype, Utype, OEM_CLIENT, SX880, xBUS, xSMART_Basic, FisheyeLine, LITE, AX1000, Excellent, ARK, ASM400,
+            ASM20, ASR300,
         }
 
         /// <summary>エディション</summary>
@@ -148,7 +149,12 @@ namespace Lorvolin.Bus.Asx.FW.Common
             public const LineupValue ASM300 = LineupValue.ASM300;
         }
 
-        public enum MyProduct { ASM20, ASR300 }
+        /// <summary>自社製品（Lineupと比べる値）</summary>
+        public static class MyProduct
+        {
+            public const LineupValue ASM20 = LineupValue.ASM20;
+            public const LineupValue ASR300 = LineupValue.ASR300;
+        }
 
         /// <summary>製品ラインナップ（Lineupと比べる値）</summary>
         public static class ProductLineup

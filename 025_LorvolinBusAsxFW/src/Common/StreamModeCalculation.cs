@@ -29,5 +29,25 @@ namespace Lorvolin.Bus.Asx.FW.Common
             }
             return streamType == StreamType.Mpeg4_H264_1 ? StreamType.Mpeg4_H264_1 : StreamType.Mpeg4_H264_2;
         }
+
+        /// <summary>
+        /// 画面分割数から要求するストリーム(ビットレート・画像サイズ・画質・フレームレート)を決める
+        /// 1画面は呼び出し元の値のまま、分割数が増えるほど下げる
+        /// </summary>
+        public static void GetSreamMode(int screenNumber, ref int bitrate, ref int frameSize, ref string quality, ref int maxFramerate)
+        {
+            if (screenNumber <= 1)
+            {
+                return;
+            }
+            int divide = screenNumber <= 4 ? 2 : 4;
+            bitrate /= divide;
+            frameSize /= divide;
+            maxFramerate = maxFramerate / divide < 1 ? 1 : maxFramerate / divide;
+            if (screenNumber > 4)
+            {
+                quality = "normal";
+            }
+        }
     }
 }

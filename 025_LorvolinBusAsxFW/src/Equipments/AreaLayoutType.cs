@@ -7,6 +7,7 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
     {
         Normal,
         Large,
-        CylindricalScanning
+        CylindricalScanning,
+        Popup
     }
 }

@@ -16,6 +16,10 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
         /// <summary>
         /// vertical
         /// </summary>
-        Vertical
+        Vertical,
+        /// <summary>
+        /// quoridor
+        /// </summary>
+        QuoridorType
     }
 }

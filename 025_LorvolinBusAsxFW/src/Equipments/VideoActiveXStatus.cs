@@ -23,5 +23,6 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
         Offline,
         Ready,
         IDLE = None,
+        Non = None,
     }
 }

@@ -1,0 +1,129 @@
+using Lorvolin.Bus.Asx.FW.Equipments;
+
+namespace Lorvolin.Bus.Asx.FW.Common
+{
+    /// <summary>
+    /// 画面分割数と表示形態からデコードサイズ・デコーダ種別・バッファ段数を決める
+    /// </summary>
+    public static class DecodeSizeCalculation
+    {
+        /// <summary>
+        /// 等倍表示
+        /// </summary>
+        public enum DotByDot
+        {
+            None,
+            DotByDot,
+        }
+
+        /// <summary>
+        /// 画像形式
+        /// </summary>
+        public enum ImageFormat
+        {
+            H264_MPEG4,
+            H265,
+        }
+
+        private const int FULL_WIDTH = 1920;
+        private const int FULL_HEIGHT = 1080;
+
+        /// <summary>
+        /// デコード幅
+        /// </summary>
+        public static int GetDecWidth(int screenNumber, DotByDot dotByDot, AreaLayoutType layoutType, AreaQuoridorType quoridorType, ImageFormat format)
+        {
+            int width;
+            int height;
+            GetDecSize(screenNumber, dotByDot, layoutType, quoridorType, format, out width, out height);
+            return width;
+        }
+
+        /// <summary>
+        /// デコード高さ
+        /// </summary>
+        public static int GetDecHeight(int screenNumber, DotByDot dotByDot, AreaLayoutType layoutType, AreaQuoridorType quoridorType, ImageFormat format)
+        {
+            int width;
+            int height;
+            GetDecSize(screenNumber, dotByDot, layoutType, quoridorType, format, out width, out height);
+            return height;
+        }
+
+        private static void GetDecSize(int screenNumber, DotByDot dotByDot, AreaLayoutType layoutType, AreaQuoridorType quoridorType, ImageFormat format, out int width, out int height)
+        {
+            // 等倍表示・1画面・ポップアップは全画面サイズ、分割数が増えるほど小さくデコードする
+            int divide = 1;
+            if (dotByDot == DotByDot.None && screenNumber > 1 && layoutType != AreaLayoutType.Popup)
+            {
+                divide = screenNumber <= 4 ? 2 : (screenNumber <= 9 ? 3 : 4);
+            }
+            int scale = format == ImageFormat.H265 && dotByDot == DotByDot.DotByDot ? 2 : 1;
+            width = FULL_WIDTH * scale / divide;
+            height = FULL_HEIGHT * scale / divide;
+            if (quoridorType == AreaQuoridorType.QuoridorType)
+            {
+                // 縦長表示は幅と高さを入れ替える
+                int work = width;
+                width = height;
+                height = work;
+            }
+        }
+
+        /// <summary>
+        /// H.264デコーダ種別(1:高解像度用 0:通常)
+        /// </summary>
+        public static int GetH264DecoderType(string dispCatalogName, int screenNumber, AreaLayoutType layoutType, string baseCatalogName)
+        {
+            bool large = screenNumber == 1 || layoutType == AreaLayoutType.Popup;
+            return large && IsHighResolution(dispCatalogName, baseCatalogName) ? 1 : 0;
+        }
+
+        /// <summary>
+        /// H.265デコーダ種別(1:高解像度用 0:通常)
+        /// </summary>
+        public static int GetH265DecoderType(string dispCatalogName, string baseCatalogName)
+        {
+            return IsHighResolution(dispCatalogName, baseCatalogName) ? 1 : 0;
+        }
+
+        private static bool IsHighResolution(string dispCatalogName, string baseCatalogName)
+        {
+            return (dispCatalogName ?? "").Contains("4K") || (baseCatalogName ?? "").Contains("4K");
+        }
+
+        /// <summary>
+        /// デコードバッファの段数
+        /// </summary>
+        public static int GetDecodeBufferCount(int screenNumber, int fluctionCtrl, int decoderType, bool internetMode)
+        {
+            return GetDecodeBufferCount(screenNumber, fluctionCtrl, decoderType, internetMode, ImageFormat.H264_MPEG4);
+        }
+
+        /// <summary>
+        /// デコードバッファの段数
+        /// </summary>
+        public static int GetDecodeBufferCount(int screenNumber, int fluctionCtrl, int decoderType, bool internetMode, ImageFormat format)
+        {
+            // 揺らぎ制御・インターネットモードでは段数を増やす
+            int count = fluctionCtrl != 0 ? 5 : 3;
+            if (internetMode)
+            {
+                count *= 2;
+            }
+            if (format == ImageFormat.H265 || decoderType != 0)
+            {
+                count++;
+            }
+            return count;
+        }
+
+        /// <summary>
+        /// 受信待ち時間(ms)
+        /// </summary>
+        public static int GetReceiveWaitTime(int screenNumber, int fluctionCtrl, int decoderType, bool internetMode)
+        {
+            return GetDecodeBufferCount(screenNumber, fluctionCtrl, decoderType, internetMode) * 100;
+        }
+    }
+}
