@@ -1,0 +1,59 @@
+using System.Collections.Generic;
+using System.Reflection;
+using System.Security;
+using Lorvolin.Bus.Asx.FW.Equipments;
+using Lorvolin.Bus.Asx.Logic.Equipments;
+using Lorvolin.Bus.Asx.Logic.Equipments.briveBex;
+using Lorvolin.Bus.Asx.Logic.Equipments.Common;
+using StandInDevice;
+using Xunit;
+
+namespace Lorvolin.Bus.Asx.Tests
+{
+    /// <summary>Job 4 (live half): the recorder's live component gives the video control its stream URL and port.</summary>
+    public class EquipmentLiveTests
+    {
+        private static SecureString Secure(string text)
+        {
+            var s = new SecureString();
+            foreach (char c in text) s.AppendChar(c);
+            return s;
+        }
+
+        [Fact]
+        public void RecorderLiveGivesTheControlTheH264StreamUrlWithTheDevicesUid()
+        {
+            using (var device = new DeviceServer())
+            {
+                device.State.Users["operator"] = "pw-1234";
+                device.Start();
+
+                var recorder = new briveBexComponent();
+                recorder.EquipmentId = 7;
+                recorder.HostName = "127.0.0.1";
+                recorder.HttpPort = device.Port;
+                recorder.UserName = "operator";
+                recorder.Password = Secure("pw-1234");
+                // カメラ3はレコーダー経由(1)、H.264(3)
+                typeof(briveBexComponent).GetField("_displayImage", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .SetValue(recorder, new Dictionary<int, int> { { 3, 1 } });
+                recorder.ImageFormat[3] = 3;
+                recorder.CameraDispCatalogName[3] = "WV-TEST";
+                recorder.CameraBaseCatalogName[3] = "WV-TEST";
+                recorder.CameraCatalogName[3] = "CAMERA";
+
+                var activeX = new WebMediaActiveX { EquipmentId = 7, CameraId = 3, ChannelNo = 2 };
+                var live = new LiveComponent(recorder);
+
+                Assert.True(live.StartLive(new IVideoActiveX[] { activeX }, 1));
+
+                Assert.True(device.State.HasSession(recorder.Uid));
+                Assert.StartsWith("http://127.0.0.1:" + device.Port + "/cgi-bin/", activeX.H264StartUrl);
+                Assert.Contains("UID=" + recorder.Uid, activeX.H264StartUrl);
+                Assert.Contains("CAM=2", activeX.H264StartUrl);
+                Assert.Equal(device.Port, activeX.HttpPort);
+                Assert.NotEqual(0, activeX.UDPPort);
+            }
+        }
+    }
+}
