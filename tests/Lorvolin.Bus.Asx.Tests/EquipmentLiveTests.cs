@@ -1,6 +1,8 @@
 using System.Collections.Generic;
 using System.Reflection;
 using System.Security;
+using Lorvolin.Bus.Asx.FW.CgiLib;
+using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.FW.Equipments;
 using Lorvolin.Bus.Asx.Logic.Equipments;
 using Lorvolin.Bus.Asx.Logic.Equipments.briveBex;
@@ -27,6 +29,8 @@ namespace Lorvolin.Bus.Asx.Tests
             {
                 device.State.Users["operator"] = "pw-1234";
                 device.Start();
+                // URLのパラメータは暗号化しない(HSMode 0)
+                ConstantManager.Instance.SetAsString(HsSecurity.HSMOD, "0");
 
                 var recorder = new briveBexComponent();
                 recorder.EquipmentId = 7;
