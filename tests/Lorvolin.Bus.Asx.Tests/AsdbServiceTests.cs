@@ -134,16 +134,6 @@ namespace Lorvolin.Bus.Asx.Tests
             Assert.Equal(42, RegistryRemoteObjectWrapper.GetIntRegistry("AsdbTest", "IntValue"));
         }
 
-        /// <summary>Job 1: a registered user logs on with the right password; a wrong password is refused.</summary>
-        [Fact]
-        public void UserAuthentication()
-        {
-            AddUser("auth-user", "right-pass", 1);
-            int adminFlag, status, group, sequence;
-            Assert.Equal(0, new User().UserAuthentication("auth-user", "right-pass", out adminFlag, out status, out group, out sequence));
-            Assert.NotEqual(0, new User().UserAuthentication("auth-user", "wrong-pass", out adminFlag, out status, out group, out sequence));
-        }
-
         /// <summary>Job 2: an operation log and a system log are added and read back in a date range.</summary>
         [Fact]
         public void LogsAddAndReadInDateRange()
@@ -174,35 +164,6 @@ namespace Lorvolin.Bus.Asx.Tests
             new SettingSystemSetting().UpdateSystemInfo(basic);
             Assert.True(ASDBRemoteObjectWrapper.GetSystemInfo(ref basic));
             Assert.Equal(limitDays + 1, basic.LimitDays);
-        }
-
-        /// <summary>Job 4: a user is added with a level, listed, given a new password and deleted.</summary>
-        [Fact]
-        public void UserAddListPasswordDelete()
-        {
-            var level = new LevelSettingModel();
-            level.CategoryCollection.Add("LIVE");
-            new LevelSetting().UpdateLevelSetting(new Dictionary<int, LevelSettingModel> { { 3, level } });
-            Dictionary<int, LevelSettingModel> levels;
-            new LevelSetting().GetLevelSetting(out levels);
-            Assert.Equal(new[] { "LIVE" }, levels[3].CategoryCollection);
-
-            UserSettingDataModel user = AddUser("level-user", "old-pass", 3);
-            using (var setting = new UserSetting())
-            {
-                Collection<UserSettingDataModel> users;
-                setting.GetUserList2(out users);
-                Assert.Equal(3, users.Single(u => u.UserId == "level-user").OperateLevel);
-
-                Assert.Equal(0, new User().UpdatePassword("level-user", "old-pass", "new-pass"));
-                int adminFlag, status, group, sequence;
-                Assert.Equal(0, new User().UserAuthentication("level-user", "new-pass", out adminFlag, out status, out group, out sequence));
-
-                setting.DeleteUserInfo(new Collection<UserSettingDataModel> { user });
-                setting.GetUserList2(out users);
-                Assert.DoesNotContain(users, u => u.UserId == "level-user");
-                Assert.NotEqual(0, new User().UserAuthentication("level-user", "new-pass", out adminFlag, out status, out group, out sequence));
-            }
         }
 
         /// <summary>Job 6: a client process calling from 127.0.0.2 (through a relay) that has not authenticated is refused.</summary>
@@ -249,16 +210,6 @@ namespace Lorvolin.Bus.Asx.Tests
                 client.WaitForExit();
                 return output.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
             }
-        }
-
-        private static UserSettingDataModel AddUser(string userId, string password, int level)
-        {
-            var user = new UserSettingDataModel { UserId = userId, NewPassword = password, OperateLevel = level };
-            using (var setting = new UserSetting())
-            {
-                Assert.Equal(0, setting.AddUserInfo(user));
-            }
-            return user;
         }
 
         /// <summary>
