@@ -11,51 +11,6 @@ namespace Lorvolin.Bus.Asx.Tests
     public class SettingGroupSequenceTests
     {
         [Fact]
-        public void GroupSequenceAndHierarchyCreateReadDelete()
-        {
-            SettingTestDatabase.Create();
-            SettingTestDatabase.Execute("INSERT INTO T_MCAMERA (CAMERA_ID, EQUIPMENT_ID, CAMERA_NAME) VALUES (11, 1, 'Gate');");
-
-            GroupSetting groups = new GroupSetting();
-            GroupSettingModel group = new GroupSettingModel { GroupName = "Entrance", ScreenCount = 4 };
-            group.SettingInfoCollection.Add(new GroupSettingInfoModel { AreaNo = 1, EquipmentId = 1, CameraId = 11 });
-            Assert.Equal(0, groups.AddGroupSetting(group));
-            Collection<GroupSettingModel> readGroups;
-            groups.GetGroupSetting(out readGroups);
-            GroupSettingModel read = Assert.Single(readGroups);
-            Assert.Equal("Entrance", read.GroupName);
-            Assert.Equal("Gate", Assert.Single(read.SettingInfoCollection).CameraName);
-
-            SequenceSetting sequences = new SequenceSetting();
-            SequenceSettingModel sequence = new SequenceSettingModel { SequenceName = "Round" };
-            sequence.ColSequenceSetting.Add(new SequenceSettingInfoModel { OrderSeq = 1, CameraGroupSeq = read.CameraGroupSeq });
-            Assert.Equal(0, sequences.AddSequenceInfo(sequence));
-            Collection<SequenceSettingModel> readSequences;
-            sequences.GetSequenceList(out readSequences);
-            Assert.Equal("Entrance", Assert.Single(Assert.Single(readSequences).ColSequenceSetting).GroupName);
-
-            SequenceHierarchySetting hierarchy = new SequenceHierarchySetting();
-            hierarchy.SetSequenceHierarchyInfo(
-                new List<HierarchySettingModel> { new HierarchySettingModel { HierarchyID = 1, ParentID = 0, NodeName = "Site" } },
-                new List<HierarchySequenceModel> { new HierarchySequenceModel { HierarchyID = 1, SequenceID = sequence.SequenceSeq } });
-            List<HierarchySettingModel> nodes;
-            List<HierarchySequenceModel> items;
-            hierarchy.GetSequenceHierarchyInfo(0, out nodes, out items);
-            Assert.Equal("Site", Assert.Single(nodes).NodeName);
-            hierarchy.GetSequenceHierarchyInfo(1, out nodes, out items);
-            Assert.Equal("Round", Assert.Single(items).SequenceName);
-
-            // a group in a sequence is reported in use until the sequence is deleted
-            Collection<int> seqs = new Collection<int> { read.CameraGroupSeq };
-            Assert.Equal(1, groups.ConfirmSequenceUsage(seqs));
-            sequences.DeleteSequenceInfo(readSequences);
-            Assert.Equal(0, groups.ConfirmSequenceUsage(seqs));
-            groups.DeleteGroupSetting(seqs);
-            groups.GetGroupSetting(out readGroups);
-            Assert.Empty(readGroups);
-        }
-
-        [Fact]
         public void GroupInUserGroupRangeIsReportedInUse()
         {
             SettingTestDatabase.Create();

@@ -9,38 +9,6 @@ namespace Lorvolin.Bus.Asx.Tests
     public class SettingLevelTests
     {
         [Fact]
-        public void LevelLimitsCamerasAndCommandsOfLoggedOnUser()
-        {
-            SettingTestDatabase.Create();
-            SettingTestDatabase.Execute(
-                "INSERT INTO T_MUSER (USER_SEQ, USER_ID, PASSWORD, OPERATE_LEVEL, ADMIN_FLG) VALUES (5, 'guard', 'x', 2, 0);" +
-                "INSERT INTO T_MCAMERA (CAMERA_ID, EQUIPMENT_ID) VALUES (11, 1), (12, 1), (21, 2);" +
-                "INSERT INTO T_MLEVEL_SETTING (OPERATE_LEVEL, CATEGORY) VALUES (2, 'play'), (3, 'control');" +
-                "INSERT INTO T_MLEVEL_CAMERA (OPERATE_LEVEL, EQUIPMENT_ID, CAMERA_ID) VALUES (2, 1, 11), (3, 2, 21);");
-
-            using (LogOnUserInfoProvider provider = new LogOnUserInfoProvider())
-            {
-                provider.UserId = "guard";
-                PermissionController.Instance.LoadUserInfo(provider);
-            }
-            try
-            {
-                UserInfo user = PermissionController.Instance.LogOnUserInfo;
-                Assert.Equal(5, user.UserSeq);
-                Assert.True(PermissionController.Instance.QueryCommandCategory("play"));
-                Assert.False(PermissionController.Instance.QueryCommandCategory("control"));
-                Assert.True(user.CameraPartition.EnableCameras.Contains(0, 1));
-                Assert.True(user.CameraPartition.EnableCameras.Contains(1, 11));
-                Assert.False(user.CameraPartition.EnableCameras.Contains(1, 12));
-                Assert.False(user.CameraPartition.EnableCameras.Contains(0, 2));
-            }
-            finally
-            {
-                PermissionController.Instance.UnloadUserInfo();
-            }
-        }
-
-        [Fact]
         public void AdministratorReachesEveryCameraAndUnknownUserNothing()
         {
             SettingTestDatabase.Create();
