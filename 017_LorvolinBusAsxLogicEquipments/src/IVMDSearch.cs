@@ -1272,6 +1272,14 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// 104：機能非対応
         /// </summary>
         NotProvideFunction = 66,
+        /// <summary>
+        /// 検索対象カメラなし(終了)
+        /// </summary>
+        NotFindCamera = 130,
+        /// <summary>
+        /// レコーダー未接続(終了)
+        /// </summary>
+        NotConnectRecorder = 258,
     }
 
     /// <summary>
@@ -1391,5 +1399,17 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// 顔情報待ち解除or発生なし
         /// </summary>
         Nop,
+        /// <summary>
+        /// 検索対象(有りのものを検索)
+        /// </summary>
+        Target,
+        /// <summary>
+        /// 無しのものを検索
+        /// </summary>
+        No,
+        /// <summary>
+        /// 検索条件にしない
+        /// </summary>
+        Exclusion,
     }
 }

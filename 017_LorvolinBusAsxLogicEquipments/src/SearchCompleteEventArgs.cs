@@ -7,5 +7,9 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
     /// </summary>
     public class SearchCompleteEventArgs : EventArgs
     {
+        /// <summary>
+        /// 検索処理ステータス(終了時)
+        /// </summary>
+        public SearchProcessStatus Status { get; set; }
     }
 }

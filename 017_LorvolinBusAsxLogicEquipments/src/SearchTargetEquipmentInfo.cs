@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace Lorvolin.Bus.Asx.Logic.Equipments
 {
     /// <summary>
@@ -5,5 +7,14 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
     /// </summary>
     public class SearchTargetEquipmentInfo
     {
+        /// <summary>
+        /// 機器ID
+        /// </summary>
+        public int EquipmentId { get; set; }
+
+        /// <summary>
+        /// 検索対象のカメラIDリスト
+        /// </summary>
+        public List<int> TargetCameraIdList { get; } = new List<int>();
     }
 }
