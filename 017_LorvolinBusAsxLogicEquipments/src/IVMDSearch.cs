@@ -1184,6 +1184,8 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         RETURN,
         Sd,
         Search,
+        SdMode,
+        VmdMode,
     }
 
     /// <summary>
@@ -1280,6 +1282,26 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// レコーダー未接続(終了)
         /// </summary>
         NotConnectRecorder = 258,
+        /// <summary>
+        /// 完了(Complete)
+        /// </summary>
+        Completed = Complete,
+        /// <summary>
+        /// 無効(Canceled)
+        /// </summary>
+        Invalid = Canceled,
+        /// <summary>
+        /// 上限(Truncation)
+        /// </summary>
+        OverLimit = Truncation,
+        /// <summary>
+        /// 応答なし(NotConnectRecorder)
+        /// </summary>
+        NoResponse = NotConnectRecorder,
+        /// <summary>
+        /// 失敗(Abort)
+        /// </summary>
+        Failed = Abort,
     }
 
     /// <summary>

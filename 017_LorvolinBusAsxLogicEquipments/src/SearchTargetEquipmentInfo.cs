@@ -1,4 +1,4 @@
-using System.Collections.Generic;
+using System.Collections.ObjectModel;
 
 namespace Lorvolin.Bus.Asx.Logic.Equipments
 {
@@ -15,6 +15,6 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// <summary>
         /// 検索対象のカメラIDリスト
         /// </summary>
-        public List<int> TargetCameraIdList { get; } = new List<int>();
+        public Collection<int> TargetCameraIdList { get; } = new Collection<int>();
     }
 }

@@ -33,5 +33,6 @@ namespace Lorvolin.Bus.Asx.FW.Common
         POSSIBLE = Ok,
         AfterQuery = Ok,
         UNPROCESSED = Ok,
+        ExecNormally = Ok,
     }
 }

@@ -26,6 +26,7 @@ using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
 using Lorvolin.Bus.Asx.Gui.GuiLib;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Properties;
+using CommandManager = Lorvolin.Bus.Asx.FW.Commands.CommandManager;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SearchParts
 {
