@@ -56,14 +56,14 @@ namespace Lorvolin.Bus.Asx.Tests
         }
 
         /// <summary>Job 1: with its three arguments but no logged-on user at the operator client, it ends with 1.</summary>
-        [Fact(Skip = "Needs the ASDB service's handlers of 004 src/ASDB.Events.cs (GetSystemSetting, GetUserInfo, string registry), still out of the 004 build; remove the Skip once they are in")]
+        [Fact]
         public void NoLoggedOnUserExitsOne()
         {
             Assert.Equal(1, RunToExit("-", LiveArguments));
         }
 
         /// <summary>Job 1: started by the operator client with a logged-on user, the monitor's window opens (title "(1-1)").</summary>
-        [Fact(Skip = "Needs the ASDB service's handlers of 004 src/ASDB.Events.cs (GetSystemSetting, GetUserInfo, string registry), still out of the 004 build; remove the Skip once they are in")]
+        [Fact]
         public void WindowOpensForLoggedOnUser()
         {
             using (Process example = StartExample("live-user", LiveArguments))
