@@ -1188,6 +1188,8 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         RETURN,
         Sd,
         Search,
+        SdMode,
+        VmdMode,
     }
 
     /// <summary>
@@ -1276,6 +1278,34 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// 104：機能非対応
         /// </summary>
         NotProvideFunction = 66,
+        /// <summary>
+        /// 検索対象カメラなし(終了)
+        /// </summary>
+        NotFindCamera = 130,
+        /// <summary>
+        /// レコーダー未接続(終了)
+        /// </summary>
+        NotConnectRecorder = 258,
+        /// <summary>
+        /// 完了(Complete)
+        /// </summary>
+        Completed = Complete,
+        /// <summary>
+        /// 無効(Canceled)
+        /// </summary>
+        Invalid = Canceled,
+        /// <summary>
+        /// 上限(Truncation)
+        /// </summary>
+        OverLimit = Truncation,
+        /// <summary>
+        /// 応答なし(NotConnectRecorder)
+        /// </summary>
+        NoResponse = NotConnectRecorder,
+        /// <summary>
+        /// 失敗(Abort)
+        /// </summary>
+        Failed = Abort,
     }
 
     /// <summary>
@@ -1395,5 +1425,17 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// 顔情報待ち解除or発生なし
         /// </summary>
         Nop,
+        /// <summary>
+        /// 検索対象(有りのものを検索)
+        /// </summary>
+        Target,
+        /// <summary>
+        /// 無しのものを検索
+        /// </summary>
+        No,
+        /// <summary>
+        /// 検索条件にしない
+        /// </summary>
+        Exclusion,
     }
 }
