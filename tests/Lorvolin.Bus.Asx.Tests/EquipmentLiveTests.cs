@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Reflection;
+using System.Runtime.Serialization;
 using System.Security;
 using Lorvolin.Bus.Asx.FW.CgiLib;
 using Lorvolin.Bus.Asx.FW.Common;
@@ -46,7 +47,15 @@ namespace Lorvolin.Bus.Asx.Tests
                 recorder.CameraBaseCatalogName[3] = "WV-TEST";
                 recorder.CameraCatalogName[3] = "CAMERA";
 
-                var activeX = new WebMediaActiveX { EquipmentId = 7, CameraId = 3, ChannelNo = 2 };
+                // 映像コントロールはウィンドウを作らずに作る: Monoでは最初にコントロールを作ったスレッドが
+                // Windows Formsのスレッドになり、他のテストのフォームのタイマーが動かなくなるため
+                var activeX = (WebMediaActiveX)FormatterServices.GetUninitializedObject(typeof(WebMediaActiveX));
+                var control = new WEBMEDIALib.WebMediaClass();
+                typeof(WebMediaActiveX).GetField("_control", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(activeX, control);
+                typeof(AxWEBMEDIALib.AxWebMedia).GetField("ocx", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(activeX, control);
+                activeX.EquipmentId = 7;
+                activeX.CameraId = 3;
+                activeX.ChannelNo = 2;
                 var live = new LiveComponent(recorder);
 
                 Assert.True(live.StartLive(new IVideoActiveX[] { activeX }, 1));
@@ -57,6 +66,8 @@ namespace Lorvolin.Bus.Asx.Tests
                 Assert.Contains("CAM=2", activeX.H264StartUrl);
                 Assert.Equal(device.Port, activeX.HttpPort);
                 Assert.NotEqual(0, activeX.UDPPort);
+
+                live.StopLive(new IVideoActiveX[] { activeX }, NetworkErrorStatus.Normal);
             }
         }
     }
