@@ -26,6 +26,12 @@ namespace Lorvolin.Bus.Asx.Tests
 
         public DatabaseMaintenanceTests()
         {
+            // Each test starts from no databases: the service and the maintenance make them from their backup copies.
+            Directory.CreateDirectory(DbFolder);
+            foreach (string file in Directory.GetFiles(DbFolder, "*.db*"))
+            {
+                File.Delete(file);
+            }
             // The installer's data file setting, which a load writes the restored database to.
             RegistryFolder.Instance.GetKey("SQLServer").SetStringValue("SQLPath", DbFolder + "asdb.db");
             RegistryFolder.Instance.GetKey("SQLServer").Save();
