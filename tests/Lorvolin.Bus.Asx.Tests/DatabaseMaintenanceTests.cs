@@ -148,7 +148,8 @@ namespace Lorvolin.Bus.Asx.Tests
         /// </summary>
         private static string SaveLocal(string backup)
         {
-            string script = Path.Combine(TestPaths.NewFolder("dbmaint-client"), "save.csx");
+            string folder = TestPaths.NewFolder("dbmaint-client");
+            string script = Path.Combine(folder, "save.csx");
             File.WriteAllText(script, "using System.Threading; using Lorvolin.Bus.Asx.Logic.Setting;\n"
                 + "var m = new DatabaseMaintenance(); m.SetSaveFilePath(\"" + backup + "\"); m.SaveDBDataLocal();\n"
                 + "while (m.Progress != 100) { Thread.Sleep(100); }\n"
@@ -158,6 +159,8 @@ namespace Lorvolin.Bus.Asx.Tests
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
             };
+            // The client's own TEMP, as a user's session has: the maintenance's temp.bak files are not shared.
+            info.EnvironmentVariables["TEMP"] = folder;
             using (Process client = Process.Start(info))
             {
                 string output = client.StandardOutput.ReadToEnd();
