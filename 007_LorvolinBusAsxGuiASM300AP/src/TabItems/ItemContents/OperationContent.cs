@@ -1,4 +1,5 @@
 using ASM300PluginSDK;
+using ASM300PluginSDK.CustomControl;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.FW.Equipments;
