@@ -7,6 +7,31 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
     /// </summary>
     public class VisibilityEnhancementDataManager
     {
+        /// <summary>
+        /// 可視性向上処理の選択(前回選択の種類・ユーザー設定)
+        /// </summary>
+        public enum EnhancementSelectMode
+        {
+            /// <summary>処理なし</summary>
+            NoProcess,
+            /// <summary>前回選択: 雪・雨</summary>
+            PrevSelectSnowAndRain,
+            /// <summary>前回選択: 霧</summary>
+            PrevSelectMist,
+            /// <summary>前回選択: 逆光</summary>
+            PrevSelectBacklight,
+            /// <summary>前回選択: 暗所</summary>
+            PrevSelectDarkness,
+            /// <summary>ユーザー設定1</summary>
+            User1,
+            /// <summary>ユーザー設定2</summary>
+            User2,
+            /// <summary>ユーザー設定3</summary>
+            User3,
+            /// <summary>ユーザー設定4</summary>
+            User4,
+        }
+
         private static readonly VisibilityEnhancementDataManager _instance = new VisibilityEnhancementDataManager();
 
         /// <summary>

@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Collections.Generic;
 using P = Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain;
-using Op = Lorvolin.Bus.Asx.Gui.ASM300AP.OperationControls;
 
 using Porter = Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.FW.Common;

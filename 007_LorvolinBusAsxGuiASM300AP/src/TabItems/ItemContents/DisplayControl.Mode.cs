@@ -18,7 +18,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Lorvolin.Bus.Asx.Logic.Equipments.Common;
 using System.Windows.Input;
-using static Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.ImageAreaUC.BaseMonitorAreaControl;
 using System.Collections.Generic;
 using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data;
 using static Lorvolin.Bus.Asx.FW.Common.ConstantManager;

@@ -18,7 +18,6 @@ using Lorvolin.Bus.Asx.FW.Equipments;
 using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain;
 
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers;
-using QASCommon = Lorvolin.Bus.Asx.Logic.Azure.QAS.Common;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
 {
