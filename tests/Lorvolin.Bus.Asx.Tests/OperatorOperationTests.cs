@@ -23,7 +23,7 @@ namespace Lorvolin.Bus.Asx.Tests
             string script = Path.Combine(TestPaths.NewFolder("timeline-client"), "client.csx");
             File.WriteAllText(script, string.Join("\n",
                 "using System; using System.Collections.ObjectModel; using System.Threading;",
-                "using Lorvolin.Bus.Asx.Gui.ASMWpfLibrary.TimeLineControl; using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;",
+                "using Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain; using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;",
                 "var done = new ManualResetEvent(false);",
                 "var manager = new TimeLineDataThreadManager(",
                 "    rows => { foreach (var r in rows) Console.WriteLine(\"row \" + r.Line + \" \" + r.CameraID + \" \" + r.TimeLineInfoColl.Count",

@@ -14,7 +14,6 @@ using Lorvolin.Bus.Asx.Logic.Setting;
 using Lorvolin.Bus.Asx.Logic.WcfLiveIP;
 using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants;
-using Lorvolin.Bus.Asx.Gui.ASMWpfLibrary.TimeLineControl;
 using ProgressbarApp;
 using System;
 using System.Collections.Generic;

@@ -9,7 +9,7 @@ using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.WcfDbIfLib;
 
-namespace Lorvolin.Bus.Asx.Gui.ASMWpfLibrary.TimeLineControl
+namespace Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain
 {
     /// <summary>
     /// タイムラインデータ取得スレッド管理
