@@ -27,6 +27,7 @@ using System.Windows.Input;
 using System.Windows.Threading;
 using ProgressbarApp;
 using Lorvolin.Bus.Asx.FW.APLogLib;
+using ImageAreaUC = Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.ImageAreaUC;
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
 {
     /// <summary>
