@@ -156,14 +156,8 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                 //delegateMethodにdelegate型である
                 Action destMethod = delegate ()
                 {
-                    bool updateFlg = false;
-                    int firstArea = 0;
-
-                    CreateImageAreaInfo(groupInfo, ref updateFlg, ref firstArea, 0, 0, 0, 0, false);
-
-                    // The process areas are exchanged only after CreateImageAreaInfo has filled
-                    // the area data.
-                    LiveIpProcessAssistant.ProcessAreaExchange(_ProcessPoint, Constants.PROCESS_IMAGE_COUNT, 4);
+                    // グループのカメラで全エリアを作り直し、asm300liveIPへ通知する
+                    lvwGroup_MouseClick(groupInfo, speedUp, callControl, message, sequenceTimerFlag, mode);
                 };
                 
                 // The area build runs only when the WCF control runs this action. If LiveIP_Assist

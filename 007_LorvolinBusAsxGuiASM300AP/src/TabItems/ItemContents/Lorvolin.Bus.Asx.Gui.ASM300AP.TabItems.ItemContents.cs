@@ -28,7 +28,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
         /// stops. Errors from the inner block are logged here and not rethrown, so callers never
         /// see a failure from a group switch.
         /// </summary>
-        private void lvwGroup_MouseClick()
+        private void lvwGroup_MouseClick(CameraGroupModel groupInfo, bool speedUp, ConstantManager.CallControls callControl, string message, bool sequenceTimerFlag, int mode)
         {
             int i = 0;
             bool cameraExists = false;
@@ -54,7 +54,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                     // applied, and curAreaMode is the mode shown right now. The speed-up check
                     // later needs both to be equal, so a sequence step that keeps the same layout
                     // can skip the full redraw.
-                    ImageAreaUC.AreaModeType preAreaMode = this.ScreenCntToAreaMode(this.groupInfo.ScreenCount);
+                    ImageAreaUC.AreaModeType preAreaMode = this.ScreenCntToAreaMode(groupInfo.ScreenCount);
                     ImageAreaUC.AreaModeType curAreaMode = this._G._areaMode;
                     int saveEquipmentId = 0;
 
@@ -98,22 +98,22 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                         }
                     }
 
-                    ImageAreaUC.ImageInfo[] imageInfo = new ImageAreaUC.ImageInfo[this.groupInfo.ScreenCount];
+                    ImageAreaUC.ImageInfo[] imageInfo = new ImageAreaUC.ImageInfo[groupInfo.ScreenCount];
 
                     //■サーバへカメラグループ情報通知
                     LiveIpProcessAssistant liveIpAssist = this.LiveIP_Assist;
                     // The group and cropping notices are sent before the area mode is recomputed,
                     // so the cropping notice carries the previous area mode and the previous
                     // selected area.
-                    liveIpAssist?.WcfCtl?.ExtractionAudioNty(SvExtractionAudioNtyData.AudioType.GROUP, this.groupInfo.GroupSeq.ToString());
+                    liveIpAssist?.WcfCtl?.ExtractionAudioNty(SvExtractionAudioNtyData.AudioType.GROUP, groupInfo.GroupSeq.ToString());
 
                     //■サーバへ切出し情報通知
                     LiveIpProcessAssistant liveIpAssist2 = this.LiveIP_Assist;
-                    liveIpAssist2?.WcfCtl?.CroppingNty(SvCroppingNtyData.CroppingAreaType.GROUP, this.groupInfo.GroupSeq.ToString(), (int)this._G._areaMode, this._G._selectArea);
+                    liveIpAssist2?.WcfCtl?.CroppingNty(SvCroppingNtyData.CroppingAreaType.GROUP, groupInfo.GroupSeq.ToString(), (int)this._G._areaMode, this._G._selectArea);
 
                     // Recorded before the area table is filled so that later handlers can see
                     // which group is being shown.
-                    this._G._lastGroupID = this.groupInfo.GroupSeq;
+                    this._G._lastGroupID = groupInfo.GroupSeq;
 
                     // 音声通話
                     if (this._G.cameraControlPanelPage == 2 || this._G.cameraControlPanelPage == 3)
@@ -127,7 +127,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                     // From here on the area mode follows the new group's screen count.
                     // _prevAreaMode is kept in step so that no layout change is detected later for
                     // this switch.
-                    this._G._areaMode = this.ScreenCntToAreaMode(this.groupInfo.ScreenCount);
+                    this._G._areaMode = this.ScreenCntToAreaMode(groupInfo.ScreenCount);
                     this._prevAreaMode = this._G._areaMode;
 
                     int tcAreaNo = 0;
@@ -137,7 +137,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
 
                     int[] areaNo;
                     //フルレイアウトエリア番号をグループレイアウト分に加工する
-                    int screenCount = this.groupInfo.ScreenCount;
+                    int screenCount = groupInfo.ScreenCount;
                     // The group's screen count is adjusted for the area mode before it is used to
                     // ask for the full-layout area numbers. areaNo maps a group slot index to a
                     // full-layout area index.
@@ -154,7 +154,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                         // tcAreaNo is the group slot index for full area i, or -1 when the area is
                         // not used by this group. When isPicturePlay is set, the slot's data is
                         // written to areaInfo[areaNo[tcAreaNo]] rather than to areaInfo[i].
-                        tcAreaNo = fullAreaNoToGroupLayoutNo(this.groupInfo.ScreenCount, i, areaNo, out isPicturePlay);
+                        tcAreaNo = fullAreaNoToGroupLayoutNo(groupInfo.ScreenCount, i, areaNo, out isPicturePlay);
 
                         //エラーデバイス判定
                         MasterWindow mw = App.MasterWindow;
@@ -169,8 +169,8 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                             {
                                 foreach (int errorCamera in ed.Value)
                                 {
-                                    if (this.groupInfo.CameraGroupData[tcAreaNo].CameraId == errorCamera ||
-                                        (errorCamera == 0 && this.groupInfo.CameraGroupData[tcAreaNo].EquipmentId == ed.Key))
+                                    if (groupInfo.CameraGroupData[tcAreaNo].CameraId == errorCamera ||
+                                        (errorCamera == 0 && groupInfo.CameraGroupData[tcAreaNo].EquipmentId == ed.Key))
                                     {
                                         isErrorDevice = true;
                                         break;
@@ -186,8 +186,8 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                                 {
                                     foreach (int certificateErrorCamera in ced.Value)
                                     {
-                                        if (this.groupInfo.CameraGroupData[tcAreaNo].CameraId == certificateErrorCamera ||
-                                            (certificateErrorCamera == 0 && this.groupInfo.CameraGroupData[tcAreaNo].EquipmentId == ced.Key))
+                                        if (groupInfo.CameraGroupData[tcAreaNo].CameraId == certificateErrorCamera ||
+                                            (certificateErrorCamera == 0 && groupInfo.CameraGroupData[tcAreaNo].EquipmentId == ced.Key))
                                         {
                                             isErrorDevice = true;
                                             break;
@@ -204,25 +204,25 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                             CameraModel camData = null;
                             if (isPicturePlay)
                             {
-                                this._G._areaInfo[areaNo[tcAreaNo]].imageInfo.equipmentID = this.groupInfo.CameraGroupData[tcAreaNo].EquipmentId;
-                                this._G._areaInfo[areaNo[tcAreaNo]].imageInfo.equipmentName = GetEquipmentName(this.groupInfo.CameraGroupData[tcAreaNo].EquipmentId);
-                                this._G._areaInfo[areaNo[tcAreaNo]].imageInfo.equipmentType = GetEquipmentType(this.groupInfo.CameraGroupData[tcAreaNo].EquipmentId);
-                                this._G._areaInfo[areaNo[tcAreaNo]].imageInfo.cameraID = this.groupInfo.CameraGroupData[tcAreaNo].CameraId;
-                                this._G._areaInfo[areaNo[tcAreaNo]].imageInfo.cameraCH = GetCameraCh(this.groupInfo.CameraGroupData[tcAreaNo].CameraId);
-                                this._G._areaInfo[areaNo[tcAreaNo]].imageInfo.cameraName = this.groupInfo.CameraGroupData[tcAreaNo].CameraName;
+                                this._G._areaInfo[areaNo[tcAreaNo]].imageInfo.equipmentID = groupInfo.CameraGroupData[tcAreaNo].EquipmentId;
+                                this._G._areaInfo[areaNo[tcAreaNo]].imageInfo.equipmentName = GetEquipmentName(groupInfo.CameraGroupData[tcAreaNo].EquipmentId);
+                                this._G._areaInfo[areaNo[tcAreaNo]].imageInfo.equipmentType = GetEquipmentType(groupInfo.CameraGroupData[tcAreaNo].EquipmentId);
+                                this._G._areaInfo[areaNo[tcAreaNo]].imageInfo.cameraID = groupInfo.CameraGroupData[tcAreaNo].CameraId;
+                                this._G._areaInfo[areaNo[tcAreaNo]].imageInfo.cameraCH = GetCameraCh(groupInfo.CameraGroupData[tcAreaNo].CameraId);
+                                this._G._areaInfo[areaNo[tcAreaNo]].imageInfo.cameraName = groupInfo.CameraGroupData[tcAreaNo].CameraName;
                                 this._G._areaInfo[areaNo[tcAreaNo]].imageInfo.type = "NW";
                                 this._G._areaInfo[areaNo[tcAreaNo]].imageInfo.additionImageInfo.alarmMessage = message;
                                 this._G._areaInfo[areaNo[tcAreaNo]].imageInfo.getTarget = 0;
                                 // Equipment 0 marks an empty slot, so no icon or camera lookup is
                                 // done for it. getTarget stays 0 when the camera lookup does not
                                 // return 0.
-                                if (this.groupInfo.CameraGroupData[tcAreaNo].EquipmentId == 0)
+                                if (groupInfo.CameraGroupData[tcAreaNo].EquipmentId == 0)
                                 {
                                     this._G._areaInfo[areaNo[tcAreaNo]].imageInfo.iconType = CommonConstants.EMPTY_STRING;
                                 }
                                 else
                                 {
-                                    this._G._areaInfo[areaNo[tcAreaNo]].imageInfo.iconType = EquipmentManager.Instance.GetInfo(this.groupInfo.CameraGroupData[tcAreaNo].EquipmentId, "IconType", null);
+                                    this._G._areaInfo[areaNo[tcAreaNo]].imageInfo.iconType = EquipmentManager.Instance.GetInfo(groupInfo.CameraGroupData[tcAreaNo].EquipmentId, "IconType", null);
                                     if (ASDBRemoteObjectWrapper.GetCameraInfo(this._G._areaInfo[areaNo[tcAreaNo]].imageInfo.cameraID, ref camData) == 0)
                                     {
                                         this._G._areaInfo[areaNo[tcAreaNo]].imageInfo.getTarget = camData.GetTarget;
@@ -231,22 +231,22 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                             }
                             else
                             {
-                                this._G._areaInfo[i].imageInfo.equipmentID = this.groupInfo.CameraGroupData[tcAreaNo].EquipmentId;
-                                this._G._areaInfo[i].imageInfo.equipmentName = GetEquipmentName(this.groupInfo.CameraGroupData[tcAreaNo].EquipmentId);
-                                this._G._areaInfo[i].imageInfo.equipmentType = GetEquipmentType(this.groupInfo.CameraGroupData[tcAreaNo].EquipmentId);
-                                this._G._areaInfo[i].imageInfo.cameraID = this.groupInfo.CameraGroupData[tcAreaNo].CameraId;
-                                this._G._areaInfo[i].imageInfo.cameraCH = GetCameraCh(this.groupInfo.CameraGroupData[tcAreaNo].CameraId);
-                                this._G._areaInfo[i].imageInfo.cameraName = this.groupInfo.CameraGroupData[tcAreaNo].CameraName;
+                                this._G._areaInfo[i].imageInfo.equipmentID = groupInfo.CameraGroupData[tcAreaNo].EquipmentId;
+                                this._G._areaInfo[i].imageInfo.equipmentName = GetEquipmentName(groupInfo.CameraGroupData[tcAreaNo].EquipmentId);
+                                this._G._areaInfo[i].imageInfo.equipmentType = GetEquipmentType(groupInfo.CameraGroupData[tcAreaNo].EquipmentId);
+                                this._G._areaInfo[i].imageInfo.cameraID = groupInfo.CameraGroupData[tcAreaNo].CameraId;
+                                this._G._areaInfo[i].imageInfo.cameraCH = GetCameraCh(groupInfo.CameraGroupData[tcAreaNo].CameraId);
+                                this._G._areaInfo[i].imageInfo.cameraName = groupInfo.CameraGroupData[tcAreaNo].CameraName;
                                 this._G._areaInfo[i].imageInfo.type = "NW";
                                 this._G._areaInfo[i].imageInfo.additionImageInfo.alarmMessage = message;
                                 this._G._areaInfo[i].imageInfo.getTarget = 0;
-                                if (this.groupInfo.CameraGroupData[tcAreaNo].EquipmentId == 0)
+                                if (groupInfo.CameraGroupData[tcAreaNo].EquipmentId == 0)
                                 {
                                     this._G._areaInfo[i].imageInfo.iconType = CommonConstants.EMPTY_STRING;
                                 }
                                 else
                                 {
-                                    this._G._areaInfo[i].imageInfo.iconType = EquipmentManager.Instance.GetInfo(this.groupInfo.CameraGroupData[tcAreaNo].EquipmentId, "IconType", null);
+                                    this._G._areaInfo[i].imageInfo.iconType = EquipmentManager.Instance.GetInfo(groupInfo.CameraGroupData[tcAreaNo].EquipmentId, "IconType", null);
                                     if (ASDBRemoteObjectWrapper.GetCameraInfo(this._G._areaInfo[i].imageInfo.cameraID, ref camData) == 0)
                                     {
                                         this._G._areaInfo[i].imageInfo.getTarget = camData.GetTarget;
@@ -255,7 +255,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                             }
                             // Any network camera in the group sets this flag, which later allows
                             // the two-screen switch to AREA2B and continued playback.
-                            if (this.groupInfo.CameraGroupData[tcAreaNo].EquipmentId != 0 && GetEquipmentType(this.groupInfo.CameraGroupData[tcAreaNo].EquipmentId) == EquipmentType.AlphaType.NW_CAMERA)
+                            if (groupInfo.CameraGroupData[tcAreaNo].EquipmentId != 0 && GetEquipmentType(groupInfo.CameraGroupData[tcAreaNo].EquipmentId) == EquipmentType.AlphaType.NW_CAMERA)
                             {
                                 haveCameraVersion3 = true;
                             }
@@ -557,7 +557,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                         {
                             if (this._sequenceTimer == null || (this._sequenceTimer != null && !this._sequenceTimer.IsEnabled))
                             {
-                                foreach (CameraGroupDataModel cd in this.groupInfo.CameraGroupData)
+                                foreach (CameraGroupDataModel cd in groupInfo.CameraGroupData)
                                 {
                                     if (cd.UnavailableAICamera)
                                     {
@@ -590,11 +590,11 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                                 this._owner.SEC_ON.Visibility = Visibility.Hidden;
                                 this._owner.SEC_OFF.Visibility = Visibility.Hidden;
                             }
-                            this._owner.RecorderAndCamNameTextBlock.Text = this.groupInfo.GroupName;
+                            this._owner.RecorderAndCamNameTextBlock.Text = groupInfo.GroupName;
                         }
                     }));
 
-                    this.imageArea_AreaModeChange(this._G._areaMode, this.callControl);
+                    this.imageArea_AreaModeChange(this._G._areaMode, callControl);
                     #endregion
                     // Playback continues only when it was active, the group has a network camera,
                     // continuation is enabled and no speed-up was requested. Speed-up leaves the
@@ -650,7 +650,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                     // when the switch failed, so the call control is not left locked.
                     if(this._owner.TabId != 0)
                     {
-                        this.LiveIP_Assist?.WcfCtl?.EndExclusionCtlNty(this.callControl);
+                        this.LiveIP_Assist?.WcfCtl?.EndExclusionCtlNty(callControl);
                     }
                     #endregion
                 }
