@@ -132,7 +132,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
 
             // Lamps and buzzer run only when the device setting and the "ExDevice" constant (value
             // 1) both enable them. The preset lookup below runs either way.
-            if (_contentData.m_ExDeviceSetting.ExDeviceUse == true && ConstantManager.Instance.GetAsInt("ExDevice") == 1)
+            if (_contentData.m_ExDeviceSetting.ExDeviceUsed == true && ConstantManager.Instance.GetAsInt("ExDevice") == 1)
             {
                 var info = _contentData.m_ExDeviceInfoModule.GetExDeviceAlarmInfo(
                     e.EquipmentId, e.CameraId, privacyCameraID, e.Message, category, areaID, mode);

@@ -348,7 +348,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
             _G.m_ExDeviceSetting = _G.m_ExDeviceInfoModule.GetExDeviceSetting();
             // The external device controller is created only on tab 0, and only when both the
             // stored device setting and the ExDevice constant enable it.
-            if (_owner.TabId == 0 && _G.m_ExDeviceSetting.ExDeviceUse && ConstantManager.Instance.GetAsInt("ExDevice") == 1)
+            if (_owner.TabId == 0 && _G.m_ExDeviceSetting.ExDeviceUsed && ConstantManager.Instance.GetAsInt("ExDevice") == 1)
             {
                 _G.m_ExDeviceControl = new ExDeviceControl();
             }

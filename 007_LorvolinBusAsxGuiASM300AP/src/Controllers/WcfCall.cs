@@ -3,6 +3,7 @@ using System.Reflection;
 using System.Windows.Controls;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants;
+using Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
 {
@@ -13,6 +14,9 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
     /// </summary>
     public class WcfCall : UserControl
     {
+        /// <summary>所属する運用画面</summary>
+        protected OperationContent _owner;
+
         /// <summary>ライブ監視プロセスのアシスタント</summary>
         public LiveIpProcessAssistant LiveIP_Assist { get; set; }
 
@@ -27,6 +31,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
         /// <param name="liveIP_Assist">ライブ監視プロセスのアシスタント（同上）</param>
         public WcfCall(object owner, object commonData, LiveIpProcessAssistant liveIP_Assist)
         {
+            _owner = owner as OperationContent;
             LiveIP_Assist = liveIP_Assist;
             ClientWcfCtlDic = liveIP_Assist?.WcfCtl;
         }
