@@ -10,6 +10,9 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
     {
         public enum FocusType
         {
+            NEAR,
+            FAR,
+            STOP,
         }
 
         [DataMember]

@@ -10,6 +10,8 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
     {
         public enum PantiltPantiltType
         {
+            START,
+            END,
         }
 
         [DataMember]

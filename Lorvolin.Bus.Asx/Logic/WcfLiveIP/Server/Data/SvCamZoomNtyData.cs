@@ -10,6 +10,10 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
     {
         public enum ZoomType
         {
+            TELE,
+            WIDE,
+            STOP,
+            RESET,
         }
 
         [DataMember]
