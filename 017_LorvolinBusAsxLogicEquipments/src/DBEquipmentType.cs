@@ -21,6 +21,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         Encoder = 2,
         /// <summary>顔照合サーバー</summary>
         FaceMatchAnalysis = 3,
+        FaceRecognitionCamera = FaceMatchAnalysis,
         /// <summary>エッジ装置</summary>
         Edge = 4,
         /// <summary>ネットワークマイク</summary>
@@ -49,5 +50,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         PRESET_CAMERA = 16,
         /// <summary>グループカメラ</summary>
         GROUP_CAMERA = 17,
+        IPCameraRecorder = 18,
+        OtherServer = 19,
     }
 }

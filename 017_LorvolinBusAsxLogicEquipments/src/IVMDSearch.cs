@@ -872,6 +872,8 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         STREAM2 = Mpeg4_H264_2,
         STREAM3 = Mpeg4_H264_3,
         STREAM4 = Mpeg4_H264_4,
+        /// <summary>4ストリーム（クロッピングモードのカメラ設定が保存する値）</summary>
+        Four = Mpeg4_H264_1,
         BundleStream = 11,
         BundleStream2 = 12,
         BundleBlackStream = 13,

@@ -633,7 +633,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants
                             continue;
                         }
                         //roi
-                        if ((camera.StreamType == (int)DBStreamType.CroppingType && CapabilityInfoCommon.CheckCroppingModeFunction(camera.DispCatalogName, camera.VersionNo))
+                        if ((camera.StreamType == (int)StreamType.Four && CapabilityInfoCommon.CheckCroppingModeFunction(camera.DispCatalogName, camera.VersionNo))
                             || ((EquipmentManager.Instance.GetInfo(eq.EquipmentId, "IconType", null) == "FishEyeCamera") || (EquipmentManager.Instance.GetInfo(eq.EquipmentId, "IconType", null) == "MultisensorCamera") || (EquipmentManager.Instance.GetInfo(eq.EquipmentId, "IconType", null) == "Radar")))  //Roi
                         {
                             // Each ROI stream sets the parent's title to its FourStreamChName, so

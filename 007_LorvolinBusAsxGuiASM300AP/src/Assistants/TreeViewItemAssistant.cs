@@ -26,6 +26,7 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Input;
 using System.Windows.Media;
 using Lorvolin.Bus.Asx.Logic.Equipments.NetworkMic;
+using EquipmentType = Lorvolin.Bus.Asx.Logic.Equipments.DBEquipmentType;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants
 {
@@ -2310,8 +2311,8 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants
 
                     // && binds tighter than ||. The ASX300 permission check and the ASX290
                     // registry check are therefore separate alternatives, one per lineup.
-                    if (ConstantManager.Lineup == Consts.BusinessUnit.ASX300 && !PermissionController.Instance.QueryCommandCategory("aiPrivacyGuard")
-                        || ConstantManager.Lineup == Consts.BusinessUnit.ASX290 && RegistryAssistant.Instance.AiPrivacyGuardOffDisplay == 0
+                    if (ConstantManager.Lineup == ConstantManager.LineupValue.ASM300 && !PermissionController.Instance.QueryCommandCategory("aiPrivacyGuard")
+                        || ConstantManager.Lineup == ConstantManager.LineupValue.ASM30 && RegistryAssistant.Instance.AiPrivacyGuardOffDisplay == 0
                     )
                     {
                         //AI非表示権限を持たないユーザー

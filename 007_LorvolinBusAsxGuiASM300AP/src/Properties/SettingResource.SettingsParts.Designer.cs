@@ -49,6 +49,12 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Properties {
             }
         }
         
+        public static string INDIVIDUAL_GROUP_SETTING_0002 {
+            get {
+                return ResourceManager.GetString("INDIVIDUAL_GROUP_SETTING_0002", resourceCulture);
+            }
+        }
+        
         public static string MAINTENANCE_INNER_RECORDER_HDD_INFO_0005 {
             get {
                 return ResourceManager.GetString("MAINTENANCE_INNER_RECORDER_HDD_INFO_0005", resourceCulture);

@@ -217,6 +217,12 @@ namespace Lorvolin.Bus.Asx.FW.Common
             return IsEnabled(dispCatalogName, versionNo, "CapabilityZentelix");
         }
 
+        /// <summary> 音声ファイル（音声ファイル再生）に対応するカメラか </summary>
+        public static bool CheckAudioFileCamera(string dispCatalogName, string versionNo)
+        {
+            return IsEnabled(dispCatalogName, versionNo, "CapabilityAudioFile");
+        }
+
         /// <summary> クロッピングモードがあるか </summary>
         public static bool CheckCroppingModeFunction(string dispCatalogName, string versionNo)
         {
