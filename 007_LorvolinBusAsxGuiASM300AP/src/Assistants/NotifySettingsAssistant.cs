@@ -253,7 +253,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants
                 case SettingsType.Controller:
                     {
                         // Only the R290 lineup rereads settings on a controller change.
-                        if (ConstantManager.Lineup == Lineup.R290)
+                        if (ConstantManager.Lineup == ConstantManager.LineupValue.ASM30)
                         {
                             RegistryAssistant.Instance?.ReadSettingData();
                         }

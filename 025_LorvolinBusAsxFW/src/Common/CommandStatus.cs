@@ -29,6 +29,7 @@ namespace Lorvolin.Bus.Asx.FW.Common
         Accepted = Ok,
         Executable = Ok,
         Permit = Ok,
+        Permissible = Ok,
         RightExist = Ok,
         POSSIBLE = Ok,
         AfterQuery = Ok,

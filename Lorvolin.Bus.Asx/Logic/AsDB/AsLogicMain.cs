@@ -165,7 +165,7 @@ namespace Lorvolin.Bus.Asx.Logic.AsDB
         /// <summary>
         /// ASDBの機器・カメラ情報から機器のキー情報を作り直す
         /// </summary>
-        private void LoadEquipmentKeys()
+        public static void LoadEquipmentKeys()
         {
             EquipmentManager.ClearEquipmentKeyList();
 

@@ -1,3 +1,9 @@
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using Lorvolin.Bus.Asx.FW.APLogLib;
+using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
+using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
+
 namespace Lorvolin.Bus.Asx.Logic.Equipments.Common
 {
     /// <summary>
@@ -32,8 +38,73 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.Common
             get { return _instance; }
         }
 
+        /// <summary>顔照合サーバの機器ID → カメラID → カメラ情報（Load で読む）</summary>
+        private Dictionary<int, Dictionary<int, FMServerCameraInfoModel.FMSERVER_CAMERA_INFO>> _servers = new Dictionary<int, Dictionary<int, FMServerCameraInfoModel.FMSERVER_CAMERA_INFO>>();
+
         private FMServerDataManager()
         {
+        }
+
+        /// <summary>
+        /// 登録されている顔照合サーバとそのカメラを ASDB から読み直す
+        /// </summary>
+        public void Load()
+        {
+            Dictionary<int, Dictionary<int, FMServerCameraInfoModel.FMSERVER_CAMERA_INFO>> servers = new Dictionary<int, Dictionary<int, FMServerCameraInfoModel.FMSERVER_CAMERA_INFO>>();
+            Collection<EquipmentModel> equipments = null;
+            if (ASDBRemoteObjectWrapper.GetEquipmentInfoList((short)DBEquipmentType.FaceMatchAnalysis, ref equipments) == 0 && equipments != null)
+            {
+                foreach (EquipmentModel equipment in equipments)
+                {
+                    Dictionary<int, FMServerCameraInfoModel.FMSERVER_CAMERA_INFO> cameras = new Dictionary<int, FMServerCameraInfoModel.FMSERVER_CAMERA_INFO>();
+                    Collection<FMServerCameraInfoModel.FMSERVER_CAMERA_INFO> list = null;
+                    if (ASDBRemoteObjectWrapper.GetFMServerCameraList(equipment.EquipmentId, ref list) == 0 && list != null)
+                    {
+                        foreach (FMServerCameraInfoModel.FMSERVER_CAMERA_INFO camera in list)
+                        {
+                            cameras[camera.CameraID] = camera;
+                        }
+                    }
+                    servers[equipment.EquipmentId] = cameras;
+                }
+            }
+            _servers = servers;
+            APLog.Print("FMServerDataManager", APLog.LogLevel.INFO, "Load() servers=" + servers.Count);
+        }
+
+        /// <summary>
+        /// 機器が顔照合サーバか
+        /// </summary>
+        public bool CheckFMServerID(int equipmentId)
+        {
+            return _servers.ContainsKey(equipmentId);
+        }
+
+        /// <summary>
+        /// カメラが属する機器のID（カメラが登録されていなければ 0）
+        /// </summary>
+        public int GetEquipmentID(int cameraId)
+        {
+            CameraModel camera = null;
+            if (ASDBRemoteObjectWrapper.GetCameraInfo(cameraId, ref camera) == 0 && camera != null)
+            {
+                return camera.EquipmentId;
+            }
+            return 0;
+        }
+
+        /// <summary>
+        /// 顔照合サーバのカメラの GUID（無ければ空）
+        /// </summary>
+        public string GetGuidFromEqIdAndCamId(int equipmentId, int cameraId)
+        {
+            Dictionary<int, FMServerCameraInfoModel.FMSERVER_CAMERA_INFO> cameras;
+            FMServerCameraInfoModel.FMSERVER_CAMERA_INFO camera;
+            if (_servers.TryGetValue(equipmentId, out cameras) && cameras.TryGetValue(cameraId, out camera))
+            {
+                return camera.GUID ?? string.Empty;
+            }
+            return string.Empty;
         }
 
         /// <summary>
