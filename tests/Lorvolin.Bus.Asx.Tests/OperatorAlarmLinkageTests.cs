@@ -1,0 +1,65 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
+using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
+using Lorvolin.Bus.Asx.Logic.Equipments.Common;
+using Lorvolin.Bus.Asx.Logic.Setting.ExDeviceSettingModel;
+using Xunit;
+
+namespace Lorvolin.Bus.Asx.Tests
+{
+    /// <summary>
+    /// Issue 15 job "alarm popup on an alarm": the operator client's alarm handler (AlarmEventControl.ExDeviceLinkage)
+    /// looks up the alarm's external-device linkage through the ASDB service and starts the lamp and buzzer.
+    /// </summary>
+    [Collection("IPC")]
+    public class OperatorAlarmLinkageTests : IClassFixture<AsdbServiceFixture>
+    {
+        [Fact]
+        public void AlarmOfLinkedRecorderStartsLampAndScoreBuzzer()
+        {
+            TcpListener device = new TcpListener(IPAddress.Loopback, 0);
+            device.Start();
+            try
+            {
+                int port = ((IPEndPoint)device.LocalEndpoint).Port;
+                Assert.Equal(0, ASDBRemoteObjectWrapper.SetExDeviceSetting(new ExDeviceSetting { ExDeviceID = 1, ExDeviceUsed = true, IPAddress = "127.0.0.1", PortNo = port }));
+                int duplication = 0;
+                Assert.Equal(0, ASDBRemoteObjectWrapper.SetExDeviceLinkage(new ExDeviceLinkageModel
+                {
+                    Action = ExDeviceLinkageModel.ActionType.ExDevice,
+                    EquipmentID = 4711,
+                    CameraID = 0,
+                    LightingType = (ExDeviceLinkageModel.LightingPattern)2,
+                    LightingTime = 10,
+                    BuzzerType = (ExDeviceLinkageModel.BuzzerPattern)1,
+                    BuzzerTime = 5,
+                    Threshold1 = 0.5,
+                    BuzzerType1 = (ExDeviceLinkageModel.BuzzerPattern)3,
+                }, false, ref duplication));
+
+                ExDeviceInfoModule module = new ExDeviceInfoModule();
+                Assert.Null(module.GetExDeviceAlarmInfo(4712, 3, 3, "CAM3 VMD ALARM", 0, 0, 0));
+                Assert.Null(module.GetPTZPresetAlarmInfo(4711, 3, 3, "CAM3 VMD ALARM", 0, 0, 0));
+                ExDeviceLinkageModel info = module.GetExDeviceAlarmInfo(4711, 3, 3, "CAM3 VMD ALARM", 0, 0, 0);
+                Assert.NotNull(info);
+
+                // a face-matching score over the first threshold takes that threshold's buzzer
+                ExDeviceControl control = new ExDeviceControl();
+                control.Init(info, 0.7);
+                Assert.True(control.ExDeviceControlOn());
+                using (TcpClient client = device.AcceptTcpClient())
+                using (StreamReader reader = new StreamReader(client.GetStream()))
+                {
+                    Assert.Equal("LAMP=2 LAMPTIME=10 BUZZER=3 BUZZERTIME=5", reader.ReadLine());
+                }
+            }
+            finally
+            {
+                device.Stop();
+            }
+        }
+    }
+}
