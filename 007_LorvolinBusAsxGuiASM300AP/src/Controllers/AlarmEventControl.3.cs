@@ -20,6 +20,7 @@ using Lorvolin.Bus.Asx.FW.RemoteObjects;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.ExclusionControl;
 using Lorvolin.Bus.Asx.Logic.Equipments.NetworkMic;
+using static Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.ImageAreaUC;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
 {

@@ -15,6 +15,7 @@ using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.DateLib;
+using Lorvolin.Bus.Asx.FW.Common;
 using System.Collections.ObjectModel;
 using System.Windows.Threading;
 using System.Windows.Controls;
@@ -467,7 +468,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
                     string equipmentName = DisplayControl.GetEquipmentName(e.EquipmentId);
                     string cameraName = "";
                     string cameraIpAddr = "";
-                    FW.Common.CommandInfo con;
+                    FW.Equipments.CommandInfo con;
                     FW.Account.PermissionController.Instance.QueryCommand(COMMAND_TYPE_CAMERAINFO, null, out con);
                     // Camera name and IP are filled only when the CameraInfo command is available;
                     // otherwise they stay empty and _alarmCameraInfo keeps its earlier value.

@@ -30,6 +30,7 @@ namespace Lorvolin.Bus.Asx.FW.Common
         Executable = Ok,
         Permit = Ok,
         Permissible = Ok,
+        Available = Ok,
         RightExist = Ok,
         POSSIBLE = Ok,
         AfterQuery = Ok,
