@@ -16,6 +16,7 @@ using static Lorvolin.Bus.Asx.FW.Common.ConstantManager;
 using static Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants.RegistryAssistant;
 using static Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data.SvCroppingNtyData;
 using static Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data.SvHddCommandNtyData;
+using static Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.ImageAreaUC;
 
 // ReSharper disable once CheckNamespace
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
