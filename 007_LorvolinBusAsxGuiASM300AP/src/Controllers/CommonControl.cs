@@ -64,7 +64,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
             ASDBRemoteObjectWrapper.GetUserInfo
                 (PermissionController.Instance.LogOnUserInfo.UserSeq, ref userDataModel);
             //管理者ユーザーは制限が解除されるため、全員の最大値をレジストリから取得する
-            if (userDataModel.AdminFlag == (int)UserAdminFlag.ADMIN) // ADMIN_USER
+            if (userDataModel.AdminFlag == (int)ConstantManager.UserType.ADMIN) // ADMIN_USER
             {
                 ASDBRemoteObjectWrapper.GetMaxMonitorSetting
                     (ref maxMonitorSettingModel);

@@ -200,7 +200,7 @@ namespace Lorvolin.Bus.Asx.FW.Common
         public enum TabType { LiveConvMon1, LiveConvMon2, LiveConvMon3, LiveConvMon4 }
 
         /// <summary>ユーザー種別</summary>
-        public enum UserType { ADMIN }
+        public enum UserType { ADMIN = 1 }
 
         /// <summary>ビデオテックモード</summary>
         public enum VideoTecMode { VideoTecH }
