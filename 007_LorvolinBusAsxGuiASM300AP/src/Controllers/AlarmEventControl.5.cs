@@ -129,8 +129,8 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
                 tempHardwareDialog = wk;
             }
 
-            if ((tempAlarmDialog != null && tempAlarmDialog.Position != NotificationWindow.DialogPosition.NONE)
-                || (tempHardwareDialog != null && tempHardwareDialog.Position != NotificationWindow.DialogPosition.NONE))
+            if ((tempAlarmDialog != null && tempAlarmDialog.Position != NotificationWindow.PopupPosition.Default)
+                || (tempHardwareDialog != null && tempHardwareDialog.Position != NotificationWindow.PopupPosition.Default))
             {
                 // This branch assumes tempAlarmDialog is non-null, which holds because the swap
                 // above fills the first slot whenever either dialog is present. If Order is
@@ -141,7 +141,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
                     ? tempAlarmDialog : tempHardwareDialog;
                 // Only a dialog placed by the stacking rule adds to dialogHeight. A dialog with a
                 // fixed Position is placed there and takes no space in the stack.
-                if (firstDialog.Position == NotificationWindow.DialogPosition.NONE)
+                if (firstDialog.Position == NotificationWindow.PopupPosition.Default)
                 {
                     // 最優先のダイアログ位置が未決定の場合
                     firstDialog.AdjustSize(scale, dialogHeight, 0, isFullScreen);
@@ -155,7 +155,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
 
                 if (secondDialog != null)
                 {
-                    if (secondDialog.Position == NotificationWindow.DialogPosition.NONE)
+                    if (secondDialog.Position == NotificationWindow.PopupPosition.Default)
                     {
                         // 次点もしくは該当のダイアログが決定済みではない場合
                         secondDialog.AdjustSize(scale, dialogHeight, 0, isFullScreen);
