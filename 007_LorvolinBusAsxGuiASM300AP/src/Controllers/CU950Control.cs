@@ -26,6 +26,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using AP = Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents;
 using BaseData = Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data.BaseData;
+using static Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.ImageAreaUC;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
 {

@@ -18,6 +18,7 @@ using System.Collections.Generic;
 using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data;
 using System.Windows.Media;
 using System.Threading;
+using static Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.ImageAreaUC;
 /* ----- アドレス数修正対応 End V3.9.0  ----- */
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
