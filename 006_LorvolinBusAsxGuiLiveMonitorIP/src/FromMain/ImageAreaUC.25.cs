@@ -520,6 +520,9 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
 
             Full,
             Normal = OneMode,
+            /// <summary>１画面（運用クライアントの呼び名）</summary>
+            AREA_1 = OneMode,
+            OneScreen = OneMode,
             Balloon = 100,
             Default = 101,
         }
