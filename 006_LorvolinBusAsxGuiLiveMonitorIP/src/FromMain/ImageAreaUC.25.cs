@@ -224,6 +224,12 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
             Pause,
             Start,
             LIVE = Live,
+            /// <summary>同じ状態の運用クライアントの呼び名</summary>
+            PLAY = Play,
+            PLAY_SD = PlaySD,
+            STOP = Stop,
+            STOP_STATE = Stop,
+            STANDBY = Standby,
         }
 
         /// <summary>パン・チルト移動方向</summary>
