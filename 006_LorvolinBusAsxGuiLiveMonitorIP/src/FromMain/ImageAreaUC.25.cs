@@ -224,6 +224,12 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
             Pause,
             Start,
             LIVE = Live,
+            /// <summary>同じ状態の運用クライアントの呼び名</summary>
+            PLAY = Play,
+            PLAY_SD = PlaySD,
+            STOP = Stop,
+            STOP_STATE = Stop,
+            STANDBY = Standby,
         }
 
         /// <summary>パン・チルト移動方向</summary>
@@ -520,6 +526,9 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
 
             Full,
             Normal = OneMode,
+            /// <summary>１画面（運用クライアントの呼び名）</summary>
+            AREA_1 = OneMode,
+            OneScreen = OneMode,
             Balloon = 100,
             Default = 101,
         }

@@ -3,6 +3,7 @@ using MahApps.Metro.Controls.Dialogs;
 using Microsoft.Win32;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.Common;
+using Lorvolin.Bus.Asx.FW.Account;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.ExclusionControl;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems;
@@ -132,7 +133,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
 
             // Lamps and buzzer run only when the device setting and the "ExDevice" constant (value
             // 1) both enable them. The preset lookup below runs either way.
-            if (_contentData.m_ExDeviceSetting.ExDeviceUse == true && ConstantManager.Instance.GetAsInt("ExDevice") == 1)
+            if (_contentData.m_ExDeviceSetting.ExDeviceUsed == true && ConstantManager.Instance.GetAsInt("ExDevice") == 1)
             {
                 var info = _contentData.m_ExDeviceInfoModule.GetExDeviceAlarmInfo(
                     e.EquipmentId, e.CameraId, privacyCameraID, e.Message, category, areaID, mode);

@@ -2,6 +2,7 @@ using Lorvolin.Bus.Asx.FW.Account;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.Common;
 using static Lorvolin.Bus.Asx.FW.Common.LicenceKeyManage;
+using Lorvolin.Bus.Asx.FW.ControllerLib.Cu950;
 using Lorvolin.Bus.Asx.FW.Equipments;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.ExclusionControl;
@@ -25,6 +26,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using AP = Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents;
 using BaseData = Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data.BaseData;
+using static Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.ImageAreaUC;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
 {

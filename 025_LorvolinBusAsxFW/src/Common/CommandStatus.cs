@@ -29,6 +29,8 @@ namespace Lorvolin.Bus.Asx.FW.Common
         Accepted = Ok,
         Executable = Ok,
         Permit = Ok,
+        Permissible = Ok,
+        Available = Ok,
         RightExist = Ok,
         POSSIBLE = Ok,
         AfterQuery = Ok,
