@@ -5,8 +5,14 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants
     /// </summary>
     public enum BackupTabType
     {
-        /// <summary>ライブ監視</summary>
-        LiveMonitor,
+        /// <summary>ライブ監視1</summary>
+        LiveMonitor1,
+        /// <summary>ライブ監視2</summary>
+        LiveMonitor2,
+        /// <summary>ライブ監視3</summary>
+        LiveMonitor3,
+        /// <summary>ライブ監視4</summary>
+        LiveMonitor4,
         /// <summary>マップ監視</summary>
         MapMonitor,
         /// <summary>検索画面</summary>

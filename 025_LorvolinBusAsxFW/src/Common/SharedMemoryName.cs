@@ -71,6 +71,7 @@ namespace Lorvolin.Bus.Asx.FW.Common {
         // 呼び出し側が使う別名
         NONE = None, BGSV_PROC_NONE = None, SHARED_MEMORY_NAME = None, dummy = None,
         Live = LiveSharedMem, Live1 = Live1SharedMem, Live2 = Live2SharedMem, Live3 = Live3SharedMem,
-        Main = MainSharedMem, Full = FullSharedMem
+        Main = MainSharedMem, Full = FullSharedMem,
+        SHARE_MEMUORY_NAME_ASMAP300 = MainSharedMem, SHARE_MEMUORY_NAME_LOG_DATE_TIME = SequenceLogDateTime
     }
 }

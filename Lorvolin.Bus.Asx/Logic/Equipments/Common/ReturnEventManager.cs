@@ -23,6 +23,11 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.Common
         {
         }
 
+        /// <summary>
+        /// 通知の排他用Mutex(プロセス間で通知を順番にする)
+        /// </summary>
+        public System.Threading.Mutex NoticeEventMutex { get; set; }
+
         public void ConnectReturnEventHandler(EventHandler<ReturnEventArgs> handler)
         {
             _return += handler;
