@@ -412,11 +412,11 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs {
                                         data.IsProxy,
                                         data.UserName,
                                         SecureStringConverter.Encode(data.Password),
-                                        requestTimeout: true,
-                                        requestSendTimeout: true,
-                                        platform: SecureStringConverter.Encode("Lorvolin AS100"),
-                                        connectionType: HttpConnection.AuthenticationType.Digest,
-                                        digestAuthenticationWithQop: false
+                                        true,
+                                        true,
+                                        SecureStringConverter.Encode("Lorvolin AS100"),
+                                        HttpConnection.AuthenticationType.Digest,
+                                        false
                                         );
 
                                     break;
@@ -432,9 +432,9 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs {
                                             ConcurrentAccessLicenseCgiSender.Send(
                                                 connection,
                                                 1,
-                                                retryEnd: false,
-                                                quitApp: true,
-                                                optOn: true);
+                                                userRetrySleep: false,
+                                                isLicenseUse: true,
+                                                isIdentifier: true);
 
                                         if (isCancel) {
                                             // If cancel was pressed after the server granted the
@@ -445,9 +445,9 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs {
                                                 ConcurrentAccessLicenseCgiSender.Send(
                                                     connection,
                                                     1,
-                                                    retryEnd: false,
-                                                    quitApp: false,
-                                                    optOn: true);
+                                                    userRetrySleep: false,
+                                                    isLicenseUse: false,
+                                                    isIdentifier: true);
                                             }
 
                                             break;

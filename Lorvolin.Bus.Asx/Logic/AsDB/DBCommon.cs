@@ -16,6 +16,17 @@ namespace Lorvolin.Bus.Asx.Logic.AsDB
         }
 
         /// <summary>
+        /// 保存されているパスワードを入力できる文字列にする
+        /// （このデータベースはパスワードを入力された文字列のまま保持する（ファイル自体が暗号化されている）ので、保存値がそのまま文字列）
+        /// </summary>
+        /// <param name="stored">保存されているパスワード</param>
+        /// <param name="value">パスワード文字列（nullは空文字）</param>
+        public static void TDesToString(string stored, out string value)
+        {
+            value = stored ?? string.Empty;
+        }
+
+        /// <summary>
         /// 定数定義xml（aplxml/constant.xml）から、名前の配列の指定位置の名前の値を文字列で取得する
         /// </summary>
         /// <param name="names">定数名の配列</param>
