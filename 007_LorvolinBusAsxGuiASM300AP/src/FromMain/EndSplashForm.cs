@@ -84,7 +84,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain {
 
         private void EndSplashForm_Load(object sender, EventArgs e) {
 
-            if ((int)ConstantManager.Lineup == (int)Lineup.ASM30) {
+            if ((int)ConstantManager.Lineup == (int)ConstantManager.LineupType.ASM30) {
                 this.Text = "ASM30";
             }
             ////Save screen color

@@ -115,7 +115,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain
 
             // A non-zero return means the equipment list could not be read. The camera list is
             // then left empty but the file is still written.
-            if (ASDBRemoteObject.ASDBRemoteObjectWrapper.GetEquipmentList(ref equipmentModelList) == 0)
+            if (Logic.ASDBRemoteObject.ASDBRemoteObjectWrapper.GetEquipmentList(ref equipmentModelList) == 0)
             {
                 foreach (EquipmentModel equipmentData in equipmentModelList)
                 {
@@ -124,7 +124,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain
                     {
                         System.Collections.ObjectModel.Collection<CameraModel> cameraModelList = new System.Collections.ObjectModel.Collection<CameraModel>();
 
-                        if (ASDBRemoteObject.ASDBRemoteObjectWrapper.GetCameraList(equipmentData.EquipmentId, ref cameraModelList) == 0)
+                        if (Logic.ASDBRemoteObject.ASDBRemoteObjectWrapper.GetCameraList(equipmentData.EquipmentId, ref cameraModelList) == 0)
                         {
                             foreach (CameraModel cameraData in cameraModelList)
                             {

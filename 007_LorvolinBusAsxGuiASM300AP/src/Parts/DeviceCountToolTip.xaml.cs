@@ -1,6 +1,7 @@
 using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
+using Lorvolin.Bus.Asx.Logic.Equipments;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows;
@@ -45,7 +46,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts
             // populating it.
             ASDBRemoteObjectWrapper.GetEquipmentInfoAllList(ref equipmentModelList);
             // カメラ数(AS200ではエンコーダは含まない)
-            int cameraCount = equipmentModelList.Where(data => data.EquipmentType == EquipmentType.Camera).Count();
+            int cameraCount = equipmentModelList.Where(data => data.EquipmentType == (int)DBEquipmentType.Camera).Count();
             // エディションがAS200Liteの時
             if (ConstantManager.Edition == ConstantManager.EditionType.AS200Lite)
             {
@@ -58,7 +59,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts
                 networkMicMaxCount = 4 * 4;
 
                 // レコーダへ接続しているカメラ数を取得(AS200ではレコーダ1個）
-                int connectCameraCount = equipmentModelList.Where(data => data.EquipmentType == EquipmentType.Recorder)
+                int connectCameraCount = equipmentModelList.Where(data => data.EquipmentType == (int)DBEquipmentType.Recorder)
                                                         .Select(data => data.CameraList.Count).DefaultIfEmpty(0).First();
                 // カメラ数を加算
                 cameraCount += connectCameraCount;
@@ -70,15 +71,15 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts
             // カメラ最大数
             CameraMaxCount.Text = cameraMaxCount.ToString();
             // レコーダ数
-            RecorderCount.Text = equipmentModelList.Where(data => data.EquipmentType == EquipmentType.Recorder).Count().ToString();
+            RecorderCount.Text = equipmentModelList.Where(data => data.EquipmentType == (int)DBEquipmentType.Recorder).Count().ToString();
             // レコーダ最大数
             RecorderMaxCount.Text = recorderMaxCount.ToString();
             // エンコーダ数
-            EncoderCount.Text = equipmentModelList.Where(data => data.EquipmentType == EquipmentType.Encoder).Count().ToString();
+            EncoderCount.Text = equipmentModelList.Where(data => data.EquipmentType == (int)DBEquipmentType.Encoder).Count().ToString();
             // エンコーダ最大数
             EncoderMaxCount.Text = encoderMaxCount.ToString();
             // マイク数
-            MicCount.Text = equipmentModelList.Where(data => data.EquipmentType == EquipmentType.NetworkMic).Count().ToString();
+            MicCount.Text = equipmentModelList.Where(data => data.EquipmentType == (int)DBEquipmentType.NetworkMic).Count().ToString();
             // マイク最大数
             MicMaxCount.Text = networkMicMaxCount.ToString();
         }

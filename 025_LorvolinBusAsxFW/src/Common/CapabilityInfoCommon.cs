@@ -109,6 +109,30 @@ namespace Lorvolin.Bus.Asx.FW.Common
             return IsEnabled(dispCatalogName, versionNo, "CapabilityIris");
         }
 
+        /// <summary> ヒートマップ機能があるか </summary>
+        public static bool CheckHeatmapFunction(string dispCatalogName, string versionNo)
+        {
+            return IsEnabled(dispCatalogName, versionNo, "CapabilityHeatmap");
+        }
+
+        /// <summary> ヒートマップのメタデータを時間単位で取得できるか </summary>
+        public static bool CheckHeatmapMetaDataRangeModeHourFunction(string dispCatalogName, string versionNo)
+        {
+            return IsEnabled(dispCatalogName, versionNo, "CapabilityHeatmapMetaDataRangeModeHour");
+        }
+
+        /// <summary> 動体カウント機能があるか </summary>
+        public static bool CheckPeopleCountFunction(string dispCatalogName, string versionNo)
+        {
+            return IsEnabled(dispCatalogName, versionNo, "CapabilityPeopleCount");
+        }
+
+        /// <summary> 動体カウントのメタデータを時間単位で取得できるか </summary>
+        public static bool CheckPeopleCountMetaDataRangeModeHourFunction(string dispCatalogName, string versionNo)
+        {
+            return IsEnabled(dispCatalogName, versionNo, "CapabilityPeopleCountMetaDataRangeModeHour");
+        }
+
         /// <summary> 4ストリーム機能があるか </summary>
         public static bool Check4StreamFunction(string dispCatalogName, string versionNo)
         {

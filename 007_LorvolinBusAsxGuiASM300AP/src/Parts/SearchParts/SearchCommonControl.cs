@@ -595,7 +595,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SearchParts
         {
             // The permission check comes before the lookup. A denied or failed query returns -1,
             // the same value as an unknown recorder, so callers cannot tell the two cases apart.
-            var errCode = PermissionController.Instance.QueryCommand(COMMAND_TYPE_EQUIPMENTINFO, null, out var commandInfo);
+            PermissionController.Instance.QueryCommand(COMMAND_TYPE_EQUIPMENTINFO, null, out var commandInfo);
             if (null == commandInfo || CommandStatus.ExecNormally != commandInfo.CommandStatus)
             {
                 return -1;
@@ -605,7 +605,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SearchParts
             // every call repeats the permission query and the database read.
             if (0 != equipmentId)
             {
-                errCode = ASDBRemoteObjectWrapper.GetEquipmentInfo(equipmentId, ref model);
+                int errCode = ASDBRemoteObjectWrapper.GetEquipmentInfo(equipmentId, ref model);
 
                 if (errCode == 0)
                 {
@@ -630,7 +630,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SearchParts
             {
                 return EquipmentNameDictionary[equipmentId];
             }
-            var errCode = PermissionController.Instance.QueryCommand(COMMAND_TYPE_EQUIPMENTINFO, null, out var commandInfo);
+            PermissionController.Instance.QueryCommand(COMMAND_TYPE_EQUIPMENTINFO, null, out var commandInfo);
             if (null == commandInfo || CommandStatus.ExecNormally != commandInfo.CommandStatus)
             {
                 return "";
@@ -638,7 +638,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SearchParts
             EquipmentModel model = null;
             // Unlike GetCameraName, id 0 is not filtered out here and is passed to the database
             // lookup.
-            errCode = ASDBRemoteObjectWrapper.GetEquipmentInfo(equipmentId, ref model);
+            int errCode = ASDBRemoteObjectWrapper.GetEquipmentInfo(equipmentId, ref model);
             if (errCode == 0)
             {
                 // Only successful lookups are cached. A failed id is queried again on every call.
@@ -667,7 +667,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SearchParts
                 return CameraNameDictionary[cameraId];
             }
 
-            var errCode = PermissionController.Instance.QueryCommand(COMMAND_TYPE_CAMERAINFO, null, out var commandInfo);
+            PermissionController.Instance.QueryCommand(COMMAND_TYPE_CAMERAINFO, null, out var commandInfo);
             if (null == commandInfo || CommandStatus.ExecNormally != commandInfo.CommandStatus)
             {
                 return "";
@@ -676,7 +676,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SearchParts
             // Camera id 0 returns an empty name without a lookup and is not cached.
             if (0 != cameraId)
             {
-                errCode = ASDBRemoteObjectWrapper.GetCameraInfo(cameraId, ref cameraInfo);
+                int errCode = ASDBRemoteObjectWrapper.GetCameraInfo(cameraId, ref cameraInfo);
                 if (errCode == 0)
                 {
                     CameraNameDictionary.Add(cameraId, cameraInfo.CameraName);
