@@ -13,6 +13,8 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         Recorder = 0,
         RECORDER = Recorder,
         DVR = Recorder,
+        /// <summary>種別の指定なしの装置(検索画面の対象ツリーの呼び名：レコーダー)</summary>
+        NONE = Recorder,
         /// <summary>カメラ</summary>
         Camera = 1,
         CAMERA = Camera,

@@ -1190,6 +1190,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         Search,
         SdMode,
         VmdMode,
+        AdaptiveSearching,
     }
 
     /// <summary>
@@ -1437,5 +1438,9 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// 検索条件にしない
         /// </summary>
         Exclusion,
+        /// <summary>メインストリーム(ストリーム1：Noと同じ)</summary>
+        MainStream = No,
+        /// <summary>サブストリーム(ストリーム2：Targetと同じ)</summary>
+        SubStream = Target,
     }
 }

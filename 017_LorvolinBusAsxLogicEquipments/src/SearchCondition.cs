@@ -21,6 +21,10 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
             /// VMD検索
             /// </summary>
             Vmd,
+            /// <summary>
+            /// サムネイル検索
+            /// </summary>
+            Thum,
         }
 
         /// <summary>
@@ -121,6 +125,15 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
 
         /// <summary>エリア4の感度</summary>
         public int Sensitive4 { get; set; }
+
+        #endregion
+
+        #region サムネイル検索条件
+
+        /// <summary>
+        /// 抽出時間間隔(分)
+        /// </summary>
+        public int DisplayInterval { get; set; }
 
         #endregion
     }

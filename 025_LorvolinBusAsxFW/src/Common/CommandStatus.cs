@@ -34,5 +34,6 @@ namespace Lorvolin.Bus.Asx.FW.Common
         AfterQuery = Ok,
         UNPROCESSED = Ok,
         ExecNormally = Ok,
+        Enabled = Ok,
     }
 }

@@ -130,11 +130,11 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SearchParts
             // 検索対象ツリー
             double fontSize = ResourceAssistant.GetMiddleFontSize();
             var isHierarchyTree = RegistryAssistant.Instance.IsHierarchyTree;
-            if (1 == ConstantManager.Instance.GetAsInt("HSMode"))
+            if (ConstantManager.Instance.GetAsInt("HSMode") == (int)HSModeType.PROCESS)
             {
                 isHierarchyTree = false;
             }
-            DeviceItems = CheckTreeViewItemAssistant.GetDeviceTreeViewItems(new List<DBEquipmentType> { DBEquipmentType.Recorder }, isHierarchyTree, fontSize, _recEventSearchControl.recEventTreeViewItem_CheckChanged, null, false, true);
+            DeviceItems = CheckTreeViewItemAssistant.GetDeviceTreeViewItems(new List<DBEquipmentType> { DBEquipmentType.NONE }, isHierarchyTree, fontSize, _recEventSearchControl.recEventTreeViewItem_CheckChanged, null, false, true);
             GroupItems = CheckTreeViewItemAssistant.GetGroupTreeViewItems(int.MaxValue, fontSize, _recEventSearchControl.recEventTreeViewItem_CheckChanged);
             MapItems = CheckTreeViewItemAssistant.GetMapTreeViewItems(fontSize, _recEventSearchControl.recEventTreeViewItem_CheckChanged);
 

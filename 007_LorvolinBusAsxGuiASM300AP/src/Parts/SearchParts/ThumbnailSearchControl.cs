@@ -29,6 +29,8 @@ using HorizontalAlignment = System.Windows.HorizontalAlignment;
 using ContextMenu = System.Windows.Controls.ContextMenu;
 using MenuItem = System.Windows.Controls.MenuItem;
 using Control = System.Windows.Forms.Control;
+using CommandManager = Lorvolin.Bus.Asx.FW.Commands.CommandManager;
+using static Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.ImageAreaUC;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SearchParts
 {
@@ -987,7 +989,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SearchParts
             {
                 Lorvolin.Bus.Asx.FW.Common.QueryCommandParameter parameter = new Lorvolin.Bus.Asx.FW.Common.QueryCommandParameter();
                 parameter.EquipmentId = equipmentIdList[i];
-              Lorvolin.Bus.Asx.FW.Common.CommandInfo commandInfo = Lorvolin.Bus.Asx.FW.Commands.CommandManager.Instance.QueryCommand("VmdSearch", parameter);
+              Lorvolin.Bus.Asx.FW.Equipments.CommandInfo commandInfo = Lorvolin.Bus.Asx.FW.Commands.CommandManager.Instance.QueryCommand("VmdSearch", parameter);
               if (commandInfo.CommandStatus == Lorvolin.Bus.Asx.FW.Common.CommandStatus.Enabled)
               {
                   ((IVmdSearch)commandInfo.Command).RecorderLogOff();

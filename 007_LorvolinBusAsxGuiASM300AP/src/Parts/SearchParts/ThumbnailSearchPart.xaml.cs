@@ -192,7 +192,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SearchParts
             NextCameraButton.IsEnabled = false;
 
             // 検索モードが指定されている場合
-            if (dp.searchType != MainWindow.SearchType.None)
+            if (dp.searchType != SearchCommonControl.KindOfSearch.None)
             {
                 // 日時情報を設定する
                 _thumbnailSearchControl.SetDisplaySearchTime();

@@ -123,11 +123,11 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SearchParts
 
             // 検索対象ツリー
             var isHierarchyTree = RegistryAssistant.Instance.IsHierarchyTree;
-            if (1 == ConstantManager.Instance.GetAsInt("HSMode"))
+            if (ConstantManager.Instance.GetAsInt("HSMode") == (int)HSModeType.PROCESS)
             {
                 isHierarchyTree = false;
             }
-            vmdTreeView.ItemsSource = CheckTreeViewItemAssistant.GetDeviceTreeViewItems(new List<DBEquipmentType> { DBEquipmentType.Recorder }, isHierarchyTree, ResourceAssistant.GetMiddleFontSize(), _vmdSearchControl.vmdTreeViewItem_CheckChanged, null, false, true);
+            vmdTreeView.ItemsSource = CheckTreeViewItemAssistant.GetDeviceTreeViewItems(new List<DBEquipmentType> { DBEquipmentType.NONE }, isHierarchyTree, ResourceAssistant.GetMiddleFontSize(), _vmdSearchControl.vmdTreeViewItem_CheckChanged, null, false, true);
 
             OkButton.IsEnabled = CheckVmdSearchCondition();
         }
