@@ -448,6 +448,16 @@ namespace Lorvolin.Bus.Asx.FW.Common
     
 
         /// <summary>
+        /// 顔照合ウィンドウのタイトル(ロゴ)画像のファイル名を返す(インストール先の image フォルダ)
+        /// </summary>
+        /// <param name="aspect">画像の縦横比(3: 4:3)</param>
+        /// <param name="logo">ロゴの種別(レジストリの Logo)</param>
+        public string GetFileNameOfFMFormTitle(int aspect, int logo)
+        {
+            return GetAssemblyPath() + "\\image\\FMFormTitle_" + aspect + "_" + logo + ".png";
+        }
+
+        /// <summary>
         /// カメラタイトルの個別設定を取得する(定数定義 CameraTitle_{IPアドレス}_{チャンネル}_{行}、なければ空文字)
         /// </summary>
         /// <param name="ipAddress">機器のIPアドレス</param>

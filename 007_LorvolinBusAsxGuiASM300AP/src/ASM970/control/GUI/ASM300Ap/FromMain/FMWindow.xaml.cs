@@ -6,6 +6,11 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Interop;
 using System.Windows.Media.Imaging;
+using ASM970.control.GUI.FMPanel.FaceMatching;
+using ASM970.control.GUI.FMPanel.FaceMatching.Pages;
+using ASM970.control.GUI.FMPanel.FaceMatching.UserControls;
+using ASM970.control.GUI.FMPanel.FaceMatching.Utilitys;
+using ASM970.control.GUI.FMPanel.Genetec.Sdk.Entities;
 using Lorvolin.Bus.Asx;
 using Lorvolin.Bus.Asx.FW.Account;
 using Lorvolin.Bus.Asx.FW.APLogLib;
@@ -17,6 +22,7 @@ using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
 using Microsoft.Win32;
 using Point = System.Windows.Point;
+using static ASM970.control.GUI.FMPanel.FaceMatching.UserControls.UCKnowWhoSearch;
 
 namespace ASM970.control.GUI.ASM300Ap.FromMain
 {
@@ -162,7 +168,7 @@ namespace ASM970.control.GUI.ASM300Ap.FromMain
 			//要注意人物リスト表示設定
 			this.uc_Face.CautionFaceListEnable = RegistryAssistant.Instance.SystemSettingData.CautionFaceListEnable;
 			CommonUtil.SettingNotifyItem.ThumbSlideValue = RegistryAssistant.Instance.OpeData.FSThumbSlideValue;
-			this.Title = Resources.STR_FMWINDOW_TITLE;
+			this.Title = Lorvolin.Bus.Asx.Gui.ASM300AP.Properties.Resources.STR_FMWINDOW_TITLE;
 			#region カテゴリの設定
 			SortedList<int, string> sortListCategoryName = new SortedList<int, string>();
 			SortedList<int, int[]> sortListCategoryColor = new SortedList<int, int[]>();

@@ -1,0 +1,23 @@
+// Stand-in for ASM970.control.GUI.FMPanel.FaceMatching.Utilitys.JsonUtil (face-matching panel, another product): the
+// face servers whose replies it accepts.
+using System.Collections.Generic;
+
+namespace ASM970.control.GUI.FMPanel.FaceMatching.Utilitys
+{
+    /// <summary>
+    /// 顔照合サーバーの応答(JSON)の扱い
+    /// </summary>
+    public static class JsonUtil
+    {
+        /// <summary>応答を受け付けるサーバー</summary>
+        public static HashSet<string> CheckKeys { get; } = new HashSet<string>();
+
+        /// <summary>
+        /// 応答を受け付けるサーバーを加える
+        /// </summary>
+        public static void SetCheckKey(string ipAddress)
+        {
+            CheckKeys.Add(ipAddress);
+        }
+    }
+}
