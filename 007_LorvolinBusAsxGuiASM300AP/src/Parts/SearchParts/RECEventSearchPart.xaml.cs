@@ -96,6 +96,14 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SearchParts
 
         private RECEventSearchControl _recEventSearchControl;
 
+        /// <summary>
+        /// RECイベント検索部分のコントロール
+        /// </summary>
+        public RECEventSearchControl recEventSearchControl
+        {
+            get { return _recEventSearchControl; }
+        }
+
         public RECEventSearchPart()
         {
             InitializeComponent();

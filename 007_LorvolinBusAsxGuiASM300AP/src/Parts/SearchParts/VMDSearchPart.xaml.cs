@@ -92,6 +92,14 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SearchParts
 
         private VMDSearchControl _vmdSearchControl;
 
+        /// <summary>
+        /// VMD検索部分のコントロール
+        /// </summary>
+        public VMDSearchControl vmdSearchControl
+        {
+            get { return _vmdSearchControl; }
+        }
+
         public VMDSearchPart()
         {
             InitializeComponent();
