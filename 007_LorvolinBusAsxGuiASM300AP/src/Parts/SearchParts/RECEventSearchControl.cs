@@ -698,17 +698,17 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SearchParts
                 switch (resultStatus.Status)
                 {
                     case SearchProcessStatus.Complete:
-                        resultMessage = Resources.STATUS_COMPLETE;
+                        resultMessage = Properties.Resources.STATUS_COMPLETE;
                         break;
                     case SearchProcessStatus.Canceled:
-                        resultMessage = Resources.STATUS_CANCELED;
+                        resultMessage = Properties.Resources.STATUS_CANCELED;
                         break;
                     case SearchProcessStatus.Truncation:
-                        resultMessage = Resources.STATUS_TRUNCATION;
+                        resultMessage = Properties.Resources.STATUS_TRUNCATION;
                         break;
                     case SearchProcessStatus.NotFindCamera:
                     case SearchProcessStatus.NotConnectRecorder:
-                        resultMessage = Resources.STATUS_ABORT;
+                        resultMessage = Properties.Resources.STATUS_ABORT;
                         break;
                     default:
                         break;
