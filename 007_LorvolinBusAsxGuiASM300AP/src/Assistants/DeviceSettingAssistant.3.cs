@@ -12,7 +12,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using APCamera = Lorvolin.Bus.Asx.Logic.Equipments.Camera;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants
 {

@@ -17,6 +17,7 @@ using Lorvolin.Bus.Asx.Gui.ASM300AP.ViewModel;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Properties;
 using System.ServiceModel;
 using Lorvolin.Bus.AdminConsole.AcDocument;
+using AcDocument = Lorvolin.Bus.AdminConsole.AcDocument;
 using Lorvolin.Bus.Asx.FW.Equipments;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 
