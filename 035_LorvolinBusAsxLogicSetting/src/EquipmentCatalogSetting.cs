@@ -120,6 +120,30 @@ public class EquipmentCatalogSetting
         CertificateErrorHttpsConnectionRefused = 21,
         CertificateCheckExpiredDate = 22,
         CertificateCheckExpiredDateError = 23,
+
+        // 機器接続終了の通知(DeviceSettingAssistant.ConnectionCompleted)が使う名前。同じ結果は同じ値。
+        Success = Ok,
+        TerminalInfo = TerminalError,
+        Application_cancel = Cancel,
+        Network_unavailable = ConnectionError,
+        Authentication = AuthenticationErr,
+        MacAddress = MACAddressError,
+        AuthenticationCertificate = CertificateError,
+        AuthenticationCertificateExpiredDate = CertificateErrorExpiredDate,
+        AuthenticationCertificateNameMismatch = CertificateErrorNameMismatch,
+        AuthenticationCertificateConnectionRefused = CertificateErrorHttpsConnectionRefused,
+        APLogFlush = 24,
+        ResultSet = 25,
+        ResultValid = 26,
+        ResultConnected = 27,
+        Start_connection = 28,
+        ResultTimeOut = 29,
+        AuthenticationType = 30,
+        ControltypeWarning = 31,
+        SupportingConstructionWarning = 32,
+        OSVersionWarning = 33,
+        GUIVersionWarning = 34,
+        ASMVersionWarning = 35,
     }
 
     /// <summary>

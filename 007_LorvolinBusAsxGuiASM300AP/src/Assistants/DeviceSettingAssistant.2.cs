@@ -10,6 +10,7 @@ using Lorvolin.Bus.Asx.Gui.ASM300AP.Properties;
 using Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel;
+using DeviceEditorDataModel = Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel;
 using Lorvolin.Bus.Asx.Logic.Setting;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
 using RESOURCE_ = Lorvolin.Bus.Asx.Gui.ASM300AP.Properties.Resources;
@@ -83,7 +84,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants
             SortedList<string, EquipmentModel> equipmentModelList = new SortedList<string, EquipmentModel>();
 
             // カタログから一覧を作成する。
-            List<EquipmentType> collection = EquipmentManager.Instance.FindEquipmentTypeCollection("Encoder");
+            List<EquipmentType> collection = new List<EquipmentType>(EquipmentManager.Instance.FindEquipmentTypeCollection("Encoder"));
             foreach (EquipmentType equipmentType in collection)
             {
                 // Only catalog types whose name starts with "IND_" are listed. Every other encoder
@@ -239,7 +240,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants
             SortedList<string, EquipmentModel> equipmentModelList = new SortedList<string, EquipmentModel>();
 
             // カタログから一覧を作成する。
-            List<EquipmentType> collection = EquipmentManager.Instance.FindEquipmentTypeCollection("NetworkMic");
+            List<EquipmentType> collection = new List<EquipmentType>(EquipmentManager.Instance.FindEquipmentTypeCollection("NetworkMic"));
             foreach (EquipmentType equipmentType in collection)
             {
                 if (equipmentType.CatalogName.StartsWith("IND_"))

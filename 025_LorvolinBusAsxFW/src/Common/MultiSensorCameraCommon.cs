@@ -122,6 +122,19 @@ namespace Lorvolin.Bus.Asx.FW.Common
         }
 
         /// <summary>
+        /// 定数定義の3眼マルチセンサーカメラ表示用カタログ名一覧(カンマ区切り)のキー
+        /// </summary>
+        private const string MULTI_SENSOR_CAMERA_3EYES_DISP_CATALOG_NAME = "MultiSensorCamera3EyesDispCatalogName";
+
+        /// <summary>
+        /// 3眼のマルチセンサーカメラか(表示用カタログ名で判定)
+        /// </summary>
+        public static bool IsMultiSensorCamera3Eyes(string dispCatalogName)
+        {
+            return IsListed(MULTI_SENSOR_CAMERA_3EYES_DISP_CATALOG_NAME, dispCatalogName);
+        }
+
+        /// <summary>
         /// 定数定義の一覧(カンマ区切り)に名前があるか(定数定義にない場合はなし)
         /// </summary>
         private static bool IsListed(string key, string name)

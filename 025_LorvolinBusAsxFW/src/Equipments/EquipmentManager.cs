@@ -116,7 +116,7 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
                     versions = new Dictionary<string, EquipmentType>();
                     _types[catalogName] = versions;
                 }
-                versions[typeElement.GetAttribute("Version")] = new EquipmentType(catalogName, info);
+                versions[typeElement.GetAttribute("Version")] = new EquipmentType(catalogName, info) { Version = typeElement.GetAttribute("Version") };
             }
         }
 
@@ -430,7 +430,7 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
         /// <summary>
         /// 機器(カメラIDは配下の機器)がコマンドを持つか
         /// </summary>
-        public bool IsQueryCommand(int id, string name, IQueryParameter queryParameter)
+        public bool IsQueryCommand(int id, string name, IQueryParameter queryParameter = null)
         {
             IEquipment equipment = FindEquipment(id);
             return equipment != null && equipment.IsQueryCommand(name, queryParameter);

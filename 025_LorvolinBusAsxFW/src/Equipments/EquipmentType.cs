@@ -27,6 +27,11 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
         public string CatalogName { get; private set; }
 
         /// <summary>
+        /// バージョン（機種定義の Version）
+        /// </summary>
+        public string Version { get; internal set; }
+
+        /// <summary>
         /// 機種の情報を取得する
         /// </summary>
         /// <param name="name">情報名</param>

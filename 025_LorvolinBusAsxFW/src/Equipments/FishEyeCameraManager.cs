@@ -89,6 +89,17 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
     /// </summary>
     public class FishEyeCameraManager
     {
+        /// <summary>
+        /// 4ストリームモード(EquipmentModel/CameraModel.FourStreamMode の値。Logic.Setting.FourStreamModeType と同じ値)
+        /// </summary>
+        public enum FourStreamModeType
+        {
+            /// <summary>4ストリームなし</summary>
+            NONE = 0,
+            /// <summary>1台のカメラを4ストリーム(4チャンネル)で登録</summary>
+            ONE_CAMERA_FOUR_STREAM = 1,
+        }
+
         private const string OFFLINE_FISHEYE = "garsaVik_Manual_FISHEYE";
         private static object _syncRoot = new object();
 

@@ -154,6 +154,7 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
         public enum LiveTargetType { JpegOnly, Stream3 }
         public enum StreamControlPeriodType { _1_HOUR, _6_HOUR, _24_HOUR, _1_WEEK }
         public enum AudioRecordingModeTypeInCam { SelectInputMic }
+        public enum SwitchingBlackAndWhiteType { auto, fixed_nd_low, fixed_nd_high, fixed_monochrome, auto_only }
         public string CameraTypeText { get; set; }
         public object CameraTypeIcon { get; set; }
         public bool IsRecorderSecMode { get; set; }
