@@ -504,7 +504,8 @@ namespace Lorvolin.Bus.Asx.FW.Common
             SupportVideoInsightServer, SwivelControl, ThirtyTwoSplitScreen, Tohoku, UpToOperationMonitorMax,
             UserBaseMonitorFunction, USERLOGGAIN, UvSimpleOption, VAM, VI, VI1, VIDEO_ENHANCEMENT, VideoInsight,
             VideoInsight_Server, VideoInsightJustInCase, VIModule, VISIBILITY_ENHANCEMENT,
-            Visibility_EnhancementRemoteMonitoring, ZENTELIX
+            Visibility_EnhancementRemoteMonitoring, ZENTELIX,
+            OP設定用, OP設定用2
         }
         /// <summary>
         /// 登録状態
