@@ -1,0 +1,37 @@
+using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
+using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
+using Xunit;
+
+namespace Lorvolin.Bus.Asx.Tests
+{
+    /// <summary>
+    /// Issue 16, external connection and controller settings: what the tab's view model saves through
+    /// ASDBRemoteObjectWrapper reaches the ASDB service and is what the tab reads on its next open.
+    /// </summary>
+    [Collection("IPC")]
+    public class OperatorSettingsConnectionTests : IClassFixture<AsdbServiceFixture>
+    {
+        /// <summary>External connection: the saved port, SSL and user are read back (the tab's SetDataBaseExternalConnInfo).</summary>
+        [Fact]
+        public void ExternalConnectionSettingIsStoredAndReadBack()
+        {
+            var saved = new ExternalConnInfoSettingModel { ExternalConnectionFlg = 1, Ssl = 1, Port = 8443, UserId = "ext-user", Password = "ext-pass", Authentication = 1, UserAuthenticationFlg = 1 };
+            ASDBRemoteObjectWrapper.SetExternalConnectionInfo(saved);
+
+            var read = new ExternalConnInfoSettingModel();
+            Assert.Equal(0, ASDBRemoteObjectWrapper.GetExternalConnectionInfo(ref read));
+            Assert.Equal("1 1 8443 ext-user", read.ExternalConnectionFlg + " " + read.Ssl + " " + read.Port + " " + read.UserId);
+        }
+
+        /// <summary>Controller settings: the ASM300 controller's connection mode, address and key are read back.</summary>
+        [Fact]
+        public void ControllerBasicSettingIsStoredAndReadBack()
+        {
+            Assert.Equal(0, ASDBRemoteObjectWrapper.SetControllerBasicSetting(new ControllerBasicSettingModel { ConnectionMode = 1, IPAddress = "127.0.0.1", ConnectionKey = "key-1" }));
+
+            var read = new ControllerBasicSettingModel();
+            Assert.Equal(0, ASDBRemoteObjectWrapper.GetControllerBasicSetting(ref read));
+            Assert.Equal("1 127.0.0.1 key-1", read.ConnectionMode + " " + read.IPAddress + " " + read.ConnectionKey);
+        }
+    }
+}
