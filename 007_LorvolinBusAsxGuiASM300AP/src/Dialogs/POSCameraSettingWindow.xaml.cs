@@ -91,7 +91,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs
             // with the selection unchanged.
             if (userInfo.AdminFlag == 0)
             {
-                MessageBox.Show(Resources.COMMON_0008, Resources.COMMON_0006, MessageBoxButton.OK, MessageBoxImage.Asterisk, MessageBoxResult.OK, MessageBoxOptions.None);
+                MessageBox.Show(Properties.Resources.COMMON_0008, Properties.Resources.COMMON_0006, MessageBoxButton.OK, MessageBoxImage.Asterisk, MessageBoxResult.OK, MessageBoxOptions.None);
                 return;
             }
             // The caller reads CameraID only after a true DialogResult; a cleared link is returned
