@@ -16,6 +16,7 @@ using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.Account;
 using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.FW.DateLib;
+using Lorvolin.Bus.Asx.FW.Equipments;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain;
@@ -63,7 +64,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
             ASDBRemoteObjectWrapper.GetUserInfo
                 (PermissionController.Instance.LogOnUserInfo.UserSeq, ref userDataModel);
             //管理者ユーザーは制限が解除されるため、全員の最大値をレジストリから取得する
-            if (userDataModel.AdminFlag == (int)UserAdminFlag.ADMIN) // ADMIN_USER
+            if (userDataModel.AdminFlag == (int)ConstantManager.UserType.ADMIN) // ADMIN_USER
             {
                 ASDBRemoteObjectWrapper.GetMaxMonitorSetting
                     (ref maxMonitorSettingModel);
@@ -348,7 +349,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
             _G.m_ExDeviceSetting = _G.m_ExDeviceInfoModule.GetExDeviceSetting();
             // The external device controller is created only on tab 0, and only when both the
             // stored device setting and the ExDevice constant enable it.
-            if (_owner.TabId == 0 && _G.m_ExDeviceSetting.ExDeviceUse && ConstantManager.Instance.GetAsInt("ExDevice") == 1)
+            if (_owner.TabId == 0 && _G.m_ExDeviceSetting.ExDeviceUsed && ConstantManager.Instance.GetAsInt("ExDevice") == 1)
             {
                 _G.m_ExDeviceControl = new ExDeviceControl();
             }
