@@ -77,6 +77,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants
             Live1Data = new LiveMaintenanceData(1);
             Live2Data = new LiveMaintenanceData(2);
             Live3Data = new LiveMaintenanceData(3);
+            Live4Data = new LiveMaintenanceData(4);
             MapData = new MapMaintenanceData();
             SetData = new SettingMaintenanceData();
             SystemSettingData = new SystemSetting();
@@ -133,6 +134,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants
         public LiveMaintenanceData Live1Data { get; private set; }
         public LiveMaintenanceData Live2Data { get; private set; }
         public LiveMaintenanceData Live3Data { get; private set; }
+        public LiveMaintenanceData Live4Data { get; private set; }
         public MapMaintenanceData MapData { get; private set; }
         public SettingMaintenanceData SetData { get; private set; }
 
@@ -193,6 +195,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants
             Live1Data.Read();
             Live2Data.Read();
             Live3Data.Read();
+            Live4Data.Read();
             MapData.Read();
             SetData.Read();
         }
@@ -206,6 +209,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants
             Live1Data.Write();
             Live2Data.Write();
             Live3Data.Write();
+            Live4Data.Write();
             MapData.Write();
             WriteSettingMaintenance();
         }
