@@ -21,6 +21,12 @@ namespace Lorvolin.Bus.Asx.FW.Exceptions
         private const string REBOOT_EXE = "AsReboot.exe";
 
         /// <summary>
+        /// OS再起動プログラムと引数
+        /// </summary>
+        private const string OS_REBOOT_EXE = "shutdown.exe";
+        private const string OS_REBOOT_ARGS = "/r /t 0";
+
+        /// <summary>
         /// 再起動後に自動ログオンするユーザーIDのレジストリパス（HKCU）と値名
         /// </summary>
         private const string LOGON_INFO_PASS = @"Software\Lorvolin\ASM300";
@@ -72,6 +78,19 @@ namespace Lorvolin.Bus.Asx.FW.Exceptions
             {
                 UseShellExecute = false,
                 WorkingDirectory = ConstantManager.GetAssemblyPath(),
+            });
+        }
+
+        /// <summary>
+        /// OSの再起動を依頼する（プラグインのインストール・アンインストール後）。呼び出し側はこの後終了する。
+        /// </summary>
+        public static void KickRstExe()
+        {
+            APLog.Print("ExceptionManager.KickRstExe", APLog.LogLevel.Info, OS_REBOOT_EXE + " " + OS_REBOOT_ARGS);
+            Process.Start(new ProcessStartInfo(OS_REBOOT_EXE, OS_REBOOT_ARGS)
+            {
+                UseShellExecute = false,
+                CreateNoWindow = true,
             });
         }
 

@@ -843,7 +843,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
                     {
                         // Licence.xmlの情報を取得
                         int day = 0;
-                        if (LicenceKeyManage.Instance.CheckRegistKeyPeriod(regkeylist[updCnt].RegistrationDate, out day))
+                        if (LicenceKeyManage.Instance.CheckRegistKeyPeriod(regkeylist[updCnt].RegistrationDate, ref day))
                         {
                             // ライセンスが有効（開始日が現在時刻を超過）であればpluginを利用可能とみなす
                             if (DateTime.Now > LicenceKeyManage.Instance.StartDate)
