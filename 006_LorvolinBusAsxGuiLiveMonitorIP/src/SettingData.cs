@@ -1,6 +1,8 @@
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.DateLib;
+using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
 using Lorvolin.Bus.Asx.Logic.RegistryRemoteObject;
+using Lorvolin.Bus.Asx.Logic.Setting;
 
 namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
 {
@@ -159,6 +161,15 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
             ElZoomNoPermissionCheck = RegistryRemoteObjectWrapper.GetIntRegistry(SETTING_KEY_NAME, "ElZoomNoPermissionCheck");
             ThinningDuringHighLoad = RegistryRemoteObjectWrapper.GetIntRegistry(SETTING_KEY_NAME, "ThinningDuringHighLoad");
             AiPrivacyGuardOffDisplay = RegistryRemoteObjectWrapper.GetIntRegistry(SETTING_KEY_NAME, "AiPrivacyGuardOffDisplay");
+
+            // 最大分割数(システムの最大モニター数設定、運用クライアントと同じ値)
+            MaxMonitorSettingModel maxMonitor = new MaxMonitorSettingModel();
+            ASDBRemoteObjectWrapper.GetMaxMonitorSetting(ref maxMonitor);
+            OperationMaxScreenNumber = maxMonitor.OpeMonitorMax;
+            LiveMaxScreenNumber = maxMonitor.LiveMonitorMax;
+            Live1MaxScreenNumber = maxMonitor.Live1MonitorMax;
+            Live2MaxScreenNumber = maxMonitor.Live2MonitorMax;
+            Live3MaxScreenNumber = maxMonitor.Live3MonitorMax;
         }
     }
 }

@@ -399,6 +399,40 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
 
         #region IEquipment メンバ
 
+        /// <summary>
+        /// 機器を読み込む: 接続先とカメラごとの設定をASDBの機器情報から取る
+        /// </summary>
+        public override void Load(int id, EquipmentType equipmentType, string version)
+        {
+            base.Load(id, equipmentType, version);
+            EquipmentModel equipment = null;
+            try
+            {
+                if (ASDBRemoteObjectWrapper.GetEquipmentInfo(id, ref equipment) != 0 || equipment == null)
+                {
+                    return;
+                }
+            }
+            catch (Exception ex)
+            {
+                // ASDBの無い所で作られた機器は接続先なしのまま
+                APLog.Print(LOG_NAME, APLog.LogLevel.Warning, "briveBexComponent.Load() id=" + id + " ex=" + ex.Message);
+                return;
+            }
+            HostName = equipment.IPAddress;
+            HttpPort = equipment.HttpPortNo;
+            UserName = equipment.EquipmentLoginId;
+            Password = SecureStringConverter.Encode(equipment.EquipmentLoginPass);
+            Authentication = equipment.Authentication;
+            foreach (CameraModel camera in equipment.CameraList.Values)
+            {
+                ImageFormat[camera.CameraId] = camera.CompressType;
+                CameraCatalogName[camera.CameraId] = camera.CatalogName;
+                CameraDispCatalogName[camera.CameraId] = camera.CatalogName;
+                CameraBaseCatalogName[camera.CameraId] = camera.CatalogName;
+            }
+        }
+
         public override void AfterLogOn(int allFrameRate)
         {
             AllFrameRate = allFrameRate;
@@ -406,7 +440,11 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
 
         public override IVideoActiveX NewVideoActiveX(int cameraId, string type, bool dewarpCheckResult)
         {
-            return null;
+            WebMediaActiveX activeX = (WebMediaActiveX)_equipmentType.NewControl(type);
+            activeX.EquipmentId = EquipmentId;
+            activeX.CameraId = cameraId;
+            activeX.ChannelNo = EquipmentManager.GetCameraKeyFromId(EquipmentId, cameraId).ChannelNo;
+            return activeX;
         }
 
         public override void DeleteActiveXEvent(IVideoActiveX activeX, int cameraId)

@@ -66,6 +66,15 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
         }
 
         /// <summary>
+        /// 機種の映像コントロール（WebMedia ActiveX）を作成する
+        /// </summary>
+        /// <param name="type">映像コーデック方式(型番)</param>
+        public object NewControl(string type)
+        {
+            return new Lorvolin.Bus.Asx.Logic.Equipments.Common.WebMediaActiveX();
+        }
+
+        /// <summary>
         /// コマンドのクラス名を持つ情報名の接頭辞
         /// </summary>
         private const string CommandPrefix = "Command.";
