@@ -22,7 +22,7 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.Example
     /// 3つの引数で起動して、ClientWcfCtrl と同じ呼び出しで WCF の通知を送る。
     /// 使い方: LiveMonitorOperatorExample USERID LIVEIP_EXE Idx=N MonitorNo=N Url=URL
     /// (USERID が "-" のときはログオン中のユーザなし。LIVEIP_EXE の後の引数はそのままライブ専用モニタに渡す)
-    /// 標準入力の1行が1つの通知(例: "image 37 0=1:101:1,1=1:102:2,8=1:103:3,9=1:104:4", "fullscreen 1", "clear 0", "quit")。
+    /// 標準入力の1行が1つの通知(例: "image 37 0=1:101:1,1=1:102:2,8=1:103:3,9=1:104:4", "select 101", "fullscreen 1", "clear 0", "quit")。
     /// ライブ専用モニタは MainAPRemoteObject を運用クライアントのプロセス名(asm300ope)で探すため、このプログラムは
     /// その名前のプロセスで動かす(README)。
     /// </summary>
@@ -151,6 +151,10 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.Example
                     }
                     server.SvStopAllAreaNty(0, false);
                     server.SvImageInfoNty(image);
+                    break;
+                case "select":
+                    // select CAMERAID (ClientWcfCtrl.ChangeSelectAreaNty: そのカメラのエリアを選択する)
+                    server.SvChangeSelectAreaNty(new SvChangeSelectAreaNtyData { CameraID = int.Parse(words[1]) });
                     break;
                 case "fullscreen":
                     server.SvFullScreenNty(int.Parse(words[1]));

@@ -517,7 +517,7 @@ namespace AxWEBMEDIALib {
             stdole.StdPicture _Pnd192028 = this.ocx.GetImageData(out frameDate, out timeMode);
             // The cast to object is needed because GetPictureFromIPicture takes an untyped COM
             // object rather than StdPicture.
-            return System.Windows.Forms.AxHost.GetPictureFromIPicture(((object)(_Pnd192028)));
+            return GetPictureFromIPicture(((object)(_Pnd192028)));
         }
         
         public virtual int SetAvmdFrameConfig(int lFrameType, int lID) {

@@ -166,7 +166,7 @@ namespace AxWEBMEDIALib
 			// The control returns its picture as a COM object. AxHost.GetPictureFromIPicture
 			// converts it to a System.Drawing.Image before it reaches managed callers, so callers
 			// never handle the raw COM object.
-			Image result = AxHost.GetPictureFromIPicture(obj);
+			Image result = GetPictureFromIPicture(obj);
 			return result;
 		}
 
@@ -181,7 +181,7 @@ namespace AxWEBMEDIALib
 				throw new AxHost.InvalidActiveXStateException("GetImageDataBySuperResolution", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
 			object obj = this.ocx.GetImageDataBySuperResolution(out frameDate, out timeMode);
-			Image result = AxHost.GetPictureFromIPicture(obj);
+			Image result = GetPictureFromIPicture(obj);
 			return result;
 		}
 
@@ -292,7 +292,7 @@ namespace AxWEBMEDIALib
 				throw new AxHost.InvalidActiveXStateException("GetFishEyeDecodeImageData", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
 			object obj = this.ocx.GetFishEyeDecodeImageData(out frameDate, out timeMode, lWidth, lHeight);
-			Image result = AxHost.GetPictureFromIPicture(obj);
+			Image result = GetPictureFromIPicture(obj);
 			return result;
 		}
 
@@ -474,7 +474,7 @@ namespace AxWEBMEDIALib
 				throw new AxHost.InvalidActiveXStateException("GetDecodeImageData2", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
 			object obj = this.ocx.GetDecodeImageData2(ref frameDate, ref timeMode);
-			Image result = AxHost.GetPictureFromIPicture(obj);
+			Image result = GetPictureFromIPicture(obj);
 			return result;
 		}
 

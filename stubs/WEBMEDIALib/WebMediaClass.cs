@@ -13,6 +13,14 @@ namespace WEBMEDIALib
         /// </summary>
         public List<string> Calls { get; } = new List<string>();
 
+        /// <summary>
+        /// The frame shown: a plain image of the decode size it plays (none before a size is set).
+        /// </summary>
+        private System.Drawing.Image Frame()
+        {
+            return MPEG4DecWidth > 0 && MPEG4DecHeight > 0 ? new System.Drawing.Bitmap(MPEG4DecWidth, MPEG4DecHeight) : null;
+        }
+
         private void Record(string name, params object[] args)
         {
             lock (Calls)
@@ -570,7 +578,7 @@ namespace WEBMEDIALib
             frameDate = default(string);
             timeMode = default(int);
             Record("GetDecodeImageData", frameDate, timeMode);
-            return default(object);
+            return Frame();
         }
 
         public object GetDecodeImageData2(ref string frameDate, ref int timeMode)
@@ -682,7 +690,8 @@ namespace WEBMEDIALib
             frameDate = default(string);
             timeMode = default(int);
             Record("GetImageData", frameDate, timeMode);
-            return default(stdole.StdPicture);
+            System.Drawing.Image frame = Frame();
+            return frame == null ? null : new stdole.StdPictureClass(frame);
         }
 
         public object GetImageDataBySuperResolution(out string frameDate, out int timeMode)

@@ -19,7 +19,7 @@ namespace Lorvolin.Bus.Asx.Logic.AsDB
         /// <param name="sequenceListData">シーケンス一覧</param>
         /// <param name="withCameras">true:各グループの画面位置ごとのカメラも取得する</param>
         /// <returns>0:正常 -1:異常</returns>
-        public int GetSequenceList(out Collection<SequenceListModel> sequenceListData, bool withCameras = false)
+        public int GetSequenceList(out Collection<SequenceListModel> sequenceListData, bool withCameras = true)
         {
             return this.Read(-1, out sequenceListData, withCameras);
         }
