@@ -1,11 +1,13 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Threading;
+using StandInDevice;
 using Xunit;
 
 namespace Lorvolin.Bus.Asx.Tests
@@ -23,6 +25,9 @@ namespace Lorvolin.Bus.Asx.Tests
 
         private static AsdbServiceFixture _preparedFixture;
 
+        /// <summary>The recorder (four cameras) the monitor's areas show; its port is in the equipment row.</summary>
+        private static DeviceServer _device;
+
         private readonly string _liveFolder;
         private readonly string _exampleFolder;
         private readonly int _wcfPort = FreePort();
@@ -36,6 +41,21 @@ namespace Lorvolin.Bus.Asx.Tests
             {
                 // The service reads its user table when it starts, so it is restarted after the user is added.
                 AsdbServiceFixture.Execute("asdb.db", "INSERT OR IGNORE INTO T_MUSER (USER_SEQ, USER_ID, PASSWORD, OPERATE_LEVEL, ADMIN_FLG) VALUES (40, 'live-user', 'x', 1, 1)");
+                // A recorder with four cameras, a group of the four and a sequence of two groups; a live monitor may split in 16
+                if (_device == null)
+                {
+                    _device = new DeviceServer();
+                    _device.State.Users["admin"] = "admin123";
+                    _device.Start();
+                }
+                AsdbServiceFixture.Execute("asdb.db",
+                    "INSERT OR REPLACE INTO T_MEQUIPMENT (EQUIPMENT_ID, EQUIPMENT_NAME, CATALOG_NAME, VERSION_NO, IP_ADDRESS, HTTP_PORT_NO, EQUIPMENT_LOGIN_ID, EQUIPMENT_LOGIN_PASS) VALUES (41, 'REC-A', 'NX300', '3.10', '127.0.0.1', " + _device.Port + ", 'admin', 'admin123');" +
+                    "INSERT OR REPLACE INTO T_MCAMERA (CAMERA_ID, EQUIPMENT_ID, CHANNEL_ID, CAMERA_NAME, CATALOG_NAME) VALUES (411, 41, 1, 'cam1', 'WV-S0000'), (412, 41, 2, 'cam2', 'WV-S0000'), (413, 41, 3, 'cam3', 'WV-S0000'), (414, 41, 4, 'cam4', 'WV-S0000');" +
+                    "INSERT OR REPLACE INTO T_MCAMERA_GROUP (CAMERA_GROUP_SEQ, GROUP_NAME, SCREEN_COUNT) VALUES (41, 'four', 4), (42, 'two', 4);" +
+                    "INSERT OR REPLACE INTO T_MCAMERA_GROUP_INFO (CAMERA_GROUP_SEQ, AREA_NO, EQUIPMENT_ID, CAMERA_ID) VALUES (41, 1, 41, 411), (41, 2, 41, 412), (41, 3, 41, 413), (41, 4, 41, 414), (42, 1, 41, 413), (42, 2, 41, 414);" +
+                    "INSERT OR REPLACE INTO T_MSEQUENCE_GRP (SEQUENCE_SEQ, SEQUENCE_NAME) VALUES (41, 'seq');" +
+                    "INSERT OR REPLACE INTO T_MSEQUENCE_INFO (SEQUENCE_SEQ, ORDER_SEQ, CAMERA_GROUP_SEQ) VALUES (41, 1, 41), (41, 2, 42);" +
+                    "UPDATE T_MSYSTEM_SETTING SET LIVE_MONITOR_MAX = 16, OPE_MONITOR_MAX = 16");
                 foreach (string step in new[] { "Stop", "Start" })
                 {
                     typeof(AsdbServiceFixture).GetMethod(step, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(fixture, null);
@@ -81,8 +101,136 @@ namespace Lorvolin.Bus.Asx.Tests
             }
         }
 
+        /// <summary>
+        /// Job 2: a group of four cameras in a 4-way split: each area's video control plays its own camera's H.264
+        /// stream from the recorder; the group change finds the group in the monitor's group menu.
+        /// </summary>
+        [Fact]
+        public void GroupOfFourCamerasPlaysEachCamerasStream()
+        {
+            using (Process example = StartMonitor())
+            {
+                try
+                {
+                    Send(example, FourCameras, "group 41");
+                    Assert.True(WaitForLog("SvGroupChangeNtyEvent END", 30000), "group change failed");
+                    for (int channel = 1; channel <= 4; channel++)
+                    {
+                        Assert.True(WaitForLog("CameraId=41" + channel + " ChannelNo=" + channel + " Status=Live", 30000), "camera 41" + channel);
+                        Assert.Matches("H264StartUrl=http://127.0.0.1:" + _device.Port + "/cgi-bin/[^ ]*UID=[0-9]+[^ ]*CAM=" + channel + "\\b",
+                            Log().Split('\n').First(line => line.Contains("CameraId=41" + channel + " ChannelNo=")));
+                    }
+                }
+                finally
+                {
+                    Quit(example);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Job 3: the sequence starts (its menu entry is found) and stops; clearing the selected area stops its live.
+        /// </summary>
+        [Fact]
+        public void SequenceStartsAndStopsAndClearStopsTheSelectedArea()
+        {
+            using (Process example = StartMonitor())
+            {
+                try
+                {
+                    Send(example, FourCameras, "sequence start 41");
+                    Assert.True(WaitForLog("mnuSequenceToolStripMenuItem_Click", 30000));
+                    Send(example, "sequence stop", "select 412", "clear 0");
+                    Assert.True(WaitForLog("SvVideoClearNtyEvent", 30000));
+                    Thread.Sleep(3000);
+                    string log = Log();
+                    Assert.Contains("LiveComponent.StopLive()", log.Substring(log.IndexOf("SvVideoClearNtyEvent")));
+                    Assert.DoesNotContain("SvSequenceNtyEvent()Specified cast", Log());
+                }
+                finally
+                {
+                    Quit(example);
+                }
+            }
+        }
+
+        /// <summary>Job 5: a still picture of the selected area is saved as a JPEG file of the size the area plays.</summary>
+        [Fact]
+        public void StillPictureOfSelectedAreaIsSavedAsJpeg()
+        {
+            string file = Path.Combine(TestPaths.NewFolder("still"), "area.jpg");
+            using (Process example = StartMonitor())
+            {
+                try
+                {
+                    Send(example, FourCameras, "select 412", "still Snapshot 0");
+                    Assert.True(WaitForLog("GetVideoImage() area=1", 30000));
+                    Thread.Sleep(3000);
+                    // the save dialog: the file name, then Enter
+                    foreach (string keys in new[] { "key ctrl+a", "type " + file, "key Return" })
+                    {
+                        Process.Start("xdotool", keys).WaitForExit();
+                    }
+                    for (int waited = 0; waited < 20000 && !File.Exists(file); waited += 500)
+                    {
+                        Thread.Sleep(500);
+                    }
+                    Thread.Sleep(1000);
+                    using (var image = System.Drawing.Image.FromFile(file))
+                    {
+                        Assert.Equal(System.Drawing.Imaging.ImageFormat.Jpeg.Guid, image.RawFormat.Guid);
+                        Assert.True(image.Width > 0 && image.Height > 0);
+                    }
+                }
+                finally
+                {
+                    Quit(example);
+                }
+            }
+        }
+
         public void Dispose()
         {
+        }
+
+        /// <summary>The four cameras on the 4-way split's areas (0, 1, 8, 9 of the whole screen), as the operator client sends them.</summary>
+        private const string FourCameras = "image 37 0=41:411:1,1=41:412:2,8=41:413:3,9=41:414:4";
+
+        /// <summary>
+        /// Starts the monitor as the operation screen's first live process (MonitorNo=10 Idx=0), the one that shows
+        /// the selected area's frame, and waits for its window.
+        /// </summary>
+        private Process StartMonitor()
+        {
+            _logName = "asm300liveIP_10_0.log";
+            Process example = StartExample("live-user", "Idx=0 MonitorNo=10 Url=net.tcp://127.0.0.1:" + _wcfPort + "/asm300liveIP");
+            Assert.True(WaitForLog("LiveMainFormIP_Shown()", 90000), "the window was not shown");
+            return example;
+        }
+
+        private static void Send(Process example, params string[] lines)
+        {
+            foreach (string line in lines)
+            {
+                example.StandardInput.WriteLine(line);
+                string reply;
+                // the monitor writes to the same output, so a reply may follow its text on one line
+                while ((reply = example.StandardOutput.ReadLine()) != null && !reply.Contains("sent ") && !reply.Contains("error "))
+                {
+                }
+                Assert.EndsWith("sent " + line, reply);
+                Thread.Sleep(2000);
+            }
+        }
+
+        private string Log()
+        {
+            string log = LogFolder + _logName;
+            using (var stream = new FileStream(log, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            using (var reader = new StreamReader(stream))
+            {
+                return reader.ReadToEnd();
+            }
         }
 
         private string LiveArguments
@@ -145,12 +293,14 @@ namespace Lorvolin.Bus.Asx.Tests
             }
         }
 
-        private static bool WaitForLog(string text, int timeoutMs)
+        private string _logName = "asm300liveIP_0_0.log";
+
+        private bool WaitForLog(string text, int timeoutMs)
         {
-            string log = LogFolder + "asm300liveIP_0_0.log";
+            string log = LogFolder + _logName;
             for (int waited = 0; waited < timeoutMs; waited += 500)
             {
-                if (File.Exists(log) && File.ReadAllText(log).Contains(text))
+                if (File.Exists(log) && Log().Contains(text))
                 {
                     return true;
                 }

@@ -437,8 +437,8 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.Common
         public void OutputWebMediaProperty()
         {
             APLog.Print("WebMediaActiveX", APLog.LogLevel.Debug, string.Format(
-                "EquipmentId={0} CameraId={1} ChannelNo={2} Status={3} ImageFormat={4} HttpPort={5} MPEG4Url={6} JPEGPullUrl={7} EleZoom={8}",
-                EquipmentId, CameraId, ChannelNo, Status, ImageFormat, HttpPort, MPEG4Url, JPEGPullUrl, EleZoom));
+                "EquipmentId={0} CameraId={1} ChannelNo={2} Status={3} ImageFormat={4} HttpPort={5} MPEG4Url={6} JPEGPullUrl={7} EleZoom={8} H264StartUrl={9}",
+                EquipmentId, CameraId, ChannelNo, Status, ImageFormat, HttpPort, MPEG4Url, JPEGPullUrl, EleZoom, H264StartUrl));
         }
 
         /// <summary>
