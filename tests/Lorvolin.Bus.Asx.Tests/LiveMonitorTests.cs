@@ -154,6 +154,32 @@ namespace Lorvolin.Bus.Asx.Tests
             }
         }
 
+        /// <summary>
+        /// Job 4: the mouse wheel over the image zooms the selected area electronically to x2. The window is placed
+        /// on the screen as the operator client would (it hosts this monitor in its own window).
+        /// </summary>
+        [Fact]
+        public void WheelZoomsSelectedAreaToTwoTimes()
+        {
+            using (Process example = StartMonitor())
+            {
+                try
+                {
+                    Send(example, FourCameras, "select 412");
+                    foreach (string step in new[] { "search --name 11-1 windowmove 0 0 windowsize 640 480", "mousemove 480 120", "click 4" })
+                    {
+                        Process.Start("xdotool", step).WaitForExit();
+                        Thread.Sleep(1000);
+                    }
+                    Assert.True(WaitForLog("OperatesCameraElectronicZoom() area=1", 30000), "no zoom on the selected area");
+                }
+                finally
+                {
+                    Quit(example);
+                }
+            }
+        }
+
         /// <summary>Job 5: a still picture of the selected area is saved as a JPEG file of the size the area plays.</summary>
         [Fact]
         public void StillPictureOfSelectedAreaIsSavedAsJpeg()
