@@ -49,7 +49,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain
         private int _generation;
         /// <summary>表示先頭行</summary>
         private int _topLine;
-        private Timer _healthCheckTimer;
+        private System.Threading.Timer _healthCheckTimer;
         /// <summary>ヘルスチェックでエラーを通知済み(復旧まで再通知しない)</summary>
         private bool _healthError;
         #endregion
@@ -105,7 +105,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain
             {
                 if (this._healthCheckTimer == null)
                 {
-                    this._healthCheckTimer = new Timer(this.HealthCheck, null, 0, HEALTH_CHECK_INTERVAL);
+                    this._healthCheckTimer = new System.Threading.Timer(this.HealthCheck, null, 0, HEALTH_CHECK_INTERVAL);
                 }
             }
         }

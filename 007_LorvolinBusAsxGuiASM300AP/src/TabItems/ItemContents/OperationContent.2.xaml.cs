@@ -1,3 +1,4 @@
+using ASM970.control.GUI.FMPanel.Genetec.Sdk.Entities;
 using Dragablz;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.Common;
