@@ -1,4 +1,4 @@
-namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Resources
+namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
 {
     /// <summary>
     /// 画面テーマの色リソースのキー(テーマのResourceDictionaryが同じキーでブラシを持つ)
