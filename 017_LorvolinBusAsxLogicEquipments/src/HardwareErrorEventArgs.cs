@@ -18,6 +18,12 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
             NotChanged = 0,
             Connected,
             Disconnected,
+            /// <summary>同じ状態の運用クライアントの呼び名（状態なし、接続、接続エラー、アイコンを通常に戻す）</summary>
+            Unknown = NotChanged,
+            ConnectionOk = Connected,
+            ConnectionNg = Disconnected,
+            Error = Disconnected,
+            Resume = Connected,
         }
         /// <summary>カメラ接続失敗/接続成功判定最大数</summary>
         private const int MAX_CAMERACONNECTIONINFO = 100;
