@@ -387,6 +387,13 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         HealthCheckError = HealthCheckNG,
         Disconnect,
         UidLost,
+        /// <summary>同じ状態の運用クライアントの呼び名</summary>
+        HealthCheckNg = HealthCheckNG,
+        UidOk = UIdOk,
+        UidNg = UIdNG,
+        CameraUIdNg = CameraUIdNG,
+        MicUidNg = MicUidNG,
+        ActiveXError = ActivexError,
     }
 
     /// <summary>

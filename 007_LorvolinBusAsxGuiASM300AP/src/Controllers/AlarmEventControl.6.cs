@@ -54,7 +54,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
         /// exception is swallowed, so a missing sound file or a failing native call never reaches
         /// the caller.
         /// </summary>
-        private void SoundBuzzer(int soundType, string file)
+        private void SoundBuzzer(int soundType, string file = null)
         {
             try
             {
