@@ -34,6 +34,12 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
 
         public string MessageId { get; private set; }
 
+        /// <summary>メッセージの置換部分（{0}, {1}, ... に入る文字列。無ければ空）</summary>
+        public string[] MessageArgs { get; set; } = new string[0];
+
+        /// <summary>ホスト名変更通知で通知された機器名（無ければ null）</summary>
+        public string ChangeEquipmentName { get; set; }
+
         public NetworkErrorStatus NetworkErrorInfo { get; private set; }
 
         public AsDateTime Date { get; private set; }
