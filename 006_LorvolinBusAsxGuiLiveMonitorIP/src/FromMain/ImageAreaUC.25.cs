@@ -230,6 +230,7 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
             STOP = Stop,
             STOP_STATE = Stop,
             STANDBY = Standby,
+            OPE_ST_LIVE = Live,
         }
 
         /// <summary>パン・チルト移動方向</summary>
@@ -529,6 +530,7 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
             /// <summary>１画面（運用クライアントの呼び名）</summary>
             AREA_1 = OneMode,
             OneScreen = OneMode,
+            AREAMODE_1 = OneMode,
             Balloon = 100,
             Default = 101,
         }
