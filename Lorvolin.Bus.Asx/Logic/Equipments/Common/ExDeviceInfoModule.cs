@@ -89,20 +89,22 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.Common
         }
 
         /// <summary>
-        /// 連動設定のアラームがメッセージに一致するか（メッセージ指定なし・異常種別 "ALL" はすべてに一致）
+        /// 連動設定のアラームがメッセージに一致するか
+        /// メッセージ指定があればそのメッセージ、無ければ異常種別（AlarmLinkageManager）の名称に一致すること
+        /// （異常種別 "ALL" はすべてに一致。異常種別の定義が無い種別は、そのカメラのアラームすべてに一致）
         /// </summary>
         private static bool IsAlarmMatch(ExDeviceLinkageModel linkage, string message)
         {
-            if (string.IsNullOrEmpty(linkage.Message) || linkage.Message == message)
+            if (!string.IsNullOrEmpty(linkage.Message))
             {
-                return true;
+                return linkage.Message == message;
             }
             AlarmInfo alarm;
             if (AlarmLinkageManager.Instance.AlrarmLinkageInfoList.TryGetValue(linkage.AlarmType, out alarm))
             {
                 return alarm.AlarmName == "ALL" || alarm.AlarmName == message;
             }
-            return false;
+            return true;
         }
     }
 }
