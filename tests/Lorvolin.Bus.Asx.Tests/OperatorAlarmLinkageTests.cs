@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
 using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
 using Lorvolin.Bus.Asx.Logic.Equipments.Common;
@@ -59,6 +60,31 @@ namespace Lorvolin.Bus.Asx.Tests
             finally
             {
                 device.Stop();
+            }
+        }
+
+        [Fact]
+        public void LinkageOfAnAlarmTypeIgnoresOtherAlarms()
+        {
+            string definition = Path.Combine(TestPaths.NewFolder("alarmlinkage"), "alarmlinkage.xml");
+            File.WriteAllText(definition, "<alarm_linkages><alarm id=\"5\" name=\"CAM1 VMD ALARM\" /></alarm_linkages>");
+            AlarmLinkageManager.Instance.Load(definition);
+            try
+            {
+                int duplication = 0;
+                Assert.Equal(0, ASDBRemoteObjectWrapper.SetExDeviceLinkage(new ExDeviceLinkageModel
+                {
+                    Action = ExDeviceLinkageModel.ActionType.PTZPreset, EquipmentID = 4720, CameraID = 2, AlarmType = 5, PTZPreset = 3,
+                }, false, ref duplication));
+
+                ExDeviceInfoModule module = new ExDeviceInfoModule();
+                Assert.Null(module.GetPTZPresetAlarmInfo(4720, 2, 2, "CAM1 TERMINAL ALARM", 0, 0, 0));
+                Assert.Null(module.GetPTZPresetAlarmInfo(4720, 1, 1, "CAM1 VMD ALARM", 0, 0, 0));
+                Assert.Equal(3, module.GetPTZPresetAlarmInfo(4720, 2, 2, "CAM1 VMD ALARM", 0, 0, 0).PTZPreset);
+            }
+            finally
+            {
+                AlarmLinkageManager.Instance.Load(definition + ".none");
             }
         }
     }
