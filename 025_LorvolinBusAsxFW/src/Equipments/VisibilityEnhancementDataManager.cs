@@ -46,6 +46,21 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
         {
         }
 
+        /// <summary>最後に送った可視性向上の設定が有効か（解像度変更の後に送り直す）</summary>
+        public bool PrevSendVisibilityEnhancementMode { get; set; }
+
+        /// <summary>最後に送った可視性向上の設定</summary>
+        public EnhancementInfo PrevSendEnhancementInfo { get; set; }
+
+        /// <summary>最後に送った除外範囲（マスク）が有効か</summary>
+        public bool PrevSendMaskMode { get; set; }
+
+        /// <summary>最後に送った除外範囲の始点</summary>
+        public System.Drawing.Point PrevSendMaskStartPos { get; set; }
+
+        /// <summary>最後に送った除外範囲の終点</summary>
+        public System.Drawing.Point PrevSendMaskEndPos { get; set; }
+
         /// <summary>
         /// 可視性向上処理の設定をデバッグログに出力する
         /// </summary>
