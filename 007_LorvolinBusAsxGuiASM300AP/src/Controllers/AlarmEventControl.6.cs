@@ -25,7 +25,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
             // uses the default sound.
             string file = null;
             int Category = 0;
-            int Score = 0;
+            double Score = 0;
             int AreaID = 0;
             int Mode = 0;
 
