@@ -46,6 +46,11 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.Common
             ADConnectModel adInfo = new ADConnectModel();
             if (ASDBRemoteObjectWrapper.GetADConnectInfo(ref adInfo) != 0 || !adInfo.DirectroryServiceFlag || string.IsNullOrEmpty(adInfo.IPAddress))
             {
+                // ディレクトリを使わない設定なら、ログイン画面の認証失敗（パスワード誤り）のまま
+                if (!adInfo.DirectroryServiceFlag)
+                {
+                    errorCode = (int)LDAP_ERROR.NONE;
+                }
                 APLog.Print("ADAccess", APLog.LogLevel.Info, "GetLDAPUser() directory service is not set");
                 return null;
             }
