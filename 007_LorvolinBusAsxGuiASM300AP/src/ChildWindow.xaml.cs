@@ -27,6 +27,21 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
         private Rect _fullscreenRestoreRect;
 
         /// <summary>
+        /// 最大化前の幅（ウィンドウ状態の保存に使う）
+        /// </summary>
+        public double BeforeWidth { get; private set; }
+
+        /// <summary>
+        /// 最大化前の高さ（ウィンドウ状態の保存に使う）
+        /// </summary>
+        public double BeforeHeight { get; private set; }
+
+        /// <summary>
+        /// 表示後に全画面表示にするか（ウィンドウ状態の復元で設定）
+        /// </summary>
+        public bool TempFullscreenMode { get; set; }
+
+        /// <summary>
         /// メニューフライアウト
         /// </summary>
         public MenuFlyoutWindow MenuFlyout { get; private set; }
@@ -135,6 +150,26 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
                 {
                     (item as LiveTabItem)?.LiveTabItemContent.LiveIPAssist?.WcfCtl?.EndExclusionCtlNty(callControl);
                 }
+            }
+        }
+
+        private void ChildWindow_SizeChanged(object sender, SizeChangedEventArgs e)
+        {
+            // 標準表示の大きさを最大化前の大きさとして持つ
+            if (WindowState == WindowState.Normal)
+            {
+                BeforeWidth = ActualWidth;
+                BeforeHeight = ActualHeight;
+            }
+        }
+
+        private void ChildWindow_ContentRendered(object sender, EventArgs e)
+        {
+            // 復元したウィンドウが全画面表示だった場合
+            if (TempFullscreenMode)
+            {
+                TempFullscreenMode = false;
+                SetFullscreenMode(true);
             }
         }
 

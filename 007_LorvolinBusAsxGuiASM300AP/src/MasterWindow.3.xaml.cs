@@ -144,9 +144,9 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
                 // Lineup 290 gets its own progress message. The same value also turns off the tab
                 // merge further down.
                 if ((int)FW.Common.ConstantManager.Lineup == 290)
-                    App._client?.Operation(ProgressbarClient.Operations.Message, ProgressbarClient.ShowType.None, text: Properties.MainAPResource.PROGRESSBAR_APP_MSG_OPEN_LIVE);
+                    App._client?.Operation(ProgressbarClient.Operations.Message, ProgressbarClient.ShowType.None, message: Properties.MainAPResource.PROGRESSBAR_APP_MSG_OPEN_LIVE);
                 else
-                    App._client?.Operation(ProgressbarClient.Operations.Message, ProgressbarClient.ShowType.None, text: Properties.MainAPResource.PROGRESSBAR_APP_MSG_OPEN);
+                    App._client?.Operation(ProgressbarClient.Operations.Message, ProgressbarClient.ShowType.None, message: Properties.MainAPResource.PROGRESSBAR_APP_MSG_OPEN);
             }
 
             // Detaching a handler that is not attached has no effect, so this is harmless even if
@@ -561,8 +561,8 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
                     // CheckInterval is in seconds and the timer takes milliseconds, so 60 gives
                     // 60000. The first check runs after one full interval, not at once, and it
                     // runs on a thread-pool thread.
-                    _calTimer?.Change(FW.Common.ConcurrentAccessLicenseManager.Instance.GetValue("CheckInterval") * 1000,
-                                      FW.Common.ConcurrentAccessLicenseManager.Instance.GetValue("CheckInterval") * 1000);//ms
+                    _calTimer?.Change(Logic.Setting.ConcurrentAccessLicenseManager.Instance.GetValue("CheckInterval") * 1000,
+                                      Logic.Setting.ConcurrentAccessLicenseManager.Instance.GetValue("CheckInterval") * 1000);//ms
                 }
             }
 

@@ -613,7 +613,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
         {
             // The three flags are passed straight through. Their meaning is defined by
             // ConnectionCalServer.
-            ConnectionCalServer(FW.Common.ConcurrentAccessLicenseManager.Instance.GetValue("RetryCount"), true, false, true);
+            ConnectionCalServer(Logic.Setting.ConcurrentAccessLicenseManager.Instance.GetValue("RetryCount"), true, false, true);
         }
 
         /// <summary>

@@ -125,7 +125,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
 					opeTab.OperationTabItemContent.displayControl.FullScreenFormHide();
 					opeTab.OperationTabItemContent.displayControl.SequenceTimer.Stop();
 					opeTab.OperationTabItemContent.displayControl.SequenceTimer.FirstSequenceStart = true;
-					opeTab.OperationTabItemContent.displayControl.SequenceTimer.ShowNextGroup(usereduce: false);
+					opeTab.OperationTabItemContent.displayControl.SequenceTimer.ShowNextGroup(speedUp: false);
 				}
 			}
 			await Dispatcher.BeginInvoke(windowStateHandler, DispatcherPriority.SystemIdle);
@@ -252,7 +252,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
 					opeTab.OperationTabItemContent.displayControl.FullScreenFormHide();
 					opeTab.OperationTabItemContent.displayControl.SequenceTimer.Stop();
 					opeTab.OperationTabItemContent.displayControl.SequenceTimer.FirstSequenceStart = true;
-					opeTab.OperationTabItemContent.displayControl.SequenceTimer.ShowNextGroup(usereduce: false);
+					opeTab.OperationTabItemContent.displayControl.SequenceTimer.ShowNextGroup(speedUp: false);
 				}
 			}
 			_isFullScreenRunning = false;

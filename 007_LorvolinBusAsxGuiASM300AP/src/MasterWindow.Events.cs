@@ -77,6 +77,12 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
         private void MasterWindow_SizeChanged(object sender, SizeChangedEventArgs e)
         {
             _menuFlyout?.AdjustSize(ActualWidth, ActualHeight, (DataContext as AsmWindowViewModel)?.ScaleX ?? 1.0);
+            // 標準表示の大きさを最大化前の大きさ(BeforeWidth/BeforeHeight)として持つ
+            if (WindowState == WindowState.Normal)
+            {
+                _beforeWidth = ActualWidth;
+                _beforeHeight = ActualHeight;
+            }
         }
 
         private void MasterWindow_KeyDown(object sender, KeyEventArgs e)

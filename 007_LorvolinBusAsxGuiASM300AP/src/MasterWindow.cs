@@ -313,7 +313,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
                                         var asmTab = tabItem as AsmTabItem;
                                         if (asmTab != null)
                                         {
-                                            asmTab.ExecTabClosing(isExecReback: false);
+                                            asmTab.ExecTabClosing(bMessageCheck: false);
                                             asmTab.ExecParentClosing();
                                         }
                                     }
@@ -326,7 +326,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
                                         var asmTab = tabItem as AsmTabItem;
                                         if (asmTab != null)
                                         {
-                                            asmTab.ExecTabClosing(isExecReback: false);
+                                            asmTab.ExecTabClosing(bMessageCheck: false);
                                             asmTab.ExecParentClosing();
                                         }
                                     }
@@ -373,7 +373,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
                             // acknowledge the warning box that follows.
                             window.IsHitTestVisible = false;
                         }
-                        var asMessageBox = new ASMMessageBox(Resources.CAL_0009, string.Empty, MessageBoxButton.OK, MessageBoxImage.Warning, MessageBoxResult.OK, this, false);
+                        var asMessageBox = new ASMMessageBox(Properties.Resources.CAL_0009, string.Empty, MessageBoxButton.OK, MessageBoxImage.Warning, MessageBoxResult.OK, this, false);
                         asMessageBox.ShowDialog();
                     }
                     catch (Exception ex)
@@ -496,7 +496,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
                                 {
                                     foreach (var liveTab in unuseable.Value)
                                     {
-                                        liveTab.ExecTabClosing(isExecReback: false);
+                                        liveTab.ExecTabClosing(bMessageCheck: false);
                                         unuseable.Key.Items.Remove(liveTab);
                                     }
                                     if (unuseable.Key.Items.Count == 0)

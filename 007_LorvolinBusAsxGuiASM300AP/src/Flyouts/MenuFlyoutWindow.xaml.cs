@@ -412,7 +412,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Flyouts
 
         private void VersionButton_Click(object sender, RoutedEventArgs e)
         {
-            CommonControlEvent.OperationLogWriterLap("OPE_LOG_DISP_HELP_VERSION", 0, 0);
+            CommonControlEvent.OperationLogWriterLap("OPE_LOG_DISP_HELP_VERSION", 0, 0, false);
             // A new VersionWindow is made on every click; it is hooked so that it also cannot be
             // moved.
             this._versionWindow = new VersionWindow();

@@ -139,6 +139,13 @@ namespace Lorvolin.Bus.Asx.FW.Common
             public const LineupValue ARK = LineupValue.ARK;
         }
 
+        /// <summary>ラインナップ（他の版の呼び名: Lineupと比べる値）</summary>
+        public static class SYSTEM_LINEUP
+        {
+            public const LineupValue ASM300 = LineupValue.ASM300;
+            public const LineupValue ASM290 = LineupValue.ASM290;
+        }
+
         public enum Lineups { ASM300 }
 
         public enum ModelLineup { LINEUP_NA, LINEUP_Q }
