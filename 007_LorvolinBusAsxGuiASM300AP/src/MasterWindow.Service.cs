@@ -1,0 +1,73 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using Lorvolin.Bus.Asx.FW.CgiLib;
+using Lorvolin.Bus.Asx.FW.Common;
+using Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants;
+using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
+using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
+using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
+using Lorvolin.Bus.Asx.Logic.Setting;
+
+namespace Lorvolin.Bus.Asx.Gui.ASM300AP
+{
+    /// <summary>
+    /// MasterWindow: 裏ヘルスチェック・フェイルオーバーの停止、CALサーバーとの通信
+    /// </summary>
+    public partial class MasterWindow
+    {
+        /// <summary>
+        /// 裏ヘルスチェック停止（ログイン後に StartHealthCheck で開始したもの）
+        /// </summary>
+        private void HealthCheckStop()
+        {
+            Logic.Equipments.Common.HealthCheckManager.Instance.StopHealthCheck();
+        }
+
+        /// <summary>
+        /// フェイルオーバー停止（ログイン後に Start で開始したもの）
+        /// </summary>
+        private void FailOverStop()
+        {
+            Logic.Equipments.Common.FailOverManager.Instance.Stop();
+        }
+
+        /// <summary>
+        /// ログイン時に選択したCALサーバーへライセンスの利用要求・解放要求を送る
+        /// </summary>
+        /// <param name="retryCount">リトライ回数</param>
+        /// <param name="userRetrySleep">リトライ前に待機する</param>
+        /// <param name="isLicenseUse">true：利用要求、false：解放要求</param>
+        /// <param name="isIdentifier">識別子を送る</param>
+        /// <returns>HTTPステータスコード（サーバーがなければnull）</returns>
+        public HttpStatusCode? ConnectionCalServer(int retryCount, bool userRetrySleep, bool isLicenseUse, bool isIdentifier)
+        {
+            SystemSettingModel systemSetting = new SystemSettingModel();
+            ASDBRemoteObjectWrapper.GetSystemSetting(ref systemSetting);
+            List<CalServerSettingModel> calServerList = null;
+            ASDBRemoteObjectWrapper.GetCalSetting(ref calServerList);
+
+            CalServerSettingModel data = calServerList?.FirstOrDefault(cal => cal.CalServerID == RegistryAssistant.Instance.OpeData.LoginCalServerID);
+            if (data == null)
+            {
+                return null;
+            }
+
+            // ログイン画面の利用要求と同じ接続で送る
+            HttpConnection connection = new HttpConnection(
+                data.IpAddress,
+                data.PortNo,
+                systemSetting.HttpProxyAddress,
+                systemSetting.HttpProxyPortNo,
+                data.IsProxy,
+                data.UserName,
+                SecureStringConverter.Encode(data.Password),
+                true,
+                true,
+                SecureStringConverter.Encode("Lorvolin AS100"),
+                HttpConnection.AuthenticationType.Digest,
+                false);
+            return ConcurrentAccessLicenseCgiSender.Send(connection, retryCount, userRetrySleep, isLicenseUse, isIdentifier);
+        }
+    }
+}
