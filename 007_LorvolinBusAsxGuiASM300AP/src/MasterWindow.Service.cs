@@ -17,6 +17,18 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
     public partial class MasterWindow
     {
         /// <summary>
+        /// MasterWindowから開く確認ダイアログの表示時: ソフトウェア描画にする（MasterWindow自身と同じ）
+        /// </summary>
+        private void Window_Loaded(object sender, System.Windows.RoutedEventArgs e)
+        {
+            System.Windows.Interop.HwndSource source = System.Windows.PresentationSource.FromVisual(sender as System.Windows.Window) as System.Windows.Interop.HwndSource;
+            if (source != null && source.CompositionTarget.RenderMode != System.Windows.Interop.RenderMode.SoftwareOnly)
+            {
+                source.CompositionTarget.RenderMode = System.Windows.Interop.RenderMode.SoftwareOnly;
+            }
+        }
+
+        /// <summary>
         /// 裏ヘルスチェック停止（ログイン後に StartHealthCheck で開始したもの）
         /// </summary>
         private void HealthCheckStop()

@@ -608,11 +608,10 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
 
                 UserInfo userInfo = PermissionController.Instance.LogOnUserInfo;
 
-                foreach (AccountInfoCollectionItem item in userInfo.OperateLevelInfo.EnableCommands)
+                // 操作レベルに許可されたコマンド種類（OperateLevelInfo.Categories）
+                foreach (string commandCategoryName in userInfo.OperateLevelInfo.Categories)
                 {
-                    EnableCommandInfo enableCommandInfo = (EnableCommandInfo)item;
-
-                    commands.Add(enableCommandInfo.CommandCategoryName);
+                    commands.Add(commandCategoryName);
                 }
 
                 UserDataModel userInfoData = null;
