@@ -609,7 +609,9 @@ namespace Lorvolin.Bus.Asx.FW.Common
             /// <summary>
             /// VideoiStationForWvAsm300CH
             /// </summary>
-            Asm300CH
+            Asm300CH,
+            // 呼び出し側が使う別名
+            ASM300 = Asm300, ASM30 = Asm30, ASM300CH = Asm300CH
         }
         /// <summary>
         /// 本体種別列挙型

@@ -46,5 +46,8 @@ namespace Lorvolin.Bus.Asx.FW.DateLib
         YYYYMMDD = Yyyymmdd,
         MMDDYYYY = Mmddyyyy,
         DDMMYYYY = Ddmmyyyy,
+        // 他の版の呼び名（区切りはスラッシュ）
+        SlashYYYYMMDD = Yyyymmdd, SlashMMDDYYYY = Mmddyyyy, SlashDDMMMYYYY = Ddmmyyyy,
+        SlashDDMMMYYYYendMMM = Ddmmmyyyy, MROYYYYMMDD = Mmmddyyyy,
     }
 }
