@@ -4,6 +4,7 @@ using System.Net;
 using Lorvolin.Bus.Asx.FW.CgiLib;
 using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants;
+using Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
@@ -25,6 +26,39 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
             if (source != null && source.CompositionTarget.RenderMode != System.Windows.Interop.RenderMode.SoftwareOnly)
             {
                 source.CompositionTarget.RenderMode = System.Windows.Interop.RenderMode.SoftwareOnly;
+            }
+        }
+
+        /// <summary>
+        /// タブのドラッグ開始: このウィンドウのタブへ通知する（選択中のタブかどうかは各タブが渡す）
+        /// </summary>
+        private void ItemDragStarted(object sender, Dragablz.DragablzDragStartedEventArgs e)
+        {
+            foreach (AsmTabItem item in Tab_Dragablez.Items.OfType<AsmTabItem>().ToList())
+            {
+                item.ExecDragStarted();
+            }
+        }
+
+        /// <summary>
+        /// タブのドラッグ終了: このウィンドウのタブへ通知する
+        /// </summary>
+        private void ItemDragCompleted(object sender, Dragablz.DragablzDragCompletedEventArgs e)
+        {
+            foreach (AsmTabItem item in Tab_Dragablez.Items.OfType<AsmTabItem>().ToList())
+            {
+                item.ExecDragCompleted();
+            }
+        }
+
+        /// <summary>
+        /// タブのドラッグ中: ウィンドウの移動をタブへ通知する
+        /// </summary>
+        private void ItemDragDelta(object sender, Dragablz.DragablzDragDeltaEventArgs e)
+        {
+            foreach (AsmTabItem item in Tab_Dragablez.Items.OfType<AsmTabItem>().ToList())
+            {
+                item.ExecParentMoving();
             }
         }
 
