@@ -63,6 +63,14 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
         }
 
         /// <summary>
+        /// ウィンドウステータス書き込みタイマー: 配置が変わっていればXMLファイルへ書き込む（変化がなければ書かない）
+        /// </summary>
+        private void WindowStateWriteTimer_Tick(object sender, System.EventArgs e)
+        {
+            WindowStateAssistant.WriteWindowStateInfo();
+        }
+
+        /// <summary>
         /// 裏ヘルスチェック停止（ログイン後に StartHealthCheck で開始したもの）
         /// </summary>
         private void HealthCheckStop()
