@@ -1,12 +1,15 @@
+using System.Collections.Generic;
+using Lorvolin.Bus.Asx.FW.RegistryLib;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
+using Lorvolin.Bus.Asx.Logic.RegistryRemoteObject;
 using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
 using Xunit;
 
 namespace Lorvolin.Bus.Asx.Tests
 {
     /// <summary>
-    /// Issue 16, external connection and controller settings: what the tab's view model saves through
-    /// ASDBRemoteObjectWrapper reaches the ASDB service and is what the tab reads on its next open.
+    /// Issue 16, external connection, controller settings and plug-in registration: what the settings screen saves
+    /// through the ASDB service's remote objects is what the next reader finds.
     /// </summary>
     [Collection("IPC")]
     public class OperatorSettingsConnectionTests : IClassFixture<AsdbServiceFixture>
@@ -32,6 +35,20 @@ namespace Lorvolin.Bus.Asx.Tests
             var read = new ControllerBasicSettingModel();
             Assert.Equal(0, ASDBRemoteObjectWrapper.GetControllerBasicSetting(ref read));
             Assert.Equal("1 127.0.0.1 key-1", read.ConnectionMode + " " + read.IPAddress + " " + read.ConnectionKey);
+        }
+
+        /// <summary>Plug-in registration: the install tab registers the plug-in under its vendor (messageRegistry); uninstall removes it.</summary>
+        [Fact]
+        public void InstalledPluginIsRegisteredAndUninstallRemovesIt()
+        {
+            Assert.True(RegistryRemoteObjectWrapper.SetPluginRegistry("TestVendor", "TestPlugin"));
+            Dictionary<string, string> plugins;
+            RegistryPlugin.GetPluginInfo(out plugins);
+            Assert.Equal("TestVendor", plugins["TestPlugin"]);
+
+            Assert.True(RegistryRemoteObjectWrapper.DelPluginRegistry("TestVendor", "TestPlugin"));
+            RegistryPlugin.GetPluginInfo(out plugins);
+            Assert.False(plugins.ContainsKey("TestPlugin"));
         }
     }
 }
