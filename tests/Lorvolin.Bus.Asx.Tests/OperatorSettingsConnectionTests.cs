@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using Lorvolin.Bus.Asx.FW.RegistryLib;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
@@ -44,11 +45,12 @@ namespace Lorvolin.Bus.Asx.Tests
             Assert.True(RegistryRemoteObjectWrapper.SetPluginRegistry("TestVendor", "TestPlugin"));
             Dictionary<string, string> plugins;
             RegistryPlugin.GetPluginInfo(out plugins);
-            Assert.Equal("TestVendor", plugins["TestPlugin"]);
+            // Registry names are case-insensitive (Mono's registry keeps them in lower case).
+            Assert.Contains(plugins, p => string.Equals(p.Key + "/" + p.Value, "TestPlugin/TestVendor", StringComparison.OrdinalIgnoreCase));
 
             Assert.True(RegistryRemoteObjectWrapper.DelPluginRegistry("TestVendor", "TestPlugin"));
             RegistryPlugin.GetPluginInfo(out plugins);
-            Assert.False(plugins.ContainsKey("TestPlugin"));
+            Assert.DoesNotContain(plugins, p => string.Equals(p.Key, "TestPlugin", StringComparison.OrdinalIgnoreCase));
         }
     }
 }
