@@ -193,7 +193,7 @@ namespace Lorvolin.Bus.Asx.Tests
                     Assert.True(WaitForLog("GetVideoImage() area=1", 30000));
                     Thread.Sleep(3000);
                     // the save dialog: the file name, then Enter
-                    foreach (string keys in new[] { "key ctrl+a", "type " + file, "key Return" })
+                    foreach (string keys in new[] { "search --name \"^Save As$\" windowfocus", "key ctrl+a", "type " + file, "key Return" })
                     {
                         Process.Start("xdotool", keys).WaitForExit();
                     }
