@@ -41,7 +41,8 @@ namespace Lorvolin.Bus.Asx.Tests
             {
                 // The service reads its user table when it starts, so it is restarted after the user is added.
                 AsdbServiceFixture.Execute("asdb.db", "INSERT OR IGNORE INTO T_MUSER (USER_SEQ, USER_ID, PASSWORD, OPERATE_LEVEL, ADMIN_FLG) VALUES (40, 'live-user', 'x', 1, 1)");
-                // A recorder with four cameras, a group of the four and a sequence of two groups; a live monitor may split in 16
+                // A recorder with four cameras (of a version the HDD SMART service does not poll), a group of the four and a
+                // sequence of two groups; a live monitor may split in 16
                 if (_device == null)
                 {
                     _device = new DeviceServer();
@@ -49,7 +50,7 @@ namespace Lorvolin.Bus.Asx.Tests
                     _device.Start();
                 }
                 AsdbServiceFixture.Execute("asdb.db",
-                    "INSERT OR REPLACE INTO T_MEQUIPMENT (EQUIPMENT_ID, EQUIPMENT_NAME, CATALOG_NAME, VERSION_NO, IP_ADDRESS, HTTP_PORT_NO, EQUIPMENT_LOGIN_ID, EQUIPMENT_LOGIN_PASS) VALUES (41, 'REC-A', 'NX300', '3.10', '127.0.0.1', " + _device.Port + ", 'admin', 'admin123');" +
+                    "INSERT OR REPLACE INTO T_MEQUIPMENT (EQUIPMENT_ID, EQUIPMENT_NAME, CATALOG_NAME, VERSION_NO, IP_ADDRESS, HTTP_PORT_NO, EQUIPMENT_LOGIN_ID, EQUIPMENT_LOGIN_PASS) VALUES (41, 'REC-A', 'NX300', '1.00', '127.0.0.1', " + _device.Port + ", 'admin', 'admin123');" +
                     "INSERT OR REPLACE INTO T_MCAMERA (CAMERA_ID, EQUIPMENT_ID, CHANNEL_ID, CAMERA_NAME, CATALOG_NAME) VALUES (411, 41, 1, 'cam1', 'WV-S0000'), (412, 41, 2, 'cam2', 'WV-S0000'), (413, 41, 3, 'cam3', 'WV-S0000'), (414, 41, 4, 'cam4', 'WV-S0000');" +
                     "INSERT OR REPLACE INTO T_MCAMERA_GROUP (CAMERA_GROUP_SEQ, GROUP_NAME, SCREEN_COUNT) VALUES (41, 'four', 4), (42, 'two', 4);" +
                     "INSERT OR REPLACE INTO T_MCAMERA_GROUP_INFO (CAMERA_GROUP_SEQ, AREA_NO, EQUIPMENT_ID, CAMERA_ID) VALUES (41, 1, 41, 411), (41, 2, 41, 412), (41, 3, 41, 413), (41, 4, 41, 414), (42, 1, 41, 413), (42, 2, 41, 414);" +
