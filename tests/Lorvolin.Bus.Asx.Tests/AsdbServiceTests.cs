@@ -23,13 +23,23 @@ namespace Lorvolin.Bus.Asx.Tests
     /// </summary>
     public sealed class AsdbServiceFixture : IDisposable
     {
-        public const int TLServerPort = 48731;
+        /// <summary>The timeline server's port: a free one of this run (test runs beside each other would collide on a fixed one).</summary>
+        public static readonly int TLServerPort = FreePort();
         public static readonly string DbFolder = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "/Lorvolin/ASM300/db/";
         public static readonly string[] DbFiles = { "asdb.db", "asuserdb.db", "astldb.db", "ashddInfo.db", "asloginfo.db", "asalarmlog.db" };
         private static readonly string ServiceFolder = Path.GetFullPath(Path.Combine(TestPaths.OutputFolder, "../../../../004_LorvolinBusAsxLogicASDBService/bin/Debug"));
         private const string LockFile = "/tmp/ASDB.test.lock";
 
         private Process _service;
+
+        private static int FreePort()
+        {
+            var listener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
 
         /// <summary>The service made all six database files on a clean start.</summary>
         public bool CreatedDatabases { get; private set; }
