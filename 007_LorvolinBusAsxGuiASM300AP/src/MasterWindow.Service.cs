@@ -71,6 +71,26 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
         }
 
         /// <summary>
+        /// 外部アプリケーション（定数定義のファイル名のプロセス）を停止する
+        /// </summary>
+        /// <param name="name">ファイル名の定数名</param>
+        /// <param name="waitTime">終了待ち時間(ms)の定数名</param>
+        /// <param name="directlyTerminate">待たずに強制終了する</param>
+        private void StopExternalApplication(string name, string waitTime, bool directlyTerminate)
+        {
+            try
+            {
+                string fileName = ConstantManager.Instance.GetAsString(name);
+                int num = ConstantManager.Instance.GetAsInt(waitTime);
+                LimitedProcess.Stop(System.IO.Path.GetFileNameWithoutExtension(fileName), num, directlyTerminate);
+            }
+            catch (System.Exception ex)
+            {
+                FW.APLogLib.APLog.Print("MasterWindow", FW.APLogLib.APLog.LogLevel.Info, "StopExternalApplication() ex=" + ex.ToString());
+            }
+        }
+
+        /// <summary>
         /// 裏ヘルスチェック停止（ログイン後に StartHealthCheck で開始したもの）
         /// </summary>
         private void HealthCheckStop()
