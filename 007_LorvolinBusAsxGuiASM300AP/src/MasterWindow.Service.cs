@@ -91,6 +91,31 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
         }
 
         /// <summary>
+        /// プラグインのアイコン（運用画面のツールバー、サブプラグインの起動）: プラグインのタブを表示する
+        /// </summary>
+        /// <param name="sender">押されたボタン</param>
+        /// <param name="iconIndex">AddOnManager.Name での位置（-1 は登録なし）</param>
+        public void IconButton_Click(object sender, int iconIndex)
+        {
+            if (iconIndex < 0 || iconIndex >= AddOnManager.Instance.Name.Count)
+            {
+                return;
+            }
+            _menuFlyout?.Close();
+
+            // 表示中ならそのタブを選ぶ。なければ SetTabItems がタブを作る（TabId がプラグインの位置）
+            AnyAddOnTabItem shown = _anyAddOnTabItemList.FirstOrDefault(item => item.Name == AddOnManager.Instance.Name[iconIndex] && item.AnyAddOnTabItemContent.IsShown);
+            System.Windows.Window owner = (shown != null) ? System.Windows.Window.GetWindow(shown) : null;
+            if (owner != null)
+            {
+                owner.Activate();
+                shown.IsSelected = true;
+                return;
+            }
+            SetTabItems(Tab_Dragablez.Items, new TabStateInfo { Tab = typeof(AnyAddOnTabItem).ToString(), IsSelected = true, TabId = iconIndex }, false, false);
+        }
+
+        /// <summary>
         /// 裏ヘルスチェック停止（ログイン後に StartHealthCheck で開始したもの）
         /// </summary>
         private void HealthCheckStop()
