@@ -22,6 +22,7 @@ using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
 using Microsoft.Win32;
 using Point = System.Windows.Point;
+using WindowInfo = Lorvolin.Bus.Asx.Gui.ASM300AP.WindowInfo;
 using static ASM970.control.GUI.FMPanel.FaceMatching.UserControls.UCKnowWhoSearch;
 
 namespace ASM970.control.GUI.ASM300Ap.FromMain
