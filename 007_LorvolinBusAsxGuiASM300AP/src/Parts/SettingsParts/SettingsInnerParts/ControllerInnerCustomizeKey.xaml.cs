@@ -3,6 +3,7 @@ using Lorvolin.Bus.Asx.Logic.DataModel;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using Lorvolin.Bus.Asx.FW.ControllerLib.Cu950;
 using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
 using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
