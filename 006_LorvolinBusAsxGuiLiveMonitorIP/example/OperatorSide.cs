@@ -180,6 +180,11 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.Example
                     // still TYPE SAVETYPE (ClientWcfCtrl.StillPictureNty)
                     server.SvStillPictureNty((SvStillPictureNtyData.PicutureType)Enum.Parse(typeof(SvStillPictureNtyData.PicutureType), words[1]), new SvStillPictureNtyData { saveType = int.Parse(words[2]) });
                     break;
+                case "judge":
+                    // judge AREAMODE AREA (ClientWcfCtrl.JudgeImaegReq: プリセット登録前の画像判定)
+                    SvJudgeImaegReqDataRes judged = server.SvJudgeImaegReq(new SvJudgeImaegReqData { areaMode = int.Parse(words[1]), selectArea = int.Parse(words[2]) });
+                    Console.WriteLine("judged " + (judged != null && judged.result));
+                    break;
                 default:
                     throw new ArgumentException("unknown notification " + words[0]);
             }

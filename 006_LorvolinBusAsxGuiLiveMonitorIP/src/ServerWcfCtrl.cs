@@ -34,6 +34,7 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
             server.SvResetSelNtyEvent += form.SvResetSelNtyEvent;
             server.SvJudgePcMorModeReqEvent += form.SvJudgePcMorModeReqEvent;
             server.SvDistortionCorrectionReqEvent += form.SvDistortionCorrectionReqEvent;
+            server.SvJudgeImaegReqEvent += form.SvJudgeImaegReqEvent;
             server.SvAreaChangeNtyEvent += form.SvAreaChangeNtyEvent;
             server.SvAreaChange4PtzNtyEvent += form.SvAreaChange4PtzNtyEvent;
             server.SvGroupChangeNtyEvent += form.SvGroupChangeNtyEvent;

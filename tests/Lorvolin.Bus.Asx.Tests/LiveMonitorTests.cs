@@ -157,7 +157,7 @@ namespace Lorvolin.Bus.Asx.Tests
 
         /// <summary>
         /// Job 4: the mouse wheel over the image zooms the selected area electronically to x2. The window is placed
-        /// on the screen as the operator client would (it hosts this monitor in its own window).
+        /// on the screen as the operator client would (it hosts this monitor in its own window). The image judge answers.
         /// </summary>
         [Fact]
         public void WheelZoomsSelectedAreaToTwoTimes()
@@ -173,6 +173,9 @@ namespace Lorvolin.Bus.Asx.Tests
                         Thread.Sleep(1000);
                     }
                     Assert.True(WaitForLog("OperatesCameraElectronicZoom() area=1", 30000), "no zoom on the selected area");
+                    // the image judge that the operator client asks before a preset registration
+                    Send(example, "judge 37 1");
+                    Assert.True(WaitForLog("SvJudgeImaegReqEvent END", 10000), "no image judge");
                 }
                 finally
                 {
