@@ -1,29 +1,11 @@
 using System;
 using System.Net;
 using Lorvolin.Bus.Asx.FW;
-using Lorvolin.Bus.Asx.FW.CgiLib.HttpConnection;
+using static Lorvolin.Bus.Asx.FW.CgiLib.HttpConnection;
 using Lorvolin.Bus.Asx.Logic.AsDB;
-using Lorvolin.Bus.Asx.Logic.AsDB.Common;
-using Lorvolin.Bus.Asx.Logic.AsDB.DBAccess;
-using Lorvolin.Bus.Asx.Logic.AsDB.DBAccess.MasterData;
-using Lorvolin.Bus.Asx.Logic.AsDB.DBAccess.OperationData;
-using Lorvolin.Bus.Asx.Logic.Common;
-using Lorvolin.Bus.Asx.Logic.Common.CsvOutput;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
-using Lorvolin.Bus.Asx.Logic.OpRemoteObject;
-using Lorvolin.Bus.Asx.Logic.SettingLogic.Common;
-using Lorvolin.Bus.Asx.Logic.SettingLogic.SettingRuleCheck;
-using Lorvolin.Bus.Asx.Logic.SettingLogic.SettingRuleCheck.Validation;
-using Lorvolin.Bus.Asx.Logic.SettingLogic.SettingRuleCheck.Validation.EqMasterCheck;
 using Lorvolin.Bus.Asx.Logic.Setting;
-using Lorvolin.Bus.Asx.Logic.Util;
-using Lorvolin.Bus.Asx.Logic.Util.ContinuationCheck.TimeManager;
-using Lorvolin.Bus.Asx.Logic.Util.EvAlarmSetting;
-using Lorvolin.Bus.Asx.Logic.Util.Setting;
-using Lorvolin.Bus.Asx.Logic.Util.Setting.SecurityPolicy;
-using Lorvolin.Bus.Asx.SyteTix.Control;
-using SMRemoteObject;
 
 namespace Lorvolin.Bus.Asx.Logic.Setting {
     /// <summary>

@@ -1,8 +1,6 @@
 using System;
 using Lorvolin.Bus.Asx.FW;
-using Lorvolin.Bus.Asx.FW.DataModel.VMSModel;
 using Lorvolin.Bus.Asx.Logic.AsDB;
-using Lorvolin.Bus.Asx.Logic.ConstantDefine;
 using Lorvolin.Bus.Asx.Logic.Setting.EquipmentSettingDataSetTableAdapters;
 
 namespace Lorvolin.Bus.Asx.Logic.Setting {
