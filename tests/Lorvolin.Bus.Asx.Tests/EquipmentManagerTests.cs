@@ -1,5 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
+using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.FW.DateLib;
 using Lorvolin.Bus.Asx.FW.Equipments;
 using Xunit;
@@ -29,6 +30,39 @@ namespace Lorvolin.Bus.Asx.Tests
             EquipmentManager.Instance.Load();
             Assert.Equal("NX300", EquipmentManager.Instance.GetInfo<string>(9101, "IconType"));
             Assert.IsType<Lorvolin.Bus.Asx.Logic.Equipments.briveBex.briveBexComponent>(EquipmentManager.Instance.Equipments[9101]);
+        }
+
+        /// <summary>Summer time runs from the ON time (included) to the OFF time (excluded); an id without key information reads in this PC's zone.</summary>
+        [Fact]
+        public void SummerPeriodBoundsAndUnknownEquipmentUsesLocalZone()
+        {
+            var summerOn = new DateTime?[] { new DateTime(2026, 3, 29, 2, 0, 0) };
+            var summerOff = new DateTime?[] { new DateTime(2026, 10, 25, 3, 0, 0) };
+            EquipmentManager.AddEquipmentKey(new EquipmentKey(9111, "NX300", "1.00", new TimeInfo(-300, 0, summerOn, summerOff, ""), new Collection<CameraKey>()));
+
+            AsDateTime atOn = EquipmentManager.ToAsDateTime(9111, summerOn[0].Value);
+            Assert.True(atOn.Summertime);
+            Assert.Equal(new DateTime(2026, 3, 29, 6, 0, 0), atOn.Gmt);
+            Assert.False(EquipmentManager.ToAsDateTime(9111, summerOff[0].Value).Summertime);
+
+            DateTime local = new DateTime(2026, 1, 5, 8, 0, 0);
+            Assert.Equal(DateTime.SpecifyKind(local, DateTimeKind.Local).ToUniversalTime(), EquipmentManager.ToAsDateTime(9199, local).Gmt);
+        }
+
+        /// <summary>An ASR500 time difference is signed hhmm: -330 is minus three and a half hours.</summary>
+        [Fact]
+        public void Asr500TimeZoneKeepsSignOfMinutes()
+        {
+            Assert.Equal(-210, EquipmentManager.GetEquipmentTimeZoneASR500(-330));
+        }
+
+        /// <summary>A model name finds its catalog by prefix only when exact match is not asked; a command of an equipment not loaded is not implemented.</summary>
+        [Fact]
+        public void CatalogByPrefixAndCommandOfUnknownEquipment()
+        {
+            Assert.Equal("NX300", EquipmentManager.Instance.FindCatalogName("NX300-A", false));
+            Assert.Null(EquipmentManager.Instance.FindCatalogName("NX300-A", true));
+            Assert.Equal(CommandStatus.NotImplemented, EquipmentManager.Instance.QueryCommand(9198, "CameraZoom").CommandStatus);
         }
     }
 }

@@ -47,5 +47,48 @@ namespace Lorvolin.Bus.Asx.Tests
                 listener.Stop();
             }
         }
+
+        /// <summary>Alarm frames are read as position:colour:on; a malformed item is refused with 400 and raises no event; a port in use is not usable.</summary>
+        [Fact]
+        public void FramesAreReadAndMalformedItemIsRefused()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            var listener = new HttpCommandListener { ListeningUri = @"http://+", ListeningPort = port };
+            int events = 0;
+            HttpCommandEventArgs received = null;
+            listener.HttpCommandArrval += (sender, e) => { received = e; events++; };
+            listener.Start();
+            try
+            {
+                string url = "http://127.0.0.1:" + port + "/";
+                string reply = null;
+                for (int i = 0; i < 50 && reply == null; i++)
+                {
+                    try { reply = new WebClient().DownloadString(url + "?command=CHANGE_AREA&group=3&frame=2:255:1,4:0:0"); }
+                    catch (WebException) { Thread.Sleep(100); }
+                }
+                Assert.Equal("OK", reply);
+                Assert.Equal(3, received.GroupNo);
+                Assert.Equal(2, received.AlarmFrame.Count);
+                Assert.Equal(255u, received.AlarmFrame[0].color);
+                Assert.True(received.AlarmFrame[0].effect);
+                Assert.False(received.AlarmFrame[1].effect);
+
+                var refused = Assert.Throws<WebException>(() => new WebClient().DownloadString(url + "?command=CHANGE_AREA&pos=1:x"));
+                Assert.Equal(HttpStatusCode.BadRequest, ((HttpWebResponse)refused.Response).StatusCode);
+                refused = Assert.Throws<WebException>(() => new WebClient().DownloadString(url + "?command=CHANGE_AREA&frame=1:2"));
+                Assert.Equal(HttpStatusCode.BadRequest, ((HttpWebResponse)refused.Response).StatusCode);
+                Assert.Equal(1, events);
+
+                Assert.False(listener.CheckUsableListenePort(port));
+            }
+            finally
+            {
+                listener.Stop();
+            }
+        }
     }
 }

@@ -148,5 +148,71 @@ namespace Lorvolin.Bus.Asx.Tests
                 listener.Close();
             }
         }
+
+        /// <summary>Answers the given statuses in turn (the last one repeats) to every request and counts them.</summary>
+        private static HttpListener ServeStatuses(int port, int[] statuses, int[] count)
+        {
+            HttpListener listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Start();
+            new Thread(() =>
+            {
+                while (listener.IsListening)
+                {
+                    HttpListenerContext context;
+                    try
+                    {
+                        context = listener.GetContext();
+                    }
+                    catch (Exception)
+                    {
+                        return;
+                    }
+                    int n = Interlocked.Increment(ref count[0]);
+                    context.Response.StatusCode = statuses[Math.Min(n, statuses.Length) - 1];
+                    byte[] data = Encoding.UTF8.GetBytes("UID=1&");
+                    context.Response.OutputStream.Write(data, 0, data.Length);
+                    context.Response.Close();
+                }
+            }) { IsBackground = true }.Start();
+            return listener;
+        }
+
+        /// <summary>An error status is retried (retry then success; no retry when asked; the last retry's status kept).</summary>
+        [Theory]
+        [InlineData(new[] { 503, 200 }, false, HttpStatusCode.OK, 2)]
+        [InlineData(new[] { 503, 200 }, true, HttpStatusCode.ServiceUnavailable, 1)]
+        [InlineData(new[] { 503 }, false, HttpStatusCode.ServiceUnavailable, 2)]
+        public void ErrorStatusIsRetried(int[] statuses, bool notRetryAtStatusNG, HttpStatusCode expected, int requests)
+        {
+            int port = FreePort();
+            int[] count = new int[1];
+            HttpListener listener = ServeStatuses(port, statuses, count);
+            try
+            {
+                HttpConnection connection = new HttpConnection("127.0.0.1", port, null, 0, false, false);
+                HttpStatusCode status;
+                string body;
+                bool authenticationErr;
+                connection.Send("/cgi-bin/status.cgi", 5000, 1, 0, notRetryAtStatusNG, out status, out body, false, out authenticationErr);
+                Assert.Equal(expected, status);
+                Assert.Equal(requests, count[0]);
+            }
+            finally
+            {
+                listener.Close();
+            }
+        }
+
+        /// <summary>A refused connection is tried again and then thrown to the caller as a WebException.</summary>
+        [Fact]
+        public void RefusedConnectionThrowsAfterRetries()
+        {
+            HttpConnection connection = new HttpConnection("127.0.0.1", FreePort(), null, 0, false, false);
+            HttpStatusCode status;
+            string body;
+            bool authenticationErr;
+            Assert.Throws<WebException>(() => connection.Send("/cgi-bin/status.cgi", 2000, 1, 0, out status, out body, out authenticationErr));
+        }
     }
 }
