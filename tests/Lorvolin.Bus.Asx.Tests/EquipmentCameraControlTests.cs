@@ -111,6 +111,40 @@ namespace Lorvolin.Bus.Asx.Tests
                 AppDomain.Unload(domain);
             }
         }
+
+        /// <summary>A preset entry for a channel in four-stream mode, or for a camera reached directly (not through the
+        /// recorder) that is not loaded, sends nothing to the recorder and gives no result.</summary>
+        [Fact]
+        public void PresetEntrySkipsFourStreamAndDirectCameraChannels()
+        {
+            AppDomain domain = AppDomain.CreateDomain("ASDBRemote", null, new AppDomainSetup { ApplicationBase = TestPaths.OutputFolder });
+            CameraModesHost server = (CameraModesHost)domain.CreateInstanceAndUnwrap(typeof(CameraModesHost).Assembly.FullName, typeof(CameraModesHost).FullName);
+            server.Start();
+            try
+            {
+                using (var device = new DeviceServer())
+                {
+                    device.State.Users["operator"] = "pw";
+                    device.Start();
+                    var password = new SecureString();
+                    foreach (char c in "pw") password.AppendChar(c);
+                    var recorder = new briveBexComponent { HostName = "127.0.0.1", HttpPort = device.Port, UserName = "operator", Password = password, ProxyName = "" };
+                    recorder.Load(7203, new EquipmentType("NX300", null), "1.00");
+                    Assert.Equal(LogOnResult.OK, recorder.RecorderLogOn(LogOnCondition.General));
+                    var entry = (ICameraPresetEntry)recorder.QueryCommand("CameraEntry", null).Command;
+
+                    Assert.Null(entry.PresetEntry(3, 5, 0, "four-stream"));
+                    Assert.Null(entry.PresetEntry(4, 5, 0, "direct"));
+                    Assert.Empty(device.State.CameraCommands);
+                    recorder.RecorderLogOff(NetworkErrorStatus.NORMAL);
+                }
+            }
+            finally
+            {
+                server.Stop();
+                AppDomain.Unload(domain);
+            }
+        }
     }
 
     /// <summary>The ASDB service's camera list for the recorder (channel 2 seen through the recorder); runs in its own AppDomain.</summary>
@@ -127,6 +161,36 @@ namespace Lorvolin.Bus.Asx.Tests
             _asdb.GetCameraListRemote += (int equipmentId, ref Collection<CameraModel> cameraData) =>
             {
                 cameraData = new Collection<CameraModel> { new CameraModel { CameraId = equipmentId * 10 + 2, ChannelId = 2, GetTarget = 1 } };
+                return 0;
+            };
+            RemotingServices.Marshal(_asdb, "message");
+        }
+
+        public void Stop()
+        {
+            RemotingServices.Disconnect(_asdb);
+            ChannelServices.UnregisterChannel(_channel);
+        }
+    }
+
+    /// <summary>The ASDB service's camera list with channel 3 in four-stream mode and channel 4 reached directly; runs in its own AppDomain.</summary>
+    public sealed class CameraModesHost : MarshalByRefObject
+    {
+        private IpcServerChannel _channel;
+        private ASDBRemoteObject _asdb;
+
+        public void Start()
+        {
+            _channel = new IpcServerChannel(new Hashtable { { "name", "ASDBRemote" }, { "portName", "ASDBRemote" } }, null);
+            ChannelServices.RegisterChannel(_channel, false);
+            _asdb = new ASDBRemoteObject();
+            _asdb.GetCameraListRemote += (int equipmentId, ref Collection<CameraModel> cameraData) =>
+            {
+                cameraData = new Collection<CameraModel>
+                {
+                    new CameraModel { CameraId = equipmentId * 10 + 3, ChannelId = 3, GetTarget = 1, FourStreamMode = 1 },
+                    new CameraModel { CameraId = equipmentId * 10 + 4, ChannelId = 4, GetTarget = 2 },
+                };
                 return 0;
             };
             RemotingServices.Marshal(_asdb, "message");

@@ -62,6 +62,58 @@ namespace Lorvolin.Bus.Asx.Tests
                 AppDomain.Unload(clientDomain);
             }
         }
+
+        /// <summary>A range the recorder holds nothing of ends NoData and writes no file.</summary>
+        [Fact]
+        public void RangeWithoutRecordingsGivesNoData()
+        {
+            AppDomain serverDomain = AppDomain.CreateDomain("ASDBRemote", null, new AppDomainSetup { ApplicationBase = TestPaths.OutputFolder });
+            RemoteServerHost server = (RemoteServerHost)serverDomain.CreateInstanceAndUnwrap(typeof(RemoteServerHost).Assembly.FullName, typeof(RemoteServerHost).FullName);
+            server.Start("ASDBRemote");
+            AppDomain clientDomain = AppDomain.CreateDomain("download", null, new AppDomainSetup { ApplicationBase = TestPaths.OutputFolder });
+            try
+            {
+                using (var device = new DeviceServer())
+                {
+                    device.State.Users["operator"] = "pw";
+                    device.Start();
+                    string dir = TestPaths.NewFolder("download-none");
+                    DownloadRunner runner = (DownloadRunner)clientDomain.CreateInstanceAndUnwrap(typeof(DownloadRunner).Assembly.FullName, typeof(DownloadRunner).FullName);
+
+                    Assert.Equal(DownloadStatus.NoData, runner.Download(device.Port, dir));
+                    Assert.Empty(Directory.GetFiles(dir, "*", SearchOption.AllDirectories));
+                }
+            }
+            finally
+            {
+                server.Stop();
+                AppDomain.Unload(serverDomain);
+                AppDomain.Unload(clientDomain);
+            }
+        }
+
+        /// <summary>File names split the range into pieces of the longest download time (60 minutes): a range of exactly
+        /// one piece gives no empty last piece, audio adds an .n3a per piece, and an end before the start is refused.</summary>
+        [Fact]
+        public void DownloadNamesSplitAtTheLongestDownloadTime()
+        {
+            AppDomain clientDomain = AppDomain.CreateDomain("download-names", null, new AppDomainSetup { ApplicationBase = TestPaths.OutputFolder });
+            try
+            {
+                DownloadRunner runner = (DownloadRunner)clientDomain.CreateInstanceAndUnwrap(typeof(DownloadRunner).Assembly.FullName, typeof(DownloadRunner).FullName);
+                Assert.Equal(new[] { "127.0.0.1_002_261213100000_6000.n3r" }, runner.Names(3600, false));
+                Assert.Equal(new[]
+                {
+                    "127.0.0.1_002_261213100000_6000.n3r", "127.0.0.1_002_261213100000_6000.n3a",
+                    "127.0.0.1_002_261213110000_3030.n3r", "127.0.0.1_002_261213110000_3030.n3a",
+                }, runner.Names(5430, true));
+                Assert.Throws<ArgumentException>(() => runner.Names(-60, false));
+            }
+            finally
+            {
+                AppDomain.Unload(clientDomain);
+            }
+        }
     }
 
     /// <summary>Downloads channel 1, 10:00-10:10 of the recorder on 127.0.0.1 with the 027 DownloadComponent; runs in its own AppDomain.</summary>
@@ -86,6 +138,19 @@ namespace Lorvolin.Bus.Asx.Tests
                     Thread.Sleep(50);
                 }
                 return result == null ? DownloadStatus.NG : result.ResultDownloadFilesStatus;
+            }
+        }
+
+
+        /// <summary>The N3R file names of channel 2 from 10:00 for the given seconds.</summary>
+        public string[] Names(int seconds, bool audio)
+        {
+            var recorder = new briveBexComponent { HostName = "127.0.0.1", HttpPort = 80, UserName = "operator", ProxyName = "" };
+            recorder.Load(7102, new EquipmentType("NX300", null), "1.00");
+            AsDateTime from = new AsDateTime(new DateTime(2026, 12, 13, 10, 0, 0));
+            using (var download = new DownloadComponent(recorder))
+            {
+                return download.GetDownloadFileNames(new[] { 2 }, from, new AsDateTime(from.LocalTime.AddSeconds(seconds)), audio, EXTENSION.N3R).ToArray();
             }
         }
     }
