@@ -53,6 +53,37 @@ namespace Lorvolin.Bus.Asx.Tests
                 AppDomain.Unload(clientDomain);
             }
         }
+
+        /// <summary>A device that refuses the SDK's log-on gives no file events, no files, and still ends the download.</summary>
+        [Fact]
+        public void RefusedSdkLogOnEndsWithoutFiles()
+        {
+            AppDomain serverDomain = AppDomain.CreateDomain("ASDBRemote", null, new AppDomainSetup { ApplicationBase = TestPaths.OutputFolder });
+            RemoteServerHost server = (RemoteServerHost)serverDomain.CreateInstanceAndUnwrap(typeof(RemoteServerHost).Assembly.FullName, typeof(RemoteServerHost).FullName);
+            server.Start("ASDBRemote");
+            AppDomain clientDomain = AppDomain.CreateDomain("vidownload", null, new AppDomainSetup { ApplicationBase = TestPaths.OutputFolder });
+            try
+            {
+                using (var device = new DeviceServer())
+                {
+                    device.Auth.Scheme = "Basic";
+                    device.State.Users["operator"] = "another-password";
+                    device.State.Recordings[11] = new SortedDictionary<DateTime, byte[]> { { DateTime.UtcNow, new byte[5000] } };
+                    device.Start();
+                    string dir = TestPaths.NewFolder("vidownload-refused");
+                    ViDownloadRunner runner = (ViDownloadRunner)clientDomain.CreateInstanceAndUnwrap(typeof(ViDownloadRunner).Assembly.FullName, typeof(ViDownloadRunner).FullName);
+
+                    Assert.Equal("ended, 0 events", runner.DownloadEnding(device.Port, dir));
+                    Assert.Empty(Directory.GetFiles(dir, "*", SearchOption.AllDirectories));
+                }
+            }
+            finally
+            {
+                server.Stop();
+                AppDomain.Unload(serverDomain);
+                AppDomain.Unload(clientDomain);
+            }
+        }
     }
 
     /// <summary>Downloads channels 1 and 2 (device cameras 11 and 12) with the 036 DownloadComponent; runs in its own AppDomain.</summary>
@@ -81,6 +112,31 @@ namespace Lorvolin.Bus.Asx.Tests
                 }
             }
             return results.ToArray();
+        }
+
+
+        /// <summary>Downloads channel 1 and tells whether the final event came and how many file events did.</summary>
+        public string DownloadEnding(int port, string dir)
+        {
+            var password = new SecureString();
+            foreach (char c in "pw") password.AppendChar(c);
+            var recorder = new VIComponent { HostName = "127.0.0.1", HttpPort = port, UserName = "operator", Password = password };
+            recorder.CameraList[1] = new CameraModel { ChannelId = 1, AllocID = 11 };
+            int events = 0;
+            bool done = false;
+            using (var download = (DownloadComponent)recorder.QueryCommand("Download", null).Command)
+            {
+                download.DownloadEvent += (s, e) => events++;
+                download.DownloadFinalEvent += (s, e) => done = true;
+                AsDateTime from = new AsDateTime(new DateTime(2026, 12, 13, 10, 0, 0));
+                download.StartDownloadFiles(download.GetDownloadFileNames(new[] { 1 }, from, new AsDateTime(from.LocalTime.AddMinutes(5)), false, EXTENSION.N3R), dir, false, false, false);
+                for (int i = 0; i < 300 && !done; i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(50);
+                }
+            }
+            return (done ? "ended, " : "not ended, ") + events + " events";
         }
     }
 }
