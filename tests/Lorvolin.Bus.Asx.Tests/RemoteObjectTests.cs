@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Diagnostics;
+using System.Threading;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Ipc;
@@ -77,6 +78,34 @@ namespace Lorvolin.Bus.Asx.Tests
             Stopwatch watch = Stopwatch.StartNew();
             Assert.Throws<RemotingException>(() => ASDBRemoteObjectWrapper.AddEnterpriseModeSiteList("http://127.0.0.1/", "IE8", "IE11"));
             Assert.True(watch.ElapsedMilliseconds >= 900, "elapsed " + watch.ElapsedMilliseconds);
+        }
+
+
+        /// <summary>A server that comes up while the wrapper is still retrying is reached, and its answer returned.</summary>
+        [Fact]
+        public void WrapperReachesServerThatStartsDuringRetries()
+        {
+            AppDomain domain = null;
+            RemoteServerHost server = null;
+            Thread starter = new Thread(() =>
+            {
+                Thread.Sleep(300);
+                domain = AppDomain.CreateDomain("ASDBRemote", null, new AppDomainSetup { ApplicationBase = TestPaths.OutputFolder });
+                server = (RemoteServerHost)domain.CreateInstanceAndUnwrap(typeof(RemoteServerHost).Assembly.FullName, typeof(RemoteServerHost).FullName);
+                server.Start("ASDBRemote");
+            });
+            starter.Start();
+            try
+            {
+                Assert.True(ASDBRemoteObjectWrapper.AddEnterpriseModeSiteList("http://127.0.0.1/late", "IE8", "IE11"));
+                Assert.Equal("AddEnterpriseModeSiteList http://127.0.0.1/late IE8 IE11", server.LastCall);
+            }
+            finally
+            {
+                starter.Join();
+                server.Stop();
+                AppDomain.Unload(domain);
+            }
         }
     }
 
