@@ -1,5 +1,8 @@
+using System.Collections.Generic;
 using Lorvolin.Bus.Asx.FW.Account;
 using Lorvolin.Bus.Asx.Logic.AsDB;
+using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
+using Lorvolin.Bus.Asx.Logic.Setting;
 using Xunit;
 
 namespace Lorvolin.Bus.Asx.Tests
@@ -32,6 +35,23 @@ namespace Lorvolin.Bus.Asx.Tests
             }
             Assert.Null(PermissionController.Instance.LogOnUserInfo);
             Assert.False(PermissionController.Instance.QueryCommandCategory("play"));
+        }
+
+
+        /// <summary>Saving levels replaces the categories of the levels given and leaves the other levels as they were.</summary>
+        [Fact]
+        public void LevelSaveReplacesOnlyTheLevelsGiven()
+        {
+            SettingTestDatabase.Create();
+            SettingTestDatabase.Execute("INSERT INTO T_MLEVEL_SETTING (OPERATE_LEVEL, CATEGORY) VALUES (1, 'play'), (1, 'control'), (2, 'play');");
+            var update = new Dictionary<int, LevelSettingModel> { { 2, new LevelSettingModel() } };
+            update[2].CategoryCollection.Add("live");
+            new LevelSetting().UpdateLevelSetting(update);
+
+            Dictionary<int, LevelSettingModel> levels;
+            new LevelSetting().GetLevelSetting(out levels);
+            Assert.Equal(new[] { "control", "play" }, levels[1].CategoryCollection);
+            Assert.Equal(new[] { "live" }, levels[2].CategoryCollection);
         }
     }
 }
