@@ -1,3 +1,4 @@
+using System.Collections.ObjectModel;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Ipc;
@@ -56,6 +57,45 @@ namespace Lorvolin.Bus.Asx.Tests
             {
                 return _inner.CreateMessageSink(url, remoteChannelData, out objectURI);
             }
+        }
+
+
+        /// <summary>The plug-in API's equipment list takes each equipment's cameras keyed by channel; an equipment whose
+        /// camera lookup fails keeps none. With no ASDB service, the list gives -1 instead of an exception.</summary>
+        [Fact]
+        public void EquipmentListGetsCamerasByChannelAndNoServiceGivesMinusOne()
+        {
+            if (ChannelServices.GetChannel("ipc client") == null)
+            {
+                ChannelServices.RegisterChannel(new MonoIpcClientChannel(), false);
+            }
+            IpcServerChannel channel = new IpcServerChannel("ASDBRemote");
+            ChannelServices.RegisterChannel(channel, false);
+            ASDBPluginRemoteObject host = new ASDBPluginRemoteObject();
+            host.GetEquipmentListRemote = (out Collection<PluginSDKEquipmentModel> equipmentData) =>
+            {
+                equipmentData = new Collection<PluginSDKEquipmentModel> { new PluginSDKEquipmentModel { EquipmentId = 1 }, new PluginSDKEquipmentModel { EquipmentId = 2 } };
+                return 0;
+            };
+            host.GetCameraListRemote = (int equipmentId, out Collection<PluginSDKCameraModel> cameraData) =>
+            {
+                cameraData = new Collection<PluginSDKCameraModel> { new PluginSDKCameraModel { ChannelId = 3 } };
+                return equipmentId == 1 ? 0 : -1;
+            };
+            RemotingServices.Marshal(host, "messagePlugin");
+            Collection<PluginSDKEquipmentModel> equipments;
+            try
+            {
+                Assert.Equal(0, new PluginSDKAPI().GetEquipmentList(out equipments));
+                Assert.Equal(new[] { 3 }, equipments[0].CameraList.Keys);
+                Assert.Empty(equipments[1].CameraList);
+            }
+            finally
+            {
+                RemotingServices.Disconnect(host);
+                ChannelServices.UnregisterChannel(channel);
+            }
+            Assert.Equal(-1, new PluginSDKAPI().GetEquipmentList(out equipments));
         }
     }
 }
