@@ -64,5 +64,17 @@ namespace Lorvolin.Bus.Asx.Tests
             Assert.Null(EquipmentManager.Instance.FindCatalogName("NX300-A", true));
             Assert.Equal(CommandStatus.NotImplemented, EquipmentManager.Instance.QueryCommand(9198, "CameraZoom").CommandStatus);
         }
+
+
+        /// <summary>Load takes a catalog's first definition when the version has none, and makes nothing for a catalog with no class.</summary>
+        [Fact]
+        public void LoadFallsBackToFirstVersionAndSkipsCatalogWithoutClass()
+        {
+            EquipmentManager.AddEquipmentKey(new EquipmentKey(9121, "NX300", "9.99", null, new Collection<CameraKey>()));
+            EquipmentManager.AddEquipmentKey(new EquipmentKey(9122, "NO-SUCH-CATALOG", "1.00", null, new Collection<CameraKey>()));
+            EquipmentManager.Instance.Load();
+            Assert.IsType<Lorvolin.Bus.Asx.Logic.Equipments.briveBex.briveBexComponent>(EquipmentManager.Instance.Equipments[9121]);
+            Assert.False(EquipmentManager.Instance.Equipments.ContainsKey(9122));
+        }
     }
 }
