@@ -113,7 +113,8 @@ namespace Lorvolin.Bus.Asx.Tests
         }
 
         /// <summary>A preset entry for a channel in four-stream mode, or for a camera reached directly (not through the
-        /// recorder) that is not loaded, sends nothing to the recorder and gives no result.</summary>
+        /// recorder) that is not loaded, sends nothing to the recorder and gives no result; nor is anything sent to a
+        /// recorder whose health check failed.</summary>
         [Fact]
         public void PresetEntrySkipsFourStreamAndDirectCameraChannels()
         {
@@ -135,7 +136,11 @@ namespace Lorvolin.Bus.Asx.Tests
 
                     Assert.Null(entry.PresetEntry(3, 5, 0, "four-stream"));
                     Assert.Null(entry.PresetEntry(4, 5, 0, "direct"));
+                    // A recorder whose health check failed is sent nothing either.
+                    recorder.HealthCheckResult = HealthCheckStatus.NG;
+                    entry.PresetEntry(2, 5, 0, "unhealthy");
                     Assert.Empty(device.State.CameraCommands);
+                    recorder.HealthCheckResult = HealthCheckStatus.OK;
                     recorder.RecorderLogOff(NetworkErrorStatus.NORMAL);
                 }
             }
