@@ -185,6 +185,23 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.Example
                     SvJudgeImaegReqDataRes judged = server.SvJudgeImaegReq(new SvJudgeImaegReqData { areaMode = int.Parse(words[1]), selectArea = int.Parse(words[2]) });
                     Console.WriteLine("judged " + (judged != null && judged.result));
                     break;
+                case "pantilt":
+                    // pantilt start AREAMODE AREA PAN TILT ZOOM / pantilt end AREAMODE AREA (ClientWcfCtrl.CtrlerPantiltNty: コントローラのパン・チルト・ズーム)
+                    bool start = words[1] == "start";
+                    server.SvCtrlerPantiltNty(start ? SvCtrlerPantiltNtyData.PantiltType.START : SvCtrlerPantiltNtyData.PantiltType.END, new SvCtrlerPantiltNtyData
+                    {
+                        areaMode = int.Parse(words[2]), selectArea = int.Parse(words[3]),
+                        pan = start ? int.Parse(words[4]) : 0, tilt = start ? int.Parse(words[5]) : 0, zoom = start ? int.Parse(words[6]) : 0,
+                    });
+                    break;
+                case "preset":
+                    // preset recall|register AREAMODE AREA PRESETID (ClientWcfCtrl.CamPresetReq: COMMON=呼び出し、RESIST=登録)
+                    bool register = words[1] == "register";
+                    server.SvCamPresetReq(register ? SvCamPresetReqData.PresetType.RESIST : SvCamPresetReqData.PresetType.COMMON, new SvCamPresetReqData
+                    {
+                        areaMode = int.Parse(words[2]), selectArea = int.Parse(words[3]), presetId = int.Parse(words[4]), returnFlag = register, presetName = string.Empty,
+                    });
+                    break;
                 default:
                     throw new ArgumentException("unknown notification " + words[0]);
             }

@@ -103,6 +103,53 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
         }
 
         /// <summary>
+        /// SvCamPresetReqイベントを処理します。
+        /// </summary>
+        /// <param name="type">COMMON：プリセット呼び出し、RESIST：プリセット登録</param>
+        /// <param name="data">イベントデータ(画面分割、全画面のエリア番号、プリセット番号、プリセット名)</param>
+        public void SvCamPresetReqEvent(SvCamPresetReqData.PresetType type, SvCamPresetReqData data)
+        {
+            APLog.RnoteOverLIVEIP();
+
+            try
+            {
+                APLog.Print("TRACE", APLog.LogLevel.DEBUG, "[WCF] SvCamPresetReqEvent() ");
+                APLog.Print("WCF   ←", APLog.LogLevel.DEBUG, MethodBase.GetCurrentMethod().Name + " START");
+
+                if (data != null)
+                {
+                    // 全画面のエリア番号をこのモニタの画面分割の番号にする(含まれないときは何もしない)
+                    int areaNo = FullAreaNoToChildLayoutNo((AreaModeType)data.areaMode, data.selectArea);
+                    if (areaNo != -1)
+                    {
+                        if (type == SvCamPresetReqData.PresetType.COMMON)
+                        {
+                            uiaImageArea.OperatesCameraPreset(areaNo, data.presetId);
+                        }
+                        else if (type == SvCamPresetReqData.PresetType.RESIST)
+                        {
+                            uiaImageArea.OperatesCameraPresetSave(areaNo, data.presetId, data.presetName);
+                        }
+                    }
+                }
+
+                APLog.Print("WCF   \u3000", APLog.LogLevel.DEBUG, MethodBase.GetCurrentMethod().Name + " END");
+            }
+            catch (OutOfMemoryException ex)
+            {
+                // OutOfMemoryException発生時は、エラーログを出力し、子プロセスを終了する
+                APLog.PrintEx("TRACE", APLog.LogLevel.ERROR, "OutOfMemoryException発生の為、子プロセス終了 ex=" + ex.ToString());
+                APLog.Close();
+                Environment.Exit(0);
+            }
+            catch (Exception ex)
+            {
+                APLog.Print("TRACE", APLog.LogLevel.ERROR, "[WCF] SvCamPresetReqEvent()" + ex.Message);
+                return;
+            }
+        }
+
+        /// <summary>
         /// SvVolumeNtyイベントを処理します。
         /// </summary>
         /// <param name="type">音量調整タイプ</param>

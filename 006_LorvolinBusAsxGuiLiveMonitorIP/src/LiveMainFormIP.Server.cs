@@ -535,11 +535,11 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
 
                     switch (type)
                     {
-	                    case PantiltType.PantiltStart:
+	                    case PantiltType.START:
 		                    uiaImageArea.ControllerCameraPanTiltStart(iChildLayoutNo, data.pan, data.tilt, data.zoom, data.direct);
 		                    break;
 
-	                    case PantiltType.PantiltEnd:
+	                    case PantiltType.END:
 		                    uiaImageArea.ControllerCameraPanTiltEnd(iChildLayoutNo);
 		                    break;
                     }

@@ -91,6 +91,7 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
             server.SvImageInfoNtyEvent += form.SvImageInfoNtyEvent;
             server.SvStopAllAreaNtyEvent += form.SvStopAllAreaNtyEvent;
             server.SvCtrlerPantiltNtyEvent += form.SvCtrlerPantiltNtyEvent;
+            server.SvCamPresetReqEvent += form.SvCamPresetReqEvent;
             server.SvDirectFirstPlayNtyEvent += form.SvDirectFirstPlayNtyEvent;
             server.SvSetContextMenuNtyEvent += form.SvSetContextMenuNtyEvent;
 

@@ -46,6 +46,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
             { "CameraActiveClearSight", "CameraActiveClearSightComponent" },
             { "CameraAutoBackFocus", "CameraAutoBackFocusComponent" },
             { "CameraAutoPan", "CameraAutoPanComponent" },
+            { "CameraDirectCtrl", "CameraDirectCtrlComponent" },
             { "CameraEntry", "CameraPresetEntryComponent" },
             { "CameraGlassHeater", "CameraGlassHeaterComponent" },
             { "CameraIris", "CameraIrisComponent" },

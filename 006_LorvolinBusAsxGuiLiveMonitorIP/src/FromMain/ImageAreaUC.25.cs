@@ -214,16 +214,15 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
             SequenceLive,
             /// <summary>停止状態</summary>
             Stop,
-            /// <summary>ライブ開始状態</summary>
-            LIVE_ON_STATUS,
-            /// <summary>ライブモード</summary>
-            LiveMode,
             /// <summary>マルチ再生状態</summary>
             MultiPlay,
             Standby,
             Pause,
             Start,
             LIVE = Live,
+            /// <summary>ライブ表示状態の別の呼び名(ライブ開始状態、ライブモード)</summary>
+            LIVE_ON_STATUS = Live,
+            LiveMode = Live,
             /// <summary>同じ状態の運用クライアントの呼び名</summary>
             PLAY = Play,
             PLAY_SD = PlaySD,

@@ -294,7 +294,8 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.Common
 
         public int FishEyeCropMode { get; set; }
 
-        public int FishEyeReceiveMode { get; set; }
+        /// <summary> 魚眼の受信モード(-1: 魚眼映像を受信していない通常のカメラ) </summary>
+        public int FishEyeReceiveMode { get; set; } = -1;
 
         public int FishEyeImageDecodeWidth
         {

@@ -11,8 +11,6 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
         public enum PantiltType
         {
             END,
-            PantiltEnd,
-            PantiltStart,
             START,
         }
 
