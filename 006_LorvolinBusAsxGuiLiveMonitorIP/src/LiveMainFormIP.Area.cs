@@ -6,7 +6,7 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
 {
     /// <summary>
     /// メインフォーム：全画面のエリア番号と画面分割(チャイルドレイアウト)の番号の変換
-    /// 全画面のエリア番号は 8列×8行 の領域番号、チャイルドレイアウトの番号は画面分割の表示順
+    /// どちらも 8列×8行 の領域番号(画像エリアはこの番号でエリアを持つ)で、画面分割に含まれるエリアだけが対応する
     /// </summary>
     public partial class LiveMainFormIP
     {
@@ -15,18 +15,18 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
         /// </summary>
         /// <param name="areaMode">画面分割</param>
         /// <param name="fullAreaNo">全画面のエリア番号</param>
-        /// <returns>画面分割の番号(画面分割に含まれないときは-1)</returns>
+        /// <returns>画像エリアのエリア番号(画面分割に含まれないときは-1)</returns>
         private int FullAreaNoToChildLayoutNo(ImageAreaUC.AreaModeType areaMode, int fullAreaNo)
         {
             int[] childLayout = uiaImageArea.ScreenCompnent.GetAreaNo(AreaModeToScreenType(areaMode));
-            return System.Array.IndexOf(childLayout, fullAreaNo);
+            return System.Array.IndexOf(childLayout, fullAreaNo) == -1 ? -1 : fullAreaNo;
         }
 
         /// <summary>
         /// 画面分割の番号を全画面のエリア番号にする
         /// </summary>
         /// <param name="areaMode">画面分割</param>
-        /// <param name="childIdx">画面分割の番号</param>
+        /// <param name="childIdx">画像エリアのエリア番号</param>
         /// <param name="childLayout">画面分割の領域番号(表示順)</param>
         /// <param name="isFishEyeSplit">魚眼の分割表示か(魚眼分割の画面分割はない)</param>
         /// <returns>全画面のエリア番号</returns>
@@ -34,7 +34,7 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
         {
             childLayout = uiaImageArea.ScreenCompnent.GetAreaNo(AreaModeToScreenType(areaMode));
             isFishEyeSplit = false;
-            return childIdx >= 0 && childIdx < childLayout.Length ? childLayout[childIdx] : -1;
+            return System.Array.IndexOf(childLayout, childIdx) == -1 ? -1 : childIdx;
         }
 
         /// <summary>
