@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Security.Cryptography;
@@ -213,6 +214,29 @@ namespace Lorvolin.Bus.Asx.Tests
             string body;
             bool authenticationErr;
             Assert.Throws<WebException>(() => connection.Send("/cgi-bin/status.cgi", 2000, 1, 0, out status, out body, out authenticationErr));
+        }
+
+
+        /// <summary>A reply's UTF-8 byte-order mark is dropped, and a reply of the mark alone reads as empty.</summary>
+        [Fact]
+        public void ReplyLosesItsByteOrderMark()
+        {
+            var security = new HsSecurity();
+            byte[] bom = { 0xEF, 0xBB, 0xBF };
+            byte[] reply = new byte[] { 0xEF, 0xBB, 0xBF }.Concat(Encoding.UTF8.GetBytes("UID=1&")).ToArray();
+            Assert.Equal("UID=1&", security.DecodResponse(reply, "127.0.0.1", Encoding.UTF8));
+            Assert.Equal("", security.DecodResponse(bom, "127.0.0.1", Encoding.UTF8));
+        }
+
+        /// <summary>A new user password needs 8 to 32 characters with a lower-case letter, an upper-case letter and a digit, and nothing else.</summary>
+        [Theory]
+        [InlineData("Abcdef12", true)]
+        [InlineData("Abcde12", false)]
+        [InlineData("abcdefg1", false)]
+        [InlineData("Abcdef1!", false)]
+        public void PasswordRule(string password, bool accepted)
+        {
+            Assert.Equal(accepted, HsSecurity.IsPassword(password));
         }
     }
 }
