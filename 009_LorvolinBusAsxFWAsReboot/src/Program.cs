@@ -32,7 +32,11 @@ namespace Lorvolin.Bus.Asx.FW.AsReboot
                 // the catch below and nothing is restarted.
                 if (args.Length == 0) { throw new System.ArgumentException("引数が不正"); }
                 RebootApplication reboot = new RebootApplication(args[0]);
-                reboot.Start();
+                // The reboot thread is started once the message loop runs: an ExitThread called
+                // before Application.Run (a name without an extension fails at once) would be lost.
+                EventHandler start = null;
+                start = delegate { Application.Idle -= start; reboot.Start(); };
+                Application.Idle += start;
                 // This keeps the process alive until the reboot thread calls ExitThread.
                 Application.Run(reboot);
             }

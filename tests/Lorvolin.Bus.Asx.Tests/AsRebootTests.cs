@@ -31,5 +31,29 @@ namespace Lorvolin.Bus.Asx.Tests
             string started = File.ReadAllText(Path.Combine(dir, "started.txt"));
             Assert.Equal("first\n/restart\n", started);
         }
+
+        /// <summary>
+        /// No argument (refused in Main) or a name without an extension (refused by the reboot thread):
+        /// AsReboot ends without starting anything.
+        /// </summary>
+        [Theory]
+        [InlineData("")]
+        [InlineData("target")]
+        public void BadArgumentEndsWithoutRestart(string argument)
+        {
+            string dir = TestPaths.NewFolder("asreboot");
+            foreach (string file in new[] { "AsReboot.exe", "Lorvolin.Bus.Asx.dll" })
+            {
+                File.Copy(Path.Combine(TestPaths.OutputFolder, file), Path.Combine(dir, file));
+            }
+            File.WriteAllText(Path.Combine(dir, "target"), "#!/bin/sh\necho $1 >> started.txt\n");
+            TestPaths.Run("chmod", "+x target", dir, 10000);
+
+            using (Process reboot = TestPaths.Start("mono", ("AsReboot.exe " + argument).Trim(), dir))
+            {
+                Assert.True(reboot.WaitForExit(30000), "AsReboot did not end");
+            }
+            Assert.False(File.Exists(Path.Combine(dir, "started.txt")));
+        }
     }
 }

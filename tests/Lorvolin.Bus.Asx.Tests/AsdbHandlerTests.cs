@@ -295,5 +295,37 @@ namespace Lorvolin.Bus.Asx.Tests
             ASDBRemoteObjectWrapper.GetHDDThresholdMessageSetting(out messages);
             Assert.Equal("replace the disk", messages.Single(m => m.ID == 5).ThresholdMessage2);
         }
+
+        /// <summary>
+        /// Image deletion in the service: a folder is emptied and its subfolders removed but the folder itself kept;
+        /// one file is deleted alone; a folder that is not there is reported as a failure.
+        /// </summary>
+        [Fact]
+        public void DeleteImageFilesKeepsTopFolderAndFailsOnMissingFolder()
+        {
+            string dir = TestPaths.NewFolder("asdb-images");
+            System.IO.Directory.CreateDirectory(System.IO.Path.Combine(dir, "sub"));
+            System.IO.File.WriteAllText(System.IO.Path.Combine(dir, "a.jpg"), "x");
+            System.IO.File.WriteAllText(System.IO.Path.Combine(dir, "sub", "b.jpg"), "x");
+            string single = System.IO.Path.Combine(TestPaths.NewFolder("asdb-image"), "c.jpg");
+            System.IO.File.WriteAllText(single, "x");
+
+            Assert.True(ASDBRemoteObjectWrapper.DeleteImageFiles(dir, true, false));
+            Assert.True(System.IO.Directory.Exists(dir));
+            Assert.Empty(System.IO.Directory.GetFileSystemEntries(dir));
+            Assert.True(ASDBRemoteObjectWrapper.DeleteImageFiles(single, false, true));
+            Assert.False(System.IO.File.Exists(single));
+            Assert.False(ASDBRemoteObjectWrapper.DeleteImageFiles(System.IO.Path.Combine(dir, "none"), true, false));
+        }
+
+        /// <summary>An empty capability set is refused and writes nothing; an empty recording set (no recorder) is accepted.</summary>
+        [Fact]
+        public void EmptyCapabilitySetIsRefusedEmptyRecordingSetAccepted()
+        {
+            string file = System.IO.Path.Combine(TestPaths.NewFolder("asdb-capability"), "capabilityinfo.xml");
+            Assert.False(ASDBRemoteObjectWrapper.WriteCapabilityInfo(file, new Dictionary<string, Lorvolin.Bus.Asx.FW.Equipments.CapabilityInfoItem>()));
+            Assert.True(ASDBRemoteObjectWrapper.WriteRecCapabilityInfo(file, new Dictionary<string, Lorvolin.Bus.Asx.FW.Equipments.RecCapabilityInfoItem>()));
+            Assert.False(System.IO.File.Exists(file));
+        }
     }
 }

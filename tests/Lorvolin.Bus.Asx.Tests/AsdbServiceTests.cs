@@ -239,5 +239,28 @@ namespace Lorvolin.Bus.Asx.Tests
                 "factory.Abort();");
             Assert.Equal(new[] { "1", "0", "0 1 2026-05-17T14:30:45" }, lines);
         }
+
+        /// <summary>
+        /// The timeline server joins a camera's records that start within 30 s of the current one: a short one or
+        /// one of the same event extends it; a long one of another event cuts it at 30 s and goes on from there;
+        /// a later record starts a new one.
+        /// </summary>
+        [Fact]
+        public void WcfTimeLineJoinsNearRecords()
+        {
+            foreach (string row in new[] { "'10:00:00', '10:00:10', 0", "'10:00:20', '10:00:25', 1", "'10:00:28', '10:01:00', 0",
+                "'10:05:00', '10:05:10', 0", "'10:05:20', '10:06:00', 1" })
+            {
+                AsdbServiceFixture.Execute("astldb.db", "INSERT INTO T_TTIMELINE_INFO (IP_ADDRESS, PORT, CH, CAMERA_ID, START_DATETIME, FIN_DATETIME, EVENT)"
+                    + " VALUES ('127.0.0.3', 80, 1, 7, " + row.Replace("'1", "'2026-05-18 1") + ")");
+            }
+            string[] lines = RunClient(
+                "var factory = new ChannelFactory<IWcfAsDb>(new NetTcpBinding(SecurityMode.None), \"" + ServiceUri + "\");",
+                "var result = factory.CreateChannel().GetTimeLineInfo(new GetTimeLineInfoParameter { recIpAddress = \"127.0.0.3\", recPort = 80,"
+                    + " recChList = new List<int> { 1 }, recStart = new DateTime(2026, 5, 18, 9, 0, 0), recFin = new DateTime(2026, 5, 18, 11, 0, 0) });",
+                "foreach (var b in result.TimeLineInfoColl) { var t = TimeLineInfoResult.FromBinary(b); Console.WriteLine(t.Start.ToString(\"HH:mm:ss\") + \"-\" + t.Fin.ToString(\"HH:mm:ss\")); }",
+                "factory.Abort();");
+            Assert.Equal(new[] { "10:00:00-10:01:00", "10:05:00-10:05:30", "10:05:30-10:06:00" }, lines);
+        }
     }
 }

@@ -80,5 +80,33 @@ namespace Lorvolin.Bus.Asx.Tests
 
             Assert.Equal(string.Empty, new GetExpireDate().ExpireDate());
         }
+
+        /// <summary>
+        /// The tool's registry read (ClsRegAccess.getRegist) gives false and no value for a missing key, a missing
+        /// value, a value that is no string, and a value deleted by DeleteRegistry.
+        /// </summary>
+        [Fact]
+        public void RegistryReadRefusesMissingOrNonStringValues()
+        {
+            var reg = new ClsRegAccess();
+            string key = ClsRegAccess.STR_REG + "Test" + Guid.NewGuid().ToString("N");
+            string value;
+            Assert.False(reg.getRegist(key, ClsRegAccess.STR_KEYNAME, out value));
+
+            reg.setRegData(key, ClsRegAccess.STR_KEYNAME, "/tmp/key.pem");
+            Assert.True(reg.getRegist(key, ClsRegAccess.STR_KEYNAME, out value));
+            Assert.Equal("/tmp/key.pem", value);
+            Assert.False(reg.getRegist(key, ClsRegAccess.STR_PFXPASS, out value));
+            Assert.Null(value);
+
+            using (Microsoft.Win32.RegistryKey rk = Microsoft.Win32.Registry.LocalMachine.CreateSubKey(key))
+            {
+                rk.SetValue(ClsRegAccess.STR_PFXPASS, 5);
+            }
+            Assert.False(reg.getRegist(key, ClsRegAccess.STR_PFXPASS, out value));
+
+            reg.DeleteRegistry(key, ClsRegAccess.STR_KEYNAME);
+            Assert.False(reg.getRegist(key, ClsRegAccess.STR_KEYNAME, out value));
+        }
     }
 }

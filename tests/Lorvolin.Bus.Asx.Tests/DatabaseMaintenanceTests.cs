@@ -73,6 +73,20 @@ namespace Lorvolin.Bus.Asx.Tests
             }
         }
 
+        /// <summary>A load of a backup file that is not there ends with a file error and leaves the database as it was.</summary>
+        [Fact]
+        public void LoadOfMissingBackupIsAFileError()
+        {
+            CopyInitialDatabases();
+            using (DatabaseMaintenance maintenance = new DatabaseMaintenance())
+            {
+                maintenance.LoadDBDataForUpdate();
+                SetLogSaveDays(12);
+                Assert.Equal(new[] { 100, (int)ErrorInformation.RETVALUE_FILEERROR }, Load(maintenance, Path.Combine(TestPaths.NewFolder("dbmaint"), "none.dat")));
+                Assert.Equal(12, GetLogSaveDays());
+            }
+        }
+
         /// <summary>
         /// The update at service start: a database of an older version is replaced by the current
         /// schema, and its data is carried over.

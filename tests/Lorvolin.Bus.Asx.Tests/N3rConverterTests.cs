@@ -127,6 +127,50 @@ namespace Lorvolin.Bus.Asx.Tests
             Assert.EndsWith("\nsecond", File.ReadAllText(Path.Combine(output, "b.mp4")));
         }
 
+        /// <summary>A dropped folder adds the .n3r files of all its subfolders in name order, up to 256 files.</summary>
+        [Fact]
+        public void DroppedFolderAddsItsN3rFilesUpTo256()
+        {
+            string dir = TestPaths.NewFolder("n3rfolder");
+            Directory.CreateDirectory(Path.Combine(dir, "sub"));
+            for (int i = 0; i < 257; i++)
+            {
+                File.WriteAllText(Path.Combine(dir, i % 2 == 0 ? "sub" : "", "f" + i.ToString("000") + ".n3r"), "x");
+            }
+            File.WriteAllText(Path.Combine(dir, "sub", "a.txt"), "x");
+            RunForm(1, "en", delegate
+            {
+                using (ConverterForm form = Show())
+                {
+                    Drop(form, new[] { dir });
+                    string[] names = Names(form);
+                    Assert.Equal(256, names.Length);
+                    Assert.Equal(names.OrderBy(n => n, StringComparer.Ordinal).ToArray(), names);
+                    Assert.DoesNotContain("a.txt", names);
+                }
+            });
+        }
+
+        /// <summary>An output path longer than 255 characters (with the first file's name) starts nothing.</summary>
+        [Fact]
+        public void TooLongOutputPathStartsNothing()
+        {
+            string dir = TestPaths.NewFolder("n3rlong");
+            File.WriteAllText(Path.Combine(dir, "cam1.n3r"), "x");
+            RunForm(1, "en", delegate
+            {
+                using (ConverterForm form = Show())
+                {
+                    Drop(form, new[] { Path.Combine(dir, "cam1.n3r") });
+                    Field<TextBox>(form, "txtOutput").Text = "/tmp/" + new string('o', 250);
+                    string before = Field<Label>(form, "lblFileComp").Text;
+                    Call(form, "lblStart_MouseClick");
+                    Assert.Equal(before, Field<Label>(form, "lblFileComp").Text);
+                    Assert.True(Field<Label>(form, "lblStart").Enabled);
+                }
+            });
+        }
+
         /// <summary>Pumps the form's events until its Start label is enabled again, that is until the run has ended.</summary>
         private static void Pump(ConverterForm form)
         {

@@ -113,6 +113,36 @@ namespace Lorvolin.Bus.Asx.Tests
             Assert.Equal((int)RetValErr.eErrDetails.INVALID_FILESIZE, io.LastResult);
         }
 
+        /// <summary>
+        /// The model/version choice: a version the model does not offer is refused; HD600 v2.7x uses the v2.2x
+        /// settings; the template is the first of P_, G_, J_, CH_ found, or none.
+        /// </summary>
+        [Fact]
+        public void ModelVersionChoiceFollowsTheModelsTables()
+        {
+            Start(MngDeviceInfo.ModelCode.ND400, MngDeviceInfo.VersionCode.Ver51x);
+            MngDeviceInfo info = MainApp.DevInfo;
+            Assert.False(info.SetThisProperties((int)MngDeviceInfo.ModelCode.ND400, (int)MngDeviceInfo.VersionCode.Ver27x));
+            Assert.True(info.SetThisProperties((int)MngDeviceInfo.ModelCode.HD600, (int)MngDeviceInfo.VersionCode.Ver27x));
+            Assert.Equal(Path.Combine(DataDir, "P_HD600_v22x.BIN"), info.DefaultFile);
+
+            string dir = TestPaths.NewFolder("propeditor6");
+            SharedInstance.DataPath = dir;
+            try
+            {
+                Assert.True(info.SetThisProperties((int)MngDeviceInfo.ModelCode.ND400, (int)MngDeviceInfo.VersionCode.Ver51x));
+                Assert.Equal(string.Empty, info.DefaultFile);
+                File.WriteAllText(Path.Combine(dir, "CH_ND400_v51x.BIN"), "");
+                File.WriteAllText(Path.Combine(dir, "G_ND400_v51x.BIN"), "");
+                Assert.True(info.SetThisProperties((int)MngDeviceInfo.ModelCode.ND400, (int)MngDeviceInfo.VersionCode.Ver51x));
+                Assert.Equal(Path.Combine(dir, "G_ND400_v51x.BIN"), info.DefaultFile);
+            }
+            finally
+            {
+                SharedInstance.DataPath = DataDir;
+            }
+        }
+
         /// <summary>Job 4: started with no caller id (debug mode) beside a running main console, it shows the model/version selection form.</summary>
         [Fact]
         public void DebugModeShowsModelVersionSelection()

@@ -96,5 +96,22 @@ namespace Lorvolin.Bus.Asx.Tests
             Assert.Equal("1", Convert.ToString(Scalar("ashddInfo.db", "SELECT group_concat(GET_INFO_RESULT) FROM T_THDD_SMART_INFO WHERE EQUIPMENT_ID = 8")));
             Assert.Equal("1", Convert.ToString(Scalar("ashddInfo.db", "SELECT group_concat(GET_INFO_RESULT) FROM T_THDD_RECORDING_INFO WHERE EQUIPMENT_ID = 8")));
         }
+
+        /// <summary>
+        /// The recorders polled: NX100-NX400 from version 3.1 on (a version that reads as no number is left out),
+        /// NU models whatever their version; not the no-equipment entry (id 0) nor other models.
+        /// </summary>
+        [Fact]
+        public void TargetsAreNxFromVersion31AndNuRecorders()
+        {
+            Directory.CreateDirectory(DbFolder);
+            File.Copy(BackupFolder + "asdb.db", DbFolder + "asdb.db", true);
+            Scalar("asdb.db", "INSERT INTO T_MEQUIPMENT (EQUIPMENT_ID, CATALOG_NAME, VERSION_NO) VALUES (0, 'NX400', '4.00'),"
+                + " (1, 'NX400', '3.00'), (2, 'NX400', 'V3.10'), (3, 'NX100', 'abc'), (4, 'NU101', ''), (5, 'XY100', '5.00')");
+
+            var targets = new EquipmentCollector().GetHDDSmartTargetEquipment();
+
+            Assert.Equal(new[] { 2, 4 }, targets.ConvertAll(e => e.EquipmentId).ToArray());
+        }
     }
 }

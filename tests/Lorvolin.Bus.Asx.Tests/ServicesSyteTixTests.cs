@@ -9,7 +9,9 @@ using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Ipc;
 using System.Threading;
+using System.Collections.Generic;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
+using Lorvolin.Bus.Asx.Logic.AsServices;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Xunit;
 
@@ -169,6 +171,75 @@ namespace Lorvolin.Bus.Asx.Tests
             Assert.Equal("CAM1 TERMINAL ALARM", alarm());
             // the malformed message, and the alarm from a MAC address no recorder has
             Assert.Equal("SYS_LOG_ALARMBADFORMAT,SYS_LOG_ALARMNOMATCHEQUIPMENT", rejected());
+        }
+            /// <summary>
+        /// A PANAP message of base part, extended message (category, message id, text) and sender part
+        /// (information id, camera), as PanapAlarmData reads it.
+        /// </summary>
+        private static byte[] Panap(int category, int msgId, string text, int camera, int senderId)
+        {
+            int extSize = 8 + Math.Max(4, text.Length);
+            byte[] data = new byte[20 + extSize + 24];
+            data[15] = 0x80;
+            data[21] = 0x01; data[23] = (byte)extSize; data[24] = (byte)category; data[25] = (byte)msgId;
+            System.Text.Encoding.ASCII.GetBytes(text).CopyTo(data, 28);
+            int s = 20 + extSize;
+            data[s + 1] = (byte)senderId; data[s + 3] = 18;
+            data[s + 11] = (byte)camera;
+            return data;
+        }
+
+        private static PanapAlarmData Parse(byte[] data, string ipAddress = null)
+        {
+            AlarmCategoryManager.Instance.Load();
+            var table = new Dictionary<string, SyteTix.AlarmEquipmentInfo>();
+            if (ipAddress != null)
+            {
+                table.Add("00-80-45-11-22-33", new SyteTix.AlarmEquipmentInfo { IPAddress = ipAddress });
+            }
+            return new PanapAlarmData(data, table);
+        }
+
+        /// <summary>Each check of a full message that fails gives its own reason (the receiver logs it as bad data).</summary>
+        [Theory]
+        [InlineData(9, "ALM", 1, 2, InvalidReceivedDataReason.BadCategory, "Category NG")]
+        [InlineData(2, "ALM", 0, 2, InvalidReceivedDataReason.BadFormat, "Camera No NG")]
+        [InlineData(2, "ALM", 1, 3, InvalidReceivedDataReason.BadFormat, "Sender Info NG")]
+        [InlineData(1, "0005", 0, 2, InvalidReceivedDataReason.BadFormat, "Channel NG")]
+        public void FullMessageFailingACheckIsRejectedWithItsReason(int category, string text, int camera, int senderId, InvalidReceivedDataReason reason, string reasonText)
+        {
+            var ex = Assert.Throws<InvalidReceivedDataException>(() => Parse(Panap(category, 0, text, camera, senderId)));
+            Assert.Equal(reason, ex.Reason);
+            Assert.Equal(reasonText, ex.Message);
+        }
+
+        /// <summary>An emergency (category 1, no camera) names all channels, or as many as the bits of its 8 hex digits.</summary>
+        [Theory]
+        [InlineData("EMERGENCY", new short[] { 1 })]
+        [InlineData("00000105", new short[] { 1, 3, 9 })]
+        public void EmergencyMessageGivesItsChannels(string text, short[] channels)
+        {
+            PanapAlarmData alarm = Parse(Panap(1, 0, text, 0, 2));
+            Assert.Equal(PanapKind.Emergency, alarm.Kind);
+            Assert.Equal(channels, alarm.Channels);
+        }
+
+        /// <summary>
+        /// A base part alone (20 bytes) names no sender: the recorder is found by the message's IP address;
+        /// an unknown address, or a length of no known message, is rejected.
+        /// </summary>
+        [Fact]
+        public void BaseMessageIsMatchedByAddressAndOddLengthIsRejected()
+        {
+            byte[] data = new byte[20];
+            data[0] = 10; data[3] = 5; data[12] = 0x02;
+            PanapAlarmData alarm = Parse(data, "10.0.0.5");
+            Assert.Equal("00-80-45-11-22-33", alarm.MacAddress);
+            Assert.Equal(new short[] { 1 }, alarm.Channels);
+            Assert.Equal(0x02, alarm.AlarmReason);
+
+            Assert.Equal(InvalidReceivedDataReason.NoMatchEquipment, Assert.Throws<InvalidReceivedDataException>(() => Parse(data, "10.0.0.6")).Reason);
+            Assert.Equal("Length NG", Assert.Throws<InvalidReceivedDataException>(() => Parse(new byte[25], "10.0.0.5")).Message);
         }
     }
 }
