@@ -81,5 +81,47 @@ namespace Lorvolin.Bus.Asx.Tests
         {
             Assert.Equal(new[] { true, true }, RunAutoDelete(0));
         }
+
+        /// <summary>
+        /// The delete runs once a delete time (AutoDeleteTime1..12 of constant.xml): a row made old after the
+        /// first delete stays at the next timer tick within the same delete time.
+        /// </summary>
+        [Fact]
+        public void DeleteRunsOnceADeleteTime()
+        {
+            Directory.CreateDirectory(DbFolder);
+            foreach (string file in new[] { "asdb.db", "asloginfo.db" })
+            {
+                File.Copy(BackupFolder + file, DbFolder + file, true);
+            }
+            Scalar("asdb.db", "UPDATE T_MSYSTEM_SETTING SET LOG_AUTO_DEL_FLG = 1, LOG_SAVE_DAYS = 7");
+            Func<string, object> addOld = name => Scalar("asloginfo.db", "INSERT INTO T_TLOG_INFO (LOG_STATUS, OUTBREAK_DATETIME, SEARCH_DATETIME, LOG_CONTENTS)"
+                + " VALUES (4, datetime('now', '-30 days'), datetime('now', 'localtime', '-30 days'), '" + name + "')");
+            Func<string, object> count = name => Scalar("asloginfo.db", "SELECT COUNT(*) FROM T_TLOG_INFO WHERE LOG_CONTENTS = '" + name + "'");
+            addOld("first-old");
+            // Not across a delete time (on the hour): the two ticks must fall in the same one.
+            while (DateTime.Now.Minute == 59)
+            {
+                Thread.Sleep(1000);
+            }
+            var executor = new AutoDelete("AutoDeleter");
+            executor.Initialize(null);
+            var thread = new Thread(executor.Execute) { IsBackground = true };
+            thread.Start();
+            try
+            {
+                // Timer ticks come 10 s apart, the first 10 s after Execute starts.
+                Thread.Sleep(11000);
+                Assert.Equal(0L, count("first-old"));
+                addOld("second-old");
+                Thread.Sleep(11000);
+                Assert.Equal(1L, count("second-old"));
+            }
+            finally
+            {
+                executor.Stop();
+                thread.Join();
+            }
+        }
     }
 }
