@@ -127,6 +127,31 @@ namespace Lorvolin.Bus.Asx.Tests
             Assert.EndsWith("\nsecond", File.ReadAllText(Path.Combine(output, "b.mp4")));
         }
 
+        /// <summary>A listed file that is gone when the run reaches it is named in the message list; the others are still converted.</summary>
+        [Fact]
+        public void MissingListedFileIsReportedAndRunGoesOn()
+        {
+            string dir = TestPaths.NewFolder("n3rgone");
+            string output = TestPaths.NewFolder("n3rout");
+            File.WriteAllText(Path.Combine(dir, "a.n3r"), "first");
+            File.WriteAllText(Path.Combine(dir, "b.n3r"), "second");
+            RunForm(1, "en", delegate
+            {
+                using (ConverterForm form = Show())
+                {
+                    Drop(form, Directory.GetFiles(dir));
+                    File.Delete(Path.Combine(dir, "a.n3r"));
+                    Field<TextBox>(form, "txtOutput").Text = output;
+                    Call(form, "lblStart_MouseClick");
+                    Pump(form);
+                    Assert.Contains(Field<ListBox>(form, "msgList").Items.Cast<string>(), m => m.Contains("a.n3r"));
+                }
+            });
+            string[] written = Directory.GetFiles(output);
+            Assert.Single(written);
+            Assert.EndsWith("\nsecond", File.ReadAllText(written[0]));
+        }
+
         /// <summary>A dropped folder adds the .n3r files of all its subfolders in name order, up to 256 files.</summary>
         [Fact]
         public void DroppedFolderAddsItsN3rFilesUpTo256()
