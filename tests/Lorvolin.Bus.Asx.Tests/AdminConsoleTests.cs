@@ -1,7 +1,13 @@
 using System.IO;
+using System.Net;
 using System.Text;
+using System.Threading;
 using Lorvolin.Bus.AdminConsole.AcCommon;
 using Lorvolin.Bus.AdminConsole.AcForms;
+using Lorvolin.Bus.AdminConsole.AcProtocol;
+using Lorvolin.Bus.AdminConsole.PSSSDK;
+using Lorvolin.Bus.Asx.Logic.Setting;
+using StandInDevice;
 using Xunit;
 
 namespace Lorvolin.Bus.Asx.Tests
@@ -42,6 +48,45 @@ namespace Lorvolin.Bus.Asx.Tests
             Assert.Equal((int)result, convert.ResultMessage);
             Assert.False(File.Exists(Path.Combine(dir, "out", "P_ND400.csv")));
             Assert.Equal(WordingCtrl.LanguageType.Japanese, SharedInstance.Language);
+        }
+    }
+
+    /// <summary>The device search (002 EasyIpSetting, through 035 EquipmentDetection) against the stand-in device.</summary>
+    [Collection("IPC")]
+    public class AdminConsoleDetectionTests : IClassFixture<AsdbServiceFixture>
+    {
+        /// <summary>A search asked for while one runs is refused; once it has ended a new one starts.</summary>
+        [Fact]
+        public void SecondSearchWhileBusyIsRefused()
+        {
+            using (var server = new DeviceServer())
+            using (var bootp = new BootpResponder(server, 0))
+            {
+                server.Start();
+                bootp.Start();
+                ProtocolBootP.DestinationAddress = IPAddress.Loopback;
+                ProtocolBootP.DevicePort = bootp.Port;
+                NetworkAdapterSettingManager.Initialize();
+                var done = new AutoResetEvent(false);
+                EquipmentDetection.CompEvent = (sender, e) => done.Set();
+                EquipmentDetection.ChangeEvent = (sender, e) => { };
+                try
+                {
+                    Assert.Equal(ErrorCode.NoError, EquipmentDetection.Instance.startDeviceDetection(1));
+                    Assert.Equal(ErrorCode.ParamError, EquipmentDetection.Instance.startDeviceDetection(1));
+                    Assert.True(done.WaitOne(10000));
+                    Thread.Sleep(200);
+                    Assert.Equal(ErrorCode.NoError, EquipmentDetection.Instance.startDeviceDetection(1));
+                    Assert.True(done.WaitOne(10000));
+                }
+                finally
+                {
+                    for (int i = 0; i < 3; i++)
+                    {
+                        EquipmentDetection.Instance.DeviceDetectionCompleted();
+                    }
+                }
+            }
         }
     }
 }
