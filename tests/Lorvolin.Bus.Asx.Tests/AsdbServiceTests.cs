@@ -144,6 +144,25 @@ namespace Lorvolin.Bus.Asx.Tests
             Assert.Equal(42, RegistryRemoteObjectWrapper.GetIntRegistry("AsdbTest", "IntValue"));
         }
 
+        /// <summary>
+        /// Registry values through the service (32/64-bit access): a value is not set under a key that is not
+        /// there; after the key is made it is set and deleted; a value that is gone cannot be deleted again.
+        /// </summary>
+        [Fact]
+        public void RegistryValueNeedsItsKeyAndIsDeletedOnce()
+        {
+            string key = @"SOFTWARE\Lorvolin\AsdbTest" + Guid.NewGuid().ToString("N");
+            Assert.False(RegistryRemoteObjectWrapper.SetRegistryValue(RegistryHive.LocalMachine, key, "Value", RegistryValueKind.DWord, 7));
+            Assert.True(RegistryRemoteObjectWrapper.CreateRegistryKey(RegistryHive.LocalMachine, key));
+            Assert.True(RegistryRemoteObjectWrapper.SetRegistryValue(RegistryHive.LocalMachine, key, "Value", RegistryValueKind.DWord, 7));
+            using (RegistryKey written = Registry.LocalMachine.OpenSubKey(key))
+            {
+                Assert.Equal(7, written.GetValue("Value"));
+            }
+            Assert.True(RegistryRemoteObjectWrapper.DelRegistryValue(RegistryHive.LocalMachine, key, "Value"));
+            Assert.False(RegistryRemoteObjectWrapper.DelRegistryValue(RegistryHive.LocalMachine, key, "Value"));
+        }
+
         /// <summary>Job 2: an operation log and a system log are added and read back in a date range.</summary>
         [Fact]
         public void LogsAddAndReadInDateRange()
