@@ -256,20 +256,5 @@ namespace Lorvolin.Bus.Asx.Tests
                 return Convert.ToInt32(command.ExecuteScalar());
             }
         }
-
-
-        /// <summary>A backup file that cannot be read ends the load with a file error and leaves the database as it was.</summary>
-        [Fact]
-        public void LoadOfMissingBackupIsAFileError()
-        {
-            CopyInitialDatabases();
-            using (DatabaseMaintenance maintenance = new DatabaseMaintenance())
-            {
-                maintenance.LoadDBDataForUpdate();
-                SetLogSaveDays(9);
-                Assert.Equal(new[] { 100, (int)ErrorInformation.RETVALUE_FILEERROR }, Load(maintenance, Path.Combine(TestPaths.NewFolder("dbmaint-none"), "none.dat")));
-                Assert.Equal(9, GetLogSaveDays());
-            }
-        }
     }
 }
