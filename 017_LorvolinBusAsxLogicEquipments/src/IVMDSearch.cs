@@ -394,6 +394,15 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         CameraUIdNg = CameraUIdNG,
         MicUidNg = MicUidNG,
         ActiveXError = ActivexError,
+        // 他の版の呼び名(レーダーカメラ)
+        DropError = CameraHealthCheckNG,
+        ImageFormatError = 50,
+        RetryDecodeError = DecodeError,
+        EndRetry = CameraUIdOk,
+        LogonFailed = CameraUIdNG,
+        PcMorLearnEnd = PcMorFinishStudy,
+        PcMorLearning = pcMorInitializeStudy,
+        NetworkError = HealthCheckNG,
     }
 
     /// <summary>
@@ -852,6 +861,11 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// MPEG-4 H.264 ストリーム4
         /// </summary>
         Mpeg4_H264_4 = 5,
+        // 他の版の呼び名(ストリーム2～5)
+        Stream2 = Mpeg4_H264_1,
+        Stream3 = Mpeg4_H264_2,
+        Stream4 = Mpeg4_H264_3,
+        Stream5 = Mpeg4_H264_4,
         /// <summary>
         /// ストリーム1(1st)
         /// </summary>
@@ -1115,6 +1129,10 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
     /// </summary>
     public enum ZentelixType
     {
+        // 他の版の呼び名(有効)
+        Enable = 1,
+        Target = 1,
+        ZentelixType_Radar = 1,
         /// <summary>
         /// なし
         /// </summary>
@@ -1151,6 +1169,9 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         NONE = Off,
         BUSY = On,
         LOCK = Other,
+        // 他の版の呼び名(出力中、出力なし)
+        Receipt = On,
+        None = Off,
     }
 
     /// <summary>

@@ -2,7 +2,7 @@ using System;
 using System.Threading;
 
 using Lorvolin.Bus.Asx.FW.Equipments;
-using ASDBRemoteObjectManager;
+using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.Logic.Equipments.Common;
 using Lorvolin.Bus.Asx.FW.Common;

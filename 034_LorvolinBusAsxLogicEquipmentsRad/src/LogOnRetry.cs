@@ -4,6 +4,7 @@ using Lorvolin.Bus.Asx.FW.Exceptions;
 using System;
 using System.Threading;
 using System.Windows.Forms;
+using Lorvolin.Bus.Asx.Logic.Equipments.FishEyeCamera;
 
 namespace Lorvolin.Bus.Asx.Logic.Equipments.Radar
 {

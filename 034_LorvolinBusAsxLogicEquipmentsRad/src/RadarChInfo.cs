@@ -1,9 +1,11 @@
 using System;
 using Lorvolin.Bus.Asx.FW.CgiLib;
 using Lorvolin.Bus.Asx.FW.APLogLib;
+using Lorvolin.Bus.Asx.FW.Common;
 using System.IO;
 using System.Drawing;
 using System.Net;
+using Lorvolin.Bus.Asx.Logic.Equipments.FishEyeCamera;
 
 namespace Lorvolin.Bus.Asx.Logic.Equipments.Radar
 {

@@ -14,6 +14,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Globalization;
 using System.Net;
+using Lorvolin.Bus.Asx.Logic.Equipments.FishEyeCamera;
 
 
 namespace Lorvolin.Bus.Asx.Logic.Equipments.Radar

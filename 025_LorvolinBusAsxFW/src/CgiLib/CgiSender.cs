@@ -40,6 +40,7 @@ namespace Lorvolin.Bus.Asx.FW.CgiLib
         private const string RECORDER = "Lorvolin.Bus.Asx.Logic.Equipments.briveBex.";
         private const string FISHEYE = "Lorvolin.Bus.Asx.Logic.Equipments.FishEyeCamera.";
         private const string MULTISENSOR = "Lorvolin.Bus.Asx.Logic.Equipments.MultiSensorCamera.";
+        private const string RADAR = "Lorvolin.Bus.Asx.Logic.Equipments.Radar.";
         private const string NX400 = "Lorvolin.Bus.Asx.Logic.Equipments.Nx400.";
         private const string SETTING = "Lorvolin.Bus.Asx.Logic.Setting.";
 
@@ -187,6 +188,16 @@ namespace Lorvolin.Bus.Asx.FW.CgiLib
             { "MultiSensorCameraMpegH264_Getuid_Cgi_Retry", new CgiDefinition("/cgi-bin/getuid?FILE=2&vcodec={0}&TEMP={1}", MULTISENSOR + "LogOnCgiRetAnalyzer", RETRY_CGI_RETRY) },
             { "MultiSensorCameraMpegH265_Getuid_Cgi", new CgiDefinition("/cgi-bin/getuid?FILE=2&vcodec={0}&TEMP={1}", MULTISENSOR + "LogOnCgiRetAnalyzer") },
             { "MultiSensorCameraMpegH265_Getuid_Cgi_Retry", new CgiDefinition("/cgi-bin/getuid?FILE=2&vcodec={0}&TEMP={1}", MULTISENSOR + "LogOnCgiRetAnalyzer", RETRY_CGI_RETRY) },
+            // レーダーカメラ ログオン(UID取得: 応答はカメラのログオン情報)、カメラ設定(自動起動、インターネットモード、ストリームモード)
+            { "RadarMpegJpeg_Getuid_Cgi", new CgiDefinition("/cgi-bin/getuid?FILE=2&vcodec={0}&TEMP={1}", FISHEYE + "LogOnCgiRetAnalyzer") },
+            { "RadarMpegJpeg_Getuid_Cgi_Retry", new CgiDefinition("/cgi-bin/getuid?FILE=2&vcodec={0}&TEMP={1}", FISHEYE + "LogOnCgiRetAnalyzer", RETRY_CGI_RETRY) },
+            { "RadarMpegH264_Getuid_Cgi", new CgiDefinition("/cgi-bin/getuid?FILE=2&vcodec={0}&TEMP={1}", FISHEYE + "LogOnCgiRetAnalyzer") },
+            { "RadarMpegH264_Getuid_Cgi_Retry", new CgiDefinition("/cgi-bin/getuid?FILE=2&vcodec={0}&TEMP={1}", FISHEYE + "LogOnCgiRetAnalyzer", RETRY_CGI_RETRY) },
+            { "RadarMpegH265_Getuid_Cgi", new CgiDefinition("/cgi-bin/getuid?FILE=2&vcodec={0}&TEMP={1}", FISHEYE + "LogOnCgiRetAnalyzer") },
+            { "RadarMpegH265_Getuid_Cgi_Retry", new CgiDefinition("/cgi-bin/getuid?FILE=2&vcodec={0}&TEMP={1}", FISHEYE + "LogOnCgiRetAnalyzer", RETRY_CGI_RETRY) },
+            { "Camera_AutoStart_Cgi", new CgiDefinition("/cgi-bin/autostart?vcodec={0}&TEMP={1}", RADAR + "CameraSettingCgiRetAnalyzer") },
+            { "Camera_InternetModeSet_Cgi", new CgiDefinition("/cgi-bin/internetmode?vcodec={0}&TEMP={1}", RADAR + "CameraSettingCgiRetAnalyzer") },
+            { "Camera_ChangeStreamMode_Cgi", new CgiDefinition("/cgi-bin/streammode?vcodec={0}&priority={1}&size={2}&length={3}&quality={4}&fps={5}&TEMP={6}", RADAR + "CameraSettingCgiRetAnalyzer") },
             // カメラ 音声状態
             { "MultiSensorCamera_Status_Cgi", new CgiDefinition("/cgi-bin/get_status?ch={0}&TEMP={1}", MULTISENSOR + "AudioStatusCgiRetAnalyzer") },
             // 同時アクセスライセンスサーバ（利用/解放要求、チェック）

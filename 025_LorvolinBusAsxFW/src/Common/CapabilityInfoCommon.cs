@@ -305,5 +305,23 @@ namespace Lorvolin.Bus.Asx.FW.Common
         {
             return FirstNumber(GetValues(dispCatalogName, versionNo, "CapabilityFrameRate")) ?? CatalogInfoCommon.DefaultFrameRate;
         }
+
+        /// <summary> スーパーダイナミック制御ができるか </summary>
+        public static bool CheckSuperDynamic(string dispCatalogName, string versionNo)
+        {
+            return IsEnabled(dispCatalogName, versionNo, "CapabilitySuperDynamic");
+        }
+
+        /// <summary> ワイパー制御ができるか </summary>
+        public static bool CheckWiperFunction(string dispCatalogName, string versionNo)
+        {
+            return IsEnabled(dispCatalogName, versionNo, "CapabilityWiper");
+        }
+
+        /// <summary> 音声機能(項目の値、項目なしは0: 音声なし) </summary>
+        public static int CheckAudioFunction(string dispCatalogName, string versionNo)
+        {
+            return FirstNumber(GetValues(dispCatalogName, versionNo, "CapabilityAudio")) ?? 0;
+        }
     }
 }

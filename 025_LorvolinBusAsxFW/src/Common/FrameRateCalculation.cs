@@ -33,5 +33,13 @@ namespace Lorvolin.Bus.Asx.FW.Common
             }
             return 1;
         }
+
+        /// <summary>
+        /// 解像度変更が描画の間引き(フルHDを超える画像を全フレームでなくデコード)になるか
+        /// </summary>
+        public static bool CheckResolutionChangeReduceDrawing(int rawImageWidth, int rawImageHeight, int mpeg4DecMode)
+        {
+            return mpeg4DecMode != 0 && rawImageWidth * rawImageHeight > 1920 * 1080;
+        }
     }
 }

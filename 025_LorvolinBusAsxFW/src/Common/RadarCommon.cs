@@ -10,6 +10,11 @@ namespace Lorvolin.Bus.Asx.FW.Common
     public class RadarCommon
     {
         /// <summary>
+        /// レーダー機器のログ種別
+        /// </summary>
+        public const string RADAR_KIND = "Radar";
+
+        /// <summary>
         /// 手動登録レーダーカメラのカタログ名
         /// </summary>
         private const string OFFLINE_RADAR = @"garsaVik_Manual_Radar";

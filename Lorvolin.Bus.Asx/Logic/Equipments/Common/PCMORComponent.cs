@@ -54,6 +54,24 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.Common
             get { return ConstantManager.Instance.GetAsInt("PcMorFrameRate"); }
         }
 
+        /// <summary> 学習時間(ライン間隔)を設定ソフトのカメラごとの値から取るか(1:取る) </summary>
+        public int PCMORLearningTimefromSettingSoftware
+        {
+            get { return ConstantManager.Instance.GetAsInt("PCMORLearningTimefromSettingSoftware"); }
+        }
+
+        /// <summary> 学習中のライン間隔(カメラごとの値が無い場合) </summary>
+        public int PcMorBeforeLearningTime
+        {
+            get { return ConstantManager.Instance.GetAsInt("PcMorBeforeLearningTime"); }
+        }
+
+        /// <summary> 学習終了後のライン間隔(カメラごとの値が無い場合) </summary>
+        public int PcMorAfterLearningTime
+        {
+            get { return ConstantManager.Instance.GetAsInt("PcMorAfterLearningTime"); }
+        }
+
         /// <summary>
         /// カメラのPC-MORが有効か
         /// </summary>
