@@ -17,7 +17,7 @@ namespace StandInDevice
     /// <summary>
     /// A small HTTP server on 127.0.0.1 with a settable port.
     /// </summary>
-    public class DeviceServer : IDisposable
+    public partial class DeviceServer : IDisposable
     {
         private TcpListener _listener;
         private Thread _acceptThread;
@@ -233,6 +233,11 @@ namespace StandInDevice
                         return;
                     }
                     Text(stream, GetUidReply(query["vcodec"]), "text/html");
+                    return;
+                case "/cgi-bin/autostart":
+                case "/cgi-bin/internetmode":
+                case "/cgi-bin/streammode":
+                    CameraSetting(stream, method, path, query, authorization);
                     return;
                 case "/cgi-bin/keep_alive":
                 case "/cgi-bin/h264":
