@@ -1,0 +1,95 @@
+using System.Reflection;
+using System.Runtime.Serialization;
+using System.Security;
+using Lorvolin.Bus.Asx.FW.CgiLib;
+using Lorvolin.Bus.Asx.FW.Common;
+using Lorvolin.Bus.Asx.FW.Equipments;
+using Lorvolin.Bus.Asx.Logic.Equipments;
+using Lorvolin.Bus.Asx.Logic.Equipments.Common;
+using Lorvolin.Bus.Asx.Logic.Equipments.Radar;
+using StandInDevice;
+using Xunit;
+using RadarLogOnInfo = Lorvolin.Bus.Asx.Logic.Equipments.FishEyeCamera.LogOnInfo;
+
+namespace Lorvolin.Bus.Asx.Tests
+{
+    /// <summary>Radar camera (034): live display of a channel, from the camera log-on to the video control's stream.</summary>
+    public class RadarCameraTests
+    {
+        private static RadarComponent Radar(DeviceServer camera)
+        {
+            var password = new SecureString();
+            foreach (char c in "cam-pw") password.AppendChar(c);
+            var radar = new RadarComponent { EquipmentId = 61, HostName = "127.0.0.1", HttpPort = camera.Port, UserName = "admin", Password = password, Authentication = HttpConnection.AuthenticationType.Digest };
+            ((IndependEquipment)radar).EquipmentType = EquipmentManager.Instance.GetEquipmentType("RADAR_CAMERA");
+            // カメラ611: チャンネル1、H.264(3)、ストリーム1(2)
+            var channel = new RadarChInfo(1, (int)CompressType.H264, 15, 611, (int)ResolutionType.Vga, (int)StreamType.Stream2);
+            channel.LogOnRetry = new LogOnRetry(radar, 1);
+            channel.AudioStatus = new AudioStatusComponent(radar, 1);
+            channel.LogOnInfo = new RadarLogOnInfo();
+            radar.EncoderChDictionary.Add(1, channel);
+            return radar;
+        }
+
+        private static WebMediaActiveX Control(int cameraId)
+        {
+            // 映像コントロールはウィンドウを作らずに作る(EquipmentLiveTests と同じ)
+            var activeX = (WebMediaActiveX)FormatterServices.GetUninitializedObject(typeof(WebMediaActiveX));
+            var control = new WEBMEDIALib.WebMediaClass();
+            typeof(WebMediaActiveX).GetField("_control", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(activeX, control);
+            typeof(AxWEBMEDIALib.AxWebMedia).GetField("ocx", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(activeX, control);
+            activeX.EquipmentId = 61;
+            activeX.CameraId = cameraId;
+            return activeX;
+        }
+
+        /// <summary>Live display: the channel logs on to the camera and the control gets the camera's H.264 stream with that UID.</summary>
+        [Fact]
+        public void LiveLogsOnAndGivesTheControlTheCamerasStream()
+        {
+            using (var camera = new DeviceServer())
+            {
+                camera.Auth.Scheme = "Digest";
+                camera.State.Users["admin"] = "cam-pw";
+                camera.Start();
+                RadarComponent radar = Radar(camera);
+                WebMediaActiveX activeX = Control(611);
+                var live = new LiveComponent(radar);
+
+                Assert.True(live.StartLive(new IVideoActiveX[] { activeX }, 1));
+
+                RadarChInfo channel = radar.EncoderChDictionary[1];
+                Assert.Equal(LogOnResult.Ok, channel.LogOnInfo.Result);
+                Assert.True(camera.State.HasSession(channel.LogOnInfo.Uid));
+                Assert.Equal(1, activeX.ChannelNo);
+                Assert.Equal(VideoActiveXStatus.Live, activeX.Status);
+                Assert.Equal("http://127.0.0.1/cgi-bin/h264?connect=start&protocol=rtp&UID=" + channel.LogOnInfo.Uid + "&stream=1", activeX.H264StartUrl);
+                Assert.Equal(camera.Port, activeX.HttpPort);
+                Assert.True(camera.CameraSettings.ContainsKey("streammode h264"));
+
+                live.StopLive(new IVideoActiveX[] { activeX }, NetworkErrorStatus.Normal);
+                Assert.Equal(string.Empty, channel.LogOnInfo.Uid);
+            }
+        }
+
+        /// <summary>A camera that refuses the user: the channel's log-on ends with the user error and holds no UID.</summary>
+        [Fact]
+        public void RefusedUserGivesTheUserErrorAndNoUid()
+        {
+            using (var camera = new DeviceServer())
+            {
+                camera.Auth.Scheme = "Digest";
+                camera.State.Users["admin"] = "other";
+                camera.Start();
+                RadarComponent radar = Radar(camera);
+                RadarChInfo channel = radar.EncoderChDictionary[1];
+
+                radar.LogOn(channel);
+
+                Assert.Equal(LogOnResult.UserAttestationError, channel.LogOnInfo.Result);
+                Assert.True(string.IsNullOrEmpty(channel.LogOnInfo.Uid) || int.Parse(channel.LogOnInfo.Uid) < 0);
+                Assert.Equal(0, camera.State.SessionCount);
+            }
+        }
+    }
+}
