@@ -99,6 +99,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.Radar
                         RandomUdpPort.SetCurPort(webVideoCtrl.UDPPort);
                     }
                     activeX[i].Status = VideoActiveXStatus.Live;
+                    ((WebMediaActiveX)webVideoCtrl).OutputWebMediaProperty();
                     _equipment.HealthCheckResult = HealthCheckStatus.Ok;
                 }
                 else
