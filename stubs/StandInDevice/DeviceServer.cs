@@ -239,6 +239,9 @@ namespace StandInDevice
                 case "/cgi-bin/streammode":
                     CameraSetting(stream, method, path, query, authorization);
                     return;
+                case "/cgi-bin/camctrl":
+                    CameraDirectControl(stream, method, query, authorization);
+                    return;
                 case "/cgi-bin/keep_alive":
                 case "/cgi-bin/h264":
                 case "/cgi-bin/h265":

@@ -198,6 +198,21 @@ namespace Lorvolin.Bus.Asx.FW.CgiLib
             { "Camera_AutoStart_Cgi", new CgiDefinition("/cgi-bin/autostart?vcodec={0}&TEMP={1}", RADAR + "CameraSettingCgiRetAnalyzer") },
             { "Camera_InternetModeSet_Cgi", new CgiDefinition("/cgi-bin/internetmode?vcodec={0}&TEMP={1}", RADAR + "CameraSettingCgiRetAnalyzer") },
             { "Camera_ChangeStreamMode_Cgi", new CgiDefinition("/cgi-bin/streammode?vcodec={0}&priority={1}&size={2}&length={3}&quality={4}&fps={5}&TEMP={6}", RADAR + "CameraSettingCgiRetAnalyzer") },
+            // カメラ直接制御(パン・チルト: パン、チルト、乱数 / プリセット: 番号、乱数 / ズーム: 方向、チャンネル、乱数)
+            { "Pt_Pad_Cgi_Multisensor", new CgiDefinition("/cgi-bin/camctrl?pan={0}&tilt={1}&TEMP={2}", null) },
+            { "Pt_Up_Cgi_Multisensor", new CgiDefinition("/cgi-bin/camctrl?pan={0}&tilt={1}&TEMP={2}", null) },
+            { "Pt_Down_Cgi_Multisensor", new CgiDefinition("/cgi-bin/camctrl?pan={0}&tilt={1}&TEMP={2}", null) },
+            { "Pt_Left_Cgi_Multisensor", new CgiDefinition("/cgi-bin/camctrl?pan={0}&tilt={1}&TEMP={2}", null) },
+            { "Pt_Right_Cgi_Multisensor", new CgiDefinition("/cgi-bin/camctrl?pan={0}&tilt={1}&TEMP={2}", null) },
+            { "Pt_Lu_Cgi_Multisensor", new CgiDefinition("/cgi-bin/camctrl?pan={0}&tilt={1}&TEMP={2}", null) },
+            { "Pt_Ld_Cgi_Multisensor", new CgiDefinition("/cgi-bin/camctrl?pan={0}&tilt={1}&TEMP={2}", null) },
+            { "Pt_Ru_Cgi_Multisensor", new CgiDefinition("/cgi-bin/camctrl?pan={0}&tilt={1}&TEMP={2}", null) },
+            { "Pt_Rd_Cgi_Multisensor", new CgiDefinition("/cgi-bin/camctrl?pan={0}&tilt={1}&TEMP={2}", null) },
+            { "Preset_Entry_Cgi_Multisensor", new CgiDefinition("/cgi-bin/camctrl?preset_entry={0}&TEMP={1}", RADAR + "PresetEntryCgiRetAnalyzer") },
+            { "Preset_Set_Cgi_Multisensor", new CgiDefinition("/cgi-bin/camctrl?preset={0}&TEMP={1}", null) },
+            { "Zoom_Wide_Cgi_CapabilityCamera", new CgiDefinition("/cgi-bin/camctrl?zoom={0}&ch={1}&TEMP={2}", null) },
+            { "Zoom_Tele_Cgi_CapabilityCamera", new CgiDefinition("/cgi-bin/camctrl?zoom={0}&ch={1}&TEMP={2}", null) },
+            { "Zoom_Reset_Cgi_CapabilityCamera", new CgiDefinition("/cgi-bin/camctrl?zoom_reset={0}&ch={1}&TEMP={2}", null) },
             // カメラ 音声状態
             { "MultiSensorCamera_Status_Cgi", new CgiDefinition("/cgi-bin/get_status?ch={0}&TEMP={1}", MULTISENSOR + "AudioStatusCgiRetAnalyzer") },
             // 同時アクセスライセンスサーバ（利用/解放要求、チェック）

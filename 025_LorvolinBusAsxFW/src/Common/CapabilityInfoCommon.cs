@@ -318,6 +318,31 @@ namespace Lorvolin.Bus.Asx.FW.Common
             return IsEnabled(dispCatalogName, versionNo, "CapabilityWiper");
         }
 
+        /// <summary> プリセット(登録・呼び出し)ができるか </summary>
+        public static bool CheckPresetFunction(string dispCatalogName, string versionNo)
+        {
+            return IsEnabled(dispCatalogName, versionNo, "CapabilityPreset");
+        }
+
+        /// <summary> プリセット番号がカメラのプリセット数(項目の値)の範囲(1～)にあるか </summary>
+        public static bool CheckPresetNumberFunction(string dispCatalogName, string versionNo, int presetNo)
+        {
+            int? count = FirstNumber(GetValues(dispCatalogName, versionNo, "CapabilityPresetNum"));
+            return count.HasValue && 1 <= presetNo && presetNo <= count.Value;
+        }
+
+        /// <summary> ズーム制御ができるか </summary>
+        public static bool CheckZoomFunction(string dispCatalogName, string versionNo)
+        {
+            return IsEnabled(dispCatalogName, versionNo, "CapabilityZoom");
+        }
+
+        /// <summary> ズームのリセット(x1)ができるか </summary>
+        public static bool CheckZoomResetFunction(string dispCatalogName, string versionNo)
+        {
+            return IsEnabled(dispCatalogName, versionNo, "CapabilityZoomReset");
+        }
+
         /// <summary> 音声機能(項目の値、項目なしは0: 音声なし) </summary>
         public static int CheckAudioFunction(string dispCatalogName, string versionNo)
         {

@@ -23,6 +23,14 @@ namespace Lorvolin.Bus.Asx.FW.Common
         }
 
         /// <summary>
+        /// 解像度変更が描画の間引き(フルHDを超える画像を全フレームでなくデコード)になるか
+        /// </summary>
+        public static bool CheckResolutionChangeReduceDrawing(int rawImageWidth, int rawImageHeight, int mpeg4DecMode)
+        {
+            return mpeg4DecMode != 0 && rawImageWidth * rawImageHeight > 1920 * 1080;
+        }
+
+        /// <summary>
         /// レコーダーのMPEG4デコードモード(0:全フレーム 1:Iフレームのみ)
         /// </summary>
         public static int GetMpeg4DecModeForRecorder(int screenNumber, int monitor, AreaLayoutType layoutType, AreaQuoridorType quoridorType)
@@ -32,14 +40,6 @@ namespace Lorvolin.Bus.Asx.FW.Common
                 return 0;
             }
             return 1;
-        }
-
-        /// <summary>
-        /// 解像度変更が描画の間引き(フルHDを超える画像を全フレームでなくデコード)になるか
-        /// </summary>
-        public static bool CheckResolutionChangeReduceDrawing(int rawImageWidth, int rawImageHeight, int mpeg4DecMode)
-        {
-            return mpeg4DecMode != 0 && rawImageWidth * rawImageHeight > 1920 * 1080;
         }
     }
 }
