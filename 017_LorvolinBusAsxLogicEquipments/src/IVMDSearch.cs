@@ -1127,6 +1127,10 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// 無効
         /// </summary>
         Off = 2,
+        /// <summary>
+        /// 通常(なしと同じ、他の版の呼び名)
+        /// </summary>
+        Normal = None,
     }
 
     /// <summary>

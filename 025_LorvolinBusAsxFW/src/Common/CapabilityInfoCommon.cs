@@ -103,6 +103,24 @@ namespace Lorvolin.Bus.Asx.FW.Common
             return IsEnabled(dispCatalogName, versionNo, "CapabilityRS485");
         }
 
+        /// <summary> カメラ制御(パン・チルトのボタン操作)ができるか </summary>
+        public static bool CheckCamCtrlFunction(string dispCatalogName, string versionNo)
+        {
+            return IsEnabled(dispCatalogName, versionNo, "CapabilityCamCtrl");
+        }
+
+        /// <summary> 16段階のダイレクト制御(パッド操作)ができるか </summary>
+        public static bool CheckDirectCtrl16Function(string dispCatalogName, string versionNo)
+        {
+            return IsEnabled(dispCatalogName, versionNo, "CapabilityDirectCtrl16");
+        }
+
+        /// <summary> クリックセンタリングができるか </summary>
+        public static bool CheckClickCenteringFunction(string dispCatalogName, string versionNo)
+        {
+            return IsEnabled(dispCatalogName, versionNo, "CapabilityClickCentering");
+        }
+
         /// <summary> アイリス制御ができるか </summary>
         public static bool CheckIrisFunction(string dispCatalogName, string versionNo)
         {
