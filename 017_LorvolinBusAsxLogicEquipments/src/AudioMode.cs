@@ -23,7 +23,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         AudioModeOut = Send,
         Interactive = 3,
         InOut = Interactive,
-        TwoWay = Interactive,
+        TwoWay = DuplexTalk,
         Both = Interactive,
         AlternateCommunication = Interactive,
         ReceiveTransmission = Interactive,

@@ -387,6 +387,10 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         HealthCheckError = HealthCheckNG,
         Disconnect,
         UidLost,
+        /// <summary>他の版の呼び名(カメラ未接続)</summary>
+        UnConnect = Disconnect,
+        /// <summary>二重起動監視で止めたライブ</summary>
+        DoubleProc = 400,
         /// <summary>同じ状態の運用クライアントの呼び名</summary>
         HealthCheckNg = HealthCheckNG,
         UidOk = UIdOk,
@@ -798,6 +802,37 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// フルHD(Fhdと同じ)
         /// </summary>
         FullHD = Fhd,
+        /// <summary>
+        /// 他の版の呼び名(同じ解像度)
+        /// </summary>
+        VGA = Vga,
+        QVGA = Qvga,
+        SVGA = Svga,
+        FHD = Fhd,
+        /// <summary>
+        /// 他の版の解像度(マルチセンサーカメラのJPEG解像度の選択が使う)。その版の値はリポジトリに無いため、
+        /// この版の値(0～57)と重ならない値を置く: 保存された値やケーパビリティ情報がこれらを選ぶことはない
+        /// </summary>
+        ImageCapture = 200,
+        XGA = 201,
+        SXGA = 202,
+        SXVGA = 203,
+        W_VGA = 204,
+        UNIVGA = 205,
+        VGA_4CIF = 206,
+        EXVGA = 207,
+        TVGA = 208,
+        ASR_QVGA = 209,
+        JPEG5M = 210,
+        JPEG_1_4M_R4_3 = 211,
+        JPEG_1_2M_R4_3 = 212,
+        JPEG500K_R4_3 = 213,
+        JPEG_1_1M_R16_9 = 214,
+        JPEG2M = 215,
+        JPEG_8M_R16_9 = 216,
+        JPEG3M_R16_9 = 217,
+        JPEG_4M_R16_9 = 218,
+        JPEG_6M_R16_9 = 219,
     }
 
     /// <summary>
@@ -885,6 +920,13 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         BundleStream2 = 12,
         BundleBlackStream = 13,
         BundleBlackStream2 = 14,
+        /// <summary>
+        /// 他の版の呼び名(ストリーム1～4)
+        /// </summary>
+        MediaStream1 = Mpeg4_H264_1,
+        MediaStream2 = Mpeg4_H264_2,
+        MediaStream3 = Mpeg4_H264_3,
+        MediaStream4 = Mpeg4_H264_4,
     }
 
     /// <summary>
@@ -1150,6 +1192,10 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// その他
         /// </summary>
         Other = 2,
+        /// <summary>
+        /// ミュート(他の版の呼び名: オフ)
+        /// </summary>
+        Mute = Off,
         SenderOff = Off,
         SenderOn = On,
         NONE = Off,

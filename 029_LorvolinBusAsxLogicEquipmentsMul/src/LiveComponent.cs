@@ -4,19 +4,15 @@ using System.Globalization;
 using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.FW.Account;
 using Lorvolin.Bus.Asx.FW.APLogLib;
-using Lorvolin.Bus.Asx.FW.Db;
 using Lorvolin.Bus.Asx.FW.Equipments;
 using Lorvolin.Bus.Asx.FW.Exceptions;
-using Lorvolin.Bus.Asx.FW.Migration;
 using Lorvolin.Bus.Asx.FW.Properties;
-using Lorvolin.Bus.Asx.FW.Security.Authority;
 using Lorvolin.Bus.Asx.Logic.Equipments.Common;
 using Lorvolin.Bus.Asx.Logic.Equipments.Common.Enum.LineupType;
-using Lorvolin.Bus.Asx.Logic.Equipments.Common.NetworkModeType;
-using Lorvolin.Bus.Asx.Logic.Equipments.Common.ptzArea;
 using Lorvolin.Bus.Asx.Logic.RegistryRemoteObject;
 using Lorvolin.Bus.Asx.Logic.DataModel;
 using AxWEBMEDIALib;
+using CameraImageFormat = Lorvolin.Bus.Asx.Logic.Equipments.CompressType;
 
 namespace Lorvolin.Bus.Asx.Logic.Equipments.MultiSensorCamera
 {

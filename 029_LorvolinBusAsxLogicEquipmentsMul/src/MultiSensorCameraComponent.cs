@@ -187,6 +187,26 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.MultiSensorCamera
         }
 
         /// <summary>
+        /// マルチキャスト自動起動時のログオン: 自動起動で登録されたログオン情報があればカメラへログオンせずにそれを使い、
+        /// なければログオンし、マルチキャスト配信のログオン成功を登録する
+        /// </summary>
+        public void LogOnAutoStart(MultiSensorCameraChInfo encoderChInfo)
+        {
+            object info = MultiAutoLogOnInfoManager.Instance.GetValue(EquipmentId.ToString(), encoderChInfo.StreamType.ToString(), encoderChInfo.CameraId.ToString());
+            if (info != null && HealthCheckResult != HealthCheckStatus.Stop)
+            {
+                encoderChInfo.LogOnInfo = (LogOnInfo)((LogOnInfo)info).Clone();
+                LogOnInfo = encoderChInfo.LogOnInfo;
+                return;
+            }
+            LogOn(encoderChInfo);
+            if (encoderChInfo.LogOnInfo.Result == LogOnResult.Ok && encoderChInfo.LogOnInfo.Delivery == Delivery.Multicast)
+            {
+                MultiAutoLogOnInfoManager.Instance.Add(EquipmentId.ToString(), encoderChInfo.StreamType.ToString(), encoderChInfo.CameraId.ToString(), encoderChInfo.LogOnInfo.Clone());
+            }
+        }
+
+        /// <summary>
         /// インターネットモード(HTTP経由のRTSP)の設定。設定CGIはこの機器に無いため、要否を記録するのみ。
         /// </summary>
         public void InternetModeSet(MultiSensorCameraChInfo encoderChInfo)

@@ -277,6 +277,22 @@ namespace Lorvolin.Bus.Asx.FW.Common
             return FirstNumber(GetValues(dispCatalogName, versionNo, "CapabilityPanTiltType")) ?? 0;
         }
 
+        /// <summary> 選択できる解像度の一覧(項目なしは空) </summary>
+        public static Collection<ResolutionType> GetResolutionTypes(string dispCatalogName, string versionNo)
+        {
+            Collection<ResolutionType> types = new Collection<ResolutionType>();
+            string[] values = GetValues(dispCatalogName, versionNo, "CapabilityResolutionTypes");
+            int value;
+            foreach (string text in values ?? new string[0])
+            {
+                if (int.TryParse(text.Trim(), out value))
+                {
+                    types.Add((ResolutionType)value);
+                }
+            }
+            return types;
+        }
+
         /// <summary> 既定の圧縮方式(項目なしはH.264) </summary>
         public static CompressType GetDefaultCompressType(string dispCatalogName, string versionNo)
         {

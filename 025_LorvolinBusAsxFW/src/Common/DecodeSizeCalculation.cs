@@ -14,6 +14,8 @@ namespace Lorvolin.Bus.Asx.FW.Common
         {
             None,
             DotByDot,
+            /// <summary>他の版の呼び名(等倍表示しない)</summary>
+            NoDotByDot = None,
         }
 
         /// <summary>
@@ -23,6 +25,8 @@ namespace Lorvolin.Bus.Asx.FW.Common
         {
             H264_MPEG4,
             H265,
+            /// <summary>他の版の呼び名(H.265以外)</summary>
+            H264 = H264_MPEG4,
         }
 
         private const int FULL_WIDTH = 1920;
@@ -73,7 +77,7 @@ namespace Lorvolin.Bus.Asx.FW.Common
         /// <summary>
         /// H.264デコーダ種別(1:高解像度用 0:通常)
         /// </summary>
-        public static int GetH264DecoderType(string dispCatalogName, int screenNumber, AreaLayoutType layoutType, string baseCatalogName)
+        public static int GetH264DecoderType(string dispCatalogName, int screenNumber, AreaLayoutType layoutType, string baseCatalogName = null)
         {
             bool large = screenNumber == 1 || layoutType == AreaLayoutType.Popup;
             return large && IsHighResolution(dispCatalogName, baseCatalogName) ? 1 : 0;
@@ -82,7 +86,7 @@ namespace Lorvolin.Bus.Asx.FW.Common
         /// <summary>
         /// H.265デコーダ種別(1:高解像度用 0:通常)
         /// </summary>
-        public static int GetH265DecoderType(string dispCatalogName, string baseCatalogName)
+        public static int GetH265DecoderType(string dispCatalogName, string baseCatalogName = null)
         {
             return IsHighResolution(dispCatalogName, baseCatalogName) ? 1 : 0;
         }

@@ -33,5 +33,31 @@ namespace Lorvolin.Bus.Asx.FW.Common
             }
             return 1;
         }
+
+        /// <summary>
+        /// マルチセンサーカメラのJPEGライブ表示レート(1/100 fps単位): 全体レートを分割数で分け、センサーの設定レート(fps)を上限にする
+        /// </summary>
+        public static int GetCameraLiveRateForMultisensor(int screenNumber, int allFrameRate, int resolution, float cameraFrameRate)
+        {
+            int rate = GetRecorderLiveRate(screenNumber, allFrameRate);
+            if (cameraFrameRate > 0 && rate > cameraFrameRate)
+            {
+                return (int)(cameraFrameRate * 100);
+            }
+            return rate * 100;
+        }
+
+        /// <summary>
+        /// マルチセンサーカメラのMPEG4デコードモード(0:全フレーム 1:Iフレームのみ)
+        /// 1～4画面・ポップアップは全フレーム、それより多い分割は横幅1280以上(8M 1:1の撮像モードは常に)Iフレームのみにする
+        /// </summary>
+        public static int GetMpeg4DecModeForMultisensorCamera(int screenNumber, int resolution, AreaLayoutType layoutType, AreaQuoridorType quoridorType, bool highResolutionMode)
+        {
+            if (screenNumber <= 4 || layoutType == AreaLayoutType.Popup)
+            {
+                return 0;
+            }
+            return highResolutionMode || resolution >= 1280 ? 1 : 0;
+        }
     }
 }

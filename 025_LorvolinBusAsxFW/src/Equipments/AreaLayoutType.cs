@@ -6,7 +6,11 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
     public enum AreaLayoutType
     {
         Normal,
+        /// <summary>他の版の呼び名(通常のエリア)</summary>
+        BasicVGA = Normal,
         Large,
+        /// <summary>他の版の呼び名(大きいエリア)</summary>
+        BasicSXVGA = Large,
         CylindricalScanning,
         Popup
     }

@@ -10,9 +10,17 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
         /// </summary>
         Normal,
         /// <summary>
+        /// 他の版の呼び名(normal)
+        /// </summary>
+        None = Normal,
+        /// <summary>
         /// horizontal
         /// </summary>
         Horizontal,
+        /// <summary>
+        /// 他の版の呼び名(horizontal)
+        /// </summary>
+        Transverse = Horizontal,
         /// <summary>
         /// vertical
         /// </summary>

@@ -9,6 +9,10 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
         Type2,
         Type3,
         Type4,
+        /// <summary>他の版の呼び名(画像サイズ)</summary>
+        Size320X240 = Type1,
+        Size640X360 = Type2,
+        Size640X480 = Type3,
         /// <summary>他の版の呼び名</summary>
         LOWIMSIZE = Type1,
         MIDIUMIMSIZE = Type2,

@@ -18,6 +18,8 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
         /// </summary>
         Play,
         NoOperation = None,
+        NotConnect = None,
+        Connect = Live,
         Playback = Play,
         Pause,
         Offline,
