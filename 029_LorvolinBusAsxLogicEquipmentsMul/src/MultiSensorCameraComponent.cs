@@ -383,9 +383,10 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.MultiSensorCamera
 
         public IVideoActiveX NewVideoActiveX(int cameraId, string type, bool dewarpCheckResult)
         {
-            WebMediaActiveX activeX = new WebMediaActiveX();
+            WebMediaActiveX activeX = (WebMediaActiveX)EquipmentType.NewControl(type);
             activeX.EquipmentId = EquipmentId;
             activeX.CameraId = cameraId;
+            activeX.ChannelNo = EquipmentManager.GetCameraKeyFromId(EquipmentId, cameraId).ChannelNo;
             return activeX;
         }
 
@@ -442,6 +443,10 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.MultiSensorCamera
                     SetCamera(camera, camera.ChannelId, camera.CompressType);
                 }
             }
+            // 独立機器のカメラの接続先は機器の情報
+            HostName = equipment.IPAddress;
+            ConvertedHostName = equipment.IPAddress;
+            HttpPort = equipment.HttpPortNo;
         }
 
         private void ReadDbInfoForUnderRecorder(int cameraId)

@@ -85,7 +85,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                         equipment.EquipmentLoginId = Convert.ToString(row["EQUIPMENT_LOGIN_ID"]);
                         equipment.EquipmentLoginPass = Convert.ToString(row["EQUIPMENT_LOGIN_PASS"]);
 
-                        SQLiteCommand cameras = new SQLiteCommand("SELECT CAMERA_ID, CHANNEL_ID, CAMERA_NAME, CATALOG_NAME, ALLOC_ID, IP_ADDRESS, COMPRESS_TYPE FROM " + tables[1] + " WHERE EQUIPMENT_ID = @id ORDER BY CHANNEL_ID");
+                        SQLiteCommand cameras = new SQLiteCommand("SELECT CAMERA_ID, CHANNEL_ID, CAMERA_NAME, CATALOG_NAME, ALLOC_ID, IP_ADDRESS, COMPRESS_TYPE, STREAM_TYPE FROM " + tables[1] + " WHERE EQUIPMENT_ID = @id ORDER BY CHANNEL_ID");
                         cameras.Parameters.AddWithValue("@id", equipment.EquipmentId);
                         foreach (DataRow cam in connection.ExecLoadTable(tables[1], cameras).Tables[0].Rows)
                         {
@@ -98,6 +98,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                             camera.AllocID = Convert.ToInt32(cam["ALLOC_ID"]);
                             camera.IPAddress = Convert.ToString(cam["IP_ADDRESS"]);
                             camera.CompressType = Convert.ToInt32(cam["COMPRESS_TYPE"]);
+                            camera.StreamType = Convert.ToInt32(cam["STREAM_TYPE"]);
                             equipment.CameraList.Add(camera.ChannelId, camera);
                         }
                         list.Add(equipment);
