@@ -103,6 +103,24 @@ namespace Lorvolin.Bus.Asx.FW.Common
             return IsEnabled(dispCatalogName, versionNo, "CapabilityRS485");
         }
 
+        /// <summary> カメラ制御(パン・チルトのボタン操作)ができるか </summary>
+        public static bool CheckCamCtrlFunction(string dispCatalogName, string versionNo)
+        {
+            return IsEnabled(dispCatalogName, versionNo, "CapabilityCamCtrl");
+        }
+
+        /// <summary> 16段階のダイレクト制御(パッド操作)ができるか </summary>
+        public static bool CheckDirectCtrl16Function(string dispCatalogName, string versionNo)
+        {
+            return IsEnabled(dispCatalogName, versionNo, "CapabilityDirectCtrl16");
+        }
+
+        /// <summary> クリックセンタリングができるか </summary>
+        public static bool CheckClickCenteringFunction(string dispCatalogName, string versionNo)
+        {
+            return IsEnabled(dispCatalogName, versionNo, "CapabilityClickCentering");
+        }
+
         /// <summary> アイリス制御ができるか </summary>
         public static bool CheckIrisFunction(string dispCatalogName, string versionNo)
         {
@@ -257,6 +275,22 @@ namespace Lorvolin.Bus.Asx.FW.Common
         public static int GetDefaultPanTiltType(string dispCatalogName, string versionNo)
         {
             return FirstNumber(GetValues(dispCatalogName, versionNo, "CapabilityPanTiltType")) ?? 0;
+        }
+
+        /// <summary> 選択できる解像度の一覧(項目なしは空) </summary>
+        public static Collection<ResolutionType> GetResolutionTypes(string dispCatalogName, string versionNo)
+        {
+            Collection<ResolutionType> types = new Collection<ResolutionType>();
+            string[] values = GetValues(dispCatalogName, versionNo, "CapabilityResolutionTypes");
+            int value;
+            foreach (string text in values ?? new string[0])
+            {
+                if (int.TryParse(text.Trim(), out value))
+                {
+                    types.Add((ResolutionType)value);
+                }
+            }
+            return types;
         }
 
         /// <summary> 既定の圧縮方式(項目なしはH.264) </summary>
