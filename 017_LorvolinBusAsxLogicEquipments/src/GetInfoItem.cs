@@ -57,5 +57,10 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// 拡張アプリ
         /// </summary>
         public Collection<string> ExtApps { get; set; }
+
+        /// <summary>
+        /// 最大フレームレート(応答に無い場合はnull)
+        /// </summary>
+        public int? MaxFps { get; set; }
     }
 }

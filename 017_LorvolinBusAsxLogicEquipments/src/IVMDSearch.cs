@@ -394,6 +394,14 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         CameraUIdNg = CameraUIdNG,
         MicUidNg = MicUidNG,
         ActiveXError = ActivexError,
+        /// <summary>H.265カメラの版の呼び名(カメラのログオン失敗)</summary>
+        CAMERA = CameraUIdNG,
+        /// <summary>マルチキャスト停止</summary>
+        STOP_MULTICAST = 300,
+        /// <summary>次世代カメラのログオン結果通知</summary>
+        NEXT_GENERATION_CAMERA,
+        /// <summary>次世代カメラ(50/60fps)のログオン結果通知</summary>
+        NEXT_GENERATION_CAMERA_50FPS_60FPS,
     }
 
     /// <summary>
@@ -1151,6 +1159,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         NONE = Off,
         BUSY = On,
         LOCK = Other,
+        None = Off,
     }
 
     /// <summary>

@@ -271,6 +271,18 @@ namespace AxWEBMEDIALib
 			return result;
 		}
 
+		/// <summary>
+		/// Writes the control's current settings to its own log (a diagnostic call the live components make before starting).
+		/// </summary>
+		public virtual int OutputWebMediaProperty()
+		{
+			if (ocx == null)
+			{
+				throw new AxHost.InvalidActiveXStateException("OutputWebMediaProperty", AxHost.ActiveXInvokeKind.MethodInvoke);
+			}
+			return this.ocx.OutputWebMediaProperty();
+		}
+
 		public virtual int DotByDotView(int lSwitch)
 		{
 			if (ocx == null)

@@ -9,6 +9,7 @@ using Lorvolin.Bus.Asx.Logic.Equipments.Common;
 using Lorvolin.Bus.Asx.FW.CgiLib;
 using Lorvolin.Bus.Asx.FW.Exceptions;
 using Lorvolin.Bus.Asx.FW.Account;
+using Lorvolin.Bus.Asx.Logic.Equipments.FishEyeCamera;
 
 namespace Lorvolin.Bus.Asx.Logic.Equipments.CameraH265
 {

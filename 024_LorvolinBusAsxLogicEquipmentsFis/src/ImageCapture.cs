@@ -16,5 +16,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.FishEyeCamera
         Mode8,
         Mode9,
         Mode12_5,
+        /// <summary>H.265カメラのライブ表示が名前を使う撮像モード(getuidの値はリポジトリに無い)</summary>
+        Mode6,
     }
 }

@@ -823,6 +823,12 @@ namespace WEBMEDIALib
             Record("OLEDrag");
         }
 
+        public int OutputWebMediaProperty()
+        {
+            Record("OutputWebMediaProperty");
+            return 0;
+        }
+
         public int Pause()
         {
             Record("Pause");
@@ -1400,5 +1406,34 @@ namespace WEBMEDIALib
         public int VoiceInterval { get; set; }
 
         public int Volume { get; set; }
+
+        // Voice sending (camera microphone output) and RTSP destination the multi-sensor camera's live sets.
+        public int AudioTransSendMethod { get; set; }
+
+        public string DstHost { get; set; }
+
+        public int DstUDPPort { get; set; }
+
+        public string HTTPSpkrUrl { get; set; }
+
+        public string HTTPStartSendUrl { get; set; }
+
+        public string HTTPStopSendUrl { get; set; }
+
+        public int MicrophoneVolume { get; set; }
+
+        public string RTPStartSendUrl { get; set; }
+
+        public string RTPStopSendUrl { get; set; }
+
+        public string RTSPDstHost { get; set; }
+
+        public string RTSPPathName { get; set; }
+
+        public int VoiceSendBitRate { get; set; }
+
+        public int VoiceSendFormat { get; set; }
+
+        public int VoiceSendInterval { get; set; }
     }
 }

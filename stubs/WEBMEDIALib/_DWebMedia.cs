@@ -237,6 +237,7 @@ namespace WEBMEDIALib
         int NextImage();
         int NextImageSync();
         void OLEDrag();
+        int OutputWebMediaProperty();
         int Pause();
         int PrevImage();
         int PrevImageSync();
@@ -352,5 +353,21 @@ namespace WEBMEDIALib
         int VoiceBuffer { get; set; }
         int VoiceInterval { get; set; }
         int Volume { get; set; }
+
+        // Voice sending (camera microphone output) and RTSP destination the multi-sensor camera's live sets.
+        int AudioTransSendMethod { get; set; }
+        string DstHost { get; set; }
+        int DstUDPPort { get; set; }
+        string HTTPSpkrUrl { get; set; }
+        string HTTPStartSendUrl { get; set; }
+        string HTTPStopSendUrl { get; set; }
+        int MicrophoneVolume { get; set; }
+        string RTPStartSendUrl { get; set; }
+        string RTPStopSendUrl { get; set; }
+        string RTSPDstHost { get; set; }
+        string RTSPPathName { get; set; }
+        int VoiceSendBitRate { get; set; }
+        int VoiceSendFormat { get; set; }
+        int VoiceSendInterval { get; set; }
     }
 }

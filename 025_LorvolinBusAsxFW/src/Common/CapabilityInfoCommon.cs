@@ -141,6 +141,18 @@ namespace Lorvolin.Bus.Asx.FW.Common
             return values != null && values.Length > 0 && int.TryParse(values[0].Trim(), out count) && count >= 4;
         }
 
+        /// <summary> ストリーム数の項目が指定の数か </summary>
+        public static bool CheckStreamNumber(int streamNumber, string dispCatalogName, string versionNo)
+        {
+            return FirstNumber(GetValues(dispCatalogName, versionNo, "CapabilityStreamNum")) == streamNumber;
+        }
+
+        /// <summary> 次世代カメラか(機種のケーパビリティ情報の項目で判定) </summary>
+        public static bool CheckNextGenerationCamera(string dispCatalogName)
+        {
+            return IsEnabled(dispCatalogName, null, "CapabilityNextGeneration");
+        }
+
         /// <summary>
         /// 応答(キーと値)から定数定義で名前を指定した項目の値を取得する(項目なしはnull)
         /// </summary>
@@ -257,6 +269,22 @@ namespace Lorvolin.Bus.Asx.FW.Common
         public static int GetDefaultPanTiltType(string dispCatalogName, string versionNo)
         {
             return FirstNumber(GetValues(dispCatalogName, versionNo, "CapabilityPanTiltType")) ?? 0;
+        }
+
+        /// <summary> 選択できる解像度の一覧(項目なしは空) </summary>
+        public static Collection<ResolutionType> GetResolutionTypes(string dispCatalogName, string versionNo)
+        {
+            Collection<ResolutionType> types = new Collection<ResolutionType>();
+            string[] values = GetValues(dispCatalogName, versionNo, "CapabilityResolutionTypes");
+            int value;
+            foreach (string text in values ?? new string[0])
+            {
+                if (int.TryParse(text.Trim(), out value))
+                {
+                    types.Add((ResolutionType)value);
+                }
+            }
+            return types;
         }
 
         /// <summary> 既定の圧縮方式(項目なしはH.264) </summary>

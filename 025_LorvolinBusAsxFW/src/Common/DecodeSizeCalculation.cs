@@ -12,7 +12,10 @@ namespace Lorvolin.Bus.Asx.FW.Common
         /// </summary>
         public enum DotByDot
         {
-            None,
+            /// <summary>H.265カメラの版の呼び名(FitImageSize:等倍表示しない、DotByDotMode:等倍表示)</summary>
+            FitImageSize = 0,
+            DotByDotMode = 1,
+            None = 0,
             DotByDot,
         }
 
@@ -21,8 +24,12 @@ namespace Lorvolin.Bus.Asx.FW.Common
         /// </summary>
         public enum ImageFormat
         {
-            H264_MPEG4,
+            /// <summary>H.265カメラの版の呼び名(JPEG: H.265以外)</summary>
+            JPEG = 0,
+            H264_MPEG4 = 0,
             H265,
+            /// <summary>他の版の呼び名(H.265以外)</summary>
+            H264 = H264_MPEG4,
         }
 
         private const int FULL_WIDTH = 1920;
@@ -73,7 +80,7 @@ namespace Lorvolin.Bus.Asx.FW.Common
         /// <summary>
         /// H.264デコーダ種別(1:高解像度用 0:通常)
         /// </summary>
-        public static int GetH264DecoderType(string dispCatalogName, int screenNumber, AreaLayoutType layoutType, string baseCatalogName)
+        public static int GetH264DecoderType(string dispCatalogName, int screenNumber, AreaLayoutType layoutType, string baseCatalogName = null)
         {
             bool large = screenNumber == 1 || layoutType == AreaLayoutType.Popup;
             return large && IsHighResolution(dispCatalogName, baseCatalogName) ? 1 : 0;
@@ -82,7 +89,7 @@ namespace Lorvolin.Bus.Asx.FW.Common
         /// <summary>
         /// H.265デコーダ種別(1:高解像度用 0:通常)
         /// </summary>
-        public static int GetH265DecoderType(string dispCatalogName, string baseCatalogName)
+        public static int GetH265DecoderType(string dispCatalogName, string baseCatalogName = null)
         {
             return IsHighResolution(dispCatalogName, baseCatalogName) ? 1 : 0;
         }

@@ -1,3 +1,4 @@
+using Lorvolin.Bus.Asx.FW.Equipments;
 using Lorvolin.Bus.Asx.Logic.Equipments;
 
 namespace Lorvolin.Bus.Asx.FW.Common
@@ -28,6 +29,31 @@ namespace Lorvolin.Bus.Asx.FW.Common
                 return streamType;
             }
             return streamType == StreamType.Mpeg4_H264_1 ? StreamType.Mpeg4_H264_1 : StreamType.Mpeg4_H264_2;
+        }
+
+        /// <summary>
+        /// モザイク表示で使うストリームに変換する(H.265カメラのストリーム)
+        /// </summary>
+        public static Logic.Equipments.CameraH265.StreamType ConvertToStreamTypeUsedInMosaic(Logic.Equipments.CameraH265.StreamType streamType, bool mosaic)
+        {
+            if (!mosaic)
+            {
+                return streamType;
+            }
+            return streamType == Logic.Equipments.CameraH265.StreamType.STREAM1 ? Logic.Equipments.CameraH265.StreamType.STREAM1 : Logic.Equipments.CameraH265.StreamType.STREAM2;
+        }
+
+        /// <summary>
+        /// 3ストリームのカメラのストリーム自動選択: 1画面はストリーム1、エリアの大きさ(レート種別)が
+        /// 大きいほど高いストリームを選ぶ
+        /// </summary>
+        public static Logic.Equipments.CameraH265.StreamType GetStream3AutoNumber(int screenNumber, CompressType imageFormat, AreaLayoutType layoutType, AreaQuoridorType quoridorType, SizeRateType rateType)
+        {
+            if (screenNumber <= 1 || layoutType == AreaLayoutType.Popup || rateType == SizeRateType.Rate_High)
+            {
+                return Logic.Equipments.CameraH265.StreamType.STREAM1;
+            }
+            return rateType == SizeRateType.Rate_Middle ? Logic.Equipments.CameraH265.StreamType.STREAM2 : Logic.Equipments.CameraH265.StreamType.STREAM3;
         }
 
         /// <summary>

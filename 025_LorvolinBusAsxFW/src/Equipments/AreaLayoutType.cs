@@ -8,6 +8,10 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
         Normal,
         Large,
         CylindricalScanning,
-        Popup
+        Popup,
+        /// <summary>この版の呼び名: 4:3のエリア</summary>
+        Size4_3,
+        /// <summary>この版の呼び名: 16:9のエリア</summary>
+        Size16_9
     }
 }

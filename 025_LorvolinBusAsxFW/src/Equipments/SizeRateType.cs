@@ -14,5 +14,8 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
         MIDIUMIMSIZE = Type2,
         SVGATYPE = Type3,
         HIGHIMSIZE = Type4,
+        Rate_High = HIGHIMSIZE,
+        Rate_Middle = MIDIUMIMSIZE,
+        Rate_Low = LOWIMSIZE,
     }
 }

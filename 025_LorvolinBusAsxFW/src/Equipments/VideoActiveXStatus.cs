@@ -24,5 +24,7 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
         Ready,
         IDLE = None,
         Non = None,
+        START = Live,
+        DISCONNECT = None,
     }
 }
