@@ -272,15 +272,16 @@ namespace AxWEBMEDIALib
 		}
 
 		/// <summary>
-		/// Writes the control's current settings to its own log (a diagnostic call the live components make before starting).
+		/// Writes the control's current settings to its own log (a diagnostic call the live components make before
+		/// starting); the area's control (WebMediaActiveX) writes them to the application log instead.
 		/// </summary>
-		public virtual int OutputWebMediaProperty()
+		public virtual void OutputWebMediaProperty()
 		{
 			if (ocx == null)
 			{
 				throw new AxHost.InvalidActiveXStateException("OutputWebMediaProperty", AxHost.ActiveXInvokeKind.MethodInvoke);
 			}
-			return this.ocx.OutputWebMediaProperty();
+			this.ocx.OutputWebMediaProperty();
 		}
 
 		public virtual int DotByDotView(int lSwitch)

@@ -434,7 +434,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.Common
         /// <summary>
         /// 映像コントロールの設定値をログに出力する
         /// </summary>
-        public void OutputWebMediaProperty()
+        public override void OutputWebMediaProperty()
         {
             APLog.Print("WebMediaActiveX", APLog.LogLevel.Debug, string.Format(
                 "EquipmentId={0} CameraId={1} ChannelNo={2} Status={3} ImageFormat={4} HttpPort={5} MPEG4Url={6} JPEGPullUrl={7} EleZoom={8} H264StartUrl={9}",
