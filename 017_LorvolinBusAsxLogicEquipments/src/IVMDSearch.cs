@@ -146,6 +146,14 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// 無操作
         /// </summary>
         NoOperation = 0,
+        /// <summary>H.265カメラの版の呼び名(カメラのログオン失敗)</summary>
+        CAMERA = CameraUIdNG,
+        /// <summary>マルチキャスト停止</summary>
+        STOP_MULTICAST = 300,
+        /// <summary>次世代カメラのログオン結果通知</summary>
+        NEXT_GENERATION_CAMERA = 301,
+        /// <summary>次世代カメラ(50/60fps)のログオン結果通知</summary>
+        NEXT_GENERATION_CAMERA_50FPS_60FPS = 302,
         /// <summary>
         /// ヘルスチェック成功
         /// </summary>
@@ -394,14 +402,6 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         CameraUIdNg = CameraUIdNG,
         MicUidNg = MicUidNG,
         ActiveXError = ActivexError,
-        /// <summary>H.265カメラの版の呼び名(カメラのログオン失敗)</summary>
-        CAMERA = CameraUIdNG,
-        /// <summary>マルチキャスト停止</summary>
-        STOP_MULTICAST = 300,
-        /// <summary>次世代カメラのログオン結果通知</summary>
-        NEXT_GENERATION_CAMERA,
-        /// <summary>次世代カメラ(50/60fps)のログオン結果通知</summary>
-        NEXT_GENERATION_CAMERA_50FPS_60FPS,
     }
 
     /// <summary>
@@ -1146,6 +1146,8 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// オフ
         /// </summary>
         Off = 0,
+        /// <summary>H.265カメラの版の呼び名(通信予定なし)</summary>
+        None = Off,
         /// <summary>
         /// オン
         /// </summary>
@@ -1159,7 +1161,6 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         NONE = Off,
         BUSY = On,
         LOCK = Other,
-        None = Off,
     }
 
     /// <summary>

@@ -9,10 +9,14 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
         /// 画像の読込が行われていない状態
         /// </summary>
         None,
+        /// <summary>H.265カメラの版の呼び名(切断)</summary>
+        DISCONNECT = None,
         /// <summary>
         /// ライブ表示中
         /// </summary>
         Live,
+        /// <summary>H.265カメラの版の呼び名(ライブ開始)</summary>
+        START = Live,
         /// <summary>
         /// 再生表示中
         /// </summary>
@@ -24,7 +28,5 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
         Ready,
         IDLE = None,
         Non = None,
-        START = Live,
-        DISCONNECT = None,
     }
 }
