@@ -146,6 +146,14 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// 無操作
         /// </summary>
         NoOperation = 0,
+        /// <summary>H.265カメラの版の呼び名(カメラのログオン失敗)</summary>
+        CAMERA = CameraUIdNG,
+        /// <summary>マルチキャスト停止</summary>
+        STOP_MULTICAST = 300,
+        /// <summary>次世代カメラのログオン結果通知</summary>
+        NEXT_GENERATION_CAMERA = 301,
+        /// <summary>次世代カメラ(50/60fps)のログオン結果通知</summary>
+        NEXT_GENERATION_CAMERA_50FPS_60FPS = 302,
         /// <summary>
         /// ヘルスチェック成功
         /// </summary>
@@ -1202,6 +1210,8 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// オフ
         /// </summary>
         Off = 0,
+        /// <summary>H.265カメラの版の呼び名(通信予定なし)</summary>
+        None = Off,
         /// <summary>
         /// オン
         /// </summary>

@@ -271,6 +271,19 @@ namespace AxWEBMEDIALib
 			return result;
 		}
 
+		/// <summary>
+		/// Writes the control's current settings to its own log (a diagnostic call the live components make before
+		/// starting); the area's control (WebMediaActiveX) writes them to the application log instead.
+		/// </summary>
+		public virtual void OutputWebMediaProperty()
+		{
+			if (ocx == null)
+			{
+				throw new AxHost.InvalidActiveXStateException("OutputWebMediaProperty", AxHost.ActiveXInvokeKind.MethodInvoke);
+			}
+			this.ocx.OutputWebMediaProperty();
+		}
+
 		public virtual int DotByDotView(int lSwitch)
 		{
 			if (ocx == null)

@@ -823,6 +823,12 @@ namespace WEBMEDIALib
             Record("OLEDrag");
         }
 
+        public int OutputWebMediaProperty()
+        {
+            Record("OutputWebMediaProperty");
+            return 0;
+        }
+
         public int Pause()
         {
             Record("Pause");

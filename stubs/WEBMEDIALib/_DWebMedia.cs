@@ -237,6 +237,7 @@ namespace WEBMEDIALib
         int NextImage();
         int NextImageSync();
         void OLEDrag();
+        int OutputWebMediaProperty();
         int Pause();
         int PrevImage();
         int PrevImageSync();

@@ -12,7 +12,10 @@ namespace Lorvolin.Bus.Asx.FW.Common
         /// </summary>
         public enum DotByDot
         {
-            None,
+            /// <summary>H.265カメラの版の呼び名(FitImageSize:等倍表示しない、DotByDotMode:等倍表示)</summary>
+            FitImageSize = 0,
+            DotByDotMode = 1,
+            None = 0,
             DotByDot,
             /// <summary>他の版の呼び名(等倍表示しない)</summary>
             NoDotByDot = None,
@@ -23,7 +26,9 @@ namespace Lorvolin.Bus.Asx.FW.Common
         /// </summary>
         public enum ImageFormat
         {
-            H264_MPEG4,
+            /// <summary>H.265カメラの版の呼び名(JPEG: H.265以外)</summary>
+            JPEG = 0,
+            H264_MPEG4 = 0,
             H265,
             /// <summary>他の版の呼び名(H.265以外)</summary>
             H264 = H264_MPEG4,
