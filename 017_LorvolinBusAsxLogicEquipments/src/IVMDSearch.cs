@@ -394,6 +394,17 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         CameraUIdNg = CameraUIdNG,
         MicUidNg = MicUidNG,
         ActiveXError = ActivexError,
+        /// <summary>再生(briveBex PlayComponent)の呼び名</summary>
+        ExtendedLogOnNG = UIdNG,
+        HddSleep = HddSleepStart,
+        HddActive = HddSleepEnd,
+        Abort = 120,
+        PermanentHealthCheckStatusError = 121,
+        NotifyAsapHealthCheckStatusError = 122,
+        InternalHealthCheckStatusError = 123,
+        LogOnResultStopInfo = 124,
+        LogOnResultStopFeeUnpaid = 125,
+        DS20fpsAcceleratedPlay = 126,
     }
 
     /// <summary>
@@ -1200,6 +1211,8 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         SdMode,
         VmdMode,
         AdaptiveSearching,
+        Disable = Off,
+        Enable = On,
     }
 
     /// <summary>

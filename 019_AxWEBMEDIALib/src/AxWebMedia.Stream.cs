@@ -129,6 +129,27 @@ namespace AxWEBMEDIALib
         }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public virtual string DstHost
+        {
+            get { if ((this.ocx == null)) { throw new AxHost.InvalidActiveXStateException("DstHost", AxHost.ActiveXInvokeKind.PropertyGet); } return this.ocx.DstHost; }
+            set { if ((this.ocx == null)) { throw new AxHost.InvalidActiveXStateException("DstHost", AxHost.ActiveXInvokeKind.PropertySet); } this.ocx.DstHost = value; }
+        }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public virtual string RTPStartSendUrl
+        {
+            get { if ((this.ocx == null)) { throw new AxHost.InvalidActiveXStateException("RTPStartSendUrl", AxHost.ActiveXInvokeKind.PropertyGet); } return this.ocx.RTPStartSendUrl; }
+            set { if ((this.ocx == null)) { throw new AxHost.InvalidActiveXStateException("RTPStartSendUrl", AxHost.ActiveXInvokeKind.PropertySet); } this.ocx.RTPStartSendUrl = value; }
+        }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public virtual string RTPStopSendUrl
+        {
+            get { if ((this.ocx == null)) { throw new AxHost.InvalidActiveXStateException("RTPStopSendUrl", AxHost.ActiveXInvokeKind.PropertyGet); } return this.ocx.RTPStopSendUrl; }
+            set { if ((this.ocx == null)) { throw new AxHost.InvalidActiveXStateException("RTPStopSendUrl", AxHost.ActiveXInvokeKind.PropertySet); } this.ocx.RTPStopSendUrl = value; }
+        }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public virtual string RTPStopUrl
         {
             get { if ((this.ocx == null)) { throw new AxHost.InvalidActiveXStateException("RTPStopUrl", AxHost.ActiveXInvokeKind.PropertyGet); } return this.ocx.RTPStopUrl; }
@@ -143,6 +164,13 @@ namespace AxWEBMEDIALib
         }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public virtual string RTSPPathName
+        {
+            get { if ((this.ocx == null)) { throw new AxHost.InvalidActiveXStateException("RTSPPathName", AxHost.ActiveXInvokeKind.PropertyGet); } return this.ocx.RTSPPathName; }
+            set { if ((this.ocx == null)) { throw new AxHost.InvalidActiveXStateException("RTSPPathName", AxHost.ActiveXInvokeKind.PropertySet); } this.ocx.RTSPPathName = value; }
+        }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public virtual int ReceiveWaitTime
         {
             get { if ((this.ocx == null)) { throw new AxHost.InvalidActiveXStateException("ReceiveWaitTime", AxHost.ActiveXInvokeKind.PropertyGet); } return this.ocx.ReceiveWaitTime; }
@@ -154,6 +182,13 @@ namespace AxWEBMEDIALib
         {
             get { if ((this.ocx == null)) { throw new AxHost.InvalidActiveXStateException("RecorderType", AxHost.ActiveXInvokeKind.PropertyGet); } return this.ocx.RecorderType; }
             set { if ((this.ocx == null)) { throw new AxHost.InvalidActiveXStateException("RecorderType", AxHost.ActiveXInvokeKind.PropertySet); } this.ocx.RecorderType = value; }
+        }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public virtual int SmoothFastPlay
+        {
+            get { if ((this.ocx == null)) { throw new AxHost.InvalidActiveXStateException("SmoothFastPlay", AxHost.ActiveXInvokeKind.PropertyGet); } return this.ocx.SmoothFastPlay; }
+            set { if ((this.ocx == null)) { throw new AxHost.InvalidActiveXStateException("SmoothFastPlay", AxHost.ActiveXInvokeKind.PropertySet); } this.ocx.SmoothFastPlay = value; }
         }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]

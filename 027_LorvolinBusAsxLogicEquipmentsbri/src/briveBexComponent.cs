@@ -36,6 +36,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
         private static readonly Dictionary<string, string> COMMANDS = new Dictionary<string, string>
         {
             { "Live", "LiveComponent" },
+            { "Play", "PlayComponent" },
             { "Download", "DownloadComponent" },
             { "HttpDownload", "DownloadComponent" },
             { "Mp4Download", "Mp4DownloadComponent" },

@@ -1385,13 +1385,23 @@ namespace WEBMEDIALib
 
         public int Mute { get; set; }
 
+        public string DstHost { get; set; }
+
+        public string RTPStartSendUrl { get; set; }
+
+        public string RTPStopSendUrl { get; set; }
+
         public string RTPStopUrl { get; set; }
 
         public string RTPUrl { get; set; }
 
+        public string RTSPPathName { get; set; }
+
         public int ReceiveWaitTime { get; set; }
 
         public int RecorderType { get; set; }
+
+        public int SmoothFastPlay { get; set; }
 
         public int VMDAreaMax { get; set; }
 

@@ -344,10 +344,15 @@ namespace WEBMEDIALib
         int MPEG4DecWidth { get; set; }
         int MPEG4FluctionCtrl { get; set; }
         int Mute { get; set; }
+        string DstHost { get; set; }
+        string RTPStartSendUrl { get; set; }
+        string RTPStopSendUrl { get; set; }
         string RTPStopUrl { get; set; }
         string RTPUrl { get; set; }
+        string RTSPPathName { get; set; }
         int ReceiveWaitTime { get; set; }
         int RecorderType { get; set; }
+        int SmoothFastPlay { get; set; }
         int VMDAreaMax { get; set; }
         int VoiceBuffer { get; set; }
         int VoiceInterval { get; set; }

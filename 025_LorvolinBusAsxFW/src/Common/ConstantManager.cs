@@ -148,7 +148,12 @@ namespace Lorvolin.Bus.Asx.FW.Common
 
         public enum Lineups { ASM300 }
 
-        public enum ModelLineup { LINEUP_NA, LINEUP_Q }
+        /// <summary>機種ラインナップ（Lineupと比べる値）</summary>
+        public static class ModelLineup
+        {
+            public const LineupValue LINEUP_NA = LineupValue.ASR300;
+            public const LineupValue LINEUP_Q = LineupValue.ASM20;
+        }
 
         /// <summary>機種種別（Lineupと比べる値）</summary>
         public static class ModelType

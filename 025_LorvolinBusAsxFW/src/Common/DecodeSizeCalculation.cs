@@ -14,6 +14,7 @@ namespace Lorvolin.Bus.Asx.FW.Common
         {
             None,
             DotByDot,
+            DotByDotOn = DotByDot,
         }
 
         /// <summary>
@@ -23,6 +24,8 @@ namespace Lorvolin.Bus.Asx.FW.Common
         {
             H264_MPEG4,
             H265,
+            ImageModeMPEG4 = H264_MPEG4,
+            ImageModeJpeg2000 = H265,
         }
 
         private const int FULL_WIDTH = 1920;

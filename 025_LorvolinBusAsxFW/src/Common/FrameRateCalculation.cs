@@ -23,6 +23,14 @@ namespace Lorvolin.Bus.Asx.FW.Common
         }
 
         /// <summary>
+        /// レコーダーの再生表示レート(ライブと同じく全体レートを分割数で分ける)
+        /// </summary>
+        public static int GetPlayRate(int screenNumber, int allFrameRate)
+        {
+            return GetRecorderLiveRate(screenNumber, allFrameRate);
+        }
+
+        /// <summary>
         /// レコーダーのMPEG4デコードモード(0:全フレーム 1:Iフレームのみ)
         /// </summary>
         public static int GetMpeg4DecModeForRecorder(int screenNumber, int monitor, AreaLayoutType layoutType, AreaQuoridorType quoridorType)

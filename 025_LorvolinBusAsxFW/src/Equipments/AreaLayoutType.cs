@@ -8,6 +8,7 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
         Normal,
         Large,
         CylindricalScanning,
-        Popup
+        Popup,
+        Aspect_Time
     }
 }

@@ -20,6 +20,10 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
         /// <summary>
         /// quoridor
         /// </summary>
-        QuoridorType
+        QuoridorType,
+        /// <summary>
+        /// 16:9を4:3に回転
+        /// </summary>
+        Multi
     }
 }

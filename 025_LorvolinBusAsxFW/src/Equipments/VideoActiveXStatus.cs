@@ -24,5 +24,6 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
         Ready,
         IDLE = None,
         Non = None,
+        Normal = None,
     }
 }
