@@ -22,7 +22,8 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.Example
     /// 3つの引数で起動して、ClientWcfCtrl と同じ呼び出しで WCF の通知を送る。
     /// 使い方: LiveMonitorOperatorExample USERID LIVEIP_EXE Idx=N MonitorNo=N Url=URL
     /// (USERID が "-" のときはログオン中のユーザなし。LIVEIP_EXE の後の引数はそのままライブ専用モニタに渡す)
-    /// 標準入力の1行が1つの通知(例: "image 37 0=1:101:1,1=1:102:2,8=1:103:3,9=1:104:4", "select 101", "fullscreen 1", "clear 0", "quit")。
+    /// 標準入力の1行が1つの通知(例: "image 37 0=1:101:1,1=1:102:2,8=1:103:3,9=1:104:4", "select 101", "fullscreen 1", "clear 0",
+    /// "play 1:101:1 261213120000", "quit")。
     /// ライブ専用モニタは MainAPRemoteObject を運用クライアントのプロセス名(asm300ope)で探すため、このプログラムは
     /// その名前のプロセスで動かす(README)。
     /// </summary>
@@ -184,6 +185,15 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.Example
                     // judge AREAMODE AREA (ClientWcfCtrl.JudgeImaegReq: プリセット登録前の画像判定)
                     SvJudgeImaegReqDataRes judged = server.SvJudgeImaegReq(new SvJudgeImaegReqData { areaMode = int.Parse(words[1]), selectArea = int.Parse(words[2]) });
                     Console.WriteLine("judged " + (judged != null && judged.result));
+                    break;
+                case "play":
+                    // play EQUIPMENT:CAMERA:CH yyMMddHHmmss (ClientWcfCtrl.SearchPlayNty: そのカメラの録画をGMTの日時から再生する)
+                    string[] played = words[1].Split(':');
+                    server.SvSearchPlayNty(SvSearchPlayNtyData.SearchPlayType.OneStroke, new SvSearchPlayNtyData
+                    {
+                        equipmentID = int.Parse(played[0]), cameraID = int.Parse(played[1]), cameraCH = int.Parse(played[2]),
+                        searchTime = DateTime.ParseExact(words[2], "yyMMddHHmmss", null), TimeZone = 0, summertime = 0, sdSearchStatus = 0,
+                    }, false);
                     break;
                 default:
                     throw new ArgumentException("unknown notification " + words[0]);

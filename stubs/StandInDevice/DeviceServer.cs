@@ -17,7 +17,7 @@ namespace StandInDevice
     /// <summary>
     /// A small HTTP server on 127.0.0.1 with a settable port.
     /// </summary>
-    public class DeviceServer : IDisposable
+    public partial class DeviceServer : IDisposable
     {
         private TcpListener _listener;
         private Thread _acceptThread;
@@ -206,6 +206,15 @@ namespace StandInDevice
                     return;
                 case "/cgi-bin/httpdl.cgi":
                     Download(stream, query);
+                    return;
+                // Recorder playback: the channels to play (MASK) and the play command (CMD, DATE).
+                case "/cgi-bin/play.cgi":
+                    if (!State.HasSession(uid))
+                    {
+                        Text(stream, "AS60_ERR=\"01\";");
+                        return;
+                    }
+                    Text(stream, Play(uid, query));
                     return;
                 // Device information (MAC address, model, version) as key=value lines.
                 case "/cgi-bin/getinfo":

@@ -12,13 +12,15 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
         public enum SearchPlayType
         {
             AppointmentReception,
-            GO_TO,
             GoToPlay,
             Normal,
-            OneStroke,
             PLAY_TIME,
             SEARCH_GODATE,
             SdSearchPlayDivision,
+            /// <summary>運用クライアント(007)の呼び名: 画面全体の指定時刻再生(ライブ専用モニタの GoToPlay)</summary>
+            GO_TO = GoToPlay,
+            /// <summary>運用クライアント(007)の呼び名: 1カメラの再生(ライブ専用モニタの Normal)</summary>
+            OneStroke = Normal,
         }
 
         [DataMember]
