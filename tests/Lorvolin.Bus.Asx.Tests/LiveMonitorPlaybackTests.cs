@@ -6,17 +6,8 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
-using System.Runtime.Serialization;
-using System.Security;
 using System.Text.RegularExpressions;
 using System.Threading;
-using Lorvolin.Bus.Asx.FW.CgiLib;
-using Lorvolin.Bus.Asx.FW.Common;
-using Lorvolin.Bus.Asx.FW.DateLib;
-using Lorvolin.Bus.Asx.FW.Equipments;
-using Lorvolin.Bus.Asx.Logic.Equipments;
-using Lorvolin.Bus.Asx.Logic.Equipments.briveBex;
-using Lorvolin.Bus.Asx.Logic.Equipments.Common;
 using StandInDevice;
 using Xunit;
 
@@ -44,6 +35,31 @@ namespace Lorvolin.Bus.Asx.Tests
         [Fact]
         public void PlayNotificationAsksTheRecorderToPlayFromTheDate()
         {
+            Play(Recorded.AddMinutes(-1), request =>
+            {
+                Assert.Contains("DATE=" + Recorded.AddMinutes(-1).ToString("yyMMddHHmmss"), request("CMD=GOTO"));
+                Assert.NotNull(request("MASK=1000"));
+                Assert.True(WaitFor(() => Regex.IsMatch(ReadLog(), "StartPlayEx\\(\\) .*CameraId=511"), 10000), "the area did not start playing");
+            });
+        }
+
+        /// <summary>A date after every recording: the recorder answers stop, and the area's control is stopped instead of playing.</summary>
+        [Fact]
+        public void DateAfterTheRecordingsStopsTheArea()
+        {
+            Play(Recorded.AddHours(1), request =>
+            {
+                Assert.True(WaitFor(() => ReadLog().Contains("PlayComponent.AxStopPlay() axWebMedia.StopPlay() Start"), 10000), "the area was not stopped");
+                Assert.DoesNotContain("StartPlayEx() ", ReadLog());
+            });
+        }
+
+        /// <summary>
+        /// Starts the monitor through the example against a recorder whose channel 1 has a recording at Recorded, sends
+        /// "play" of its camera from the date and, once the play request reached the recorder, runs the checks.
+        /// </summary>
+        private void Play(DateTime date, Action<Func<string, string>> check)
+        {
             using (var device = new DeviceServer())
             {
                 device.State.Users["admin"] = "admin123";
@@ -54,6 +70,7 @@ namespace Lorvolin.Bus.Asx.Tests
                     "INSERT OR REPLACE INTO T_MEQUIPMENT (EQUIPMENT_ID, EQUIPMENT_NAME, CATALOG_NAME, VERSION_NO, IP_ADDRESS, HTTP_PORT_NO, EQUIPMENT_LOGIN_ID, EQUIPMENT_LOGIN_PASS) VALUES (51, 'REC-P', 'NX300', '1.00', '127.0.0.1', " + device.Port + ", 'admin', 'admin123');" +
                     "INSERT OR REPLACE INTO T_MCAMERA (CAMERA_ID, EQUIPMENT_ID, CHANNEL_ID, CAMERA_NAME, CATALOG_NAME) VALUES (511, 51, 1, 'cam1', 'WV-S0000');" +
                     "UPDATE T_MSYSTEM_SETTING SET LIVE_MONITOR_MAX = 16, OPE_MONITOR_MAX = 16");
+                // the service reads its tables when it starts
                 foreach (string step in new[] { "Stop", "Start" })
                 {
                     typeof(AsdbServiceFixture).GetMethod(step, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(_fixture, null);
@@ -67,12 +84,10 @@ namespace Lorvolin.Bus.Asx.Tests
                     try
                     {
                         Assert.True(WaitFor(() => File.Exists(Log) && ReadLog().Contains("LiveMainFormIP_Shown()"), 90000), "the window was not shown");
-                        example.StandardInput.WriteLine("play 51:511:1 " + Recorded.AddMinutes(-1).ToString("yyMMddHHmmss"));
+                        example.StandardInput.WriteLine("play 51:511:1 " + date.ToString("yyMMddHHmmss"));
                         Func<string, string> request = text => Requests(device).FirstOrDefault(r => r.StartsWith("/cgi-bin/play.cgi?") && r.Contains(text));
                         Assert.True(WaitFor(() => request("CMD=GOTO") != null, 30000), "no play request reached the recorder");
-                        Assert.Contains("DATE=" + Recorded.AddMinutes(-1).ToString("yyMMddHHmmss"), request("CMD=GOTO"));
-                        Assert.NotNull(request("MASK=1000"));
-                        Assert.True(WaitFor(() => Regex.IsMatch(ReadLog(), "StartPlayEx\\(\\) .*CameraId=511"), 10000), "the area did not start playing");
+                        check(request);
                     }
                     finally
                     {
@@ -83,39 +98,6 @@ namespace Lorvolin.Bus.Asx.Tests
                         }
                     }
                 }
-            }
-        }
-
-        /// <summary>A date after every recording: the recorder answers stop, and the control is stopped instead of playing.</summary>
-        [Fact]
-        public void DateAfterTheRecordingsStopsTheControl()
-        {
-            using (var device = new DeviceServer())
-            {
-                device.State.Users["admin"] = "admin123";
-                device.State.Recordings[1] = new SortedDictionary<DateTime, byte[]> { { Recorded, new byte[] { 1 } } };
-                device.Start();
-                ConstantManager.Instance.SetAsString(HsSecurity.HSMOD, "0");
-                var password = new SecureString();
-                foreach (char c in "admin123") password.AppendChar(c);
-                var recorder = new briveBexComponent { EquipmentId = 8, HostName = "127.0.0.1", HttpPort = device.Port, UserName = "admin", Password = password };
-                typeof(IndependEquipment).GetField("_equipmentType", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .SetValue(recorder, new EquipmentType("NX300", new Dictionary<string, string>()));
-                // 映像コントロールはウィンドウを作らずに作る(EquipmentLiveTests と同じ)
-                var activeX = (WebMediaActiveX)FormatterServices.GetUninitializedObject(typeof(WebMediaActiveX));
-                var control = new WEBMEDIALib.WebMediaClass();
-                typeof(WebMediaActiveX).GetField("_control", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(activeX, control);
-                typeof(AxWEBMEDIALib.AxWebMedia).GetField("ocx", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(activeX, control);
-                activeX.EquipmentId = 8;
-                activeX.CameraId = 1;
-                activeX.ChannelNo = 1;
-                IPlay play = (IPlay)recorder.QueryCommand("Play", null).Command;
-
-                Assert.True(play.GoToDate(new IVideoActiveX[] { activeX }, new AsDateTime(Recorded.AddHours(1), 0, false), SdSearchStatus.Off, 1, 0, 0));
-
-                Assert.Contains("StopPlay()", control.Calls);
-                Assert.DoesNotContain(control.Calls, call => call.StartsWith("StartPlay("));
-                play.StopPlay(new IVideoActiveX[] { activeX }, NetworkErrorStatus.Abort, 1);
             }
         }
 
