@@ -415,6 +415,17 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         PcMorLearnEnd = PcMorFinishStudy,
         PcMorLearning = pcMorInitializeStudy,
         NetworkError = HealthCheckNG,
+        /// <summary>再生(briveBex PlayComponent)の呼び名</summary>
+        ExtendedLogOnNG = UIdNG,
+        HddSleep = HddSleepStart,
+        HddActive = HddSleepEnd,
+        Abort = 120,
+        PermanentHealthCheckStatusError = 121,
+        NotifyAsapHealthCheckStatusError = 122,
+        InternalHealthCheckStatusError = 123,
+        LogOnResultStopInfo = 124,
+        LogOnResultStopFeeUnpaid = 125,
+        DS20fpsAcceleratedPlay = 126,
     }
 
     /// <summary>
@@ -1229,9 +1240,8 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         NONE = Off,
         BUSY = On,
         LOCK = Other,
-        // 他の版の呼び名(出力中、出力なし)
+        // 他の版の呼び名(出力中)
         Receipt = On,
-        None = Off,
     }
 
     /// <summary>
@@ -1281,6 +1291,8 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         SdMode,
         VmdMode,
         AdaptiveSearching,
+        Disable = Off,
+        Enable = On,
     }
 
     /// <summary>
