@@ -1229,9 +1229,8 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         NONE = Off,
         BUSY = On,
         LOCK = Other,
-        // 他の版の呼び名(出力中、出力なし)
+        // 他の版の呼び名(出力中)
         Receipt = On,
-        None = Off,
     }
 
     /// <summary>
