@@ -1,6 +1,6 @@
 // Stand-in for the control library of the USB swivel (pan-tilt) unit that turns a camera without its own pan-tilt
 // (Lorvolin.Bus.Asx.Logic.Equipments.PtCom), a device whose protocol is not in the repository: the members the camera
-// pan-tilt components call; no unit is opened, so a command moves nothing.
+// pan-tilt, preset and zoom components call; no unit is opened, so a command moves nothing and no preset is registered.
 namespace Lorvolin.Bus.Asx.Logic.Equipments.PtCom
 {
     /// <summary>
@@ -59,6 +59,32 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.PtCom
 
         /// <summary>旋回を止める</summary>
         public void Stop(string hostName)
+        {
+        }
+
+        /// <summary>プリセットを登録する(旋回台が無いため登録されない: false)</summary>
+        public bool PresetEntry(string hostName, int presetNo)
+        {
+            return false;
+        }
+
+        /// <summary>プリセット位置へ旋回する</summary>
+        public void PresetSet(string hostName, int presetNo)
+        {
+        }
+
+        /// <summary>ズーム(広角)</summary>
+        public void ZoomWide(string hostName)
+        {
+        }
+
+        /// <summary>ズーム(望遠)</summary>
+        public void ZoomTele(string hostName)
+        {
+        }
+
+        /// <summary>ズームを戻す</summary>
+        public void ZoomReset(string hostName)
         {
         }
     }

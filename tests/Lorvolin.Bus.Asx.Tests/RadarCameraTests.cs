@@ -91,5 +91,47 @@ namespace Lorvolin.Bus.Asx.Tests
                 Assert.Equal(0, camera.State.SessionCount);
             }
         }
+
+        /// <summary>
+        /// PTZ and preset: with the model's camera-control and preset capability, a pan/tilt step, a preset
+        /// registration and its recall reach the camera as direct-control commands.
+        /// </summary>
+        [Fact]
+        public void PanTiltAndPresetsReachTheCamera()
+        {
+            const string model = "RADAR-TEST-PTZ";
+            string[] names = { "CapabilityCamCtrl", "CapabilityPreset", "CapabilityPresetNum" };
+            using (var camera = new DeviceServer())
+            {
+                camera.Auth.Scheme = "Digest";
+                camera.State.Users["admin"] = "cam-pw";
+                camera.Start();
+                RadarComponent radar = Radar(camera);
+                typeof(IndependEquipment).GetField("_dispCatalogName", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(radar, model);
+                radar.Version = "1.00";
+                CapabilityInfoManager.Instance.AddTemp(model, "1.00", "camctrl=1\r\npreset=1\r\npreset_num=16\r\n");
+                ConstantManager.Instance.SetAsString(names[0], "camctrl");
+                ConstantManager.Instance.SetAsString(names[1], "preset");
+                ConstantManager.Instance.SetAsString(names[2], "preset_num");
+                try
+                {
+                    var panTilt = new CameraPanTiltComponent(radar);
+                    panTilt.Up(1, 0);
+                    panTilt.End(1);
+                    var entry = (PresetEntryInfoCommon)new CameraPresetEntryComponent(radar).PresetEntry(1, 3, 0, "");
+                    new CameraPresetSetComponent(radar).PresetSet(1, 3, 0);
+
+                    Assert.Contains(camera.State.CameraCommands, c => c.StartsWith("1:pan=0&tilt="));
+                    Assert.Equal(PresetEntryResult.OK, entry.Result);
+                    Assert.Contains(3, camera.State.Presets[1]);
+                    Assert.Equal(3, camera.State.CurrentPreset[1]);
+                }
+                finally
+                {
+                    foreach (string name in names) ConstantManager.Instance.SetAsString(name, "");
+                    CapabilityInfoManager.Instance.Delete(model, "1.00");
+                }
+            }
+        }
     }
 }
