@@ -415,6 +415,17 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         PcMorLearnEnd = PcMorFinishStudy,
         PcMorLearning = pcMorInitializeStudy,
         NetworkError = HealthCheckNG,
+        /// <summary>再生(briveBex PlayComponent)の呼び名</summary>
+        ExtendedLogOnNG = UIdNG,
+        HddSleep = HddSleepStart,
+        HddActive = HddSleepEnd,
+        Abort = 120,
+        PermanentHealthCheckStatusError = 121,
+        NotifyAsapHealthCheckStatusError = 122,
+        InternalHealthCheckStatusError = 123,
+        LogOnResultStopInfo = 124,
+        LogOnResultStopFeeUnpaid = 125,
+        DS20fpsAcceleratedPlay = 126,
     }
 
     /// <summary>
@@ -1280,6 +1291,8 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         SdMode,
         VmdMode,
         AdaptiveSearching,
+        Disable = Off,
+        Enable = On,
     }
 
     /// <summary>

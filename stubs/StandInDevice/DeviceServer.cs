@@ -207,6 +207,15 @@ namespace StandInDevice
                 case "/cgi-bin/httpdl.cgi":
                     Download(stream, query);
                     return;
+                // Recorder playback: the channels to play (MASK) and the play command (CMD, DATE).
+                case "/cgi-bin/play.cgi":
+                    if (!State.HasSession(uid))
+                    {
+                        Text(stream, "AS60_ERR=\"01\";");
+                        return;
+                    }
+                    Text(stream, Play(uid, query));
+                    return;
                 // Device information (MAC address, model, version) as key=value lines.
                 case "/cgi-bin/getinfo":
                     if (!Authorized(stream, method, authorization))

@@ -1399,6 +1399,8 @@ namespace WEBMEDIALib
 
         public int RecorderType { get; set; }
 
+        public int SmoothFastPlay { get; set; }
+
         public int VMDAreaMax { get; set; }
 
         public int VoiceBuffer { get; set; }

@@ -349,6 +349,7 @@ namespace WEBMEDIALib
         string RTPUrl { get; set; }
         int ReceiveWaitTime { get; set; }
         int RecorderType { get; set; }
+        int SmoothFastPlay { get; set; }
         int VMDAreaMax { get; set; }
         int VoiceBuffer { get; set; }
         int VoiceInterval { get; set; }

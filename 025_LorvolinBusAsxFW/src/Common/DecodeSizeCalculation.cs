@@ -19,6 +19,7 @@ namespace Lorvolin.Bus.Asx.FW.Common
             DotByDot,
             /// <summary>他の版の呼び名(等倍表示しない)</summary>
             NoDotByDot = None,
+            DotByDotOn = DotByDot,
         }
 
         /// <summary>
@@ -32,6 +33,8 @@ namespace Lorvolin.Bus.Asx.FW.Common
             H265,
             /// <summary>他の版の呼び名(H.265以外)</summary>
             H264 = H264_MPEG4,
+            ImageModeMPEG4 = H264_MPEG4,
+            ImageModeJpeg2000 = H265,
         }
 
         private const int FULL_WIDTH = 1920;

@@ -16,6 +16,7 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
         /// <summary>この版の呼び名: 4:3のエリア</summary>
         Size4_3,
         /// <summary>この版の呼び名: 16:9のエリア</summary>
-        Size16_9
+        Size16_9,
+        Aspect_Time
     }
 }

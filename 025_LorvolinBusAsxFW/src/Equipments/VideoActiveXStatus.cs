@@ -31,5 +31,6 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
         IDLE = None,
         Non = None,
         Free = None,
+        Normal = None,
     }
 }
