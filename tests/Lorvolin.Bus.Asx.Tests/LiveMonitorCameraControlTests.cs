@@ -113,7 +113,7 @@ namespace Lorvolin.Bus.Asx.Tests
                 {
                     Assert.True(WaitForLog("LiveMainFormIP_Shown()", 90000), "the window was not shown");
                     Send(example, FourCameras);
-                    Assert.True(WaitForLog("CameraId=514 ChannelNo=4 Status=Live", 30000), "no live on the areas");
+                    Assert.True(WaitForLog("CameraId=514 ChannelNo=4 Status=" + Lorvolin.Bus.Asx.FW.Equipments.VideoActiveXStatus.Live, 30000), "no live on the areas");
                     job(example);
                 }
                 finally

@@ -117,7 +117,7 @@ namespace Lorvolin.Bus.Asx.Tests
                     Assert.True(WaitForLog("SvGroupChangeNtyEvent END", 30000), "group change failed");
                     for (int channel = 1; channel <= 4; channel++)
                     {
-                        Assert.True(WaitForLog("CameraId=41" + channel + " ChannelNo=" + channel + " Status=Live", 30000), "camera 41" + channel);
+                        Assert.True(WaitForLog("CameraId=41" + channel + " ChannelNo=" + channel + " Status=" + Lorvolin.Bus.Asx.FW.Equipments.VideoActiveXStatus.Live, 30000), "camera 41" + channel);
                         Assert.Matches("H264StartUrl=http://127.0.0.1:" + _device.Port + "/cgi-bin/[^ ]*UID=[0-9]+[^ ]*CAM=" + channel + "\\b",
                             Log().Split('\n').First(line => line.Contains("CameraId=41" + channel + " ChannelNo=")));
                     }
