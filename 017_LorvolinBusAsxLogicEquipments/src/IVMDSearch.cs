@@ -146,6 +146,14 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// 無操作
         /// </summary>
         NoOperation = 0,
+        /// <summary>H.265カメラの版の呼び名(カメラのログオン失敗)</summary>
+        CAMERA = CameraUIdNG,
+        /// <summary>マルチキャスト停止</summary>
+        STOP_MULTICAST = 300,
+        /// <summary>次世代カメラのログオン結果通知</summary>
+        NEXT_GENERATION_CAMERA = 301,
+        /// <summary>次世代カメラ(50/60fps)のログオン結果通知</summary>
+        NEXT_GENERATION_CAMERA_50FPS_60FPS = 302,
         /// <summary>
         /// ヘルスチェック成功
         /// </summary>
@@ -387,6 +395,10 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         HealthCheckError = HealthCheckNG,
         Disconnect,
         UidLost,
+        /// <summary>他の版の呼び名(カメラ未接続)</summary>
+        UnConnect = Disconnect,
+        /// <summary>二重起動監視で止めたライブ</summary>
+        DoubleProc = 400,
         /// <summary>同じ状態の運用クライアントの呼び名</summary>
         HealthCheckNg = HealthCheckNG,
         UidOk = UIdOk,
@@ -394,6 +406,15 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         CameraUIdNg = CameraUIdNG,
         MicUidNg = MicUidNG,
         ActiveXError = ActivexError,
+        // 他の版の呼び名(レーダーカメラ)
+        DropError = CameraHealthCheckNG,
+        ImageFormatError = 50,
+        RetryDecodeError = DecodeError,
+        EndRetry = CameraUIdOk,
+        LogonFailed = CameraUIdNG,
+        PcMorLearnEnd = PcMorFinishStudy,
+        PcMorLearning = pcMorInitializeStudy,
+        NetworkError = HealthCheckNG,
         /// <summary>再生(briveBex PlayComponent)の呼び名</summary>
         ExtendedLogOnNG = UIdNG,
         HddSleep = HddSleepStart,
@@ -809,6 +830,37 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// フルHD(Fhdと同じ)
         /// </summary>
         FullHD = Fhd,
+        /// <summary>
+        /// 他の版の呼び名(同じ解像度)
+        /// </summary>
+        VGA = Vga,
+        QVGA = Qvga,
+        SVGA = Svga,
+        FHD = Fhd,
+        /// <summary>
+        /// 他の版の解像度(マルチセンサーカメラのJPEG解像度の選択が使う)。その版の値はリポジトリに無いため、
+        /// この版の値(0～57)と重ならない値を置く: 保存された値やケーパビリティ情報がこれらを選ぶことはない
+        /// </summary>
+        ImageCapture = 200,
+        XGA = 201,
+        SXGA = 202,
+        SXVGA = 203,
+        W_VGA = 204,
+        UNIVGA = 205,
+        VGA_4CIF = 206,
+        EXVGA = 207,
+        TVGA = 208,
+        ASR_QVGA = 209,
+        JPEG5M = 210,
+        JPEG_1_4M_R4_3 = 211,
+        JPEG_1_2M_R4_3 = 212,
+        JPEG500K_R4_3 = 213,
+        JPEG_1_1M_R16_9 = 214,
+        JPEG2M = 215,
+        JPEG_8M_R16_9 = 216,
+        JPEG3M_R16_9 = 217,
+        JPEG_4M_R16_9 = 218,
+        JPEG_6M_R16_9 = 219,
     }
 
     /// <summary>
@@ -863,6 +915,11 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// MPEG-4 H.264 ストリーム4
         /// </summary>
         Mpeg4_H264_4 = 5,
+        // 他の版の呼び名(ストリーム2～5)
+        Stream2 = Mpeg4_H264_1,
+        Stream3 = Mpeg4_H264_2,
+        Stream4 = Mpeg4_H264_3,
+        Stream5 = Mpeg4_H264_4,
         /// <summary>
         /// ストリーム1(1st)
         /// </summary>
@@ -896,6 +953,13 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         BundleStream2 = 12,
         BundleBlackStream = 13,
         BundleBlackStream2 = 14,
+        /// <summary>
+        /// 他の版の呼び名(ストリーム1～4)
+        /// </summary>
+        MediaStream1 = Mpeg4_H264_1,
+        MediaStream2 = Mpeg4_H264_2,
+        MediaStream3 = Mpeg4_H264_3,
+        MediaStream4 = Mpeg4_H264_4,
     }
 
     /// <summary>
@@ -1126,6 +1190,10 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
     /// </summary>
     public enum ZentelixType
     {
+        // 他の版の呼び名(有効)
+        Enable = 1,
+        Target = 1,
+        ZentelixType_Radar = 1,
         /// <summary>
         /// なし
         /// </summary>
@@ -1138,6 +1206,10 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// 無効
         /// </summary>
         Off = 2,
+        /// <summary>
+        /// 通常(なしと同じ、他の版の呼び名)
+        /// </summary>
+        Normal = None,
     }
 
     /// <summary>
@@ -1149,6 +1221,8 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// オフ
         /// </summary>
         Off = 0,
+        /// <summary>H.265カメラの版の呼び名(通信予定なし)</summary>
+        None = Off,
         /// <summary>
         /// オン
         /// </summary>
@@ -1157,11 +1231,17 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// その他
         /// </summary>
         Other = 2,
+        /// <summary>
+        /// ミュート(他の版の呼び名: オフ)
+        /// </summary>
+        Mute = Off,
         SenderOff = Off,
         SenderOn = On,
         NONE = Off,
         BUSY = On,
         LOCK = Other,
+        // 他の版の呼び名(出力中、出力なし)
+        Receipt = On,
     }
 
     /// <summary>

@@ -129,27 +129,6 @@ namespace AxWEBMEDIALib
         }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public virtual string DstHost
-        {
-            get { if ((this.ocx == null)) { throw new AxHost.InvalidActiveXStateException("DstHost", AxHost.ActiveXInvokeKind.PropertyGet); } return this.ocx.DstHost; }
-            set { if ((this.ocx == null)) { throw new AxHost.InvalidActiveXStateException("DstHost", AxHost.ActiveXInvokeKind.PropertySet); } this.ocx.DstHost = value; }
-        }
-
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public virtual string RTPStartSendUrl
-        {
-            get { if ((this.ocx == null)) { throw new AxHost.InvalidActiveXStateException("RTPStartSendUrl", AxHost.ActiveXInvokeKind.PropertyGet); } return this.ocx.RTPStartSendUrl; }
-            set { if ((this.ocx == null)) { throw new AxHost.InvalidActiveXStateException("RTPStartSendUrl", AxHost.ActiveXInvokeKind.PropertySet); } this.ocx.RTPStartSendUrl = value; }
-        }
-
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public virtual string RTPStopSendUrl
-        {
-            get { if ((this.ocx == null)) { throw new AxHost.InvalidActiveXStateException("RTPStopSendUrl", AxHost.ActiveXInvokeKind.PropertyGet); } return this.ocx.RTPStopSendUrl; }
-            set { if ((this.ocx == null)) { throw new AxHost.InvalidActiveXStateException("RTPStopSendUrl", AxHost.ActiveXInvokeKind.PropertySet); } this.ocx.RTPStopSendUrl = value; }
-        }
-
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public virtual string RTPStopUrl
         {
             get { if ((this.ocx == null)) { throw new AxHost.InvalidActiveXStateException("RTPStopUrl", AxHost.ActiveXInvokeKind.PropertyGet); } return this.ocx.RTPStopUrl; }
@@ -161,13 +140,6 @@ namespace AxWEBMEDIALib
         {
             get { if ((this.ocx == null)) { throw new AxHost.InvalidActiveXStateException("RTPUrl", AxHost.ActiveXInvokeKind.PropertyGet); } return this.ocx.RTPUrl; }
             set { if ((this.ocx == null)) { throw new AxHost.InvalidActiveXStateException("RTPUrl", AxHost.ActiveXInvokeKind.PropertySet); } this.ocx.RTPUrl = value; }
-        }
-
-        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public virtual string RTSPPathName
-        {
-            get { if ((this.ocx == null)) { throw new AxHost.InvalidActiveXStateException("RTSPPathName", AxHost.ActiveXInvokeKind.PropertyGet); } return this.ocx.RTSPPathName; }
-            set { if ((this.ocx == null)) { throw new AxHost.InvalidActiveXStateException("RTSPPathName", AxHost.ActiveXInvokeKind.PropertySet); } this.ocx.RTSPPathName = value; }
         }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]

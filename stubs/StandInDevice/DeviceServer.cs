@@ -243,6 +243,14 @@ namespace StandInDevice
                     }
                     Text(stream, GetUidReply(query["vcodec"]), "text/html");
                     return;
+                case "/cgi-bin/autostart":
+                case "/cgi-bin/internetmode":
+                case "/cgi-bin/streammode":
+                    CameraSetting(stream, method, path, query, authorization);
+                    return;
+                case "/cgi-bin/camctrl":
+                    CameraDirectControl(stream, method, query, authorization);
+                    return;
                 case "/cgi-bin/keep_alive":
                 case "/cgi-bin/h264":
                 case "/cgi-bin/h265":

@@ -237,6 +237,7 @@ namespace WEBMEDIALib
         int NextImage();
         int NextImageSync();
         void OLEDrag();
+        int OutputWebMediaProperty();
         int Pause();
         int PrevImage();
         int PrevImageSync();
@@ -344,12 +345,8 @@ namespace WEBMEDIALib
         int MPEG4DecWidth { get; set; }
         int MPEG4FluctionCtrl { get; set; }
         int Mute { get; set; }
-        string DstHost { get; set; }
-        string RTPStartSendUrl { get; set; }
-        string RTPStopSendUrl { get; set; }
         string RTPStopUrl { get; set; }
         string RTPUrl { get; set; }
-        string RTSPPathName { get; set; }
         int ReceiveWaitTime { get; set; }
         int RecorderType { get; set; }
         int SmoothFastPlay { get; set; }
@@ -357,5 +354,21 @@ namespace WEBMEDIALib
         int VoiceBuffer { get; set; }
         int VoiceInterval { get; set; }
         int Volume { get; set; }
+
+        // Voice sending (camera microphone output) and RTSP destination the multi-sensor camera's live sets.
+        int AudioTransSendMethod { get; set; }
+        string DstHost { get; set; }
+        int DstUDPPort { get; set; }
+        string HTTPSpkrUrl { get; set; }
+        string HTTPStartSendUrl { get; set; }
+        string HTTPStopSendUrl { get; set; }
+        int MicrophoneVolume { get; set; }
+        string RTPStartSendUrl { get; set; }
+        string RTPStopSendUrl { get; set; }
+        string RTSPDstHost { get; set; }
+        string RTSPPathName { get; set; }
+        int VoiceSendBitRate { get; set; }
+        int VoiceSendFormat { get; set; }
+        int VoiceSendInterval { get; set; }
     }
 }

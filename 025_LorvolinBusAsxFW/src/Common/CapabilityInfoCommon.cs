@@ -103,6 +103,24 @@ namespace Lorvolin.Bus.Asx.FW.Common
             return IsEnabled(dispCatalogName, versionNo, "CapabilityRS485");
         }
 
+        /// <summary> カメラ制御(パン・チルトのボタン操作)ができるか </summary>
+        public static bool CheckCamCtrlFunction(string dispCatalogName, string versionNo)
+        {
+            return IsEnabled(dispCatalogName, versionNo, "CapabilityCamCtrl");
+        }
+
+        /// <summary> 16段階のダイレクト制御(パッド操作)ができるか </summary>
+        public static bool CheckDirectCtrl16Function(string dispCatalogName, string versionNo)
+        {
+            return IsEnabled(dispCatalogName, versionNo, "CapabilityDirectCtrl16");
+        }
+
+        /// <summary> クリックセンタリングができるか </summary>
+        public static bool CheckClickCenteringFunction(string dispCatalogName, string versionNo)
+        {
+            return IsEnabled(dispCatalogName, versionNo, "CapabilityClickCentering");
+        }
+
         /// <summary> アイリス制御ができるか </summary>
         public static bool CheckIrisFunction(string dispCatalogName, string versionNo)
         {
@@ -139,6 +157,18 @@ namespace Lorvolin.Bus.Asx.FW.Common
             string[] values = GetValues(dispCatalogName, versionNo, "CapabilityStreamNum");
             int count;
             return values != null && values.Length > 0 && int.TryParse(values[0].Trim(), out count) && count >= 4;
+        }
+
+        /// <summary> ストリーム数の項目が指定の数か </summary>
+        public static bool CheckStreamNumber(int streamNumber, string dispCatalogName, string versionNo)
+        {
+            return FirstNumber(GetValues(dispCatalogName, versionNo, "CapabilityStreamNum")) == streamNumber;
+        }
+
+        /// <summary> 次世代カメラか(機種のケーパビリティ情報の項目で判定) </summary>
+        public static bool CheckNextGenerationCamera(string dispCatalogName)
+        {
+            return IsEnabled(dispCatalogName, null, "CapabilityNextGeneration");
         }
 
         /// <summary>
@@ -259,6 +289,22 @@ namespace Lorvolin.Bus.Asx.FW.Common
             return FirstNumber(GetValues(dispCatalogName, versionNo, "CapabilityPanTiltType")) ?? 0;
         }
 
+        /// <summary> 選択できる解像度の一覧(項目なしは空) </summary>
+        public static Collection<ResolutionType> GetResolutionTypes(string dispCatalogName, string versionNo)
+        {
+            Collection<ResolutionType> types = new Collection<ResolutionType>();
+            string[] values = GetValues(dispCatalogName, versionNo, "CapabilityResolutionTypes");
+            int value;
+            foreach (string text in values ?? new string[0])
+            {
+                if (int.TryParse(text.Trim(), out value))
+                {
+                    types.Add((ResolutionType)value);
+                }
+            }
+            return types;
+        }
+
         /// <summary> 既定の圧縮方式(項目なしはH.264) </summary>
         public static CompressType GetDefaultCompressType(string dispCatalogName, string versionNo)
         {
@@ -304,6 +350,49 @@ namespace Lorvolin.Bus.Asx.FW.Common
         public static int GetDefaultFrameRate(string dispCatalogName, string versionNo)
         {
             return FirstNumber(GetValues(dispCatalogName, versionNo, "CapabilityFrameRate")) ?? CatalogInfoCommon.DefaultFrameRate;
+        }
+
+        /// <summary> スーパーダイナミック制御ができるか </summary>
+        public static bool CheckSuperDynamic(string dispCatalogName, string versionNo)
+        {
+            return IsEnabled(dispCatalogName, versionNo, "CapabilitySuperDynamic");
+        }
+
+        /// <summary> ワイパー制御ができるか </summary>
+        public static bool CheckWiperFunction(string dispCatalogName, string versionNo)
+        {
+            return IsEnabled(dispCatalogName, versionNo, "CapabilityWiper");
+        }
+
+        /// <summary> プリセット(登録・呼び出し)ができるか </summary>
+        public static bool CheckPresetFunction(string dispCatalogName, string versionNo)
+        {
+            return IsEnabled(dispCatalogName, versionNo, "CapabilityPreset");
+        }
+
+        /// <summary> プリセット番号がカメラのプリセット数(項目の値)の範囲(1～)にあるか </summary>
+        public static bool CheckPresetNumberFunction(string dispCatalogName, string versionNo, int presetNo)
+        {
+            int? count = FirstNumber(GetValues(dispCatalogName, versionNo, "CapabilityPresetNum"));
+            return count.HasValue && 1 <= presetNo && presetNo <= count.Value;
+        }
+
+        /// <summary> ズーム制御ができるか </summary>
+        public static bool CheckZoomFunction(string dispCatalogName, string versionNo)
+        {
+            return IsEnabled(dispCatalogName, versionNo, "CapabilityZoom");
+        }
+
+        /// <summary> ズームのリセット(x1)ができるか </summary>
+        public static bool CheckZoomResetFunction(string dispCatalogName, string versionNo)
+        {
+            return IsEnabled(dispCatalogName, versionNo, "CapabilityZoomReset");
+        }
+
+        /// <summary> 音声機能(項目の値、項目なしは0: 音声なし) </summary>
+        public static int CheckAudioFunction(string dispCatalogName, string versionNo)
+        {
+            return FirstNumber(GetValues(dispCatalogName, versionNo, "CapabilityAudio")) ?? 0;
         }
     }
 }

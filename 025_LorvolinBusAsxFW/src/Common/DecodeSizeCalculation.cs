@@ -12,8 +12,13 @@ namespace Lorvolin.Bus.Asx.FW.Common
         /// </summary>
         public enum DotByDot
         {
-            None,
+            /// <summary>H.265カメラの版の呼び名(FitImageSize:等倍表示しない、DotByDotMode:等倍表示)</summary>
+            FitImageSize = 0,
+            DotByDotMode = 1,
+            None = 0,
             DotByDot,
+            /// <summary>他の版の呼び名(等倍表示しない)</summary>
+            NoDotByDot = None,
             DotByDotOn = DotByDot,
         }
 
@@ -22,8 +27,12 @@ namespace Lorvolin.Bus.Asx.FW.Common
         /// </summary>
         public enum ImageFormat
         {
-            H264_MPEG4,
+            /// <summary>H.265カメラの版の呼び名(JPEG: H.265以外)</summary>
+            JPEG = 0,
+            H264_MPEG4 = 0,
             H265,
+            /// <summary>他の版の呼び名(H.265以外)</summary>
+            H264 = H264_MPEG4,
             ImageModeMPEG4 = H264_MPEG4,
             ImageModeJpeg2000 = H265,
         }
@@ -76,7 +85,7 @@ namespace Lorvolin.Bus.Asx.FW.Common
         /// <summary>
         /// H.264デコーダ種別(1:高解像度用 0:通常)
         /// </summary>
-        public static int GetH264DecoderType(string dispCatalogName, int screenNumber, AreaLayoutType layoutType, string baseCatalogName)
+        public static int GetH264DecoderType(string dispCatalogName, int screenNumber, AreaLayoutType layoutType, string baseCatalogName = null)
         {
             bool large = screenNumber == 1 || layoutType == AreaLayoutType.Popup;
             return large && IsHighResolution(dispCatalogName, baseCatalogName) ? 1 : 0;
@@ -85,7 +94,7 @@ namespace Lorvolin.Bus.Asx.FW.Common
         /// <summary>
         /// H.265デコーダ種別(1:高解像度用 0:通常)
         /// </summary>
-        public static int GetH265DecoderType(string dispCatalogName, string baseCatalogName)
+        public static int GetH265DecoderType(string dispCatalogName, string baseCatalogName = null)
         {
             return IsHighResolution(dispCatalogName, baseCatalogName) ? 1 : 0;
         }
