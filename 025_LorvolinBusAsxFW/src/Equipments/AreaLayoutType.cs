@@ -17,6 +17,7 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
         Size4_3,
         /// <summary>この版の呼び名: 16:9のエリア</summary>
         Size16_9,
-        Aspect_Time
+        /// <summary>再生(briveBex PlayComponent)の呼び名: 16:9のエリア</summary>
+        Aspect_Time = Size16_9
     }
 }
