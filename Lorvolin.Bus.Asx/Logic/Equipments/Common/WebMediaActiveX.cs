@@ -439,22 +439,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.Common
         {
             APLog.Print("WebMediaActiveX", APLog.LogLevel.Debug, string.Format(
                 "EquipmentId={0} CameraId={1} ChannelNo={2} Status={3} ImageFormat={4} HttpPort={5} MPEG4Url={6} JPEGPullUrl={7} EleZoom={8} H264StartUrl={9}",
-                EquipmentId, CameraId, ChannelNo, StatusName(Status), ImageFormat, HttpPort, MPEG4Url, JPEGPullUrl, EleZoom, H264StartUrl));
-        }
-
-        /// <summary>
-        /// 状態の名前(同じ値に他の版の呼び名があり、ToStringはそのどれかを返すため、最初に宣言した名前にする)
-        /// </summary>
-        private static string StatusName(VideoActiveXStatus status)
-        {
-            foreach (FieldInfo field in typeof(VideoActiveXStatus).GetFields(BindingFlags.Public | BindingFlags.Static))
-            {
-                if ((VideoActiveXStatus)field.GetValue(null) == status)
-                {
-                    return field.Name;
-                }
-            }
-            return status.ToString();
+                EquipmentId, CameraId, ChannelNo, Status, ImageFormat, HttpPort, MPEG4Url, JPEGPullUrl, EleZoom, H264StartUrl));
         }
 
         /// <summary>
