@@ -185,6 +185,8 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
 
         public void StartStatus(LogOnResult result)
         {
+            // 共有メモリなしの開始: ログオン済みのUIDを作業域(NONE)に置く(置かないとステータス取得が別のUIDで再ログオンする)
+            SharedMemoryComponent.EquipmentIDProcPartSet(SharedMemoryName.NONE, EquipmentId, UID);
             _status.StartStatusCgi(result);
         }
 

@@ -68,6 +68,8 @@ namespace Lorvolin.Bus.Asx.Tests
                 Assert.NotEqual(0, activeX.UDPPort);
 
                 live.StopLive(new IVideoActiveX[] { activeX }, NetworkErrorStatus.Normal);
+                // ステータス取得のスレッドを止める(閉じた装置のポートに再ログオンし続けないように)
+                recorder.Status.StopStatusCgi();
             }
         }
     }

@@ -1,8 +1,12 @@
 using System;
 using System.Data.SQLite;
 using System.IO;
+using System.Linq;
 using System.Threading;
+using System.Xml.Linq;
 using HDDSMARTInfoService;
+using Lorvolin.Bus.Asx.FW.Common;
+using Lorvolin.Bus.Asx.FW.RemoteObjects;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using StandInDevice;
 using Xunit;
@@ -14,10 +18,33 @@ namespace Lorvolin.Bus.Asx.Tests
     /// recorded span from the stand-in recorder, stores them in ashddInfo.db, deletes rows past the
     /// retention, and logs a threshold crossing as a hardware error.
     /// </summary>
-    public class ServicesHddSmartTests
+    public class ServicesHddSmartTests : IDisposable
     {
         private static readonly string DbFolder = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "/Lorvolin/ASM300/db/";
         private static readonly string BackupFolder = Path.GetFullPath(Path.Combine(TestPaths.OutputFolder, "../../../../004_LorvolinBusAsxLogicASDBService/bin/Debug/backup/"));
+        private static readonly string RemoteObjectsFile = Path.Combine(ConstantManager.GetAssemblyPath(), "aplxml", "remoteobjects.xml");
+
+        private readonly string _remoteObjectsText = File.ReadAllText(RemoteObjectsFile);
+
+        /// <summary>
+        /// No operator client takes part: its entry (MainAPRemoteObject, found by the process name asm300ope) names a
+        /// process that does not run, so a program named asm300ope elsewhere on the machine gets no hardware-error notice
+        /// and this process registers no remoting client channel.
+        /// </summary>
+        public ServicesHddSmartTests()
+        {
+            XDocument document = XDocument.Parse(_remoteObjectsText);
+            document.Root.Elements("remote_object").Single(e => (string)e.Attribute("name") == "MainAPRemoteObject")
+                .SetAttributeValue("process_name", "asm300ope-" + Guid.NewGuid().ToString("N"));
+            document.Save(RemoteObjectsFile);
+            RemoteObjectManager.Instance.Load();
+        }
+
+        public void Dispose()
+        {
+            File.WriteAllText(RemoteObjectsFile, _remoteObjectsText);
+            RemoteObjectManager.Instance.Load();
+        }
 
         private static object Scalar(string dbFile, string sql)
         {
