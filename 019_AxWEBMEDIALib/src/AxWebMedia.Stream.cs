@@ -157,6 +157,13 @@ namespace AxWEBMEDIALib
         }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public virtual int SmoothFastPlay
+        {
+            get { if ((this.ocx == null)) { throw new AxHost.InvalidActiveXStateException("SmoothFastPlay", AxHost.ActiveXInvokeKind.PropertyGet); } return this.ocx.SmoothFastPlay; }
+            set { if ((this.ocx == null)) { throw new AxHost.InvalidActiveXStateException("SmoothFastPlay", AxHost.ActiveXInvokeKind.PropertySet); } this.ocx.SmoothFastPlay = value; }
+        }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public virtual int VMDAreaMax
         {
             get { if ((this.ocx == null)) { throw new AxHost.InvalidActiveXStateException("VMDAreaMax", AxHost.ActiveXInvokeKind.PropertyGet); } return this.ocx.VMDAreaMax; }
