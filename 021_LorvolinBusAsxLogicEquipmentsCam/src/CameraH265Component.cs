@@ -53,27 +53,13 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.CameraH265
         {
             HealthCheckResult = HealthCheckStatus.OK;
             LogOnInfo = new LogOnInfo();
-            ConvertedProxyName = string.Empty;
+            _convertedProxyName = string.Empty;
+            _dispCatalogName = string.Empty;
             ProxyName = string.Empty;
             AudioStatus = new AudioStatusComponent(this);
         }
 
         #region 接続情報
-
-        /// <summary>
-        /// 名前解決後の接続先(既定はHostName)
-        /// </summary>
-        public string ConvertedHostName { get; set; }
-
-        public string UserName { get; set; }
-
-        public SecureString Password { get; set; }
-
-        public string ConvertedProxyName { get; set; }
-
-        public HttpConnection.AuthenticationType Authentication { get; set; }
-
-        public HealthCheckStatus HealthCheckResult { get; set; }
 
         /// <summary>
         /// 接続スキーム("http"/"https")
@@ -97,8 +83,6 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.CameraH265
         /// </summary>
         public LogOnInfo LogOnInfo { get; set; }
 
-        public string DispCatalogName { get; set; }
-
         public CompressType ImageFormat { get; set; }
 
         /// <summary>
@@ -118,12 +102,6 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.CameraH265
         /// </summary>
         public int JpegFrameRate { get; set; }
 
-        public bool InternetModeSetting { get; set; }
-
-        public bool Cipher { get; set; }
-
-        public string CipherKey { get; set; }
-
         public int AIPrivacyGuard { get; set; }
 
         public int AIPrivacyGuardCH { get; set; }
@@ -135,11 +113,6 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.CameraH265
         public AudioStatusComponent AudioStatus { get; private set; }
 
         public int ElZoomNoPermissionCheck { get; set; }
-
-        /// <summary>
-        /// 受信フレームレート(全体)
-        /// </summary>
-        public int AllFrameRate { get; set; }
 
         #endregion
 
@@ -259,33 +232,6 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.CameraH265
         public int ConvertAuthentication(HttpConnection.AuthenticationType authentication)
         {
             return authentication == HttpConnection.AuthenticationType.Digest ? 1 : 0;
-        }
-
-        /// <summary>
-        /// ホスト名をIPアドレスに変換する(ConvertedHostName)。名前解決できなければfalse。
-        /// </summary>
-        public bool ConvertHostNameToIpAddress()
-        {
-            IPAddress address;
-            if (IPAddress.TryParse(HostName, out address))
-            {
-                ConvertedHostName = HostName;
-                return true;
-            }
-            try
-            {
-                IPAddress[] addresses = Dns.GetHostAddresses(HostName);
-                if (addresses.Length > 0)
-                {
-                    ConvertedHostName = addresses[0].ToString();
-                    return true;
-                }
-            }
-            catch (Exception e)
-            {
-                APLog.Print(LOG_NAME, APLog.LogLevel.DEBUG, "CameraH265Component.ConvertHostNameToIpAddress() ★Exception ex=" + e.Message);
-            }
-            return false;
         }
 
         /// <summary>
@@ -410,7 +356,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.CameraH265
                 SystemSettingModel systemSetting = null;
                 ASDBRemoteObjectWrapper.GetSystemSetting(ref systemSetting);
                 ProxyName = systemSetting.HttpProxyAddress ?? string.Empty;
-                ConvertedProxyName = ProxyName;
+                _convertedProxyName = ProxyName;
                 ProxyPort = systemSetting.HttpProxyPortNo;
             }
 
@@ -419,15 +365,15 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.CameraH265
             {
                 CameraModel camera = cameraList[0];
                 ChildId = camera.CameraId;
-                DispCatalogName = camera.DispCatalogName ?? string.Empty;
+                _dispCatalogName = camera.DispCatalogName ?? string.Empty;
                 ImageFormat = (CompressType)(byte)camera.CompressType;
                 JpegResolution = (ResolutionType)(byte)camera.ResolutionType;
                 JpegFrameRate = (int)camera.FrameRate;
                 BaseStreamType = ConvertStreamType(camera.StreamType);
                 StreamType = BaseStreamType;
-                InternetModeSetting = camera.InternetModeType == 1;
-                Cipher = camera.Cipher == 1;
-                CipherKey = camera.CipherKey;
+                _internetModeSetting = camera.InternetModeType == 1;
+                _cipher = camera.Cipher == 1;
+                _cipherKey = camera.CipherKey;
                 AIPrivacyGuard = camera.AIPrivacyGuard;
                 AIPrivacyGuardCH = camera.AIPrivacyGuardCh;
             }
@@ -435,7 +381,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.CameraH265
 
         public override void AfterLogOn(int allFrameRate)
         {
-            AllFrameRate = allFrameRate;
+            _allFrameRate = allFrameRate;
         }
 
         public override IVideoActiveX NewVideoActiveX(int cameraId, string type, bool dewarpCheckResult)

@@ -80,25 +80,10 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
 
         #region 接続情報
 
-        public string UserName { get; set; }
-
-        public SecureString Password { get; set; }
-
         /// <summary>
         /// 録画データ取得(FTP)のユーザー名
         /// </summary>
         public string FtpUserName { get; set; }
-
-
-        /// <summary>
-        /// 認証タイプ(Basic/Digest)
-        /// </summary>
-        public HttpConnection.AuthenticationType Authentication { get; set; }
-
-        /// <summary>
-        /// ヘルスチェック結果(NGの間はステータス取得を止める)
-        /// </summary>
-        public HealthCheckStatus HealthCheckResult { get; set; }
 
         /// <summary>
         /// レコーダーのUID(未ログオンは空)

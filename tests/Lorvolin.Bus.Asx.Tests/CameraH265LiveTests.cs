@@ -33,7 +33,6 @@ namespace Lorvolin.Bus.Asx.Tests
                 ImageFormat = CompressType.MPEG4_VGA_HD,
                 BaseStreamType = StreamType.STREAM2,
                 StreamType = StreamType.STREAM2,
-                DispCatalogName = "WV-TEST",
             };
         }
 
