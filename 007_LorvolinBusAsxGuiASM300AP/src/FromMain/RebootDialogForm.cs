@@ -11,7 +11,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain
     /// </summary>
     public class RebootDialogForm : Form
     {
-        private readonly Timer _countDownTimer = new Timer();
+        private readonly System.Windows.Forms.Timer _countDownTimer = new System.Windows.Forms.Timer();
         private readonly Label _countLabel;
         private int _remainSeconds;
 

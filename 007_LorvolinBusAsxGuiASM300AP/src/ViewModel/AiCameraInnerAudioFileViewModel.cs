@@ -30,7 +30,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.ViewModel
         private bool _enabled;
         private AudioFileCgiSender m_CgiSender;
         private Dictionary<int, dynamic> m_CgiAudioFilesInfo;
-        private Timer m_BackgroundTimer;
+        private System.Threading.Timer m_BackgroundTimer;
         private int maxAudioFileCount;
         /// <summary>
         /// The first refresh runs 100 ms after a restart, then every 1000 ms.
@@ -199,7 +199,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.ViewModel
                 {
                     // The timer is created stopped and only once per instance. The command
                     // handlers start it.
-                    this.m_BackgroundTimer = new Timer(AudioFileTimer_Tick, workStatus, Timeout.Infinite, Timeout.Infinite);
+                    this.m_BackgroundTimer = new System.Threading.Timer(AudioFileTimer_Tick, workStatus, Timeout.Infinite, Timeout.Infinite);
                 }
             }
 
