@@ -118,7 +118,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
         /// <summary>
         /// 裏ヘルスチェック停止（ログイン後に StartHealthCheck で開始したもの）
         /// </summary>
-        private void HealthCheckStop()
+        public void HealthCheckStop()
         {
             Logic.Equipments.Common.HealthCheckManager.Instance.StopHealthCheck();
         }
@@ -126,7 +126,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
         /// <summary>
         /// フェイルオーバー停止（ログイン後に Start で開始したもの）
         /// </summary>
-        private void FailOverStop()
+        public void FailOverStop()
         {
             Logic.Equipments.Common.FailOverManager.Instance.Stop();
         }

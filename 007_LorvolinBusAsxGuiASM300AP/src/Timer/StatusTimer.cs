@@ -33,7 +33,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Timer
         private OperationContentData? _G;
         private AsDateFormatter _asDateformatter = new AsDateFormatter(RegistryAssistant.Instance.DateFormat, RegistryAssistant.Instance.TimeNotation);
 
-        private StatusTimer()
+        public StatusTimer()
         {
 
         }
