@@ -89,6 +89,26 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
         }
 
         /// <summary>
+        /// 運用タブの検索結果一覧を押した: その録画を運用タブで再生する
+        /// </summary>
+        private void SearchListView_ItemMouseDown(object sender, RoutedEventArgs e)
+        {
+            if (!(opeItem?.OperationTabItemContent.SearchListView.SelectedItem is SearchListViewItemViewModel viewItem))
+            {
+                return;
+            }
+            ImageInfo imageInfo = new ImageInfo
+            {
+                equipmentID = viewItem.EquipmentID,
+                cameraID = viewItem.CameraID,
+                cameraCH = viewItem.ChannelId,
+                isLive = false,
+            };
+            SdSearchStatus searchMode = viewItem.EventName.Equals("SD") ? SdSearchStatus.SdMode : SdSearchStatus.VmdMode;
+            Search_OneStrokePlayForSearchEvent(imageInfo, EquipmentManager.ToAsDateTime(viewItem.EquipmentID, viewItem.DateTime), searchMode, true, ConstantManager.CallControls.FromSearch);
+        }
+
+        /// <summary>
         /// 運用タブ以外（帳票・POS）の再生エリアを止める
         /// </summary>
         private void Search_StopElseImageAreaEvent()

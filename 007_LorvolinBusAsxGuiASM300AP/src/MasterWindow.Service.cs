@@ -132,6 +132,22 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
         }
 
         /// <summary>
+        /// 裏ヘルスチェック再開（装置設定の反映後）
+        /// </summary>
+        public void HealthCheckStart()
+        {
+            Logic.Equipments.Common.HealthCheckManager.Instance.StartHealthCheck();
+        }
+
+        /// <summary>
+        /// フェイルオーバー再開（ヘルスチェックの再開より後に行うこと）
+        /// </summary>
+        public void FailOverStart()
+        {
+            Logic.Equipments.Common.FailOverManager.Instance.Start();
+        }
+
+        /// <summary>
         /// ログイン時に選択したCALサーバーへライセンスの利用要求・解放要求を送る
         /// </summary>
         /// <param name="retryCount">リトライ回数</param>

@@ -114,7 +114,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                     // An open alarm dialog is cancelled only when the first live tab closes.
                     if (master.LiveMonitorAlarmEventControl != null
                         && TabId == 1 
-                        && master.LiveMonitorAlarmEventControl.MonitaState != AlarmEventControl.AlarmEventDialogStatus.Hide)
+                        && master.LiveMonitorAlarmEventControl.MonitaState == LiveMonitorAlarmEventControl.MonitaStateType.AlarmState)
                     {
                         master.LiveMonitorAlarmEventControl.mnuAlarmModeCancelToolStripMenuItem_Click();
                     }

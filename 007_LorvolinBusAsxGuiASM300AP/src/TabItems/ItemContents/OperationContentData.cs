@@ -82,6 +82,8 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
         public int cameraControlPanelPage;
         /// <summary>全画面表示中か</summary>
         public bool _flgFullScreenForm;
+        /// <summary>ダウンロード画面を表示中か（ライブ表示プロセスへの状態取得で渡す）</summary>
+        public bool _flgDownloadForm;
         /// <summary>全画面時のポップアップメッセージ表示済みか</summary>
         public bool _fullScreenPopupMessageFlg;
         /// <summary>画像情報バー表示</summary>
