@@ -1,5 +1,6 @@
 using Dragablz;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems;
+using Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;

@@ -22,6 +22,28 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems
         /// </summary>
         public bool IsWindowable { get; private set; }
 
+        /// <summary>
+        /// タブが選択された（中身のリスト等の選択は含まない）
+        /// </summary>
+        public event System.Windows.RoutedEventHandler Selected;
+
+        /// <summary>
+        /// タブの選択が外れた
+        /// </summary>
+        public event System.Windows.RoutedEventHandler Unselected;
+
+        protected override void OnSelected(System.Windows.RoutedEventArgs e)
+        {
+            base.OnSelected(e);
+            Selected?.Invoke(this, e);
+        }
+
+        protected override void OnUnselected(System.Windows.RoutedEventArgs e)
+        {
+            base.OnUnselected(e);
+            Unselected?.Invoke(this, e);
+        }
+
         //-------------------------------------------
         // デリゲート型
         //-------------------------------------------

@@ -66,11 +66,11 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems
             // 設定値変更(リアルタイムIP)
             //-------------------------
             // リアルタイムIP起動
-            this.OperationTabItemContent.CreateLiveIP(OperationContent.TabNameType.OPE);
+            this.OperationTabItemContent.CreateLiveIP(OperationContent.TabNameType.OPE, false, 0);
             // The tree is set between engine creation and the wait, matching the order used by the
             // live tab.
-            this.OperationTabItemContent.SetTree(OperationContent.TabNameType.OPE);
-            this.OperationTabItemContent.WaitLiveIP(OperationContent.TabNameType.OPE);
+            this.OperationTabItemContent.SetTree(OperationContent.TabNameType.OPE, false, 0);
+            this.OperationTabItemContent.WaitLiveIP(OperationContent.TabNameType.OPE, false, 0);
 
             //-------------------------
             // タイマー開始
