@@ -365,23 +365,23 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
                     {
                         // ビジビリティエンハンスメント無効エラー
                         case -1:
-                            System.Windows.MessageBox.Show(Window.GetWindow(_owner), Properties.MainAPResource.COM_MSG_VISIBILITY_ENHANCEMENT_ERR_01, Properties.MainAPResource.COM_MSG_VISIBILITY_ENHANCEMENT_ERR_TITLE_01, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                            System.Windows.MessageBox.Show((Window)this, Properties.MainAPResource.COM_MSG_VISIBILITY_ENHANCEMENT_ERR_01, Properties.MainAPResource.COM_MSG_VISIBILITY_ENHANCEMENT_ERR_TITLE_01, MessageBoxButton.OK, MessageBoxImage.Exclamation);
                             break;
 
                         // エラー（VMでストリーム情報を取得時に取得エラーとなった場合）
                         case -3:
-                            System.Windows.MessageBox.Show(Window.GetWindow(_owner), Properties.MainAPResource.COM_MSG_VISIBILITY_ENHANCEMENT_ERR_02, Properties.MainAPResource.COM_MSG_VISIBILITY_ENHANCEMENT_ERR_TITLE_02, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                            System.Windows.MessageBox.Show((Window)this, Properties.MainAPResource.COM_MSG_VISIBILITY_ENHANCEMENT_ERR_02, Properties.MainAPResource.COM_MSG_VISIBILITY_ENHANCEMENT_ERR_TITLE_02, MessageBoxButton.OK, MessageBoxImage.Exclamation);
                             break;
 
                         // 使用帯域幅が設定値を超えた場合
                         case -50:
                         case -52:
-                            System.Windows.MessageBox.Show(Window.GetWindow(_owner), Properties.MainAPResource.COM_MSG_VISIBILITY_ENHANCEMENT_ERR_03, Properties.MainAPResource.COM_MSG_VISIBILITY_ENHANCEMENT_ERR_TITLE_03, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                            System.Windows.MessageBox.Show((Window)this, Properties.MainAPResource.COM_MSG_VISIBILITY_ENHANCEMENT_ERR_03, Properties.MainAPResource.COM_MSG_VISIBILITY_ENHANCEMENT_ERR_TITLE_03, MessageBoxButton.OK, MessageBoxImage.Exclamation);
                             break;
 
                         // エラー（再生中の場合）【操作不可カメラ】
                         case -51:
-                            System.Windows.MessageBox.Show(Window.GetWindow(_owner), Properties.MainAPResource.COM_MSG_VISIBILITY_ENHANCEMENT_ERR_04, Properties.MainAPResource.COM_MSG_VISIBILITY_ENHANCEMENT_ERR_TITLE_04, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                            System.Windows.MessageBox.Show((Window)this, Properties.MainAPResource.COM_MSG_VISIBILITY_ENHANCEMENT_ERR_04, Properties.MainAPResource.COM_MSG_VISIBILITY_ENHANCEMENT_ERR_TITLE_04, MessageBoxButton.OK, MessageBoxImage.Exclamation);
                             break;
 
                         // カメラIDが異なる場合
@@ -389,7 +389,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
                         case -1053:
                         case -2053:
                         case -5053:
-                            System.Windows.MessageBox.Show(Window.GetWindow(_owner), Properties.MainAPResource.COM_MSG_VISIBILITY_ENHANCEMENT_ERR_05, Properties.MainAPResource.COM_MSG_VISIBILITY_ENHANCEMENT_ERR_TITLE_05, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                            System.Windows.MessageBox.Show((Window)this, Properties.MainAPResource.COM_MSG_VISIBILITY_ENHANCEMENT_ERR_05, Properties.MainAPResource.COM_MSG_VISIBILITY_ENHANCEMENT_ERR_TITLE_05, MessageBoxButton.OK, MessageBoxImage.Exclamation);
                             break;
 
                         // 異常
@@ -423,7 +423,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
                         case -5022:
                         case -5054:
                         case -5060:
-                            System.Windows.MessageBox.Show(Window.GetWindow(_owner), Properties.MainAPResource.COM_MSG_VISIBILITY_ENHANCEMENT_ERR_06, Properties.MainAPResource.COM_MSG_VISIBILITY_ENHANCEMENT_ERR_TITLE_06, MessageBoxButton.OK, MessageBoxImage.Exclamation);
+                            System.Windows.MessageBox.Show((Window)this, Properties.MainAPResource.COM_MSG_VISIBILITY_ENHANCEMENT_ERR_06, Properties.MainAPResource.COM_MSG_VISIBILITY_ENHANCEMENT_ERR_TITLE_06, MessageBoxButton.OK, MessageBoxImage.Exclamation);
                             break;
                         default:
                             break;
@@ -552,7 +552,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
         /// <param name="e">コントロールイベント</param>
         private void ReturnErrTouchPanel(object sender, ReturnEventArgs e)
         {
-            System.Windows.MessageBox.Show(Window.GetWindow(_owner), Properties.MainAPResource.COM_MSG_ERROR_TOUCH_PANEL, "", MessageBoxButton.OK, MessageBoxImage.Exclamation);
+            System.Windows.MessageBox.Show((Window)this, Properties.MainAPResource.COM_MSG_ERROR_TOUCH_PANEL, "", MessageBoxButton.OK, MessageBoxImage.Exclamation);
             APLog.Print("CommonControlEvent", APLog.LogLevel.Err, "ReturnEventHandler() ErrTouchPanel ReturnValue = " + e.ReturnInfo.ReturnValue);
         }
 
@@ -2654,7 +2654,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
                 // The timer is stopped before activating, so it fires once per start.
                 _owner._commonData.m_VideoControlTimer.Enabled = false;
 
-                Window.GetWindow(_owner)?.Activate();
+                this.Activate();
             }
         }
 

@@ -10,9 +10,10 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
     /// <summary>
     /// ライブ監視プロセス(asm300liveIP)へ WCF で通知する制御の基底
     /// 派生クラス(DisplayControl, SdControl, HddControl, CommonControlEvent, ...)は
-    /// LiveIP_Assist.WcfCtl の通知メソッドを WcfCtlCall で呼ぶ。
+    /// LiveIP_Assist.WcfCtl の通知メソッドを WcfCtlCall で呼ぶ。表示しないウィンドウで、派生クラスは
+    /// メッセージの親(Window)、Activate、Close/Closed をそのまま使う。
     /// </summary>
-    public class WcfCall : UserControl
+    public class WcfCall : System.Windows.Window
     {
         /// <summary>所属する運用画面</summary>
         protected OperationContent _owner;

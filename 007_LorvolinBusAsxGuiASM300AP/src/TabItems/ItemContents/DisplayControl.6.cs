@@ -563,8 +563,8 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                         if (this._owner.TabId == 0)
                         {
                         this._owner.RecorderAndCamNameTextBlock.Text =
-                            this.GetEquipmentName(this._G._areaInfo[this._G._selectArea].imageInfo.equipmentID) + " " +
-                            this.GetCameraName(this._G._areaInfo[this._G._selectArea].imageInfo.cameraID);
+                            GetEquipmentName(this._G._areaInfo[this._G._selectArea].imageInfo.equipmentID) + " " +
+                            GetCameraName(this._G._areaInfo[this._G._selectArea].imageInfo.cameraID);
                         }
                     }
                     catch (Exception ex)
@@ -603,8 +603,8 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                         if (this._owner.TabId == 0)
                         {
                         this._owner.RecorderAndCamNameTextBlock.Text =
-                            this.GetEquipmentName(this._G._areaInfo[this._G._selectArea].imageInfo.equipmentID) + " " +
-                            this.GetCameraName(this._G._areaInfo[this._G._selectArea].imageInfo.cameraID);
+                            GetEquipmentName(this._G._areaInfo[this._G._selectArea].imageInfo.equipmentID) + " " +
+                            GetCameraName(this._G._areaInfo[this._G._selectArea].imageInfo.cameraID);
                         }
 
                         // The controller select mode is refreshed after the name text, inside the

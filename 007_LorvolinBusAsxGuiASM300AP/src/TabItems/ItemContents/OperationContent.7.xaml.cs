@@ -684,28 +684,28 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                         this._maxScreen = maxMonitorSettingModel.LiveMonitorMax;
                         // Each live group owns one shared memory area of 1024 bytes, created once
                         // and reused across restarts of the live view.
-                        if (this._sharedMemoryManager1 == null) this._sharedMemoryManager1 = new SharedMemoryManager(SharedMemoryName.Live1, 1024);
+                        if (_sharedMemoryManager1 == null) _sharedMemoryManager1 = new SharedMemoryManager(SharedMemoryName.Live1, 1024);
                         this._memName = SharedMemoryName.Live1;
                     }
                     break;
                 case 2:
                     {
                         this._maxScreen = maxMonitorSettingModel.Live1MonitorMax;
-                        if (this._sharedMemoryManager2 == null) this._sharedMemoryManager2 = new SharedMemoryManager(SharedMemoryName.Live2, 1024);
+                        if (_sharedMemoryManager2 == null) _sharedMemoryManager2 = new SharedMemoryManager(SharedMemoryName.Live2, 1024);
                         this._memName = SharedMemoryName.Live2;
                     }
                     break;
                 case 3:
                     {
                         this._maxScreen = maxMonitorSettingModel.Live2MonitorMax;
-                        if (this._sharedMemoryManager3 == null) this._sharedMemoryManager3 = new SharedMemoryManager(SharedMemoryName.Live3, 1024);
+                        if (_sharedMemoryManager3 == null) _sharedMemoryManager3 = new SharedMemoryManager(SharedMemoryName.Live3, 1024);
                         this._memName = SharedMemoryName.Live3;
                     }
                     break;
                 case 4:
                     {
                         this._maxScreen = maxMonitorSettingModel.Live3MonitorMax;
-                        if (this._sharedMemoryManager4 == null) this._sharedMemoryManager4 = new SharedMemoryManager(SharedMemoryName.Live4, 1024);
+                        if (_sharedMemoryManager4 == null) _sharedMemoryManager4 = new SharedMemoryManager(SharedMemoryName.Live4, 1024);
                         this._memName = SharedMemoryName.Live4;
                     }
                     break;
