@@ -37,6 +37,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
         {
             { "Live", "LiveComponent" },
             { "Play", "PlayComponent" },
+            { "VmdSearch", "VmdSearchComponent" },
             { "Download", "DownloadComponent" },
             { "HttpDownload", "DownloadComponent" },
             { "Mp4Download", "Mp4DownloadComponent" },

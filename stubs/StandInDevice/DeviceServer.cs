@@ -216,6 +216,10 @@ namespace StandInDevice
                     }
                     Text(stream, Play(uid, query));
                     return;
+                // Recorder search: recordings of the channels in the range (DeviceServer.Search.cs).
+                case "/cgi-bin/search.cgi":
+                    Text(stream, State.HasSession(uid) ? Search(query) : "AS60_ERR=\"01\";");
+                    return;
                 // Device information (MAC address, model, version) as key=value lines.
                 case "/cgi-bin/getinfo":
                     if (!Authorized(stream, method, authorization))

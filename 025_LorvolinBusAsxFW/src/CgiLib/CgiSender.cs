@@ -123,6 +123,8 @@ namespace Lorvolin.Bus.Asx.FW.CgiLib
             { "briveBex_Get_SCID_Cgi", new CgiDefinition("/cgi-bin/hddsmart.cgi?MODE=CSID&USER={0}&PASS={1}&KEY={2}&TEMP={3}", RECORDER + "HDDSmartInfoCSIDCgiRetAnalyzer") { OtherUrl = "/cgi-bin/hddsmart.cgi?MODE=CSID&TEMP={0}" } },
             { "briveBex_Get_HDDSmartInfo_CSV_Cgi", new CgiDefinition("/cgi-bin/hddsmart.cgi?MODE=CSV&CSID={0}", RECORDER + "HDDSmartInfoCSVCgiRetAnalyzer") },
             { "briveBex_Get_HDDRecordingInfo_Cgi", new CgiDefinition("/cgi-bin/hddsmart.cgi?MODE=REC&CSID={0}", RECORDER + "HDDRecordingInfoCgiRetAnalyzer") },
+            // レコーダー 検索(期間GMT、チャンネル、イベント種別をカンマ区切り、件数上限)
+            { "briveBex_Search_Cgi", new CgiDefinition("/cgi-bin/search.cgi?UID={0}&TYPE={1}&START={2}&END={3}&CH={4}&EVENT={5}&MAX={6}&TEMP={7}", RECORDER + "SearchCgiRetAnalyzer") },
             // レコーダー 再生/SD/マスク
             { "briveBex_PlayCmd_Cgi", new CgiDefinition("/cgi-bin/play.cgi?UID={0}&CMD={1}&STREAM={2}&DATE={3}&TEMP={4}", RECORDER + "PlayCgiRetAnalyzer") },
             { "briveBex_PlayCmd_DirectStepCgi", new CgiDefinition("/cgi-bin/play.cgi?UID={0}&CMD={1}&STREAM={2}&STEP={3}&DATE={4}&SMOOTH={5}&TEMP={6}", RECORDER + "PlayCgiRetAnalyzer") },
