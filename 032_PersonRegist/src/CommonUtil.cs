@@ -88,11 +88,17 @@ namespace PersonRegist
         private static dynamic CallInterface(string key, string ipAddr, string port, string matchingInfoId = null)
         {
             dynamic jsonObj = new DynamicJson();
-            jsonObj.check_key = JsonUtil.GetCheckKey();
             if (matchingInfoId != null)
             {
                 jsonObj.rt_alarm_matching_info_id = matchingInfoId;
             }
+            return PostInterface(key, ipAddr, port, jsonObj);
+        }
+
+        //要求のJSONにチェックキーを付けてインターフェースを呼ぶ
+        private static dynamic PostInterface(string key, string ipAddr, string port, dynamic jsonObj)
+        {
+            jsonObj.check_key = JsonUtil.GetCheckKey();
             InterfaceHeader header = new InterfaceHeader();
             string results = new JsonUtil().PostJson(GetInterfaceUrl(key, ipAddr, port), (string)jsonObj.ToString(), null, header);
             if (FaceMatchingConst.RES_OK != header.XStatus[0] || string.IsNullOrEmpty(results))
@@ -181,6 +187,44 @@ namespace PersonRegist
                 }
             }
             return faces;
+        }
+
+        /// <summary>
+        /// 顔を登録する。照合情報IDが無ければ新規人物（名前、エリア）、有ればその人物に顔を追加。
+        /// 成功時は personData に照合情報IDを設定して true
+        /// </summary>
+        public static bool RegistFace(PersonData personData, byte[] faceImage, string[] eyesPoint, string facePosStr)
+        {
+            dynamic jsonObj = new DynamicJson();
+            if (personData.rt_alarm_matching_info_id != null)
+            {
+                jsonObj.rt_alarm_matching_info_id = personData.rt_alarm_matching_info_id;
+            }
+            else
+            {
+                jsonObj.name = personData.name ?? string.Empty;
+            }
+            if (personData.area_id != null)
+            {
+                jsonObj.area_id = personData.area_id;
+            }
+            jsonObj.face_image = Convert.ToBase64String(faceImage);
+            if (eyesPoint != null)
+            {
+                jsonObj.eyes_point = string.Join(",", eyesPoint);
+            }
+            if (facePosStr != null)
+            {
+                jsonObj.face_position = facePosStr;
+            }
+            XmlConfig.ServerInfo svrinf = XmlConfig.GetBrokerNode();
+            dynamic jsonData = PostInterface(ParameterInfo.KEY2_REGIST_FACE, svrinf.IpAddr, svrinf.Port, jsonObj);
+            if (jsonData == null)
+            {
+                return false;
+            }
+            personData.rt_alarm_matching_info_id = (string)jsonData.rt_alarm_matching_info_id;
+            return true;
         }
     }
 }

@@ -13,6 +13,7 @@ namespace PersonRegist
         public const string KEY2_GET_SYSTEM_INFO = "GET_SYSTEM_INFO";
         public const string KEY2_GET_AREA_INFO = "GET_AREA_INFO";
         public const string KEY2_GET_FACE_LIST = "GET_FACE_LIST";
+        public const string KEY2_REGIST_FACE = "REGIST_FACE";
 
         //キーごとのパス
         public static Dictionary<string, string> InterfacePath { get; private set; }
@@ -28,6 +29,7 @@ namespace PersonRegist
             InterfacePath.Add(KEY2_GET_SYSTEM_INFO, "fmapi/get_system_info");
             InterfacePath.Add(KEY2_GET_AREA_INFO, "fmapi/get_area_info");
             InterfacePath.Add(KEY2_GET_FACE_LIST, "fmapi/get_face_list");
+            InterfacePath.Add(KEY2_REGIST_FACE, "fmapi/regist_face");
         }
     }
 }

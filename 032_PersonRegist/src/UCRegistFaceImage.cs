@@ -1,3 +1,4 @@
+using System.IO;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
@@ -5,7 +6,8 @@ using System.Windows.Media;
 namespace PersonRegist
 {
     /// <summary>
-    /// 顔画像の登録画面
+    /// 顔画像の登録画面。確認（新規人物は名前）の後、顔を顔照合サーバーに登録し、
+    /// 照合情報IDを outFileName に書き、resOpe を1にする（登録できなければ-1）
     /// </summary>
     public class UCRegistFaceImage : UCWindowBase
     {
@@ -36,11 +38,27 @@ namespace PersonRegist
         public int registFaces;
 
         private Image imgFace = new Image { Width = 240, Height = 240, Margin = new Thickness(10) };
+        private Button btnFile = new Button { Content = "File...", Width = 100, Margin = new Thickness(10), HorizontalAlignment = HorizontalAlignment.Left };
+        private StackPanel pnlName = new StackPanel { Orientation = Orientation.Horizontal, Margin = new Thickness(10) };
+        private TextBox txtName = new TextBox { Width = 200 };
 
         public UCRegistFaceImage()
         {
             Title = "PersonRegist";
-            Content = imgFace;
+            StackPanel panel = new StackPanel();
+            panel.Children.Add(imgFace);
+            panel.Children.Add(btnFile);
+            pnlName.Children.Add(new TextBlock { Text = "Name", Width = 60 });
+            pnlName.Children.Add(txtName);
+            panel.Children.Add(pnlName);
+            StackPanel buttons = new StackPanel { Orientation = Orientation.Horizontal, HorizontalAlignment = HorizontalAlignment.Right };
+            Button btnOK = new Button { Content = "OK", Width = 100, Margin = new Thickness(10), IsDefault = true };
+            buttons.Children.Add(btnOK);
+            buttons.Children.Add(new Button { Content = "Cancel", Width = 100, Margin = new Thickness(10), IsCancel = true });
+            panel.Children.Add(buttons);
+            Content = panel;
+            btnFile.Click += (s, e) => imgFace.Source = imgSrc = SelectImageFile() ?? imgSrc;
+            btnOK.Click += btnOK_Click;
         }
 
         /// <summary>
@@ -53,12 +71,40 @@ namespace PersonRegist
                 imgSrc = new JsonUtil().ConvUriToImage(uri);
             }
             imgFace.Source = imgSrc;
+            bool bFile = screenClass == REGIST_CLASS.FILE_NEW || screenClass == REGIST_CLASS.FILE_ADD;
+            bool bAdd = screenClass == REGIST_CLASS.FILE_ADD || screenClass == REGIST_CLASS.DISP_ADD;
+            btnFile.Visibility = bFile ? Visibility.Visible : Visibility.Collapsed;
+            pnlName.Visibility = bAdd ? Visibility.Collapsed : Visibility.Visible;
 
             registFaces = 0;
-            if ((screenClass == REGIST_CLASS.FILE_ADD || screenClass == REGIST_CLASS.DISP_ADD) && personData != null)
+            if (bAdd && personData != null)
             {
                 registFaces = CommonUtil.GetFaceList(personData.rt_alarm_matching_info_id).Count;
             }
+        }
+
+        //顔を登録して閉じる
+        private void btnOK_Click(object sender, RoutedEventArgs e)
+        {
+            if (imgSrc == null)
+            {
+                return;
+            }
+            personData.name = txtName.Text;
+            if (CommonUtil.RegistFace(personData, ToJpeg(imgSrc), EyesPoint, facePosStr))
+            {
+                if (!string.IsNullOrEmpty(outFileName))
+                {
+                    File.WriteAllText(outFileName, personData.rt_alarm_matching_info_id);
+                }
+                resOpe = 1;
+            }
+            else
+            {
+                ShowRegistError();
+                resOpe = -1;
+            }
+            Close();
         }
     }
 }

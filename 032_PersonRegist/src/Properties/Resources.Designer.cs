@@ -94,6 +94,15 @@ namespace PersonRegist.Properties {
         }
 
         /// <summary>
+        ///   Looks up a localized string similar to 顔画像を登録できませんでした。.
+        /// </summary>
+        public static string STR_REGIST_FACE_ERROR {
+            get {
+                return ResourceManager.GetString("STR_REGIST_FACE_ERROR", resourceCulture);
+            }
+        }
+
+        /// <summary>
         ///   Looks up a localized string similar to 顔照合サーバーに接続できませんでした。.
         /// </summary>
         public static string STR_SMPREG_ERROR_005 {
