@@ -1373,9 +1373,9 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
                 {
                     autoLogOnFlg = true;
                     userID = userInfo.UserId;
-                    bool startMonitorStatus = userInfo.StartMonitorStatus;
-                    bool startMonitorGroup = userInfo.StartMonitorGroup;
-                    bool startMonitorSequence = userInfo.StartMonitorSequence;
+                    int startMonitorStatus = userInfo.StartMonitorStatus;
+                    int startMonitorGroup = userInfo.StartMonitorGroup;
+                    int startMonitorSequence = userInfo.StartMonitorSequence;
                     adminFlg = (AdminType)userInfo.AdminFlag;
                     retCode = 2;
                 }

@@ -203,9 +203,9 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
         /// ミューテックス取得
         /// </summary>
         /// <param name="mutex">Mutex</param>
-        /// <param name="timeout">タイムアウト</param>
+        /// <param name="timeout">タイムアウト(省略時は無期限)</param>
         /// <returns>True:ロック出来た場合</returns>
-        public static bool WaitMutex(Mutex mutex, int timeout)
+        public static bool WaitMutex(Mutex mutex, int timeout = Timeout.Infinite)
         {
             try
             {
