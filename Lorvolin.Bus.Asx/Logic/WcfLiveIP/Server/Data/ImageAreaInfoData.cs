@@ -37,5 +37,21 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
 
         [DataMember]
         public int width;
+
+        [DataMember]
+        public string equipmentName;
+
+        [DataMember]
+        public int equipmentType;
+
+        [DataMember]
+        public string cameraName;
+
+        [DataMember]
+        public string iconType;
+
+        /// <summary>運用クライアントが異常中とした装置のエリアか</summary>
+        [DataMember]
+        public bool IsError;
     }
 }
