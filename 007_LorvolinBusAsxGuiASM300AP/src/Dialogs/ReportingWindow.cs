@@ -31,5 +31,13 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs
         {
             APLog.Print("ReportingWindow", APLog.LogLevel.Debug, "StopImageArea()");
         }
+
+        /// <summary>
+        /// 表示倍率の変更後に描き直す
+        /// </summary>
+        public void Refresh()
+        {
+            InvalidateVisual();
+        }
     }
 }

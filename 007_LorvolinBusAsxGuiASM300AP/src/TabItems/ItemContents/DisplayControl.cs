@@ -30,6 +30,11 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
 public partial class DisplayControl : WcfCall
     {
         /// <summary>
+        /// 魚眼表示モード: 通常(魚眼表示なし)
+        /// </summary>
+        public const int FISHEYEMODE_OFF = 0;
+
+        /// <summary>
         /// 画面分割タグ番号
         /// 1ch分割 : 0
         /// </summary>

@@ -196,16 +196,16 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
             int remain = maxMonitorInfo.OpeMonitorMax;
             switch (_tabGrpId)
             {
-                case (int)TabItem.TAB_ONE:
+                case (int)FW.HttpCommandLib.MoniterId.Camera1:
                     remain = maxMonitorInfo.LiveMonitorMax;
                     break;
-                case (int)TabItem.TAB_LIVE_ONE:
+                case (int)FW.HttpCommandLib.MoniterId.Live1:
                     remain = maxMonitorInfo.Live1MonitorMax;
                     break;
-                case (int)TabItem.TAB_LIVE_TWO:
+                case (int)FW.HttpCommandLib.MoniterId.Live2:
                     remain = maxMonitorInfo.Live2MonitorMax;
                     break;
-                case (int)TabItem.TAB_LIVE_THREE:
+                case (int)FW.HttpCommandLib.MoniterId.Live3:
                     remain = maxMonitorInfo.Live3MonitorMax;
                     break;
                 default:
@@ -259,16 +259,16 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
             int remain = maxMonitorInfo.OpeMonitorMax;
             switch (_tabGrpId)
             {
-                case (int)TabItem.TAB_ONE:
+                case (int)FW.HttpCommandLib.MoniterId.Camera1:
                     remain = maxMonitorInfo.LiveMonitorMax;
                     break;
-                case (int)TabItem.TAB_LIVE_ONE:
+                case (int)FW.HttpCommandLib.MoniterId.Live1:
                     remain = maxMonitorInfo.Live1MonitorMax;
                     break;
-                case (int)TabItem.TAB_LIVE_TWO:
+                case (int)FW.HttpCommandLib.MoniterId.Live2:
                     remain = maxMonitorInfo.Live2MonitorMax;
                     break;
-                case (int)TabItem.TAB_LIVE_THREE:
+                case (int)FW.HttpCommandLib.MoniterId.Live3:
                     remain = maxMonitorInfo.Live3MonitorMax;
                     break;
                 default:

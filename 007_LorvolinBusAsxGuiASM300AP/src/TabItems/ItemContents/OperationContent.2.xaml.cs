@@ -936,7 +936,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
             ASM300PluginService.NotifyClientScalingChange(PluginTabName, scale);
             // The download queue window belongs only to the operation tab group, so other groups
             // skip it.
-            if (_tabGrpId == (int)TabNameType.Operation)
+            if (_tabGrpId == (int)FW.HttpCommandLib.MoniterId.Operation)
             {
                 // ダウンロードキューウィンドウを変更する
                 SetDownloadQueueWindowScaleChange(scale);

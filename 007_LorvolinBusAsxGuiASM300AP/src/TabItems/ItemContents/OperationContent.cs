@@ -409,7 +409,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
             }
 
             //ライブ画像ウィンドウが開かれている場合はライブ画像ウィンドウのツールバーを更新する
-            string tabName = _tabName;
+            TabNameType tabName = _tabName;
             // The toolbar is refreshed after every settings type, including types that no case
             // above handles.
             InitializeToolbar(tabName, type, false);

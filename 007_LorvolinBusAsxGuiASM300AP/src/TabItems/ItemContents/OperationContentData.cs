@@ -80,6 +80,12 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
         public int selectPositon;
         /// <summary>カメラ操作パネルのページ</summary>
         public int cameraControlPanelPage;
+        /// <summary>カメラ操作欄のページ（cameraControlPanelPage の値。2・3 はマイク設定を開くページ）</summary>
+        public enum CameraControlPageType
+        {
+            CamPtzControlTab2 = 2,
+            CamPtzControlTab3 = 3,
+        }
         /// <summary>全画面表示中か</summary>
         public bool _flgFullScreenForm;
         /// <summary>ダウンロード画面を表示中か（ライブ表示プロセスへの状態取得で渡す）</summary>
