@@ -479,7 +479,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
         /// <returns>機材タイプ：エラーの場合-1</returns>
         public static int GetEquipmentType(int equipmentId)
         {
-            FW.Common.CommandInfo cmdInfo;
+            FW.Equipments.CommandInfo cmdInfo;
             // 機材の権限をチェックする
             FW.Account.PermissionController.Instance.QueryCommand("EquipmentInfo", null, out cmdInfo);
             // If the permission query yields no command info, or the status is not OK, the lookup
@@ -507,7 +507,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
         /// <returns>機材名表示用</returns>
         public static string GetEquipmentName(int equipmentId)
         {
-            FW.Common.CommandInfo cmdInfo;
+            FW.Equipments.CommandInfo cmdInfo;
             // 機材の権限をチェックする
             FW.Account.PermissionController.Instance.QueryCommand("EquipmentInfo", null, out cmdInfo);
             if (cmdInfo != null && cmdInfo.CommandStatus == Lorvolin.Bus.Asx.FW.Common.CommandStatus.OKButton)
@@ -522,7 +522,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                     if (equipmentModel.FourStreamMode == 1)
                     {
                         // カメラ名はIDではなく機材名から取得
-                        FW.Common.CommandInfo cameraCmdInfo;
+                        FW.Equipments.CommandInfo cameraCmdInfo;
                         // カメラ情報を取得する
                         FW.Account.PermissionController.Instance.QueryCommand(COMMAND_TYPE_CAMERAINFO, null, out cameraCmdInfo);
                         // Here a second permission is checked, for the camera-info command.
@@ -558,7 +558,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
         /// <returns>カメラ名</returns>
         public static string GetCameraName(int cameraId)
         {
-            FW.Common.CommandInfo cmdInfo;
+            FW.Equipments.CommandInfo cmdInfo;
             // カメラ情報を取得する
             FW.Account.PermissionController.Instance.QueryCommand(COMMAND_TYPE_CAMERAINFO, null, out cmdInfo);
             if (cmdInfo != null && cmdInfo.CommandStatus == Lorvolin.Bus.Asx.FW.Common.CommandStatus.OKButton)
@@ -581,7 +581,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
         public static int GetCameraCh(int cameraId)
         {
             APLog.Print("TRACE", APLog.LogLevel.Information, "LiveMainFormIP.GetCameraCh()");
-            FW.Common.CommandInfo cmdInfo;
+            FW.Equipments.CommandInfo cmdInfo;
             // カメラ情報を取得する
             FW.Account.PermissionController.Instance.QueryCommand(COMMAND_TYPE_CAMERAINFO, null, out cmdInfo);
             if (cmdInfo != null && cmdInfo.CommandStatus == Lorvolin.Bus.Asx.FW.Common.CommandStatus.OKButton)
@@ -604,7 +604,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
         /// <returns>null or Logic.DataModel.OperationDataModelのCameraInfo</returns>
         private Logic.DataModel.OperationDataModel.CameraModel GetCameraInfo(int cameraId)
         {
-            FW.Common.CommandInfo cmdInfo;
+            FW.Equipments.CommandInfo cmdInfo;
             // カメラ情報を取得する
             FW.Account.PermissionController.Instance.QueryCommand(COMMAND_TYPE_CAMERAINFO, null, out cmdInfo);
             if (cmdInfo != null && cmdInfo.CommandStatus == Lorvolin.Bus.Asx.FW.Common.CommandStatus.OKButton)
@@ -628,7 +628,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
         public static int GetEquipmentID(int cameraId)
         {
             APLog.Print("TRACE", APLog.LogLevel.Information, "LiveMainFormIP.GetCameraCh()");
-            FW.Common.CommandInfo cmdInfo;
+            FW.Equipments.CommandInfo cmdInfo;
             // カメラ情報を取得する
             FW.Account.PermissionController.Instance.QueryCommand(COMMAND_TYPE_CAMERAINFO, null, out cmdInfo);
             if (cmdInfo != null && cmdInfo.CommandStatus == Lorvolin.Bus.Asx.FW.Common.CommandStatus.OKButton)
@@ -655,7 +655,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
         {
             APLog.Print("TRACE", APLog.LogLevel.Information, "MainForm.GetPanTiltType()");
 
-            FW.Common.CommandInfo cmdInfo;
+            FW.Equipments.CommandInfo cmdInfo;
             // カメラ情報を取得する
             FW.Account.PermissionController.Instance.QueryCommand(COMMAND_TYPE_CAMERAINFO, null, out cmdInfo);
             if (cmdInfo != null && cmdInfo.CommandStatus == Lorvolin.Bus.Asx.FW.Common.CommandStatus.OKButton)

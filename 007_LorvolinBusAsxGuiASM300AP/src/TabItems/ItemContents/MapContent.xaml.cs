@@ -1079,7 +1079,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
         /// <param name="e"></param>
         private void MenuSepalator_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            Animations.GridLengthAnimation anm = new Animations.GridLengthAnimation();
+            GridLengthAnimation anm = new GridLengthAnimation();
             if (_isMenuOpen)
             {
                 _isMenuOpen = false;

@@ -1,4 +1,5 @@
 using System;
+using Lorvolin.Bus.Asx.Gui.ASM300AP.Properties;
 using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;

@@ -17,6 +17,7 @@ using Lorvolin;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs;
 using Lorvolin.Bus.Asx.Logic.DataModel;
+using SettingDataModel = Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
 using Lorvolin.Bus.Asx.Logic.Equipments;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
 using Lorvolin.Bus.Asx.FW.Common;
