@@ -112,7 +112,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
         /// </summary>
         /// <param name="type">音声抽出機能種別</param>
         /// <param name="msgData">設定モード</param>
-        public void ExtractionAudioNty(SvExtractionAudioNtyData.AudioType type, string msgData)
+        public void ExtractionAudioNty(SvExtractionAudioNtyData.AudioType type, string msgData = "")
         {
 
             try
@@ -452,7 +452,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
         /// 画面全体変更通知
         /// </summary>
         /// <param name="value"></param>
-        public void StopAllAreaNty(int value)
+        public void StopAllAreaNty(int value = 0)
         {
             try
             {
@@ -477,10 +477,18 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
             }
         }
         /// <summary>
-        /// Same notice as StopAllAreaNty(int), but it passes the caller's isClose flag. The
-        /// one-argument overload always sends false.
+        /// 画面全体変更通知（停止種別で指定）
         /// </summary>
-        public void StopAllAreaNty(int value, bool isClose)
+        public void StopAllAreaNty(SvStopAllAreaNtyData.StopAreaType type)
+        {
+            StopAllAreaNty((int)type);
+        }
+
+        /// <summary>
+        /// Same notice as StopAllAreaNty(int), but it passes the caller's flag (isClose of the
+        /// server's notice). The one-argument overload always sends false.
+        /// </summary>
+        public void StopAllAreaNty(int value, bool delayFlag)
         {
             try
             {
@@ -498,7 +506,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
                     // loop and the later clients are skipped.
                     try
                     {
-                        client.SvStopAllAreaNty(value, isClose);
+                        client.SvStopAllAreaNty(value, delayFlag);
                     }
                     catch (Exception ex)
                     {

@@ -489,7 +489,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
         /// Like VideoOffNty this carries a single val, but it calls a different service method and
         /// has no type argument.
         /// </summary>
-        public void VideoClearNty(int value)
+        public void VideoClearNty(int value = 0)
         {
             try
             {

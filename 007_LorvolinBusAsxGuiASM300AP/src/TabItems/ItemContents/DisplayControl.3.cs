@@ -463,7 +463,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
         /// </summary>
         /// <param name="seqInfo"></param>
         /// <param name="seqInterval"></param>
-        public void StartSequence(SequenceListModel seqInfo, int seqInterval, ConstantManager.CallControls callControl, bool exFlg = false, bool cu = false)
+        public void StartSequence(SequenceListModel seqInfo, int seqInterval, ConstantManager.CallControls callControl = ConstantManager.CallControls.None, bool exFlg = false, bool cu = false)
         {
             APLog.Print("DisplayControl", APLog.LogLevel.Function, "StartSequence()");
 

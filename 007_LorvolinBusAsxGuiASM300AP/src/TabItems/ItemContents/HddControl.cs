@@ -1091,7 +1091,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
         /// <param name="callControl">制御操作</param>
         /// <param name="exFlg">bool</param>
         /// <param name="cu">bool</param>
-        public void picStop(object sender, RoutedEventArgs e, ConstantManager.CallControls callControl, bool exFlg = false, bool cu = false)
+        public void picStop(object sender, RoutedEventArgs e, ConstantManager.CallControls callControl = ConstantManager.CallControls.None, bool exFlg = false, bool cu = false)
         {
             if (_commonData.PlayState != PlayStateType.LiveMonitor)
             {
