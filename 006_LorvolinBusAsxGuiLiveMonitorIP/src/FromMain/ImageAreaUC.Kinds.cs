@@ -202,7 +202,7 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
         }
 
         /// <summary> 共通の定義 </summary>
-        private static class CommonDefine
+        public static class CommonDefine
         {
             /// <summary> 追加オプション </summary>
             public enum ADD_OPTION
