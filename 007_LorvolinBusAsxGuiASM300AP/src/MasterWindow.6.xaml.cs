@@ -77,7 +77,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
 			}
 			if (ConstantManager.Lineup == SYSTEM_LINEUP.ASM300)
 			{
-				opeTab.OperationTabItemContent.commonControl.SetDisplaySdPlayMode((opeTab.OperationTabItemContent._commonData.PlayState == PlayStateType.Sd_Playback) ? SdSearchStatus.Search : SdSearchStatus.Stop);
+				opeTab.OperationTabItemContent.commonControl.SetDisplaySdPlayMode((opeTab.OperationTabItemContent._commonData.PlayState == LiveMonitorIP.FromMain.ImageAreaUC.PlayStateType.Sd_Playback) ? SdSearchStatus.Search : SdSearchStatus.Stop);
 				opeTab.OperationTabItemContent.ToolBarListBox.Visibility = Visibility.Visible;
 				opeTab.OperationTabItemContent.ControlPanelArea.Visibility = Visibility.Visible;
 				opeTab.OperationTabItemContent.StatusGrid.Visibility = Visibility.Visible;
@@ -221,7 +221,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
 			{
 				if (ConstantManager.Lineup == SYSTEM_LINEUP.ASM300)
 				{
-					opeTab.OperationTabItemContent.commonControl.SetDisplaySdPlayMode((opeTab.OperationTabItemContent._commonData.PlayState == PlayStateType.Sd_Playback) ? SdSearchStatus.Search : SdSearchStatus.Stop);
+					opeTab.OperationTabItemContent.commonControl.SetDisplaySdPlayMode((opeTab.OperationTabItemContent._commonData.PlayState == LiveMonitorIP.FromMain.ImageAreaUC.PlayStateType.Sd_Playback) ? SdSearchStatus.Search : SdSearchStatus.Stop);
 					opeTab.OperationTabItemContent.ToolBarListBox.Visibility = Visibility.Visible;
 					opeTab.OperationTabItemContent.ControlPanelArea.Visibility = Visibility.Visible;
 					opeTab.OperationTabItemContent.StatusGrid.Visibility = Visibility.Visible;

@@ -265,7 +265,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Timer
                 ASDBRemoteObjectWrapper.GetSystemSetting(ref systemSetting);
                 // The seek bar is shown only with a time, an active play state and the timeline
                 // panel enabled; otherwise it is hidden and the play date reset.
-                if ((tempSelectAreaTime != null) && (this._G.PlayState != PlayStateType.None) && systemSetting.TimelinePannelDisp)
+                if ((tempSelectAreaTime != null) && (this._G.PlayState != LiveMonitorIP.FromMain.ImageAreaUC.PlayStateType.None) && systemSetting.TimelinePannelDisp)
                 {
                     Dispatcher.BeginInvoke(() =>
                     {

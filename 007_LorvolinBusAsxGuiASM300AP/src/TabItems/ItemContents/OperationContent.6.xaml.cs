@@ -453,7 +453,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                             break;
                         }
                         int clearAreaNo = -1;
-                        foreach (AlarmFrameInfo pitem in e.AlarmFrame)
+                        foreach (Lorvolin.Bus.Asx.FW.HttpCommandLib.AlarmFrameInfo pitem in e.AlarmFrame)
                         {
                             if (_displayControl.ChangeAreaPsitionForASM30HttpCommand(pitem.position, out clearAreaNo))
                             {
