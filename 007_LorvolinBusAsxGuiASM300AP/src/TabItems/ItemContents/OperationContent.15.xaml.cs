@@ -140,18 +140,18 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
 
                     //サーバに動体検知枠自動表示通知
                     SvAvmdCheckNtyData.AvmdType avmdType = SvAvmdCheckNtyData.AvmdType.ASM_SRV_AVMD_FREM_TYPE;
-                    bool avmdFrameValid = _commonData._avmdFrameValid;
+                    int avmdFrameValid = _commonData._avmdFrameValid;
                     _liveIP_Assist?.WcfCtl?.AvmdCheckNty(avmdType, avmdFrameValid);
 
                     //サーバに動体検知トレーサー通知
                     SvAvmdCheckNtyData.AvmdType avmdType2 = SvAvmdCheckNtyData.AvmdType.LINE_AVMD_FRAME_TYPE;
-                    bool avmdTraceLineValid = _commonData._traceLineValid;
+                    int avmdTraceLineValid = _commonData._traceLineValid;
                     _liveIP_Assist?.WcfCtl?.AvmdCheckNty(avmdType2, avmdTraceLineValid);
 
                     //サーバに再生リセット通知
                     // マルチ再生の時はハードミュート、その他はハード解除
                     SvResetSelNtyData.ResetType resetType = SvResetSelNtyData.ResetType.ASM_SRV_RESET_TYPE_NONE;
-                    bool resetSel = _commonData._mute;
+                    int resetSel = _commonData._mute;
                     _liveIP_Assist?.WcfCtl?.ResetSelNty(resetType, resetSel);
 
                     if (_commonData._cameraTimeDateIsChecked)

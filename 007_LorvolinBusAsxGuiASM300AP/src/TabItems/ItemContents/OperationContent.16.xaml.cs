@@ -130,7 +130,7 @@ public partial class OperationContent : Border, IDisposable, IComponentConnector
 				case DBEquipmentType.CAMERA:
 				{
 					CameraModel camera = null;
-					if (ASDBRemoteObjectWrapper.GetCameraInfo(cameraID, out camera) == 0)
+					if (ASDBRemoteObjectWrapper.GetCameraInfo(cameraID, ref camera) == 0)
 					{
 						iconType_Id = IconManager.SerchCameraIconType(camera.PanTiltType);
 					}
@@ -159,7 +159,7 @@ public partial class OperationContent : Border, IDisposable, IComponentConnector
 				}
 				CameraModel camera2 = null;
 				int num = 0;
-				if (cameraID != 0 && ASDBRemoteObjectWrapper.GetCameraInfo(cameraID, out camera2) == 0)
+				if (cameraID != 0 && ASDBRemoteObjectWrapper.GetCameraInfo(cameraID, ref camera2) == 0)
 				{
 					num = camera2.GetTarget;
 					// On camera nodes, ASR500 disables the browser only for target 1, while VI
@@ -378,7 +378,7 @@ public partial class OperationContent : Border, IDisposable, IComponentConnector
 					// loads, and the logged-on user's partition allows both IDs. Every other slot
 					// of the 64 is fully cleared, geometry included, so no camera from before
 					// survives.
-					if (dictionary.ContainsKey(i) && EquipmentManager.IsValidEquipmentId(dictionary[i][0]) && ASDBRemoteObjectWrapper.GetCameraInfo(dictionary[i][1], out camera) == 0 && PermissionController.Instance.LogOnUserInfo.CameraPartition.EnableCameras.Contains(0, dictionary[i][0]) && PermissionController.Instance.LogOnUserInfo.CameraPartition.EnableCameras.Contains(1, dictionary[i][1]))
+					if (dictionary.ContainsKey(i) && EquipmentManager.IsValidEquipmentId(dictionary[i][0]) && ASDBRemoteObjectWrapper.GetCameraInfo(dictionary[i][1], ref camera) == 0 && PermissionController.Instance.LogOnUserInfo.CameraPartition.EnableCameras.Contains(0, dictionary[i][0]) && PermissionController.Instance.LogOnUserInfo.CameraPartition.EnableCameras.Contains(1, dictionary[i][1]))
 					{
 						_commonData._areaInfo[i].imageInfo.equipmentID = dictionary[i][0];
 						_commonData._areaInfo[i].imageInfo.equipmentName = DisplayControl.GetEquipmentName(dictionary[i][0]);
@@ -523,7 +523,7 @@ public partial class OperationContent : Border, IDisposable, IComponentConnector
 		if (_commonData._startSequenceSeq != 0)
 		{
 			Collection<SequenceListModel> sequenceListModelCol = null;
-			ASDBRemoteObjectWrapper.GetSequenceList(out sequenceListModelCol);
+			ASDBRemoteObjectWrapper.GetSequenceList(ref sequenceListModelCol);
 			foreach (SequenceListModel item in sequenceListModelCol)
 			{
 				if (_commonData._startSequenceSeq != item.SequenceSeq)

@@ -86,7 +86,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                         int type = (int)Logic.Equipments.Common.CroppingComponent.CroppingType.NONE;
                         // The initial NONE value is overwritten by the out parameter. It is there
                         // only because C# requires an out target to be definitely assigned.
-                        if (ASDBRemoteObjectWrapper.JudgeAndGetCroppingType(_commonData._areaInfo[_commonData._selectArea].imageInfo.cameraID, out type))
+                        if (ASDBRemoteObjectWrapper.JudgeAndGetCroppingType(_commonData._areaInfo[_commonData._selectArea].imageInfo.cameraID, ref type))
                         {
                             _commonData._croppingMode = Logic.Equipments.Common.CroppingComponent.CroppingType.NONE;
                             // This reads cameraID from the selected area, so it must run before
@@ -408,7 +408,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                             try
                             {
                                 Collection<IndividualGroupModel> individualGroupList = null;
-                                ASDBRemoteObjectWrapper.GetIndividualGroupListForUserSeq(PermissionController.Instance.LogOnUserInfo.UserSeq, out individualGroupList);
+                                ASDBRemoteObjectWrapper.GetIndividualGroupListForUserSeq(PermissionController.Instance.LogOnUserInfo.UserSeq, ref individualGroupList);
 
                                 // The limit is inclusive: with MaxUserCameraGroup 10 and 10 groups
                                 // already stored, the warning shows and no dialog opens.

@@ -426,7 +426,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                            // A single equipment query feeds both the device and download trees,
                            // and the result is also cached in Utils.EquipmentModelsList for other
                            // users of the list.
-                           ASDBRemoteObjectWrapper.GetEquipmentInfoAllList(out equipmentModels);
+                           ASDBRemoteObjectWrapper.GetEquipmentInfoAllList(ref equipmentModels);
 
                             Utils.EquipmentModelsList = equipmentModels;
 
@@ -508,13 +508,13 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
             Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel.UserDataModel user = null;
             // user is dereferenced without a check. If GetUserInfo leaves it null, this throws
             // before any tab state is changed.
-            ASDBRemoteObjectWrapper.GetUserInfo(PermissionController.Instance.LogOnUserInfo.UserSeq, out user);
+            ASDBRemoteObjectWrapper.GetUserInfo(PermissionController.Instance.LogOnUserInfo.UserSeq, ref user);
             // Admins always use the system-wide maximum-monitor setting. Other users get their own
             // limit only when the MAXMONITOR option is licensed.
             if (user.AdminFlag == 1)
             {
                 // admin_flag 1 管理者ユーザーの場合、
-                ASDBRemoteObjectWrapper.GetMaxMonitorSetting(out maxMonitorSetting);
+                ASDBRemoteObjectWrapper.GetMaxMonitorSetting(ref maxMonitorSetting);
             }
             // ユーザー情報のMaxMonitorInfo
             else if (ConstantManager.OptionList.Contains(OptionFunction.MAXMONITOR))
@@ -524,7 +524,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
             }
             else
             {
-                ASDBRemoteObjectWrapper.GetMaxMonitorSetting(out maxMonitorSetting);
+                ASDBRemoteObjectWrapper.GetMaxMonitorSetting(ref maxMonitorSetting);
             }
 
             string tabNameTem = string.Empty;
@@ -835,7 +835,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                                         {
                                             // 文字表示設定を取得
                                             var dispTextSetting = new DispTextSettingModel();
-                                            ASDBRemoteObjectWrapper.GetDispTextSetting(out dispTextSetting);
+                                            ASDBRemoteObjectWrapper.GetDispTextSetting(ref dispTextSetting);
 
                                             var data =
                                                 new Logic.WcfLiveIP.Server.Data.SvVisibleEnhancementNtyData();

@@ -1055,7 +1055,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
         {
             MethodBase methodInfo = MethodBase.GetCurrentMethod();
             UserDataModel userData = null;
-            ASDBRemoteObjectWrapper.GetUserInfo(PermissionController.Instance.LogOnUserInfo.UserSeq, out userData);
+            ASDBRemoteObjectWrapper.GetUserInfo(PermissionController.Instance.LogOnUserInfo.UserSeq, ref userData);
             // Only administrators may save the master copy. Any other user gets a message,
             // _dbsyncErr is set, and nothing is written.
             if (userData.AdminFlag == 0)

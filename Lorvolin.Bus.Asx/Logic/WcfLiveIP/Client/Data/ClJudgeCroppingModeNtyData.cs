@@ -9,6 +9,6 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Client.Data
     public class ClJudgeCroppingModeNtyData
     {
         [DataMember]
-        public bool mode;
+        public int mode;
     }
 }
