@@ -1925,7 +1925,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
         /// <param name="imageInfo">再生エリアのイメージ情報</param>
         /// <param name="playTime">再生時間</param>
         /// <param name="sdSearchStatus">サーチ状態</param>
-        public void OneStrokePlay(ImageAreaUC.ImageInfo imageInfo, AsDateTime playTime, SdSearchStatus sdSearchStatus, int sdStream)
+        public void OneStrokePlay(ImageAreaUC.ImageInfo imageInfo, AsDateTime playTime, SdSearchStatus sdSearchStatus = SdSearchStatus.None, int sdStream = 0)
         {
             // Without play permission the whole method does nothing, with no message.
             if (PermissionController.Instance.QueryCommandCategory(CATEGORY_TYPE_PLAY))
@@ -3144,7 +3144,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
         /// <param name="equipmentID">サーバの装置ID　使用しない場合は0</param>
         /// <param name="cameraID">カメラID　使用しない場合は0</param>
         /// <param name="flgFullScreenForm">フルスクリーン表示中フラグ</param>
-        public static void OperationLogWriterLap(string logMasseg, int equipmentID, int cameraID, bool flgFullScreenForm, bool flgMap = false, bool flgSearch=false)
+        public static void OperationLogWriterLap(string logMasseg, int equipmentID, int cameraID, bool flgFullScreenForm = false, bool flgMap = false, bool flgSearch=false)
         {
             // Later flags take precedence: search over map, and map over fullscreen.
             string formName = "OPE_LOG_FORMNAME_MAIN";	// フォーム名

@@ -38,6 +38,8 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.ViewModel
 
         /// <summary>発生日時</summary>
         public AsDateTime OutbreakAsDateTime { get; private set; }
+        /// <summary>発生日時（運用画面の一覧から再生するときの呼び名）</summary>
+        public AsDateTime AsDateTime { get { return OutbreakAsDateTime; } }
         /// <summary>発生日時(記録値)</summary>
         public DateTime OutbreakTime { get; private set; }
         /// <summary>発生日時の表示文字列</summary>
@@ -50,8 +52,8 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.ViewModel
         public string CameraName { get; private set; }
         /// <summary>装置ID</summary>
         public int EquipmentID { get; private set; }
-        /// <summary>カメラID</summary>
-        public int CameraID { get; private set; }
+        /// <summary>カメラID（再生時に代わりのカメラへ置き換えられる）</summary>
+        public int CameraID { get; set; }
         /// <summary>ログ番号</summary>
         public int LogSeq { get; private set; }
         /// <summary>再生アイコンを出すか</summary>

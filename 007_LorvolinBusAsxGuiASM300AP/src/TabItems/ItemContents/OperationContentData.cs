@@ -124,7 +124,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
         /// <summary>日時指定移動</summary>
         public bool _goToDate;
         /// <summary>移動先日時</summary>
-        public AsDateTime _goToDateTime;
+        public DateTime _goToDateTime;
         /// <summary>日時指定の表示</summary>
         public bool _displayGoToDateFlg;
         /// <summary>SDデータあり</summary>
