@@ -210,6 +210,29 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
                 OPTION_OFF = 0,
                 OPTION_ON = 1,
             }
+
+            /// <summary> 運用クライアントへ返す結果の種類(ReturnInfo.Type)の運用クライアントでの名前 </summary>
+            public const int MODULE_ENHANCE_RET_STATUS_ENHANCE = Constant.MessageType.EV_VIDEO_NOT_ENOUGH_PERFORMANCE;
+            public const int MODULE_MASK_RET_STATUS_MASK = Constant.MessageType.MASK_VIDEO_NOT_ENOUGH_PERFORMANCE;
+            public const int MODULE_EXTRACTIONAUDIO_RET_STATUS_LIVE = 2;
+            public const int MODULE_CROPPING_RET_RECT_MODE = 8;
+            public const int MODULE_ACTIVEXSTATE_RET_STATUS_PCMOR = 9;
+            public const int MODULE_LBTNDOUBLECLICK_RET_POSITION = SD_REC_ON_STATE_FLAG;
+            public const int MODULE_RELEASE_SELECTFRAMEMOVEMODE = 18;
+            public const int MODULE_VOICECLEAR_RET_STATUS_VOICECLEAR = (int)ReturnType.VoiceClarity;
+            public const int MODULE_NOISEREDUCTION_RET_STATUS_NOISEREDUCTION = (int)ReturnType.NoiseReduction;
+            public const int MODULE_VOLUME_RET_VOLUME_VALUE = (int)ReturnType.MicVolume;
+            public const int MODULE_2POINTEXTRACTIONAUDIO_RET_STATUS_LIVE_1 = (int)ReturnType.ExtractionAudio1;
+            public const int MODULE_2POINTEXTRACTIONAUDIO_RET_STATUS_LIVE_2 = (int)ReturnType.ExtractionAudio2;
+            public const int MODULE_DND_RET_STATUS_SWAP = (int)ReturnInfoFlagType.PositionSwapMove;
+            public const int MODULE_DND_RET_STATUS_DROP = (int)ReturnInfoFlagType.PositionSwapShallowCopy;
+            public const int MODULE_CROPPING_RET_STATUS_CROPPING = (int)CallbackKind.OPERATION_SETTING_SELECT_SINGLE_VIEW;
+            public const int MODULE_CLEARAREA_RET_CLEARAREA_CHENGE = (int)Logic.Equipments.ReturnInfo.RetInformationKind.MainAP_ExecPCMOR_Run;
+            public const int MODULE_ISIF_RET_FISHEYEMODE = (int)Logic.Equipments.ReturnInfo.RetInformationKind.MainAP_ExecFishEyeConfirm;
+
+            /// <summary> 画像表示部から送らない種類 </summary>
+            public const int MODULE_ERRTOUCHPANEL_RET_STATUS_TOUCHPANEL = 103;
+            public const int MODULE_CROPPING_RET_CHANGE_CROPPING_TYPE = 104;
         }
 
         /// <summary> 運用クライアントの処理の種類 </summary>
@@ -243,7 +266,7 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
             public static class MessageType
             {
                 public const int EV_VIDEO_NOT_ENOUGH_PERFORMANCE = 1;
-                public const int MASK_VIDEO_NOT_ENOUGH_PERFORMANCE = 2;
+                public const int MASK_VIDEO_NOT_ENOUGH_PERFORMANCE = 3;
             }
 
             /// <summary> 表書きの識別番号 </summary>
