@@ -190,6 +190,8 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// コントローラーエラー
         /// </summary>
         ControllerNG = 9,
+        /// <summary>CU950 コントローラーの接続失敗（ControllerNG の別名）</summary>
+        CU_CONNECTION_FAIL = ControllerNG,
         /// <summary>
         /// 機器の動作停止中
         /// </summary>
@@ -314,6 +316,8 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// プライバシーガードオフ
         /// </summary>
         PrivacyGuardOFF = 40,
+        /// <summary>CU950Control の呼び名（プライバシーガードオフの通知にだけ使う）</summary>
+        Error = PrivacyGuardOFF,
         /// <summary>
         /// サーバ証明書エラー
         /// </summary>
@@ -1291,8 +1295,25 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         SdMode,
         VmdMode,
         AdaptiveSearching,
+        New,
+        APPLOCK,
         Disable = Off,
         Enable = On,
+        /// <summary>007 の呼び名（ライブ・通常再生は Off、SD の検索再生は On）</summary>
+        LIVE = Off,
+        LiveIP = Off,
+        LivePlay = Off,
+        NON_SD_SEARCH = Off,
+        none = Off,
+        STOP = Off,
+        Stop = Off,
+        SEARCH_END = Off,
+        Recording = Off,
+        GetMonitorImage = Off,
+        SD_SEARCH = On,
+        SearchPlay = On,
+        SdActive = On,
+        SD_CARD_TIMELINE = On,
     }
 
     /// <summary>

@@ -2,6 +2,7 @@
 // device reached over a serial line or the network whose protocol is not in the repository: types and members the
 // operator client calls; no device is opened, so no key, joystick or error event is ever raised.
 using System.Collections.Generic;
+using System.Net;
 using Lorvolin.Bus.Asx.FW.ControllerLib.Cu950;
 
 namespace Lorvolin.Bus.Asx.FW.ControllerLib
@@ -26,7 +27,7 @@ namespace Lorvolin.Bus.Asx.FW.ControllerLib
             public Cu950Function shiftDown;
         }
 
-        public ControllerSettingData(Mode mode, string ipAddress, string connectionKey, Dictionary<string, CustomizeKey> customizeKeys)
+        public ControllerSettingData(Mode mode, IPAddress ipAddress, string connectionKey, Dictionary<string, CustomizeKey> customizeKeys)
         {
             ConnectionMode = mode;
             IpAddress = ipAddress;
@@ -35,7 +36,9 @@ namespace Lorvolin.Bus.Asx.FW.ControllerLib
         }
 
         public Mode ConnectionMode { get; private set; }
-        public string IpAddress { get; private set; }
+        /// <summary>接続方式（ConnectionMode の別名）</summary>
+        public Mode CommunicationMode { get { return ConnectionMode; } }
+        public IPAddress IpAddress { get; private set; }
         public string ConnectionKey { get; private set; }
         public Dictionary<string, CustomizeKey> CustomizeKeys { get; private set; }
     }

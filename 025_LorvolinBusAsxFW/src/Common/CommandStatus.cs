@@ -37,5 +37,9 @@ namespace Lorvolin.Bus.Asx.FW.Common
         UNPROCESSED = Ok,
         ExecNormally = Ok,
         Enabled = Ok,
+        OPERABLE = Ok,
+        OKButton = Ok,
+        normal = Ok,
+        Valid = Ok,
     }
 }

@@ -5,6 +5,13 @@ namespace Lorvolin.Bus.Asx.FW.Common
     // 本体登録情報
     public struct RegistKeyInfoMain
     {
+        /// <summary>Category の Lite 版・ライセンス無しの値（RegistKeyCategory の後の値。製品の値ではない）</summary>
+        public enum LicenceCategory
+        {
+            Lite = 6,
+            Licenseless = 7,
+        }
+
         public string RegistKey;   // ライセンス認証キー
         public string RegistrationNo;
         public string ProductNo;

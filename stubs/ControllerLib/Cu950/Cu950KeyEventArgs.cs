@@ -8,6 +8,14 @@ namespace Lorvolin.Bus.Asx.FW.ControllerLib.Cu950
     /// <summary>キー操作の通知</summary>
     public class Cu950KeyEventArgs : EventArgs
     {
+        public Cu950KeyEventArgs(Cu950Function code, int number, KeyStatus shift, string key)
+        {
+            Code = code;
+            Number = number;
+            Shift = shift;
+            Key = key;
+        }
+
         /// <summary>キーの機能</summary>
         public Cu950Function Code { get; set; }
         /// <summary>テンキーで入力した番号</summary>

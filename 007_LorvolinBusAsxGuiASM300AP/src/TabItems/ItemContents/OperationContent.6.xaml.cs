@@ -1,5 +1,6 @@
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.Common;
+using Lorvolin.Bus.Asx.FW.ControllerLib.Cu950;
 using Lorvolin.Bus.Asx.FW.SystemManagementLib;
 using Lorvolin.Bus.Asx.FW.HttpCommandLib;
 using Lorvolin.Bus.Asx.FW.DateLib;

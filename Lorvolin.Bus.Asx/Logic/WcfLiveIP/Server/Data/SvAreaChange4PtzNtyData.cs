@@ -6,15 +6,9 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
     /// WCF通知データ（SvAreaChange4PtzNtyData）
     /// </summary>
     [DataContract]
-    public class SvAreaChange4PtzNtyData
+    public class SvAreaChange4PtzNtyData : BaseData
     {
         [DataMember]
-        public int areaMode;
-
-        [DataMember]
         public int ptzNumber;
-
-        [DataMember]
-        public int selectArea;
     }
 }

@@ -6,12 +6,7 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
     /// WCF通知データ（SvAreaChangeNtyData）
     /// </summary>
     [DataContract]
-    public class SvAreaChangeNtyData
+    public class SvAreaChangeNtyData : BaseData
     {
-        [DataMember]
-        public int areaMode;
-
-        [DataMember]
-        public int selectArea;
     }
 }

@@ -6,12 +6,7 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
     /// WCF通知データ（SvAreaClearSearchNtyData）
     /// </summary>
     [DataContract]
-    public class SvAreaClearSearchNtyData
+    public class SvAreaClearSearchNtyData : BaseData
     {
-        [DataMember]
-        public int areaMode;
-
-        [DataMember]
-        public int selectArea;
     }
 }

@@ -6,15 +6,9 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
     /// WCF通知データ（SvAreaSelectNtyData）
     /// </summary>
     [DataContract]
-    public class SvAreaSelectNtyData
+    public class SvAreaSelectNtyData : BaseData
     {
         [DataMember]
-        public int areaMode;
-
-        [DataMember]
         public int procIdx;
-
-        [DataMember]
-        public int selectArea;
     }
 }

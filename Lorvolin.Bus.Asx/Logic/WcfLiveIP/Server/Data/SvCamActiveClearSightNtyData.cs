@@ -6,12 +6,7 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
     /// WCF通知データ（SvCamActiveClearSightNtyData）
     /// </summary>
     [DataContract]
-    public class SvCamActiveClearSightNtyData
+    public class SvCamActiveClearSightNtyData : BaseData
     {
-        [DataMember]
-        public int areaMode;
-
-        [DataMember]
-        public int selectArea;
     }
 }

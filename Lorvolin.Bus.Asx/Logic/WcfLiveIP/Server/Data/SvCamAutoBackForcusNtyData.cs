@@ -6,12 +6,7 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
     /// WCF通知データ（SvCamAutoBackForcusNtyData）
     /// </summary>
     [DataContract]
-    public class SvCamAutoBackForcusNtyData
+    public class SvCamAutoBackForcusNtyData : BaseData
     {
-        [DataMember]
-        public int areaMode;
-
-        [DataMember]
-        public int selectArea;
     }
 }

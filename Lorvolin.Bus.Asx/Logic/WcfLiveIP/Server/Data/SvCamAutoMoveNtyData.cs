@@ -6,7 +6,7 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
     /// WCF通知データ（SvCamAutoMoveNtyData）
     /// </summary>
     [DataContract]
-    public class SvCamAutoMoveNtyData
+    public class SvCamAutoMoveNtyData : BaseData
     {
         public enum MoveType
         {
@@ -16,12 +16,6 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
         }
 
         [DataMember]
-        public int areaMode;
-
-        [DataMember]
         public bool cu;
-
-        [DataMember]
-        public int selectArea;
     }
 }

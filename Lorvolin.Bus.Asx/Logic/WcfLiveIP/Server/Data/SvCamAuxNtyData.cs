@@ -6,7 +6,7 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
     /// WCF通知データ（SvCamAuxNtyData）
     /// </summary>
     [DataContract]
-    public class SvCamAuxNtyData
+    public class SvCamAuxNtyData : BaseData
     {
         public enum AuxType
         {
@@ -15,12 +15,6 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
         }
 
         [DataMember]
-        public int areaMode;
-
-        [DataMember]
         public int auxtId;
-
-        [DataMember]
-        public int selectArea;
     }
 }

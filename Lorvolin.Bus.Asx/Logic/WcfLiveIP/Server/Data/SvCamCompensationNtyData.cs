@@ -6,7 +6,7 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
     /// WCF通知データ（SvCamCompensationNtyData）
     /// </summary>
     [DataContract]
-    public class SvCamCompensationNtyData
+    public class SvCamCompensationNtyData : BaseData
     {
         public enum CompensationType
         {
@@ -16,12 +16,6 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
         }
 
         [DataMember]
-        public int areaMode;
-
-        [DataMember]
         public string compensationValue;
-
-        [DataMember]
-        public int selectArea;
     }
 }

@@ -6,15 +6,9 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
     /// WCF通知データ（SvCamCtlJudgeImaegNtyData）
     /// </summary>
     [DataContract]
-    public class SvCamCtlJudgeImaegNtyData
+    public class SvCamCtlJudgeImaegNtyData : BaseData
     {
         [DataMember]
-        public int areaMode;
-
-        [DataMember]
         public bool cu;
-
-        [DataMember]
-        public int selectArea;
     }
 }

@@ -6,7 +6,7 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
     /// WCF通知データ（SvCamFocusNtyData）
     /// </summary>
     [DataContract]
-    public class SvCamFocusNtyData
+    public class SvCamFocusNtyData : BaseData
     {
         public enum FocusType
         {
@@ -15,10 +15,5 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
             STOP,
         }
 
-        [DataMember]
-        public int areaMode;
-
-        [DataMember]
-        public int selectArea;
     }
 }

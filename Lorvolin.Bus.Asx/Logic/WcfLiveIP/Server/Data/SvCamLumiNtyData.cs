@@ -6,7 +6,7 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
     /// WCF通知データ（SvCamLumiNtyData）
     /// </summary>
     [DataContract]
-    public class SvCamLumiNtyData
+    public class SvCamLumiNtyData : BaseData
     {
         public enum LumiType
         {
@@ -15,10 +15,5 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
             STOP,
         }
 
-        [DataMember]
-        public int areaMode;
-
-        [DataMember]
-        public int selectArea;
     }
 }

@@ -6,7 +6,7 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
     /// WCF通知データ（SvCamPantiltNtyData）
     /// </summary>
     [DataContract]
-    public class SvCamPantiltNtyData
+    public class SvCamPantiltNtyData : BaseData
     {
         public enum PantiltPantiltType
         {
@@ -20,10 +20,5 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
         [DataMember]
         public int Y;
 
-        [DataMember]
-        public int areaMode;
-
-        [DataMember]
-        public int selectArea;
     }
 }

@@ -6,16 +6,13 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
     /// WCF通知データ（SvCamPresetReqData）
     /// </summary>
     [DataContract]
-    public class SvCamPresetReqData
+    public class SvCamPresetReqData : BaseData
     {
         public enum PresetType
         {
             COMMON,
             RESIST,
         }
-
-        [DataMember]
-        public int areaMode;
 
         [DataMember]
         public int presetId;
@@ -25,8 +22,5 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
 
         [DataMember]
         public bool returnFlag;
-
-        [DataMember]
-        public int selectArea;
     }
 }

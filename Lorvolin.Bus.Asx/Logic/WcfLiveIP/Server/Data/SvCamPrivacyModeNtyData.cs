@@ -6,7 +6,7 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
     /// WCF通知データ（SvCamPrivacyModeNtyData）
     /// </summary>
     [DataContract]
-    public class SvCamPrivacyModeNtyData
+    public class SvCamPrivacyModeNtyData : BaseData
     {
         public enum PrivacyModeType
         {
@@ -14,10 +14,5 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
             PrivacyModeOn,
         }
 
-        [DataMember]
-        public int areaMode;
-
-        [DataMember]
-        public int selectArea;
     }
 }

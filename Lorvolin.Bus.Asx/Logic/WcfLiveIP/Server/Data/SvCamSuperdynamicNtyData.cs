@@ -6,7 +6,7 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
     /// WCF通知データ（SvCamSuperdynamicNtyData）
     /// </summary>
     [DataContract]
-    public class SvCamSuperdynamicNtyData
+    public class SvCamSuperdynamicNtyData : BaseData
     {
         public enum SuperdynamicType
         {
@@ -14,10 +14,5 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
             SuperdynamicON,
         }
 
-        [DataMember]
-        public int areaMode;
-
-        [DataMember]
-        public int selectArea;
     }
 }

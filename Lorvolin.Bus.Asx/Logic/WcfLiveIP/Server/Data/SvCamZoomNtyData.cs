@@ -6,7 +6,7 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
     /// WCF通知データ（SvCamZoomNtyData）
     /// </summary>
     [DataContract]
-    public class SvCamZoomNtyData
+    public class SvCamZoomNtyData : BaseData
     {
         public enum ZoomType
         {
@@ -16,10 +16,5 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
             RESET,
         }
 
-        [DataMember]
-        public int areaMode;
-
-        [DataMember]
-        public int selectArea;
     }
 }

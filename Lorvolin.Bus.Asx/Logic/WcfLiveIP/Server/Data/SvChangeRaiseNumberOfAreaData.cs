@@ -7,18 +7,12 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
     /// WCF通知データ（SvChangeRaiseNumberOfAreaData）
     /// </summary>
     [DataContract]
-    public class SvChangeRaiseNumberOfAreaData
+    public class SvChangeRaiseNumberOfAreaData : BaseData
     {
-        [DataMember]
-        public int areaMode;
-
         [DataMember]
         public ConstantManager.CallControls callControl;
 
         [DataMember]
         public int relatedOperation;
-
-        [DataMember]
-        public int selectArea;
     }
 }

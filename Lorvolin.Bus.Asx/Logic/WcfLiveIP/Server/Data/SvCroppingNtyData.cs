@@ -7,7 +7,7 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
     /// WCF通知データ（SvCroppingNtyData）
     /// </summary>
     [DataContract]
-    public class SvCroppingNtyData
+    public class SvCroppingNtyData : BaseData
     {
         public enum CroppingAreaType
         {
@@ -51,9 +51,6 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
         public List<ImageAreaInfoData> area;
 
         [DataMember]
-        public int areaMode;
-
-        [DataMember]
         public int cameraCH;
 
         [DataMember]
@@ -76,9 +73,6 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
 
         [DataMember]
         public string msgdata;
-
-        [DataMember]
-        public int selectArea;
 
         [DataMember]
         public string type;

@@ -6,7 +6,7 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
     /// WCF通知データ（SvCtrlerPantiltNtyData）
     /// </summary>
     [DataContract]
-    public class SvCtrlerPantiltNtyData
+    public class SvCtrlerPantiltNtyData : BaseData
     {
         public enum PantiltType
         {
@@ -15,16 +15,10 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
         }
 
         [DataMember]
-        public int areaMode;
-
-        [DataMember]
         public string direct;
 
         [DataMember]
         public int pan;
-
-        [DataMember]
-        public int selectArea;
 
         [DataMember]
         public int tilt;

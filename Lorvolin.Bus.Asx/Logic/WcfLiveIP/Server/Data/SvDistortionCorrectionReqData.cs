@@ -6,12 +6,7 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
     /// WCF通知データ（SvDistortionCorrectionReqData）
     /// </summary>
     [DataContract]
-    public class SvDistortionCorrectionReqData
+    public class SvDistortionCorrectionReqData : BaseData
     {
-        [DataMember]
-        public int areaMode;
-
-        [DataMember]
-        public int selectArea;
     }
 }

@@ -6,15 +6,9 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
     /// WCF通知データ（SvGetEnhancementNtyData）
     /// </summary>
     [DataContract]
-    public class SvGetEnhancementNtyData
+    public class SvGetEnhancementNtyData : BaseData
     {
         [DataMember]
-        public int areaMode;
-
-        [DataMember]
         public bool enable;
-
-        [DataMember]
-        public int selectArea;
     }
 }

@@ -6,11 +6,8 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
     /// WCF通知データ（SvGetStatusReqData）
     /// </summary>
     [DataContract]
-    public class SvGetStatusReqData
+    public class SvGetStatusReqData : BaseData
     {
-        [DataMember]
-        public int areaMode;
-
         [DataMember]
         public bool controlPanelChecked;
 
@@ -19,9 +16,6 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
 
         [DataMember]
         public bool livePlay;
-
-        [DataMember]
-        public int selectArea;
 
         [DataMember]
         public int soundState;

@@ -6,7 +6,7 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
     /// WCF通知データ（SvGlassHeaterNtyData）
     /// </summary>
     [DataContract]
-    public class SvGlassHeaterNtyData
+    public class SvGlassHeaterNtyData : BaseData
     {
         public enum Type
         {
@@ -15,12 +15,6 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
         }
 
         [DataMember]
-        public int areaMode;
-
-        [DataMember]
         public int minutes;
-
-        [DataMember]
-        public int selectArea;
     }
 }

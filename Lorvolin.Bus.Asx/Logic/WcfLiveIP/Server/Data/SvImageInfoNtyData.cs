@@ -7,16 +7,13 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
     /// WCF通知データ（SvImageInfoNtyData）
     /// </summary>
     [DataContract]
-    public class SvImageInfoNtyData
+    public class SvImageInfoNtyData : BaseData
     {
         [DataMember]
         public string alarmMessage;
 
         [DataMember]
         public List<ImageAreaInfoData> area;
-
-        [DataMember]
-        public int areaMode;
 
         [DataMember]
         public int cameraCH;
@@ -53,9 +50,6 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
 
         [DataMember]
         public string msgdata;
-
-        [DataMember]
-        public int selectArea;
 
         [DataMember]
         public int speedUp;

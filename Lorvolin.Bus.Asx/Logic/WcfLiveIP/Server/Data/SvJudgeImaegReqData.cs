@@ -6,12 +6,7 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
     /// WCF通知データ（SvJudgeImaegReqData）
     /// </summary>
     [DataContract]
-    public class SvJudgeImaegReqData
+    public class SvJudgeImaegReqData : BaseData
     {
-        [DataMember]
-        public int areaMode;
-
-        [DataMember]
-        public int selectArea;
     }
 }

@@ -6,7 +6,7 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
     /// WCF通知データ（SvLiveStartNtyData）
     /// </summary>
     [DataContract]
-    public class SvLiveStartNtyData
+    public class SvLiveStartNtyData : BaseData
     {
         public enum LiveType
         {
@@ -22,15 +22,9 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
         public string alarmMessage;
 
         [DataMember]
-        public int areaMode;
-
-        [DataMember]
         public int cameraID;
 
         [DataMember]
         public int equipmentID;
-
-        [DataMember]
-        public int selectArea;
     }
 }

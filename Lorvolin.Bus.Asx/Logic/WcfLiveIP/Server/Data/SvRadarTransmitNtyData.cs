@@ -6,7 +6,7 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
     /// WCF通知データ（SvRadarTransmitNtyData）
     /// </summary>
     [DataContract]
-    public class SvRadarTransmitNtyData
+    public class SvRadarTransmitNtyData : BaseData
     {
         public enum Type
         {
@@ -14,10 +14,5 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
             START,
         }
 
-        [DataMember]
-        public int areaMode;
-
-        [DataMember]
-        public int selectArea;
     }
 }

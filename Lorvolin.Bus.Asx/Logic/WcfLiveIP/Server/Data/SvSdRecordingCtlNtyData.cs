@@ -6,7 +6,7 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
     /// WCF通知データ（SvSdRecordingCtlNtyData）
     /// </summary>
     [DataContract]
-    public class SvSdRecordingCtlNtyData
+    public class SvSdRecordingCtlNtyData : BaseData
     {
         public enum SdRecordingType
         {
@@ -16,10 +16,5 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
             SD_Recording_Stop,
         }
 
-        [DataMember]
-        public int areaMode;
-
-        [DataMember]
-        public int selectArea;
     }
 }

@@ -6,18 +6,12 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
     /// WCF通知データ（SvSelectFrameModeChangeNtyData）
     /// </summary>
     [DataContract]
-    public class SvSelectFrameModeChangeNtyData
+    public class SvSelectFrameModeChangeNtyData : BaseData
     {
-        [DataMember]
-        public int areaMode;
-
         [DataMember]
         public bool isClickEvent;
 
         [DataMember]
         public bool move;
-
-        [DataMember]
-        public int selectArea;
     }
 }

@@ -6,7 +6,7 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
     /// WCF通知データ（SvVisibleEnhancementNtyData）
     /// </summary>
     [DataContract]
-    public class SvVisibleEnhancementNtyData
+    public class SvVisibleEnhancementNtyData : BaseData
     {
         public enum EnhancementType
         {
@@ -26,9 +26,6 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
 
         [DataMember]
         public int ImageInfo;
-
-        [DataMember]
-        public int areaMode;
 
         [DataMember]
         public int dtccBrightness;
@@ -80,9 +77,6 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
 
         [DataMember]
         public int pos;
-
-        [DataMember]
-        public int selectArea;
 
         [DataMember]
         public bool setting;

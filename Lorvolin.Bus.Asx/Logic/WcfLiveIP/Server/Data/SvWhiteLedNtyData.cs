@@ -6,7 +6,7 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
     /// WCF通知データ（SvWhiteLedNtyData）
     /// </summary>
     [DataContract]
-    public class SvWhiteLedNtyData
+    public class SvWhiteLedNtyData : BaseData
     {
         public enum Type
         {
@@ -14,12 +14,6 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
             START,
             SYNC,
         }
-
-        [DataMember]
-        public int areaMode;
-
-        [DataMember]
-        public int selectArea;
 
         [DataMember]
         public int whiteLedType;

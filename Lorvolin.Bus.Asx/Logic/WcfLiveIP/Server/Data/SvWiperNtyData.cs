@@ -6,7 +6,7 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
     /// WCF通知データ（SvWiperNtyData）
     /// </summary>
     [DataContract]
-    public class SvWiperNtyData
+    public class SvWiperNtyData : BaseData
     {
         public enum Type
         {
@@ -21,12 +21,6 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
             Intermittent_2,
             LowSpeed,
         }
-
-        [DataMember]
-        public int areaMode;
-
-        [DataMember]
-        public int selectArea;
 
         [DataMember]
         public int wiperType;
