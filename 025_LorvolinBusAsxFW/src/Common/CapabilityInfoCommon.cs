@@ -394,5 +394,112 @@ namespace Lorvolin.Bus.Asx.FW.Common
         {
             return FirstNumber(GetValues(dispCatalogName, versionNo, "CapabilityAudio")) ?? 0;
         }
+
+        /// <summary> ケーパビリティCGIの応答(key=value の行)で RS485接続のカメラ制御か </summary>
+        public static bool CheckRS485Function(string capabilityData)
+        {
+            string[] values = GetValues(CapabilityInfoManager.SplitString(capabilityData ?? string.Empty), "CapabilityRS485");
+            return values != null && values.Length > 0 && values[0].Trim() == "1";
+        }
+
+        /// <summary> ガラスヒーター制御ができるか </summary>
+        public static bool CheckGlassHeaterFunction(string dispCatalogName, string versionNo)
+        {
+            return IsEnabled(dispCatalogName, versionNo, "CapabilityGlassHeater");
+        }
+
+        /// <summary> 白色LED制御ができるか </summary>
+        public static bool CheckWhiteLedFunction(string dispCatalogName, string versionNo)
+        {
+            return IsEnabled(dispCatalogName, versionNo, "CapabilityWhiteLed");
+        }
+
+        /// <summary> アクティブクリアサイト制御ができるか </summary>
+        public static bool CheckActiveClearSight(string dispCatalogName, string versionNo)
+        {
+            return IsEnabled(dispCatalogName, versionNo, "CapabilityActiveClearSight");
+        }
+
+        /// <summary> SDメモリーのログ画面を使えるか </summary>
+        public static bool CheckSDLogForm(string dispCatalogName, string versionNo)
+        {
+            return IsEnabled(dispCatalogName, versionNo, "CapabilitySDLog");
+        }
+
+        /// <summary> アドバンスド可変ビットレートが使えるか </summary>
+        public static bool CheckAdvancedVariableBitrate(string dispCatalogName, string versionNo)
+        {
+            return IsEnabled(dispCatalogName, versionNo, "CapabilityAdvancedVBR");
+        }
+
+        /// <summary> オートトラッキング(2倍/1倍モード)が使えるか </summary>
+        public static bool CheckAutoTrack2Function(string dispCatalogName, string versionNo)
+        {
+            return IsEnabled(dispCatalogName, versionNo, "CapabilityAutoTrack2");
+        }
+
+        /// <summary> 画像回転(コリドー)が使えるか </summary>
+        public static bool CheckRotation(string dispCatalogName, string versionNo)
+        {
+            return IsEnabled(dispCatalogName, versionNo, "CapabilityRotation");
+        }
+
+        /// <summary> 動き検知アラームが使えるか(機種名か元の機種名のどちらかで) </summary>
+        public static bool CheckMotionSensingAlarm(string dispCatalogName, string baseModelName, string versionNo)
+        {
+            return IsEnabled(dispCatalogName, versionNo, "CapabilityMotionSensingAlarm") || IsEnabled(baseModelName, versionNo, "CapabilityMotionSensingAlarm");
+        }
+
+        /// <summary>
+        /// 画像モードで使うストリーム数(録画機のケーパビリティ情報の項目、値は「画像モード:数」の並び)を maxStreamNumber に入れる。
+        /// 画像モードの値があればtrue
+        /// </summary>
+        public static bool CheckMaxStreamNumber(string dispCatalogName, string imageMode, ref int maxStreamNumber)
+        {
+            string[] values;
+            try
+            {
+                if (!RecCapabilityInfoManager.Instance.Get(dispCatalogName, ConstantManager.Instance.GetAsString("CapabilityMaxStreamNum"), out values))
+                {
+                    return false;
+                }
+            }
+            catch (ArgumentException)
+            {
+                return false;
+            }
+            foreach (string value in values)
+            {
+                string[] pair = value.Split(':');
+                int number;
+                if (pair.Length == 2 && pair[0].Trim() == imageMode && int.TryParse(pair[1].Trim(), out number))
+                {
+                    maxStreamNumber = number;
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary> 選択できるフレームレートの一覧(項目の値、項目なしは空) </summary>
+        public static Collection<float> GetFrameRates(string dispCatalogName, string versionNo)
+        {
+            Collection<float> rates = new Collection<float>();
+            float rate;
+            foreach (string value in GetValues(dispCatalogName, versionNo, "CapabilityFrameRate") ?? new string[0])
+            {
+                if (float.TryParse(value.Trim(), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out rate))
+                {
+                    rates.Add(rate);
+                }
+            }
+            return rates;
+        }
+
+        /// <summary> 選択できるストリームの一覧(GetStreamTypes の別名) </summary>
+        public static Collection<StreamType> GetStreamTypesList(string dispCatalogName, string versionNo)
+        {
+            return GetStreamTypes(dispCatalogName, versionNo);
+        }
     }
 }

@@ -226,6 +226,9 @@ namespace Lorvolin.Bus.Asx.FW.Common
             /// <summary>機器種別：NVR</summary>
             public const int EQUIPMENT_TYPE_NVR = 1;
 
+            /// <summary>空文字列</summary>
+            public const string EMPTY_STRING = "";
+
             /// <summary>プラグインの通知音種別</summary>
             public enum PluginSoundType { None, NotifyOnly }
         }

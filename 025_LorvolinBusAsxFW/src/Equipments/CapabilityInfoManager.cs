@@ -784,7 +784,7 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
         /// </summary>
         /// <param name="cgiRetStr">CGIの戻り値</param>
         /// <returns>文字列で分けて辞書化</returns>
-        private static Dictionary<string, string> SplitString(string cgiRetStr)
+        internal static Dictionary<string, string> SplitString(string cgiRetStr)
         {
             Dictionary<string, string> dic = new Dictionary<string, string>();
 

@@ -47,6 +47,17 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
         }
 
         /// <summary>
+        /// 機器の種別(EquipmentModel.EquipmentType、DBEquipmentType の値)
+        /// </summary>
+        public static class TypeValue
+        {
+            /// <summary>録画機</summary>
+            public const int DVAR = (int)Logic.Equipments.DBEquipmentType.Recorder;
+            /// <summary>エッジ装置</summary>
+            public const int EDGE = (int)Logic.Equipments.DBEquipmentType.Edge;
+        }
+
+        /// <summary>
         /// EquipmentManagerのInstanceを返却
         /// </summary>
         public static EquipmentManager Instance

@@ -16,6 +16,12 @@ namespace Lorvolin.Bus.Asx.FW.Exceptions
         /// <summary>
         /// プログラムとして許可しない例外
         /// </summary>
-        Illegal
+        Illegal,
+        /// <summary>
+        /// 運用クライアントの呼び名: 再起動する / 再インストールが必要 / データベース異常（値は製品の値ではない）
+        /// </summary>
+        None,
+        Reinstall,
+        DBMalfunction,
     }
 }

@@ -13,5 +13,11 @@ namespace ASM970.control.GUI.FMPanel.FaceMatching.Utilitys
         public static string ASM200_CameraInfo { get; set; }
         public static string ASM200_Agent { get; set; }
         public static string ASM200_Timeout { get; set; }
+
+        /// <summary>設定を消す</summary>
+        public static void Clear()
+        {
+            ASM200_Protocol = ASM200_SessionID = ASM200_ParamInfo = ASM200_CameraInfo = ASM200_Agent = ASM200_Timeout = null;
+        }
     }
 }

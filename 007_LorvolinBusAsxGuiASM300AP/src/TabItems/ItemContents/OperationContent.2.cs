@@ -25,6 +25,7 @@ using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
+using XmlConfig = ASM970.control.GUI.FMPanel.FaceMatching.Utilitys.XmlConfig;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
 {
