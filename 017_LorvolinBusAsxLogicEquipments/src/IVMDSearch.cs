@@ -316,8 +316,6 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// プライバシーガードオフ
         /// </summary>
         PrivacyGuardOFF = 40,
-        /// <summary>CU950Control の呼び名（プライバシーガードオフの通知にだけ使う）</summary>
-        Error = PrivacyGuardOFF,
         /// <summary>
         /// サーバ証明書エラー
         /// </summary>
@@ -418,6 +416,29 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         LogonFailed = CameraUIdNG,
         PcMorLearnEnd = PcMorFinishStudy,
         PcMorLearning = pcMorInitializeStudy,
+        /// <summary>運用クライアントの呼び名</summary>
+        PRIVACY_GUARD_OFF = PrivacyGuardOFF,
+        ResolutionChg = ResolutionChange,
+        NW_LOG_NONE = NoOperation,
+        NW_LOG_CAMERAUID = CameraUIdNG,
+        /// <summary>運用クライアントの他の版の状態（値は製品の値ではない）</summary>
+        Error = 500,
+        ResolutionSetChg,
+        AI_PRIVACY_GUARD_OFF,
+        PRIVACY_GUARD_APPLY_WARNING,
+        STATUS_TERMINAL_INFO,
+        NW_LOG_FEP_CAMSTAT,
+        NW_LOG_FEPERR,
+        NW_LOG_RC_SETUP,
+        NW_LOG_RC,
+        NW_LOG_RC_ERR,
+        NW_LOG_4K,
+        NW_LOG_COM_ERR,
+        NW_LOG_ERR_BODY_COL,
+        NW_LOG_ERR_BODY_TIMEOUT,
+        NW_LOG_FAP_CIPHER,
+        NW_LOG_ERR,
+        NW_LOG_RESPONCE_MOVE,
         NetworkError = HealthCheckNG,
         /// <summary>再生(briveBex PlayComponent)の呼び名</summary>
         ExtendedLogOnNG = UIdNG,

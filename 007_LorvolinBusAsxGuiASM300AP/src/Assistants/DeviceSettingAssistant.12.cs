@@ -9,6 +9,7 @@ using Lorvolin.Bus.Asx.FW;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.Equipments;
 using Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel;
+using FourStreamModeType = Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel.DeviceEditorDefine.FourStreamMode;
 
 
 

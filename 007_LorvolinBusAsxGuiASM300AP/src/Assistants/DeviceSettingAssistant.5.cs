@@ -12,6 +12,7 @@ using Lorvolin.Bus.Asx.Logic.Equipments.Common;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.FW.Equipments;
+using FourStreamMode = Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel.DeviceEditorDefine.FourStreamMode;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq;
 using Lorvolin.Bus.Asx.FW.Equipments;
 using Lorvolin.Bus.Asx.Logic.Equipments;
 
@@ -459,7 +460,7 @@ namespace Lorvolin.Bus.Asx.FW.Common
             string[] values;
             try
             {
-                if (!RecCapabilityInfoManager.Instance.Get(dispCatalogName, ConstantManager.Instance.GetAsString("CapabilityMaxStreamNum"), out values))
+                if (!RecCapabilityInfoManager.Instance.Get(dispCatalogName, ConstantManager.Instance.GetAsString("RecCapabilityMaxStreamNum"), out values))
                 {
                     return false;
                 }
@@ -501,5 +502,113 @@ namespace Lorvolin.Bus.Asx.FW.Common
         {
             return GetStreamTypes(dispCatalogName, versionNo);
         }
+
+        #region 録画機ケーパビリティ情報による一覧の間引き(項目の値は残す値の並び。項目なしは間引かない)
+
+        /// <summary> フレームレートの一覧を間引く(レーダーのチャンネルはレーダー用の項目で) </summary>
+        public static CameraSettingManager.RateInfo NarrowDownFrameRateList(string modelName, CameraSettingManager.RateInfo rateInfo, bool isRadarChannel)
+        {
+            if (rateInfo != null)
+            {
+                rateInfo.ratelist = NarrowDown(rateInfo.ratelist, GetRecValues(modelName, isRadarChannel ? "RecCapabilityRadarFrameRate" : "RecCapabilityFrameRate"), item => item.value);
+                if (rateInfo.ratelist != null && rateInfo.ratelist.Count > 0 && !rateInfo.ratelist.Contains(rateInfo.defrate))
+                {
+                    rateInfo.defrate = rateInfo.ratelist[0];
+                }
+            }
+            return rateInfo;
+        }
+
+        /// <summary> 画質の一覧を間引く </summary>
+        public static CameraSettingManager.QualityInfo NarrowDownQualityList(string modelName, CameraSettingManager.QualityInfo qualityInfo)
+        {
+            if (qualityInfo != null)
+            {
+                qualityInfo.qualitylist = NarrowDown(qualityInfo.qualitylist, GetRecValues(modelName, "RecCapabilityQuality"), item => item.id);
+                if (qualityInfo.qualitylist != null && qualityInfo.qualitylist.Count > 0 && !qualityInfo.qualitylist.Contains(qualityInfo.defquality))
+                {
+                    qualityInfo.defquality = qualityInfo.qualitylist[0];
+                }
+            }
+            return qualityInfo;
+        }
+
+        /// <summary> 解像度の一覧を間引く(圧縮方式・ストリーム・画像モードの別は項目に無いため一つの項目で) </summary>
+        public static CameraSettingManager.ResolutionInfo NarrowDownResolutionList(string modelName, CameraSettingManager.ResolutionInfo resolutionInfo, int compressType, int stream, string imageMode = "")
+        {
+            if (resolutionInfo != null)
+            {
+                resolutionInfo.resolutionlist = NarrowDown(resolutionInfo.resolutionlist, GetRecValues(modelName, "RecCapabilityResolution"), item => item.id);
+                if (resolutionInfo.resolutionlist != null && resolutionInfo.resolutionlist.Count > 0 && !resolutionInfo.resolutionlist.Contains(resolutionInfo.defresolution))
+                {
+                    resolutionInfo.defresolution = resolutionInfo.resolutionlist[0];
+                }
+            }
+            return resolutionInfo;
+        }
+
+        /// <summary> 圧縮方式の一覧を間引く </summary>
+        public static CameraSettingManager.CompListInfo NarrowDownCompList(string modelName, CameraSettingManager.CompListInfo compListInfo)
+        {
+            if (compListInfo != null)
+            {
+                compListInfo.complist = NarrowDown(compListInfo.complist, GetRecValues(modelName, "RecCapabilityCompress"), item => item);
+                if (compListInfo.complist != null && compListInfo.complist.Count > 0 && !compListInfo.complist.Contains(compListInfo.defcomp))
+                {
+                    compListInfo.defcomp = compListInfo.complist[0];
+                }
+            }
+            return compListInfo;
+        }
+
+        /// <summary> 既定の解像度IDが間引いた一覧に無ければ一覧の既定(無ければ先頭)のIDにする </summary>
+        public static int AdjustDefResolution(CameraSettingManager.ResolutionInfo resolutionInfo, int defResolutionID)
+        {
+            if (resolutionInfo == null || resolutionInfo.resolutionlist == null || resolutionInfo.resolutionlist.Count == 0
+                || resolutionInfo.resolutionlist.Any(item => item.id == defResolutionID))
+            {
+                return defResolutionID;
+            }
+            return (resolutionInfo.defresolution ?? resolutionInfo.resolutionlist[0]).id;
+        }
+
+        /// <summary>
+        /// 録画機ケーパビリティ情報の、定数定義で名前を指定した項目の値(項目なし・定数定義なしはnull)
+        /// </summary>
+        private static string[] GetRecValues(string modelName, string constantName)
+        {
+            string[] values;
+            try
+            {
+                return RecCapabilityInfoManager.Instance.Get(modelName, ConstantManager.Instance.GetAsString(constantName), out values) ? values : null;
+            }
+            catch (ArgumentException)
+            {
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// 一覧から項目の値(数値)にあるものだけを残す(値がnullなら一覧のまま)
+        /// </summary>
+        private static List<T> NarrowDown<T>(List<T> list, string[] values, Func<T, int> key)
+        {
+            if (list == null || values == null)
+            {
+                return list;
+            }
+            HashSet<int> allowed = new HashSet<int>();
+            int number;
+            foreach (string value in values)
+            {
+                if (int.TryParse(value.Trim(), out number))
+                {
+                    allowed.Add(number);
+                }
+            }
+            return list.Where(item => allowed.Contains(key(item))).ToList();
+        }
+
+        #endregion
     }
 }

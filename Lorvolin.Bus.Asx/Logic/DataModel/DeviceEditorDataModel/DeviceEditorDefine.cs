@@ -21,7 +21,10 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
             Version_40_0, Version_41_0, Version_42_0, Version_43_0, Version_45_0, Version_50_0, Version_56_0, Version_57_0, Version_58_0,
             Version_59_0, Version_60_0, Version_61_0, Vxx_00450, HD40_Vn4_00, HD40_Vn6_10, HD4040_Vn4_00, HD4040_Vn6_10, Nx4V400, Nx4V450
         }
-        public enum FourStreamMode { Normal, FourStream, FourStream_r16_9, QuadPTZ, SinglePTZ, Panorama, WPanorama, Fisheye, FishEye_QuadPTZ, FishEye_Panorama, FishEyeAndPTZ, FisheyeAndCorridor, Double_F_DQ, Corridor, CroppingMode }
+        public enum FourStreamMode { Normal, FourStream, FourStream_r16_9, QuadPTZ, SinglePTZ, Panorama, WPanorama, Fisheye, FishEye_QuadPTZ, FishEye_Panorama, FishEyeAndPTZ, FisheyeAndCorridor, Double_F_DQ, Corridor, CroppingMode,
+            // 他の版の呼び名と、他の版のモード(値は製品の値ではない)
+            NONE = Normal, FOURSTREAM = FourStream, FISH_EYE = Fisheye, FISH_EYE_PTZ = FishEyeAndPTZ, CORRIDOR = Corridor, FISH_EYE_CORRIDOR = FisheyeAndCorridor,
+            PERIMETER = 15, APPSTREAM, DOORPVIEW, RECSTREAM, MULTI_SENSOR_STREAM, FISH_EYE_APPSTREAM, FISH_EYE_DOORPVIEW, FISH_EYE_PERIMETER }
         public enum OsdNameDisp { Off, On }
         public enum TimeDisp { Off, Clock12, Clock24 }
         public enum VmdAlarm { Off, On }
