@@ -1,8 +1,12 @@
 using System;
 using System.Data.SQLite;
 using System.IO;
+using System.Runtime.Serialization;
 using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.FW.DBConnectionLib;
+using Lorvolin.Bus.Asx.FW.RegistryLib;
+using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data;
+using Microsoft.Win32;
 using Xunit;
 
 namespace Lorvolin.Bus.Asx.Tests
@@ -62,6 +66,49 @@ namespace Lorvolin.Bus.Asx.Tests
             Assert.Equal(LicenceKeyManage.LicenseStatus.None, licence.CheckLicense());
             Assert.Equal((int)LicenceKeyManage.RegistrationExistence.None, licence.RegistKeyInfoMainRegisted.RegistrationExistence);
             Assert.Empty(licence.RegistKeyInfoOption);
+        }
+
+        /// <summary>The operator client's user-file move copies the current user's whole old registry tree (values of
+        /// subkeys too) to the new path, then deletes the old tree.</summary>
+        [Fact]
+        public void RegistryMoveCopiesCurrentUserTreeThenDeletesOld()
+        {
+            using (RegistryKey sub = Registry.CurrentUser.CreateSubKey(@"SOFTWARE\Lorvolin\ASM300\MoveTest\Sub"))
+            {
+                sub.SetValue("Layout", 7);
+            }
+            try
+            {
+                Assert.True(RegistryMove.CopyRegistoryCurrentUser());
+                Assert.True(RegistryMove.DeleteRegistoryCurrentUser());
+                Assert.Null(Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Lorvolin\ASM300"));
+                using (RegistryKey copied = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\garsaVik\ASM300\MoveTest\Sub"))
+                {
+                    Assert.Equal(7, copied.GetValue("Layout"));
+                }
+            }
+            finally
+            {
+                Registry.CurrentUser.DeleteSubKeyTree(@"SOFTWARE\garsaVik\ASM300\MoveTest", false);
+            }
+        }
+
+        /// <summary>The area mode and area that CU950Control sets through the BaseData base of a live-monitor
+        /// notice go over the WCF data contract with the notice's own fields.</summary>
+        [Fact]
+        public void BaseDataMembersTravelWithWcfNotice()
+        {
+            SvCtrlerPantiltNtyData notice = new SvCtrlerPantiltNtyData { pan = 3 };
+            ((BaseData)notice).areaMode = 4;
+            ((BaseData)notice).selectArea = 2;
+            DataContractSerializer serializer = new DataContractSerializer(typeof(SvCtrlerPantiltNtyData));
+            using (MemoryStream stream = new MemoryStream())
+            {
+                serializer.WriteObject(stream, notice);
+                stream.Position = 0;
+                SvCtrlerPantiltNtyData read = (SvCtrlerPantiltNtyData)serializer.ReadObject(stream);
+                Assert.Equal(new[] { 4, 2, 3 }, new[] { read.areaMode, read.selectArea, read.pan });
+            }
         }
     }
 }

@@ -8,6 +8,7 @@ using Lorvolin.Bus.AdminConsole.AcFileIO;
 using Lorvolin.Bus.AdminConsole.CmnUtility;
 using Lorvolin.Bus.AdminConsole.ErrCode;
 using Lorvolin.Bus.AdminConsole.PropEditor;
+using Lorvolin.Bus.Asx.FW.Common;
 using Xunit;
 
 namespace Lorvolin.Bus.Asx.Tests
@@ -185,6 +186,17 @@ namespace Lorvolin.Bus.Asx.Tests
                 Thread.Sleep(500);
             }
             return false;
+        }
+
+        /// <summary>The version argument the operator client's detailed setup hands to PropEditor is a version name
+        /// PropEditor parses (ND400, NV, NX and the NU101 family, whose constants are spelt ND101).</summary>
+        [Fact]
+        public void RecorderConstantVersionsArePropEditorVersionNames()
+        {
+            foreach (string version in new[] { RecorderConstant.ND4V57x, RecorderConstant.NV2V190, RecorderConstant.NV3V230, RecorderConstant.NX1V100, RecorderConstant.ND101V100, RecorderConstant.NX310V100 })
+            {
+                Assert.True(Enum.IsDefined(typeof(MngDeviceInfo.ModelVerCode), version), version);
+            }
         }
     }
 }
