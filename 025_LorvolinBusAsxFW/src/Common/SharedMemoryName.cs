@@ -72,6 +72,9 @@ namespace Lorvolin.Bus.Asx.FW.Common {
         NONE = None, BGSV_PROC_NONE = None, SHARED_MEMORY_NAME = None, dummy = None,
         Live = LiveSharedMem, Live1 = Live1SharedMem, Live2 = Live2SharedMem, Live3 = Live3SharedMem,
         Main = MainSharedMem, Full = FullSharedMem,
-        SHARE_MEMUORY_NAME_ASMAP300 = MainSharedMem, SHARE_MEMUORY_NAME_LOG_DATE_TIME = SequenceLogDateTime
+        SHARE_MEMUORY_NAME_ASMAP300 = MainSharedMem, SHARE_MEMUORY_NAME_LOG_DATE_TIME = SequenceLogDateTime,
+        // 運用クライアントの共有メモリ(WCF の作業用：操作タブのグループごと、画像、機器ごとの処理待ち)
+        SHMEM_WCF_WORK = Live4 + 1, SHMEM_WCF_WORK1, SHMEM_WCF_WORK2, SHMEM_WCF_WORK3, SHMEM_WCF_WORK4,
+        pictureid_1094, pictureid_2094, pictureid_3094, pictureid_4094, SharedMemoryEquipmentIDProcWaitFlgSetInfo
     }
 }
