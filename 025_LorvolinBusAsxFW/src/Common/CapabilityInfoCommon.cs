@@ -421,10 +421,10 @@ namespace Lorvolin.Bus.Asx.FW.Common
             return IsEnabled(dispCatalogName, versionNo, "CapabilityActiveClearSight");
         }
 
-        /// <summary> SDメモリーのログ画面を使えるか </summary>
-        public static bool CheckSDLogForm(string dispCatalogName, string versionNo)
+        /// <summary> SDメモリーのログ画面の形式(項目の値、項目なしは0: 従来の画面) </summary>
+        public static int CheckSDLogForm(string dispCatalogName, string versionNo)
         {
-            return IsEnabled(dispCatalogName, versionNo, "CapabilitySDLog");
+            return FirstNumber(GetValues(dispCatalogName, versionNo, "CapabilitySDLog")) ?? 0;
         }
 
         /// <summary> アドバンスド可変ビットレートが使えるか </summary>

@@ -3,8 +3,8 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
     /// <summary>
     /// グループライブの日時表示モード（DisplayControl.StartGroupLive の mode。NONE は既定の 0）
     /// </summary>
-    public enum DATEMD
+    public static class DATEMD
     {
-        NONE = 0,
+        public const int NONE = 0;
     }
 }
