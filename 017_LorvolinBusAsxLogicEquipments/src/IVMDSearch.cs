@@ -190,6 +190,8 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// コントローラーエラー
         /// </summary>
         ControllerNG = 9,
+        /// <summary>CU950 コントローラーの接続失敗（ControllerNG の別名）</summary>
+        CU_CONNECTION_FAIL = ControllerNG,
         /// <summary>
         /// 機器の動作停止中
         /// </summary>
@@ -414,6 +416,29 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         LogonFailed = CameraUIdNG,
         PcMorLearnEnd = PcMorFinishStudy,
         PcMorLearning = pcMorInitializeStudy,
+        /// <summary>運用クライアントの呼び名</summary>
+        PRIVACY_GUARD_OFF = PrivacyGuardOFF,
+        ResolutionChg = ResolutionChange,
+        NW_LOG_NONE = NoOperation,
+        NW_LOG_CAMERAUID = CameraUIdNG,
+        /// <summary>運用クライアントの他の版の状態（値は製品の値ではない）</summary>
+        Error = 500,
+        ResolutionSetChg,
+        AI_PRIVACY_GUARD_OFF,
+        PRIVACY_GUARD_APPLY_WARNING,
+        STATUS_TERMINAL_INFO,
+        NW_LOG_FEP_CAMSTAT,
+        NW_LOG_FEPERR,
+        NW_LOG_RC_SETUP,
+        NW_LOG_RC,
+        NW_LOG_RC_ERR,
+        NW_LOG_4K,
+        NW_LOG_COM_ERR,
+        NW_LOG_ERR_BODY_COL,
+        NW_LOG_ERR_BODY_TIMEOUT,
+        NW_LOG_FAP_CIPHER,
+        NW_LOG_ERR,
+        NW_LOG_RESPONCE_MOVE,
         NetworkError = HealthCheckNG,
         /// <summary>再生(briveBex PlayComponent)の呼び名</summary>
         ExtendedLogOnNG = UIdNG,
@@ -1291,8 +1316,25 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         SdMode,
         VmdMode,
         AdaptiveSearching,
+        New,
+        APPLOCK,
         Disable = Off,
         Enable = On,
+        /// <summary>007 の呼び名（ライブ・通常再生は Off、SD の検索再生は On）</summary>
+        LIVE = Off,
+        LiveIP = Off,
+        LivePlay = Off,
+        NON_SD_SEARCH = Off,
+        none = Off,
+        STOP = Off,
+        Stop = Off,
+        SEARCH_END = Off,
+        Recording = Off,
+        GetMonitorImage = Off,
+        SD_SEARCH = On,
+        SearchPlay = On,
+        SdActive = On,
+        SD_CARD_TIMELINE = On,
     }
 
     /// <summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq;
 using Lorvolin.Bus.Asx.FW.Equipments;
 using Lorvolin.Bus.Asx.Logic.Equipments;
 
@@ -394,5 +395,220 @@ namespace Lorvolin.Bus.Asx.FW.Common
         {
             return FirstNumber(GetValues(dispCatalogName, versionNo, "CapabilityAudio")) ?? 0;
         }
+
+        /// <summary> ケーパビリティCGIの応答(key=value の行)で RS485接続のカメラ制御か </summary>
+        public static bool CheckRS485Function(string capabilityData)
+        {
+            string[] values = GetValues(CapabilityInfoManager.SplitString(capabilityData ?? string.Empty), "CapabilityRS485");
+            return values != null && values.Length > 0 && values[0].Trim() == "1";
+        }
+
+        /// <summary> ガラスヒーター制御ができるか </summary>
+        public static bool CheckGlassHeaterFunction(string dispCatalogName, string versionNo)
+        {
+            return IsEnabled(dispCatalogName, versionNo, "CapabilityGlassHeater");
+        }
+
+        /// <summary> 白色LED制御ができるか </summary>
+        public static bool CheckWhiteLedFunction(string dispCatalogName, string versionNo)
+        {
+            return IsEnabled(dispCatalogName, versionNo, "CapabilityWhiteLed");
+        }
+
+        /// <summary> アクティブクリアサイト制御ができるか </summary>
+        public static bool CheckActiveClearSight(string dispCatalogName, string versionNo)
+        {
+            return IsEnabled(dispCatalogName, versionNo, "CapabilityActiveClearSight");
+        }
+
+        /// <summary> SDメモリーのログ画面の形式(項目の値、項目なしは0: 従来の画面) </summary>
+        public static int CheckSDLogForm(string dispCatalogName, string versionNo)
+        {
+            return FirstNumber(GetValues(dispCatalogName, versionNo, "CapabilitySDLog")) ?? 0;
+        }
+
+        /// <summary> アドバンスド可変ビットレートが使えるか </summary>
+        public static bool CheckAdvancedVariableBitrate(string dispCatalogName, string versionNo)
+        {
+            return IsEnabled(dispCatalogName, versionNo, "CapabilityAdvancedVBR");
+        }
+
+        /// <summary> オートトラッキング(2倍/1倍モード)が使えるか </summary>
+        public static bool CheckAutoTrack2Function(string dispCatalogName, string versionNo)
+        {
+            return IsEnabled(dispCatalogName, versionNo, "CapabilityAutoTrack2");
+        }
+
+        /// <summary> 画像回転(コリドー)が使えるか </summary>
+        public static bool CheckRotation(string dispCatalogName, string versionNo)
+        {
+            return IsEnabled(dispCatalogName, versionNo, "CapabilityRotation");
+        }
+
+        /// <summary> 動き検知アラームが使えるか(機種名か元の機種名のどちらかで) </summary>
+        public static bool CheckMotionSensingAlarm(string dispCatalogName, string baseModelName, string versionNo)
+        {
+            return IsEnabled(dispCatalogName, versionNo, "CapabilityMotionSensingAlarm") || IsEnabled(baseModelName, versionNo, "CapabilityMotionSensingAlarm");
+        }
+
+        /// <summary>
+        /// 画像モードで使うストリーム数(録画機のケーパビリティ情報の項目、値は「画像モード:数」の並び)を maxStreamNumber に入れる。
+        /// 画像モードの値があればtrue
+        /// </summary>
+        public static bool CheckMaxStreamNumber(string dispCatalogName, string imageMode, ref int maxStreamNumber)
+        {
+            string[] values;
+            try
+            {
+                if (!RecCapabilityInfoManager.Instance.Get(dispCatalogName, ConstantManager.Instance.GetAsString("RecCapabilityMaxStreamNum"), out values))
+                {
+                    return false;
+                }
+            }
+            catch (ArgumentException)
+            {
+                return false;
+            }
+            foreach (string value in values)
+            {
+                string[] pair = value.Split(':');
+                int number;
+                if (pair.Length == 2 && pair[0].Trim() == imageMode && int.TryParse(pair[1].Trim(), out number))
+                {
+                    maxStreamNumber = number;
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary> 選択できるフレームレートの一覧(項目の値、項目なしは空) </summary>
+        public static Collection<float> GetFrameRates(string dispCatalogName, string versionNo)
+        {
+            Collection<float> rates = new Collection<float>();
+            float rate;
+            foreach (string value in GetValues(dispCatalogName, versionNo, "CapabilityFrameRate") ?? new string[0])
+            {
+                if (float.TryParse(value.Trim(), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out rate))
+                {
+                    rates.Add(rate);
+                }
+            }
+            return rates;
+        }
+
+        /// <summary> 選択できるストリームの一覧(GetStreamTypes の別名) </summary>
+        public static Collection<StreamType> GetStreamTypesList(string dispCatalogName, string versionNo)
+        {
+            return GetStreamTypes(dispCatalogName, versionNo);
+        }
+
+        #region 録画機ケーパビリティ情報による一覧の間引き(項目の値は残す値の並び。項目なしは間引かない)
+
+        /// <summary> フレームレートの一覧を間引く(レーダーのチャンネルはレーダー用の項目で) </summary>
+        public static CameraSettingManager.RateInfo NarrowDownFrameRateList(string modelName, CameraSettingManager.RateInfo rateInfo, bool isRadarChannel)
+        {
+            if (rateInfo != null)
+            {
+                rateInfo.ratelist = NarrowDown(rateInfo.ratelist, GetRecValues(modelName, isRadarChannel ? "RecCapabilityRadarFrameRate" : "RecCapabilityFrameRate"), item => item.value);
+                if (rateInfo.ratelist != null && rateInfo.ratelist.Count > 0 && !rateInfo.ratelist.Contains(rateInfo.defrate))
+                {
+                    rateInfo.defrate = rateInfo.ratelist[0];
+                }
+            }
+            return rateInfo;
+        }
+
+        /// <summary> 画質の一覧を間引く </summary>
+        public static CameraSettingManager.QualityInfo NarrowDownQualityList(string modelName, CameraSettingManager.QualityInfo qualityInfo)
+        {
+            if (qualityInfo != null)
+            {
+                qualityInfo.qualitylist = NarrowDown(qualityInfo.qualitylist, GetRecValues(modelName, "RecCapabilityQuality"), item => item.id);
+                if (qualityInfo.qualitylist != null && qualityInfo.qualitylist.Count > 0 && !qualityInfo.qualitylist.Contains(qualityInfo.defquality))
+                {
+                    qualityInfo.defquality = qualityInfo.qualitylist[0];
+                }
+            }
+            return qualityInfo;
+        }
+
+        /// <summary> 解像度の一覧を間引く(圧縮方式・ストリーム・画像モードの別は項目に無いため一つの項目で) </summary>
+        public static CameraSettingManager.ResolutionInfo NarrowDownResolutionList(string modelName, CameraSettingManager.ResolutionInfo resolutionInfo, int compressType, int stream, string imageMode = "")
+        {
+            if (resolutionInfo != null)
+            {
+                resolutionInfo.resolutionlist = NarrowDown(resolutionInfo.resolutionlist, GetRecValues(modelName, "RecCapabilityResolution"), item => item.id);
+                if (resolutionInfo.resolutionlist != null && resolutionInfo.resolutionlist.Count > 0 && !resolutionInfo.resolutionlist.Contains(resolutionInfo.defresolution))
+                {
+                    resolutionInfo.defresolution = resolutionInfo.resolutionlist[0];
+                }
+            }
+            return resolutionInfo;
+        }
+
+        /// <summary> 圧縮方式の一覧を間引く </summary>
+        public static CameraSettingManager.CompListInfo NarrowDownCompList(string modelName, CameraSettingManager.CompListInfo compListInfo)
+        {
+            if (compListInfo != null)
+            {
+                compListInfo.complist = NarrowDown(compListInfo.complist, GetRecValues(modelName, "RecCapabilityCompress"), item => item);
+                if (compListInfo.complist != null && compListInfo.complist.Count > 0 && !compListInfo.complist.Contains(compListInfo.defcomp))
+                {
+                    compListInfo.defcomp = compListInfo.complist[0];
+                }
+            }
+            return compListInfo;
+        }
+
+        /// <summary> 既定の解像度IDが間引いた一覧に無ければ一覧の既定(無ければ先頭)のIDにする </summary>
+        public static int AdjustDefResolution(CameraSettingManager.ResolutionInfo resolutionInfo, int defResolutionID)
+        {
+            if (resolutionInfo == null || resolutionInfo.resolutionlist == null || resolutionInfo.resolutionlist.Count == 0
+                || resolutionInfo.resolutionlist.Any(item => item.id == defResolutionID))
+            {
+                return defResolutionID;
+            }
+            return (resolutionInfo.defresolution ?? resolutionInfo.resolutionlist[0]).id;
+        }
+
+        /// <summary>
+        /// 録画機ケーパビリティ情報の、定数定義で名前を指定した項目の値(項目なし・定数定義なしはnull)
+        /// </summary>
+        private static string[] GetRecValues(string modelName, string constantName)
+        {
+            string[] values;
+            try
+            {
+                return RecCapabilityInfoManager.Instance.Get(modelName, ConstantManager.Instance.GetAsString(constantName), out values) ? values : null;
+            }
+            catch (ArgumentException)
+            {
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// 一覧から項目の値(数値)にあるものだけを残す(値がnullなら一覧のまま)
+        /// </summary>
+        private static List<T> NarrowDown<T>(List<T> list, string[] values, Func<T, int> key)
+        {
+            if (list == null || values == null)
+            {
+                return list;
+            }
+            HashSet<int> allowed = new HashSet<int>();
+            int number;
+            foreach (string value in values)
+            {
+                if (int.TryParse(value.Trim(), out number))
+                {
+                    allowed.Add(number);
+                }
+            }
+            return list.Where(item => allowed.Contains(key(item))).ToList();
+        }
+
+        #endregion
     }
 }
