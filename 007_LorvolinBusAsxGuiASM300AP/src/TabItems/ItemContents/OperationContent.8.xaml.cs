@@ -344,7 +344,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                         {
                             if (1 == this.TabId)
                             {
-                                if (LiveMonitorAlarmEventControl.Monitoring.Armed != MV.LiveMonitorAlarmEventControl.MonitaState)
+                                if (Controllers.LiveMonitorAlarmEventControl.MonitaStateType.NothingState != MV.LiveMonitorAlarmEventControl.MonitaState)
                                 {
                                     // アラームモード解除
                                     MV.LiveMonitorAlarmEventControl.mnuAlarmModeCancelToolStripMenuItem_Click();
