@@ -62,7 +62,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
             {
                 // Visibility enhancement is cleared only when the selected area shows the failed
                 // equipment. A CameraId of 0 matches every camera on that equipment.
-                ImageAreaData data = _contentData._areaInfo[_contentData._selectArea];
+                AreaInfo data = _contentData._areaInfo[_contentData._selectArea];
                 if (data.imageInfo.equipmentID == e.EquipmentId)
                 {
                     if (data.imageInfo.cameraID == e.CameraId || e.CameraId == 0)
