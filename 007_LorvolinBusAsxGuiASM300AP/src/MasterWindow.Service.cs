@@ -124,6 +124,14 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
         }
 
         /// <summary>
+        /// 裏ヘルスチェック開始（HealthCheckStop で止めたものを再開する）
+        /// </summary>
+        public void HealthCheckStart()
+        {
+            Logic.Equipments.Common.HealthCheckManager.Instance.StartHealthCheck();
+        }
+
+        /// <summary>
         /// フェイルオーバー停止（ログイン後に Start で開始したもの）
         /// </summary>
         public void FailOverStop()
@@ -132,15 +140,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
         }
 
         /// <summary>
-        /// 裏ヘルスチェック再開（装置設定の反映後）
-        /// </summary>
-        public void HealthCheckStart()
-        {
-            Logic.Equipments.Common.HealthCheckManager.Instance.StartHealthCheck();
-        }
-
-        /// <summary>
-        /// フェイルオーバー再開（ヘルスチェックの再開より後に行うこと）
+        /// フェイルオーバー開始（FailOverStop で止めたものを再開する）
         /// </summary>
         public void FailOverStart()
         {
