@@ -65,6 +65,10 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
             server.SvSequenceStateNtyEvent += form.SvSequenceStateNtyEvent;
             server.SvLiveMonitorStateNtyEvent += form.SvLiveMonitorStateNtyEvent;
             server.SvASR500PantiltCloseNtyEvent += form.SvASR500PantiltCloseNtyEvent;
+            server.SvCamPantiltNtyEvent += form.SvCamPantiltNtyEvent;
+            server.SvCamZoomNtyEvent += form.SvCamZoomNtyEvent;
+            server.SvCamFocusNtyEvent += form.SvCamFocusNtyEvent;
+            server.SvCamAuxNtyEvent += form.SvCamAuxNtyEvent;
             server.SvLifeCheckReqEvent += form.SvLifeCheckReqEvent;
             server.SvAreaClearNtyEvent += form.SvAreaClearNtyEvent;
             server.SvAreaSelectNtyEvent += form.SvAreaSelectNtyEvent;
