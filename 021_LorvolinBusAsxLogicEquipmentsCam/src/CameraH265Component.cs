@@ -42,6 +42,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.CameraH265
         private static readonly Dictionary<string, string> COMMANDS = new Dictionary<string, string>
         {
             { "Live", "LiveComponent" },
+            { "SDMemoryCardOperation", "SdMemoryCardComponent" },
         };
 
         private readonly Dictionary<string, ICommand> _commands = new Dictionary<string, ICommand>();
@@ -82,6 +83,9 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.CameraH265
         /// 直近のログオン結果
         /// </summary>
         public LogOnInfo LogOnInfo { get; set; }
+
+        /// <summary>FTPのポート番号</summary>
+        public int FtpPort { get; set; }
 
         public CompressType ImageFormat { get; set; }
 
@@ -346,6 +350,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.CameraH265
             HostName = equipment.IPAddress;
             ConvertedHostName = equipment.IPAddress;
             HttpPort = equipment.HttpPortNo;
+            FtpPort = equipment.FtpPortNo;
             SslFlag = equipment.SslFlag;
             UserName = equipment.EquipmentLoginId;
             Password = SecureStringConverter.Encode(equipment.EquipmentLoginPass);

@@ -58,6 +58,7 @@ namespace StandInDevice
                         break;
                     case "--ftp":
                         ftp = new FtpResponder(server, int.Parse(args[i + 1]));
+                        SdLogFiles.Add(ftp);
                         break;
                     case "--alarm":
                         server.State.Alarm = args[i + 1] == "1";

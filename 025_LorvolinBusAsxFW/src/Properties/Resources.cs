@@ -8,7 +8,7 @@ namespace Lorvolin.Bus.Asx.FW.Properties
     /// アクション名の文字列（Resources.resx）はリポジトリにないため、参照すると
     /// ResourceManager が MissingManifestResourceException を投げる（ActionIdConverter はそれを捕まえて置換しない）。
     /// </summary>
-    internal class Resources
+    public class Resources
     {
         private static ResourceManager resourceMan;
 
@@ -150,6 +150,180 @@ namespace Lorvolin.Bus.Asx.FW.Properties
         internal static string ACTION_ID_NAME_ETC
         {
             get { return ResourceManager.GetString("ACTION_ID_NAME_ETC", resourceCulture); }
+        }
+
+        /// <summary>EXTERNAL_RECEIVE_ERROR_MESSAGE_0012</summary>
+        public static string EXTERNAL_RECEIVE_ERROR_MESSAGE_0012
+        {
+            get { return ResourceManager.GetString("EXTERNAL_RECEIVE_ERROR_MESSAGE_0012", resourceCulture); }
+        }
+
+        /// <summary>EXTERNAL_RECEIVE_ERROR_MESSAGE_0025</summary>
+        public static string EXTERNAL_RECEIVE_ERROR_MESSAGE_0025
+        {
+            get { return ResourceManager.GetString("EXTERNAL_RECEIVE_ERROR_MESSAGE_0025", resourceCulture); }
+        }
+
+        /// <summary>EXTERNAL_RECEIVE_ERROR_MESSAGE_0026</summary>
+        public static string EXTERNAL_RECEIVE_ERROR_MESSAGE_0026
+        {
+            get { return ResourceManager.GetString("EXTERNAL_RECEIVE_ERROR_MESSAGE_0026", resourceCulture); }
+        }
+
+        /// <summary>EXTERNAL_RECEIVE_ERROR_MESSAGE_0027</summary>
+        public static string EXTERNAL_RECEIVE_ERROR_MESSAGE_0027
+        {
+            get { return ResourceManager.GetString("EXTERNAL_RECEIVE_ERROR_MESSAGE_0027", resourceCulture); }
+        }
+
+        /// <summary>EXTERNAL_RECEIVE_ERROR_MESSAGE_0028</summary>
+        public static string EXTERNAL_RECEIVE_ERROR_MESSAGE_0028
+        {
+            get { return ResourceManager.GetString("EXTERNAL_RECEIVE_ERROR_MESSAGE_0028", resourceCulture); }
+        }
+
+        /// <summary>EXTERNAL_RECEIVE_ERROR_MESSAGE_0029</summary>
+        public static string EXTERNAL_RECEIVE_ERROR_MESSAGE_0029
+        {
+            get { return ResourceManager.GetString("EXTERNAL_RECEIVE_ERROR_MESSAGE_0029", resourceCulture); }
+        }
+
+        /// <summary>EXTERNAL_RECEIVE_ERROR_MESSAGE_0030</summary>
+        public static string EXTERNAL_RECEIVE_ERROR_MESSAGE_0030
+        {
+            get { return ResourceManager.GetString("EXTERNAL_RECEIVE_ERROR_MESSAGE_0030", resourceCulture); }
+        }
+
+        /// <summary>EXTERNAL_RECEIVE_ERROR_MESSAGE_0031</summary>
+        public static string EXTERNAL_RECEIVE_ERROR_MESSAGE_0031
+        {
+            get { return ResourceManager.GetString("EXTERNAL_RECEIVE_ERROR_MESSAGE_0031", resourceCulture); }
+        }
+
+        /// <summary>EXTERNAL_RECEIVE_ERROR_MESSAGE_0032</summary>
+        public static string EXTERNAL_RECEIVE_ERROR_MESSAGE_0032
+        {
+            get { return ResourceManager.GetString("EXTERNAL_RECEIVE_ERROR_MESSAGE_0032", resourceCulture); }
+        }
+
+        /// <summary>EXTERNAL_RECEIVE_ERROR_MESSAGE_0033</summary>
+        public static string EXTERNAL_RECEIVE_ERROR_MESSAGE_0033
+        {
+            get { return ResourceManager.GetString("EXTERNAL_RECEIVE_ERROR_MESSAGE_0033", resourceCulture); }
+        }
+
+        /// <summary>EXTERNAL_RECEIVE_ERROR_MESSAGE_0034</summary>
+        public static string EXTERNAL_RECEIVE_ERROR_MESSAGE_0034
+        {
+            get { return ResourceManager.GetString("EXTERNAL_RECEIVE_ERROR_MESSAGE_0034", resourceCulture); }
+        }
+
+        /// <summary>EXTERNAL_RECEIVE_ERROR_MESSAGE_0035</summary>
+        public static string EXTERNAL_RECEIVE_ERROR_MESSAGE_0035
+        {
+            get { return ResourceManager.GetString("EXTERNAL_RECEIVE_ERROR_MESSAGE_0035", resourceCulture); }
+        }
+
+        /// <summary>EXTERNAL_RECEIVE_ERROR_MESSAGE_0036</summary>
+        public static string EXTERNAL_RECEIVE_ERROR_MESSAGE_0036
+        {
+            get { return ResourceManager.GetString("EXTERNAL_RECEIVE_ERROR_MESSAGE_0036", resourceCulture); }
+        }
+
+        /// <summary>EXTERNAL_RECEIVE_ERROR_MESSAGE_0037</summary>
+        public static string EXTERNAL_RECEIVE_ERROR_MESSAGE_0037
+        {
+            get { return ResourceManager.GetString("EXTERNAL_RECEIVE_ERROR_MESSAGE_0037", resourceCulture); }
+        }
+
+        /// <summary>EXTERNAL_RECEIVE_ERROR_MESSAGE_0038</summary>
+        public static string EXTERNAL_RECEIVE_ERROR_MESSAGE_0038
+        {
+            get { return ResourceManager.GetString("EXTERNAL_RECEIVE_ERROR_MESSAGE_0038", resourceCulture); }
+        }
+
+        /// <summary>EXTERNAL_RECEIVE_ERROR_MESSAGE_0039</summary>
+        public static string EXTERNAL_RECEIVE_ERROR_MESSAGE_0039
+        {
+            get { return ResourceManager.GetString("EXTERNAL_RECEIVE_ERROR_MESSAGE_0039", resourceCulture); }
+        }
+
+        /// <summary>EXTERNAL_RECEIVE_ERROR_MESSAGE_0040</summary>
+        public static string EXTERNAL_RECEIVE_ERROR_MESSAGE_0040
+        {
+            get { return ResourceManager.GetString("EXTERNAL_RECEIVE_ERROR_MESSAGE_0040", resourceCulture); }
+        }
+
+        /// <summary>EXTERNAL_RECEIVE_ERROR_MESSAGE_0041</summary>
+        public static string EXTERNAL_RECEIVE_ERROR_MESSAGE_0041
+        {
+            get { return ResourceManager.GetString("EXTERNAL_RECEIVE_ERROR_MESSAGE_0041", resourceCulture); }
+        }
+
+        /// <summary>EXTERNAL_RECEIVE_ERROR_MESSAGE_0042</summary>
+        public static string EXTERNAL_RECEIVE_ERROR_MESSAGE_0042
+        {
+            get { return ResourceManager.GetString("EXTERNAL_RECEIVE_ERROR_MESSAGE_0042", resourceCulture); }
+        }
+
+        /// <summary>EXTERNAL_RECEIVE_ERROR_MESSAGE_0043</summary>
+        public static string EXTERNAL_RECEIVE_ERROR_MESSAGE_0043
+        {
+            get { return ResourceManager.GetString("EXTERNAL_RECEIVE_ERROR_MESSAGE_0043", resourceCulture); }
+        }
+
+        /// <summary>EXTERNAL_RECEIVE_ERROR_MESSAGE_0044</summary>
+        public static string EXTERNAL_RECEIVE_ERROR_MESSAGE_0044
+        {
+            get { return ResourceManager.GetString("EXTERNAL_RECEIVE_ERROR_MESSAGE_0044", resourceCulture); }
+        }
+
+        /// <summary>EXTERNAL_RECEIVE_ERROR_MESSAGE_0045</summary>
+        public static string EXTERNAL_RECEIVE_ERROR_MESSAGE_0045
+        {
+            get { return ResourceManager.GetString("EXTERNAL_RECEIVE_ERROR_MESSAGE_0045", resourceCulture); }
+        }
+
+        /// <summary>EXTERNAL_RECEIVE_ERROR_MESSAGE_0046</summary>
+        public static string EXTERNAL_RECEIVE_ERROR_MESSAGE_0046
+        {
+            get { return ResourceManager.GetString("EXTERNAL_RECEIVE_ERROR_MESSAGE_0046", resourceCulture); }
+        }
+
+        /// <summary>EXTERNAL_RECEIVE_ERROR_MESSAGE_0047</summary>
+        public static string EXTERNAL_RECEIVE_ERROR_MESSAGE_0047
+        {
+            get { return ResourceManager.GetString("EXTERNAL_RECEIVE_ERROR_MESSAGE_0047", resourceCulture); }
+        }
+
+        /// <summary>EXTERNAL_RECEIVE_ERROR_MESSAGE_0048</summary>
+        public static string EXTERNAL_RECEIVE_ERROR_MESSAGE_0048
+        {
+            get { return ResourceManager.GetString("EXTERNAL_RECEIVE_ERROR_MESSAGE_0048", resourceCulture); }
+        }
+
+        /// <summary>EXTERNAL_RECEIVE_ERROR_MESSAGE_0049</summary>
+        public static string EXTERNAL_RECEIVE_ERROR_MESSAGE_0049
+        {
+            get { return ResourceManager.GetString("EXTERNAL_RECEIVE_ERROR_MESSAGE_0049", resourceCulture); }
+        }
+
+        /// <summary>EXTERNAL_RECEIVE_ERROR_MESSAGE_0050</summary>
+        public static string EXTERNAL_RECEIVE_ERROR_MESSAGE_0050
+        {
+            get { return ResourceManager.GetString("EXTERNAL_RECEIVE_ERROR_MESSAGE_0050", resourceCulture); }
+        }
+
+        /// <summary>EXTERNAL_RECEIVE_ERROR_MESSAGE_0051</summary>
+        public static string EXTERNAL_RECEIVE_ERROR_MESSAGE_0051
+        {
+            get { return ResourceManager.GetString("EXTERNAL_RECEIVE_ERROR_MESSAGE_0051", resourceCulture); }
+        }
+
+        /// <summary>EXTERNAL_RECEIVE_ERROR_MESSAGE_0052</summary>
+        public static string EXTERNAL_RECEIVE_ERROR_MESSAGE_0052
+        {
+            get { return ResourceManager.GetString("EXTERNAL_RECEIVE_ERROR_MESSAGE_0052", resourceCulture); }
         }
     }
 }

@@ -1,4 +1,4 @@
-namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
+namespace Lorvolin.Bus.Asx.Logic.Equipments
 {
     /// <summary>
     /// SDメモリカード録画ログ1件の表示用情報
