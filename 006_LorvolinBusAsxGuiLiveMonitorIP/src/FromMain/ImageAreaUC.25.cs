@@ -230,6 +230,9 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
             STOP_STATE = Stop,
             STANDBY = Standby,
             OPE_ST_LIVE = Live,
+            /// <summary>運用クライアントの外部連携の呼び名(録画再生中、SD再生中)</summary>
+            NOW_SCRUB = Play,
+            NOW_PLAY = PlaySD,
         }
 
         /// <summary>パン・チルト移動方向</summary>

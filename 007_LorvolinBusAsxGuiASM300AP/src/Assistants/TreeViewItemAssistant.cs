@@ -74,7 +74,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants
         /// <param name="fontSize"></param>
         /// <param name="mouseLeftButtonDown"></param>
         /// <returns></returns>
-        public static ObservableCollection<AsmTreeViewModel> GetGroupTreeViewItems(int maxScreenCount, double fontSize, MouseButtonEventHandler mouseLeftButtonDown, bool isAllGroups = false, bool isIndividualGroup = false)
+        public static ObservableCollection<AsmTreeViewModel> GetGroupTreeViewItems(int maxScreenCount, double fontSize = 0, MouseButtonEventHandler mouseLeftButtonDown = null, bool isAllGroups = false, bool isIndividualGroup = false)
         {
             ObservableCollection<AsmTreeViewModel> targetTreeViewItems = new ObservableCollection<AsmTreeViewModel>();
             targetTreeViewItems.CollectionChanged += Items_CollectionChanged;
@@ -127,7 +127,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants
         /// <param name="fontSize"></param>
         /// <param name="mouseLeftButtonDown"></param>
         /// <returns></returns>
-        public static ObservableCollection<AsmTreeViewModel> GetSequenceTreeViewItems(int maxScreenCount, double fontSize, MouseButtonEventHandler mouseLeftButtonDown, bool isAllGroups = false, BehaviorModes behaviorMode = BehaviorModes.Operation)
+        public static ObservableCollection<AsmTreeViewModel> GetSequenceTreeViewItems(int maxScreenCount, double fontSize = 0, MouseButtonEventHandler mouseLeftButtonDown = null, bool isAllGroups = false, BehaviorModes behaviorMode = BehaviorModes.Operation)
         {
             ObservableCollection<AsmTreeViewModel> targetTreeViewItems = new ObservableCollection<AsmTreeViewModel>();
             targetTreeViewItems.CollectionChanged += Items_CollectionChanged;

@@ -428,7 +428,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain
             }
 
             DownLoadSettingModel dlSetting = null;
-            ASDBRemoteObject.ASDBRemoteObjectWrapper.GetDownLoadSetting(ref dlSetting);
+            Logic.ASDBRemoteObject.ASDBRemoteObjectWrapper.GetDownLoadSetting(ref dlSetting);
 
             // 2重送信防止用のループ
             bool bRetry = true;
@@ -474,7 +474,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain
                         if (EquipmentManager.Instance.IsQueryCommand(equipmentID, COMMAND_TYPE_HTTP_DOWNLOAD, null))
                         {
                             EquipmentModel equipmentInfo = null;
-                            ASDBRemoteObject.ASDBRemoteObjectWrapper.GetEquipmentInfo(equipmentID, ref equipmentInfo);
+                            Logic.ASDBRemoteObject.ASDBRemoteObjectWrapper.GetEquipmentInfo(equipmentID, ref equipmentInfo);
 
                             if (equipmentInfo.Security == true)
                             {

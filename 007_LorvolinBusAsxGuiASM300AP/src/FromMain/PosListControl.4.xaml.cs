@@ -363,29 +363,29 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain
                         {
                             //  数値
                             //  条件指示文字列に対応する条件コードに変換
-                            if (sc.ConditionValue == SearchCondition.CONDITIONLABELS_JP.EQUAL)
+                            if (sc.ConditionValue == CONDITIONLABELS_JP.EQUAL)
                             {
                                 // If ConditionValue matches none of these labels, SubItem stays as
                                 // constructed.
                                 posscm.SubItem = SearchType.equals;
                             }
-                            else if (sc.ConditionValue == SearchCondition.CONDITIONLABELS_JP.GREATER)
+                            else if (sc.ConditionValue == CONDITIONLABELS_JP.GREATER)
                             {
                                 posscm.SubItem = SearchType.GreaterThan;
                             }
-                            else if (sc.ConditionValue == SearchCondition.CONDITIONLABELS_JP.GREATER_EQUAL)
+                            else if (sc.ConditionValue == CONDITIONLABELS_JP.GREATER_EQUAL)
                             {
                                 posscm.SubItem = SearchType.GreaterThanOrEqual;
                             }
-                            else if (sc.ConditionValue == SearchCondition.CONDITIONLABELS_JP.LESS)
+                            else if (sc.ConditionValue == CONDITIONLABELS_JP.LESS)
                             {
                                 posscm.SubItem = SearchType.LessThan;
                             }
-                            else if (sc.ConditionValue == SearchCondition.CONDITIONLABELS_JP.LESS_EQUAL)
+                            else if (sc.ConditionValue == CONDITIONLABELS_JP.LESS_EQUAL)
                             {
                                 posscm.SubItem = SearchType.LessThanOrEqual;
                             }
-                            else if (sc.ConditionValue == SearchCondition.CONDITIONLABELS_JP.NOT_EQUAL)
+                            else if (sc.ConditionValue == CONDITIONLABELS_JP.NOT_EQUAL)
                             {
                                 posscm.SubItem = SearchType.notEquals;
                             }
@@ -444,7 +444,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain
                         else if (sc.NowType == typeof(List<string>))
                         {
                             //  条件指示文字列に対応する条件コードに変換
-                            if (sc.ConditionValue == SearchCondition.CONDITIONLABELS_JP.NOT_EQUAL)
+                            if (sc.ConditionValue == CONDITIONLABELS_JP.NOT_EQUAL)
                             {
                                 posscm.SubItem = SearchType.notEquals;
                             }

@@ -5,6 +5,7 @@ using System.Linq;
 using Lorvolin.Bus.Asx.FW.Account;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
+using Lorvolin.Bus.Asx.Logic.Equipments.POS;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain
 {

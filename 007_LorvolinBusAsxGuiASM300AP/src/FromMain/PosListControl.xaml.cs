@@ -73,7 +73,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain
         /// Average Image Size 15:9
         //画像エリアの最大の大きさ(LMWindows等を表示している場合の大きさ）
         /// </summary>
-        private double _maxHeight = LiveMonitorIP.FromMain.ImageAreaUC2.ImageAreaUC.ImageSizeEx == 1 ? 806 : 717;
+        private double _maxHeight = LiveMonitorIP.FromMain.ImageAreaUC2.ImageSizeEx == 1 ? 806 : 717;
 
         //<--Expand for 768*432 function in Jun 1th 2013
 
@@ -90,7 +90,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain
         /// <summary>
         /// 画像エリアUC
         /// </summary>
-        private ImageAreaUC2 _uc2 = null;
+        private LiveMonitorIP.FromMain.ImageAreaUC2 _uc2 = null;
 
         private ContextMenuStrip _cmnImageArea = null;
         private ToolStripMenuItem _cmnElZoom = null;
@@ -106,7 +106,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain
         /// <summary>
         /// 画像エリア情報
         /// </summary>
-        private ImageInfo _areaInfo = null;
+        private LiveMonitorIP.FromMain.ImageAreaUC2.ImageInfo _areaInfo;
 
         private SystemSettingModel _systemModel = null;
 
@@ -155,7 +155,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain
         /// Forwards straight to _uc2, which starts out null, so it must be assigned before this or
         /// ShareMemMutex is read or set.
         /// </summary>
-        public Common.SharedMemoryName ShareMemName
+        public FW.Common.SharedMemoryName ShareMemName
         {
             get { return _uc2.ShareMemName; }
             set { _uc2.ShareMemName = value; }
