@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Net;
 using System.Threading;
+using Lorvolin.Bus.Asx.FW.Common;
 
 namespace Lorvolin.Bus.Asx.Logic.Equipments
 {
@@ -25,10 +26,10 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         int CheckFileNameINFolder(Collection<string> fileNameList, string path);
 
         /// <summary>カメラのUIDを取得する</summary>
-        bool setCameraUID(Mutex mutex, string memName, ref bool workingFile, out int errCode);
+        bool setCameraUID(Mutex mutex, SharedMemoryName memName, ref bool workingFile, out int errCode);
 
         /// <summary>カメラのUIDの維持(end=true で解放)</summary>
-        bool getCameraUIDHealthCheck(Mutex mutex, string memName, bool end, out int errCode);
+        bool getCameraUIDHealthCheck(Mutex mutex, SharedMemoryName memName, bool end, out int errCode);
 
         /// <summary>カメラの設定値(TIMEZONE 等)を取得する</summary>
         HttpStatusCode GetSetData(ref Dictionary<string, string> setData, out int errCode);
@@ -38,6 +39,6 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
 
         /// <summary>SD録画を検索する</summary>
         void getSDRecordingSearchResult(string type, string from, string fromDate, string to, string toDate, string page,
-            string channel, string device, Mutex mutex, string memName, int cameraCh, ref GetRecSeqSearchResultsInfoCommon info);
+            string channel, string device, Mutex mutex, SharedMemoryName memName, int cameraCh, ref GetRecSeqSearchResultsInfoCommon info);
     }
 }

@@ -1293,6 +1293,8 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         AdaptiveSearching,
         Disable = Off,
         Enable = On,
+        /// <summary>SDメモリカードの録画のダウンロード</summary>
+        DOWNLOAD,
     }
 
     /// <summary>

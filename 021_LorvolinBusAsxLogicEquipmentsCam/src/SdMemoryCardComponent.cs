@@ -93,12 +93,12 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.CameraH265
             return 0;
         }
 
-        public bool setCameraUID(Mutex mutex, string memName, ref bool workingFile, out int errCode)
+        public bool setCameraUID(Mutex mutex, SharedMemoryName memName, ref bool workingFile, out int errCode)
         {
             throw new NotSupportedException("SDMemoryCardCgiOperation");
         }
 
-        public bool getCameraUIDHealthCheck(Mutex mutex, string memName, bool end, out int errCode)
+        public bool getCameraUIDHealthCheck(Mutex mutex, SharedMemoryName memName, bool end, out int errCode)
         {
             throw new NotSupportedException("SDMemoryCardCgiOperation");
         }
@@ -114,7 +114,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.CameraH265
         }
 
         public void getSDRecordingSearchResult(string type, string from, string fromDate, string to, string toDate, string page,
-            string channel, string device, Mutex mutex, string memName, int cameraCh, ref GetRecSeqSearchResultsInfoCommon info)
+            string channel, string device, Mutex mutex, SharedMemoryName memName, int cameraCh, ref GetRecSeqSearchResultsInfoCommon info)
         {
             throw new NotSupportedException("SDMemoryCardCgiOperation");
         }

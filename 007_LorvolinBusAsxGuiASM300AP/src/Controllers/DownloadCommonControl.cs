@@ -384,5 +384,25 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
         }
 
         #endregion
+
+        /// <summary>
+        /// SDメモリカード録画ログ一覧(SDLogDisplayPortalCGIWindow)で選んだ1件の録画をダウンロードする
+        /// </summary>
+        /// <returns>0:開始 1:選択なし 2:2件以上選択 3:対応していない</returns>
+        public int NewSDDownloadProcess(DataGrid grid, List<LogListInfo> logList, int slotMode, LiveMonitorIP.FromMain.ImageAreaUC.ImageInfo imageInfo, string channel)
+        {
+            int checkedCount = grid.Items.OfType<Dialogs.sdlogfile>().Count(x => x.check);
+            if (checkedCount == 0)
+            {
+                return 1;
+            }
+            if (checkedCount > 1)
+            {
+                return 2;
+            }
+            // 録画はカメラのSD操作のCGI(コマンド"SDMemoryCardCgiOperation")で取得する。そのCGIはリポジトリに無く、提供する機器が無い
+            APLog.Print("MainAp", APLog.LogLevel.INFORM, "NewSDDownloadProcess() equipment " + imageInfo.equipmentID + " has no SD download command");
+            return 3;
+        }
     }
 }

@@ -73,6 +73,24 @@ namespace Lorvolin.Bus.Asx.FW.Common
             return IsEnabled(dispCatalogName, versionNo, "CapabilitySDPlay");
         }
 
+        /// <summary> SDメモリーのログ一覧の形式(0:表示できない、それ以外は項目の値) </summary>
+        public static int CheckSDLogForm(string dispCatalogName, string versionNo)
+        {
+            return FirstNumber(GetValues(dispCatalogName, versionNo, "CapabilitySDLogForm")) ?? 0;
+        }
+
+        /// <summary> SDメモリーのスロットが2つあるか </summary>
+        public static bool CheckSD2Slot(string dispCatalogName, string versionNo)
+        {
+            return IsEnabled(dispCatalogName, versionNo, "CapabilitySD2Slot");
+        }
+
+        /// <summary> S2(Amba)系のSD機能か </summary>
+        public static bool CheckS2AmbaFunction(string dispCatalogName, string versionNo)
+        {
+            return IsEnabled(dispCatalogName, versionNo, "CapabilityS2Amba");
+        }
+
         /// <summary> SDメモリーのストリーム2再生ができるか </summary>
         public static bool CheckSDStream2(string dispCatalogName, string versionNo)
         {
