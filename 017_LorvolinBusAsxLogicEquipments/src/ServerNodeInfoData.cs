@@ -24,5 +24,10 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// 特定人物サーバー情報(0:なし)
         /// </summary>
         public int ParticularPersonServerInfo { get; set; }
+
+        /// <summary>
+        /// サーバーノード
+        /// </summary>
+        public System.Collections.Generic.List<ServerNodeInfoItem> Items { get; } = new System.Collections.Generic.List<ServerNodeInfoItem>();
     }
 }

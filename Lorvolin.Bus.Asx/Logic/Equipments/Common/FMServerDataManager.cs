@@ -73,6 +73,18 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.Common
         }
 
         /// <summary>
+        /// 顔照合サーバ(登録済みの最初のもの)の機種情報の値(サーバが無ければ null)
+        /// </summary>
+        public string GetFMServerInfoFromEquipmets(string name)
+        {
+            foreach (int equipmentId in _servers.Keys)
+            {
+                return FW.Equipments.EquipmentManager.Instance.GetInfo(equipmentId, name);
+            }
+            return null;
+        }
+
+        /// <summary>
         /// 機器が顔照合サーバか
         /// </summary>
         public bool CheckFMServerID(int equipmentId)
