@@ -1295,6 +1295,8 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         Enable = On,
         /// <summary>SDメモリカードの録画のダウンロード</summary>
         DOWNLOAD,
+        /// <summary>POS検索画面の呼び名(選択なし)</summary>
+        Nosel = Off,
     }
 
     /// <summary>

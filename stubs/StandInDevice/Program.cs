@@ -58,7 +58,6 @@ namespace StandInDevice
                         break;
                     case "--ftp":
                         ftp = new FtpResponder(server, int.Parse(args[i + 1]));
-                        SdLogFiles.Add(ftp);
                         break;
                     case "--alarm":
                         server.State.Alarm = args[i + 1] == "1";
@@ -71,6 +70,10 @@ namespace StandInDevice
             }
             server.Start();
             bootp?.Start();
+            if (ftp != null)
+            {
+                SdLogFiles.Add(ftp);
+            }
             ftp?.Start();
             Console.WriteLine("StandInDevice listening on 127.0.0.1:" + server.Port + " (" + server.Auth.Scheme + ")");
             if (Console.IsInputRedirected)

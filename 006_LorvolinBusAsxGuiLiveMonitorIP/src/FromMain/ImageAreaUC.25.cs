@@ -233,6 +233,8 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
             /// <summary>運用クライアントの外部連携の呼び名(録画再生中、SD再生中)</summary>
             NOW_SCRUB = Play,
             NOW_PLAY = PlaySD,
+            /// <summary>POS検索画面の呼び名</summary>
+            PLAY_STATE_PLAY = Play,
         }
 
         /// <summary>パン・チルト移動方向</summary>
@@ -372,6 +374,11 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
             TwoTimes = 2,
             FourTimes = 4,
             EightTimes = 8,
+            /// <summary>POS検索画面の呼び名</summary>
+            x1 = OneTimes,
+            x2 = TwoTimes,
+            x4 = FourTimes,
+            x8 = EightTimes,
         }
 
         /// <summary>

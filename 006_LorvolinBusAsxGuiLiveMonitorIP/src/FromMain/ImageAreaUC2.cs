@@ -19,6 +19,29 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
         }
 
         /// <summary>
+        /// 魚眼カメラのデコード方法(FishEyeDecodeModeReg の別の呼び名)
+        /// </summary>
+        public int FishEyeDecodeMode
+        {
+            get { return FishEyeDecodeModeReg; }
+            set { FishEyeDecodeModeReg = value; }
+        }
+
+        /// <summary>
+        /// 位置の映像を消す
+        /// </summary>
+        public void ClearVideoImage(int position)
+        {
+            foreach (VideoCtrs videoCtrs in GetVideoCtrList())
+            {
+                if (videoCtrs.AreaNo == position)
+                {
+                    videoCtrs.iVideoActiveX.ForEach(activeX => activeX.ClearVideoImage());
+                }
+            }
+        }
+
+        /// <summary>
         /// POS検索の画像を止めて消す
         /// </summary>
         public void ClearForPos()

@@ -29,6 +29,7 @@ using System.ComponentModel;
 using System.Windows.Media.Effects;
 using System.Windows.Interop;
 using System.Diagnostics;
+using static Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.ImageAreaUC;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain
 {
@@ -288,7 +289,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain
             PlayButton.Visibility = System.Windows.Visibility.Collapsed;
             PauseButton.Visibility = System.Windows.Visibility.Visible;
             SoundPicBox.Visibility = System.Windows.Visibility.Hidden;
-            SetPlayStateIcon(PlayerState.Stop, 0);
+            SetPlayStateIcon((int)PlayState.STOP, 0);
             InitializeForPlayState();
             ReturnButtonTitle.Text = MainAPResource.POS_RETURN_BUTTON_TITLE;
         }
@@ -323,7 +324,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain
                     QueryCommandParameter param = new QueryCommandParameter();
                     param.EquipmentId = iCamInfo.EquipmentId;
                     // Play コマンドの取得
-                    CommandInfo result = CommandManager.Instance.QueryCommand(COMMANDNAME_PLAY, param);
+                    CommandInfo result = FW.Commands.CommandManager.Instance.QueryCommand(COMMANDNAME_PLAY, param);
                     // Equipment whose Play command cannot be obtained is skipped, so the remaining
                     // areas still switch to fast or reverse play.
                     if (result.CommandStatus == CommandStatus.Error) continue;
@@ -332,7 +333,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain
                     {
                         // Every area receives the same step, image count, shared memory name and
                         // mutex. Only the video controls and area number differ per area.
-                        play.DirectFastPlay(iCamInfo.iVideoActiveX.ToArray(), directStep, _uc2.ImageCount, ShareMemName, iCamInfo.AreaNo, ShareMemMutex);
+                        play.DirectFastPlay(iCamInfo.iVideoActiveX.ToArray(), directStep, _uc2.ImageCount, ShareMemName, iCamInfo.AreaNo, ShareMemMutex, 0, 0);
                     }
                     else
                     {
@@ -451,7 +452,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain
         /// <param name="equipment">装置情報有無</param>
         /// <param name="camera">カメラ情報有無</param>
         /// <param name="allInfo">true:再生窓すべての装置・カメラ情報、false:選択している装置・カメラのみ</param>
-        public void OperationLogWriterLap(string logMasseg, bool equipment, bool camera, bool allInfo, int windowMode = 0)
+        public void OperationLogWriterLap(string logMasseg, bool equipment = false, bool camera = false, bool allInfo = false, int windowMode = 0)
         {
             APLog.Print("MainAp", APLog.LogLevel.Debug, "PosListControl.OperationLogWriterLap()");
             int operationEquimentID = 0;
@@ -667,7 +668,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain
         private void SetImageAreaInitialize()
         {
             APLog.Print("MainAp", APLog.LogLevel.Debug, "PosListControl.SetImageAreaInitialize()");
-            _uc2.AreaMode = AreaModeType.NORMAL;
+            _uc2.AreaMode = AreaModeType.OneMode;
             _uc2.ImageDisplayMethod = 1;
             _uc2.SmoothFastPlayModeReg = RegistryAssistant.Instance.SmoothFastPlay;
             _uc2.SmoothFastPlaySkipModeReg = RegistryAssistant.Instance.SmoothFastPlaySkip;

@@ -27,6 +27,7 @@ using Lorvolin.Bus.Asx.FW.Account;
 using Lorvolin.Bus.Asx.Logic;
 using System.Security.Cryptography;
 using System.Web.Hosting;
+using Lorvolin.Bus.Asx.FW.Equipments;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain
 {

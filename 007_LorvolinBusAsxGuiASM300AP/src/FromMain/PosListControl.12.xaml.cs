@@ -20,6 +20,7 @@ using Lorvolin.Bus.Asx.Gui.GuiLib;
 using System.Windows.Forms;
 using System.Windows.Media.Animation;
 using System.Runtime.CompilerServices;
+using Lorvolin.Bus.Asx.FW.Equipments;
 using FACECOMMON = ASM970.control.GUI.FMPanel.FaceMatching.FMPanel.Model.Face.FaceCommon;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain

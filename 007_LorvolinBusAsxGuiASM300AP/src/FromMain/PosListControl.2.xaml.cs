@@ -22,6 +22,7 @@ using System.Timers;
 using POS = Lorvolin.Bus.Asx.Logic.Equipments.POS;
 using System.Runtime.InteropServices;
 using Lorvolin.Bus.Asx.Gui.GuiLib;
+using Lorvolin.Bus.Asx.Logic.Equipments.POS;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain
 {

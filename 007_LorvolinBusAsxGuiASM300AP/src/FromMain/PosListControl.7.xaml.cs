@@ -30,7 +30,7 @@ using System.Windows.Input;
 using System.Windows.Media.Imaging;
 using System.Windows.Threading;
 using Lorvolin.Bus.Asx.Logic.Equipments.NetworkMic;
-using static Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.ImageAreaUC2;
+using static Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.ImageAreaUC;
 using BitmapImage = System.Windows.Media.Imaging.BitmapImage;
 using FormsToolTip = System.Windows.Forms.ToolTip;
 using ListBox = System.Windows.Controls.ListBox;
@@ -395,7 +395,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain
                             continue;
                         }
 
-                        string cameraIcon = GetIcon(camera.PanTiltType, false, true, eq.DispCatalogName);
+                        BitmapImage cameraIcon = GetIcon(camera.PanTiltType, false, true, eq.DispCatalogName);
 
                         EquipmentTreeNode cameraNode = new EquipmentTreeNode(cameraIcon, GetIcon(camera.PanTiltType, false, false, eq.DispCatalogName), camera.CameraName, camera.EquipmentId,  camera.CameraId, null, camera);
 

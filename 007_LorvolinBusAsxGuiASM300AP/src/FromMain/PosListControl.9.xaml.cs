@@ -17,6 +17,7 @@ using Lorvolin.Bus.Asx.Gui.ASM300AP.Properties;
 using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain;
 using Lorvolin.Bus.Asx.Gui.ASMWpfLibrary.EventListControl;
 using Lorvolin.Bus.Asx.Gui.ASMWpfLibrary;
+using Lorvolin.Bus.Asx.FW.Equipments;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain
 {
@@ -597,7 +598,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain
 				// status query and the button sync are skipped.
 				if (inputParam.EquipmentId != 0)
 				{
-					CommandInfo result = CommandManager.Instance.QueryCommand(COMMAND_TYPE_STATUS, inputParam);
+					CommandInfo result = FW.Commands.CommandManager.Instance.QueryCommand(COMMAND_TYPE_STATUS, inputParam);
 					if (result.CommandStatus == CommandStatus.NO_ERROR)
 					{
 						StatusInfoData cmnOutput = new StatusInfoData();

@@ -49,6 +49,48 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain
 
         private const string POS_OPERATIONG_LOG = "POS Server";
 
+        /// <summary>ログの識別名</summary>
+        private const string LOG_ID = "MainAp";
+
+        /// <summary>検索条件のキー(POS_SEARCH_CONDITION_*)</summary>
+        private const string CONDITION_ALL_TRANSACTIONS = "POS_SEARCH_CONDITION_ALL_TRANSACTIONS";
+        private const string CONDITION_ALL_AMOUNT = "POS_SEARCH_CONDITION_ALL_AMOUNT";
+        private const string CONDITION_PRODUCT_CODE = "POS_SEARCH_CONDITION_PRODUCT_CODE";
+        private const string CONDITION_PRODUCT_DESCRIPTION = "POS_SEARCH_CONDITION_PRODUCT_DESCRIPTION";
+        private const string CONDITION_OPERATOR_ID = "POS_SEARCH_CONDITION_OPERATOR_ID";
+        private const string CONDITION_OPERATOR_NAME = "POS_SEARCH_CONDITION_OPERATOR_NAME";
+        private const string CONDITION_TERMINAL = "POS_SEARCH_CONDITION_TERMINAL";
+        private const string CONDITION_TRANSACTION_ID = "POS_SEARCH_CONDITION_TRANSACTION_ID";
+        private const string CONDITION_CUSTOMER_ID = "POS_SEARCH_CONDITION_CUSTOMER_ID";
+        private const string CONDITION_DEPARTMENT_NAME = "POS_SEARCH_CONDITION_DEPARTMENT_NAME";
+        private const string CONDITION_DEPARTMENT_ID = "POS_SEARCH_CONDITION_DEPARTMENT_ID";
+        private const string CONDITION_AMOUNT = "POS_SEARCH_CONDITION_AMOUNT";
+        private const string CONDITION_TENDER_TYPE = "POS_SEARCH_CONDITION_TENDER_TYPE";
+        private const string CONDITION_TRANSACTION_TYPE = "POS_SEARCH_CONDITION_TRANSACTION_TYPE";
+        private const string CONDITION_CASH = "POS_SEARCH_CONDITION_CASH";
+        private const string CONDITION_CREDIT_CARD = "POS_SEARCH_CONDITION_CREDIT_CARD";
+        private const string CONDITION_CHEQUE = "POS_SEARCH_CONDITION_CHEQUE";
+        private const string CONDITION_EFTPOS = "POS_SEARCH_CONDITION_EFTPOS";
+        private const string CONDITION_GIFT_CARD = "POS_SEARCH_CONDITION_GIFT_CARD";
+        private const string CONDITION_INCOME_SUPPORT = "POS_SEARCH_CONDITION_INCOME_SUPPORT";
+        private const string CONDITION_CLUB_CARD = "POS_SEARCH_CONDITION_CLUB_CARD";
+        private const string CONDITION_SUSPEND = "POS_SEARCH_CONDITION_SUSPEND";
+        private const string CONDITION_PRICE_INQUIRY = "POS_SEARCH_CONDITION_PRICE_INQUIRY";
+        private const string CONDITION_VOID = "POS_SEARCH_CONDITION_VOID";
+        private const string CONDITION_STAFF_PURCHASE = "POS_SEARCH_CONDITION_STAFF_PURCHASE";
+        private const string CONDITION_TRAINING = "POS_SEARCH_CONDITION_TRAINING";
+        private const string CONDITION_REFUND = "POS_SEARCH_CONDITION_REFUND";
+        private const string CONDITION_SIGN_ON = "POS_SEARCH_CONDITION_SIGN_ON";
+        private const string CONDITION_SIGN_OFF = "POS_SEARCH_CONDITION_SIGN_OFF";
+        private const string CONDITION_CANCELED_ORDER = "POS_SEARCH_CONDITION_CANCELED_ORDER";
+        private const string CONDITION_PURCHASE = "POS_SEARCH_CONDITION_PURCHASE";
+        private const string CONDITION_CASH_OUT = "POS_SEARCH_CONDITION_CASH_OUT";
+        private const string CONDITION_AGE_RESTRICTION = "POS_SEARCH_CONDITION_AGE_RESTRICTION";
+        private const string CONDITION_NOTE = "POS_SEARCH_CONDITION_NOTE";
+        private const string CONDITION_VOID_AMOUNT = "POS_SEARCH_CONDITION_VOID_AMOUNT";
+        private const string CONDITION_REFUND_AMOUNT = "POS_SEARCH_CONDITION_REFUND_AMOUNT";
+        private const string CONDITION_RECEIPT_DATA_TEXT = "POS_SEARCH_CONDITION_RECEIPT_DATA_TEXT";
+
         //--------------------------------
         //画面整理対応 POS検索タブ関連定数　Start
         //--------------------------------

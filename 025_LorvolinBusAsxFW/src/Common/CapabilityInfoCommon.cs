@@ -73,12 +73,6 @@ namespace Lorvolin.Bus.Asx.FW.Common
             return IsEnabled(dispCatalogName, versionNo, "CapabilitySDPlay");
         }
 
-        /// <summary> SDメモリーのログ一覧の形式(0:表示できない、それ以外は項目の値) </summary>
-        public static int CheckSDLogForm(string dispCatalogName, string versionNo)
-        {
-            return FirstNumber(GetValues(dispCatalogName, versionNo, "CapabilitySDLogForm")) ?? 0;
-        }
-
         /// <summary> SDメモリーのスロットが2つあるか </summary>
         public static bool CheckSD2Slot(string dispCatalogName, string versionNo)
         {

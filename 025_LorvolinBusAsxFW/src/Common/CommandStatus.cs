@@ -29,6 +29,10 @@ namespace Lorvolin.Bus.Asx.FW.Common
         Accepted = Ok,
         Executable = Ok,
         Permit = Ok,
+        NO_ERROR = Ok,
+        Succeed = Ok,
+        /// <summary>コマンドを得られない(未実装と同じ値)</summary>
+        Error = NotImplemented,
         Permissible = Ok,
         Available = Ok,
         RightExist = Ok,

@@ -7,6 +7,7 @@ namespace Lorvolin.Bus.Asx.FW.Properties
     /// FW のリソース（Resources.resx）へのアクセサ。
     /// アクション名の文字列（Resources.resx）はリポジトリにないため、参照すると
     /// ResourceManager が MissingManifestResourceException を投げる（ActionIdConverter はそれを捕まえて置換しない）。
+    /// 007（AsmExternalRemoteObjectControl）が外部通知エラーの文言を読むため public。
     /// </summary>
     public class Resources
     {
