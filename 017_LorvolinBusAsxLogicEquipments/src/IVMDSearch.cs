@@ -1318,6 +1318,8 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         AdaptiveSearching,
         New,
         APPLOCK,
+        /// <summary>SDメモリカードの録画のダウンロード</summary>
+        DOWNLOAD,
         Disable = Off,
         Enable = On,
         /// <summary>007 の呼び名（ライブ・通常再生は Off、SD の検索再生は On）</summary>
@@ -1335,6 +1337,8 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         SearchPlay = On,
         SdActive = On,
         SD_CARD_TIMELINE = On,
+        /// <summary>POS検索画面の呼び名(選択なし)</summary>
+        Nosel = Off,
     }
 
     /// <summary>

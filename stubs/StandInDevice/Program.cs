@@ -70,6 +70,10 @@ namespace StandInDevice
             }
             server.Start();
             bootp?.Start();
+            if (ftp != null)
+            {
+                SdLogFiles.Add(ftp);
+            }
             ftp?.Start();
             Console.WriteLine("StandInDevice listening on 127.0.0.1:" + server.Port + " (" + server.Auth.Scheme + ")");
             if (Console.IsInputRedirected)

@@ -12,6 +12,7 @@ using Lorvolin.Bus.Asx.Gui.ASMWpfLibrary.SearchConditionControl;
 using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
+using Lorvolin.Bus.Asx.Logic.Equipments.POS;
 using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
 using Lorvolin.Bus.Asx.Logic.Setting;
 using System;
@@ -29,7 +30,7 @@ using System.Windows.Input;
 using System.Windows.Media.Imaging;
 using System.Windows.Threading;
 using Lorvolin.Bus.Asx.Logic.Equipments.NetworkMic;
-using static Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.ImageAreaUC2;
+using static Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.ImageAreaUC;
 using BitmapImage = System.Windows.Media.Imaging.BitmapImage;
 using FormsToolTip = System.Windows.Forms.ToolTip;
 using ListBox = System.Windows.Controls.ListBox;
@@ -394,7 +395,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain
                             continue;
                         }
 
-                        string cameraIcon = GetIcon(camera.PanTiltType, false, true, eq.DispCatalogName);
+                        BitmapImage cameraIcon = GetIcon(camera.PanTiltType, false, true, eq.DispCatalogName);
 
                         EquipmentTreeNode cameraNode = new EquipmentTreeNode(cameraIcon, GetIcon(camera.PanTiltType, false, false, eq.DispCatalogName), camera.CameraName, camera.EquipmentId,  camera.CameraId, null, camera);
 

@@ -74,6 +74,18 @@ namespace Lorvolin.Bus.Asx.FW.Common
             return IsEnabled(dispCatalogName, versionNo, "CapabilitySDPlay");
         }
 
+        /// <summary> SDメモリーのスロットが2つあるか </summary>
+        public static bool CheckSD2Slot(string dispCatalogName, string versionNo)
+        {
+            return IsEnabled(dispCatalogName, versionNo, "CapabilitySD2Slot");
+        }
+
+        /// <summary> S2(Amba)系のSD機能か </summary>
+        public static bool CheckS2AmbaFunction(string dispCatalogName, string versionNo)
+        {
+            return IsEnabled(dispCatalogName, versionNo, "CapabilityS2Amba");
+        }
+
         /// <summary> SDメモリーのストリーム2再生ができるか </summary>
         public static bool CheckSDStream2(string dispCatalogName, string versionNo)
         {
