@@ -884,6 +884,9 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// 9:16
         /// </summary>
         Type9_16 = 3,
+        // 他の版の呼び名
+        Ratio4_3 = Type4_3, Ratio16_9 = Type16_9, Ratio1_1 = Type1_1, Ratio9_16 = Type9_16,
+        RATIO_HOR_4VER_3 = Type4_3, RATIO_HOR_16VER_9 = Type16_9, RATIO_SQUARE = Type1_1, RATIO_VER_9HOR_16 = Type9_16,
     }
 
     /// <summary>
@@ -960,6 +963,12 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         MediaStream2 = Mpeg4_H264_2,
         MediaStream3 = Mpeg4_H264_3,
         MediaStream4 = Mpeg4_H264_4,
+        // ストリームモード（設定画面の配信方式の選択肢。値は製品の値ではない）
+        H264_baseLine = 15,
+        JPEG = 16,
+        H265 = 17,
+        MPEG4 = 18,
+        H265SVC_T = 19,
     }
 
     /// <summary>
@@ -1317,7 +1326,9 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// <summary>
         /// スマートコーディングオン
         /// </summary>
-        On = 1
+        On = 1,
+        OFF = Off,
+        ON = On
     }
 
     /// <summary>

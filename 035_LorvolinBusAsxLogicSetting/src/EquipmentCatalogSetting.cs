@@ -76,6 +76,8 @@ public class EquipmentCatalogSetting
         AddType = 0,
         UpdateType = 1,
         NoEdit = 2,
+        New = AddType,
+        Update = UpdateType,
     }
 
     /// <summary>
@@ -128,6 +130,7 @@ public class EquipmentCatalogSetting
         Network_unavailable = ConnectionError,
         Authentication = AuthenticationErr,
         MacAddress = MACAddressError,
+        RETRY_MACADDRESS_DIFF = MACAddressError,
         AuthenticationCertificate = CertificateError,
         AuthenticationCertificateExpiredDate = CertificateErrorExpiredDate,
         AuthenticationCertificateNameMismatch = CertificateErrorNameMismatch,

@@ -20,6 +20,7 @@ using Lorvolin.Bus.AdminConsole.AcDocument;
 using AcDocument = Lorvolin.Bus.AdminConsole.AcDocument;
 using Lorvolin.Bus.Asx.FW.Equipments;
 using Lorvolin.Bus.Asx.FW.APLogLib;
+using Lorvolin.Bus.Asx.FW.DBAppLib;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants
 {

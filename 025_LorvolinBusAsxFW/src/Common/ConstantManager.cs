@@ -112,7 +112,7 @@ namespace Lorvolin.Bus.Asx.FW.Common
         /// <summary>4ストリームモード</summary>
         public enum FourStreamMode { Use = 1 }
 
-        public enum LineUp { ASM300 }
+        public static class LineUp { public const LineupValue ASM300 = LineupValue.ASM300; }
 
         public enum LineUpKind { ASMSE46 }
 

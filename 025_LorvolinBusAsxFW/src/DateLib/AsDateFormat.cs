@@ -49,5 +49,7 @@ namespace Lorvolin.Bus.Asx.FW.DateLib
         // 他の版の呼び名（区切りはスラッシュ）
         SlashYYYYMMDD = Yyyymmdd, SlashMMDDYYYY = Mmddyyyy, SlashDDMMMYYYY = Ddmmyyyy,
         SlashDDMMMYYYYendMMM = Ddmmmyyyy, MROYYYYMMDD = Mmmddyyyy,
+        // カメラの日付表示形式の呼び名（スラッシュ区切りは SlashYYYYMMDD と同じ）
+        MM_dd_yyyy = Mmddyyyy, dd_MM_yyyy = Ddmmyyyy, yyyy_MM_dd = JP_YYYYMMDD, YYYYMMDD_SLASH = Yyyymmdd,
     }
 }

@@ -24,6 +24,7 @@ namespace Lorvolin.Bus.Asx.FW.APLogLib
             Status = 2, Success = 2, Print = 2, Write = 2, LOG_ON = 2, Config = 2, IPType = 2, Snap = 2, INFO_AUTO_DUMP = 2,
             DEBUG = 3, Debug = 3, DBG = 3, DEBG = 3, Debug1 = 3, Debug_L1 = 3, LOG_DEBUG = 3, Log_DEBUG = 3, W_DEBUG = 3,
             DETAIL = 3, Detail = 3, DETAIL2 = 3, DETAIL_INFO = 3, FUNCTION_INFO = 3, Function = 3, Dump = 3, Low = 3,
+            CHK = 3,
             PG_FLOW = 3, PRGFLOW = 3, Log3 = 3, LV0 = 3, Lv1 = 3, COW = 3, Down = 3, DUMMY = 3, UNKNOW = 3, UNKNOWN = 3,
             TRACE = 4, Trace = 4, Trace3 = 4, Tracep = 4, W_TRACE = 4, LV_TRACE = 4, _TRACE_LOW = 4, TRACE_METHOD_END = 4,
             mcTrace = 4, VERBOSE = 4, Verbose = 4, Fine = 4, MaxLow = 4, ALL = 4, All = 4,

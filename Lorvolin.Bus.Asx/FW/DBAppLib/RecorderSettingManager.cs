@@ -85,6 +85,27 @@ namespace Lorvolin.Bus.Asx.FW.DBAppLib
             return false;
         }
 
+        /// <summary>
+        /// レコーダ機種の対応データにある最新バージョンを取得する（記載の無い場合は0）
+        /// </summary>
+        public double GetRecorderLastVersion(string recorderModel)
+        {
+            List<KeyValuePair<string, HashSet<string>>> entries;
+            double last = 0;
+            if (recorderModel != null && _models.TryGetValue(recorderModel, out entries))
+            {
+                foreach (KeyValuePair<string, HashSet<string>> entry in entries)
+                {
+                    double version;
+                    if (double.TryParse(entry.Key, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out version) && version > last)
+                    {
+                        last = version;
+                    }
+                }
+            }
+            return last;
+        }
+
 
         #region 録画解像度設定（RecorderSettingResolution.xml）
 

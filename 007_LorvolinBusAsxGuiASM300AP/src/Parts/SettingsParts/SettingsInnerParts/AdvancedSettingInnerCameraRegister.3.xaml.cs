@@ -206,8 +206,8 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
                                         switch (cmdPortNo)
                                         {
                                             case (int)SetCommandPortType.ND400:
-                                                schdule.EventRecordingTimeList = ScheduleDataModel.MakeEventRecTimeList_ND400();
-                                                schdule.PreRecordingTimeList = ScheduleDataModel.MakePreRecTimeList_ND400();
+                                                schdule.EventRecordingTimeList = DeviceSettingAssistant.MakeEventRecTimeList();
+                                                schdule.PreRecordingTimeList = DeviceSettingAssistant.MakePreRecTimeList_ND400();
                                                 break;
 
                                             case (int)SetCommandPortType.NX300:
@@ -234,8 +234,8 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
                                             // Any port type not listed, including ones added
                                             // later, falls to the NV300 default lists.
                                             default:
-                                                schdule.EventRecordingTimeList = ScheduleDataModel.MakeEventRecTimeList_NV300();
-                                                schdule.PreRecordingTimeList = ScheduleDataModel.MakePreRecTimeList_NV300();
+                                                schdule.EventRecordingTimeList = DeviceSettingAssistant.MakeEventRecTimeList();
+                                                schdule.PreRecordingTimeList = DeviceSettingAssistant.MakePreRecTimeList_NV300();
                                                 break;
                                         }
                                     }

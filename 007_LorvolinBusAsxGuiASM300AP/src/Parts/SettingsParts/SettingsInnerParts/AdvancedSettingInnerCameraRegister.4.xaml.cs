@@ -1,4 +1,5 @@
 using Lorvolin.Bus.Asx.FW.APLogLib;
+using Lorvolin.Bus.Asx.FW.DBAppLib;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
