@@ -21,6 +21,7 @@ using AcDocument = Lorvolin.Bus.AdminConsole.AcDocument;
 using Lorvolin.Bus.Asx.FW.Equipments;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.DBAppLib;
+using Lorvolin.Bus.Asx.FW;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants
 {

@@ -200,7 +200,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs
 
             // Accepted only from 0 through 10. Any other value leaves FrozenColumnCount at the
             // DataGrid default of 0, since the XAML does not set it.
-            int fixedColumnCount = FW.ConstantManager.Instance.GetAsInt("AdvancedSetupStep2FixedColumn");
+            int fixedColumnCount = FW.Common.ConstantManager.Instance.GetAsInt("AdvancedSetupStep2FixedColumn");
             if (0 <= fixedColumnCount && fixedColumnCount <= 10)
             {
                 CameraDataGrid.FrozenColumnCount = fixedColumnCount;
@@ -267,8 +267,8 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs
                         #endregion
 
                     }
-                    else if (FW.MultiSensorCameraCommon.IsMultiSensorCamera(viewModel.SearchModelName)
-                    || FW.RadarCommon.IsMillimeterWaveRadar(viewModel.SearchModelName))
+                    else if (FW.Common.MultiSensorCameraCommon.IsMultiSensorCamera(viewModel.SearchModelName)
+                    || FW.Common.RadarCommon.IsMillimeterWaveRadar(viewModel.SearchModelName))
                     {
                         //マルチセンサー対応カメラ
                         viewModel.MultiSensorDisabled = false;
@@ -292,20 +292,20 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs
 
                     // Independent of the branches above, so a row can be flagged here as well as
                     // there. AiMultiSensorDisabled is not read by select-all.
-                    if (FW.MultiSensorCameraCommon.IsNextMultiSensorCamera(viewModel.SearchModelName)
-                    || FW.RadarCommon.IsMillimeterWaveRadar(viewModel.SearchModelName))
+                    if (FW.Common.MultiSensorCameraCommon.IsNextMultiSensorCamera(viewModel.SearchModelName)
+                    || FW.Common.RadarCommon.IsMillimeterWaveRadar(viewModel.SearchModelName))
                     {
                         //新世代マルチセンサー対応カメラ
                         viewModel.AiMultiSensorDisabled = false;
                     }
 
                     // 新世代カメラ対応
-                    int cameraCategory = FW.CameraSettingManager.Instance.GetCategory(viewModel?.SearchModelName, viewModel.BaseModelName);
+                    int cameraCategory = FW.Common.CameraSettingManager.Instance.GetCategory(viewModel?.SearchModelName, viewModel.BaseModelName);
                     // IsNextGenerationCamera is set only for category 5. It is only ever set to
                     // true here, never cleared.
                     if (cameraCategory == 5)
                     {
-                        if (CapabilityInfoCommon.CheckNextGenerationCamera(viewModel?.SearchModelName))
+                        if (FW.Common.CapabilityInfoCommon.CheckNextGenerationCamera(viewModel?.SearchModelName))
                         {
                             viewModel.IsNextGenerationCamera = true;
                         }
@@ -326,7 +326,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs
                         // Applies only to next-generation rows whose RateDefault is 5000 or more;
                         // below that, every ratio stays offered. The full resolution list is
                         // fetched once and reused for all four tables.
-                        FW.resolutionlist allResolution = FW.CameraSettingManager.Instance.GetAllResorution();
+                        FW.Common.resolutionlist allResolution = FW.Common.CameraSettingManager.Instance.GetAllResorution();
                         // All four resolution tables must be non-null at this point, because a
                         // null entry throws NullReferenceException on .Rows.
                         foreach (DataTable resolutionTable in new List<DataTable>()
@@ -405,7 +405,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs
             #region "　カメラ作成"
 
             //　クオリティレストリクション対応エンコーダの場合
-            var quoridorRestrictionCameraManager = FW.QuoridorRestrictionCameraManager.Instance;
+            var quoridorRestrictionCameraManager = FW.Common.QuoridorRestrictionCameraManager.Instance;
             // Shown at most once per OK press. After the user accepts it for one camera, later
             // cameras are not tested for it at all.
             bool quoridorRestrictionCamera = false;
@@ -1005,7 +1005,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs
                     // CompressionTechnology is narrowed through byte before the enum cast. If the
                     // property is wider than byte, only its low 8 bits count in the default
                     // unchecked context (258 becomes 2).
-                    FW.CameraSettingManager.ResolutionInfo cameraInfo
+                    FW.Common.CameraSettingManager.ResolutionInfo cameraInfo
                         = DeviceSettingAssistant.GetMpegH264ResolutionListImagePattern(masterInfo.SearchModelName, (APLogic.CompressType)(byte)sender.CompressionTechnology, 0, 0, masterInfo, recorderModelID, sender.Stream1Resolution, ref maxLength, masterInfo.BaseModelName, 2, aiModeText);
                     // 値再調整用に一度解像度情報をバックアップしておく
                     int TS_resolutionId = sender.Stream2Resolution;
@@ -1035,7 +1035,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs
                 //ストリーム3
                 if (sender?.Stream3ResolutionItem != null)
                 {
-                    FW.CameraSettingManager.ResolutionInfo cameraInfo
+                    FW.Common.CameraSettingManager.ResolutionInfo cameraInfo
                         = DeviceSettingAssistant.GetMpegH264ResolutionListImagePattern(masterInfo.SearchModelName, (APLogic.CompressType)(byte)sender.CompressionTechnology, 0, 0, masterInfo, recorderModelID, sender.Stream1Resolution, ref maxLength, masterInfo.BaseModelName, 3, aiModeText);
                     // 値再調整用に一度解像度情報をバックアップしておく
                     int TS_resolutionId = sender.Stream3Resolution;
@@ -1061,7 +1061,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs
                 //ストリーム4
                 if (sender?.Stream4ResolutionItem != null)
                 {
-                    FW.CameraSettingManager.ResolutionInfo cameraInfo
+                    FW.Common.CameraSettingManager.ResolutionInfo cameraInfo
                          = DeviceSettingAssistant.GetMpegH264ResolutionListImagePattern(masterInfo.SearchModelName, (APLogic.CompressType)(byte)sender.CompressionTechnology, 0, 0, masterInfo, recorderModelID, sender.Stream1Resolution, ref maxLength, masterInfo.BaseModelName, 4, aiModeText);
                     // 値再調整用に一度解像度情報をバックアップしておく
                     int TS_resolutionId = sender.Stream4Resolution;

@@ -94,5 +94,54 @@ namespace Lorvolin.Bus.Asx.FW.Common
         {
             return GetNumber(catalogName, versionNo, "FrameRate") ?? DefaultFrameRate;
         }
+        /// <summary>
+        /// 選択できる解像度の一覧(機器種別定義の ResolutionTypes、なしは既定の解像度のみ)
+        /// </summary>
+        public static Collection<ResolutionType> GetResolutionTypes(string catalogName, string versionNo)
+        {
+            Collection<ResolutionType> types = new Collection<ResolutionType>();
+            int value;
+            foreach (string text in (EquipmentManager.Instance.GetEquipmentType(catalogName, versionNo).GetInfo("ResolutionTypes") ?? string.Empty).Split(','))
+            {
+                if (int.TryParse(text.Trim(), out value))
+                {
+                    types.Add((ResolutionType)value);
+                }
+            }
+            if (types.Count == 0)
+            {
+                types.Add(GetDefaultResolutionType(catalogName, versionNo));
+            }
+            return types;
+        }
+
+        /// <summary>
+        /// 選択できるフレームレートの一覧(機器種別定義の FrameRates、なしは既定のフレームレートのみ)
+        /// </summary>
+        public static Collection<float> GetFrameRates(string catalogName, string versionNo)
+        {
+            return ToFrameRates(EquipmentManager.Instance.GetEquipmentType(catalogName, versionNo).GetInfo("FrameRates")?.Split(','), GetDefaultFrameRate(catalogName, versionNo));
+        }
+
+        /// <summary>
+        /// フレームレートの文字列一覧を数値の一覧にする(数値がない場合は既定値のみ)
+        /// </summary>
+        internal static Collection<float> ToFrameRates(string[] values, int defaultFrameRate)
+        {
+            Collection<float> rates = new Collection<float>();
+            float value;
+            foreach (string text in values ?? new string[0])
+            {
+                if (float.TryParse(text.Trim(), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out value))
+                {
+                    rates.Add(value);
+                }
+            }
+            if (rates.Count == 0)
+            {
+                rates.Add(defaultFrameRate);
+            }
+            return rates;
+        }
     }
 }

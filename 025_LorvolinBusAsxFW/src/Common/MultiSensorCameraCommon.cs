@@ -56,7 +56,7 @@ namespace Lorvolin.Bus.Asx.FW.Common
         /// <summary>
         /// マルチセンサーカメラか(表示用カタログ名で判定)
         /// </summary>
-        public static bool IsMultiSensorCamera(string dispCatalogName)
+        public static bool IsMultiSensorCamera(this string dispCatalogName)
         {
             return IsListed(MULTI_SENSOR_CAMERA_DISP_CATALOG_NAME, dispCatalogName);
         }
@@ -135,9 +135,17 @@ namespace Lorvolin.Bus.Asx.FW.Common
         }
 
         /// <summary>
+        /// 画像パターン(4ストリームモード)を設定するマルチセンサーカメラか(定数定義 SetImagePatternCameraDispCatalogName の一覧)
+        /// </summary>
+        public static bool IsSetImagePatternCamera(string dispCatalogName)
+        {
+            return IsListed("SetImagePatternCameraDispCatalogName", dispCatalogName);
+        }
+
+        /// <summary>
         /// 定数定義の一覧(カンマ区切り)に名前があるか(定数定義にない場合はなし)
         /// </summary>
-        private static bool IsListed(string key, string name)
+        internal static bool IsListed(string key, string name)
         {
             if (string.IsNullOrEmpty(name))
             {

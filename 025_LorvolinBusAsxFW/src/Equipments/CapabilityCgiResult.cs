@@ -24,6 +24,7 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
         /// <summary>
         /// 他の版の呼び名
         /// </summary>
-        OK = Ok
+        OK = Ok,
+        Success = Ok
     }
 }

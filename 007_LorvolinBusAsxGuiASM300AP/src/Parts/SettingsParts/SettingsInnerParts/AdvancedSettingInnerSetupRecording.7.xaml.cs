@@ -18,6 +18,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using static Lorvolin.Bus.Asx.FW.APLogLib.APLog;
+using Lorvolin.Bus.Asx.FW;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
 {
