@@ -963,12 +963,12 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         MediaStream2 = Mpeg4_H264_2,
         MediaStream3 = Mpeg4_H264_3,
         MediaStream4 = Mpeg4_H264_4,
-        // ストリームモード（設定画面の配信方式の選択肢。値は製品の値ではない）
-        H264_baseLine = 15,
-        JPEG = 16,
-        H265 = 17,
-        MPEG4 = 18,
-        H265SVC_T = 19,
+        // 配信方式（設定画面の StreamTypeItem の値 1～5。EQP_CTL_STREAM_MODE_1～5）
+        H264_baseLine = Auto,
+        JPEG = Mpeg4_H264_1,
+        H265 = Mpeg4_H264_2,
+        MPEG4 = Mpeg4_H264_3,
+        H265SVC_T = Mpeg4_H264_4,
     }
 
     /// <summary>

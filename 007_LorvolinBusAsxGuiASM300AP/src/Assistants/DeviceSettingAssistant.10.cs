@@ -237,7 +237,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants
         {
             // The search model name is tried first and the base model name only when that fails.
             // If neither supports H.265, no encode_type entry is added at all.
-            if (Logic.Equipments.Common.CapabilityInfoCommon.CheckH265Function(camData.SearchModelName, camData.DeviceInfo?.VersionNo) ||
+            if (FW.Common.CapabilityInfoCommon.CheckH265Function(camData.SearchModelName, camData.DeviceInfo?.VersionNo) ||
                 FW.Common.CameraSettingManager.Instance.CheckH265Function(camData.SearchModelName))
             {
                 // Compression technology 5 sends encode_type "2" and anything else sends "1".
@@ -254,7 +254,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants
                 }
             }
             // モデル名が一致しなかったら
-            else if (Logic.Equipments.Common.CapabilityInfoCommon.CheckH265Function( camData.BaseModelName, camData.DeviceInfo?.VersionNo) ||
+            else if (FW.Common.CapabilityInfoCommon.CheckH265Function( camData.BaseModelName, camData.DeviceInfo?.VersionNo) ||
                 FW.Common.CameraSettingManager.Instance.CheckH265Function(camData.BaseModelName))
             {
                 if (((int)camData.CompressionTechnology) == 5)

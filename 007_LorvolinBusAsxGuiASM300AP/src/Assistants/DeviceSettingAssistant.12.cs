@@ -147,7 +147,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants
                     // equals its default.
                     bool issingleptzrestrictedcamera = (FishEyeCameraManager.Instance.IsSinglePTZRestrictedCamera(camData.DeviceInfo.DispCatalogName)
                                                        || (CapabilityInfoCommon.CheckFishEyeFunction(camData.DeviceInfo.DispCatalogName, camData.DeviceInfo.VersionNo) && RecCapabilityInfoManager.Instance.IsRecCapabilityName(camData.DeviceInfo.BaseCatalogName)))
-                                                       && camData.FourStreamMode == (int)FourStreamModeType.SinglePTZ && camData.FishEyeUpsideDown == "wall" && camData.Stream1Resolution == 6;
+                                                       && camData.FourStreamMode == (int)DeviceEditorDefine.FourStreamMode.SinglePTZ && camData.FishEyeUpsideDown == "wall" && camData.Stream1Resolution == 6;
 
                     if (camData.DeviceInfo.DispCatalogName.Contains("SFN480") || camData.DeviceInfo.DispCatalogName.Contains("SFV481") || camData.DeviceInfo.BaseCatalogName.Contains("SFN480") ||
                        camData.DeviceInfo.BaseCatalogName.Contains("SFV481") || FishEyeCameraManager.Instance.Is9mXSeriesFisheyeCamera(camData.DeviceInfo.DispCatalogName) ||

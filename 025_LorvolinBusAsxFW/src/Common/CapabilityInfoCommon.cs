@@ -124,9 +124,10 @@ namespace Lorvolin.Bus.Asx.FW.Common
         /// 機種の最大ストリーム数(ケーパビリティ情報の項目)で maxStreamNumber を置き換える。項目のある時 true。
         /// 4ストリームモードの時は4ストリームモード用の項目を使う。
         /// </summary>
-        public static bool CheckMaxStreamNumber(string dispCatalogName, int fourStreamMode, ref int maxStreamNumber)
+        public static bool CheckMaxStreamNumber(string dispCatalogName, string fourStreamMode, ref int maxStreamNumber)
         {
-            int? value = FirstNumber(GetValues(dispCatalogName, null, fourStreamMode != 0 ? "CapabilityMaxStreamNum4Stream" : "CapabilityMaxStreamNum"));
+            bool isFourStream = !string.IsNullOrEmpty(fourStreamMode) && fourStreamMode != "0";
+            int? value = FirstNumber(GetValues(dispCatalogName, null, isFourStream ? "CapabilityMaxStreamNum4Stream" : "CapabilityMaxStreamNum"));
             if (!value.HasValue)
             {
                 return false;

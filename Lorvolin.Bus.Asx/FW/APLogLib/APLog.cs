@@ -40,6 +40,9 @@ namespace Lorvolin.Bus.Asx.FW.APLogLib
         /// <summary>アプリケーションID</summary>
         public enum APP_ID { ASM300 }
 
+        /// <summary>運用画面のログのアプリケーション名（APLogConstant.APPLICATIONNAME と同じ）</summary>
+        public const string ASM300 = APLogConstant.APPLICATIONNAME;
+
         /// <summary>検索キー</summary>
         public enum LogSerchKey { Init }
 

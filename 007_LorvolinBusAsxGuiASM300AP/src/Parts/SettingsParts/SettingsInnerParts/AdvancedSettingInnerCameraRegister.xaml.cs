@@ -481,7 +481,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
 
             // When capability information exists for the model and version, the title is just the
             // channel number, for example "3".
-            if (Logic.Equipments.Common.CapabilityInfoCommon.ExistCapabilityInfo(encoderItem.CamModel.DispCatalogName, encoderItem.CamModel.VersionNo) == true)
+            if (FW.Common.CapabilityInfoCommon.ExistCapabilityInfo(encoderItem.CamModel.DispCatalogName, encoderItem.CamModel.VersionNo) == true)
             {
                 return encoderItem.CamModel.EncChannelId.ToString();
             }
