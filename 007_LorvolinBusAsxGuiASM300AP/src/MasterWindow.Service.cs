@@ -118,17 +118,33 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
         /// <summary>
         /// 裏ヘルスチェック停止（ログイン後に StartHealthCheck で開始したもの）
         /// </summary>
-        private void HealthCheckStop()
+        public void HealthCheckStop()
         {
             Logic.Equipments.Common.HealthCheckManager.Instance.StopHealthCheck();
         }
 
         /// <summary>
+        /// 裏ヘルスチェック開始（HealthCheckStop で止めたものを再開する）
+        /// </summary>
+        public void HealthCheckStart()
+        {
+            Logic.Equipments.Common.HealthCheckManager.Instance.StartHealthCheck();
+        }
+
+        /// <summary>
         /// フェイルオーバー停止（ログイン後に Start で開始したもの）
         /// </summary>
-        private void FailOverStop()
+        public void FailOverStop()
         {
             Logic.Equipments.Common.FailOverManager.Instance.Stop();
+        }
+
+        /// <summary>
+        /// フェイルオーバー開始（FailOverStop で止めたものを再開する）
+        /// </summary>
+        public void FailOverStart()
+        {
+            Logic.Equipments.Common.FailOverManager.Instance.Start();
         }
 
         /// <summary>

@@ -54,5 +54,9 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         GROUP_CAMERA = 17,
         IPCameraRecorder = 18,
         OtherServer = 19,
+        // 機器追加画面の種別（値は製品の値ではない。README）
+        Decoder = 20,
+        SwitchingController = 21,
+        VideoOutputHub = 22,
     }
 }

@@ -594,7 +594,10 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// <summary>
         ///  WVS4542L
         /// </summary>
-        FishEye3 = 201
+        FishEye3 = 201,
+        // 連動カメラの種別（DeviceSettingAssistant.ReturnCameraIcon と同じ 201 → 20 の戻し）
+        ZoomTargetCtlFixCameraType = FishEye3,
+        FixCameraType = FishEye1
     }
 
     /// <summary>

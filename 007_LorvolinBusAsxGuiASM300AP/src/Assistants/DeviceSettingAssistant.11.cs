@@ -590,6 +590,262 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants
             return table;
         }
 
+        /// <summary>
+        /// 最大ビットレート(Stream4)選択データビューを作成する
+        /// </summary>
+        /// <param name="isMaster">親カメラマスターフラグ(TRUE：デフォルト値「不明」を追加する)</param>
+        /// <returns>処理結果</returns>
+        public static DataTable CreateStream4MaxBitRateItems(bool isMaster)
+        {
+            DataTable table = new System.Data.DataTable();
+            table.Columns.Add("Text", typeof(string));
+            table.Columns.Add("Value", typeof(int));
+
+            if (isMaster == true)
+            {
+                // デフォルト値「不明」を追加
+                table.Rows.Add(SettingMessageResource.EQP_CTL_UNKNOWN, unchecked((int)-1));
+            }
+
+            table.Rows.Add(SettingMessageResource.ADVANCED_SETTING_CAMERA_DETAIL_BIT_RATE_0001, unchecked((int)0));
+            table.Rows.Add(SettingMessageResource.ADVANCED_SETTING_CAMERA_DETAIL_BIT_RATE_0002, unchecked((int)1));
+            table.Rows.Add(SettingMessageResource.ADVANCED_SETTING_CAMERA_DETAIL_BIT_RATE_0003, unchecked((int)2));
+
+            return table;
+        }
+
+        /// <summary>
+        /// Stream4制御周期選択データビューを作成する
+        /// </summary>
+        /// <param name="isMaster">親カメラマスターフラグ(TRUE：デフォルト値「不明」を追加する)</param>
+        /// <returns>処理結果</returns>
+        public static DataTable CreateStream4ControlPeriodItems(bool isMaster)
+        {
+            DataTable table = new System.Data.DataTable();
+            table.Columns.Add("Text", typeof(string));
+            table.Columns.Add("Value", typeof(int));
+
+            if (isMaster == true)
+            {
+                // デフォルト値「不明」を追加
+                table.Rows.Add(SettingMessageResource.EQP_CTL_UNKNOWN, unchecked((int)-1));
+            }
+
+            // The period is stored in hours as in Stream2 and Stream3: 1, 6, 24, and 168 for one week.
+            table.Rows.Add(SettingResource.ADVANCED_SETTING_INNER_CAMERA_REGISTER_0017, unchecked((int)1));
+            table.Rows.Add(SettingResource.ADVANCED_SETTING_INNER_CAMERA_REGISTER_0018, unchecked((int)6));
+            table.Rows.Add(SettingResource.ADVANCED_SETTING_INNER_CAMERA_REGISTER_0016, unchecked((int)24));
+            table.Rows.Add(SettingResource.ADVANCED_SETTING_INNER_CAMERA_REGISTER_0019, unchecked((int)168));
+
+            return table;
+        }
+
+
+        /// <summary>
+        /// クライアント最大ビットレート(Stream4)選択データビューを作成する
+        /// </summary>
+        /// <param name="isMaster">親カメラマスターフラグ(TRUE：デフォルト値「不明」を追加する)</param>
+        /// <returns>取得結果</returns>
+        public static DataTable CreateStream4ClientMaxBitRateItems(bool isMaster)
+        {
+            DataTable table = new System.Data.DataTable();
+            table.Columns.Add("Text", typeof(string));
+            table.Columns.Add("Value", typeof(int));
+
+            if (isMaster == true)
+            {
+                // デフォルト値「不明」を追加
+                table.Rows.Add(SettingMessageResource.EQP_CTL_UNKNOWN, unchecked((int)-1));
+            }
+
+            table.Rows.Add("64kbps*", unchecked((int)64));
+            table.Rows.Add("128kbps*", unchecked((int)128));
+            table.Rows.Add("256kbps*", unchecked((int)256));
+            table.Rows.Add("384kbps*", unchecked((int)384));
+            table.Rows.Add("512kbps*", unchecked((int)512));
+            table.Rows.Add("768kbps*", unchecked((int)768));
+            table.Rows.Add("1024kbps*", unchecked((int)1024));
+            table.Rows.Add("1536kbps*", unchecked((int)1536));
+            table.Rows.Add("2048kbps*", unchecked((int)2048));
+            table.Rows.Add("3072kbps*", unchecked((int)3072));
+            table.Rows.Add("4096kbps*", unchecked((int)4096));
+            table.Rows.Add("6144kbps*", unchecked((int)6144));
+            table.Rows.Add("8192kbps*", unchecked((int)8192));
+            table.Rows.Add("10240kbps*", unchecked((int)10240));
+            table.Rows.Add("12288kbps*", unchecked((int)12288));
+            table.Rows.Add("14336kbps*", unchecked((int)14336));
+            table.Rows.Add("16384kbps*", unchecked((int)16384));
+
+            return table;
+        }
+
+        /// <summary>
+        /// 「不明」(-1、マスターのみ)と、表示名・値の組の行からなる選択データビューを作成する
+        /// </summary>
+        private static DataTable CreateItems(bool isMaster, params object[] textValues)
+        {
+            DataTable table = new System.Data.DataTable();
+            table.Columns.Add("Text", typeof(string));
+            table.Columns.Add("Value", typeof(int));
+            if (isMaster == true)
+            {
+                // デフォルト値「不明」を追加
+                table.Rows.Add(SettingMessageResource.EQP_CTL_UNKNOWN, unchecked((int)-1));
+            }
+            for (int i = 0; i + 1 < textValues.Length; i += 2)
+            {
+                table.Rows.Add(textValues[i], textValues[i + 1]);
+            }
+            return table;
+        }
+
+        /// <summary>
+        /// パン・チルト・フリップ選択データビューを作成する(Off:0 / On:1。カメラ設定 endless の値)
+        /// </summary>
+        /// <param name="isMaster">親カメラマスターフラグ(TRUE：デフォルト値「不明」を追加する)</param>
+        public static DataTable CreatePanTiltFlipItems(bool isMaster)
+        {
+            return CreateItems(isMaster, SettingResource.ADVANCED_SETTING_INNER_SETUP_RECORDING_0045, 0, SettingResource.ADVANCED_SETTING_INNER_SETUP_RECORDING_0046, 1);
+        }
+
+        /// <summary>
+        /// 暗部補正選択データビューを作成する(Off:0 / On:1。カメラ設定 dark_revise の値)
+        /// </summary>
+        /// <param name="isMaster">親カメラマスターフラグ(TRUE：デフォルト値「不明」を追加する)</param>
+        public static DataTable CreateDarkCorrectionItems(bool isMaster)
+        {
+            return CreateItems(isMaster, SettingResource.ADVANCED_SETTING_INNER_SETUP_RECORDING_0045, 0, SettingResource.ADVANCED_SETTING_INNER_SETUP_RECORDING_0046, 1);
+        }
+
+        /// <summary>
+        /// 逆光補正選択データビューを作成する(Off:0 / On:1。カメラ設定 blc の値)
+        /// </summary>
+        /// <param name="isMaster">親カメラマスターフラグ(TRUE：デフォルト値「不明」を追加する)</param>
+        public static DataTable CreateBackLightCorrectionItems(bool isMaster)
+        {
+            return CreateItems(isMaster, SettingResource.ADVANCED_SETTING_INNER_SETUP_RECORDING_0045, 0, SettingResource.ADVANCED_SETTING_INNER_SETUP_RECORDING_0046, 1);
+        }
+
+        /// <summary>
+        /// 動体検知アラーム選択データビューを作成する(Off:0 / On:1。カメラ設定 area1_state の値)
+        /// </summary>
+        /// <param name="isMaster">親カメラマスターフラグ(TRUE：デフォルト値「不明」を追加する)</param>
+        public static DataTable CreateVmdAlarmItems(bool isMaster)
+        {
+            return CreateItems(isMaster, SettingResource.ADVANCED_SETTING_INNER_SETUP_RECORDING_0045, 0, SettingResource.ADVANCED_SETTING_INNER_SETUP_RECORDING_0046, 1);
+        }
+
+        /// <summary>
+        /// マイク入力感度選択データビューを作成する(Off:0 / On:1。カメラ設定 MIC_DYNAMIC_SENSITIVITY の値)
+        /// </summary>
+        /// <param name="isMaster">親カメラマスターフラグ(TRUE：デフォルト値「不明」を追加する)</param>
+        public static DataTable CreateMicSensitivityItems(bool isMaster)
+        {
+            return CreateItems(isMaster, SettingResource.ADVANCED_SETTING_INNER_SETUP_RECORDING_0045, 0, SettingResource.ADVANCED_SETTING_INNER_SETUP_RECORDING_0046, 1);
+        }
+
+        /// <summary>
+        /// 設置方式選択データビューを作成する(値は 0～2。カメラ設定 upsidedown の値)
+        /// </summary>
+        /// <param name="isMaster">親カメラマスターフラグ(TRUE：デフォルト値「不明」を追加する)</param>
+        public static DataTable CreateInstallationMethodItems(bool isMaster, string model)
+        {
+            return CreateItems(isMaster, SettingMessageResource.ADVANCED_SETTING_CAMERA_DETAIL_INSTALLATION_0001, 0, SettingMessageResource.ADVANCED_SETTING_CAMERA_DETAIL_INSTALLATION_0002, 1, SettingMessageResource.ADVANCED_SETTING_CAMERA_DETAIL_INSTALLATION_0003, 2);
+        }
+
+        /// <summary>
+        /// スーパーダイナミック/ワイドダイナミック選択データビューを作成する(値は 0～2。カメラ設定 sd の値)
+        /// </summary>
+        /// <param name="isMaster">親カメラマスターフラグ(TRUE：デフォルト値「不明」を追加する)</param>
+        public static DataTable CreateSuperDynamic_WideDynamicItems(bool isMaster)
+        {
+            return CreateItems(isMaster, SettingMessageResource.ADVANCED_SETTING_CAMERA_DETAIL_SUPER_DYNAMIC_0001, 0, SettingMessageResource.ADVANCED_SETTING_CAMERA_DETAIL_SUPER_DYNAMIC_0002, 1, SettingMessageResource.ADVANCED_SETTING_CAMERA_DETAIL_SUPER_DYNAMIC_0003, 2);
+        }
+
+        /// <summary>
+        /// 立体設置画角(LED)選択データビューを作成する(値は 0～2。カメラ設定 led の値)
+        /// </summary>
+        /// <param name="isMaster">親カメラマスターフラグ(TRUE：デフォルト値「不明」を追加する)</param>
+        public static DataTable CreateLumpDispItems(bool isMaster)
+        {
+            return CreateItems(isMaster, SettingMessageResource.ADVANCED_SETTING_CAMERA_DETAIL_LAMP_0001, 0, SettingMessageResource.ADVANCED_SETTING_CAMERA_DETAIL_LAMP_0002, 1, SettingMessageResource.ADVANCED_SETTING_CAMERA_DETAIL_LAMP_0003, 2);
+        }
+
+        /// <summary>
+        /// 光量制御選択データビューを作成する(値は 0～2。カメラ設定 alc_elc: 0 shutter / 1 flickeress / 2 flickeress_60 の値)
+        /// </summary>
+        /// <param name="isMaster">親カメラマスターフラグ(TRUE：デフォルト値「不明」を追加する)</param>
+        public static DataTable CreateAmountOfLightControlItems(bool isMaster)
+        {
+            return CreateItems(isMaster, SettingMessageResource.ADVANCED_SETTING_CAMERA_DETAIL_LIGHT_QUANTITY_CONTROL_0001, 0, SettingMessageResource.ADVANCED_SETTING_CAMERA_DETAIL_LIGHT_QUANTITY_CONTROL_0002, 1, SettingMessageResource.ADVANCED_SETTING_CAMERA_DETAIL_LIGHT_QUANTITY_CONTROL_0003, 2);
+        }
+
+        /// <summary>
+        /// 自動スローシャッター選択データビューを作成する(値は 0～5。カメラ設定 slowshutter: 0 off / 1 1_15 / 2 1_7.5 / 3 1_5 / 4 1_3 / 5 0.5333 の値)
+        /// </summary>
+        /// <param name="isMaster">親カメラマスターフラグ(TRUE：デフォルト値「不明」を追加する)</param>
+        public static DataTable CreateSlowShutterItems(bool isMaster)
+        {
+            return CreateItems(isMaster, SettingMessageResource.ADVANCED_SETTING_CAMERA_DETAIL_AUTO_SLOW_SHUTTER_0001, 0, SettingMessageResource.ADVANCED_SETTING_CAMERA_DETAIL_AUTO_SLOW_SHUTTER_0002, 1, SettingMessageResource.ADVANCED_SETTING_CAMERA_DETAIL_AUTO_SLOW_SHUTTER_0003, 2, SettingMessageResource.ADVANCED_SETTING_CAMERA_DETAIL_AUTO_SLOW_SHUTTER_0004, 3, SettingMessageResource.ADVANCED_SETTING_CAMERA_DETAIL_AUTO_SLOW_SHUTTER_0005, 4, SettingMessageResource.ADVANCED_SETTING_CAMERA_DETAIL_AUTO_SLOW_SHUTTER_0006, 5);
+        }
+
+        /// <summary>
+        /// 動体検知感度選択データビューを作成する(値は 1～15。カメラ設定 area_sens の値)
+        /// </summary>
+        /// <param name="isMaster">親カメラマスターフラグ(TRUE：デフォルト値「不明」を追加する)</param>
+        public static DataTable CreateVmdSensitivityItems(bool isMaster)
+        {
+            return CreateItems(isMaster, SettingMessageResource.ADVANCED_SETTING_CAMERA_DETAIL_DETECTION_SENSITIVITY_0001, 1, SettingMessageResource.ADVANCED_SETTING_CAMERA_DETAIL_DETECTION_SENSITIVITY_0002, 2, SettingMessageResource.ADVANCED_SETTING_CAMERA_DETAIL_DETECTION_SENSITIVITY_0003, 3, SettingMessageResource.ADVANCED_SETTING_CAMERA_DETAIL_DETECTION_SENSITIVITY_0004, 4, SettingMessageResource.ADVANCED_SETTING_CAMERA_DETAIL_DETECTION_SENSITIVITY_0005, 5, SettingMessageResource.ADVANCED_SETTING_CAMERA_DETAIL_DETECTION_SENSITIVITY_0006, 6, SettingMessageResource.ADVANCED_SETTING_CAMERA_DETAIL_DETECTION_SENSITIVITY_0007, 7, SettingMessageResource.ADVANCED_SETTING_CAMERA_DETAIL_DETECTION_SENSITIVITY_0008, 8, SettingMessageResource.ADVANCED_SETTING_CAMERA_DETAIL_DETECTION_SENSITIVITY_0009, 9, SettingMessageResource.ADVANCED_SETTING_CAMERA_DETAIL_DETECTION_SENSITIVITY_0010, 10, SettingMessageResource.ADVANCED_SETTING_CAMERA_DETAIL_DETECTION_SENSITIVITY_0011, 11, SettingMessageResource.ADVANCED_SETTING_CAMERA_DETAIL_DETECTION_SENSITIVITY_0012, 12, SettingMessageResource.ADVANCED_SETTING_CAMERA_DETAIL_DETECTION_SENSITIVITY_0013, 13, SettingMessageResource.ADVANCED_SETTING_CAMERA_DETAIL_DETECTION_SENSITIVITY_0014, 14, SettingMessageResource.ADVANCED_SETTING_CAMERA_DETAIL_DETECTION_SENSITIVITY_0015, 15);
+        }
+
+        /// <summary>
+        /// リフレッシュ間隔選択データビューを作成する(値は ConvertCGIParamIvop の 0～8、秒の順に並べる)
+        /// </summary>
+        /// <param name="isMaster">親カメラマスターフラグ(TRUE：デフォルト値「不明」を追加する)</param>
+        public static DataTable CreateRefreshIntervalItems(bool isMaster)
+        {
+            return CreateItems(isMaster, "0.2s", 0, "0.25s", 5, "0.33s", 6, "0.5s", 1, "1s", 2, "2s", 3, "3s", 4, "4s", 7, "5s", 8);
+        }
+
+        /// <summary>
+        /// 白黒切替選択データビューを作成する(値は ConvertCGIParamSwitchingBlackAndWhite の 0～4、表示名はそのCGIの値)
+        /// </summary>
+        /// <param name="isMaster">親カメラマスターフラグ(TRUE：デフォルト値「不明」を追加する)</param>
+        public static DataTable CreateSwitchingBlackAndWhiteItems(bool isMaster)
+        {
+            return CreateItems(isMaster,
+                AdvancedSettingViewModel.SwitchingBlackAndWhiteType.auto.ToString(), 0,
+                AdvancedSettingViewModel.SwitchingBlackAndWhiteType.fixed_nd_low.ToString(), 1,
+                AdvancedSettingViewModel.SwitchingBlackAndWhiteType.fixed_nd_high.ToString(), 2,
+                AdvancedSettingViewModel.SwitchingBlackAndWhiteType.fixed_monochrome.ToString(), 3,
+                AdvancedSettingViewModel.SwitchingBlackAndWhiteType.auto_only.ToString(), 4);
+        }
+
+        /// <summary>
+        /// 音声録音選択データビューを作成する(Off:0 / On:1。レコーダー機種に依らない)
+        /// </summary>
+        /// <param name="isMaster">親カメラマスターフラグ(TRUE：デフォルト値「不明」を追加する)</param>
+        /// <param name="recorderModelId">レコーダー機種ID(GetRecorderModelIDForSetBin の値)</param>
+        public static DataTable CreateAudioRecordingItems(bool isMaster, int recorderModelId)
+        {
+            return CreateItems(isMaster, SettingResource.ADVANCED_SETTING_INNER_SETUP_RECORDING_0045, 0, SettingResource.ADVANCED_SETTING_INNER_SETUP_RECORDING_0046, 1);
+        }
+
+        /// <summary>
+        /// 映像の回転選択データビューを作成する(0/90/180/270 度。IMAGE_ROTATION_0001～0004)。
+        /// 選択中の値が一覧にない場合は 0 にする。
+        /// </summary>
+        /// <param name="stream1Resolution">ストリーム1の解像度ID</param>
+        /// <param name="imageRotation">選択中の回転(一覧にない場合は 0 に置き換える)</param>
+        public static DataTable CreateImageRotationItems(int stream1Resolution, ref int imageRotation)
+        {
+            if (imageRotation != 0 && imageRotation != 90 && imageRotation != 180 && imageRotation != 270)
+            {
+                imageRotation = 0;
+            }
+            return CreateItems(false, SettingMessageResource.ADVANCED_SETTING_CAMERA_DETAIL_IMAGE_ROTATION_0001, 0, SettingMessageResource.ADVANCED_SETTING_CAMERA_DETAIL_IMAGE_ROTATION_0002, 90, SettingMessageResource.ADVANCED_SETTING_CAMERA_DETAIL_IMAGE_ROTATION_0003, 180, SettingMessageResource.ADVANCED_SETTING_CAMERA_DETAIL_IMAGE_ROTATION_0004, 270);
+        }
+
         #endregion
     }
 }

@@ -352,7 +352,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants
                     vm.Stream1Resolution,
                     ref imagePattern,
                     vm.BaseModelName,
-                    No: 2,
+                    stream: 2,
                     setDataValue);
 
                 int stream2res = vm.Stream2Resolution;
@@ -406,7 +406,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants
                     vm.Stream1Resolution,
                     ref imagePattern,
                     vm.BaseModelName,
-                    No: 3,
+                    stream: 3,
                     setDataValue);
 
                 int stream3res = vm.Stream3Resolution;
@@ -454,7 +454,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants
                     vm.Stream1Resolution,
                     ref imagePattern,
                     vm.BaseModelName,
-                    No: 4,
+                    stream: 4,
                     setDataValue);
 
                 int stream4res = vm.Stream4Resolution;

@@ -337,7 +337,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs
             int compressionTechnology = advancedSettingViewModel.CompressionTechnology;
             // The current compression value goes in by ref and may be replaced when the new list
             // does not contain it, so it is written back straight after.
-            advancedSettingViewModel.CompressionTechnologyItem = DeviceSettingAssistant.GetCompressType(text, 0, "", "", isCompare: false, ref compressionTechnology, advancedSettingViewModel.DeviceInfo);
+            advancedSettingViewModel.CompressionTechnologyItem = DeviceSettingAssistant.GetCompressType(text, 0, "", "", false, ref compressionTechnology, advancedSettingViewModel.DeviceInfo);
             advancedSettingViewModel.CompressionTechnology = compressionTechnology;
             // With a single compression choice the combo is made unclickable instead of disabled,
             // so it keeps its normal look.
@@ -493,7 +493,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs
         {
             if (!CheckInputItem())
             {
-                new ASMMessageBox(SettingMessageResource.COM_MSG_TEXT_OUTOFUSE, "", MessageBoxButton.OK, MessageBoxImage.Exclamation, MessageBoxResult.OK, this, isDispUser: false).ShowDialog();
+                new ASMMessageBox(SettingMessageResource.COM_MSG_TEXT_OUTOFUSE, "", MessageBoxButton.OK, MessageBoxImage.Exclamation, MessageBoxResult.OK, this).ShowDialog();
                 return;
             }
             // The usage check runs only when four-stream mode ends up off. Channel-1 cameras are
@@ -523,7 +523,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs
                 {
                     // Cancel is the default button, so a stray Enter keeps the dialog open without
                     // saving.
-                    ASMMessageBox aSMMessageBox = new ASMMessageBox(SettingMessageResource.SETUP_SETTING_INNER_ADD_DEVICE_0003, "", MessageBoxButton.OKCancel, MessageBoxImage.Question, MessageBoxResult.Cancel, this, isDispUser: false);
+                    ASMMessageBox aSMMessageBox = new ASMMessageBox(SettingMessageResource.SETUP_SETTING_INNER_ADD_DEVICE_0003, "", MessageBoxButton.OKCancel, MessageBoxImage.Question, MessageBoxResult.Cancel, this);
                     aSMMessageBox.ShowDialog();
                     if (aSMMessageBox.Result == MessageBoxResult.Cancel)
                     {

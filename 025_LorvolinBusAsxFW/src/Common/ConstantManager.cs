@@ -44,6 +44,7 @@ namespace Lorvolin.Bus.Asx.FW.Common
             ASM300 = 300, ASM30 = 290, ASM290 = 1, ASM930, ASM931, AMS290, AMS300, APC, Avio, CorporateEdition, EX300,
             LityeEdition, Ltype, Utype, OEM_CLIENT, SX880, xBUS, xSMART_Basic, FisheyeLine, LITE, AX1000, Excellent, ARK, ASM400,
             ASM20, ASR300,
+            WJ_NX,
         }
 
         /// <summary>エディション</summary>

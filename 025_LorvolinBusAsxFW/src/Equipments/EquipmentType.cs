@@ -8,6 +8,14 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
     /// </summary>
     public class EquipmentType
     {
+        // 登録機器の種別（EquipmentModel.EquipmentType の値。DBEquipmentType と同じ）
+        public const int Recorder = (int)Logic.Equipments.DBEquipmentType.Recorder;
+        public const int Camera = (int)Logic.Equipments.DBEquipmentType.Camera;
+        public const int NetworkMic = (int)Logic.Equipments.DBEquipmentType.NetworkMic;
+        public const int Decoder = (int)Logic.Equipments.DBEquipmentType.Decoder;
+        public const int SwitchingController = (int)Logic.Equipments.DBEquipmentType.SwitchingController;
+        public const int VideoOutputHub = (int)Logic.Equipments.DBEquipmentType.VideoOutputHub;
+
         private readonly Dictionary<string, string> _info;
 
         /// <summary>

@@ -96,7 +96,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
                 // MAC, the first one in the list wins and later ones are ignored.
                 if (!offLineMacAddressDic.ContainsKey(eqCatalog.MacAddress) &&
                     !string.IsNullOrEmpty(eqCatalog.MacAddress) &&
-                    eqCatalog.EquipmentType == Bus.Asx.Logic.DataModel.OperationDataModel.EquipmentType.Recorder)
+                    eqCatalog.EquipmentType == (int)DBEquipmentType.Recorder)
                 {
                     // Recorderのみオフライン登録情報を追加
                     offLineMacAddressDic.Add(eqCatalog.MacAddress, eqCatalog);
