@@ -2444,6 +2444,14 @@ namespace Lorvolin.Bus.Asx.FW.Common
 
         #region public stracture
         /// <summary>
+        /// 解像度ID（詳細設定の解像度の値。運用画面の JPEG 解像度の一覧が 2048x1536 に与える値）
+        /// </summary>
+        public enum ResolutionId
+        {
+            RESOLUTION_2048_1536 = 5,
+        }
+
+        /// <summary>
         /// カメラ情報構造体
         /// </summary>
         public class CamInfo

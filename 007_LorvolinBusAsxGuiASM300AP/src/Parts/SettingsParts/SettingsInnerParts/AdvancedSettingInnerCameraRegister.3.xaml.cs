@@ -422,7 +422,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
                                         cameraNode.IsRegisted = true;
                                     }
                                     cameraNode.CamModel = camera;
-                                    cameraNode.EquipmentType = this._eqDataConvert.GetEquipmentHardwareType(camera.CatalogName, camera.VersionNo);
+                                    cameraNode.EquipmentType = (EquipmentSettingType)this._eqDataConvert.GetEquipmentHardwareType(camera.CatalogName, camera.VersionNo);
                                     if (eqListinfo.SetDataList.ContainsKey(camera.ChannelId))
                                     {
                                         cameraNode.SetDataDic = eqListinfo.SetDataList[camera.ChannelId];

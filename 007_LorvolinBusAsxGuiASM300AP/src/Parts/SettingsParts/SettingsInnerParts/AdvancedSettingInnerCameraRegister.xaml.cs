@@ -392,7 +392,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
 
             node.IsRegisted = false;
             node.CamModel = camera;
-            node.EquipmentType = _eqDataConvert.GetEquipmentHardwareType(camera.CatalogName, camera.VersionNo);
+            node.EquipmentType = (EquipmentSettingType)_eqDataConvert.GetEquipmentHardwareType(camera.CatalogName, camera.VersionNo);
             if (eqListinfo.SetDataList.ContainsKey(camera.ChannelId))
             {
                 node.SetDataDic = eqListinfo.SetDataList[camera.ChannelId];
