@@ -149,7 +149,7 @@ namespace Lorvolin.Bus.Asx.FW.Common
             }
             CameraSettingManager.ResolutionInfo result = new CameraSettingManager.ResolutionInfo();
             result.resolutionlist = info.resolutionlist.FindAll(r => Array.IndexOf(values, r.id.ToString()) >= 0);
-            result.defresolution = result.resolutionlist.Contains(info.defresolution) || result.resolutionlist.Count == 0 ? info.defresolution : result.resolutionlist[0];
+            result.defresolution = result.resolutionlist.Count == 0 || (info.defresolution != null && result.resolutionlist.Exists(r => r.id == info.defresolution.id)) ? info.defresolution : result.resolutionlist[0];
             return result;
         }
 
@@ -166,7 +166,7 @@ namespace Lorvolin.Bus.Asx.FW.Common
             }
             CameraSettingManager.RateInfo result = new CameraSettingManager.RateInfo();
             result.ratelist = info.ratelist.FindAll(r => r.value <= max.Value);
-            result.defrate = result.ratelist.Contains(info.defrate) || result.ratelist.Count == 0 ? info.defrate : result.ratelist[result.ratelist.Count - 1];
+            result.defrate = result.ratelist.Count == 0 || (info.defrate != null && result.ratelist.Exists(r => r.id == info.defrate.id)) ? info.defrate : result.ratelist[result.ratelist.Count - 1];
             return result;
         }
 
@@ -182,7 +182,7 @@ namespace Lorvolin.Bus.Asx.FW.Common
             }
             CameraSettingManager.QualityInfo result = new CameraSettingManager.QualityInfo();
             result.qualitylist = info.qualitylist.FindAll(q => Array.IndexOf(values, q.id.ToString()) >= 0);
-            result.defquality = result.qualitylist.Contains(info.defquality) || result.qualitylist.Count == 0 ? info.defquality : result.qualitylist[0];
+            result.defquality = result.qualitylist.Count == 0 || (info.defquality != null && result.qualitylist.Exists(q => q.id == info.defquality.id)) ? info.defquality : result.qualitylist[0];
             return result;
         }
 
