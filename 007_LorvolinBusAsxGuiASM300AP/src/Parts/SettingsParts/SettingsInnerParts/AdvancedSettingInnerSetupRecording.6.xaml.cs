@@ -903,6 +903,118 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts {
                 }
             }
         }
+        /// <summary>
+        /// 認証のドロップダウンリスト変更イベント。
+        /// マスターの値を、認証を選べる(AuthenticationIsEnabled 1)チェック済みの対応カメラのうち、その値を選べるものへ写す。
+        /// </summary>
+        private void Authentication_SelectionChanged(AdvancedSettingViewModel sender)
+        {
+            AdvancedSettingViewModel vm = sender;
+            ObservableCollection<AdvancedSettingViewModel> collection = DataGridEquipmentList.ItemsSource as ObservableCollection<AdvancedSettingViewModel>;
+            if (vm.IsMaster && collection != null)
+            {
+                foreach (var sel in collection)
+                {
+                    if (sel.IsMaster == false && sel.IsChecked == true && sel.IsSupportedCamera && sel.AuthenticationIsEnabled == 1
+                        && sel.AuthenticationItem != null && sel.AuthenticationItem.Rows.Cast<DataRow>().Any(row => row.ItemArray.Contains(vm.Authentication)))
+                    {
+                        sel.Authentication = vm.Authentication;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// 圧縮方式のドロップダウンリスト変更イベント。
+        /// マスターの値を選べるチェック済みの対応カメラへ写し、変わった行の JPEG 解像度・JPEG 更新速度・配信方式の一覧を作り直す
+        /// (SetupSettingCameraAdvancedWindow と同じ作り直し)。
+        /// </summary>
+        private void CompressionComboBox_SelectionChanged(AdvancedSettingViewModel sender)
+        {
+            AdvancedSettingViewModel vm = sender;
+            ObservableCollection<AdvancedSettingViewModel> collection = DataGridEquipmentList.ItemsSource as ObservableCollection<AdvancedSettingViewModel>;
+            _needChildReboot = true;
+            RebuildLiveItems(vm);
+            if (vm.IsMaster && collection != null)
+            {
+                foreach (var sel in collection)
+                {
+                    if (sel.IsMaster == false && sel.IsChecked == true && sel.IsSupportedCamera && sel.CompressionTechnologyItem != null
+                        && sel.CompressionTechnologyItem.Rows.Cast<DataRow>().Any(row => row.ItemArray.Contains(vm.CompressionTechnology)))
+                    {
+                        sel.CompressionTechnology = vm.CompressionTechnology;
+                        RebuildLiveItems(sel);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// ライブ取得対象のドロップダウンリスト変更イベント。
+        /// マスターの値を選べるチェック済みの対応カメラへ写し、変わった行の JPEG・配信方式の一覧を作り直す。
+        /// </summary>
+        private void LiveTargetComboBox_SelectionChanged(AdvancedSettingViewModel sender)
+        {
+            AdvancedSettingViewModel vm = sender;
+            ObservableCollection<AdvancedSettingViewModel> collection = DataGridEquipmentList.ItemsSource as ObservableCollection<AdvancedSettingViewModel>;
+            _needChildReboot = true;
+            RebuildLiveItems(vm);
+            if (vm.IsMaster && collection != null)
+            {
+                foreach (var sel in collection)
+                {
+                    if (sel.IsMaster == false && sel.IsChecked == true && sel.IsSupportedCamera && sel.LiveItem != null
+                        && sel.LiveItem.Rows.Cast<DataRow>().Any(row => row.ItemArray.Contains(vm.Live)))
+                    {
+                        sel.Live = vm.Live;
+                        RebuildLiveItems(sel);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// 圧縮方式・ライブ取得対象に合わせて JPEG 解像度・JPEG 更新速度・配信方式の一覧を作り直す(選択中の値は一覧にあるものへ置き換わる)。
+        /// Vシリーズの機種と親機器情報のない行(マスター)は JPEG の一覧を持たない。
+        /// </summary>
+        private static void RebuildLiveItems(AdvancedSettingViewModel vm)
+        {
+            if (vm.DeviceInfo == null || vm.ParentDeviceInfo == null)
+            {
+                return;
+            }
+            Logic.Equipments.CompressType compress = (Logic.Equipments.CompressType)(byte)vm.CompressionTechnology;
+            AdvancedSettingViewModel.LiveTargetType live = (AdvancedSettingViewModel.LiveTargetType)vm.Live;
+            if (VSeriesLiveImageSourceModeManager.Instance.ContainsVSeries(vm.Model) || VSeriesLiveImageSourceModeManager.Instance.ContainsVSeries(vm.BaseModelName))
+            {
+                vm.JpegResolutionItem = null;
+                vm.GetJpegImageUpdateSpeedItem = null;
+            }
+            else
+            {
+                int jpegResolution = vm.JpegResolution;
+                vm.JpegResolutionItem = Assistants.DeviceSettingAssistant.GetJpegResolution(vm.DeviceInfo.CatalogName, vm.DeviceInfo.DispCatalogName, vm.DeviceInfo.VersionNo, vm.ParentDeviceInfo.EquipmentType, compress, live, ref jpegResolution);
+                vm.JpegResolution = jpegResolution;
+                float jpegImageUpdateSpeed = vm.GetJpegImageUpdateSpeed;
+                vm.GetJpegImageUpdateSpeedItem = Assistants.DeviceSettingAssistant.GetJpegRefresh(vm.DeviceInfo.CatalogName, vm.DeviceInfo.DispCatalogName, vm.DeviceInfo.VersionNo, vm.ParentDeviceInfo.EquipmentType, compress, live, ref jpegImageUpdateSpeed);
+                vm.GetJpegImageUpdateSpeed = jpegImageUpdateSpeed;
+            }
+            int streamType = vm.StreamType;
+            vm.StreamTypeItem = Assistants.DeviceSettingAssistant.GetStreamType(vm.DeviceInfo, vm.ParentDeviceInfo.EquipmentType, compress, live, ref streamType);
+            vm.StreamType = streamType;
+        }
+        /// <summary>
+        /// フレームレートの一覧を上限(RateLimit)に合わせて作り直す(DeviceSettingAssistant.GetDeviceViewModelInfo と同じ GetRate。
+        /// 選択中の値は一覧にあるものへ置き換わる)。
+        /// </summary>
+        private static void RebuildRateComboBox(AdvancedSettingViewModel vm)
+        {
+            int rate = vm.Rate;
+            vm.RateItem = Assistants.DeviceSettingAssistant.GetRate(vm.SearchModelName, (Logic.Equipments.CompressType)(byte)vm.CompressionTechnology, 0, 0,
+                ref rate, null, false, vm.BaseModelName, vm.RateLimit, vm);
+            vm.Rate = rate;
+        }
+
         #endregion
     }
 }
