@@ -618,5 +618,40 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
                 }
             }
         }
+
+        /// <summary>
+        /// 機器のスナップショット画像を取得する(機器検出画面と同じ ImageAssistant.GetSnapshotForEquipmentSetting)
+        /// </summary>
+        /// <param name="targetData">対象ノード</param>
+        private System.Drawing.Bitmap GetSnapshotImage(AdvancedSettingTreeNodeViewModel targetData)
+        {
+            return ImageAssistant.GetSnapshotForEquipmentSetting(targetData.IpAddress, targetData.HttpPort, targetData.EquipmentType, targetData.ModelName,
+                targetData.UserName, targetData.Password, targetData.SslFlag, (FW.CgiLib.HttpConnection.AuthenticationType)targetData.Authentication,
+                targetData.RecorderInfo, targetData.IsRegistered);
+        }
+
+        /// <summary>
+        /// ツリーのノードを子孫まで並べた一覧を取得する(親の後に子)
+        /// </summary>
+        /// <param name="nodes">ツリーの最上位のノード(null は空)</param>
+        private List<AdvancedSettingTreeNodeViewModel> GetNodeList(IEnumerable<AdvancedSettingTreeNodeViewModel> nodes)
+        {
+            List<AdvancedSettingTreeNodeViewModel> list = new List<AdvancedSettingTreeNodeViewModel>();
+            foreach (AdvancedSettingTreeNodeViewModel node in nodes ?? Enumerable.Empty<AdvancedSettingTreeNodeViewModel>())
+            {
+                list.Add(node);
+                list.AddRange(GetNodeList(node.Nodes));
+            }
+            return list;
+        }
+
+        /// <summary>
+        /// 登録機器ツリーのチェックされた最上位のノードを取得する
+        /// </summary>
+        private IEnumerable<AdvancedSettingTreeNodeViewModel> GetCheckedRegistTargetList()
+        {
+            ObservableCollection<AdvancedSettingTreeNodeViewModel> registeredList = this.RegistTree.ItemsSource as ObservableCollection<AdvancedSettingTreeNodeViewModel>;
+            return registeredList == null ? Enumerable.Empty<AdvancedSettingTreeNodeViewModel>() : registeredList.Where(node => node.IsChecked).ToList();
+        }
     }
 }

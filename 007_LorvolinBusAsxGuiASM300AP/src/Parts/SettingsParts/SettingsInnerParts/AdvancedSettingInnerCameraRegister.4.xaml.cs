@@ -484,5 +484,21 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
             APLog.PrintEx("ASM300", APLog.LogLevel.DEBUG, "End");
         }
 
+        /// <summary>
+        /// 親ノードの子に同じ機器(ノードIDが同じ、または IP アドレスと HTTP ポートが同じ)があるか(重複登録チェック)
+        /// </summary>
+        /// <param name="parent">親ノード(登録先)</param>
+        /// <param name="item">登録するノード</param>
+        private bool CheckNodeSameItem(AdvancedSettingTreeNodeViewModel parent, AdvancedSettingTreeNodeViewModel item)
+        {
+            foreach (AdvancedSettingTreeNodeViewModel child in parent.Nodes)
+            {
+                if (child.NodeID == item.NodeID || (child.IpAddress == item.IpAddress && child.HttpPort == item.HttpPort))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
     }
 }
