@@ -96,7 +96,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
                 // MAC, the first one in the list wins and later ones are ignored.
                 if (!offLineMacAddressDic.ContainsKey(eqCatalog.MacAddress) &&
                     !string.IsNullOrEmpty(eqCatalog.MacAddress) &&
-                    eqCatalog.EquipmentType == Bus.Asx.Logic.DataModel.OperationDataModel.EquipmentType.Recorder)
+                    eqCatalog.EquipmentType == (int)DBEquipmentType.Recorder)
                 {
                     // Recorderのみオフライン登録情報を追加
                     offLineMacAddressDic.Add(eqCatalog.MacAddress, eqCatalog);
@@ -206,8 +206,8 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
                                         switch (cmdPortNo)
                                         {
                                             case (int)SetCommandPortType.ND400:
-                                                schdule.EventRecordingTimeList = ScheduleDataModel.MakeEventRecTimeList_ND400();
-                                                schdule.PreRecordingTimeList = ScheduleDataModel.MakePreRecTimeList_ND400();
+                                                schdule.EventRecordingTimeList = DeviceSettingAssistant.MakeEventRecTimeList();
+                                                schdule.PreRecordingTimeList = DeviceSettingAssistant.MakePreRecTimeList_ND400();
                                                 break;
 
                                             case (int)SetCommandPortType.NX300:
@@ -234,8 +234,8 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
                                             // Any port type not listed, including ones added
                                             // later, falls to the NV300 default lists.
                                             default:
-                                                schdule.EventRecordingTimeList = ScheduleDataModel.MakeEventRecTimeList_NV300();
-                                                schdule.PreRecordingTimeList = ScheduleDataModel.MakePreRecTimeList_NV300();
+                                                schdule.EventRecordingTimeList = DeviceSettingAssistant.MakeEventRecTimeList();
+                                                schdule.PreRecordingTimeList = DeviceSettingAssistant.MakePreRecTimeList_NV300();
                                                 break;
                                         }
                                     }
@@ -422,7 +422,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
                                         cameraNode.IsRegisted = true;
                                     }
                                     cameraNode.CamModel = camera;
-                                    cameraNode.EquipmentType = this._eqDataConvert.GetEquipmentHardwareType(camera.CatalogName, camera.VersionNo);
+                                    cameraNode.EquipmentType = (EquipmentSettingType)this._eqDataConvert.GetEquipmentHardwareType(camera.CatalogName, camera.VersionNo);
                                     if (eqListinfo.SetDataList.ContainsKey(camera.ChannelId))
                                     {
                                         cameraNode.SetDataDic = eqListinfo.SetDataList[camera.ChannelId];
