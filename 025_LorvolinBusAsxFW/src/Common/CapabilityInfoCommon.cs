@@ -68,153 +68,6 @@ namespace Lorvolin.Bus.Asx.FW.Common
             return types;
         }
 
-        /// <summary> RS485接続のカメラ制御か(ケーパビリティCGIの応答から) </summary>
-        public static bool CheckRS485Function(string capabilityData)
-        {
-            string[] values = GetValues(Logic.Equipments.Common.KeyValueReply.Parse(capabilityData), "CapabilityRS485");
-            return values != null && values.Length > 0 && values[0] == "1";
-        }
-
-        /// <summary> 画像回転(縦長表示)ができるか </summary>
-        public static bool CheckRotation(string dispCatalogName, string versionNo)
-        {
-            return IsEnabled(dispCatalogName, versionNo, "CapabilityRotation");
-        }
-
-        /// <summary> アドバンスト可変ビットレートに対応するか </summary>
-        public static bool CheckAdvancedVariableBitrate(string dispCatalogName, string versionNo)
-        {
-            return IsEnabled(dispCatalogName, versionNo, "CapabilityAdvancedVariableBitrate");
-        }
-
-        /// <summary> 動体検知アラームがあるか(表示機種名・元の機種名のどちらか) </summary>
-        public static bool CheckMotionSensingAlarm(string dispCatalogName, string baseCatalogName, string versionNo)
-        {
-            return IsEnabled(dispCatalogName, versionNo, "CapabilityMotionSensingAlarm")
-                || (!string.IsNullOrEmpty(baseCatalogName) && IsEnabled(baseCatalogName, versionNo, "CapabilityMotionSensingAlarm"));
-        }
-
-        /// <summary> 自動追尾(AutoTrack2)ができるか </summary>
-        public static bool CheckAutoTrack2Function(string dispCatalogName, string versionNo)
-        {
-            return IsEnabled(dispCatalogName, versionNo, "CapabilityAutoTrack2");
-        }
-
-        /// <summary> 選択できる配信方式の一覧(項目なしはストリームの一覧) </summary>
-        public static Collection<StreamType> GetStreamTypesList(string dispCatalogName, string versionNo)
-        {
-            Collection<StreamType> types = new Collection<StreamType>();
-            int value;
-            foreach (string text in GetValues(dispCatalogName, versionNo, "CapabilityStreamModes") ?? new string[0])
-            {
-                if (int.TryParse(text.Trim(), out value))
-                {
-                    types.Add((StreamType)value);
-                }
-            }
-            return types.Count > 0 ? types : GetStreamTypes(dispCatalogName, versionNo);
-        }
-
-        /// <summary> 選択できるフレームレートの一覧(項目なしは既定のフレームレートのみ) </summary>
-        public static Collection<float> GetFrameRates(string dispCatalogName, string versionNo)
-        {
-            return CatalogInfoCommon.ToFrameRates(GetValues(dispCatalogName, versionNo, "CapabilityFrameRates"), GetDefaultFrameRate(dispCatalogName, versionNo));
-        }
-
-        /// <summary>
-        /// 機種の最大ストリーム数(ケーパビリティ情報の項目)で maxStreamNumber を置き換える。項目のある時 true。
-        /// 4ストリームモードの時は4ストリームモード用の項目を使う。
-        /// </summary>
-        public static bool CheckMaxStreamNumber(string dispCatalogName, string fourStreamMode, ref int maxStreamNumber)
-        {
-            bool isFourStream = !string.IsNullOrEmpty(fourStreamMode) && fourStreamMode != "0";
-            int? value = FirstNumber(GetValues(dispCatalogName, null, isFourStream ? "CapabilityMaxStreamNum4Stream" : "CapabilityMaxStreamNum"));
-            if (!value.HasValue)
-            {
-                return false;
-            }
-            maxStreamNumber = value.Value;
-            return true;
-        }
-
-        /// <summary>
-        /// 解像度の一覧を機種のケーパビリティ情報(解像度ID の一覧)にあるものに絞る。
-        /// 項目のない機種・一覧のない場合はそのまま返す。既定が外れた場合は先頭を既定にする。
-        /// </summary>
-        public static CameraSettingManager.ResolutionInfo NarrowDownResolutionList(string dispCatalogName, CameraSettingManager.ResolutionInfo info, int compressType, int stream, string imageMode = "")
-        {
-            string[] values = GetValues(dispCatalogName, null, "CapabilityResolutionTypes");
-            if (info == null || info.resolutionlist == null || values == null)
-            {
-                return info;
-            }
-            CameraSettingManager.ResolutionInfo result = new CameraSettingManager.ResolutionInfo();
-            result.resolutionlist = info.resolutionlist.FindAll(r => Array.IndexOf(values, r.id.ToString()) >= 0);
-            result.defresolution = result.resolutionlist.Count == 0 || (info.defresolution != null && result.resolutionlist.Exists(r => r.id == info.defresolution.id)) ? info.defresolution : result.resolutionlist[0];
-            return result;
-        }
-
-        /// <summary>
-        /// フレームレートの一覧を機種の最大フレームレート(レーダーCHはレーダー用の項目)以下に絞る。
-        /// 項目のない機種はそのまま返す。既定が外れた場合は最大のものを既定にする。
-        /// </summary>
-        public static CameraSettingManager.RateInfo NarrowDownFrameRateList(string dispCatalogName, CameraSettingManager.RateInfo info, bool isRadarCh)
-        {
-            int? max = FirstNumber(GetValues(dispCatalogName, null, isRadarCh ? "CapabilityRadarFrameRate" : "CapabilityFrameRate"));
-            if (info == null || info.ratelist == null || !max.HasValue)
-            {
-                return info;
-            }
-            CameraSettingManager.RateInfo result = new CameraSettingManager.RateInfo();
-            result.ratelist = info.ratelist.FindAll(r => r.value <= max.Value);
-            result.defrate = result.ratelist.Count == 0 || (info.defrate != null && result.ratelist.Exists(r => r.id == info.defrate.id)) ? info.defrate : result.ratelist[result.ratelist.Count - 1];
-            return result;
-        }
-
-        /// <summary>
-        /// 画質の一覧を機種のケーパビリティ情報(画質ID の一覧)にあるものに絞る。項目のない機種はそのまま返す。
-        /// </summary>
-        public static CameraSettingManager.QualityInfo NarrowDownQualityList(string dispCatalogName, CameraSettingManager.QualityInfo info)
-        {
-            string[] values = GetValues(dispCatalogName, null, "CapabilityQualities");
-            if (info == null || info.qualitylist == null || values == null)
-            {
-                return info;
-            }
-            CameraSettingManager.QualityInfo result = new CameraSettingManager.QualityInfo();
-            result.qualitylist = info.qualitylist.FindAll(q => Array.IndexOf(values, q.id.ToString()) >= 0);
-            result.defquality = result.qualitylist.Count == 0 || (info.defquality != null && result.qualitylist.Exists(q => q.id == info.defquality.id)) ? info.defquality : result.qualitylist[0];
-            return result;
-        }
-
-        /// <summary>
-        /// 圧縮方式の一覧を機種のケーパビリティ情報(圧縮方式の一覧)にあるものに絞る。項目のない機種はそのまま返す。
-        /// </summary>
-        public static CameraSettingManager.CompListInfo NarrowDownCompList(string dispCatalogName, CameraSettingManager.CompListInfo info)
-        {
-            string[] values = GetValues(dispCatalogName, null, "CapabilityCompressTypes");
-            if (info == null || info.complist == null || values == null)
-            {
-                return info;
-            }
-            CameraSettingManager.CompListInfo result = new CameraSettingManager.CompListInfo();
-            result.complist = info.complist.FindAll(c => Array.IndexOf(values, c.ToString()) >= 0);
-            result.defcomp = result.complist.Contains(info.defcomp) || result.complist.Count == 0 ? info.defcomp : result.complist[0];
-            return result;
-        }
-
-        /// <summary>
-        /// 既定の解像度IDが一覧にない場合は一覧の先頭のIDを返す(一覧が空ならそのまま)
-        /// </summary>
-        public static int AdjustDefResolution(CameraSettingManager.ResolutionInfo info, int defResolutionId)
-        {
-            if (info == null || info.resolutionlist == null || info.resolutionlist.Count == 0 || info.resolutionlist.Exists(r => r.id == defResolutionId))
-            {
-                return defResolutionId;
-            }
-            return info.resolutionlist[0].id;
-        }
-
         /// <summary> SDメモリーの再生ができるか </summary>
         public static bool CheckSDPlay(string dispCatalogName, string versionNo)
         {
@@ -670,7 +523,7 @@ namespace Lorvolin.Bus.Asx.FW.Common
             if (rateInfo != null)
             {
                 rateInfo.ratelist = NarrowDown(rateInfo.ratelist, GetRecValues(modelName, isRadarChannel ? "RecCapabilityRadarFrameRate" : "RecCapabilityFrameRate"), item => item.value);
-                if (rateInfo.ratelist != null && rateInfo.ratelist.Count > 0 && !rateInfo.ratelist.Contains(rateInfo.defrate))
+                if (rateInfo.ratelist != null && rateInfo.ratelist.Count > 0 && !rateInfo.ratelist.Exists(item => rateInfo.defrate != null && item.id == rateInfo.defrate.id))
                 {
                     rateInfo.defrate = rateInfo.ratelist[0];
                 }
@@ -684,7 +537,7 @@ namespace Lorvolin.Bus.Asx.FW.Common
             if (qualityInfo != null)
             {
                 qualityInfo.qualitylist = NarrowDown(qualityInfo.qualitylist, GetRecValues(modelName, "RecCapabilityQuality"), item => item.id);
-                if (qualityInfo.qualitylist != null && qualityInfo.qualitylist.Count > 0 && !qualityInfo.qualitylist.Contains(qualityInfo.defquality))
+                if (qualityInfo.qualitylist != null && qualityInfo.qualitylist.Count > 0 && !qualityInfo.qualitylist.Exists(item => qualityInfo.defquality != null && item.id == qualityInfo.defquality.id))
                 {
                     qualityInfo.defquality = qualityInfo.qualitylist[0];
                 }
@@ -698,7 +551,7 @@ namespace Lorvolin.Bus.Asx.FW.Common
             if (resolutionInfo != null)
             {
                 resolutionInfo.resolutionlist = NarrowDown(resolutionInfo.resolutionlist, GetRecValues(modelName, "RecCapabilityResolution"), item => item.id);
-                if (resolutionInfo.resolutionlist != null && resolutionInfo.resolutionlist.Count > 0 && !resolutionInfo.resolutionlist.Contains(resolutionInfo.defresolution))
+                if (resolutionInfo.resolutionlist != null && resolutionInfo.resolutionlist.Count > 0 && !resolutionInfo.resolutionlist.Exists(item => resolutionInfo.defresolution != null && item.id == resolutionInfo.defresolution.id))
                 {
                     resolutionInfo.defresolution = resolutionInfo.resolutionlist[0];
                 }
