@@ -222,7 +222,7 @@ namespace StandInDevice
                     {
                         return;
                     }
-                    Text(stream, "MAC=" + State.Serial + "\r\nMODEL=" + State.Model + "\r\nVERSION=" + State.Version + "\r\n");
+                    Text(stream, "MAC=" + State.Mac + "\r\nMODEL=" + State.Model + "\r\nVERSION=" + State.Version + "\r\n");
                     return;
                 // Recorder settings file: download over HTTP (digest), FTP switched on for a session.
                 case "/cgi-bin/setbindl.cgi":

@@ -20,6 +20,9 @@ namespace StandInDevice
 
         /// <summary>Serial (MAC address, 12 hex digits) and firmware version of the server.</summary>
         public string Serial { get; set; } = "0080F0A1B2C3";
+
+        /// <summary>The MAC address as getinfo gives it: hex pairs with '-' (00-80-F0-A1-B2-C3), the form alarm senders are matched by.</summary>
+        public string Mac => System.Text.RegularExpressions.Regex.Replace(Serial, "(..)(?!$)", "$1-");
         public string Version { get; set; } = "2.10";
 
         /// <summary>Number of camera channels (hdrinfo reports 16 slots, unused ones as "--").</summary>

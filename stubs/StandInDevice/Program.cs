@@ -2,6 +2,7 @@
 //   mono StandInDevice.exe [--port N] [--user NAME:PASSWORD] [--auth basic|digest] [--channels N]
 //                          [--recording CH] [--alarm 0|1] [--data CH:yyMMddHHmmss:FILE] [--bootp UDPPORT]
 //                          [--disk SLOT:MODEL:TEMPERATURE] (SLOT e.g. MAIN-1) [--ftp PORT]
+//                          [--model NAME] [--version X.YY] [--mac 00-80-F0-A1-B2-C3]
 // It answers on 127.0.0.1 until Enter is pressed (or the process is killed).
 using System;
 using System.Threading;
@@ -58,6 +59,15 @@ namespace StandInDevice
                         break;
                     case "--ftp":
                         ftp = new FtpResponder(server, int.Parse(args[i + 1]));
+                        break;
+                    case "--model":
+                        server.State.Model = args[i + 1];
+                        break;
+                    case "--version":
+                        server.State.Version = args[i + 1];
+                        break;
+                    case "--mac":
+                        server.State.Serial = args[i + 1].Replace("-", "").Replace(":", "").ToUpperInvariant();
                         break;
                     case "--alarm":
                         server.State.Alarm = args[i + 1] == "1";

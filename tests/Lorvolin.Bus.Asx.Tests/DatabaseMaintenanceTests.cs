@@ -73,6 +73,23 @@ namespace Lorvolin.Bus.Asx.Tests
             }
         }
 
+        /// <summary>Issue 30: with no licence registered, a save then a load keeps the recorders (only the MPG client's load deletes them).</summary>
+        [Fact]
+        public void LoadWithoutLicenceKeepsRecorders()
+        {
+            string backup = Path.Combine(TestPaths.NewFolder("dbmaint"), "backup.dat");
+            CopyInitialDatabases();
+            using (DatabaseMaintenance maintenance = new DatabaseMaintenance())
+            {
+                maintenance.LoadDBDataForUpdate();
+                Execute("INSERT INTO T_MEQUIPMENT (EQUIPMENT_NAME, CATALOG_NAME) VALUES ('rec', 'NX300')");
+                maintenance.SaveDBRegistryDataNoProgressBarControl();
+                Assert.Equal("0", SaveLocal(backup));
+                Assert.Equal(new[] { 100, 0 }, Load(maintenance, backup));
+                Assert.Equal(1, GetInt("SELECT COUNT(*) FROM T_MEQUIPMENT"));
+            }
+        }
+
         /// <summary>A load of a backup file that is not there ends with a file error and leaves the database as it was.</summary>
         [Fact]
         public void LoadOfMissingBackupIsAFileError()
@@ -249,8 +266,13 @@ namespace Lorvolin.Bus.Asx.Tests
 
         private static int GetLogSaveDays()
         {
+            return GetInt("SELECT LOG_SAVE_DAYS FROM T_MSYSTEM_SETTING");
+        }
+
+        private static int GetInt(string sql)
+        {
             using (SQLiteConnection connection = new SQLiteConnection("Data Source=" + DbFolder + "asdb.db;Version=3"))
-            using (SQLiteCommand command = new SQLiteCommand("SELECT LOG_SAVE_DAYS FROM T_MSYSTEM_SETTING", connection))
+            using (SQLiteCommand command = new SQLiteCommand(sql, connection))
             {
                 connection.Open();
                 return Convert.ToInt32(command.ExecuteScalar());

@@ -3,6 +3,7 @@ using System.Security;
 using Lorvolin.Bus.Asx.FW.CgiLib;
 using Lorvolin.Bus.Asx.Logic.Equipments;
 using Lorvolin.Bus.Asx.Logic.Equipments.briveBex;
+using Lorvolin.Bus.Asx.Logic.Equipments.Common;
 using StandInDevice;
 using Xunit;
 
@@ -44,6 +45,21 @@ namespace Lorvolin.Bus.Asx.Tests
                 Assert.Equal(3, terminal.Items.Count);
                 Assert.Equal(30, terminal.Items[2].Terminal);
                 Assert.Equal(10, terminal.Items[0].Terminal);
+            }
+        }
+
+        /// <summary>Issue 30: the MAC that registration stores (getinfo) is in the form a PANAP alarm's sender part is matched by.</summary>
+        [Fact]
+        public void GetInfoMacMatchesAlarmSenderForm()
+        {
+            using (var device = new DeviceServer())
+            {
+                device.State.Users["admin"] = "";
+                device.Start();
+                var connection = new HttpConnection("127.0.0.1", device.Port, "", 0, false, "admin", new SecureString(), false, HttpConnection.AuthenticationType.ProtocolDependency, true);
+                GetInfoData info = GetInfoCgiSender.Instance.SendGetInfoCgi(connection, EquipmentHardwareType.Recorder);
+                byte[] sender = { 0, 2, 0, 18, 0x00, 0x80, 0xF0, 0xA1, 0xB2, 0xC3, 0, 1, 0x26, 0x01, 0x05, 0x12, 0, 0, 0, 9, 0, 0, 0, 0 };
+                Assert.Equal(new Lorvolin.Bus.Asx.Logic.AsServices.PanapSenderInfo(sender).MacAddress, info.Item.MacAddress);
             }
         }
     }

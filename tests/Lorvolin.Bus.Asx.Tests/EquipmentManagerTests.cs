@@ -76,5 +76,17 @@ namespace Lorvolin.Bus.Asx.Tests
             Assert.IsType<Lorvolin.Bus.Asx.Logic.Equipments.briveBex.briveBexComponent>(EquipmentManager.Instance.Equipments[9121]);
             Assert.False(EquipmentManager.Instance.Equipments.ContainsKey(9122));
         }
+
+        /// <summary>An equipment id finds its own recorder even where another recorder has a camera of that id (the tables number apart).</summary>
+        [Fact]
+        public void EquipmentIdFindsItsOwnRecorderWhenACameraHasTheSameId()
+        {
+            EquipmentManager.AddEquipmentKey(new EquipmentKey(9131, "NX300", "1.00", null, new Collection<CameraKey> { new CameraKey(9132, 1, false, 0) }));
+            EquipmentManager.AddEquipmentKey(new EquipmentKey(9132, "NX300", "1.00", null, new Collection<CameraKey> { new CameraKey(9133, 2, false, 0) }));
+            EquipmentManager.Instance.Load();
+            IVideoActiveX activeX = EquipmentManager.Instance.NewVideoActiveX(9132, 9133, "H264", false);
+            Assert.Equal(9132, activeX.EquipmentId);
+            Assert.Equal(2, activeX.ChannelNo);
+        }
     }
 }

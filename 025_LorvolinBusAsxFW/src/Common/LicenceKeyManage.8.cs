@@ -188,7 +188,7 @@ namespace Lorvolin.Bus.Asx.FW.Common
         /// <summary>クライアント種別</summary>
         public enum ClientType
         {
-            CLIENT_MPG,
+            CLIENT_MPG = 6,
         }
 
         /// <summary>ライセンス種別</summary>

@@ -244,7 +244,7 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
         /// <param name="localTime">機器のローカル日時</param>
         public static AsDateTime ToAsDateTime(int equipmentId, DateTime localTime)
         {
-            EquipmentKey key = GetEquipmentKey(GetParentEquipmentId(equipmentId));
+            EquipmentKey key = GetEquipmentKey(equipmentId) ?? GetEquipmentKey(GetParentEquipmentId(equipmentId));
             if (key == null || key.TimeInfo == null)
             {
                 return new AsDateTime(localTime);
@@ -369,7 +369,8 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
             lock (_equipments)
             {
                 IEquipment equipment;
-                return _equipments.TryGetValue(GetParentEquipmentId(id), out equipment) ? equipment : null;
+                // 機器IDはその機器(カメラIDと番号が重なっても)、それ以外はカメラの配下の機器
+                return _equipments.TryGetValue(id, out equipment) || _equipments.TryGetValue(GetParentEquipmentId(id), out equipment) ? equipment : null;
             }
         }
 
