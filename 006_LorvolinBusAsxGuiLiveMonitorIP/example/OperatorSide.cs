@@ -65,7 +65,7 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.Example
             RemoteObjectManager.Instance.RegisterRemoteObject("MainAPRemoteObject");
 
             // ライブ専用モニタを起動する
-            ProcessStartInfo info = new ProcessStartInfo("mono", "\"" + args[1] + "\" " + liveArguments)
+            ProcessStartInfo info = new ProcessStartInfo("mono", "\"" + Path.GetFullPath(args[1]) + "\" " + liveArguments)
             {
                 UseShellExecute = false,
                 WorkingDirectory = Path.GetDirectoryName(Path.GetFullPath(args[1])),
