@@ -3,7 +3,9 @@ using System.Runtime.Remoting;
 using System.Runtime.Remoting.Channels;
 using System.Runtime.Remoting.Channels.Ipc;
 using System.Runtime.Remoting.Messaging;
+using System.IO;
 using ASM300PluginSDK;
+using Lorvolin.Bus.Asx.FW.Common;
 using Xunit;
 
 namespace Lorvolin.Bus.Asx.Tests
@@ -96,6 +98,20 @@ namespace Lorvolin.Bus.Asx.Tests
                 ChannelServices.UnregisterChannel(channel);
             }
             Assert.Equal(-1, new PluginSDKAPI().GetEquipmentList(out equipments));
+        }
+
+        /// <summary>Issue 31: the example plug-in placed under Plugin/&lt;maker&gt;/ beside the program is listed by the operator client's AddOnManager; running it stays locked without the licence's Plugin option.</summary>
+        [Fact]
+        public void ExamplePluginIsListedFromThePluginFolder()
+        {
+            string maker = Path.Combine(TestPaths.OutputFolder, "Plugin", "Example");
+            Directory.CreateDirectory(maker);
+            File.Copy(Path.Combine(TestPaths.OutputFolder, "../../../../008_ASM300PluginSDK/example/bin/Debug/ExamplePlugin.dll"), Path.Combine(maker, "ExamplePlugin.dll"), true);
+            AddOnManager.Instance.Load();
+            int index = AddOnManager.Instance.Name.IndexOf("Example_ExamplePlugin");
+            Assert.Equal("Example plug-in", AddOnManager.Instance.DisplayName[index]);
+            Assert.Equal(1, AddOnManager.Instance.SDKVersion[index]);
+            Assert.False(AddOnManager.IsAvailablePluginFunction());
         }
     }
 }
