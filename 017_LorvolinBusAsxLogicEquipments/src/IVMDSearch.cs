@@ -619,7 +619,10 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// <summary>
         ///  WVS4542L
         /// </summary>
-        FishEye3 = 201
+        FishEye3 = 201,
+        // 連動カメラの種別（DeviceSettingAssistant.ReturnCameraIcon と同じ 201 → 20 の戻し）
+        ZoomTargetCtlFixCameraType = FishEye3,
+        FixCameraType = FishEye1
     }
 
     /// <summary>
@@ -909,6 +912,9 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// 9:16
         /// </summary>
         Type9_16 = 3,
+        // 他の版の呼び名
+        Ratio4_3 = Type4_3, Ratio16_9 = Type16_9, Ratio1_1 = Type1_1, Ratio9_16 = Type9_16,
+        RATIO_HOR_4VER_3 = Type4_3, RATIO_HOR_16VER_9 = Type16_9, RATIO_SQUARE = Type1_1, RATIO_VER_9HOR_16 = Type9_16,
     }
 
     /// <summary>
@@ -985,6 +991,12 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         MediaStream2 = Mpeg4_H264_2,
         MediaStream3 = Mpeg4_H264_3,
         MediaStream4 = Mpeg4_H264_4,
+        // 配信方式（設定画面の StreamTypeItem の値 1～5。EQP_CTL_STREAM_MODE_1～5）
+        H264_baseLine = Auto,
+        JPEG = Mpeg4_H264_1,
+        H265 = Mpeg4_H264_2,
+        MPEG4 = Mpeg4_H264_3,
+        H265SVC_T = Mpeg4_H264_4,
     }
 
     /// <summary>
@@ -1318,6 +1330,8 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         AdaptiveSearching,
         New,
         APPLOCK,
+        /// <summary>SDメモリカードの録画のダウンロード</summary>
+        DOWNLOAD,
         Disable = Off,
         Enable = On,
         /// <summary>007 の呼び名（ライブ・通常再生は Off、SD の検索再生は On）</summary>
@@ -1335,6 +1349,8 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         SearchPlay = On,
         SdActive = On,
         SD_CARD_TIMELINE = On,
+        /// <summary>POS検索画面の呼び名(選択なし)</summary>
+        Nosel = Off,
     }
 
     /// <summary>
@@ -1359,7 +1375,9 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// <summary>
         /// スマートコーディングオン
         /// </summary>
-        On = 1
+        On = 1,
+        OFF = Off,
+        ON = On
     }
 
     /// <summary>

@@ -403,6 +403,11 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
             TwoTimes = 2,
             FourTimes = 4,
             EightTimes = 8,
+            /// <summary>POS検索画面の呼び名</summary>
+            x1 = OneTimes,
+            x2 = TwoTimes,
+            x4 = FourTimes,
+            x8 = EightTimes,
         }
 
         /// <summary>

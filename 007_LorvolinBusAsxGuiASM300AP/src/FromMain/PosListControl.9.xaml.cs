@@ -11,11 +11,13 @@ using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.FW.Commands;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
+using Lorvolin.Bus.Asx.Logic.Equipments.POS;
 using Lorvolin.Bus.Asx.Logic.Equipments;
 using Lorvolin.Bus.Asx.Gui.ASM300AP.Properties;
 using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain;
 using Lorvolin.Bus.Asx.Gui.ASMWpfLibrary.EventListControl;
 using Lorvolin.Bus.Asx.Gui.ASMWpfLibrary;
+using Lorvolin.Bus.Asx.FW.Equipments;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain
 {
@@ -596,7 +598,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain
 				// status query and the button sync are skipped.
 				if (inputParam.EquipmentId != 0)
 				{
-					CommandInfo result = CommandManager.Instance.QueryCommand(COMMAND_TYPE_STATUS, inputParam);
+					CommandInfo result = FW.Commands.CommandManager.Instance.QueryCommand(COMMAND_TYPE_STATUS, inputParam);
 					if (result.CommandStatus == CommandStatus.NO_ERROR)
 					{
 						StatusInfoData cmnOutput = new StatusInfoData();

@@ -74,6 +74,18 @@ namespace Lorvolin.Bus.Asx.FW.Common
             return IsEnabled(dispCatalogName, versionNo, "CapabilitySDPlay");
         }
 
+        /// <summary> SDメモリーのスロットが2つあるか </summary>
+        public static bool CheckSD2Slot(string dispCatalogName, string versionNo)
+        {
+            return IsEnabled(dispCatalogName, versionNo, "CapabilitySD2Slot");
+        }
+
+        /// <summary> S2(Amba)系のSD機能か </summary>
+        public static bool CheckS2AmbaFunction(string dispCatalogName, string versionNo)
+        {
+            return IsEnabled(dispCatalogName, versionNo, "CapabilityS2Amba");
+        }
+
         /// <summary> SDメモリーのストリーム2再生ができるか </summary>
         public static bool CheckSDStream2(string dispCatalogName, string versionNo)
         {
@@ -511,7 +523,7 @@ namespace Lorvolin.Bus.Asx.FW.Common
             if (rateInfo != null)
             {
                 rateInfo.ratelist = NarrowDown(rateInfo.ratelist, GetRecValues(modelName, isRadarChannel ? "RecCapabilityRadarFrameRate" : "RecCapabilityFrameRate"), item => item.value);
-                if (rateInfo.ratelist != null && rateInfo.ratelist.Count > 0 && !rateInfo.ratelist.Contains(rateInfo.defrate))
+                if (rateInfo.ratelist != null && rateInfo.ratelist.Count > 0 && !rateInfo.ratelist.Exists(item => rateInfo.defrate != null && item.id == rateInfo.defrate.id))
                 {
                     rateInfo.defrate = rateInfo.ratelist[0];
                 }
@@ -525,7 +537,7 @@ namespace Lorvolin.Bus.Asx.FW.Common
             if (qualityInfo != null)
             {
                 qualityInfo.qualitylist = NarrowDown(qualityInfo.qualitylist, GetRecValues(modelName, "RecCapabilityQuality"), item => item.id);
-                if (qualityInfo.qualitylist != null && qualityInfo.qualitylist.Count > 0 && !qualityInfo.qualitylist.Contains(qualityInfo.defquality))
+                if (qualityInfo.qualitylist != null && qualityInfo.qualitylist.Count > 0 && !qualityInfo.qualitylist.Exists(item => qualityInfo.defquality != null && item.id == qualityInfo.defquality.id))
                 {
                     qualityInfo.defquality = qualityInfo.qualitylist[0];
                 }
@@ -539,7 +551,7 @@ namespace Lorvolin.Bus.Asx.FW.Common
             if (resolutionInfo != null)
             {
                 resolutionInfo.resolutionlist = NarrowDown(resolutionInfo.resolutionlist, GetRecValues(modelName, "RecCapabilityResolution"), item => item.id);
-                if (resolutionInfo.resolutionlist != null && resolutionInfo.resolutionlist.Count > 0 && !resolutionInfo.resolutionlist.Contains(resolutionInfo.defresolution))
+                if (resolutionInfo.resolutionlist != null && resolutionInfo.resolutionlist.Count > 0 && !resolutionInfo.resolutionlist.Exists(item => resolutionInfo.defresolution != null && item.id == resolutionInfo.defresolution.id))
                 {
                     resolutionInfo.defresolution = resolutionInfo.resolutionlist[0];
                 }
