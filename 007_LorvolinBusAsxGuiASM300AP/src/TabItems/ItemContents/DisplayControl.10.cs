@@ -312,7 +312,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
         /// <summary>
         /// This only forwards the request; the state changes happen in ChangeRaiseNumberOfAreaRes.
         /// </summary>
-        public void ChangeRaiseNumberOfArea(AreaModeType areaMode, int selectArea, ConstantManager.CallControls callControl, int relatedOperation = -1)
+        public void ChangeRaiseNumberOfArea(AreaModeType areaMode, int selectArea, ConstantManager.CallControls callControl = ConstantManager.CallControls.None, int relatedOperation = -1)
         {
             int areaModeNo = -1;
 

@@ -589,7 +589,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
         /// </summary>
         /// <param name="areMode">選択エリアモード</param>
         /// <param name="callControl">呼び出しモード</param>
-        public void imageArea_AreaModeChange(AreaModeType areMode, ConstantManager.CallControls callControl)
+        public void imageArea_AreaModeChange(AreaModeType areMode, ConstantManager.CallControls callControl = ConstantManager.CallControls.None)
         {
             // The layout change is raised synchronously before the queued UI update, which reads
             // _selectArea when it runs.

@@ -39,6 +39,7 @@ using System.Security.Policy;
 using System.Windows.Media.Media3D;
 using Lorvolin.Bus.Asx.Logic.RegistryRemoteObject;
 using Lorvolin.Bus.Asx.Logic.Equipments.NetworkMic;
+using Lorvolin.Bus.Asx.Logic.Equipments;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
 {

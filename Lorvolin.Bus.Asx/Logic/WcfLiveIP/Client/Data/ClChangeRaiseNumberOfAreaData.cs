@@ -23,5 +23,20 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Client.Data
 
         [DataMember]
         public int relatedOperation;
+
+        public ClChangeRaiseNumberOfAreaData()
+        {
+        }
+
+        /// <summary>
+        /// 運用画面が自分の画像エリアビューへ連携するときの値
+        /// </summary>
+        public ClChangeRaiseNumberOfAreaData(bool judgeImage, bool disioration, bool dewarpControlVisible, int relatedOperation)
+        {
+            this.judgeImage = judgeImage;
+            this.disioration = disioration;
+            this.dewarpControlVisible = dewarpControlVisible;
+            this.relatedOperation = relatedOperation;
+        }
     }
 }
