@@ -18,6 +18,19 @@ namespace Lorvolin.Bus.Asx.Tests
     [Collection("IPC")]
     public class OperatorAlarmLinkageTests : IClassFixture<AsdbServiceFixture>
     {
+        /// <summary>
+        /// Alarm linkage to a group: the live monitor's alarm handler asks AlarmLinkageDataManager for the camera group
+        /// linked to the alarm's camera (T_MALARM_LINKAGE through the ASDB service); another camera has none.
+        /// </summary>
+        [Fact]
+        public void AlarmOfLinkedCameraGivesItsGroup()
+        {
+            int duplication = 0;
+            Assert.Equal(0, ASDBRemoteObjectWrapper.AddAlarmLinkageSetting(new AlarmLinkageModel { AlarmType = 1, EquipmentID = 4721, CameraID = 5, GroupSeq = 12 }, ref duplication));
+            Assert.Equal(12, AlarmLinkageDataManager.Instance.GetGroupSeq(4721, 5, 5, "CAM5 VMD ALARM", 0));
+            Assert.Equal(0, AlarmLinkageDataManager.Instance.GetGroupSeq(4721, 6, 6, "CAM6 VMD ALARM", 0));
+        }
+
         [Fact]
         public void AlarmOfLinkedRecorderStartsLampAndScoreBuzzer()
         {
