@@ -12,10 +12,10 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
         public int area;
 
         [DataMember]
-        public int color;
+        public uint color;
 
         [DataMember]
-        public int effect;
+        public bool effect;
 
         [DataMember]
         public int mode;
