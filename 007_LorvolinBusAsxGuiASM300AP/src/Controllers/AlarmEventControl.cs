@@ -651,9 +651,9 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
                         int soundType = e.PIAlarmData.SoundType;
                         // None plays the buzzer with no file; NotifyOnly skips the buzzer
                         // entirely.
-                        string soundPath = soundType == (int)Common.ConstantManager.CommonConstants.PluginSoundType.None ? null : e.PIAlarmData.SoundFilePath;
+                        string soundPath = soundType == (int)FW.Common.ConstantManager.CommonConstants.PluginSoundType.None ? null : e.PIAlarmData.SoundFilePath;
 
-                        if (soundType != (int)Common.ConstantManager.CommonConstants.PluginSoundType.NotifyOnly)
+                        if (soundType != (int)FW.Common.ConstantManager.CommonConstants.PluginSoundType.NotifyOnly)
                         {
                             SoundBuzzer(ALARM_SOUND, soundPath);
                         }

@@ -308,7 +308,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                             }
                             else
                             {
-                                if (Common.ConstantManager.OptionList.Contains(LicenceKeyManage.OptionFunction.ALARM) || Common.ConstantManager.OptionList.Contains(LicenceKeyManage.OptionFunction.ALARM_NEO))
+                                if (FW.Common.ConstantManager.OptionList.Contains(LicenceKeyManage.OptionFunction.ALARM) || FW.Common.ConstantManager.OptionList.Contains(LicenceKeyManage.OptionFunction.ALARM_NEO))
                                 {
                                     ManualAlarmGrid.Visibility = Visibility.Visible;
                                 }
