@@ -77,7 +77,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// <param name="getMessageRecourseFlag">メッセージを取得するかどうかのフラグ</param>
         public HardwareErrorEventArgs(DateTime gmt, int timeZone, bool summertime,
             Int32 equipmentId, Int32 cameraId, String message,
-            Int32 category, Int32 messageId, string cameraNameStr = "", bool isNoUseCameraId = false,
+            Int32 category, Int32 messageId = 0, string cameraNameStr = "", bool isNoUseCameraId = false,
             bool getMessageRecourseFlag = false, string[] messageParam = null)
         {
             // The raw GMT value, offset and summer-time flag are wrapped together so that

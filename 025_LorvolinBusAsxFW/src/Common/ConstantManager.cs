@@ -44,7 +44,7 @@ namespace Lorvolin.Bus.Asx.FW.Common
             ASM300 = 300, ASM30 = 290, ASM290 = 1, ASM930, ASM931, AMS290, AMS300, APC, Avio, CorporateEdition, EX300,
             LityeEdition, Ltype, Utype, OEM_CLIENT, SX880, xBUS, xSMART_Basic, FisheyeLine, LITE, AX1000, Excellent, ARK, ASM400,
             ASM20, ASR300,
-            WJ_NX,
+            WJ_NX, ASMSE46, AI_PRIVACY_GUARD,
         }
 
         /// <summary>エディション</summary>
@@ -115,15 +115,15 @@ namespace Lorvolin.Bus.Asx.FW.Common
 
         public static class LineUp { public const LineupValue ASM300 = LineupValue.ASM300; }
 
-        public enum LineUpKind { ASMSE46 }
+        public static class LineUpKind { public const LineupValue ASMSE46 = LineupValue.ASMSE46; }
 
         public static class LineupCode { public const LineupValue Asx = LineupValue.ASM30; }
 
-        public enum LineupId { ASM300 }
+        public static class LineupId { public const LineupValue ASM300 = LineupValue.ASM300; }
 
         public enum LineupKind { FisheyeLine }
 
-        public enum LineupList { ASM30 }
+        public static class LineupList { public const LineupValue ASM30 = LineupValue.ASM30; }
 
         /// <summary>ラインナップ（他の版の呼び名: Lineupと比べる値）</summary>
         public static class LineupType
@@ -147,7 +147,7 @@ namespace Lorvolin.Bus.Asx.FW.Common
             public const LineupValue ASM290 = LineupValue.ASM290;
         }
 
-        public enum Lineups { ASM300 }
+        public static class Lineups { public const LineupValue ASM300 = LineupValue.ASM300; }
 
         /// <summary>機種ラインナップ（Lineupと比べる値）</summary>
         public static class ModelLineup
@@ -471,6 +471,25 @@ namespace Lorvolin.Bus.Asx.FW.Common
         public string GetFileNameOfFMFormTitle(int aspect, int logo)
         {
             return GetAssemblyPath() + "\\image\\FMFormTitle_" + aspect + "_" + logo + ".png";
+        }
+
+        /// <summary>
+        /// マップ上のカメラアイコン画像のファイル名を返す(インストール先の image フォルダ)
+        /// </summary>
+        /// <param name="panTiltType">カメラのパンチルト種別</param>
+        /// <param name="state">アイコンの状態(0: 通常、1: アラーム、2: 故障)</param>
+        /// <param name="privacyGuard">AIプライバシーガード(0: なし、1以上: あり)</param>
+        public string GetFileNameOfCameraIconOnMapNew(int panTiltType, int state, int privacyGuard)
+        {
+            return GetAssemblyPath() + "\\image\\MapCameraIcon_" + panTiltType + "_" + state + "_" + privacyGuard + ".png";
+        }
+
+        /// <summary>
+        /// マップ上のマップアイコン画像のファイル名を返す(インストール先の image フォルダ)
+        /// </summary>
+        public string GetFileNameOfMapIconOnMap()
+        {
+            return GetAssemblyPath() + "\\image\\MapIcon.png";
         }
 
         /// <summary>

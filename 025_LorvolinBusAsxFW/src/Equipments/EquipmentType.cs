@@ -15,6 +15,10 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
         public const int Decoder = (int)Logic.Equipments.DBEquipmentType.Decoder;
         public const int SwitchingController = (int)Logic.Equipments.DBEquipmentType.SwitchingController;
         public const int VideoOutputHub = (int)Logic.Equipments.DBEquipmentType.VideoOutputHub;
+        public const int CAMERA = Camera;
+
+        /// <summary>他の版の呼び名（登録機器の種別）</summary>
+        public static class AlphaType { public const int NW_CAMERA = Camera; }
 
         private readonly Dictionary<string, string> _info;
 

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 
 namespace Lorvolin.Bus.Asx.FW.Equipments
@@ -60,6 +61,41 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
 
         /// <summary>最後に送った除外範囲の終点</summary>
         public System.Drawing.Point PrevSendMaskEndPos { get; set; }
+
+        /// <summary>雪・雨のテンプレート（キー：レベル）</summary>
+        public Dictionary<int, EnhancementInfo> EnhancementInfoSnowAndRainTemplateList { get; } = new Dictionary<int, EnhancementInfo>();
+
+        /// <summary>霧のテンプレート（キー：レベル）</summary>
+        public Dictionary<int, EnhancementInfo> EnhancementInfoMistTemplateList { get; } = new Dictionary<int, EnhancementInfo>();
+
+        /// <summary>逆光のテンプレート（キー：レベル）</summary>
+        public Dictionary<int, EnhancementInfo> EnhancementInfoBacklightTemplateList { get; } = new Dictionary<int, EnhancementInfo>();
+
+        /// <summary>暗所のテンプレート（キー：レベル）</summary>
+        public Dictionary<int, EnhancementInfo> EnhancementInfoDarknessTemplateList { get; } = new Dictionary<int, EnhancementInfo>();
+
+        /// <summary>ユーザー設定1～4</summary>
+        private readonly EnhancementInfo[] _enhancementInfoUser = new EnhancementInfo[4];
+
+        /// <summary>
+        /// ユーザー設定を取得する（未設定なら処理なしの設定を作る）
+        /// </summary>
+        /// <param name="index">ユーザー設定の番号(0～3)</param>
+        public EnhancementInfo GetEnhancementInfoUser(int index)
+        {
+            if (_enhancementInfoUser[index] == null)
+            {
+                _enhancementInfoUser[index] = new EnhancementInfo
+                {
+                    EnhancementSelectMode = (int)EnhancementSelectMode.User1 + index,
+                    ParamSnow = new EnhancementInfoSnow(),
+                    ParamDtcc = new EnhancementInfoDtcc(),
+                    ParamFrmsyn = new EnhancementInfoFrmsyn(),
+                    ParamMask = new EnhancementInfoMask(),
+                };
+            }
+            return _enhancementInfoUser[index];
+        }
 
         /// <summary>
         /// 可視性向上処理の設定をデバッグログに出力する

@@ -9,6 +9,11 @@ namespace Lorvolin.Bus.Asx.FW.RegistryLib
     public class RegistryPlugin
     {
         /// <summary>
+        /// ユーザーごとの開始時刻の値の名前
+        /// </summary>
+        private const string START_DATE = "StartDate";
+
+        /// <summary>
         /// プラグイン情報のレジストリパス
         /// </summary>
         private static string PluginPass
@@ -56,6 +61,37 @@ namespace Lorvolin.Bus.Asx.FW.RegistryLib
         public static void DelPluginInfo(string vendor, string name)
         {
             Registry.LocalMachine.DeleteSubKeyTree(PluginPass + "\\" + vendor + "\\" + name, false);
+        }
+
+        /// <summary>
+        /// ユーザーごとのプラグインの開始時刻を取得する（HKEY_CURRENT_USER、なければ null）
+        /// </summary>
+        public static string GetCurrentUserStartDate(string vendor, string name)
+        {
+            using (RegistryKey key = Registry.CurrentUser.OpenSubKey(PluginPass + "\\" + vendor + "\\" + name))
+            {
+                return key?.GetValue(START_DATE) as string;
+            }
+        }
+
+        /// <summary>
+        /// ユーザーごとのプラグイン情報を初期化する（HKEY_CURRENT_USER のキーを作り直す）
+        /// </summary>
+        public static void InitCurrentUserPluginInfo(string vendor, string name)
+        {
+            Registry.CurrentUser.DeleteSubKeyTree(PluginPass + "\\" + vendor + "\\" + name, false);
+            Registry.CurrentUser.CreateSubKey(PluginPass + "\\" + vendor + "\\" + name).Dispose();
+        }
+
+        /// <summary>
+        /// ユーザーごとのプラグインの開始時刻に現在時刻を設定する
+        /// </summary>
+        public static void SetCurrentUserStartDate(string vendor, string name)
+        {
+            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(PluginPass + "\\" + vendor + "\\" + name))
+            {
+                key.SetValue(START_DATE, System.DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss"));
+            }
         }
     }
 }

@@ -585,7 +585,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                     }
 
                     // This check is made only when the product lineup is not AI_PRIVACY_GUARD.
-                    if (ConstantManager.Lineup != Lineup.AI_PRIVACY_GUARD)
+                    if (ConstantManager.Lineup != ConstantManager.LineupValue.AI_PRIVACY_GUARD)
                     {
                         //AIプライバシーガード対象カメラがシーケンス登録されている場合
                         foreach (CameraGroupModel groupInfo in seqInfo.SeqCameraGroupData)

@@ -104,8 +104,8 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
 				Logic.DataModel.OperationDataModel.CameraModel cam = GetCameraInfo(cameraId);
 
 				// ユーザーにAI Privacy Guardの使用を認可しない && NVのAI Privacy Guardが再生対象
-				if (((ConstantManager.Lineup == 300 && !PermissionController.Instance.QueryCommandCategory("aiPrivacyGuard"))
-					|| (ConstantManager.Lineup == 290 && (RegistryAssistant.Instance.AiPrivacyGuardOffDisplay == 0)))
+				if ((((int)ConstantManager.Lineup == 300 && !PermissionController.Instance.QueryCommandCategory("aiPrivacyGuard"))
+					|| ((int)ConstantManager.Lineup == 290 && (RegistryAssistant.Instance.AiPrivacyGuardOffDisplay == 0)))
 					&& (equipmentType == 0)
 					&& (cam.AIPrivacyGuard == 1))
 				{
@@ -506,7 +506,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
 						{
 							// The privacy-guard system log and the Event tab entry are raised on
 							// every lineup except 290.
-							if (((ConstantManager.Lineup != 290) && !availableCamera))
+							if ((((int)ConstantManager.Lineup != 290) && !availableCamera))
 							{
 								ASDBRemoteObjectWrapper.AddSystemErrorLog(
 									"SYS_LOG_PRIVACY_GUARD_OFF", 0, 0, 0);

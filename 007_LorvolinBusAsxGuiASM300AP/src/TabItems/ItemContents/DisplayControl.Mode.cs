@@ -751,7 +751,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                             // Only camera-type equipment whose IconType is not "HD300" gets
                             // TimeLineFlg true. Other equipment is still listed, with TimeLineFlg
                             // false.
-                            if (_G._areaInfo[areaPos].imageInfo.equipmentType == (int)EquipmentType.CAMERA && (iconType != "HD300"))
+                            if (_G._areaInfo[areaPos].imageInfo.equipmentType == FW.Equipments.EquipmentType.CAMERA && (iconType != "HD300"))
                             {
                                 TimeLineAreaInfo info = new TimeLineAreaInfo();
                                 info.CameraID = _G._areaInfo[areaPos].imageInfo.cameraID;       //カメラID

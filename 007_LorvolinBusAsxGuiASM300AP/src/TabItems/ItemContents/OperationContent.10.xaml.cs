@@ -374,7 +374,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                 int EquipmentID = 0;
                 int CameraId = 0;
                 string MessageID = "";
-                TimeSpan CameraConState;
+                int CameraConState;
 
 
                 OccurTime = data.occurTime;

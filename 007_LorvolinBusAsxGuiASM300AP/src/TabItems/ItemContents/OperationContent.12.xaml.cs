@@ -552,7 +552,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
 								((MasterWindow)Window.GetWindow(this)).SetFullscreenMode(true, ConstantManager.CallControls.Standby);
 								if (((this._liveIP_Assist != null) ? this._liveIP_Assist.WcfCtl : null) != null)
 								{
-									ILiveIP_Operation wcfCtl = this._liveIP_Assist.WcfCtl;
+									ClientWcfCtrl wcfCtl = this._liveIP_Assist.WcfCtl;
 									if (wcfCtl == null)
 									{
 										return;

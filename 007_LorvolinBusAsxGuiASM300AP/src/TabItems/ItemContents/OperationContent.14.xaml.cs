@@ -220,7 +220,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
             // Returns true only for equipment of type CAMERA; every other type returns false.
             bool ret = false;
             // Camera
-            if (Equipments.Common.DisplayControl.GetEquipmentType(_commonData._areaInfo[_commonData._selectArea].imageInfo.equipmentID) == (int)Logic.WcfLiveIP.Common.EquipmentModel.EquipmentType.CAMERA)
+            if (DisplayControl.GetEquipmentType(_commonData._areaInfo[_commonData._selectArea].imageInfo.equipmentID) == EquipmentType.CAMERA)
             {
                 // The GetInfo results are compared with the exact string "True", so any other
                 // casing or value counts as false.

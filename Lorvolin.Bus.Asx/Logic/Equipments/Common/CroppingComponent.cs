@@ -25,6 +25,8 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.Common
             /// <summary>他の版の呼び名</summary>
             NONE = CROPPING_TYPE_OFF,
             Normal = CROPPING_TYPE_OFF,
+            CROPPING_1_TYPE1 = CROPPING_TYPE_1M_4_3,
+            CROPPING_1_TYPE5 = CROPPING_TYPE_2M_16_9,
         }
 
         /// <summary> 切り出し枠の幅と高さ(CroppingTypeごと) </summary>

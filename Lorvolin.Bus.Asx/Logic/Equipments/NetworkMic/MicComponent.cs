@@ -1,4 +1,6 @@
 using AxWEBMEDIALib;
+using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
+using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 
 namespace Lorvolin.Bus.Asx.Logic.Equipments.NetworkMic
 {
@@ -28,6 +30,42 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.NetworkMic
         public MicComponent(int cameraId)
         {
             CameraId = cameraId;
+        }
+
+        /// <summary>
+        /// マイク連動設定から連動するマイクを探す
+        /// </summary>
+        /// <param name="cameraId">isMic が true ならマイクのカメラID、false なら連動カメラID</param>
+        /// <param name="isMic">cameraId がマイクか</param>
+        public MicComponent(int cameraId, bool isMic) : this(cameraId)
+        {
+            NetworkMicModel linkage = null;
+            if (ASDBRemoteObjectWrapper.GetMicLinkageInfo(cameraId, ref linkage, isMic) != 0 || linkage == null)
+            {
+                return;
+            }
+            _micId = linkage.NetworkMicId;
+            EquipmentModel micInfo = null;
+            if (ASDBRemoteObjectWrapper.GetNetworkMicInfo(_micId, ref micInfo) == 0 && micInfo != null)
+            {
+                _micEquipmentId = micInfo.EquipmentId;
+                MicHostName = micInfo.IPAddress + ":" + micInfo.HttpPortNo;
+            }
+        }
+
+        /// <summary>連動するマイクのカメラID(未連動は 0)</summary>
+        private int _micId;
+
+        /// <summary>連動するマイクの機器ID(未連動は 0)</summary>
+        private int _micEquipmentId;
+
+        /// <summary>
+        /// 連動するマイクの機器IDとカメラIDを返す(未連動は 0)
+        /// </summary>
+        public void GetMicID(out int equipmentId, out int micId)
+        {
+            equipmentId = _micEquipmentId;
+            micId = _micId;
         }
 
         /// <summary>
