@@ -254,6 +254,7 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
                     // a viewer can rebuild the local time itself.
                     res.PlaytimeData.playTime = tmptime.Gmt;
                     res.PlaytimeData.timeZone = tmptime.TimeZone;
+                    res.PlaytimeData.selectFrame = true;
                     // The summer-time flag is sent as 1 or 0 rather than as a bool.
                     if (tmptime.Summertime)
                     {

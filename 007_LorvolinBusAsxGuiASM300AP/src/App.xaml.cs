@@ -805,7 +805,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
                 RegistryAssistant.Instance.ReadAllMaintenance();
 
                 //録画解像度変換設定を取得してキャッシュ
-                RecorderSettingManager.Initialize();
+                FW.DBAppLib.RecorderSettingManager.Initialize();
 
                 //映像モード登録情報取得
                 CameraSettingManager.Initialize();

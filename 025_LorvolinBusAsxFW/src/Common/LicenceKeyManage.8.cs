@@ -429,6 +429,28 @@ namespace Lorvolin.Bus.Asx.FW.Common
         }
 
         /// <summary>
+        /// ライセンス情報のレジストリを作る（初回起動時）。
+        /// 試用開始日などの値の格納形式は隠されているため値は書かず、ライセンス情報を読む平文のキー
+        /// （HKLM の SOFTWARE\Lorvolin\ASM300）がなければ作るだけ。作れなければ RegistryAccessReady を false にする。
+        /// </summary>
+        /// <param name="startDate">利用開始日（"s" 形式。書かない）</param>
+        /// <param name="type">種別（書かない）</param>
+        /// <param name="approvePromotionTime">プロモーション承認日時（書かない）</param>
+        public void CreateRegistry(string startDate, int type, DateTime approvePromotionTime)
+        {
+            APLog.Print("LicenceKeyManage.CreateRegistry", APLog.LogLevel.Info, "Start key=" + _SoftwarePass);
+            try
+            {
+                Microsoft.Win32.Registry.LocalMachine.CreateSubKey(_SoftwarePass).Dispose();
+            }
+            catch (Exception ex)
+            {
+                _registryAccessReady = false;
+                APLog.Print("LicenceKeyManage.CreateRegistry", APLog.LogLevel.Error, "ex=" + ex);
+            }
+        }
+
+        /// <summary>
         /// ライセンス情報をレジストリから直接読み込む（サービス用）
         /// </summary>
         /// <param name="xml">true:インストール情報を定数定義xmlからも読む</param>

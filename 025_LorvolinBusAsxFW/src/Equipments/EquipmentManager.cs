@@ -55,6 +55,8 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
             public const int DVAR = (int)Logic.Equipments.DBEquipmentType.Recorder;
             /// <summary>エッジ装置</summary>
             public const int EDGE = (int)Logic.Equipments.DBEquipmentType.Edge;
+            /// <summary>エンコーダー(NES300A)</summary>
+            public const int NES300A = (int)Logic.Equipments.DBEquipmentType.Encoder;
         }
 
         /// <summary>

@@ -551,11 +551,11 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts
                 APLog.PrintEx("ASM300", APLog.LogLevel.mcInfo, "Start the device detection.");
                 // Handlers are kept in static fields so that the same delegate instances can be
                 // removed later.
-                Setting.EquipmentDetection.CompEventIPAddrSet = new PSSSDK.IPAddressSetupCompletedEventHandler(IPAddressSetupCompletedEvent);
-                Setting.EquipmentDetection.ChangeEventIPAddrSet = new PSSSDK.IPAddressSetupProgressChangedEventHandler(IPAddressSetupProgressChangedEvent);
+                EquipmentDetection.CompEventIPAddrSet = new PSSSDK.IPAddressSetupCompletedEventHandler(IPAddressSetupCompletedEvent);
+                EquipmentDetection.ChangeEventIPAddrSet = new PSSSDK.IPAddressSetupProgressChangedEventHandler(IPAddressSetupProgressChangedEvent);
                 //イベントの登録
-                this._deviceDetection.EqDetection.EasyIpSettingInfo.IPAddressSetupCompleted += Setting.EquipmentDetection.CompEventIPAddrSet;
-                this._deviceDetection.EqDetection.EasyIpSettingInfo.IPAddressSetupProgressChanged += Setting.EquipmentDetection.ChangeEventIPAddrSet;
+                this._deviceDetection.EqDetection.EasyIpSettingInfo.IPAddressSetupCompleted += EquipmentDetection.CompEventIPAddrSet;
+                this._deviceDetection.EqDetection.EasyIpSettingInfo.IPAddressSetupProgressChanged += EquipmentDetection.ChangeEventIPAddrSet;
 
                 //進捗状況
                 this.ShowProgressBar(Lorvolin.Bus.Asx.Gui.ASM300AP.Properties.SettingMessageResource.DEVICE_MNG_EASY_SETTING_0007, false);
@@ -567,8 +567,8 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts
                     APLog.PrintEx("ASM300", APLog.LogLevel.mcInfo, string.Format("[ERROR] The device detection was error terminated. ret:{0}", ret));
                     // Remove the handlers on failure so that a later attempt does not fire them
                     // twice.
-                    this._deviceDetection.EqDetection.EasyIpSettingInfo.IPAddressSetupCompleted -= Setting.EquipmentDetection.CompEventIPAddrSet;
-                    this._deviceDetection.EqDetection.EasyIpSettingInfo.IPAddressSetupProgressChanged -= Setting.EquipmentDetection.ChangeEventIPAddrSet;
+                    this._deviceDetection.EqDetection.EasyIpSettingInfo.IPAddressSetupCompleted -= EquipmentDetection.CompEventIPAddrSet;
+                    this._deviceDetection.EqDetection.EasyIpSettingInfo.IPAddressSetupProgressChanged -= EquipmentDetection.ChangeEventIPAddrSet;
                     MessageBox.Show(Lorvolin.Bus.Asx.Gui.ASM300AP.Properties.SettingMessageResource.DEVICE_MNG_EASY_SETTING_0002
                         , Lorvolin.Bus.Asx.Gui.ASM300AP.Properties.SettingMessageResource.COM_MSG_CAPTION_SET);
                     foreach (EquipmentSettingDataModel copy in defaultEquipmentList)
@@ -709,8 +709,8 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts
         private void IPAddressSetupCompletedEvent(object sender, PSSSDK.IPAddressSetupCompletedEventArgs e)
         {
             //イベントの解除
-            this._deviceDetection.EqDetection.EasyIpSettingInfo.IPAddressSetupCompleted -= Setting.EquipmentDetection.CompEventIPAddrSet;
-            this._deviceDetection.EqDetection.EasyIpSettingInfo.IPAddressSetupProgressChanged -= Setting.EquipmentDetection.ChangeEventIPAddrSet;
+            this._deviceDetection.EqDetection.EasyIpSettingInfo.IPAddressSetupCompleted -= EquipmentDetection.CompEventIPAddrSet;
+            this._deviceDetection.EqDetection.EasyIpSettingInfo.IPAddressSetupProgressChanged -= EquipmentDetection.ChangeEventIPAddrSet;
             APLog.PrintEx("ASM300", APLog.LogLevel.mcInfo, string.Format("AssignIPAddressAuto callback. kind:{0} result:{1}", e.Kind, e.Result));
 
             IPSetting ipSetting;
@@ -727,8 +727,8 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts
                         ipSetting = new IPSetting(this._ipDialog.Param);
 
                         //イベントの登録
-                        this._deviceDetection.EqDetection.EasyIpSettingInfo.IPAddressSetupCompleted += Setting.EquipmentDetection.CompEventIPAddrSet;
-                        this._deviceDetection.EqDetection.EasyIpSettingInfo.IPAddressSetupProgressChanged += Setting.EquipmentDetection.ChangeEventIPAddrSet;
+                        this._deviceDetection.EqDetection.EasyIpSettingInfo.IPAddressSetupCompleted += EquipmentDetection.CompEventIPAddrSet;
+                        this._deviceDetection.EqDetection.EasyIpSettingInfo.IPAddressSetupProgressChanged += EquipmentDetection.ChangeEventIPAddrSet;
 
                         //進捗状況
                         this._progress.ProgressChange(0);
@@ -761,8 +761,8 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts
                         }
 
                         APLog.PrintEx("ASM300", APLog.LogLevel.mcInfo, string.Format("[ERROR] Assign new IPAddress was error terminated. result:{0}", ret));
-                        this._deviceDetection.EqDetection.EasyIpSettingInfo.IPAddressSetupCompleted -= Setting.EquipmentDetection.CompEventIPAddrSet;
-                        this._deviceDetection.EqDetection.EasyIpSettingInfo.IPAddressSetupProgressChanged -= Setting.EquipmentDetection.ChangeEventIPAddrSet;
+                        this._deviceDetection.EqDetection.EasyIpSettingInfo.IPAddressSetupCompleted -= EquipmentDetection.CompEventIPAddrSet;
+                        this._deviceDetection.EqDetection.EasyIpSettingInfo.IPAddressSetupProgressChanged -= EquipmentDetection.ChangeEventIPAddrSet;
                         MessageBox.Show(Lorvolin.Bus.Asx.Gui.ASM300AP.Properties.SettingMessageResource.DEVICE_MNG_EASY_SETTING_0003
                             , Lorvolin.Bus.Asx.Gui.ASM300AP.Properties.SettingMessageResource.COM_MSG_CAPTION_SET);
                         this.CloseProgressBar();
@@ -815,11 +815,11 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts
             // Wait 60 seconds so the devices can reboot with their new addresses before detection
             // runs again. This runs on a worker thread, so the UI is not blocked.
             System.Threading.Thread.Sleep(60000);
-            Setting.EquipmentDetection.ChangeEvent = new PSSSDK.DeviceDetectionProgressChangedEventHandler(DeviceDetectionProgress_ChangedEvent);
-            Setting.EquipmentDetection.CompEvent = new PSSSDK.DeviceDetectionCompletedEventHandler(DeviceDetection_CompletedEvent);
+            EquipmentDetection.ChangeEvent = new PSSSDK.DeviceDetectionProgressChangedEventHandler(DeviceDetectionProgress_ChangedEvent);
+            EquipmentDetection.CompEvent = new PSSSDK.DeviceDetectionCompletedEventHandler(DeviceDetection_CompletedEvent);
             //イベントの登録
-            this._deviceDetection.EqDetection.EasyIpSettingInfo.DeviceDetectionCompleted += Setting.EquipmentDetection.CompEvent;
-            this._deviceDetection.EqDetection.EasyIpSettingInfo.DeviceDetectionProgressChanged += Setting.EquipmentDetection.ChangeEvent;
+            this._deviceDetection.EqDetection.EasyIpSettingInfo.DeviceDetectionCompleted += EquipmentDetection.CompEvent;
+            this._deviceDetection.EqDetection.EasyIpSettingInfo.DeviceDetectionProgressChanged += EquipmentDetection.ChangeEvent;
 
             //進捗状況
             this._progress.ProgressChange(0);
@@ -921,8 +921,8 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts
                     }
                 }
                 this._progress.ProgressStringChange(Lorvolin.Bus.Asx.Gui.ASM300AP.Properties.SettingMessageResource.DEVICE_MNG_EASY_SETTING_0008);
-                this._deviceDetection.EqDetection.EasyIpSettingInfo.DeviceDetectionCompleted -= Setting.EquipmentDetection.CompEvent;
-                this._deviceDetection.EqDetection.EasyIpSettingInfo.DeviceDetectionProgressChanged -= Setting.EquipmentDetection.ChangeEvent;
+                this._deviceDetection.EqDetection.EasyIpSettingInfo.DeviceDetectionCompleted -= EquipmentDetection.CompEvent;
+                this._deviceDetection.EqDetection.EasyIpSettingInfo.DeviceDetectionProgressChanged -= EquipmentDetection.ChangeEvent;
 
                 SendCgiForEquipmentSetting cgiSender = null;
                 string userName = string.Empty;

@@ -482,7 +482,7 @@ public partial class OperationContent : Border, IDisposable, IComponentConnector
 				((MasterWindow)Application.Current.MainWindow).Dispatcher.BeginInvoke(new Action(delegate
 				{
 					_commonData._areaMode = (AreaModeType)RegistryAssistant.Instance.OpeData.HsOpeAreaMode;
-					_displayControl.mnuStrokesSwitch(_commonData._areaMode, ConstantManager.CallControls.NONE, Toolbar: true, Action: false);
+					_displayControl.mnuStrokesSwitch(_commonData._areaMode, ConstantManager.CallControls.NONE, true, false);
 				}), DispatcherPriority.Input, Array.Empty<object>());
 				LiveIPAssist?.WcfCtl?.AreaRefleshNty(true);
 				imageArea_AreaClick();

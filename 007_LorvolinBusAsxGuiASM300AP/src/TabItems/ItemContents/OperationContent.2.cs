@@ -88,7 +88,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                 foreach (FMServerDataManager.FMSERVER_CAM_INFO_INTERFACE lstCameraInfo in FMServerDataManager.Instance.GetFMServerCameraInfo(lstFMServerInfo.EquipmentID))
                 {
                     // Camera情報設定
-                    var cam = new Camera();
+                    var cam = new ASM970.control.GUI.FMPanel.Genetec.Sdk.Entities.Camera();
                     // The camera GUID string must be in a format Guid accepts; a malformed value
                     // throws and stops loading the remaining cameras and servers.
                     cam.Guid = new Guid(lstCameraInfo.GUID);
@@ -150,7 +150,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
 
                     // Smoothing is stopped unless exporting video from an NES300A in the selected
                     // area; both conditions must hold to skip the stop.
-                    if ((this._commonData.PlayState != PlayStateType.VideoExport) || (this._commonData._areaInfo[this._commonData._selectArea].imageInfo.equipmentType != (int)EquipmentManager.EquipmentType.NES300A))
+                    if ((this._commonData.PlayState != PlayStateType.VideoExport) || (this._commonData._areaInfo[this._commonData._selectArea].imageInfo.equipmentType != EquipmentManager.TypeValue.NES300A))
                     {
                         // SDの時ではない時だけ
                         SvHddCommandNtyData iHddCmdNtyDataInfo = new SvHddCommandNtyData();

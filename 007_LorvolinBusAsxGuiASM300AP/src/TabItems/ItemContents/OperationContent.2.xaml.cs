@@ -933,7 +933,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
             LiveIPAssist?.WcfCtl?.SetDisplayScaleNty(scale);
             // Plugins are told about the new scale under this tab's plugin name, which may be null
             // if no plugin tab name was set.
-            ASM300PluginService.NotifyClientScalingChange(PluginTabName, scale);
+            ASM300PluginSDK.ASM300PluginService.NotifyClientScalingChange(PluginTabName, scale);
             // The download queue window belongs only to the operation tab group, so other groups
             // skip it.
             if (_tabGrpId == (int)FW.HttpCommandLib.MoniterId.Operation)

@@ -150,7 +150,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                     }
 
                     //シーケンスボタンの情報を更新するため
-                    if (this.TabId != (int)AreaLayout.PLAYBACK)
+                    if (this.TabId != (int)WCF_WORK_KIND.OperationMain)
                     {
                         SequenceIconGrid.Visibility = Visibility.Hidden;
                         SEC_OFF.Visibility = Visibility.Hidden;
@@ -199,7 +199,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                 // logs its start and end.
                 long equipmentID = data.equipmentID;
                 int cameraId = data.cameraId;
-                int messageID = data.messageID;
+                string messageID = data.messageID;
                 long netWorkErr = data.networkErrorInfo;
                 AsDateTime dateTimes = new AsDateTime(data.occurTime, data.timeZone, data.summertime);
                 int appExeState = data.appExeState;
@@ -428,7 +428,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                                 {
                                     IndividualGroupSettingModel model = CreateNewIndividualGroupInfo(individualGroupList);
 
-                                    IndividualGroupSettingWindow individualGroupSettingWindow = new IndividualGroupSettingWindow(Window.GetWindow(this), model, individualGroupList.Count);
+                                    IndividualGroupSettingWindow individualGroupSettingWindow = new IndividualGroupSettingWindow(Window.GetWindow(this), model, individualGroupList.Count, IndividualGroupSettingWindow.EditType.ADD);
 
                                     // 子ウィンドウ生成中の親Window操作不可対応
                                     var masterWindow = Window.GetWindow(this);

@@ -210,7 +210,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                                     Lorvolin.Bus.Asx.Logic.ASDBRemoteObject.ASDBRemoteObjectWrapper.GetLiveMonitorInfo(ref liveMonitorSettingModel);
                                     interval = liveMonitorSettingModel.SequenceInterval / 1000;
                                 }
-                                this._displayControl.StartSequence(target.SequenceInfo, interval, Lorvolin.Bus.Asx.FW.Common.ConstantManager.CallControls.OperationScreen, isStopUpdateCamState: false, isUseImageSetting: false);
+                                this._displayControl.StartSequence(target.SequenceInfo, interval, Lorvolin.Bus.Asx.FW.Common.ConstantManager.CallControls.OperationScreen, false, false);
                                 var isFullscreenMode = false;
                                 var window = System.Windows.Window.GetWindow(this);
                                 if (window as Lorvolin.Bus.Asx.Gui.ASM300AP.MasterWindow is Lorvolin.Bus.Asx.Gui.ASM300AP.MasterWindow masterWindow)

@@ -68,7 +68,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                 // The occurrence time is rebuilt with its time zone and summer-time flag, so
                 // alarms show the time where the event occurred.
                 now = new AsDateTime(data.occurTime, data.timeZone, data.summertime);
-                Status = data.appExeState;
+                Status = data.appExeState != 0;
 
                 NetworkErrorEventArgs e = new NetworkErrorEventArgs(equipId, CamId, messageId, errInfo, now, Status);
                 // The OPE tab routes the notice to the alarm list. The LIVE tab handles it itself
@@ -226,7 +226,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
 
                         // Signals that processing of this error notice is complete for the
                         // equipment, so the waiting side can continue.
-                        EquipmentIDProcWaitFlgSetInfoShare(SharedMemory, e.EquipmentId, (int)SHAREDMEMORY_DEFS.READY_PROCESS_ALL_COMP);
+                        EquipmentIDProcWaitFlgSetInfoShare(SharedMemory, e.EquipmentId, EQUIPMENT_ID_NO_PROC);
 
                         AsmMutex.ReleaseMutex(AsmMutex.Mutex);
                     }

@@ -27,6 +27,7 @@ using System.Windows.Input;
 using System.Windows.Media;
 using Lorvolin.Bus.Asx.Logic.Equipments.NetworkMic;
 using Forms = System.Windows.Forms;
+using EquipmentTypeEnum = Lorvolin.Bus.Asx.Logic.Equipments.DBEquipmentType;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
 {

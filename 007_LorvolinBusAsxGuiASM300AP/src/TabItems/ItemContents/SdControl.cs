@@ -877,7 +877,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
         /// </summary>
         /// <param name="imageInfo"></param>
         /// <param name="playTime"></param>
-        public void EdgeRecording(ImageAreaUC.ImageInfo imageInfo, AsDateTime playTime, SdSearchStatus sdSearchStatus, List<DateTime> sdDataList, int sdStream, int sdDstType)
+        public void EdgeRecording(ImageAreaUC.ImageInfo imageInfo, AsDateTime playTime, SdSearchStatus sdSearchStatus, List<DateTime> sdDataList = null, int sdStream = 0, int sdDstType = 0)
         {
             // Switches the controller mode before replay starts; the arguments are false, false,
             // true.

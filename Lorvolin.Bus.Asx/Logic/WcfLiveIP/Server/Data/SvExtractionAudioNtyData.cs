@@ -57,6 +57,7 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
             audio_no,
             mic,
             sound,
+            EquipmentMonitorStatus,
         }
 
         [DataMember]

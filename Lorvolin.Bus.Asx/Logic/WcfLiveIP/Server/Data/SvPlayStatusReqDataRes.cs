@@ -26,5 +26,9 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data
 
         [DataMember]
         public int timeZone;
+
+        /// <summary>選択枠の再生時刻が入っているか</summary>
+        [DataMember]
+        public bool selectFrame;
     }
 }
