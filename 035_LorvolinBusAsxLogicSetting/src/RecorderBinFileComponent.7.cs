@@ -50,7 +50,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
             //カメラ機種情報を吸い上げ
             string modelName = ConvAsmToSetbin.AdjustModelNameForRegistCamera(equipmentSettingType, camData.DispCatalogName, imagePattern, camData.EncChannelId, false);
             int baforePropValue = 0;
-            recProp.BinProperties.GetValue(PropRecKind.CAMERA_MODEL, iChId, ref baforePropValue);
+            recProp.BinProperties.GetValue((int)PropRecKind.CAMERA_MODEL, iChId, ref baforePropValue);
             // GetOptionStr receives the model ID currently stored for this channel, so the option
             // string can depend on what was registered before this call.
             string optionStr = GetOptionStr(iChId, recModelID, modelName, version, imagePattern, camData.EncChannelId, baforePropValue, recProp);
@@ -193,7 +193,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
             // This read must happen before any SetValue on CAMERA_MODEL. Both GetOptionStr and the
             // product-name check below compare against the value that was there before this call.
             // If the read fails, the value stays 0.
-            recProp.BinProperties.GetValue(PropRecKind.CAMERA_MODEL, iChId, ref baforePropValue);
+            recProp.BinProperties.GetValue((int)PropRecKind.CAMERA_MODEL, iChId, ref baforePropValue);
 
             //レコーダバイナリーファイルの画角設定機能、画角設定をを変更する際は必ずここでオプション文字列を生成して渡すこと
             string optionStr = GetOptionStr(iChId, recModelID, modelName, version, imagePattern, camData.EncChannelId, baforePropValue, recProp);

@@ -319,6 +319,30 @@ namespace Lorvolin.Bus.AdminConsole.AcDocument
             return ret;
         }
 
+        // PropRecKind と out で読む形（035 RecorderBinFileComponent.5）。3 添字の形の先頭（機器単位、呼び出しは常に 0）は
+        // ストアに無いので捨て、残りの 2 添字で読む。読めないときは型の既定値（文字列は空）を返す。
+        public int GetValue(PropRecKind id, out int value) { return GetValue(id, 0, 0, out value); }
+        public int GetValue(PropRecKind id, int index1, out int value) { return GetValue(id, index1, 0, out value); }
+        public int GetValue(PropRecKind id, int unit, int index1, int index2, out int value) { return GetValue(id, index1, index2, out value); }
+        public int GetValue(PropRecKind id, int index1, int index2, out int value) { value = 0; return GetValue((int)id, index1, index2, ref value); }
+        public int GetValue(PropRecKind id, out bool value) { return GetValue(id, 0, 0, out value); }
+        public int GetValue(PropRecKind id, int index1, out bool value) { return GetValue(id, index1, 0, out value); }
+        public int GetValue(PropRecKind id, int index1, int index2, out bool value) { value = false; return GetValue((int)id, index1, index2, ref value); }
+        public int GetValue(PropRecKind id, out string value) { return GetValue(id, 0, out value); }
+        public int GetValue(PropRecKind id, int index1, out string value) { value = string.Empty; return GetValue((int)id, index1, 0, ref value); }
+        public int GetValue(PropRecKind id, int index1, out byte[] value)
+        {
+            // SetValue(byte[]) が保存する "00-11-22-33-44-55" を戻す（空なら 6 バイトの 0）
+            string text = string.Empty;
+            int ret = GetValue((int)id, index1, 0, ref text);
+            value = string.IsNullOrEmpty(text) ? new byte[6] : ConvertMAC.ToByteArry(text);
+            return ret;
+        }
+        public int SetValue(int id, int unit, int index1, int index2, int value) { return SetValue(id, index1, index2, value); }
+        public int SetValue(PropRecKind id, int index1, int value) { return SetValue((int)id, index1, 0, value); }
+        public int SetValue(PropRecKind id, int index1, string value) { return SetValue((int)id, index1, 0, value); }
+        public int SetValue(PropRecKind id, int index1, byte[] value) { return SetValue((int)id, index1, value); }
+
         /// <summary>
         /// 配列の長さ（1次元目）を取得する
         /// </summary>

@@ -29,6 +29,8 @@ namespace Lorvolin.Bus.AdminConsole.AcFileIO
         {
             /// <summary>録画機設定ファイル(.BIN)</summary>
             FILETYPE_RECORDER_BIN = 1,
+            BIN = FILETYPE_RECORDER_BIN,
+            File_NV = FILETYPE_RECORDER_BIN,
         }
 
         private const byte KindInt = 0;

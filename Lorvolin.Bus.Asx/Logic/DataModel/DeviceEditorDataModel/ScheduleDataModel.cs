@@ -68,6 +68,35 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
         public int[] EventRecordingFlag { get; set; }
 
         /// <summary>
+        /// ND400 のイベント（事後）録画時間の選択肢（Text/Value、Value は設定コード。007 DeviceSettingAssistant.MakeEventRecTimeList と同じコード）
+        /// </summary>
+        public static System.Data.DataTable MakeEventRecTimeList_ND400()
+        {
+            return MakeRecTimeList(new string[] { "2s", "5s", "10s", "20s", "30s", "1min", "2min", "3min", "5min", "10min", "15min", "Manual", "Ext" },
+                new int[] { 2, 5, 10, 12, 13, 14, 15, 16, 18, 23, 24, 30, 31 });
+        }
+
+        /// <summary>
+        /// ND400 のプレ録画時間の選択肢（007 DeviceSettingAssistant.MakePreRecTimeList_ND400 と同じコード）
+        /// </summary>
+        public static System.Data.DataTable MakePreRecTimeList_ND400()
+        {
+            return MakeRecTimeList(new string[] { "0s", "2s", "5s", "10s", "20s" }, new int[] { 0, 2, 5, 10, 12 });
+        }
+
+        private static System.Data.DataTable MakeRecTimeList(string[] texts, int[] values)
+        {
+            System.Data.DataTable dt = new System.Data.DataTable();
+            dt.Columns.Add("Text", typeof(string));
+            dt.Columns.Add("Value", typeof(int));
+            for (int i = 0; i < values.Length; i++)
+            {
+                dt.Rows.Add(texts[i], values[i]);
+            }
+            return dt;
+        }
+
+        /// <summary>
         /// デフォルトコンストラクタです
         /// </summary>
         public ScheduleDataModel()

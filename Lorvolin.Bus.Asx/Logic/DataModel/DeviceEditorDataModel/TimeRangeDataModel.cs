@@ -8,8 +8,8 @@ namespace Lorvolin.Bus.Asx.Logic.DataModel.DeviceEditorDataModel
     [Serializable]
     public class TimeRangeDataModel
     {
-        public TimeData StTime { get; set; }
-        public TimeData EdTime { get; set; }
+        public TimeData StTime { get; set; } = new TimeData();
+        public TimeData EdTime { get; set; } = new TimeData();
 
         /// <summary>
         /// 未設定(00:00-00:00)の範囲を返します
