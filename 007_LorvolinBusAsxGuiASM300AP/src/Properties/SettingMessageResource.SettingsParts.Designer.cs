@@ -55,10 +55,11 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Properties {
             }
         }
         
-        public static string CommonWarningMessage {
-            get {
-                return ResourceManager.GetString("CommonWarningMessage", resourceCulture);
-            }
+        /// <summary>
+        /// 警告の共通メッセージ（本文だけの警告ダイアログ）を表示する
+        /// </summary>
+        public static void CommonWarningMessage(string message) {
+            System.Windows.MessageBox.Show(message, "", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Warning, System.Windows.MessageBoxResult.OK);
         }
         
         public static string MAIL_SETTING_0001 {

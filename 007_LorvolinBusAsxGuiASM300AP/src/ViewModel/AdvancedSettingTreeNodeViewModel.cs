@@ -38,6 +38,14 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.ViewModel
                 OnPropertyChanged("Nodes");
             }
         }
+        /// <summary>
+        /// 機器の表示用機種名（ModelName）
+        /// </summary>
+        public string DispCatalogName
+        {
+            get { return this.ModelName; }
+        }
+
         public AdvancedSettingViewModel AdvancedViewModel
         {
             get { return _vm; }

@@ -37,6 +37,25 @@ namespace Lorvolin.Bus.Asx.FW.Common
             ImageModeJpeg2000 = H265,
         }
 
+        /// <summary>QueryFunction に渡す QSV デコードの機能番号（製品の値ではない、README）</summary>
+        private const int QSV_DECODE_FUNCTION = 1;
+
+        /// <summary>
+        /// 映像コントロール（WebMedia）の API で QSV デコードが使えるか（QueryFunction が 0 以外を返せば使える）
+        /// </summary>
+        public static bool CheckUseActiveXApiEnableQsv()
+        {
+            return 0 != new WEBMEDIALib.WebMediaClass().QueryFunction(QSV_DECODE_FUNCTION);
+        }
+
+        /// <summary>
+        /// 映像コントロール（WebMedia）の API で H.265 の DXVA デコードが使えるか
+        /// </summary>
+        public static bool CheckUseActiveXApiEnableH265Dxva()
+        {
+            return 0 != new WEBMEDIALib.WebMediaClass().QueryHevcDXVADecode();
+        }
+
         private const int FULL_WIDTH = 1920;
         private const int FULL_HEIGHT = 1080;
 

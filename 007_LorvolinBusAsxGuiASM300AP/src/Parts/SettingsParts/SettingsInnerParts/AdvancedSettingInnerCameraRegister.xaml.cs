@@ -27,7 +27,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
     /// <summary>
     /// AdvancedSettingInnerCameraResist.xaml の相互作用ロジック
     /// </summary>
-    public partial class AdvancedSettingInnerCameraRegister : UserControl
+    public partial class AdvancedSettingInnerCameraRegister : UserControl, ITreeDragAware
     {
         #region ローカル変数
         private delegateNoticeCompletedGoToCameraRegistScreen _delegateNoticeCompletedGoToCameraRegistScreen;
@@ -135,6 +135,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
             // already marked the mouse event as handled.
             CameraTree.AddHandler(MouseLeftButtonDownEvent, new MouseButtonEventHandler(CameraView_MouseLeftButtonDown), true);
             CameraTree.AddHandler(MouseLeftButtonUpEvent, new MouseButtonEventHandler(Camera_MouseLeftButtonUp), true);
+            CameraTree.MouseMove += CameraTree_MouseMove;
             RegistTree.AddHandler(MouseLeftButtonDownEvent, new MouseButtonEventHandler(RegistTree_MouseLeftButtonDown), true);
             RegistTree.AddHandler(MouseLeftButtonUpEvent, new MouseButtonEventHandler(RegistTree_MouseLeftButtonUp), true);
             RegistTree.AddHandler(MouseRightButtonDownEvent, new MouseButtonEventHandler(RegistTree_MouseRightButtonDown), true);
@@ -726,5 +727,196 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
 
             return hitSearchStr;
         }
+
+        #region ツリーの選択・マウス・ドラッグ＆ドロップ（ドロップは .5 の RegistTree_Drop）、進捗表示
+
+        /// <summary>カメラツリーからドラッグ中のノードと押した位置</summary>
+        private AdvancedSettingTreeNodeViewModel _dragNode;
+        private Point _dragStartPoint;
+
+        /// <summary>登録機器ツリーのノード（未作成なら空）</summary>
+        private ObservableCollection<AdvancedSettingTreeNodeViewModel> RegistTreeNodes
+        {
+            get { return RegistTree.ItemsSource as ObservableCollection<AdvancedSettingTreeNodeViewModel> ?? new ObservableCollection<AdvancedSettingTreeNodeViewModel>(); }
+        }
+
+        /// <summary>
+        /// カメラツリーの選択: 選んだ機器をプレビュー欄に表示する
+        /// </summary>
+        private void CameraTree_SelectedItemChanged(object sender, RoutedPropertyChangedEventArgs<object> e)
+        {
+            AdvancedSettingTreeNodeViewModel targetData = CameraTree.SelectedItem as AdvancedSettingTreeNodeViewModel;
+            if (targetData == null || targetData.NodeID <= 0)
+            {
+                return;
+            }
+            this.txtImageIPAddress.Text = targetData.IpAddress + ":" + targetData.HttpPort.ToString();
+            this.txtImageEquipmentTitle.Text = targetData.Text;
+            this._PreviewTargetIPAddress = targetData.IpAddress;
+            this._PreviewTargetPort = targetData.HttpPort;
+            this._PreviewTargetTitle = targetData.Text;
+            SetInnerButtonStateByAll();
+        }
+
+        /// <summary>
+        /// カメラツリーでボタンを押した: 押したノードと位置を覚える（登録済みのノードはドラッグしない）
+        /// </summary>
+        private void CameraView_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            AdvancedSettingTreeNodeViewModel node = (e.OriginalSource as FrameworkElement)?.DataContext as AdvancedSettingTreeNodeViewModel;
+            _dragNode = (node != null && !node.IsRegisted) ? node : null;
+            _dragStartPoint = e.GetPosition(CameraTree);
+        }
+
+        /// <summary>
+        /// 押したまま MINIMUM_DRAGDISTANCE 以上動いたら、登録機器ツリーへのドラッグを始める
+        /// </summary>
+        private void CameraTree_MouseMove(object sender, MouseEventArgs e)
+        {
+            if (_dragNode == null || e.LeftButton != MouseButtonState.Pressed)
+            {
+                return;
+            }
+            Vector moved = e.GetPosition(CameraTree) - _dragStartPoint;
+            if (Math.Abs(moved.X) < MINIMUM_DRAGDISTANCE && Math.Abs(moved.Y) < MINIMUM_DRAGDISTANCE)
+            {
+                return;
+            }
+            RegistTree.Tag = this;
+            DragDrop.DoDragDrop(CameraTree, _dragNode, DragDropEffects.Move);
+            _dragNode = null;
+        }
+
+        /// <summary>
+        /// カメラツリーでボタンを離した: ドラッグしていなければ覚えたノードを捨てる
+        /// </summary>
+        private void Camera_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
+        {
+            _dragNode = null;
+        }
+
+        /// <summary>
+        /// 登録機器ツリーのクリック: 選択に合わせて削除ボタンの状態を変える
+        /// </summary>
+        private void RegistTree_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            SetInnerButtonStateByAll();
+        }
+
+        private void RegistTree_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
+        {
+            SetInnerButtonStateByAll();
+        }
+
+        /// <summary>
+        /// 登録機器ツリーの右クリック: 押したノードを選択する
+        /// </summary>
+        private void RegistTree_MouseRightButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            AdvancedSettingTreeNodeViewModel node = (e.OriginalSource as FrameworkElement)?.DataContext as AdvancedSettingTreeNodeViewModel;
+            if (node != null)
+            {
+                node.IsSelected = true;
+            }
+            SetInnerButtonStateByAll();
+        }
+
+        /// <summary>
+        /// 登録機器ツリーへのドラッグ: 機器ノードなら移動、ほかは受けない
+        /// </summary>
+        private void TreeViewItem_DragEnterAndOver(object sender, DragEventArgs e)
+        {
+            e.Effects = e.Data.GetDataPresent(typeof(AdvancedSettingTreeNodeViewModel)) ? DragDropEffects.Move : DragDropEffects.None;
+            e.Handled = true;
+        }
+
+        /// <summary>ドロップを受けた: ドラッグ操作を終える（登録するノードは Register まで残す）</summary>
+        public void DropNodeFromClearance()
+        {
+            RegistTree.Tag = null;
+        }
+
+        /// <summary>登録しないドロップ: ドラッグしたノードを捨てる</summary>
+        public void AbortDragingBackgroundChange()
+        {
+            _dragNode = null;
+        }
+
+        /// <summary>
+        /// ドラッグしたノードを登録機器ツリーに登録する（isAdd: false は最初の1台で、ツリーを作る）
+        /// </summary>
+        private void Register(bool isAdd)
+        {
+            if (_dragNode == null)
+            {
+                return;
+            }
+            ObservableCollection<AdvancedSettingTreeNodeViewModel> nodes = RegistTreeNodes;
+            if (!isAdd)
+            {
+                RegistTree.ItemsSource = nodes;
+            }
+            nodes.Add(_dragNode);
+            _dragNode = null;
+            SetInnerButtonStateByAll();
+        }
+
+        /// <summary>
+        /// カメラツリーのノードの登録済み表示を登録機器ツリーに合わせる
+        /// </summary>
+        private void SetCameraTreeNodeState()
+        {
+            HashSet<int> registered = new HashSet<int>(GetNodeList(RegistTreeNodes).Select(node => node.NodeID));
+            IEnumerable<AdvancedSettingTreeNodeViewModel> cameraNodes = CameraTree.ItemsSource as IEnumerable<AdvancedSettingTreeNodeViewModel>;
+            if (cameraNodes != null)
+            {
+                foreach (AdvancedSettingTreeNodeViewModel node in GetNodeList(cameraNodes))
+                {
+                    node.IsRegisted = registered.Contains(node.NodeID);
+                }
+            }
+            SetInnerButtonStateByAll();
+        }
+
+        /// <summary>
+        /// 削除ボタンは登録機器ツリーで選択があるとき、次へはどちらかのツリーに機器があるとき有効
+        /// </summary>
+        private void SetInnerButtonStateByAll()
+        {
+            DeleteButton.IsEnabled = RegistTree.SelectedItem != null;
+            AllDeleteButton.IsEnabled = RegistTree.SelectedItem != null;
+            NextBtn.IsEnabled = CameraTree.Items.Count > 0 || RegistTree.Items.Count > 0;
+        }
+
+        /// <summary>
+        /// ドロップ処理の例外を記録する
+        /// </summary>
+        private void dropCatchMethod(string methodName, Exception ex)
+        {
+            APLog.Print("ASM300", APLog.LogLevel.WARNING, methodName + " : error = " + ex);
+        }
+
+        /// <summary>
+        /// 機器情報取得の進捗画面を表示する（完了時に bw_RunWorkerCompleted が閉じる）
+        /// </summary>
+        private void ShowProgressBar(string message)
+        {
+            this._progress = new EquipmentProgressView(Visibility.Collapsed);
+            this._progress.Owner = this._window != null ? this._window : Window.GetWindow(this);
+            this._progress.WindowStartupLocation = WindowStartupLocation.CenterOwner;
+            this._progress.ProgressChange(0);
+            this._progress.ProgressStringChange(message);
+            this._progress.ShowDialog();
+        }
+
+        private void bw_ProgressChanged(object sender, ProgressChangedEventArgs e)
+        {
+            if (this._progress != null)
+            {
+                this._progress.ProgressChange(e.ProgressPercentage);
+            }
+        }
+
+        #endregion
     }
 }

@@ -178,6 +178,35 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
                 DataGridEquipmentList.FrozenColumnCount = frozenValue;
             }
         }
+
+        /// <summary>
+        /// セルの編集が確定したら総ビットレートを数え直す
+        /// </summary>
+        private void DataGridEquipmentList_CellEditEnding(object sender, DataGridCellEditEndingEventArgs e)
+        {
+            if (e.EditAction == DataGridEditAction.Commit)
+            {
+                SetTotalBitrate();
+            }
+        }
+
+        /// <summary>
+        /// 一覧のカメラの最大ビットレート（ストリーム1）の合計を表示する
+        /// </summary>
+        private void SetTotalBitrate()
+        {
+            var list = DataGridEquipmentList.ItemsSource as IEnumerable<Logic.DataModel.DeviceEditorDataModel.AdvancedSettingViewModel>;
+            TotalBitrateText.Text = list == null ? string.Empty : list.Sum(vm => vm.Stream1MaxBitRate).ToString();
+        }
+
+        /// <summary>
+        /// スケジュールの入力可否: 曜日・時刻・定期録画・イベント録画はスケジュール表示、NX 系は録画表
+        /// </summary>
+        private void ChangeRecDayEnable(bool isEnabled) { ScheduleArea.IsEnabled = isEnabled; }
+        private void ChangeRecTimeEnable(bool isEnabled) { ScheduleArea.IsEnabled = isEnabled; }
+        private void ChangeSchRecEnable(bool isEnabled) { ScheduleArea.IsEnabled = isEnabled; }
+        private void ChangeEventRecEnable(bool isEnabled) { ScheduleArea.IsEnabled = isEnabled; }
+        private void ChangeNXRecEnable(bool isEnabled) { NXRecordingTable.IsEnabled = isEnabled; }
     }
 
 }
