@@ -88,10 +88,10 @@ namespace Lorvolin.Bus.Asx.FW.Common
             Screen4_5, Screen4_6, Screen6_1, Screen6_2, Screen6_3, Screen7_1,
         }
 
-        /// <summary>レコーダー機種ID</summary>
+        /// <summary>レコーダー機種ID（ND400 は GetRecorderModelIDForSetBin の値。ほかはそれが返さない値で、製品の値ではない）</summary>
         public enum RecorderModelID
         {
-            ND400, HDD200L, HDD200L4K, HDD200L8M, HDD20000, HDD20050, HDD20070, HDD20090,
+            ND400 = 20000, HDD200L = 20300, HDD200L4K, HDD200L8M, HDD20000, HDD20050, HDD20070, HDD20090,
             eHDD200, eHDD20000, eHDD20030, eHDD20060, eHDD20090,
         }
 
