@@ -301,7 +301,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
         /// </summary>
         /// <param name="type">プリセット</param>              
         public void CamPresetReq(SvCamPresetReqData.PresetType type, int areaMode, int selectArea,
-            int presetId, bool returnFlag, string presetName)
+            int presetId, bool returnFlag = false, string presetName = "")
         {
             try
             {

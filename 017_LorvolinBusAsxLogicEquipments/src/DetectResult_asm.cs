@@ -45,6 +45,12 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
 
         public int Height { get; private set; }
 
+        /// <summary> 顔の位置・大きさ（X, Y, Width, Height の運用クライアントでの呼び名） </summary>
+        public int FacePos_x { get { return X; } }
+        public int FacePos_y { get { return Y; } }
+        public int FacePos_w { get { return Width; } }
+        public int FacePos_h { get { return Height; } }
+
         /// <summary>
         /// 顔のスコアを取得する
         /// </summary>

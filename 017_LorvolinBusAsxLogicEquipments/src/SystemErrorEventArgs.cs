@@ -28,6 +28,8 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         public SystemErrorStatus SystemErrorInfo { get; private set; }
 
         public string NvrName { get; private set; }
+        /// <summary>メッセージの引数（NvrName: フェールオーバーで選ばれた録画機のアドレス）</summary>
+        public string Param { get { return NvrName; } }
 
         public AsDateTime Date { get; private set; }
     }

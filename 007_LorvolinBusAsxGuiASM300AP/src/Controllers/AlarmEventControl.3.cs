@@ -621,7 +621,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
                     }
 
                     //ApplicationExecutionStatus がFALSEのものはビデオ書く専用ステータス
-                    else if (!e.ApplicationExecutionStatus)
+                    else if (e.ApplicationExecutionStatus == 0)
                     {
                         if (e.NetworkErrorInfo == NetworkErrorStatus.HealthCheckOk ||
                             e.NetworkErrorInfo == NetworkErrorStatus.UidOk ||

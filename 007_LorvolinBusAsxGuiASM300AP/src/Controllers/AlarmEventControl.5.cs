@@ -794,5 +794,21 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
             };
             opeTab.OperationTabItemContent.LiveIPAssist?.WcfCtl?.SetAction(action);
         }
+
+        /// <summary>
+        /// アラーム自動再生の事前再生時間（秒）
+        /// </summary>
+        private int GetAlarmPrePlayTime()
+        {
+            return ConstantManager.Instance.GetAsInt("AlarmPrePlayTime");
+        }
+
+        /// <summary>
+        /// アラーム自動再生で再生するか（false: 一時停止で開く）
+        /// </summary>
+        private bool GetAlarmAutoPlayType()
+        {
+            return ConstantManager.Instance.GetAsInt("AlarmAutoPlayType") != 0;
+        }
     }
 }

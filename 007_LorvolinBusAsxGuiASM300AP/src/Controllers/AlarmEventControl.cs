@@ -21,6 +21,7 @@ using System.Windows.Threading;
 using System.Windows.Controls;
 using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
 using Lorvolin.Bus.Asx.Logic.Equipments.NetworkMic;
+using ASM970.control.GUI.FMPanel.FaceMatching.Utilitys;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
 {
@@ -56,6 +57,12 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
 
         /// <summary>0: 未処理[初期値]</summary>
         public const int EQUIPMENT_ID_NO_PROC = 0;
+
+        /// <summary>処理待ちフラグの状態</summary>
+        private static class FlgStatus
+        {
+            public const int Off = EQUIPMENT_ID_NO_PROC;
+        }
         #endregion constants
 
         #region field

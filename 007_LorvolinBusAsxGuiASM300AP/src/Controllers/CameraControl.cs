@@ -306,6 +306,109 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
             CommonControlEvent.OperationLogWriterLap(log, true, true, false, _G);
         }
 
+        /// <summary>
+        /// オート開始（dir 0:自動追尾 1:自動パン 2:プリセットシーケンス 3:順序移動 4～7:パトロール1～4。操作ログは呼び出し側）
+        /// </summary>
+        public void picStartAuto_MouseClick(object sender, RoutedEventArgs e, int areaMode, int selectArea, int dir)
+        {
+            LiveIP_Assist?.WcfCtl?.CamAutoMoveNty(SvCamAutoMoveNtyData.MoveType.AUTO_TRACE + dir, areaMode, selectArea, _cu);
+        }
+
+        #endregion
+
+        #region コントローラー(CU950)からの操作（cu: コントローラーからか）
+
+        public void picLuminosity_MouseUp_Sub(object sender, RoutedEventArgs e, bool cu = false)
+        {
+            _cu = cu;
+            picLuminosity_MouseUp(sender, null);
+        }
+
+        public void picFocus_MouseUp_Sub(object sender, RoutedEventArgs e, bool cu = false)
+        {
+            _cu = cu;
+            picFocus_MouseUp(sender, null);
+        }
+
+        public void picUpLuminosity_MouseDown_Sub(object sender, RoutedEventArgs e, bool cu = false)
+        {
+            _cu = cu;
+            picUpLuminosity_MouseDown(sender, null);
+        }
+
+        public void picDownLuminosity_MouseDown_Sub(object sender, RoutedEventArgs e, bool cu = false)
+        {
+            _cu = cu;
+            picDownLuminosity_MouseDown(sender, null);
+        }
+
+        public void picNearFocus_MouseDown_Sub(object sender, RoutedEventArgs e, bool cu = false)
+        {
+            _cu = cu;
+            picNearFocus_MouseDown(sender, null);
+        }
+
+        public void picFarFocus_MouseDown_Sub(object sender, RoutedEventArgs e, bool cu = false)
+        {
+            _cu = cu;
+            picFarFocus_MouseDown(sender, null);
+        }
+
+        public void picResetZoom_MouseDown_Sub(object sender, RoutedEventArgs e, bool cu = false)
+        {
+            _cu = cu;
+            picResetZoom_MouseDown(sender, null);
+        }
+
+        /// <summary>オート開始（自動追尾）</summary>
+        public void picStartAuto_MouseClick_Sub(object sender, RoutedEventArgs e, bool cu = false)
+        {
+            _cu = cu;
+            SendAutoMove(SvCamAutoMoveNtyData.MoveType.AUTO_TRACE, "OPE_LOG_CAM_CLICK_AUTO_CHASE" + (cu ? "__FOR_CU__" : ""));
+        }
+
+        public void picEndAuto_MouseClick_Sub(object sender, RoutedEventArgs e, bool cu = false)
+        {
+            _cu = cu;
+            SendAutoMove(SvCamAutoMoveNtyData.MoveType.AUTO_END, "OPE_LOG_CAM_CLICK_END_AUTO" + (cu ? "__FOR_CU__" : ""));
+        }
+
+        public void lblSuperDynamicOn_Click_Sub(object sender, RoutedEventArgs e, bool cu = false)
+        {
+            LiveIP_Assist?.WcfCtl?.CamSuperdynamicNty(SvCamSuperdynamicNtyData.SuperdynamicType.SuperdynamicON, AreaMode, SelectArea);
+            CommonControlEvent.OperationLogWriterLap("OPE_LOG_CAM_CLICK_SUPERDYNAMIC_ON" + (cu ? "__FOR_CU__" : ""), true, true, false, _G);
+        }
+
+        public void lblSuperDynamicOff_Click_Sub(object sender, RoutedEventArgs e, bool cu = false)
+        {
+            LiveIP_Assist?.WcfCtl?.CamSuperdynamicNty(SvCamSuperdynamicNtyData.SuperdynamicType.SuperdynamicOFF, AreaMode, SelectArea);
+            CommonControlEvent.OperationLogWriterLap("OPE_LOG_CAM_CLICK_SUPERDYNAMIC_OFF" + (cu ? "__FOR_CU__" : ""), true, true, false, _G);
+        }
+
+        public void picAutoBackFocusStart_MouseClick_Sub(object sender, RoutedEventArgs e, bool cu = false)
+        {
+            LiveIP_Assist?.WcfCtl?.CamAutoBackForcusNty(AreaMode, SelectArea);
+            CommonControlEvent.OperationLogWriterLap("OPE_LOG_CAM_CLICK_AUTO_BACK_FORCUS" + (cu ? "__FOR_CU__" : ""), true, true, false, _G);
+        }
+
+        public void picActiveClearSightStart_MouseClick_Sub(object sender, RoutedEventArgs e, bool cu = false)
+        {
+            LiveIP_Assist?.WcfCtl?.CamActiveClearSightNty(AreaMode, SelectArea);
+            CommonControlEvent.OperationLogWriterLap("OPE_LOG_CAM_CLICK_ACTIVE_CLEAR_SIGHT" + (cu ? "__FOR_CU__" : ""), true, true, false, _G);
+        }
+
+        public void lblCompensationOn_Click_Sub(object sender, RoutedEventArgs e, bool cu = false)
+        {
+            LiveIP_Assist?.WcfCtl?.CamCompensationNty(SvCamCompensationNtyData.CompensationType.CompensationOn, AreaMode, SelectArea, string.Empty);
+            CommonControlEvent.OperationLogWriterLap("OPE_LOG_CAM_CLICK_COMPENSATION_ON" + (cu ? "__FOR_CU__" : ""), true, true, false, _G);
+        }
+
+        public void lblCompensationOFF_Click_Sub(object sender, RoutedEventArgs e, bool cu = false)
+        {
+            LiveIP_Assist?.WcfCtl?.CamCompensationNty(SvCamCompensationNtyData.CompensationType.CompensationOff, AreaMode, SelectArea, string.Empty);
+            CommonControlEvent.OperationLogWriterLap("OPE_LOG_CAM_CLICK_COMPENSATION_OFF" + (cu ? "__FOR_CU__" : ""), true, true, false, _G);
+        }
+
         #endregion
 
         #region プリセット・AUX

@@ -8,7 +8,7 @@ namespace Lorvolin.Bus.Asx.Logic.AsDB
     /// <summary>
     /// 機器情報(T_MEQUIPMENT とその配下のカメラ)の取得。機器設定(EquipmentSetting)の一覧から引く。
     /// </summary>
-    public class EquipmentInfo : IDisposable
+    public class EquipmentInfo : IEquipmentInfo, IDisposable
     {
         /// <summary>
         /// 登録されている全機器をカメラ付きで取得する

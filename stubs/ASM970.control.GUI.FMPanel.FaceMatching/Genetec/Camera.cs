@@ -13,5 +13,6 @@ namespace ASM970.control.GUI.FMPanel.Genetec.Sdk.Entities
         public int PanTiltType { get; set; }
         public int DispNumber { get; set; }
         public int EquipmentType { get; set; }
+        public string IPAddr { get; set; }
     }
 }

@@ -13,6 +13,11 @@ namespace ASM970.control.GUI.FMPanel.Genetec.Sdk.Entities
         public string IPAddr { get; set; }
         public string Port { get; set; }
         public string KnowWhoServerName { get; set; }
+        public bool EncryptionSupport { get; set; }
+        public string EncryptionKey { get; set; }
+        public int OperationMode { get; set; }
+        public string ServerVersion { get; set; }
+        public List<string> FMNodeList { get; set; }
         /// <summary>配下のカメラ</summary>
         public List<Guid> HierarchicalChildren { get; } = new List<Guid>();
     }

@@ -1,5 +1,5 @@
 // Stand-in for ASM970.control.GUI.FMPanel.FaceMatching.Utilitys.JsonUtil (face-matching panel, another product): the
-// face servers whose replies it accepts.
+// face servers whose replies it accepts and the encryption key it sends them (as stored).
 using System.Collections.Generic;
 
 namespace ASM970.control.GUI.FMPanel.FaceMatching.Utilitys
@@ -7,7 +7,7 @@ namespace ASM970.control.GUI.FMPanel.FaceMatching.Utilitys
     /// <summary>
     /// 顔照合サーバーの応答(JSON)の扱い
     /// </summary>
-    public static class JsonUtil
+    public class JsonUtil
     {
         /// <summary>応答を受け付けるサーバー</summary>
         public static HashSet<string> CheckKeys { get; } = new HashSet<string>();
@@ -18,6 +18,14 @@ namespace ASM970.control.GUI.FMPanel.FaceMatching.Utilitys
         public static void SetCheckKey(string ipAddress)
         {
             CheckKeys.Add(ipAddress);
+        }
+
+        /// <summary>
+        /// 暗号化キー（保存された形のまま）
+        /// </summary>
+        public string createEncryptKey(string key)
+        {
+            return key;
         }
     }
 }

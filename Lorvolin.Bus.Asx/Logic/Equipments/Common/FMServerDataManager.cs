@@ -128,6 +128,145 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.Common
         }
 
         /// <summary>
+        /// 未登録顔（顔検知）アラームのメッセージ
+        /// </summary>
+        public string FaceSeachAlarmMsg2
+        {
+            get { return "FACE_DETECT"; }
+        }
+
+        /// <summary>
+        /// 顔照合サーバの接続情報
+        /// </summary>
+        public class FMSERVER_INFO_INTERFACE
+        {
+            public int EquipmentID;
+            public string FMServerName;
+            public string KnowWhoServerName;
+            public string IPAddress;
+            public int Port;
+            public string Protocol;
+            public string GetSessionID;
+            public string GetParam;
+            public string GetCamera;
+            public string Agent;
+            public int Timeout;
+            public bool EncryptionSupport;
+            public string EncryptionKey;
+            public int OperationMode;
+            public string ServerVersion;
+            public List<string> FMNodeList;
+        }
+
+        /// <summary>
+        /// 顔照合サーバに登録されたカメラの情報
+        /// </summary>
+        public class FMSERVER_CAM_INFO_INTERFACE
+        {
+            public string GUID;
+            public int ServerChannel;
+            public int EquipmentID;
+            public string EquipmentName;
+            public int EquipmentType;
+            public int EquipmentTimeZone;
+            public int CameraID;
+            public int ChannelID;
+            public string CameraName;
+            public int PanTiltType;
+            public string IPAddress;
+        }
+
+        /// <summary>
+        /// 登録されている顔照合サーバの接続情報（ASDB の機器情報とサーバ情報から）
+        /// </summary>
+        public List<FMSERVER_INFO_INTERFACE> GetFMServerInfo()
+        {
+            List<FMSERVER_INFO_INTERFACE> list = new List<FMSERVER_INFO_INTERFACE>();
+            foreach (int equipmentId in _servers.Keys)
+            {
+                EquipmentModel equipment = new EquipmentModel();
+                FMServerInfoModel server = new FMServerInfoModel();
+                ASDBRemoteObjectWrapper.GetEquipmentInfo(equipmentId, ref equipment);
+                ASDBRemoteObjectWrapper.GetFMServerNodeList(equipmentId, ref server);
+                list.Add(new FMSERVER_INFO_INTERFACE
+                {
+                    EquipmentID = equipmentId,
+                    FMServerName = equipment.EquipmentName,
+                    KnowWhoServerName = equipment.EquipmentName,
+                    IPAddress = equipment.IPAddress,
+                    Port = equipment.HttpPortNo,
+                    Protocol = equipment.SslFlag ? "https" : "http",
+                    GetSessionID = "fmapi/get_version",
+                    GetParam = "fmapi/get_system_info",
+                    GetCamera = "fmapi/get_area_info",
+                    Agent = "ASM300",
+                    Timeout = 30,
+                    EncryptionSupport = !string.IsNullOrEmpty(server.EncryptionKey),
+                    EncryptionKey = server.EncryptionKey,
+                    OperationMode = server.OperationMode,
+                    ServerVersion = server.ServerVersion,
+                    FMNodeList = server.NodeList,
+                });
+            }
+            return list;
+        }
+
+        /// <summary>
+        /// 顔照合サーバに登録されたカメラの情報（カメラが属する録画機・カメラの情報を添える）
+        /// </summary>
+        public List<FMSERVER_CAM_INFO_INTERFACE> GetFMServerCameraInfo(int equipmentId)
+        {
+            List<FMSERVER_CAM_INFO_INTERFACE> list = new List<FMSERVER_CAM_INFO_INTERFACE>();
+            Dictionary<int, FMServerCameraInfoModel.FMSERVER_CAMERA_INFO> cameras;
+            if (!_servers.TryGetValue(equipmentId, out cameras))
+            {
+                return list;
+            }
+            foreach (FMServerCameraInfoModel.FMSERVER_CAMERA_INFO info in cameras.Values)
+            {
+                CameraModel camera = new CameraModel();
+                EquipmentModel equipment = new EquipmentModel();
+                ASDBRemoteObjectWrapper.GetCameraInfo(info.CameraID, ref camera);
+                ASDBRemoteObjectWrapper.GetEquipmentInfo(camera.EquipmentId, ref equipment);
+                list.Add(new FMSERVER_CAM_INFO_INTERFACE
+                {
+                    GUID = info.GUID,
+                    ServerChannel = info.ChannelID,
+                    EquipmentID = camera.EquipmentId,
+                    EquipmentName = equipment.EquipmentName,
+                    EquipmentType = equipment.EquipmentType,
+                    EquipmentTimeZone = equipment.TimeZone,
+                    CameraID = info.CameraID,
+                    ChannelID = camera.ChannelId,
+                    CameraName = camera.CameraName,
+                    PanTiltType = camera.PanTiltType,
+                    IPAddress = camera.IPAddress,
+                });
+            }
+            return list;
+        }
+
+        /// <summary>
+        /// 顔照合のカテゴリ名の一覧（ASDB のカテゴリ設定の番号順）
+        /// </summary>
+        public List<string> GetCategoryList()
+        {
+            SortedList<int, string> categories = new SortedList<int, string>();
+            ASDBRemoteObjectWrapper.GetCategorySetting(ref categories);
+            return new List<string>(categories.Values);
+        }
+
+        /// <summary>
+        /// 顔照合サーバのエラーID（ConvertFMServerErrorMessageToErrorID で作ったもの）を表示するエラー情報にする
+        /// 語の無いエラー（接頭辞だけのID）は接頭辞を除いた空の情報
+        /// </summary>
+        public string ConvertErrorIDToErrorInfo(string errorId)
+        {
+            string id = errorId ?? string.Empty;
+            return id.StartsWith(ERROR_ID_PREFIX) ? id.Substring(ERROR_ID_PREFIX.Length) : id;
+        }
+
+        /// <summary>
         /// 顔照合サーバのエラーメッセージをエラーIDに変換する
         /// メッセージの先頭の語（"E1001 disk full" の "E1001"）をIDとし、語が無いときは接頭辞付きの空ID
         /// </summary>

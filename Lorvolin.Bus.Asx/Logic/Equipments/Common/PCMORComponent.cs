@@ -1,9 +1,11 @@
 using System;
+using System.Collections.Generic;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.FW.Equipments;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
+using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
 
 namespace Lorvolin.Bus.Asx.Logic.Equipments.Common
 {
@@ -70,6 +72,16 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.Common
         public int PcMorAfterLearningTime
         {
             get { return ConstantManager.Instance.GetAsInt("PcMorAfterLearningTime"); }
+        }
+
+        /// <summary>
+        /// カメラのPC-MOR設定（ASDB から。読めなければ空）
+        /// </summary>
+        public List<PCMORSettingModel> GetPcMorSettingModelList(int cameraId)
+        {
+            List<PCMORSettingModel> list = new List<PCMORSettingModel>();
+            ASDBRemoteObjectWrapper.GetPCMORSettingData(ref list, cameraId);
+            return list ?? new List<PCMORSettingModel>();
         }
 
         /// <summary>

@@ -15,7 +15,7 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Client.Data
         public bool enable;
 
         [DataMember]
-        public bool judgeCropping;
+        public int judgeCropping;
 
         [DataMember]
         public bool judgeImage;
