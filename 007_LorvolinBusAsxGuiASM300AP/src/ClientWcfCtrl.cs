@@ -19,7 +19,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
     /// <summary>
     /// 同グループクライアント間通信クラス
     /// </summary>
-    public partial class ClientWcfCtrl : IDisposable
+    public partial class ClientWcfCtrl : IDisposable, ILiveIP_Operation
     {
         /// <summary> メインループの終了フラグ </summary>
         private bool _mainFlag = true;

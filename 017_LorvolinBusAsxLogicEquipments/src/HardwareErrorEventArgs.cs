@@ -98,6 +98,20 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments
         /// <summary>
         /// 日時取得
         /// </summary>
+        /// <summary>
+        /// コンストラクタ（ライブ監視から届いた障害: カメラ接続状態をそのまま持つ）
+        /// </summary>
+        public HardwareErrorEventArgs(DateTime gmt, int timeZone, bool summertime,
+            Int32 equipmentId, Int32 cameraId, String message, CameraConnectionState cameraConnectionState)
+        {
+            _date = new AsDateTime(gmt, timeZone, summertime);
+            _equipmentId = equipmentId;
+            _cameraId = cameraId;
+            _message = message;
+            _cameraConnectionState = cameraConnectionState;
+            _cameraNameStr = "";
+        }
+
         public AsDateTime Date {
             get { return _date; }
         }

@@ -12,9 +12,9 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
         public int IsUse { get; set; }
 
         /// <summary>開始位置(画像に対する比率)</summary>
-        public PointF StartPosRatio { get; set; }
+        public Point StartPosRatio { get; set; }
 
         /// <summary>終了位置(画像に対する比率)</summary>
-        public PointF EndPosRatio { get; set; }
+        public Point EndPosRatio { get; set; }
     }
 }

@@ -26,6 +26,9 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using XmlConfig = ASM970.control.GUI.FMPanel.FaceMatching.Utilitys.XmlConfig;
+using FMUnit = ASM970.control.GUI.FMPanel.Genetec.Sdk.Entities.FMUnit;
+using Camera = ASM970.control.GUI.FMPanel.Genetec.Sdk.Entities.Camera;
+using JsonUtil = ASM970.control.GUI.FMPanel.FaceMatching.Utilitys.JsonUtil;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
 {

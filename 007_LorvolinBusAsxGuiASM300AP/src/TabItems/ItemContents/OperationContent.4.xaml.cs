@@ -307,7 +307,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                 ReportingWindow.Close();
             }
 
-            this.cu950Control.CuController_selectModeChange(isShuttle: false, isPosSearch: false, isClippingSearch: true);
+            this.cu950Control.CuController_selectModeChange(false, false, true);
             CommonControlEvent.OperationLogWriterLap("POS Server,OPE_LOG_POS_MONITOR_MOVE", false, false, false, this._commonData, false);
             // The menu state is saved here so that HomeClickSub can reopen the menu only if it was
             // open before entering POS.
@@ -403,7 +403,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                 {
                     this._commonControl.OneStrokePlay(imageInfo.Value, asDateTime, SdSearchStatus.GetMonitorImage, 0);
                 }
-                this.cu950Control.CuController_selectModeChange(isShuttle: false, isPosSearch: false, isClippingSearch: true);
+                this.cu950Control.CuController_selectModeChange(false, false, true);
                 this.imageArea_AreaClick();
             }
         }

@@ -77,7 +77,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
         LiveIpProcessAssistant _liveIP_Assist = new LiveIpProcessAssistant();
 
         // 共有メモリ名
-        private SharedMemoryName _memName = SharedMemoryName.GetInstance();
+        private SharedMemoryName _memName = SharedMemoryName.None;
 
         /// <summary>
         /// 最大表示台数
