@@ -1,7 +1,7 @@
 namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
 {
     /// <summary>
-    /// タブの番号（OperationContent.TabId の値: 0 操作タブ、1～4 ライブタブ）
+    /// 運用画面のタブ番号（TabId: 0 は監視タブ、1 からライブタブ）
     /// </summary>
     public enum TabID : short
     {

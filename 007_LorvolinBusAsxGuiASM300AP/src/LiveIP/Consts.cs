@@ -1,12 +1,12 @@
-namespace Lorvolin.Bus.Asx.Gui.LiveIP
+namespace Lorvolin.Bus.Asx.Gui.ASM300AP.LiveIP
 {
     /// <summary>
-    /// LiveIP（asm300liveIP）と取り決めた値
+    /// ライブ表示(asm300liveIP)へ渡す値
     /// </summary>
     public static class Consts
     {
         /// <summary>
-        /// 音声出力のミュート（_mute の値。LiveMonitorIP の ImageAreaUC と同じ 0: 解除、1: ミュート）
+        /// 音声出力のミュート（ResetSelNty の SetMuteNty で渡す）
         /// </summary>
         public enum AUDIO_OUTPUT_MUTE
         {

@@ -138,5 +138,17 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Properties {
                 return ResourceManager.GetString("MAINTENANCE_INNER_RECORDER_HDD_INFO_0019", resourceCulture);
             }
         }
+        
+        public static string MAP_SEARCH {
+            get {
+                return ResourceManager.GetString("MAP_SEARCH", resourceCulture);
+            }
+        }
+        
+        public static string OPERATION_RIGHT_PANEL {
+            get {
+                return ResourceManager.GetString("OPERATION_RIGHT_PANEL", resourceCulture);
+            }
+        }
     }
 }

@@ -26,6 +26,9 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using XmlConfig = ASM970.control.GUI.FMPanel.FaceMatching.Utilitys.XmlConfig;
+using FMUnit = ASM970.control.GUI.FMPanel.Genetec.Sdk.Entities.FMUnit;
+using Camera = ASM970.control.GUI.FMPanel.Genetec.Sdk.Entities.Camera;
+using JsonUtil = ASM970.control.GUI.FMPanel.FaceMatching.Utilitys.JsonUtil;
 
 namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
 {
@@ -88,7 +91,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                 foreach (FMServerDataManager.FMSERVER_CAM_INFO_INTERFACE lstCameraInfo in FMServerDataManager.Instance.GetFMServerCameraInfo(lstFMServerInfo.EquipmentID))
                 {
                     // Camera情報設定
-                    var cam = new ASM970.control.GUI.FMPanel.Genetec.Sdk.Entities.Camera();
+                    var cam = new Camera();
                     // The camera GUID string must be in a format Guid accepts; a malformed value
                     // throws and stops loading the remaining cameras and servers.
                     cam.Guid = new Guid(lstCameraInfo.GUID);

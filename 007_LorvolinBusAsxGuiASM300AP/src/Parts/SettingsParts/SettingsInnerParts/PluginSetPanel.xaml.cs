@@ -41,6 +41,17 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
             set => InstallButton.Content = value;
         }
 
+        /// <summary>
+        /// Whether the plug-in information is read-only. It is shown in a TextBlock, so it always is.
+        /// </summary>
+        public bool PluginInfoReadOnly { get; set; } = true;
+
+        public Visibility InstallButtonVisible
+        {
+            get => InstallButton.Visibility;
+            set => InstallButton.Visibility = value;
+        }
+
         /*
          * Public Event
          */
