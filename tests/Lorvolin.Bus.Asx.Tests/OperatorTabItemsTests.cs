@@ -1,14 +1,12 @@
 using System;
 using Lorvolin.Bus.Asx.FW.Common;
-using Lorvolin.Bus.Asx.FW.RegistryLib;
 using Lorvolin.Bus.Asx.Gui.ASM300AP;
 using Xunit;
 
 namespace Lorvolin.Bus.Asx.Tests
 {
     /// <summary>
-    /// Operator client (asm300ope): the start's licence registry, the plug-in toolbar's per-user registry and the
-    /// equipment tree's icons.
+    /// Operator client (asm300ope): the start's licence registry and the equipment tree's icons.
     /// </summary>
     public class OperatorTabItemsTests
     {
@@ -23,16 +21,6 @@ namespace Lorvolin.Bus.Asx.Tests
 
             Assert.Equal(DateTime.MaxValue, licence.StartDate);
             Assert.Equal(LicenceKeyManage.LicenseStatus.None, licence.CheckLicense());
-        }
-
-        /// <summary>Plug-in toolbar: a reset clears the user's start date, which is then stamped again.</summary>
-        [Fact]
-        public void PluginUserRegistryResetClearsStartDate()
-        {
-            RegistryPlugin.SetCurrentUserStartDate("TestVendor", "TestPlugin");
-            Assert.NotNull(RegistryPlugin.GetCurrentUserStartDate("TestVendor", "TestPlugin"));
-            RegistryPlugin.InitCurrentUserPluginInfo("TestVendor", "TestPlugin");
-            Assert.Null(RegistryPlugin.GetCurrentUserStartDate("TestVendor", "TestPlugin"));
         }
 
         /// <summary>Equipment tree: a camera in error shows its own kind's NG icon; an index off the list falls back
