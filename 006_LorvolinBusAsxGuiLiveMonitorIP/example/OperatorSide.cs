@@ -153,6 +153,10 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.Example
                     server.SvStopAllAreaNty(0, false);
                     server.SvImageInfoNty(image);
                     break;
+                case "live":
+                    // live AREAMODE AREA EQUIPMENT:CAMERA (ClientWcfCtrl.LiveStartNty: そのエリアで1カメラのライブを開始する)
+                    server.SvLiveStartNty(SvLiveStartNtyData.LiveType.liveStart, new SvLiveStartNtyData { areaMode = int.Parse(words[1]), selectArea = int.Parse(words[2]), equipmentID = int.Parse(words[3].Split(':')[0]), cameraID = int.Parse(words[3].Split(':')[1]), alarmMessage = string.Empty });
+                    break;
                 case "select":
                     // select CAMERAID (ClientWcfCtrl.ChangeSelectAreaNty: そのカメラのエリアを選択する)
                     server.SvChangeSelectAreaNty(new SvChangeSelectAreaNtyData { CameraID = int.Parse(words[1]) });

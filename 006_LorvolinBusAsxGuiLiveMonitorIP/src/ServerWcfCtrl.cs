@@ -98,6 +98,18 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
             server.SvCamPresetReqEvent += form.SvCamPresetReqEvent;
             server.SvDirectFirstPlayNtyEvent += form.SvDirectFirstPlayNtyEvent;
             server.SvSetContextMenuNtyEvent += form.SvSetContextMenuNtyEvent;
+            server.SvLiveStartNtyEvent += form.SvLiveStartNtyEvent;
+            server.SvCamLumiNtyEvent += form.SvCamLumiNtyEvent;
+            server.SvCamAutoMoveNtyEvent += form.SvCamAutoMoveNtyEvent;
+            server.SvWiperNtyEvent += form.SvWiperNtyEvent;
+            server.SvWhiteLedNtyEvent += form.SvWhiteLedNtyEvent;
+            server.SvGlassHeaterNtyEvent += form.SvGlassHeaterNtyEvent;
+            server.SvRadarTransmitNtyEvent += form.SvRadarTransmitNtyEvent;
+            server.SvAlarmFrameNtyEvent += form.SvAlarmFrameNtyEvent;
+            server.SvClearFrameNtyEvent += form.SvClearFrameNtyEvent;
+            server.SvFisheyeCtlNtyEvent += form.SvFisheyeCtlNtyEvent;
+            server.SvSetImageInfoDisplayNtyEvent += form.SvSetImageInfoDisplayNtyEvent;
+            server.SvApLogLevelNtyEvent += form.SvApLogLevelNtyEvent;
 
             _host = new ServiceHost(server);
             _host.AddServiceEndpoint(typeof(IServer), new NetTcpBinding(), url);

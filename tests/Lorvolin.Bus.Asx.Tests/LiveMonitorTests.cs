@@ -219,6 +219,25 @@ namespace Lorvolin.Bus.Asx.Tests
             }
         }
 
+        /// <summary>Job 6: the operator client's live start of one camera in one area (LiveStartNty) plays that camera there.</summary>
+        [Fact]
+        public void LiveStartPlaysTheCameraInItsArea()
+        {
+            using (Process example = StartMonitor())
+            {
+                try
+                {
+                    Send(example, "image 37 0=41:411:1", "live 37 1 41:412");
+                    Assert.True(WaitForLog("SvLiveStartNtyEvent liveStart area=1 camera=412", 30000), "live start not handed on");
+                    Assert.True(WaitForLog("CameraId=412 ChannelNo=2 Status=" + Lorvolin.Bus.Asx.FW.Equipments.VideoActiveXStatus.Live, 30000), "camera 412 not live");
+                }
+                finally
+                {
+                    Quit(example);
+                }
+            }
+        }
+
         public void Dispose()
         {
         }
