@@ -3,6 +3,7 @@ using System.Reflection;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.Equipments;
 using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain;
+using Lorvolin.Bus.Asx.Logic.Equipments;
 using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data;
 using static Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.ImageAreaUC;
 
@@ -163,6 +164,31 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
                     case SvFisheyeCtlNtyData.FisheyeCtlDataType.ResolutionChg: uiaImageArea.ChangeFishEyeReceiveMode(data.cameraID); break;
                 }
             });
+        }
+
+        /// <summary>
+        /// 機器のヘルスチェック結果通知（NG で映像を止め、OK で再開する）
+        /// </summary>
+        public void SvHealthCheckNtyEvent(SvHealthCheckNtyData.HealthCheckSetType type, SvHealthCheckNtyData data)
+        {
+            OnFormThread(() => uiaImageArea.HealthCheckStatusSet(data.equipmentID,
+                type == SvHealthCheckNtyData.HealthCheckSetType.HealthCheckOk ? HealthCheckStatus.OK : HealthCheckStatus.NG));
+        }
+
+        /// <summary>
+        /// 映像エリア全削除通知（運用画面の表示IDの変更時）
+        /// </summary>
+        public void SvImageAreaClearNtyEvent()
+        {
+            OnFormThread(() => uiaImageArea.Clear());
+        }
+
+        /// <summary>
+        /// 終了通知（運用クライアントの生存確認の失敗時）
+        /// </summary>
+        public void SvCloseNtyEvent()
+        {
+            OnFormThread(Close);
         }
 
         /// <summary>

@@ -110,6 +110,9 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
             server.SvFisheyeCtlNtyEvent += form.SvFisheyeCtlNtyEvent;
             server.SvSetImageInfoDisplayNtyEvent += form.SvSetImageInfoDisplayNtyEvent;
             server.SvApLogLevelNtyEvent += form.SvApLogLevelNtyEvent;
+            server.SvHealthCheckNtyEvent += form.SvHealthCheckNtyEvent;
+            server.SvImageAreaClearNtyEvent += form.SvImageAreaClearNtyEvent;
+            server.SvCloseNtyEvent += form.SvCloseNtyEvent;
 
             _host = new ServiceHost(server);
             _host.AddServiceEndpoint(typeof(IServer), new NetTcpBinding(), url);
