@@ -208,6 +208,13 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.Example
                         pan = start ? int.Parse(words[4]) : 0, tilt = start ? int.Parse(words[5]) : 0, zoom = start ? int.Parse(words[6]) : 0,
                     });
                     break;
+                case "campan":
+                    // campan AREAMODE AREA X Y / campan end AREAMODE AREA (ClientWcfCtrl.CamPantiltNty: 運用画面のカメラ操作欄のパンチルト)
+                    bool panEnd = words[1] == "end";
+                    int[] pan = Array.ConvertAll(words, w => int.TryParse(w, out int v) ? v : 0);
+                    server.SvCamPantiltNty(panEnd ? SvCamPantiltNtyData.PantiltPantiltType.END : SvCamPantiltNtyData.PantiltPantiltType.START,
+                        new SvCamPantiltNtyData { areaMode = pan[panEnd ? 2 : 1], selectArea = pan[panEnd ? 3 : 2], X = panEnd ? 0 : pan[3], Y = panEnd ? 0 : pan[4] });
+                    break;
                 case "preset":
                     // preset recall|register AREAMODE AREA PRESETID (ClientWcfCtrl.CamPresetReq: COMMON=呼び出し、RESIST=登録)
                     bool register = words[1] == "register";

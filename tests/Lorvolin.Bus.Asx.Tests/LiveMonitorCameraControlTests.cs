@@ -72,6 +72,10 @@ namespace Lorvolin.Bus.Asx.Tests
                 Assert.True(WaitForCommand("4:PT_PAD&PAN=5&TILT=-3"), "no pan/tilt on channel 4");
                 Send(example, "pantilt end 37 9");
                 Assert.True(WaitForCommand("4:PT_PAD&PAN=0&TILT=0"), "no stop on channel 4");
+                // The operation screen's camera panel pans a live area too (006 is "not playing back" in live).
+                Send(example, "campan 37 9 1 0");
+                Assert.True(WaitForCommand("4:PT_RIGHT"), "no panel pan on channel 4");
+                Send(example, "campan end 37 9");
             });
         }
 

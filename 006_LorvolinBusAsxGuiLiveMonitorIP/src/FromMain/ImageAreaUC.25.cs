@@ -212,10 +212,10 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
             PlaySD,
             /// <summary>シーケンスライブ表示</summary>
             SequenceLive,
-            /// <summary>停止状態</summary>
-            Stop,
+            /// <summary>停止状態(再生していない状態。ライブ表示中もこの状態)</summary>
+            Stop = Live,
             /// <summary>マルチ再生状態</summary>
-            MultiPlay,
+            MultiPlay = SequenceLive + 2,
             Standby,
             Pause,
             Start,
