@@ -931,22 +931,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts {
         /// </summary>
         private void CompressionComboBox_SelectionChanged(AdvancedSettingViewModel sender)
         {
-            AdvancedSettingViewModel vm = sender;
-            ObservableCollection<AdvancedSettingViewModel> collection = DataGridEquipmentList.ItemsSource as ObservableCollection<AdvancedSettingViewModel>;
-            _needChildReboot = true;
-            RebuildLiveItems(vm);
-            if (vm.IsMaster && collection != null)
-            {
-                foreach (var sel in collection)
-                {
-                    if (sel.IsMaster == false && sel.IsChecked == true && sel.IsSupportedCamera && sel.CompressionTechnologyItem != null
-                        && sel.CompressionTechnologyItem.Rows.Cast<DataRow>().Any(row => row.ItemArray.Contains(vm.CompressionTechnology)))
-                    {
-                        sel.CompressionTechnology = vm.CompressionTechnology;
-                        RebuildLiveItems(sel);
-                    }
-                }
-            }
+            CopyMasterLiveItem(sender, sel => sel.CompressionTechnologyItem, sel => sel.CompressionTechnology, (sel, value) => sel.CompressionTechnology = value);
         }
 
         /// <summary>
@@ -955,7 +940,15 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts {
         /// </summary>
         private void LiveTargetComboBox_SelectionChanged(AdvancedSettingViewModel sender)
         {
-            AdvancedSettingViewModel vm = sender;
+            CopyMasterLiveItem(sender, sel => sel.LiveItem, sel => sel.Live, (sel, value) => sel.Live = value);
+        }
+
+        /// <summary>
+        /// 変わった行の一覧を作り直し、マスターなら値を選べるチェック済みの対応カメラへ写して作り直す
+        /// </summary>
+        private void CopyMasterLiveItem<T>(AdvancedSettingViewModel vm, Func<AdvancedSettingViewModel, DataTable> items,
+            Func<AdvancedSettingViewModel, T> get, Action<AdvancedSettingViewModel, T> set)
+        {
             ObservableCollection<AdvancedSettingViewModel> collection = DataGridEquipmentList.ItemsSource as ObservableCollection<AdvancedSettingViewModel>;
             _needChildReboot = true;
             RebuildLiveItems(vm);
@@ -963,10 +956,10 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts {
             {
                 foreach (var sel in collection)
                 {
-                    if (sel.IsMaster == false && sel.IsChecked == true && sel.IsSupportedCamera && sel.LiveItem != null
-                        && sel.LiveItem.Rows.Cast<DataRow>().Any(row => row.ItemArray.Contains(vm.Live)))
+                    if (sel.IsMaster == false && sel.IsChecked == true && sel.IsSupportedCamera && items(sel) != null
+                        && items(sel).Rows.Cast<DataRow>().Any(row => row.ItemArray.Contains(get(vm))))
                     {
-                        sel.Live = vm.Live;
+                        set(sel, get(vm));
                         RebuildLiveItems(sel);
                     }
                 }
