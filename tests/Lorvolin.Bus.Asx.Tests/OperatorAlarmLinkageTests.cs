@@ -1,10 +1,15 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
+using System.Windows.Forms;
 using Lorvolin.Bus.Asx.FW.Common;
+using Lorvolin.Bus.Asx.Gui.MainAPRemote;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
 using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
+using Lorvolin.Bus.Asx.Logic.Equipments;
 using Lorvolin.Bus.Asx.Logic.Equipments.Common;
 using Lorvolin.Bus.Asx.Logic.Setting.ExDeviceSettingModel;
 using Xunit;
@@ -98,6 +103,38 @@ namespace Lorvolin.Bus.Asx.Tests
             finally
             {
                 AlarmLinkageManager.Instance.Load(definition + ".none");
+            }
+        }
+
+        /// <summary>Issue 6: an alarm that NotifyAlarm receives on another (remoting) thread reaches the handler on the UI thread
+        /// that connected it.</summary>
+        [Fact]
+        public void NotifiedAlarmRunsOnTheThreadThatConnectedItsHandler()
+        {
+            Thread handlerThread = null;
+            EventHandler<AlarmEventArgs> handler = (s, e) => handlerThread = Thread.CurrentThread;
+            SynchronizationContext ui = null;
+            ManualResetEventSlim connected = new ManualResetEventSlim();
+            Thread uiThread = new Thread(() =>
+            {
+                SynchronizationContext.SetSynchronizationContext(ui = new WindowsFormsSynchronizationContext());
+                ErrorEventManager.Instance.ConnectAlarmEventHandler(handler);
+                connected.Set();
+                Application.Run();
+            });
+            uiThread.SetApartmentState(ApartmentState.STA);
+            uiThread.Start();
+            connected.Wait();
+            try
+            {
+                new MainAPRemoteObject().NotifyAlarm(DateTime.UtcNow, 0, false, 4722, 1, "CAM1 VMD ALARM", true, false, false, false, null, 0, false, 0);
+                Assert.Same(uiThread, handlerThread);
+            }
+            finally
+            {
+                ErrorEventManager.Instance.DisconnectAlarmEventHandler(handler);
+                ui.Post(_ => Application.ExitThread(), null);
+                uiThread.Join();
             }
         }
     }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Threading;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 
@@ -11,10 +12,11 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.Common
     {
         private static readonly ErrorEventManager _instance = new ErrorEventManager();
 
-        private event EventHandler<NetworkErrorEventArgs> _networkError;
-        private event EventHandler<HardwareErrorEventArgs> _hardwareError;
-        private event EventHandler<AlarmEventArgs> _alarm;
-        private event EventHandler<SystemErrorEventArgs> _systemError;
+        // 接続したハンドラーと接続時の同期コンテキスト
+        private readonly List<KeyValuePair<Delegate, SynchronizationContext>> _networkError = new List<KeyValuePair<Delegate, SynchronizationContext>>();
+        private readonly List<KeyValuePair<Delegate, SynchronizationContext>> _hardwareError = new List<KeyValuePair<Delegate, SynchronizationContext>>();
+        private readonly List<KeyValuePair<Delegate, SynchronizationContext>> _alarm = new List<KeyValuePair<Delegate, SynchronizationContext>>();
+        private readonly List<KeyValuePair<Delegate, SynchronizationContext>> _systemError = new List<KeyValuePair<Delegate, SynchronizationContext>>();
 
         /// <summary>
         /// インスタンス
@@ -35,42 +37,42 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.Common
 
         public void ConnectNetworkErrorEventHandler(EventHandler<NetworkErrorEventArgs> handler)
         {
-            _networkError += handler;
+            Connect(_networkError, handler);
         }
 
         public void DisconnectNetworkErrorEventHandler(EventHandler<NetworkErrorEventArgs> handler)
         {
-            _networkError -= handler;
+            Disconnect(_networkError, handler);
         }
 
         public void ConnectHardwareErrorEventHandler(EventHandler<HardwareErrorEventArgs> handler)
         {
-            _hardwareError += handler;
+            Connect(_hardwareError, handler);
         }
 
         public void DisconnectHardwareErrorEventHandler(EventHandler<HardwareErrorEventArgs> handler)
         {
-            _hardwareError -= handler;
+            Disconnect(_hardwareError, handler);
         }
 
         public void ConnectAlarmEventHandler(EventHandler<AlarmEventArgs> handler)
         {
-            _alarm += handler;
+            Connect(_alarm, handler);
         }
 
         public void DisconnectAlarmEventHandler(EventHandler<AlarmEventArgs> handler)
         {
-            _alarm -= handler;
+            Disconnect(_alarm, handler);
         }
 
         public void ConnectSystemErrorEventHandler(EventHandler<SystemErrorEventArgs> handler)
         {
-            _systemError += handler;
+            Connect(_systemError, handler);
         }
 
         public void DisconnectSystemErrorEventHandler(EventHandler<SystemErrorEventArgs> handler)
         {
-            _systemError -= handler;
+            Disconnect(_systemError, handler);
         }
 
         /// <summary>
@@ -79,7 +81,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.Common
         public void FireNetworkErrorEvent(NetworkErrorEventArgs e)
         {
             APLog.Print("ErrorEventManager", APLog.LogLevel.Information, "FireNetworkErrorEvent() " + e.MessageId + " " + e.NetworkErrorInfo);
-            Notice(() => _networkError?.Invoke(this, e));
+            Deliver(_networkError, e);
         }
 
         /// <summary>
@@ -88,7 +90,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.Common
         public void FireHardwareErrorEvent(HardwareErrorEventArgs e)
         {
             APLog.Print("ErrorEventManager", APLog.LogLevel.Information, "FireHardwareErrorEvent() " + e.EquipmentId + " " + e.Message);
-            Notice(() => _hardwareError?.Invoke(this, e));
+            Deliver(_hardwareError, e);
         }
 
         /// <summary>
@@ -97,7 +99,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.Common
         public void FireAlarmEvent(AlarmEventArgs e)
         {
             APLog.Print("ErrorEventManager", APLog.LogLevel.Information, "FireAlarmEvent() " + e.EquipmentId + " " + e.Message);
-            Notice(() => _alarm?.Invoke(this, e));
+            Deliver(_alarm, e);
         }
 
         /// <summary>
@@ -106,7 +108,47 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.Common
         public void FireSystemErrorEvent(SystemErrorEventArgs e)
         {
             APLog.Print("ErrorEventManager", APLog.LogLevel.Information, "FireSystemErrorEvent() " + e.MessageId + " " + e.SystemErrorInfo);
-            Notice(() => _systemError?.Invoke(this, e));
+            Deliver(_systemError, e);
+        }
+
+        private static void Connect(List<KeyValuePair<Delegate, SynchronizationContext>> handlers, Delegate handler)
+        {
+            lock (handlers)
+            {
+                handlers.Add(new KeyValuePair<Delegate, SynchronizationContext>(handler, SynchronizationContext.Current));
+            }
+        }
+
+        private static void Disconnect(List<KeyValuePair<Delegate, SynchronizationContext>> handlers, Delegate handler)
+        {
+            lock (handlers)
+            {
+                handlers.Remove(handlers.FindLast(p => p.Key.Equals(handler)));
+            }
+        }
+
+        /// <summary>
+        /// 各ハンドラーを接続時の同期コンテキストのスレッドで呼ぶ(無いとき、そのスレッド上のときは直接)
+        /// </summary>
+        private void Deliver<T>(List<KeyValuePair<Delegate, SynchronizationContext>> handlers, T e) where T : EventArgs
+        {
+            KeyValuePair<Delegate, SynchronizationContext>[] copy;
+            lock (handlers)
+            {
+                copy = handlers.ToArray();
+            }
+            foreach (KeyValuePair<Delegate, SynchronizationContext> p in copy)
+            {
+                EventHandler<T> handler = (EventHandler<T>)p.Key;
+                if (p.Value == null || p.Value == SynchronizationContext.Current)
+                {
+                    Notice(() => handler(this, e));
+                }
+                else
+                {
+                    p.Value.Send(_ => Notice(() => handler(this, e)), null);
+                }
+            }
         }
 
         private void Notice(Action notice)
