@@ -12,6 +12,7 @@ using Lorvolin.Bus.Asx.FW.RemoteObjects;
 using Lorvolin.Bus.Asx.Logic.AsDB;
 using Lorvolin.Bus.Asx.Logic.LicenceRemoteObject;
 using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Client;
+using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Client.Data;
 using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server;
 using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data;
 
@@ -120,8 +121,10 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.Example
         {
             // Binding and address go to the constructor: Mono's factory made from the callback
             // object alone has no endpoint to set them on (ClientWcfCtrl's way).
+            ClientImpl client = new ClientImpl();
+            client.ClCamCtlJudgeImaegNtyEvent += (type, data) => Console.WriteLine("camjudged " + type + " " + data.judgeImage + (data.cu ? " cu" : ""));
             DuplexChannelFactory<IServer> duplex = new DuplexChannelFactory<IServer>(
-                new InstanceContext(new ClientImpl()), new NetTcpBinding(), new EndpointAddress(url));
+                new InstanceContext(client), new NetTcpBinding(), new EndpointAddress(url));
             IServer service = duplex.CreateChannel();
             service.Initialize();
             return service;
@@ -189,6 +192,11 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.Example
                     // judge AREAMODE AREA (ClientWcfCtrl.JudgeImaegReq: プリセット登録前の画像判定)
                     SvJudgeImaegReqDataRes judged = server.SvJudgeImaegReq(new SvJudgeImaegReqData { areaMode = int.Parse(words[1]), selectArea = int.Parse(words[2]) });
                     Console.WriteLine("judged " + (judged != null && judged.result));
+                    break;
+                case "camjudge":
+                    // camjudge Set|METHOD_CU950 AREAMODE AREA [cu] (ClientWcfCtrl.CamCtlJudgeImaegNty: カメラ操作欄のプリセット登録前の画像判定、結果は ClCamCtlJudgeImaegNty)
+                    server.SvCamCtlJudgeImaegNty((ClCamCtlJudgeImaegNtyData.MethodType)Enum.Parse(typeof(ClCamCtlJudgeImaegNtyData.MethodType), words[1]),
+                        new SvCamCtlJudgeImaegNtyData { areaMode = int.Parse(words[2]), selectArea = int.Parse(words[3]), cu = words.Length > 4 });
                     break;
                 case "play":
                     // play EQUIPMENT:CAMERA:CH yyMMddHHmmss (ClientWcfCtrl.SearchPlayNty: そのカメラの録画をGMTの日時から再生する)

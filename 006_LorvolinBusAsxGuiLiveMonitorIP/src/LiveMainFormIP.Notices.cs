@@ -1,9 +1,13 @@
 using System;
 using System.Reflection;
+using System.Threading;
 using Lorvolin.Bus.Asx.FW.APLogLib;
 using Lorvolin.Bus.Asx.FW.Equipments;
 using Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain;
 using Lorvolin.Bus.Asx.Logic.Equipments;
+using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Client;
+using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Client.Data;
+using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server;
 using Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data;
 using static Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain.ImageAreaUC;
 
@@ -205,6 +209,25 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
         public void SvApLogLevelNtyEvent(SvApLogLevelNtyData data)
         {
             OnFormThread(() => uiaImageArea.SetApLogLevel(data.aploglevel));
+        }
+
+        /// <summary>
+        /// カメラ操作の映像判定通知（SvJudgeImaegReq と同じ判定を、判定タイプと cu を添えて ClCamCtlJudgeImaegNty で返す）
+        /// </summary>
+        public void SvCamCtlJudgeImaegNtyEvent(ClCamCtlJudgeImaegNtyData.MethodType type, SvCamCtlJudgeImaegNtyData data)
+        {
+            OperateSelectedArea(data.areaMode, data.selectArea, areaNo =>
+            {
+                ClCamCtlJudgeImaegNtyData resData = new ClCamCtlJudgeImaegNtyData { cu = data.cu, judgeImage = uiaImageArea.JudgeAcquireImage(areaNo) };
+                new Thread(() =>
+                {
+                    APLog.SeqArrowLiveIpToOpe("ClCamCtlJudgeImaegNty");
+                    foreach (IClient client in ServerImpl.Clients)
+                    {
+                        client.ClCamCtlJudgeImaegNty(type, resData);
+                    }
+                }).Start();
+            });
         }
 
         /// <summary>

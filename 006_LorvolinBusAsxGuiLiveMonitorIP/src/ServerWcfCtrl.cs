@@ -113,6 +113,7 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
             server.SvHealthCheckNtyEvent += form.SvHealthCheckNtyEvent;
             server.SvImageAreaClearNtyEvent += form.SvImageAreaClearNtyEvent;
             server.SvCloseNtyEvent += form.SvCloseNtyEvent;
+            server.SvCamCtlJudgeImaegNtyEvent += form.SvCamCtlJudgeImaegNtyEvent;
 
             _host = new ServiceHost(server);
             _host.AddServiceEndpoint(typeof(IServer), new NetTcpBinding(), url);

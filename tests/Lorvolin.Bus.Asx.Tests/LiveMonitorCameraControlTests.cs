@@ -6,6 +6,7 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Threading;
+using System.Threading.Tasks;
 using StandInDevice;
 using Xunit;
 
@@ -90,6 +91,23 @@ namespace Lorvolin.Bus.Asx.Tests
                 Send(example, "preset recall 37 8 6");
                 Assert.True(WaitForCommand("3:PRESET_SET&NO=6"), "no preset recall on channel 3");
                 Assert.Equal(6, _device.State.CurrentPreset[3]);
+            });
+        }
+
+        /// <summary>
+        /// Preset registration from the camera panel: the judge notice for area 8 (a live camera) comes back to the client
+        /// as ClCamCtlJudgeImaegNty with the method type and cu echoed and the image judged operable.
+        /// </summary>
+        [Fact]
+        public void CameraPanelJudgeNoticeComesBackToTheClient()
+        {
+            RunMonitor(example =>
+            {
+                example.StandardInput.WriteLine("camjudge Set 37 8 cu");
+                string reply = null;
+                Task read = Task.Run(() => { while ((reply = example.StandardOutput.ReadLine()) != null && !reply.Contains("camjudged ")) { } });
+                Assert.True(read.Wait(20000), "no judge notice came back");
+                Assert.EndsWith("camjudged Set True cu", reply);
             });
         }
 
