@@ -199,6 +199,11 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.Example
                         searchTime = DateTime.ParseExact(words[2], "yyMMddHHmmss", null), TimeZone = 0, summertime = 0, sdSearchStatus = 0,
                     }, false);
                     break;
+                case "hdd":
+                    // hdd NAME [PARAM] (ClientWcfCtrl.HddCommandNty: 運用画面の再生ボタン、例: "hdd Play"、"hdd Jump 2")
+                    server.SvHddCommandNty((SvHddCommandNtyData.CommandType)Enum.Parse(typeof(SvHddCommandNtyData.CommandType), words[1]),
+                        new SvHddCommandNtyData { IParam = new IntPtr(words.Length > 2 ? int.Parse(words[2]) : 0) });
+                    break;
                 case "pantilt":
                     // pantilt start AREAMODE AREA PAN TILT ZOOM / pantilt end AREAMODE AREA (ClientWcfCtrl.CtrlerPantiltNty: コントローラのパン・チルト・ズーム)
                     bool start = words[1] == "start";

@@ -14,8 +14,8 @@ using Xunit;
 namespace Lorvolin.Bus.Asx.Tests
 {
     /// <summary>
-    /// Playback of a recorder's recording: the operator client's play notification (the example's "play") reaches the
-    /// live monitor (006), whose area asks the recorder's Play command to play from the date.
+    /// Playback of a recorder's recording: the operator client's play notification (the example's "play") or play button
+    /// (its "hdd") reaches the live monitor (006), whose area asks the recorder's Play command to play.
     /// </summary>
     [Collection("IPC")]
     public class LiveMonitorPlaybackTests : IClassFixture<AsdbServiceFixture>
@@ -54,11 +54,23 @@ namespace Lorvolin.Bus.Asx.Tests
             });
         }
 
+        /// <summary>The operator client's play button (HddCommandNty Play) on the live camera 511: the recorder gets its play command.</summary>
+        [Fact]
+        public void PlayButtonAsksTheRecorderToPlay()
+        {
+            Run(new[] { "image 1 0=51:511:1", "hdd Play" }, "CMD=PLAY", request => Assert.NotNull(request("MASK=1000")));
+        }
+
+        private void Play(DateTime date, Action<Func<string, string>> check)
+        {
+            Run(new[] { "play 51:511:1 " + date.ToString("yyMMddHHmmss") }, "CMD=GOTO", check);
+        }
+
         /// <summary>
         /// Starts the monitor through the example against a recorder whose channel 1 has a recording at Recorded, sends
-        /// "play" of its camera from the date and, once the play request reached the recorder, runs the checks.
+        /// the lines and, once a play request with the awaited command reached the recorder, runs the checks.
         /// </summary>
-        private void Play(DateTime date, Action<Func<string, string>> check)
+        private void Run(string[] lines, string awaited, Action<Func<string, string>> check)
         {
             using (var device = new DeviceServer())
             {
@@ -84,9 +96,9 @@ namespace Lorvolin.Bus.Asx.Tests
                     try
                     {
                         Assert.True(WaitFor(() => File.Exists(Log) && ReadLog().Contains("LiveMainFormIP_Shown()"), 90000), "the window was not shown");
-                        example.StandardInput.WriteLine("play 51:511:1 " + date.ToString("yyMMddHHmmss"));
+                        Array.ForEach(lines, example.StandardInput.WriteLine);
                         Func<string, string> request = text => Requests(device).FirstOrDefault(r => r.StartsWith("/cgi-bin/play.cgi?") && r.Contains(text));
-                        Assert.True(WaitFor(() => request("CMD=GOTO") != null, 30000), "no play request reached the recorder");
+                        Assert.True(WaitFor(() => request(awaited) != null, 30000), "no play request reached the recorder");
                         check(request);
                     }
                     finally
