@@ -11,9 +11,10 @@ namespace Lorvolin.Bus.Asx.Logic.WcfLiveIP.Client.Data
     {
         public enum DownloadType
         {
-            ClDownloadNty,
             normal,
             quickly,
+            // 運用クライアントの呼び名(通常ダウンロード)
+            ClDownloadNty = normal,
         }
 
         [DataMember]
