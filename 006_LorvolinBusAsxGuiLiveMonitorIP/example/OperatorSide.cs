@@ -123,6 +123,8 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.Example
             // object alone has no endpoint to set them on (ClientWcfCtrl's way).
             ClientImpl client = new ClientImpl();
             client.ClCamCtlJudgeImaegNtyEvent += (type, data) => Console.WriteLine("camjudged " + type + " " + data.judgeImage + (data.cu ? " cu" : ""));
+            // the type as the operator client reads it (its download form opens for ClDownloadNty)
+            client.ClDownloadNtyEvent += data => Console.WriteLine("downloaded " + (data.downloadType == ClDownloadNtyData.DownloadType.ClDownloadNty ? "ClDownloadNty" : data.downloadType.ToString()) + " " + data.equipmentID + " " + data.cameraID);
             DuplexChannelFactory<IServer> duplex = new DuplexChannelFactory<IServer>(
                 new InstanceContext(client), new NetTcpBinding(), new EndpointAddress(url));
             IServer service = duplex.CreateChannel();

@@ -1,6 +1,7 @@
 // Stand-in for the COM interop assembly WEBMEDIALib: the WebMedia video control class.
 // The real control decodes and draws video; this one only records what it was told
 // (its property values and every call with its arguments, e.g. StartLive2 after CameraName/Url).
+// Its FrameDate is the shown frame's: the current local time in live, the StartPlay time in playback.
 namespace WEBMEDIALib
 {
     using System.Collections.Generic;
@@ -139,7 +140,15 @@ namespace WEBMEDIALib
 
         public int FixUDPPort { get; set; }
 
-        public string FrameDate { get; set; }
+        private string _frameDate;
+
+        private bool _live;
+
+        public string FrameDate
+        {
+            get { return _live ? System.DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss.fff", System.Globalization.CultureInfo.InvariantCulture) : _frameDate; }
+            set { _frameDate = value; }
+        }
 
         public int FrameMsec { get; set; }
 
@@ -1264,12 +1273,14 @@ namespace WEBMEDIALib
         public int StartLive()
         {
             Record("StartLive");
+            _live = true;
             return 0;
         }
 
         public int StartLive2()
         {
             Record("StartLive2");
+            _live = true;
             return 0;
         }
 
@@ -1282,6 +1293,9 @@ namespace WEBMEDIALib
         public int StartPlay(string time)
         {
             Record("StartPlay", time);
+            // the play position as told ("yyyy/MM/dd HH:mm:ss:fff"), in FrameDate's format
+            _live = false;
+            _frameDate = time == null ? null : time.Remove(19, 1).Insert(19, ".");
             return 0;
         }
 

@@ -238,6 +238,41 @@ namespace Lorvolin.Bus.Asx.Tests
             }
         }
 
+        /// <summary>
+        /// Job 7: the area menu's Download on the selected live camera tells the operator client, which reads it as its
+        /// download form's type (ClDownloadNty). Last before quit: under Mono the two-way callback breaks the next request.
+        /// </summary>
+        [Fact]
+        public void DownloadMenuTellsTheOperatorClientToDownload()
+        {
+            using (Process example = StartMonitor())
+            {
+                try
+                {
+                    Send(example, "image 1 0=41:411:1", "select 411");
+                    foreach (string step in new[] { "search --name 11-1 windowmove 0 0 windowsize 640 480", "mousemove 300 200", "click 3", "mousemove 370 476", "click 1" })
+                    {
+                        Process.Start("xdotool", step).WaitForExit();
+                        Thread.Sleep(1000);
+                    }
+                    var read = System.Threading.Tasks.Task.Run(() =>
+                    {
+                        string line;
+                        while ((line = example.StandardOutput.ReadLine()) != null && !line.Contains("downloaded "))
+                        {
+                        }
+                        return line;
+                    });
+                    Assert.True(read.Wait(30000), "the operator client got no download notice");
+                    Assert.EndsWith("downloaded ClDownloadNty 41 411", read.Result);
+                }
+                finally
+                {
+                    Quit(example);
+                }
+            }
+        }
+
         public void Dispose()
         {
         }
