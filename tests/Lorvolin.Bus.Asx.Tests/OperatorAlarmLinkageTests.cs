@@ -4,7 +4,6 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
-using System.Windows.Forms;
 using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.Gui.MainAPRemote;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
@@ -106,35 +105,45 @@ namespace Lorvolin.Bus.Asx.Tests
             }
         }
 
-        /// <summary>Issue 6: an alarm that NotifyAlarm receives on another (remoting) thread reaches the handler on the UI thread
-        /// that connected it.</summary>
+        /// <summary>Issue 6: an alarm that NotifyAlarm receives on another (remoting) thread reaches the handler through the
+        /// synchronization context that was current when it was connected (the UI thread's, in the operator client).</summary>
         [Fact]
-        public void NotifiedAlarmRunsOnTheThreadThatConnectedItsHandler()
+        public void NotifiedAlarmRunsOnTheContextThatConnectedItsHandler()
         {
-            Thread handlerThread = null;
-            EventHandler<AlarmEventArgs> handler = (s, e) => handlerThread = Thread.CurrentThread;
-            SynchronizationContext ui = null;
-            ManualResetEventSlim connected = new ManualResetEventSlim();
-            Thread uiThread = new Thread(() =>
-            {
-                SynchronizationContext.SetSynchronizationContext(ui = new WindowsFormsSynchronizationContext());
-                ErrorEventManager.Instance.ConnectAlarmEventHandler(handler);
-                connected.Set();
-                Application.Run();
-            });
-            uiThread.SetApartmentState(ApartmentState.STA);
-            uiThread.Start();
-            connected.Wait();
+            var ui = new UiContext();
+            SynchronizationContext handlerContext = null;
+            EventHandler<AlarmEventArgs> handler = (s, e) => handlerContext = SynchronizationContext.Current;
+            SynchronizationContext previous = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(ui);
+            ErrorEventManager.Instance.ConnectAlarmEventHandler(handler);
+            SynchronizationContext.SetSynchronizationContext(previous);
             try
             {
                 new MainAPRemoteObject().NotifyAlarm(DateTime.UtcNow, 0, false, 4722, 1, "CAM1 VMD ALARM", true, false, false, false, null, 0, false, 0);
-                Assert.Same(uiThread, handlerThread);
+                Assert.Same(ui, handlerContext);
             }
             finally
             {
                 ErrorEventManager.Instance.DisconnectAlarmEventHandler(handler);
-                ui.Post(_ => Application.ExitThread(), null);
-                uiThread.Join();
+            }
+        }
+
+        /// <summary>A UI thread's context as its handlers see it: Send runs the callback with the context current.
+        /// (Mono's WindowsFormsSynchronizationContext sends to the first thread that used it, so a test cannot own one.)</summary>
+        private sealed class UiContext : SynchronizationContext
+        {
+            public override void Send(SendOrPostCallback d, object state)
+            {
+                SynchronizationContext previous = Current;
+                SetSynchronizationContext(this);
+                try
+                {
+                    d(state);
+                }
+                finally
+                {
+                    SetSynchronizationContext(previous);
+                }
             }
         }
     }
