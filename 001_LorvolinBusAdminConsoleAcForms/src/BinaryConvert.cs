@@ -332,9 +332,21 @@ namespace Lorvolin.Bus.AdminConsole.AcForms
                 // stays intact and can be restored later.
                 AcCommon.SharedInstance.Wording = new Lorvolin.Bus.AdminConsole.AcCommon.WordingCtrl();
 
-                // Can throw when the wording files fail to load; this happens outside the try
-                // block, so the language is not restored in that case.
-                SetupWordEnvironment((int)AcCommon.SharedInstance.Language);
+                // Can throw when the wording files fail to load; the language is restored before
+                // the exception is passed on.
+                try
+                {
+                    SetupWordEnvironment((int)AcCommon.SharedInstance.Language);
+                }
+                catch (Exception)
+                {
+                    // 言語設定を戻す
+                    AcCommon.SharedInstance.Language = (WordingCtrl.LanguageType)tmpLangId;
+                    AcCommon.SharedInstance.StdFontFaceName = tmpFontFaceName;
+                    AcCommon.SharedInstance.FontSize14px = tmpFontSize;
+                    AcCommon.SharedInstance.Wording = tmpWordCtrl;
+                    throw;
+                }
 
             }
 
