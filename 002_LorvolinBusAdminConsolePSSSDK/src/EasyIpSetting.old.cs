@@ -548,7 +548,6 @@ namespace Lorvolin.Bus.AdminConsole.PSSSDK
             //exclusion control
             lock (this.lockObject)
             {
-                this.ipAddressAutoParameters = param;
                 // Get Interface Index of NetworkInterface class
                 int nicNo = GetNicNo(this.networkInterface);
 
@@ -557,6 +556,7 @@ namespace Lorvolin.Bus.AdminConsole.PSSSDK
                 {
                     return this.SetResult(ErrorCode.Busy, 0);
                 }
+                this.ipAddressAutoParameters = param;
 
                 // Remove the [Disable] item from "deviceDatas"
                 this.autoIpChangeList = new List<DeviceData>();
@@ -917,7 +917,8 @@ namespace Lorvolin.Bus.AdminConsole.PSSSDK
 
 
             // For addresses did not get enough confirming next address
-            if (j < nWantIpAddrCnt)
+            if (j < nWantIpAddrCnt
+                && nStartHostAddr != (ipAddressAutoParameters.Order == IPAddressAutoOrder.Incrementing ? 1 : toplimitIP - 1))
             {
                 int[] nAutoIPAddrs2 = null;
                 Int32 nStartHostAddr2 = 0;
