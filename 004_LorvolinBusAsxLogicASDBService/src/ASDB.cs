@@ -74,6 +74,7 @@ namespace Lorvolin.Bus.Asx.Logic.ASDBService
                 {
                     APLog.Print(mb.ReflectedType.Name + "." + mb.Name, APLog.LogLevel.ERROR, "CheckFileMove is false -> Stop");
                     Stop();
+                    return;
                 }
                 APLog.Print(mb.ReflectedType.Name + "." + mb.Name, APLog.LogLevel.PG_FLOW, "ファイル移動チェックOK");
 
@@ -82,6 +83,7 @@ namespace Lorvolin.Bus.Asx.Logic.ASDBService
                 {
                     APLog.Print("ASDBService", APLog.LogLevel.ERROR, "CheckVersionUp_NG");
                     Stop();
+                    return;
                 }
                 else
                 {
