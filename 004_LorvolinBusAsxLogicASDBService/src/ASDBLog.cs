@@ -23,6 +23,12 @@ namespace Lorvolin.Bus.Asx.Logic.ASDBService
                     f = new StreamWriter("C:\\test\\ASDB.txt", true, Encoding.GetEncoding("shift_jis"));
                     f.Write(propertyName + " : " + txt + "\n");
                 }
+                catch (IOException)
+                {
+                }
+                catch (UnauthorizedAccessException)
+                {
+                }
                 finally
                 {
                     if (f != null)
