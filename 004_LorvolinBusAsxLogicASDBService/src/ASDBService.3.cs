@@ -88,6 +88,9 @@ namespace Lorvolin.Bus.Asx.Logic.ASDBService
         private void msg_UpdateMaxMonitorSetting(MaxMonitorSettingModel maxMonitorSettingModel)
         {
             new MaxMonitorSetting().UpdateMaxMonitorSetting(maxMonitorSettingModel);
+            // The limits are also read from the cached system setting row, so it is reloaded
+            // after the write.
+            DBDataTable.initialize_T_MSystemSetting();
         }
         #endregion
 
@@ -108,6 +111,7 @@ namespace Lorvolin.Bus.Asx.Logic.ASDBService
         private void msg_LiveMonitorMaxCompensation()
         {
             new MaxMonitorSetting().LiveMonitorMaxCompensation();
+            DBDataTable.initialize_T_MSystemSetting();
         }
         #endregion
 

@@ -195,6 +195,21 @@ namespace Lorvolin.Bus.Asx.Tests
             Assert.Equal(limitDays + 1, basic.LimitDays);
         }
 
+        /// <summary>The monitor maximums are changed through the service and read back from it.</summary>
+        [Fact]
+        public void MaxMonitorSettingChange()
+        {
+            var monitors = new MaxMonitorSettingModel();
+            ASDBRemoteObjectWrapper.GetMaxMonitorSetting(ref monitors);
+            monitors.OpeMonitorMax += 1;
+            monitors.LiveMonitorMax += 1;
+            ASDBRemoteObjectWrapper.UpdateMaxMonitorSetting(monitors);
+            var read = new MaxMonitorSettingModel();
+            ASDBRemoteObjectWrapper.GetMaxMonitorSetting(ref read);
+            Assert.Equal(monitors.OpeMonitorMax, read.OpeMonitorMax);
+            Assert.Equal(monitors.LiveMonitorMax, read.LiveMonitorMax);
+        }
+
         /// <summary>Job 6: a client process calling from 127.0.0.2 (through a relay) that has not authenticated is refused.</summary>
         [Fact]
         public void WcfRefusesUnauthenticatedOtherAddress()
