@@ -761,8 +761,13 @@ namespace HDDSMARTInfoService
                 if (!string.IsNullOrEmpty(sepVals[0]) && sepVals[0].StartsWith("0x"))
                 {
                     // (HEX)表記の部分を数値に変換する
-                    convValue = Convert.ToInt32(sepVals[0], 16);
-                    result = true;
+                    long longValue;
+                    if (long.TryParse(sepVals[0].Substring(2).Replace("_", string.Empty), System.Globalization.NumberStyles.AllowHexSpecifier, null, out longValue)
+                        && longValue >= 0 && longValue <= uint.MaxValue)
+                    {
+                        convValue = unchecked((int)longValue);
+                        result = true;
+                    }
                     break;
                 }
             }
