@@ -843,9 +843,9 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
         {
             int markerMode = 0;
 
-            // The marker state is read from the area held in _markerOffAreaNo. If that area has no
+            // The marker state is read from the area given by areaNo. If that area has no
             // video, the result stays 0.
-            IVideoActiveX video = GetIVideoActiveXOfSpecifiedArea(_markerOffAreaNo);
+            IVideoActiveX video = GetIVideoActiveXOfSpecifiedArea(areaNo);
 
             if (video != null)
             {
