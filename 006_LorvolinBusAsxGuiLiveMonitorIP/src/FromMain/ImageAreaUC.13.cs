@@ -1052,7 +1052,7 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
                 int upsideDown = this.SetFishEyeInstallationStyle2(areaNo, decodeModeType);
 
                 // 展開左右分割表示(ダブルパノラマ)の設定を変更
-                videoActiveX.SetFishEyeDecodeModeAndInstallationStyle2(MIN_TIMER_INTERVAL, upsideDown);
+                videoActiveX.SetFishEyeDecodeModeAndInstallationStyle2((int)decodeModeType, upsideDown);
             }
 
             // 展開左右分割表示(ダブルパノラマ)のパラメータを記憶する

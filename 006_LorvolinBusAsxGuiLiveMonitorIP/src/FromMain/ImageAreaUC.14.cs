@@ -31,8 +31,7 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
             if ((fishEyeReceiveModeType == FishEyeReceiveModeType.DeWarp) && (FishEyeDecodeModeType.FishEyeCropDoublePanorama == fishEyeDecodeModeType))
             {
                 int fishEyeInstallationStyle2 = SetFishEyeInstallationStyle2(areaNo, fishEyeDecodeModeType);
-                // The existing comment explains the MIN_TIMER_INTERVAL wait.
-                ctrVideo.SetFishEyeDecodeModeAndInstallationStyle2(MIN_TIMER_INTERVAL, fishEyeInstallationStyle2); // ActiveMovieからのコールバックを取得するために待機時間が必要
+                ctrVideo.SetFishEyeDecodeModeAndInstallationStyle2((int)fishEyeDecodeModeType, fishEyeInstallationStyle2);
             }
             // カメラを入れ替えても反転状態を継続させるために保持しておく
             KeepFishEyeDoublePanoramaInfo(areaNo);
