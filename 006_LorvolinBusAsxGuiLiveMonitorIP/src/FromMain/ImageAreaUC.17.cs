@@ -203,9 +203,10 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
                         // case the area's isLive keeps its previous value.
                         ILive live = (ILive)commandLiveSpeedUp.Command;
                         APLog.RnoteOverLIVEIP();
-                        // Unlike StartLiveSelectArea, vctrs.AreaNo goes to StartLive as it is,
-                        // with no _ProcNo offset.
-                        bool isLive = live.StartLive(ctrs.ToArray(), _parentimageCount, _shareMemName, vctrs.AreaNo, _shareMemMutex, notStartSST);
+                        // As in StartLiveSelectArea, vctrs.AreaNo is offset by _ProcNo before it
+                        // goes to StartLive.
+                        int liveAreaNo = _ProcNo == 0 ? vctrs.AreaNo : _ProcNo == 1 ? vctrs.AreaNo + 4 : _ProcNo == 2 ? vctrs.AreaNo + 32 : _ProcNo == 3 ? vctrs.AreaNo + 36 : 0;
+                        bool isLive = live.StartLive(ctrs.ToArray(), _parentimageCount, _shareMemName, liveAreaNo, _shareMemMutex, notStartSST);
                         _area[vctrs.AreaNo].imageInfo.isLive = isLive;
                     }
                 }
