@@ -133,11 +133,11 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
                         _area[ii].width = calcWidth;
                         _area[ii].height = calcHeight;
                         // When _liveIPIndex is non-zero, positions come from the loop index rather
-                        // than from area[]. Every tile goes into the second column. Index 0 is
+                        // than from area[]. Every tile goes into the single column. Index 0 is
                         // placed on the top row and every other index on the second row.
                         if (_liveIPIndex != 0)
                         {
-                            _area[ii].locationX = locationLeft + (calcWidth + 2) + 2;
+                            _area[ii].locationX = locationLeft + 0 + 2;
                             if (ii == 0)
                                 _area[ii].locationY = locationTop + 2;
                             else
