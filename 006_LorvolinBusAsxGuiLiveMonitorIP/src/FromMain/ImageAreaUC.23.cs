@@ -330,7 +330,7 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
                 case ImageAreaUC.AreaModeType.EightAMode:
                     // The eight-pane and ThirteenA/B modes list the positions to leave. Only those
                     // move the frame to 0; any other position is kept.
-                    if ((this._selectPositon == 1) || (this._selectPositon == 2) || (this._selectPositon == 3) || (this._selectPositon == 4) || (this._selectPositon == 5) || (this._selectPositon == 6) || (this._selectPositon == 7) || (this._selectPositon == 8))
+                    if ((this._selectPositon == 8) || (this._selectPositon == 9) || (this._selectPositon == 10) || (this._selectPositon == 11) || (this._selectPositon == 12) || (this._selectPositon == 13) || (this._selectPositon == 14) || (this._selectPositon == 15))
                     {
                         selectPositionNext = 0;
                     }
