@@ -219,7 +219,7 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
                     Logic.Equipments.Common.DragDropMemoryMap.WriteMemoryMap(eq, DragDropEffects.Move);
                     DragDropEffects dde = video.Parent.DoDragDrop(eq, DragDropEffects.Move);
                     Point areaP = this.PointToClient(Cursor.Position);
-                    Rectangle areaR = new Rectangle(this.Left, this.Top, this.Right, this.Bottom);
+                    Rectangle areaR = this.ClientRectangle;
                     bool isPosInArea = areaR.Contains(areaP);
 
                     APLogLib.APLog.Print("ImageAreUC", APLog.LogLevel.TRACE,
