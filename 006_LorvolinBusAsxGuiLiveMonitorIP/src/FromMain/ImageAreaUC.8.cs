@@ -413,13 +413,16 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
                 ex = ex * imageWidth / baseWidth;
                 ey = ey * imageHeight / baseHeight;
 
-                // The drag is assumed to run left-to-right and top-to-bottom. A reversed drag
-                // gives a negative width or height, and the centre then falls on the other side of
-                // the start point.
-                int dragWidth = ex - sx;
-                int dragHeight = ey - sy;
-                int centerX = dragWidth / 2 + sx;
-                int centerY = dragHeight / 2 + sy;
+                // The drag may run in any direction. Width and height are taken as absolute
+                // values, and the centre is measured from the smaller coordinate on each axis.
+                int dragWidth = Math.Abs(ex - sx);
+                int dragHeight = Math.Abs(ey - sy);
+                int centerX = dragWidth / 2 + Math.Min(sx, ex);
+                int centerY = dragHeight / 2 + Math.Min(sy, ey);
+                if (dragWidth == 0 && dragHeight == 0)
+                {
+                    return;
+                }
 
                 // In four-crop mode each crop fills one quarter of the image, so the reference
                 // view is half the width and half the height.
@@ -438,8 +441,8 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
 
                 // The zoom is scaled by the longer side of the drag, so the whole dragged box
                 // stays inside the view. Example: current zoom 1.0, view 640 wide, drag 160 wide
-                // and 100 high gives zoom 1.0 * 640 / 160 = 4.0. A zero-size drag divides by zero
-                // here and produces an infinite zoom.
+                // and 100 high gives zoom 1.0 * 640 / 160 = 4.0. A zero-size drag has already
+                // returned above.
                 if (dragWidth > dragHeight)
                 {
                     zoom *= (double)viewWidth / (double)dragWidth;
