@@ -221,9 +221,11 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
                 _playBackTime = playTime;
             }
             List<VideoCtrs> vedioCtrList = GetVideoCtrList();
+            NetworkErrorStatus callerStatus = networkErrorStatus;
 
             foreach (VideoCtrs videoCtr in vedioCtrList)
             {
+                networkErrorStatus = callerStatus;
                 //ロジック取得
                 QueryCommandParameter queryCommands = new QueryCommandParameter();
                 queryCommands.EquipmentId = videoCtr.EquipmentId;
@@ -231,8 +233,8 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP.FromMain
                 EquipmentModel equipmentModel = null;
                 if (Logic.ASDBRemoteObject.ASDBRemoteObjectWrapper.GetEquipmentInfo(videoCtr.EquipmentId, ref equipmentModel) == 0)
                 {
-                    // Equipment type 2 replaces the status with WriteNoticeOff for this and all
-                    // later controls in the loop, because the parameter itself is overwritten.
+                    // Equipment type 2 replaces the status with WriteNoticeOff for this entry
+                    // only; each entry starts again from the caller's status.
                     if (equipmentModel.EquipmentType == 2)
                     {
                         networkErrorStatus = NetworkErrorStatus.WriteNoticeOff;
