@@ -640,9 +640,16 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
                     if (cam.EquipmentId != 0)
                     {
                         EquipmentModel equipment = null;
-                        ASDBRemoteObject.ASDBRemoteObjectWrapper.GetEquipmentInfo(cam.EquipmentId, ref equipment);
-                        items[idxCamera].equipmentName = equipment.EquipmentName;
-                        items[idxCamera].equipmentType = equipment.EquipmentType;
+                        if (ASDBRemoteObject.ASDBRemoteObjectWrapper.GetEquipmentInfo(cam.EquipmentId, ref equipment) == (int)DBConnect.DB_RESULT_STATUS.NORMAL)
+                        {
+                            items[idxCamera].equipmentName = equipment.EquipmentName;
+                            items[idxCamera].equipmentType = equipment.EquipmentType;
+                        }
+                        else
+                        {
+                            items[idxCamera].equipmentName = "";
+                            items[idxCamera].equipmentType = 0;
+                        }
                         items[idxCamera].iconType = EquipmentManager.Instance.GetInfo(cam.EquipmentId, "IconType", null);
                     }
                     else
