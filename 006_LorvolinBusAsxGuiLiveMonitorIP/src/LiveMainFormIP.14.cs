@@ -91,13 +91,17 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
                     }
                     else
                     {
-                        // Only when the layout fits are 103 and 104 rewritten to the three-tile
-                        // codes 301 and 302.
+                        // Only when the layout fits are 103, 104 and 203 rewritten to the
+                        // three-tile codes 301, 302 and 302.
                         if (scrNumber == 103)
                         {
                             scrNumber = 301;
                         }
                         else if (scrNumber == 104)
+                        {
+                            scrNumber = 302;
+                        }
+                        else if (scrNumber == 203)
                         {
                             scrNumber = 302;
                         }

@@ -1268,15 +1268,15 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
                         }
                         else
                         {
-                            // Otherwise, codes 103 and 104 are translated into the 301 and 302 PTZ
-                            // layouts. Other codes are kept as they are.
+                            // Otherwise, codes 103, 104 and 203 are translated into the 301, 302
+                            // and 302 PTZ layouts. Other codes are kept as they are.
                             if (_systemScreen == 103)
                             {
                                 _systemScreen = 301;
                             }
                             else
                             {
-                                if (_systemScreen == 104)
+                                if (_systemScreen == 104 || _systemScreen == 203)
                                 {
                                     _systemScreen = 302;
                                 }
