@@ -528,6 +528,7 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
                     retal = 4;
                     break;
                 case 601:
+                case 602:
                 case 603:
                     retal = 6;
                     break;
