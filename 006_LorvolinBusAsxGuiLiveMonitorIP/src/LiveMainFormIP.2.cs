@@ -379,8 +379,8 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
 
         #region LiveMonitorの起存確認受信
         /// <summary>
-        /// Liveness reply. It returns _LiveMonitorIPIdx, or -1 if an exception other than
-        /// OutOfMemoryException is thrown. It answers on the calling thread, so the reply does not
+        /// Liveness reply. It returns _LiveMonitorIPIdx, or -1 if the window-message timeout flag is
+        /// set or an exception other than OutOfMemoryException is thrown. It answers on the calling thread, so the reply does not
         /// wait behind the UI message queue.
         /// </summary>
         public int SvLifeCheckReqEvent()
@@ -398,7 +398,10 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
                 {
                     ret = -1;
                 }
-                ret = _LiveMonitorIPIdx;
+                else
+                {
+                    ret = _LiveMonitorIPIdx;
+                }
                 APLog.Print(APLog.LOG_T_WCF_OUT, APLog.LogLevel.DEBUG, System.Reflection.MethodBase.GetCurrentMethod().Name + " END");
             }
             catch (OutOfMemoryException ex)
