@@ -461,10 +461,12 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
             APLog.RnoteOverLIVEIP();
             try
             {
-                // The catches below cover only queuing the call. An exception thrown inside the
-                // queued body does not reach them.
+                // The catches below cover only queuing the call. The queued body has its own
+                // catches.
                 this.BeginInvoke(new Action(() =>
                 {
+                    try
+                    {
                     APLog.RnoteOverLIVEIP();
                     APLog.Print("TRACE", APLog.LogLevel.INFO, "[WCF] SvSearchPlayNtyEvent() ");
                     APLog.Print("WCF   ←", APLog.LogLevel.INFO, MethodBase.GetCurrentMethod().Name + " START");
@@ -600,7 +602,17 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
                     
                     APLog.Print("WCF   \u3000", APLog.LogLevel.INFO, MethodBase.GetCurrentMethod().Name + " END");
                     return;
-
+                    }
+                    catch (OutOfMemoryException ex)
+                    {
+                        APLog.PrintEx("TRACE", APLog.LogLevel.ERROR, "OutOfMemoryException発生の為、子プロセス終了 ex=" + ex.ToString());
+                        APLog.Close();
+                        Environment.Exit(0);
+                    }
+                    catch (Exception ex)
+                    {
+                        APLog.Print("TRACE", APLog.LogLevel.ERROR, "[WCF] SvSearchPlayNtyEvent()" + ex.Message);
+                    }
                 }));
             }
             catch (OutOfMemoryException ex)
@@ -749,9 +761,16 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
                         {
                             APLog.SeqArrowLiveIpToOpe("ClChangeRaiseNumberOfAreaNty");
                             // Every client in ServerImpl.Clients gets the same reply.
+                            try
+                            {
                             foreach( IClient client in ServerImpl.Clients)
                             {
                                 client.ClChangeRaiseNumberOfAreaNty(resData);
+                            }
+                            }
+                            catch (Exception ex)
+                            {
+                                APLog.Print("TRACE", APLog.LogLevel.ERROR, "[WCF] SvChangeRaiseNumberOfAreaEvent()" + ex.Message);
                             }
                         }));
                         thread.Start();
