@@ -306,9 +306,10 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
             }
             catch (Exception e)
             {
-                // Only open forms are disposed here. PermissionController's user info is not
+                // Open forms are disposed here. PermissionController's user info is not
                 // unloaded on this path.
                 OnExceptionRised(e);
+                System.Environment.ExitCode = -1;
             }
             finally
             {
