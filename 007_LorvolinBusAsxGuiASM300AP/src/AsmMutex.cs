@@ -112,11 +112,11 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
         public AsmMutex()
         {
             bool bFirstRun;
-            // Asking for ownership and releasing it at once leaves the mutex existing under this
+            // Asking for ownership and releasing it at once when granted leaves the mutex existing under this
             // name without this thread holding it. It must not be renamed, since every process
             // opens the same system-wide object by this string.
             _hsSecurity_mutex = new Mutex(true, "MUTEXD9A0C118099C4586B891F1359C3699C1", out bFirstRun);
-            _hsSecurity_mutex.ReleaseMutex();
+            if (bFirstRun) _hsSecurity_mutex.ReleaseMutex();
             HsSecurity hsSecurity = new HsSecurity();
             hsSecurity.InitializeUidAndAs60Err();
             
@@ -218,10 +218,10 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
             {
                 // When this exception is thrown, the previous owner's thread ended while still
                 // holding the lock. The wait has then completed and this thread owns the mutex,
-                // although the method returns false.
+                // so the method returns true.
                 APLog.Print("Program.WaitMutex", APLog.LogLevel.ERROR, ex.ToString());
+                return true;
             }
-            return false;
         }
 
         /// <summary>
