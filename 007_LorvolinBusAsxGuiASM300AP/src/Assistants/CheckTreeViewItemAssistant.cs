@@ -744,7 +744,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants
                         // camera is the database lookup, and it can still be null here when
                         // GetCameraInfo found nothing. isAllDevices short-circuits before camera
                         // is read.
-                        if (isAllDevices || (PermissionController.Instance.LogOnUserInfo.CameraPartition.EnableCameras.Contains(0, camera.EquipmentId) && PermissionController.Instance.LogOnUserInfo.CameraPartition.EnableCameras.Contains(1, camera.CameraId)))
+                        if (isAllDevices || (camera != null && PermissionController.Instance.LogOnUserInfo.CameraPartition.EnableCameras.Contains(0, camera.EquipmentId) && PermissionController.Instance.LogOnUserInfo.CameraPartition.EnableCameras.Contains(1, camera.CameraId)))
                         {
                             // Cameras with no name after the lookup get no child node.
                             if (!string.IsNullOrEmpty(cera.CameraName))
@@ -1124,9 +1124,14 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants
             {
                 if (seqs != null)
                 {
-                    // In flat mode allowedSequences is not applied, so every sequence is listed.
+                    // In flat mode, sequences outside allowedSequences are skipped.
                     foreach (SequenceListModel sequence in seqs)
                     {
+                        if(allowedSequences != null)
+                        {
+                            if(!allowedSequences.Contains(sequence.SequenceSeq))
+                                continue;
+                        }
                         Collection<CameraGroupModel> newCamGroupData = new Collection<CameraGroupModel>();
                         foreach (CameraGroupModel camGroup in sequence.SeqCameraGroupData)
                         {
