@@ -428,12 +428,21 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants
                         }
                         // Streams 2–4 on a master row get an "unknown" entry and are set to -1,
                         // the same way stream 1 is.
-                        viewModel.Stream2ResolutionItem.Rows.Add(new object[] { Properties.SettingMessageResource.EQP_CTL_UNKNOWN, -1 });
-                        viewModel.Stream2Resolution = -1;
-                        viewModel.Stream3ResolutionItem.Rows.Add(new object[] { Properties.SettingMessageResource.EQP_CTL_UNKNOWN, -1 });
-                        viewModel.Stream3Resolution = -1;
-                        viewModel.Stream4ResolutionItem.Rows.Add(new object[] { Properties.SettingMessageResource.EQP_CTL_UNKNOWN, -1 });
-                        viewModel.Stream4Resolution = -1;
+                        if (maxStreamCount >= 2)
+                        {
+                            viewModel.Stream2ResolutionItem.Rows.Add(new object[] { Properties.SettingMessageResource.EQP_CTL_UNKNOWN, -1 });
+                            viewModel.Stream2Resolution = -1;
+                        }
+                        if (maxStreamCount >= 3)
+                        {
+                            viewModel.Stream3ResolutionItem.Rows.Add(new object[] { Properties.SettingMessageResource.EQP_CTL_UNKNOWN, -1 });
+                            viewModel.Stream3Resolution = -1;
+                        }
+                        if (maxStreamCount >= 4)
+                        {
+                            viewModel.Stream4ResolutionItem.Rows.Add(new object[] { Properties.SettingMessageResource.EQP_CTL_UNKNOWN, -1 });
+                            viewModel.Stream4Resolution = -1;
+                        }
                     }
                     else
                     {
