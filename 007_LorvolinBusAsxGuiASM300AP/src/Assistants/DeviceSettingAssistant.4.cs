@@ -133,7 +133,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants
             }
             viewModel.CompressionTechnology = compressionTechnology;
             CameraSettingManager.CamInfo camInfo = CameraSettingManager.Instance.GetCamInfo(viewModel.SearchModelName,
-                viewModel.DeviceInfo.CompressType, resWidth, resHeight, viewModel.SmartCoding, viewModel.BaseModelName);
+                viewModel.DeviceInfo.CompressType, resWidth, resHeight, smartCoding, viewModel.BaseModelName);
             // 募集停止機に対してもRecCapability対応に間引きを実施
             if (camInfo != null && !RecCapabilityInfoManager.Instance.IsRecCapabilityName(viewModel.SearchModelName) &&
                 RecCapabilityInfoManager.Instance.IsRecCapabilityName(viewModel.BaseModelName))
