@@ -235,10 +235,9 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants {
             bool selectedValueFlag = false;
             foreach (FW.Common.quality q in qInfo.qualitylist) {
                 tbl.Rows.Add(new object[] { q.display, q.value });
-                // The match is made against q.id, but the rows hold q.value and the fallback below
-                // assigns defquality.value. A caller therefore passes an id in and can get a value
-                // back.
-                if (currentSelectVal == q.id) {
+                // The match is made against q.value, the same value the rows hold and the fallback
+                // below assigns from defquality.value.
+                if (currentSelectVal == q.value) {
                     selectedValue = currentSelectVal;
                     selectedValueFlag = true;
                 }
