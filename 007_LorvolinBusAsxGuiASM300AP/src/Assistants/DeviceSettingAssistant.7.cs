@@ -99,8 +99,8 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants
                             break;
                     }
 
-                    // Only a fisheye camera writes the result back. The suffix-less split name is
-                    // used even when the switch hit default.
+                    // A fisheye camera always writes the result back. The suffix-less split name
+                    // is used even when the switch hit default.
                     ret = dispNoHyphenCatalogName;
                 }
 
@@ -113,6 +113,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants
                     {
                         int encChannelId = (camModel.EncChannelId == 0) ? 1 : camModel.EncChannelId;
                         dispNoHyphenCatalogName = dispNoHyphenCatalogName + "-" + encChannelId;
+                        ret = dispNoHyphenCatalogName;
                     }
                 }
             }
@@ -242,7 +243,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants
             #region 圧縮方式
             // A device compression type of 1 overrides the value held in the view model.
             int compress;
-            if (vm.DeviceInfo.CompressType == 1)
+            if (vm.DeviceInfo is not null && vm.DeviceInfo.CompressType == 1)
             {
                 compress = vm.DeviceInfo.CompressType;
             }
