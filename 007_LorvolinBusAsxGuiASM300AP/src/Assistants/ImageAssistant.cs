@@ -433,9 +433,13 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants
                     {
                         Rectangle srcRect = new Rectangle(0, 0, bitmap.Width, bitmap.Height);
                         BitmapData bitmapData = bitmap.LockBits(srcRect, ImageLockMode.ReadOnly, bitmap.PixelFormat);
-                        Bitmap dstBitmap = new Bitmap(bitmapData.Width, bitmapData.Height, bitmapData.Stride, PixelFormat.Format32bppArgb, bitmapData.Scan0);
+                        Bitmap result;
+                        using (Bitmap dstBitmap = new Bitmap(bitmapData.Width, bitmapData.Height, bitmapData.Stride, PixelFormat.Format32bppArgb, bitmapData.Scan0))
+                        {
+                            result = new Bitmap(dstBitmap);
+                        }
                         bitmap.UnlockBits(bitmapData);
-						return new Bitmap(dstBitmap);
+						return result;
                     }
                 }
 
@@ -529,7 +533,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants
             double orgWidth = (double)bitmap.Width;
             double orgHeight = (double)bitmap.Height;
 
-            if (dstWidth / dstHeight <= orgHeight / orgWidth)
+            if (dstWidth / dstHeight >= orgWidth / orgHeight)
             {
                 ratio = dstHeight / orgHeight;
             }
