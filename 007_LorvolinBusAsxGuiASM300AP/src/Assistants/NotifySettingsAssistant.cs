@@ -135,10 +135,11 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants
                                 APLog.PrintEx(appName, APLog.LogLevel.Info, @"Error : " + ex);
                             }
                         }
+                        bool capabilityWriteResult = writeResult;
                         // writeResult is shared with the loop above. Any write in this loop
-                        // overwrites it, so the check below reflects the last write that actually
-                        // ran. If Update never succeeds here, the value from the first loop is
-                        // kept.
+                        // overwrites it, so the outcome of the loop above is kept in
+                        // capabilityWriteResult for the check below. If Update never succeeds
+                        // here, the value from the first loop is kept.
                         for (int i = 0; i < errorRetryCount; i++)
                         {
                             try
@@ -168,7 +169,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants
                         }
                         // One error path covers both capability files. The device reload and the
                         // other steps below still run after it.
-                        if (writeResult == false)
+                        if (writeResult == false || capabilityWriteResult == false)
                         {
                             //機種情報の書き込みに失敗しましたをログテーブルに書き込む
                             ASDBRemoteObjectWrapper.AddSystemErrorLog("SYS_LOG_CAPABILITY_WRITE_ERROR", 0, 0, 0);
