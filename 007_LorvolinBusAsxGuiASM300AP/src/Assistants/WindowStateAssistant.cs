@@ -532,7 +532,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants
                 // Check difference #3
                 if ((now.Tabs == null && last.Tabs != null) ||
                     (now.Tabs != null && last.Tabs == null) ||
-                    (now.Tabs.Count != last.Tabs.Count))
+                    (now.Tabs != null && last.Tabs != null && now.Tabs.Count != last.Tabs.Count))
                 {
                     return true;
                 }
