@@ -169,7 +169,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
                         try
                         {
                             // キューから１つ取り出して
-                            Action action = _actionQueue.Dequeue();
+                            Action action = Dequeue();
                             APLog.Print("WCF ", APLog.LogLevel.Trace, $"{MethodBase.GetCurrentMethod().Name} Uncount GroupId = {_grupId} ####### START #######");
                             APLog.Print("WCF ", APLog.LogLevel.Trace, $"{MethodBase.GetCurrentMethod().Name} Uncount GroupId = {_grupId} action = {action.Target} Count = {_actionQueue.Count}");
                             // 実行
@@ -198,7 +198,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
                         {
                             APLog.Print("WCF ", APLog.LogLevel.Trace, $"{MethodBase.GetCurrentMethod().Name}★★カメラ選択 Uncount GroupId = {_grupId} Dequeue");
                             // キューから１つ取り出して
-                            action = _actionQueueForCameraSelect.Dequeue();
+                            action = Dequeue(true);
                         }
                         catch (Exception)
                         {
@@ -207,7 +207,14 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
                                 APLog.Print("WCF ", APLog.LogLevel.Trace, $"{MethodBase.GetCurrentMethod().Name}★★カメラ選択 Uncount GroupId = {_grupId} ####### START #######");
                                 APLog.Print("WCF ", APLog.LogLevel.Trace, $"{MethodBase.GetCurrentMethod().Name}★★カメラ選択 Uncount GroupId = {_grupId} action = {action.Target} Count = {_actionQueueForCameraSelect.Count}");
                                 // 実行
-                                Task.Run(action).Wait();
+                                try
+                                {
+                                    Task.Run(action).Wait();
+                                }
+                                catch (Exception ex)
+                                {
+                                    APLog.Print("WCF ", APLog.LogLevel.Error, $"{MethodBase.GetCurrentMethod().Name}★★カメラ選択 Uncount GroupId = {_grupId} ex={ex.Message}");
+                                }
                                 // This reset is needed because the next wake-up goes through the
                                 // same catch. Without it, an empty queue would run C a second
                                 // time.
@@ -281,7 +288,14 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
                                 APLog.Print("WCF ", APLog.LogLevel.Trace, $"{MethodBase.GetCurrentMethod().Name}★★カメラ選択 Uncount GroupId = {_grupId} ####### START #######");
                                 APLog.Print("WCF ", APLog.LogLevel.Trace, $"{MethodBase.GetCurrentMethod().Name}★★カメラ選択 Uncount GroupId = {_grupId} action = {action.Target} Count = {CountQueue(true)}");
                                 // 実行
-                                Task.Run(action).Wait();
+                                try
+                                {
+                                    Task.Run(action).Wait();
+                                }
+                                catch (Exception ex)
+                                {
+                                    APLog.Print("WCF ", APLog.LogLevel.Error, $"{MethodBase.GetCurrentMethod().Name}★★カメラ選択 Uncount GroupId = {_grupId} ex={ex.Message}");
+                                }
                                 action = null;
                                 APLog.Print("WCF ", APLog.LogLevel.Trace, $"{MethodBase.GetCurrentMethod().Name}★★カメラ選択 Uncount GroupId = {_grupId} #######  END  #######");
                             }
@@ -454,11 +468,17 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
             {
                 if (!cameraSelect)
                 {
-                    _actionQueue.Enqueue(action);
+                    lock (_actionQueue)
+                    {
+                        _actionQueue.Enqueue(action);
+                    }
                 }
                 else
                 {
-                    _actionQueueForCameraSelect.Enqueue(action);
+                    lock (_actionQueueForCameraSelect)
+                    {
+                        _actionQueueForCameraSelect.Enqueue(action);
+                    }
                 }
             }
         }
@@ -498,11 +518,17 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
             {
                 if (!cameraSelect)
                 {
-                    action = _actionQueue.Dequeue();
+                    lock (_actionQueue)
+                    {
+                        action = _actionQueue.Dequeue();
+                    }
                 }
                 else
                 {
-                    action = _actionQueueForCameraSelect.Dequeue();
+                    lock (_actionQueueForCameraSelect)
+                    {
+                        action = _actionQueueForCameraSelect.Dequeue();
+                    }
                 }
             }
             return action;
@@ -532,11 +558,17 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
             {
                 if (!cameraSelect)
                 {
-                    count = _actionQueue.Count;
+                    lock (_actionQueue)
+                    {
+                        count = _actionQueue.Count;
+                    }
                 }
                 else
                 {
-                    count = _actionQueueForCameraSelect.Count;
+                    lock (_actionQueueForCameraSelect)
+                    {
+                        count = _actionQueueForCameraSelect.Count;
+                    }
                 }
             }
             return count;
@@ -571,11 +603,17 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
             {
                 if (!cameraSelect)
                 {
-                    _actionQueue.Clear();
+                    lock (_actionQueue)
+                    {
+                        _actionQueue.Clear();
+                    }
                 }
                 else
                 {
-                    _actionQueueForCameraSelect.Clear();
+                    lock (_actionQueueForCameraSelect)
+                    {
+                        _actionQueueForCameraSelect.Clear();
+                    }
                 }
             }
         }
