@@ -39,12 +39,14 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
             // It stays null when the event is null or no OperationTabItem exists; in that case no
             // end-of-exclusion notice is sent.
             OperationTabItem opeTab = null;
+            bool messageLocked = false;
             try
             {
                 APLog.PrintEx("ASM300", APLog.LogLevel.Print, "Start");
 
                 // 事前処理
                 AsmMutex.WaitMutex(AsmMutex.MutexMessage, -1);
+                messageLocked = true;
 
                 if (e != null)
                 {
@@ -71,10 +73,11 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
                     {
                         APLog.PrintEx("ASM300", APLog.LogLevel.Print, "画面生成前の為、処理なし");
                         // This early return skips the release at the end of the try. MutexMessage
-                        // must therefore be released here, or the next notice would wait forever
-                        // on the infinite wait above. The finally block still runs, but it sends
+                        // is released here and the flag cleared, so the finally block does not
+                        // release it again. The finally block still runs, but it sends
                         // nothing because one of these references is null.
                         AsmMutex.ReleaseMutex(AsmMutex.MutexMessage);
+                        messageLocked = false;
                         return;
                     }
 
@@ -729,8 +732,11 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
                                     else if (e.MessageId == "NW_LOG_HEALTH_NETWORK_MIC_OK")
                                     {
                                         int camId;
-                                        MicHealthStateManager.Instance.GetCamID(e.CameraId, out camId);
-                                        isHealth = MicHealthStateManager.Instance.CamHealth[camId];
+                                        if (MicHealthStateManager.Instance.GetCamID(e.CameraId, out camId)
+                                            && MicHealthStateManager.Instance.CamHealth.ContainsKey(camId))
+                                        {
+                                            isHealth = MicHealthStateManager.Instance.CamHealth[camId];
+                                        }
                                     }
                                     if (isHealth)//カメラ・マイクの状態(Health)を見て表示アイコンを決める
                                     {
@@ -806,11 +812,17 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
 
                 // 事後処理
                 AsmMutex.ReleaseMutex(AsmMutex.MutexMessage);
+                messageLocked = false;
 
                 APLog.PrintEx("ASM300", APLog.LogLevel.Print, "End");
             }
             finally
             {
+                if (messageLocked)
+                {
+                    AsmMutex.ReleaseMutex(AsmMutex.MutexMessage);
+                }
+
                 // This always runs, including after the early return and after an exception. It
                 // ends the alarm exclusion control only when the tab chain was complete, mirroring
                 // the check that allowed the control to be taken.
