@@ -170,10 +170,10 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
             else if (tempAlarmDialog != null)
             {
                 // Neither dialog has a fixed Position, so they are stacked by Order. The one
-                // marked Second is placed on top, and the other goes below it.
+                // marked First is placed on top, and the other goes below it.
                 if (tempHardwareDialog != null)
                 {
-                    if (tempHardwareDialog.Order == NotificationWindow.PopupOrder.Second)
+                    if (tempHardwareDialog.Order == NotificationWindow.PopupOrder.First)
                     {
                         tempHardwareDialog.AdjustSize(scale, dialogHeight, 0, isFullScreen);
                         dialogHeight += tempHardwareDialog.Height;
@@ -352,8 +352,8 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
                 try
                 {
                     // _playType has to be set before the dialog is hidden, because hiding it
-                    // triggers Closed, which reads PlayType to choose playback. It stays set even
-                    // when the exclusion check returns early.
+                    // triggers Closed, which reads PlayType to choose playback. It is cleared
+                    // again when the exclusion check returns early.
                     _playType = Type.PLAY;
 
                     if (_alarmDialog != null)
@@ -361,6 +361,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
                         // 排他制御確認
                         if (ExclusionControlManage.Instance.GetExclusionControl(ConstantManager.CallControls.AlarmPopup, _masterWindow.OpeItem.OperationTabItemContent) == false)
                         {
+                            _playType = Type.Close;
                             return;
                         }
                         APLog.RnoteOverUSER("アラームポップアップ 再生");
@@ -416,6 +417,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
                         // 排他制御確認
                         if (ExclusionControlManage.Instance.GetExclusionControl(ConstantManager.CallControls.AlarmPopup, _masterWindow.OpeItem.OperationTabItemContent) == false)
                         {
+                            _playType = Type.Close;
                             return;
                         }
                         APLog.RnoteOverUSER("アラームポップアップ ライブ");
