@@ -620,6 +620,11 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
                                                 _alarmImageForm = new AlarmImageForm(alarmGenerationDate, cameraIPAdd, equipmentName, cameraName);
                                             }
                                         }
+                                        else
+                                        {
+                                            //バー・チャンネル番号が発生しないタイプ
+                                            _alarmImageForm = new AlarmImageForm(alarmGenerationDate, cameraIPAdd, equipmentName, cameraName);
+                                        }
 
 
                                         //MasterWindowを親に設定
