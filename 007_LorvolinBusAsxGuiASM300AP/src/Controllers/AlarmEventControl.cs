@@ -722,12 +722,12 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
                                 DisplayControl.GetCameraName(e.CameraId), false, null, null, null, null, null, NotificationWindow.PopupPosition.Default);
                             }
                         }
-                        else
+                        else if (tabItem != null)
                         {
                             // タイマーで再生開始を待つかどうか
                             var isWaitRequired = false;
 
-                            // Here tabItem is assumed non-null, unlike the log add above.
+                            // Here tabItem is non-null, as checked by the branch condition.
                             if (tabItem.OperationTabItemContent.displayControl.SequenceTimer != null && tabItem.OperationTabItemContent.displayControl.SequenceTimer.IsEnabled)
                             {
                                 // シーケンス中の場合
