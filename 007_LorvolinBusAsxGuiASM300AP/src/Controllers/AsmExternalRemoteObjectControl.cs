@@ -132,6 +132,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
         {
             APLog.Print(MethodBase.GetCurrentMethod().ReflectedType.Name, APLog.LogLevel.info, "msgExternal_SendMessage()");
             bool isTargetExclusion = false;
+            bool isCallControls = false;
             List<ExternalControlProcessingResult> resultList = new List<ExternalControlProcessingResult>();
             try
             {
@@ -180,7 +181,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
                     if (dataManager.DispCtlDataModel != null)
                     {
                         bool isFirstData = false;
-                        bool isCallControls = false;
+                        isCallControls = false;
                         foreach(KeyValuePair<Lorvolin.Bus.Asx.FW.HttpCommandLib.MoniterId, DisplayControlDataModel> data in dataManager.DispCtlDataModel)
                         {
                             if (!isFirstData)
@@ -291,7 +292,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
             catch(Exception ex)
             {
                 APLog.Print(MethodBase.GetCurrentMethod().ReflectedType.Name, APLog.LogLevel.info, "ExternalControlProcessingResult() エラー発生：" + ex.ToString());
-                if (isTargetExclusion)
+                if (isCallControls)
                 {
                     ExclusionControl.ExclusionControlManage.Instance.ReleaseExclusionControl(ConstantManager.CallControls.CallControlExternal, this._master.OpeItem.OperationTabItemContent);
                 }
