@@ -459,9 +459,12 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
             {
                 return;
             }
+            if (_selectTreeViewItem == null)
+            {
+                return;
+            }
             EquipmentModel equipmentModel = null;
-            // This looks up the equipment from the node captured when the menu opened. No null
-            // check is made on _selectTreeViewItem here.
+            // This looks up the equipment from the node captured when the menu opened.
             ASDBRemoteObjectWrapper.GetEquipmentInfo(_selectTreeViewItem.EquipmentID, ref equipmentModel);
             if (equipmentModel != null)
             {
@@ -527,6 +530,10 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
         private HttpConnection GetHttpConnection()
         {
             HttpConnection http = null;
+            if (_selectTreeViewItem == null)
+            {
+                return http;
+            }
 
             //機器接続情報取得
             EquipmentModel equipmentModel = null;
