@@ -1168,9 +1168,8 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
                             if (sequenceViewModel != null)
                             {
                                 // The layout is taken from the first camera group of the sequence,
-                                // so a sequence with no groups would fail here before the Count
-                                // check below.
-                                Gui.LiveMonitorIP.FromMain.ImageAreaUC.AreaModeType areaMode = ScreenCntToAreaMode(sequenceViewModel.SequenceInfo.SeqCameraGroupData[0].ScreenCount);
+                                // and a sequence with no groups uses the Normal layout.
+                                Gui.LiveMonitorIP.FromMain.ImageAreaUC.AreaModeType areaMode = (sequenceViewModel.SequenceInfo.SeqCameraGroupData.Count > 0) ? ScreenCntToAreaMode(sequenceViewModel.SequenceInfo.SeqCameraGroupData[0].ScreenCount) : AreaModeType.Normal;
                                 // アラーム自動復帰通知（2：シーケンス）
                                 _masterWindow.Live1TabItem.LiveTabItemContent.displayControl.LiveIP_Assist?.WcfCtl?.AlarmAutoRetNty(2, (int)areaMode);
                                 mnuSequenceToolStripMenuItem_Click(sequenceViewModel, null);
@@ -2153,7 +2152,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
                     foreach (int camid in alarmCameraIDList[liveNo])
                     {
                         // 既に発生していたアラームと同じカメラであること。
-                        if (camid == cameraId)
+                        if (camid == subCameraID)
                         {
                             APLog.Print("TRACE", APLog.LogLevel.Debug1, "LiveMonitor.CheckPossibleToAdd() Disp = true");
                             return true;
