@@ -269,10 +269,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
                 // by Init.
                 bool result = LiveIP_Assist.WcfCtl.JudgePcMorModeReq();
 
-                if (result)
-                {
-                    _G._judgePcMorMode = result;
-                }
+                _G._judgePcMorMode = result;
             }
 
             return _G._judgePcMorMode;

@@ -1988,15 +1988,9 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
         public bool JudgeAllLiveIPPCMORMode()
         {
             APLog.Print("MainForm", APLog.LogLevel.Trace, "JudgeAllLiveIPPCMORMode()");
-            // Once the service reports PC MOR mode, the flag stays true in the shared data. A
-            // later false reply does not clear it, so the method keeps returning true from then
-            // on.
+            // Each reply, true or false, is stored in the shared data and returned.
             bool pcMorModeFlg = LiveIP_Assist.WcfCtl.JudgePcMorModeReq();
-            if (pcMorModeFlg)
-            {
-                // Only a true reply is stored. A false reply leaves the earlier stored value.
-                _commonData._judgePcMorMode = pcMorModeFlg;
-            }
+            _commonData._judgePcMorMode = pcMorModeFlg;
             return _commonData._judgePcMorMode;
         }
 
