@@ -156,13 +156,13 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
                             _operationContent.NetworkErrorLogListView.Items.Insert(itemCount,itemModel);                            
                             itemCount++;
                             // Once the list holds as many rows as the display cap, the oldest row
-                            // at the bottom is dropped and the rest of the batch is abandoned. For
-                            // example, with a cap of 100 and 99 rows before the insert, the insert
-                            // makes 100 rows, the oldest is removed, and processing stops.
+                            // at the bottom is dropped and the rest of the batch is still processed.
+                            // For example, with a cap of 100 and 99 rows before the insert, the
+                            // insert makes 100 rows and the oldest is removed.
                             if (_maxDispNetworkErrorLog < (_operationContent.NetworkErrorLogListView.Items.Count + 1))
                             {
                                 _operationContent.NetworkErrorLogListView.Items.RemoveAt(_operationContent.NetworkErrorLogListView.Items.Count - 1);
-                                return;
+                                continue;
                             }
                             else
                             {
