@@ -22,7 +22,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Converters {
                 return DependencyProperty.UnsetValue;
 
             // the parameter is valid, see if 'value' is a valid enum value 
-            if (Enum.IsDefined(value.GetType(), value) == false)
+            if (value == null || Enum.IsDefined(value.GetType(), value) == false)
                 return DependencyProperty.UnsetValue;
 
             // yep, so just return whether its value field equals bound enum values
