@@ -503,13 +503,6 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs
                     if (_editType == SetupEditType.AddType)
                     {
                         result = ASDBRemoteObjectWrapper.AddAlarmLinkageSetting(glm, ref id);
-                        // The old external device record is removed right after the insert, before
-                        // any duplicate prompt below.
-                        if (_exdLinkageInfo != null && _exdLinkageInfo.ExDeviceLinkageID > 0)
-                        {
-                            // 外部デバイス時元の情報を削除する
-                            ASDBRemoteObjectWrapper.DeleteExDeviceLinkage(new Collection<int> { _exdLinkageInfo.ExDeviceLinkageID });
-                        }
                     }
                     else
                     {
@@ -529,6 +522,14 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs
                         }
                         glm.AlarmLinkageID = id;
                         ASDBRemoteObjectWrapper.UpdateAlarmLinkageSetting(glm, ref id);
+                    }
+
+                    // The old external device record is removed only after the duplicate prompt
+                    // is passed, so Cancel keeps it.
+                    if (_exdLinkageInfo != null && _exdLinkageInfo.ExDeviceLinkageID > 0)
+                    {
+                        // 外部デバイス時元の情報を削除する
+                        ASDBRemoteObjectWrapper.DeleteExDeviceLinkage(new Collection<int> { _exdLinkageInfo.ExDeviceLinkageID });
                     }
                 }
                 else
@@ -1329,6 +1330,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs
                         this.innerExDeviceDisplay.Visibility = Visibility.Visible;
                         ExDeviceSetting exDevice;
                         exDevice = new ExDeviceSetting();
+                        ASDBRemoteObjectWrapper.GetExDeviceSetting(ref exDevice);
 
                         ExDeviceInfoManager.ExDeviceLevel exDeviceLevel;
                         exDeviceLevel = ExDeviceInfoManager.Instance.GetAsExDeviceInfo(exDevice.ExDeviceType).Level;
@@ -1356,7 +1358,6 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs
                                 break;
                         }
 
-                        ASDBRemoteObjectWrapper.GetExDeviceSetting(ref exDevice);
                         this.innerExDeviceDisplay.lblActionTargetIP.Text = exDevice.IPAddress;
                         // 動作（外部デバイス）のターゲットを外部デバイスに固定にする
                         this.innerExDeviceDisplay.lblActionTargetIP.Tag = exDevice.ExDeviceID;
@@ -1619,7 +1620,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs
             {
                 foreach (AsmTreeViewModel cameraItem in eqItem.Items)
                 {
-                    if (_camID == cameraItem.CameraID)
+                    if (_camID == cameraItem.CameraID && _eqID == cameraItem.EquipmentID)
                     {
                         cameraItem.IsSelected = true;
                         selTvItem = cameraItem;
@@ -1629,7 +1630,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs
                         break;
                     }
                 }
-                if (_camID == eqItem.CameraID)
+                if (_camID == eqItem.CameraID && _eqID == eqItem.EquipmentID)
                 {
                     eqItem.IsSelected = true;
                     selTvItem = eqItem;
