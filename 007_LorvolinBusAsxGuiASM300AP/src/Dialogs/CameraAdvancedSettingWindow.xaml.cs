@@ -327,8 +327,8 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs
                         // below that, every ratio stays offered. The full resolution list is
                         // fetched once and reused for all four tables.
                         FW.Common.resolutionlist allResolution = FW.Common.CameraSettingManager.Instance.GetAllResorution();
-                        // All four resolution tables must be non-null at this point, because a
-                        // null entry throws NullReferenceException on .Rows.
+                        // A null resolution table (a stream the camera lacks, or one nulled
+                        // earlier) is skipped.
                         foreach (DataTable resolutionTable in new List<DataTable>()
                         {
                             viewModel.Stream1ResolutionItem,
@@ -337,6 +337,11 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs
                             viewModel.Stream4ResolutionItem,
                         })
                         {
+                            if (resolutionTable == null)
+                            {
+                                continue;
+                            }
+
                             // Rows are collected first and removed after the scan. Removing from a
                             // DataRowCollection inside its own foreach throws
                             // InvalidOperationException.
