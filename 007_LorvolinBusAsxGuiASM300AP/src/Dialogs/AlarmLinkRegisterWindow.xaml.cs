@@ -473,7 +473,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs
                 // The administrator check is repeated here against the current user record,
                 // independent of whether the button was enabled.
                 ASDBRemoteObjectWrapper.GetUserInfo(PermissionController.Instance.LogOnUserInfo.UserSeq, ref user);
-                if (user.AdminFlag == (int)UserSettingsAssistant.ADMIN_FLAG.NOT_ADMIN)
+                if (user == null || user.AdminFlag == (int)UserSettingsAssistant.ADMIN_FLAG.NOT_ADMIN)
                 {
                     MessageBox.Show(Properties.Resources.COMMON_0008, Properties.Resources.COMMON_0006, MessageBoxButton.OK, MessageBoxImage.Information);
                     return;

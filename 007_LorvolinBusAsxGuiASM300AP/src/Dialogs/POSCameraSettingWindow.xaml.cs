@@ -89,7 +89,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs
             ASDBRemoteObjectWrapper.GetUserInfo(PermissionController.Instance.LogOnUserInfo.UserSeq, ref userInfo);
             // AdminFlag 0 marks a non-administrator, who cannot confirm; the dialog stays open
             // with the selection unchanged.
-            if (userInfo.AdminFlag == 0)
+            if (userInfo == null || userInfo.AdminFlag == 0)
             {
                 MessageBox.Show(Properties.Resources.COMMON_0008, Properties.Resources.COMMON_0006, MessageBoxButton.OK, MessageBoxImage.Asterisk, MessageBoxResult.OK, MessageBoxOptions.None);
                 return;
