@@ -1223,8 +1223,8 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs
                         // Clamp the search period to 2005-01-01 / 2034-12-31
                         DateTime storeStartDateTime = new DateTime(2005, 1, 1, 0, 0, 0);
                         DateTime storeEndDateTime = new DateTime(2034, 12, 31, 23, 59, 59);
-                        _tmpStartDateTime = StartDateTime;
-                        _tmpLastDateTime  = LastDateTime;
+                        _tmpStartDateTime = camLocalDTToUtcDT(StartDateTime, _dictSetData);
+                        _tmpLastDateTime  = camLocalDTToUtcDT(LastDateTime, _dictSetData);
                         // The search range is limited to 2005-01-01 00:00:00 to 2034-12-31
                         // 23:59:59 before it is sent to the camera.
                         if (_tmpStartDateTime < storeStartDateTime)
@@ -2065,12 +2065,19 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs
 
                 streamWriter.Close();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
                 if (streamWriter != null)
                 {
                     streamWriter.Close();
                 }
+
+                APLog.Print("MainAp", APLog.LogLevel.INFORM, "SDLogListDispPortalCGIForm.StartFtpLogFileSave() ：" + ex.Message);
+                MessageBox.Show(MainAPResource.BURN_FAILES,
+                    MainAPResource.CID_MSG_REG_TITLE,
+                    MessageBoxButton.OK,
+                    MessageBoxImage.Error,
+                    MessageBoxResult.No, MessageBoxOptions.None);
             }
         }
 
@@ -2300,7 +2307,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs
             {
                 // The keep-alive thread is started only when the camera reports bWorkingFile.
                 // Otherwise the session is used without periodic checks.
-                if (bWorkingFile == true)
+                if (bWorkingFile == true && (_checkTimerThread == null || !_checkTimerThread.IsAlive))
                 {
                     // camera monitor thread start
                     _checkTimerThread = new Thread
