@@ -202,13 +202,12 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs
                     if (advancedSettingViewModel.FourStreamMode == 9 || advancedSettingViewModel.FourStreamMode == 13)
                     {
                         // For ordinary cameras the switch maps directly: 9 or 13 turns it on. Here
-                        // all four name boxes are enabled, even for channels missing from the
-                        // dictionary.
+                        // only the name boxes of channels present in the dictionary are enabled.
                         chkFourStreamMode.IsChecked = true;
-                        txtStream1.IsEnabled = true;
-                        txtStream2.IsEnabled = true;
-                        txtStream3.IsEnabled = true;
-                        txtStream4.IsEnabled = true;
+                        txtStream1.IsEnabled = fourStreamChNames.ContainsKey(1);
+                        txtStream2.IsEnabled = fourStreamChNames.ContainsKey(2);
+                        txtStream3.IsEnabled = fourStreamChNames.ContainsKey(3);
+                        txtStream4.IsEnabled = fourStreamChNames.ContainsKey(4);
                     }
                     else
                     {
