@@ -159,7 +159,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Dialogs
             {
                 // Only items with a Tag can be selected; clicking a group without a Tag closes the
                 // window without setting Selected.
-                if (tvi.Tag != null)
+                if (tvi.Tag != null && !this._selected)
                 {
                     this._selectedItemText = tvi.Header.ToString();
                     // The Tag is the int Value taken from the table.
