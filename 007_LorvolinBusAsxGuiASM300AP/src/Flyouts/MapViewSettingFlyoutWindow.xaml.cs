@@ -61,7 +61,9 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Flyouts
         {
             // Clearing the animation hands Width back to local values; otherwise the held animated
             // value would override later assignments.
+            double openWidth = Width;
             BeginAnimation(WidthProperty, null);
+            Width = openWidth;
         }
 
         private void HideAnimation_Completed(object sender, EventArgs e)
