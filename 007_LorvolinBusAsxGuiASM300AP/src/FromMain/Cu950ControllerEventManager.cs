@@ -639,12 +639,12 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain
                     // restricted key does nothing except return.
                     if (_G.PlayState != ImageAreaUC.PlayStateType.Live || _G._isPOSSearchMonitorDisplay)
                     {
-                        if (Cu950Function.HD_FORWARD_DIRECT_SPEED_1P_CU950 == e.Code)
+                        if (Cu950Function.HD_FORWARD_DIRECT_SPEED_1P_CU950 == e.Code && _directFastPlayDictionary.ContainsKey(e.Code))
                         {
                             Console.WriteLine("Forward1");
                             DirectFastPlayExecution(e);
                         }
-                        else if (Cu950Function.HD_REVERSE_DIRECT_SPEED_1P_CU950 == e.Code)
+                        else if (Cu950Function.HD_REVERSE_DIRECT_SPEED_1P_CU950 == e.Code && _directBackFastPlayDictionary.ContainsKey(e.Code))
                         {
                             Console.WriteLine("Rewind1");
                             DirectBackFastPlayExecution(e);
