@@ -500,6 +500,12 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain
                             // ダウンロードの中身
                             System.Collections.ObjectModel.Collection<string> downFiles = _downloadEquipment[eqpCnt].ftpDownload.GetDownloadFileNames(tmpCameraCh, _downloadEquipment[eqpCnt].fromDownloadTime, _downloadEquipment[eqpCnt].toDownloadTime, false, EXTENSION.EXTENSION_ASF);
 
+                            if (downFiles.Count == 0)
+                            {
+                                APLog.Print("MainAp", APLog.LogLevel.INFO, "FileOutput.Download_RecMovie() No file");
+                                return;
+                            }
+
                             // ホスト先頭+VX+HGS(自動HG作成分)で始まる
                             string fileName = downFiles[0];
 
@@ -537,6 +543,8 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain
                     else
                     {
                         _downloadEquipment[eqpCnt].ftpDownload = null;
+                        APLog.Print("MainAp", APLog.LogLevel.INFO, "FileOutput.Download_RecMovie() Command not available");
+                        return;
                     }
 
                     // This clears the retry flag after the first equipment pass, so the outer loop
@@ -552,7 +560,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain
 
             for (int eqpCnt = 0; eqpCnt < _downloadEquipment.Length; eqpCnt++)
             {
-                // If the command query failed, ftpDownload is null here and subscribing throws.
+                // A failed command query returns above, so ftpDownload is set here.
                 _downloadEquipment[eqpCnt].ftpDownload.DownloadEvent += downform.DownloadEvent;
                 if (eqpCnt < _downloadEquipment.Length - 1)
                 {
