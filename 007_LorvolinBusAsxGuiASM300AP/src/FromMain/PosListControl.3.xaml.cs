@@ -92,11 +92,17 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain
             var resourceList = this._searchConditionComboBoxItemList;
             // Empty entries stand for rows with no condition chosen and are skipped. If any of the
             // transaction type, tender type, department ID or department name keys is missing from
-            // the resource list, that entry removes nothing.
+            // the resource list, that entry removes nothing beyond product code.
             foreach (string otherUsageItem in e.OtherUsageList)
             {
                 if (!string.IsNullOrEmpty(otherUsageItem))
                 {
+                    // Department name or department ID chosen in another row removes product code.
+                    if (resourceList.FirstOrDefault(x => x.Key == "POS_SEARCH_CONDITION_PRODUCT_CODE") != null
+                        && resourceList.Any(x => (x.Key == "POS_SEARCH_CONDITION_DEPARTMENT_NAME" || x.Key == "POS_SEARCH_CONDITION_DEPARTMENT_ID") && x.Resource == otherUsageItem))
+                    {
+                        list.Remove(resourceList.FirstOrDefault(x => x.Key == "POS_SEARCH_CONDITION_PRODUCT_CODE").Resource);
+                    }
                     if (resourceList.FirstOrDefault(x => x.Key == "POS_SEARCH_CONDITION_TRANSACTION_TYPE") != null)
                     {
                         // Transaction type, tender type, department ID and department name are
