@@ -533,7 +533,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain
                                 sc.SearchConditionColor = new SolidColorBrush(Colors.Red);
                             }
                             //文字列の判定
-                            string strErrorString = posscm.Value.ToString();
+                            string strErrorString = posscm.Value?.ToString();
 
                             int listResult = CheckSearchConditionString(posscm.MainItem, ref strErrorString);
 

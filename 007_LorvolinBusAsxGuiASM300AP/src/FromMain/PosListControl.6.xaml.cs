@@ -769,7 +769,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain
 
                             // The list value is run through the same string check as free text,
                             // but here any non-zero code, including 1, is an error.
-                            string str2 = posSearchConditionItemModel.Value.ToString();
+                            string str2 = posSearchConditionItemModel.Value?.ToString();
                             int errNo2 = CheckSearchConditionString(posSearchConditionItemModel.MainItem, ref str2);
                             if (errNo2 != 0)
                             {
