@@ -839,8 +839,8 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain
 				{
 					printData += printTxt[number];
 
-					// The wrap width is the paper width less the same 28 used for x.
-					if ( e.Graphics.MeasureString( printData, getFont ).Width > (e.PageBounds.Width - 28))
+					// The wrap width runs from x to the right margin.
+					if ( e.Graphics.MeasureString( printData, getFont ).Width > (e.MarginBounds.Right - x))
 					{
 						// The character that overflowed is not counted, so it starts the next
 						// line.
