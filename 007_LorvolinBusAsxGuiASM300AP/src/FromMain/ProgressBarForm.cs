@@ -78,10 +78,10 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain
 		/// </summary>
 		private void btnCancel_Click(object sender, EventArgs e)
 		{
-			// Raised with no null check, so a handler must be attached before the button can be
-			// used. The button's DialogResult of Cancel then closes a modal dialog, and Escape
-			// triggers it as well.
-			WorkCanceled( this, e );
+			// Raised only when a handler is attached. The button's DialogResult of Cancel then
+			// closes a modal dialog, and Escape triggers it as well.
+			EventHandler handler = WorkCanceled;
+			if ( handler != null ) handler( this, e );
 		}
 
 		/// <summary>
