@@ -401,7 +401,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
                     FW.APLogLib.APLog.Print(mb.ReflectedType.Name + "." + mb.Name, FW.APLogLib.APLog.LogLevel.DUMMY, "子画面構築");
 
                     // 子画面をタブごとに復元
-                    foreach (Assistants.WindowStateInfo info in _state.ChildWindows)
+                    foreach (Assistants.WindowStateInfo info in (System.Collections.Generic.IEnumerable<Assistants.WindowStateInfo>)_state.ChildWindows ?? new Assistants.WindowStateInfo[0])
                     {
                         // A throwaway tab control collects the restored tabs, so a child window is
                         // created only if at least one tab was actually restored.
