@@ -75,7 +75,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
 			{
 				WindowInfo.SetNormalWindowRectangle(Handle, area);
 			}
-			if (ConstantManager.Lineup == SYSTEM_LINEUP.ASM300)
+			if (opeTab != null && ConstantManager.Lineup == SYSTEM_LINEUP.ASM300)
 			{
 				opeTab.OperationTabItemContent.commonControl.SetDisplaySdPlayMode((opeTab.OperationTabItemContent._commonData.PlayState == LiveMonitorIP.FromMain.ImageAreaUC.PlayStateType.Sd_Playback) ? SdSearchStatus.Search : SdSearchStatus.Stop);
 				opeTab.OperationTabItemContent.ToolBarListBox.Visibility = Visibility.Visible;
@@ -256,7 +256,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
 				}
 			}
 			_isFullScreenRunning = false;
-			opeTab.OperationTabItemContent.LiveIPAssist?.WcfCtl?.ExtractionAudioNty(SvExtractionAudioNtyData.AudioType.FULLSCREEN, "");
+			opeTab?.OperationTabItemContent.LiveIPAssist?.WcfCtl?.ExtractionAudioNty(SvExtractionAudioNtyData.AudioType.FULLSCREEN, "");
 			// The exclusion-control end notice is sent only when a call control was actually
 			// passed in.
 			if (callControl != CallControls.None)
