@@ -616,19 +616,12 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
         }
 
         /// <summary>
-        /// Closing handler. The order of steps matters. Periodic timers stop first. The close is
-        /// then cancelled while a live IP state check fails or a device property editor or
-        /// certificate tool is still open. The auto logoff timer is only stopped after those checks
-        /// pass.
+        /// Closing handler. The order of steps matters. The close is cancelled while a live IP
+        /// state check fails or a device property editor or certificate tool is still open. The
+        /// periodic timers and the auto logoff timer are only stopped after those checks pass.
         /// </summary>
         public void MasterWindow_Closing(object sender, CancelEventArgs e)
         {
-            _windowStateWriteTimer?.Stop();
-            if (1 == ConstantManager.Instance.GetAsInt("HSMode"))
-            {
-                _DBSyncCheckTimer.Stop();
-            }
-
             if (!CheckLiveMonitorLiveIpState())
             {
                 e.Cancel = true;
@@ -643,6 +636,12 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
             {
                 e.Cancel = true;
                 return;
+            }
+
+            _windowStateWriteTimer?.Stop();
+            if (1 == ConstantManager.Instance.GetAsInt("HSMode"))
+            {
+                _DBSyncCheckTimer.Stop();
             }
 
             _autoLogoffTimer?.Stop();
@@ -677,10 +676,9 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
             }
 
             // This point is reached only when the close was cancelled. The Alt+F4 flag is reset so
-            // the next attempt asks again. Both timers stopped at the top of the handler need
-            // restarting, but only the sync check timer is restarted here, and the cancel paths
-            // above return before reaching this line.
+            // the next attempt asks again. Both periodic timers stopped above are restarted here.
             _frmClosingFlg = false;
+            _windowStateWriteTimer?.Start();
             if (1 == ConstantManager.Instance.GetAsInt("HSMode"))
             {
                 dbSyncCheckTimerStartStop();
