@@ -55,20 +55,20 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts
             this.OnValueChangeCompleted();
         }
         
-        #region マウス操作で値をIntervalに指定した値に近づけるイベント
+        #region マウス操作で値をSmallChangeに指定した値に近づけるイベント
         //減らす下矢印の低くクリックしている
         private void MinusRepeatButton_Click(object sender, RoutedEventArgs e)
         {
-            // Interval is used as the step size. Slider coerces Value back into Minimum to
+            // SmallChange is used as the step size. Slider coerces Value back into Minimum to
             // Maximum, so repeated clicks stop at the end of the range. Releasing the mouse on a
             // step button also raises ValueChangeCompleted, because the preview handler covers the
             // whole control.
-            this.Value = this.Value - Interval;
+            this.Value = this.Value - SmallChange;
         }
         //増える上矢印のをクリックしている
         private void PlusRepeatButton_Click(object sender, RoutedEventArgs e)
         {
-            this.Value = this.Value + Interval;
+            this.Value = this.Value + SmallChange;
         }
         #endregion 
     }
