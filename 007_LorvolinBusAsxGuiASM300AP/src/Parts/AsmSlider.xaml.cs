@@ -54,19 +54,19 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts
             // スライダー操作完了
             this.OnValueChangeCompleted();
         }
-        #region マウス操作で値をIntervalに指定した値に近づけるイベント
+        #region マウス操作で値をSmallChangeに指定した値に近づけるイベント
         //減らす下矢印の低くクリックしている
         private void MinusRepeatButton_Click(object sender, RoutedEventArgs e)
         {
-            // Each click moves Value by Interval, and Slider clamps the result to Minimum to
+            // Each click moves Value by SmallChange, and Slider clamps the result to Minimum to
             // Maximum. Releasing the button also triggers the preview mouse-up handler, which
             // reports the change as completed.
-            this.Value = this.Value - Interval;
+            this.Value = this.Value - SmallChange;
         }
         //増える上矢印のをクリックしている
         private void PlusRepeatButton_Click(object sender, RoutedEventArgs e)
         {
-            this.Value = this.Value + Interval;
+            this.Value = this.Value + SmallChange;
         }
         #endregion 
     }
