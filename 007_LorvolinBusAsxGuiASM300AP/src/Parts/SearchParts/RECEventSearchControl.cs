@@ -221,10 +221,9 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SearchParts
         /// <param name="e">イベント</param>
         public void recEventTreeViewItem_CheckChanged(object sender, RoutedEventArgs e)
         {
-            // _isExec is set here and cleared only at the end of the dispatched action. Clicks
+            // _isExec is set here and cleared when the dispatched action ends or throws. Clicks
             // that arrive while an update is queued are dropped rather than queued twice. If the
-            // action throws, the catch logs but leaves _isExec true, and every handler that checks
-            // it stays inert from then on.
+            // action throws, the catch logs and clears _isExec.
             if (!_isExec)
             {
                 _isExec = true;
@@ -308,6 +307,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SearchParts
                         catch (Exception ex)
                         {
                             APLog.PrintEx("ASM300", APLog.LogLevel.Error, "非同期の例外発生 ex = " + ex.ToString());
+                            _isExec = false;
                         }
                     }
                     )
@@ -420,6 +420,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SearchParts
                         catch (Exception ex)
                         {
                             APLog.PrintEx("ASM300", APLog.LogLevel.Error, "非同期の例外発生 ex = " + ex.ToString());
+                            _isExec = false;
                         }
                     }
                     )
@@ -462,6 +463,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SearchParts
                     catch (Exception ex)
                     {
                         APLog.PrintEx("ASM300", APLog.LogLevel.Error, "非同期の例外発生 ex = " + ex.ToString());
+                        _isExec = false;
                     }
                 }
                 )
@@ -499,6 +501,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SearchParts
                         catch (Exception ex)
                         {
                             APLog.PrintEx("ASM300", APLog.LogLevel.Error, "非同期の例外発生 ex = " + ex.ToString());
+                            _isExec = false;
                         }
                     }
                     )
@@ -573,6 +576,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SearchParts
                         catch (Exception ex)
                         {
                             APLog.PrintEx("ASM300", APLog.LogLevel.Error, "非同期の例外発生 ex = " + ex.ToString());
+                            _isExec = false;
                         }
                     }
                     )
@@ -1256,21 +1260,18 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SearchParts
             {
                 if (eachRoopCheckItems.IsChecked || noCheck)
                 {
-                    // This recurses only into grandchildren that have children. Leaf grandchildren
-                    // are checked inside the recursive call, and direct children are checked here.
+                    // This recurses into children that have children. Their own children are
+                    // checked inside the recursive call, and leaf children are checked here.
                     if (eachRoopCheckItems.Items.Count > 0)
                     {
-                        foreach (CheckTreeViewModel eachItems in eachRoopCheckItems.Items)
+                        if (CheckRecoderTypeForHierarchyItem(
+                            eachRoopCheckItems,
+                            recorderType,
+                            noCheck))
                         {
-                            if (CheckRecoderTypeForHierarchyItem(
-                                eachItems,
-                                recorderType,
-                                noCheck))
-                            {
-                                // The search continues after a match instead of returning at once.
-                                // The result is the same, only slower.
-                                retFlg = true;
-                            }
+                            // The search continues after a match instead of returning at once.
+                            // The result is the same, only slower.
+                            retFlg = true;
                         }
                     }
                     else
@@ -1315,15 +1316,12 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SearchParts
                 {
                     if (eachRoopCheckItems.Items.Count > 0)
                     {
-                        foreach (CheckTreeViewModel eachItems in eachRoopCheckItems.Items)
+                        if (CheckRecoderTypeForHierarchyGroupItem(
+                            eachRoopCheckItems,
+                            recorderTypes,
+                            noCheck))
                         {
-                            if (CheckRecoderTypeForHierarchyGroupItem(
-                                eachItems,
-                                recorderTypes,
-                                noCheck))
-                            {
-                                retFlg = true;
-                            }
+                            retFlg = true;
                         }
                     }
                     else

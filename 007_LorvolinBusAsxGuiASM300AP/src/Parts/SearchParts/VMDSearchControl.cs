@@ -140,9 +140,8 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SearchParts
         bool                  tempState;
 
         // _isExec is shared with the date handlers and the image button; while a queued update is
-        // pending, further check changes are ignored. It is reset only at the end of the try
-        // block, so an exception inside the queued work leaves it true and later events are
-        // dropped.
+        // pending, further check changes are ignored. It is reset when the queued work ends or
+        // throws.
         this._isExec = true;
         ClearVideoImageData();
         vm = sender as CheckTreeViewModel;
@@ -188,6 +187,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SearchParts
           catch (Exception ex)
           {
             APLog.PrintEx("ASM300", APLog.LogLevel.EXCEPTION, "非同期の例外発生 ex = " + ex.ToString());
+            this._isExec = false;
           }
 
           return;
@@ -248,6 +248,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SearchParts
           catch (Exception ex)
           {
             APLog.PrintEx("ASM300", APLog.LogLevel.EXCEPTION, "非同期の例外発生 ex = " + ex.ToString());
+            this._isExec = false;
           }
 
           return;
