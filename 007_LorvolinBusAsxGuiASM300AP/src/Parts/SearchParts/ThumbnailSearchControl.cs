@@ -617,9 +617,9 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SearchParts
                 // belongs to a different camera.
                 if (existImageFlg)
                 {
-                    // On the last slot (cnt 15) this reads CameraCnt[16], one past the end of the
-                    // 16-element array, and would throw.
-                    if (cnt <= THUMBNAIL_MAX - 1 && CameraCnt[cnt] != CameraCnt[cnt + 1])
+                    // On the last slot (cnt 15) there is no next slot to compare, so the flag
+                    // stays set.
+                    if (cnt < THUMBNAIL_MAX - 1 && CameraCnt[cnt] != CameraCnt[cnt + 1])
                     {
                         existImageFlg = false;
                     }
@@ -696,19 +696,21 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SearchParts
                         {
                             //リトライした映像がGOP長タイム以上の場合
                             setTime = beforeTime.AddMinutes(interval);
-                            // Writes slot cnt+1. On cnt 15 this index is past the end of the
-                            // array.
-                            chackDateTime[cnt + 1] = new AsDateTime(setTime);
+                            // Writes slot cnt+1 when a later slot exists.
+                            if (cnt < THUMBNAIL_MAX - 1)
+                            {
+                                chackDateTime[cnt + 1] = new AsDateTime(setTime);
+                            }
                             continue;
                         }
                         // The next slot on the same camera is set from the requested time, not the
                         // frame time, so the grid stays on regular steps.
-                        if (CameraCnt[cnt] == CameraCnt[cnt + 1])
+                        if (cnt < THUMBNAIL_MAX - 1 && CameraCnt[cnt] == CameraCnt[cnt + 1])
                         {
                             setTime = setTime.AddMinutes(interval);
                             chackDateTime[cnt + 1] = new AsDateTime(setTime);
                         }
-                        else if (CameraCnt[cnt + 1] == 0)
+                        else if (cnt < THUMBNAIL_MAX - 1 && CameraCnt[cnt + 1] == 0)
                         {
                             return;
                         }
