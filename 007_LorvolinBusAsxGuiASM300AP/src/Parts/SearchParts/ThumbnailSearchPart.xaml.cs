@@ -305,16 +305,12 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SearchParts
                     //下位に階層ツリーが存在する場合
                     if (childTreeViewItem.Items.Count > 0)
                     {
-                        // The recursive call is made on each grandchild, so it examines that
-                        // grandchild's children; a camera node placed directly at grandchild level
-                        // is not itself tested.
-                        foreach(CheckTreeViewModel grandChildTreeViewItem in childTreeViewItem.Items)
+                        // The recursive call is made on the child, so it examines the child's
+                        // own children, including camera nodes placed directly beneath it.
+                        //検出対象のレコーダタイプが見つかったら
+                        if (CheckRecoderTypeForHierarchyItem(childTreeViewItem, recorderType, noCheck))
                         {
-                            //検出対象のレコーダタイプが見つかったら
-                            if (CheckRecoderTypeForHierarchyItem(grandChildTreeViewItem, recorderType, noCheck))
-                            {
-                                parentFlag = true;
-                            }
+                            parentFlag = true;
                         }
                     }
                     else
@@ -546,8 +542,8 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SearchParts
         /// <returns>チェックボックスTrueの合計カメラ台数</returns>
         public int CheckThumbnailCamera()
         {
-            // Only checked equipment nodes at the top level are counted, one per checked child;
-            // cameras under hierarchy group nodes are not counted here.
+            // Checked equipment nodes at the top level are counted, one per checked child;
+            // checked cameras under hierarchy group nodes are counted recursively.
             int cameraCount = 0;
             foreach (CheckTreeViewModel checkTreeViewItems in DeviceTreeView.ItemsSource)
             {
@@ -562,8 +558,30 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SearchParts
                         }
                     }
                 }
+                else if (checkTreeViewItems.IsChecked && checkTreeViewItems.EquipmentID == 0)
+                {
+                    cameraCount += CountCheckedHierarchyCameras(checkTreeViewItems);
+                }
             }
             return cameraCount;
+        }
+
+        private int CountCheckedHierarchyCameras(CheckTreeViewModel parent)
+        {
+            int count = 0;
+            foreach (CheckTreeViewModel child in parent.Items)
+            {
+                if (!child.IsChecked) continue;
+                if (child.EquipmentID != 0 && child.CameraID != 0)
+                {
+                    count++;
+                }
+                else if (child.Items.Count > 0)
+                {
+                    count += CountCheckedHierarchyCameras(child);
+                }
+            }
+            return count;
         }
         // --------------------------------
         //    メニューパネル開閉ボタン操作時のイベント処理
