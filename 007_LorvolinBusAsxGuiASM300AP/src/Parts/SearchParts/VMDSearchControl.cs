@@ -1143,12 +1143,9 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SearchParts
         {
           if (0 != ptrv.Items.Count)
           {
-            foreach (CheckTreeViewModel ptrv2 in ptrv.Items)
+            if (CheckRecoderTypeForHierarchyItem(ptrv, recorderType))
             {
-              if (CheckRecoderTypeForHierarchyItem(ptrv2, recorderType))
-              {
-                ret = true; //こっちの条件なので終了しない
-              }
+              ret = true; //こっちの条件なので終了しない
             }
           }
           else
