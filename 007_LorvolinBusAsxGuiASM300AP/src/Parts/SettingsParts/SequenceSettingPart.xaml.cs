@@ -923,7 +923,8 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts
                     {
                         // Folder names must be unique among sibling folders, so a dropped folder
                         // is renamed against its new siblings before it is inserted.
-                        data.Title = GetNewFolderName(data, destItems);
+                        bool besideTarget = (toTarget.SequenceInfo == null) && ((toTarget.ItemSize.Height * ITEM_AREA_RANGE_HEIGHT_MIN > toTarget.MousePoint.Y) || (toTarget.ItemSize.Height * ITEM_AREA_RANGE_HEIGHT_MAX < toTarget.MousePoint.Y));
+                        data.Title = GetNewFolderName(data, besideTarget ? (toTarget.Parent != null ? toTarget.Parent.Items : SequenceTreeView.ItemsSource as ObservableCollection<AsmTreeViewModel>) : destItems);
                     }
 
                     if (toTarget.IsSelected)
@@ -949,7 +950,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts
                                 int index = 0;
                                 // On a root-level target the new parent is null, so the dropped
                                 // folder becomes a root node.
-                                target = toTarget.Parent != null ? toTarget : null;
+                                target = toTarget.Parent != null ? toTarget.Parent : null;
                                 collection = toTarget.Parent != null ? toTarget.Parent.Items : SequenceTreeView.ItemsSource as ObservableCollection<AsmTreeViewModel>;
                                 for (int i = 0; i < collection.Count; i++)
                                 {
@@ -1370,9 +1371,9 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts
             if (moveStep == null)
             {
                 // The step limit is checked before anything is added, so a drop that would exceed
-                // MAX_STEP_COUNT adds nothing at all. For a folder the check counts its Items,
-                // while the step is added once for a single group.
-                if ((StepListView.Items.Count + (drag.GroupInfo == null ? drag.Items.Count : 1)) > MAX_STEP_COUNT)
+                // MAX_STEP_COUNT adds nothing at all. For a folder the check counts every group
+                // below it, while the step is added once for a single group.
+                if ((StepListView.Items.Count + (drag.GroupInfo == null ? GetGroupStepCount(drag) : 1)) > MAX_STEP_COUNT)
                 {
                     MessageBox.Show(Properties.Resources.TAB_SET_0006_0001, Properties.Resources.TAB_SET_COMMON_0003, MessageBoxButton.OK, MessageBoxImage.Information);
                 }
@@ -2231,6 +2232,19 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts
             {
                 setGroupList(viewModel);
             }
+        }
+
+        /// <summary>
+        /// Counts the steps setGroupList would add for the node.
+        /// </summary>
+        private int GetGroupStepCount(AsmTreeViewModel sourceNode)
+        {
+            int count = sourceNode.GroupInfo != null ? 1 : 0;
+            foreach (AsmTreeViewModel viewModel in sourceNode.Items)
+            {
+                count += GetGroupStepCount(viewModel);
+            }
+            return count;
         }
 
         /// <summary>
