@@ -94,8 +94,8 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
             {
                 // Only recorders with a non-empty MAC are kept. When two offline entries share a
                 // MAC, the first one in the list wins and later ones are ignored.
-                if (!offLineMacAddressDic.ContainsKey(eqCatalog.MacAddress) &&
-                    !string.IsNullOrEmpty(eqCatalog.MacAddress) &&
+                if (!string.IsNullOrEmpty(eqCatalog.MacAddress) &&
+                    !offLineMacAddressDic.ContainsKey(eqCatalog.MacAddress) &&
                     eqCatalog.EquipmentType == (int)DBEquipmentType.Recorder)
                 {
                     // Recorderのみオフライン登録情報を追加
@@ -381,11 +381,11 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
                                 // recorder does not already use, in ascending order. For example,
                                 // with MaxCh 4 and channels 1 and 3 taken, the free list is 2 and
                                 // 4. The first two offline cameras land there, and any further
-                                // ones are dropped. eqListinfo.MaxCh is used here, not node.MaxCh.
+                                // ones are dropped. node.MaxCh is used here, not eqListinfo.MaxCh.
                                 if (offLineMacAddressDic.ContainsKey(recoder.MacAddress))
                                 {
                                     List<int> macCh = new List<int>();
-                                    for (int i = 1; i <= eqListinfo.MaxCh; i++)
+                                    for (int i = 1; i <= node.MaxCh; i++)
                                     {
                                         macCh.Add(i);
                                     }
