@@ -35,9 +35,11 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
                 // ITreeDragAware; otherwise this call throws and the outer catch handles it.
                 dragNodeSource.DropNodeFromClearance();
 
-                // Only nodes whose type is Child go on to registration; every other type ends here
-                // after the drag source has been cleared.
-                if( dropTarget.EquipmentType != EquipmentSettingType.Child )
+                // Only Child, Camera and CaptureDevice nodes go on to registration; every other type
+                // ends here after the drag source has been cleared.
+                if( dropTarget.EquipmentType != EquipmentSettingType.Child &&
+                    dropTarget.EquipmentType != EquipmentSettingType.Camera &&
+                    dropTarget.EquipmentType != EquipmentSettingType.CaptureDevice )
                 {
                     return;
                 }
