@@ -322,12 +322,15 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
 
             // ASM共通設定取得
             SystemSettingModel systemSettingModel = null;
-            // On failure this is only logged and execution continues. If systemSettingModel is
-            // still null, the connection branches below throw NullReferenceException on its proxy
-            // fields.
+            // On failure this is logged. If systemSettingModel is still null, no dialog is opened,
+            // since the connection branches below need its proxy fields.
             if (ASDBRemoteObjectWrapper.GetSystemSetting(ref systemSettingModel) != 0)
             {
                 APLog.Print("EquipmentCatalogSetting.GetEquipmentCatalogSetting()", APLog.LogLevel.CAT_ERR, "設定取得失敗");
+                if (systemSettingModel == null)
+                {
+                    return;
+                }
             }
             switch (viewModel.ParentDeviceInfo.EquipmentType)
             {
