@@ -497,10 +497,13 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
                 // The main resolution is passed by ref. The helper may replace it with one valid
                 // for the new stream type, and the result is stored back.
                 int mainResoluton = advancedSetting.Stream1Resolution;
-                DeviceSettingAssistant.GetMpegH264Resolution(advancedSetting.DeviceInfo.DispCatalogName, (CompressType)(byte)advancedSetting.CompressionTechnology,
-                     SceneType.Default, ProconType.PROCON_TYPE_NP_NONE, advancedSetting, advancedSetting.ParentDeviceInfo.Version, advancedSetting.ParentDeviceInfo.OffLineFlag, 0, ref mainResoluton, null,
-                    advancedSetting.DeviceInfo.BaseCatalogName, ImagePatternFlag);
-                advancedSetting.Stream1Resolution = mainResoluton;
+                if (advancedSetting.ParentDeviceInfo != null && advancedSetting.DeviceInfo != null)
+                {
+                    DeviceSettingAssistant.GetMpegH264Resolution(advancedSetting.DeviceInfo.DispCatalogName, (CompressType)(byte)advancedSetting.CompressionTechnology,
+                         SceneType.Default, ProconType.PROCON_TYPE_NP_NONE, advancedSetting, advancedSetting.ParentDeviceInfo.Version, advancedSetting.ParentDeviceInfo.OffLineFlag, 0, ref mainResoluton, null,
+                        advancedSetting.DeviceInfo.BaseCatalogName, ImagePatternFlag);
+                    advancedSetting.Stream1Resolution = mainResoluton;
+                }
 
                 // Stays 0 when the parent device has no recorder info.
                 int recorderId = 0;
