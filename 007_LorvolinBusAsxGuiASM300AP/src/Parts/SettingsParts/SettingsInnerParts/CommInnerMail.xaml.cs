@@ -80,9 +80,11 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
                 else
                     _mailServerSettingInfo.TransmissionMethod = 1;
                 _mailServerSettingInfo.MailServerIpAddress = txtMailServerAddress.Text;
-                // int.Parse runs even for manual transmission, where the port was not validated,
-                // so a blank or non-numeric port throws here.
-                _mailServerSettingInfo.MailServerPort = int.Parse(txtMailServerPort.Text);
+                // The port is not validated under manual transmission, so a blank or non-numeric
+                // port keeps the loaded value.
+                int mailServerPort;
+                if (int.TryParse(txtMailServerPort.Text, out mailServerPort))
+                    _mailServerSettingInfo.MailServerPort = mailServerPort;
                 _mailServerSettingInfo.SendMailName = txtSendMailName.Text;
                 _mailServerSettingInfo.SendMailAddress = txtSendMailAddress.Text;
                 if (rbtnServerAuthenticationOff.IsChecked == true)
