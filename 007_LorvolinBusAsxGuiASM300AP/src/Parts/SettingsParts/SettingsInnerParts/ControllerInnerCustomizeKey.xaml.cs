@@ -1433,6 +1433,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
                 case (int)Cu950Function.GlassSOFF:
                 case (int)Cu950Function.GlassI1ON:
                 case (int)Cu950Function.GlassI1OFF:
+                case (int)Cu950Function.GlassI2:
                     ret = (int)Cu950Function.GlassSetTime;//123
                     break;
                 case (int)Cu950Function.Rotate:
