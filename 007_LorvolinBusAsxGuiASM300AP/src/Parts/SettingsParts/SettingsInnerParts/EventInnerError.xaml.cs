@@ -233,7 +233,9 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
             }
 
             // 音声ボタン時間
-            errorSettingModel.TroubleSoundOutStatus = (int)cmbAudio.SelectedValue;
+            errorSettingModel.TroubleSoundOutStatus = cmbAudio.SelectedValue != null
+                ? (int)cmbAudio.SelectedValue
+                : _errorInfo.TroubleSoundOutStatus;
 
             return errorSettingModel;
         }
