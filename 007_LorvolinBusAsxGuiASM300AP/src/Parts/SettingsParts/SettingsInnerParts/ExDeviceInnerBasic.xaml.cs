@@ -188,7 +188,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
                     // never marked keeps its own brush.
                     if (ExDeviceAdrressTxt.Background.Equals(System.Windows.Media.Brushes.Red))
                     {
-                        ExDeviceAdrressTxt.Background = SystemColors.WindowTextBrush;
+                        ExDeviceAdrressTxt.Background = SystemColors.WindowBrush;
                     }
                 }
             }
@@ -209,7 +209,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
                 {
                     if (ExDevicePortNoTxt.Background.Equals(System.Windows.Media.Brushes.Red))
                     {
-                        ExDevicePortNoTxt.Background = SystemColors.WindowTextBrush;
+                        ExDevicePortNoTxt.Background = SystemColors.WindowBrush;
                     }
                 }
             }
