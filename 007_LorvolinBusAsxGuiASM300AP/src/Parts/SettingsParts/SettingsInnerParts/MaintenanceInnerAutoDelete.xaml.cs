@@ -190,7 +190,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
             // Keeps the ManagementSeq read at load time. Only the flag and the day count come from
             // the controls.
             autoDeleteInfo.ManagementSeq = this._autoDeleteInfo.ManagementSeq;
-            autoDeleteInfo.LogAutoDelFlag = this.rdoDeleteOpeLog.IsChecked ? true : false;
+            autoDeleteInfo.LogAutoDelFlag = this.rdoDeleteOpeLog.IsChecked == true ? true : false;
             // The cast relies on the Value column being typed int and on DispMaintenanceDeleteInfo
             // always selecting one of the four rows.
             autoDeleteInfo.LogSaveDays = (int)cboSavingTermOpeLog.SelectedValue;
