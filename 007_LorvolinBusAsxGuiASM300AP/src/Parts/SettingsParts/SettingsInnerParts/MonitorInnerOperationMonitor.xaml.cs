@@ -175,6 +175,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
                         // Any stored status other than group (0) is treated as sequence, so the
                         // radio buttons always end up in one of the two valid states.
                         int startMonitorStatus = GetStartMonitorStatus(adminUserInfo) == START_MONITOR_STATUS_GROUP ? START_MONITOR_STATUS_GROUP : START_MONITOR_STATUS_SEQUENCE;
+                        preSelectStartMonitorStatus = startMonitorStatus;
                         InitializeControlStartMonitor(startMonitorStatus);
                         SetSelectedUserInfo(startMonitorStatus);
                     }
@@ -186,6 +187,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
                     if (userInfo != null)
                     {
                         int startMonitorStatus = GetStartMonitorStatus(userInfo) == START_MONITOR_STATUS_GROUP ? START_MONITOR_STATUS_GROUP : START_MONITOR_STATUS_SEQUENCE;
+                        preSelectStartMonitorStatus = startMonitorStatus;
                         InitializeControlStartMonitor(startMonitorStatus);
                         SetSelectedUserInfo(startMonitorStatus);
                     }
