@@ -873,8 +873,8 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
             uint view = 0;
             uint rec = 0;
 
-            System.Text.StringBuilder buf = new System.Text.StringBuilder();
             int blen = 255;  // UInt32 bufSize = 255;
+            System.Text.StringBuilder buf = new System.Text.StringBuilder(blen + 1);
 
             NativeMethods.MsiOpenDatabase(fileName, 0u, out db);
             rec = NativeMethods.MsiCreateRecord(1);
