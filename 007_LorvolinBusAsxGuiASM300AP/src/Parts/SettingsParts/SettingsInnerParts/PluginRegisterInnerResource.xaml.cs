@@ -210,6 +210,12 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
                     await Task.Delay(1000);
                     lock (_lock)
                     {
+                        if (disposed)
+                        {
+                            foreach (KeyValuePair<string, PerformanceCounter> item in _counter) { item.Value.Dispose(); }
+                            _timer.Dispose();
+                            return;
+                        }
                         counter = _counter;
                         timer = _timer;
                     }
@@ -441,8 +447,8 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
                 // Clear() runs only once, however many times Dispose is called.
                 if (!disposed)
                 {
-                    Clear();
                     disposed = true;
+                    Clear();
                 }
             }
         }
