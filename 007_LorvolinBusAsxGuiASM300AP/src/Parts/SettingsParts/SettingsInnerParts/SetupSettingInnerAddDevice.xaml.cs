@@ -638,19 +638,9 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
                             device.CameraName = convertedCameraName;
                         }
                     }
-                    // bFound starts true and is cleared when the device's model already appears in
-                    // the grid, or when its MAC matches an online registered device, so duplicates
-                    // are not added.
+                    // bFound starts true and is cleared when the device's MAC matches an online
+                    // device in the grid, so duplicates are not added.
                     bool bFound = true;
-                    foreach (EquipmentSettingDataModel data in _eqSettingViewModelList)
-                    {
-                        if (data.ModelName == device.ModelName)
-                        {
-                            bFound = false;
-                            break;
-                        }
-                    }
-
                     if (bFound == true)
                     {
                         foreach (EquipmentSettingDataModel data in _eqSettingViewModelList)
