@@ -852,7 +852,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
             var tempFileFormat = this._downLoadSettingModel.QuickDlFileFormat;
             var tempDownloadMethod = this._downLoadSettingModel.N3rDlMethodNx;
             var tempDownloadPath = this._downLoadSettingModel.QuickDlPath;
-            var tempDownLoadPath_Rep = System.Environment.ExpandEnvironmentVariables(tempDownloadPath);
+            var tempDownLoadPath_Rep = System.Environment.ExpandEnvironmentVariables(tempDownloadPath ?? string.Empty);
 
             // Path がnullもしくはブランクの時は初期値を設定して、変更あり扱いにする。
             if (string.IsNullOrEmpty(tempDownloadPath))
