@@ -331,9 +331,9 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
         /// </summary>
         private void KeepInitValue()
         {
-            // DirectoryServiceTgl.IsChecked is a nullable bool but the field is a plain bool; this
-            // needs an implicit conversion that the shown code does not define.
-            DirectoryServiceTglIsChecked = DirectoryServiceTgl.IsChecked;
+            // DirectoryServiceTgl.IsChecked is a nullable bool but the field is a plain bool; null
+            // counts as unchecked.
+            DirectoryServiceTglIsChecked = DirectoryServiceTgl.IsChecked == true;
             LDAPAddressTxtText = LDAPAddressTxt.Text;
             LDAPPorttextText = LDAPPorttext.Text;
             LDAPSchemaCmbSelectedIndex = LDAPSchemaCmb.SelectedIndex;
