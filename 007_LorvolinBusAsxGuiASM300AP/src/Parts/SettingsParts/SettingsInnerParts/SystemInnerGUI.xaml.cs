@@ -427,18 +427,18 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
         private void KeepInitValue()
         {
             //要望No.27　保存後再度保存が可能か否か判定するために初期値を保存する
-            this.swBtnOpeMonitorIsChecked = this.swBtnOpeMonitor.IsChecked;                                          //動作モニタ表示
-            this.swBtnLogoIsChecked = this.swBtnLogo.IsChecked;                                                     //ロゴ表示
-            this.swBtnPanelIsChecked = this.swBtnPanel.IsChecked;                                                   //パネルバー表示
-            this.swBtnAlarmIsChecked = this.swBtnAlarm.IsChecked;                                                   //アラーム履歴
-            this.swBtnEquipmentIsChecked = this.swBtnEquipment.IsChecked;                                           //装置エラーログ
-            this.swBtnNetworkIsChecked = this.swBtnNetwork.IsChecked;                                               //通信エラーログ
-            this.swBtnMapNameIsChecked = this.swBtnMapName.IsChecked;                                               //マップ名称表示
-            this.swBtnCameraNameIsChecked = this.swBtnCameraName.IsChecked;                                         //カメラ名称表示
-            this.swBtnMapPreviewIsChecked = this.swBtnMapPreview.IsChecked;                                        　//マッププレビュー表示
-            this.swBtnCameraBorderIsChecked = this.swBtnCameraBorder.IsChecked;                                     //カメラ操作枠
+            this.swBtnOpeMonitorIsChecked = this.swBtnOpeMonitor.IsChecked == true;                                  //動作モニタ表示
+            this.swBtnLogoIsChecked = this.swBtnLogo.IsChecked == true;                                             //ロゴ表示
+            this.swBtnPanelIsChecked = this.swBtnPanel.IsChecked == true;                                           //パネルバー表示
+            this.swBtnAlarmIsChecked = this.swBtnAlarm.IsChecked == true;                                           //アラーム履歴
+            this.swBtnEquipmentIsChecked = this.swBtnEquipment.IsChecked == true;                                   //装置エラーログ
+            this.swBtnNetworkIsChecked = this.swBtnNetwork.IsChecked == true;                                       //通信エラーログ
+            this.swBtnMapNameIsChecked = this.swBtnMapName.IsChecked == true;                                       //マップ名称表示
+            this.swBtnCameraNameIsChecked = this.swBtnCameraName.IsChecked == true;                                 //カメラ名称表示
+            this.swBtnMapPreviewIsChecked = this.swBtnMapPreview.IsChecked == true;                                //マッププレビュー表示
+            this.swBtnCameraBorderIsChecked = this.swBtnCameraBorder.IsChecked == true;                             //カメラ操作枠
             this.cmbBoxWebBrowserIndex = this.cmbWebBrowser.SelectedIndex;　                                        //Webブラウザ
-            this.swBtnMonitorConfirmationMessageIsChecked = this.swBtnMonitorConfirmationMessage.IsChecked;         //モニター切替時確認メッセージ
+            this.swBtnMonitorConfirmationMessageIsChecked = this.swBtnMonitorConfirmationMessage.IsChecked == true; //モニター切替時確認メッセージ
             // The flag is cleared and then recomputed by CheckInitValue, which also resets every
             // label to normal weight because each control now equals its own snapshot.
             this.bInitValue = false;
