@@ -98,6 +98,8 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
                 }
 
                 BasicSettingModel basicSettingModel;
+                BasicSettingModel storedSettingModel = new BasicSettingModel();
+                ASDBRemoteObjectWrapper.GetSystemInfo(ref storedSettingModel);
 
                 basicSettingModel = new BasicSettingModel();
                 basicSettingModel.ManagementSeq = this._managementSeq;
@@ -106,12 +108,12 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
                 // and 2 always save it as disabled, whatever user is selected in
                 // AutoLoginUserComboBox.
                 basicSettingModel.AutoLogOnFlag = (int)this.AuthenticationComboBox.SelectedValue == 0;
-                basicSettingModel.AutoLogOnUserSeq = (int)this.AutoLoginUserComboBox.SelectedValue;
+                basicSettingModel.AutoLogOnUserSeq = this.AutoLoginUserComboBox.SelectedValue != null ? (int)this.AutoLoginUserComboBox.SelectedValue : storedSettingModel.AutoLogOnUserSeq;
                 basicSettingModel.LimitDaysFlag = this.PasswordLimitSwitch.IsChecked;
                 basicSettingModel.LimitDays = (int)this.PasswordLimitComboBox.SelectedValue;
                 basicSettingModel.LogOnAuthenticationFlag = this.LoginLimitSwitch.IsChecked;
                 basicSettingModel.LogOnAuthenticationCount = (int)this.LoginLimitComboBox.SelectedValue;
-                basicSettingModel.PasswordPolicy = (int)this.PasswordPolicyComboBox.SelectedValue;
+                basicSettingModel.PasswordPolicy = this.PasswordPolicyComboBox.SelectedValue != null ? (int)this.PasswordPolicyComboBox.SelectedValue : storedSettingModel.PasswordPolicy;
 
                 // The whole settings row is rewritten under _managementSeq, which was captured in
                 // InitializeSetting. Every field below is taken from the controls as they are at
@@ -272,7 +274,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
             this.SetLoginLimit(basicSettingModel.LogOnAuthenticationCount);
 
             // The policy combo is filled only for Utype. For Ltype the area is hidden and
-            // PasswordPolicyComboBox gets no items. Save still reads its SelectedValue.
+            // PasswordPolicyComboBox gets no items. Save then keeps the stored policy.
             switch (ConstantManager.Lineup)
             {
                 case ConstantManager.LineupValue.Ltype:
