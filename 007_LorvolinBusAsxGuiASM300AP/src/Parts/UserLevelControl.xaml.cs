@@ -321,9 +321,8 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts
 					//POS操作チェックON→（再生もON、ダウンロードもON、印刷ワンショットもON）
 					else if (currentCheckBox == POS)
 					{
-						// POS needs three prerequisites. Unticking any of RecorderControl or
-						// PrintAndOneShot clears POS below. Unticking Download only clears
-						// FileConversion, so POS can stay ticked without Download.
+						// POS needs three prerequisites. Unticking any of RecorderControl,
+						// Download or PrintAndOneShot clears POS below.
 						RecorderControl.IsChecked = true;
 						Download.IsChecked = true;
 						PrintAndOneShot.IsChecked = true;
@@ -343,10 +342,11 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts
 						ExtractionAudioSetting.IsChecked = false;
 						POS.IsChecked = false;
 					}
-					// ダウンロードOFF→ファイル変換もOFF
+					// ダウンロードOFF→ファイル変換もOFF、POSもOFF
 					else if (currentCheckBox == Download)
 					{
 						FileConversion.IsChecked = false;
+						POS.IsChecked = false;
 					}
 					// カメラ操作ツールOFF→プリセットもOFF、SD操作、抽出オーディオ設定もOFF
 					else if (currentCheckBox == CameraControl)
