@@ -122,9 +122,20 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
         }
         public void Close()
         {
-            _progressService?.SetProgress(null, 100);
-            Thread.Sleep(500);
-            _progressService?.Close();
+            try
+            {
+                _progressService?.SetProgress(null, 100);
+                Thread.Sleep(500);
+                _progressService?.Close();
+            }
+            catch (TimeoutException ex)
+            {
+                Console.WriteLine("Got {0}", ex.GetType());
+            }
+            catch (CommunicationException ex)
+            {
+                Console.WriteLine("Got {0}", ex.GetType());
+            }
             _progressService = null;
         }
         #endregion

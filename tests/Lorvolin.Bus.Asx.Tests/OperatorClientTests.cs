@@ -1,3 +1,4 @@
+using System.ServiceModel;
 using Lorvolin.Bus.Asx.Gui.ASM300AP;
 using Xunit;
 
@@ -23,6 +24,31 @@ namespace Lorvolin.Bus.Asx.Tests
             client.Close();
 
             Assert.Null(ProgressbarClient._progressService);
+        }
+
+        /// <summary>
+        /// Exit (App.OnExit) closes the progress app through ProgressbarClient.Close. When the
+        /// channel to the progress app has faulted (the app exited), Close goes on and drops the
+        /// channel, as Operation does, so the exit goes on to close the mutex.
+        /// </summary>
+        [Fact]
+        public void ExitGoesOnWhenTheProgressAppIsGone()
+        {
+            var client = new ProgressbarClient();
+            ProgressbarClient._progressService = new FaultedProgressApp();
+            client.Close();
+
+            Assert.Null(ProgressbarClient._progressService);
+        }
+
+        /// <summary>A channel to a progress app that has exited: every call throws as WCF does.</summary>
+        private class FaultedProgressApp : ProgressbarApp.IProgressApp
+        {
+            public void Show() { throw new CommunicationObjectFaultedException(); }
+            public void Hide() { throw new CommunicationObjectFaultedException(); }
+            public void Close() { throw new CommunicationObjectFaultedException(); }
+            public void SetProgress(string message, int progValue) { throw new CommunicationObjectFaultedException(); }
+            public void TopLeft(int top, int left) { throw new CommunicationObjectFaultedException(); }
         }
     }
 }
