@@ -76,9 +76,9 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
             {
                 _ipcServermutex = new Mutex(false, mutexName);
                 Console.WriteLine(DateTime.Now.ToString(_msecFormat) + ": IpcClient: ### new Mutex(false, " + mutexName + ") ###");
-                // _accepted is set when the handle is created, not when it is acquired;
+                // _accepted is set when the mutex is acquired in WaitOne, not when the handle is created;
                 // ReleaseMutex relies on this flag.
-                _accepted = true;
+                _accepted = false;
             }
         }
         public bool WaitOne()
@@ -88,14 +88,22 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
             {
                 // Mutexを取得
                 result = _ipcServermutex.WaitOne();
+                _accepted = result;
                 Console.WriteLine(DateTime.Now.ToString(_msecFormat) + ": IpcClient: ### WaitOne() ###");
+            }
+            catch (AbandonedMutexException ex)
+            {
+                // The previous owner ended without releasing; ownership passes to this thread.
+                result = true;
+                _accepted = true;
+                Console.WriteLine(DateTime.Now.ToString(_msecFormat) + ": IpcClient:!!Abandoned ### _ipcServermutex WaitOne ###" + ex.StackTrace);
             }
             catch (System.Exception ex)
             {
                 Console.WriteLine(DateTime.Now.ToString(_msecFormat) + ": IpcClient:!!Exception ### _ipcServermutex WaitOne ###" + ex.StackTrace);
-                // On failure the handle is closed but the field is not cleared, so a later
-                // ReleaseMutex still calls into the closed handle.
-                _ipcServermutex.Close();
+                // On failure the handle is closed and the field cleared.
+                _ipcServermutex?.Close();
+                _ipcServermutex = null;
 
             }
             return result;
@@ -109,9 +117,10 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
                 Console.WriteLine(DateTime.Now.ToString(_msecFormat) + ": IpcClient: ### ipcProgressbarAppMutex ReleaseMutex ###");
                 _accepted = false;
             }
-            // The handle is disposed on every call, even when nothing is released, so CloseMutex's
-            // following Close acts on a disposed handle.
+            // The handle is disposed on every call, even when nothing is released, and the field
+            // is cleared so NewMutex can create a new handle.
             _ipcServermutex?.Dispose();
+            _ipcServermutex = null;
         }
         public void CloseMutex()
         {
@@ -119,7 +128,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
             if (_ipcServermutex != null)
             {
                 ReleaseMutex();
-                _ipcServermutex.Close();
+                _ipcServermutex?.Close();
                 _ipcServermutex = null;
                 Console.WriteLine(DateTime.Now.ToString(_msecFormat) + ": IpcClient: ### _ipcServermutex Close ###");
             }
