@@ -84,6 +84,11 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
 			{
 				if (e.Error == null)
 				{
+					if (_progress != null)
+					{
+						_progress.CloseProgressBar();
+						_progress = null;
+					}
 					MessageBox.Show(
 						SettingMessageResource.COM_MSG_TEXT_SAVE_CANCELED,
 						SettingMessageResource.COM_MSG_CAPTION_SAVE_CANCELED,
