@@ -616,22 +616,33 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
 
                 //再描画一括停止開始
                 AsmMutex.WaitMutex(AsmMutex.MutexMessage, -1);
-                LiveIP_Assist?.WcfCtl?.AreaImageNty(false);
+                try
+                {
+                    LiveIP_Assist?.WcfCtl?.AreaImageNty(false);
 
-                // ジャンル共通配信停止
-                var data = new SvImageInfoNtyData();
-                data.areaMode = (int)_owner._commonData._areaMode;
-                data.selectArea = _owner._commonData._selectArea;
-                data.area = imageAreaInfoDataList;
+                    // ジャンル共通配信停止
+                    var data = new SvImageInfoNtyData();
+                    data.areaMode = (int)_owner._commonData._areaMode;
+                    data.selectArea = _owner._commonData._selectArea;
+                    data.area = imageAreaInfoDataList;
 
-                // StopAllAreaNty is sent before ImageInfoNty so the new area assignment is applied
-                // to stopped areas.
-                LiveIP_Assist?.WcfCtl?.StopAllAreaNty(0);
-                LiveIP_Assist?.WcfCtl?.ImageInfoNty(data);
-
-                //再描画一括停止終了
-                LiveIP_Assist?.WcfCtl?.AreaImageNty(true);
-                AsmMutex.ReleaseMutex(AsmMutex.MutexMessage);
+                    // StopAllAreaNty is sent before ImageInfoNty so the new area assignment is applied
+                    // to stopped areas.
+                    LiveIP_Assist?.WcfCtl?.StopAllAreaNty(0);
+                    LiveIP_Assist?.WcfCtl?.ImageInfoNty(data);
+                }
+                finally
+                {
+                    //再描画一括停止終了
+                    try
+                    {
+                        LiveIP_Assist?.WcfCtl?.AreaImageNty(true);
+                    }
+                    finally
+                    {
+                        AsmMutex.ReleaseMutex(AsmMutex.MutexMessage);
+                    }
+                }
                 LiveIP_Assist?.WcfCtl?.AreaRefleshNty(true);
 
                 imageArea_AreaClick();
