@@ -520,6 +520,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
 
                     break;
                 }
+                case ImageAreaUC.AreaModeType.MODE5:            // 5画面
                 case ImageAreaUC.AreaModeType.MODE5A:           // 5画面
                 {
                     if (inAreaPosition >= 1 && inAreaPosition <= 5)     // 5画面の座標チェック
@@ -531,7 +532,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
 
                 default:
                 {
-                    // Modes without their own case, such as MODE5, always map to area 0 and return
+                    // Modes without their own case always map to area 0 and return
                     // true.
                     outAreaPosition = 0;
                     break;
