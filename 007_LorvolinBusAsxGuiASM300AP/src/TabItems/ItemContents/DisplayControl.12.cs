@@ -493,6 +493,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                     count = 4;
                     break;
                 case (int)ConstantManager.LayoutType.Screen6_1: //601
+                case (int)ConstantManager.LayoutType.Screen6_2: //602
                 case (int)ConstantManager.LayoutType.Screen6_3: //603
                     count = 6;
                     break;
