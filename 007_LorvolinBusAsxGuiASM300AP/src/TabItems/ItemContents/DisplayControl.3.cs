@@ -250,18 +250,22 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
 
                         //ミューテックス要求
                         AsmMutex.WaitMutex(AsmMutex.MutexMessage, -1);
+                        try
+                        {
+                            SvImageInfoNtyData imageInfoNtyData = new SvImageInfoNtyData();
+                            imageInfoNtyData.areaMode = (int)this._G._areaMode;
+                            imageInfoNtyData.selectArea = this._G._selectArea;
+                            imageInfoNtyData.area = areaInfoData;
 
-                        SvImageInfoNtyData imageInfoNtyData = new SvImageInfoNtyData();
-                        imageInfoNtyData.areaMode = (int)this._G._areaMode;
-                        imageInfoNtyData.selectArea = this._G._selectArea;
-                        imageInfoNtyData.area = areaInfoData;
-
-                        // All areas are stopped before the new 64-area info is sent.
-                        this.LiveIP_Assist?.WcfCtl?.StopAllAreaNty();
-                        this.LiveIP_Assist?.WcfCtl?.ImageInfoNty(imageInfoNtyData);
-
-                        //ミューテックス解除
-                        AsmMutex.ReleaseMutex(AsmMutex.MutexMessage);
+                            // All areas are stopped before the new 64-area info is sent.
+                            this.LiveIP_Assist?.WcfCtl?.StopAllAreaNty();
+                            this.LiveIP_Assist?.WcfCtl?.ImageInfoNty(imageInfoNtyData);
+                        }
+                        finally
+                        {
+                            //ミューテックス解除
+                            AsmMutex.ReleaseMutex(AsmMutex.MutexMessage);
+                        }
 
                         imageArea_AreaClick();
                     }
