@@ -90,6 +90,8 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                         // The wait has no timeout. The stop and image-info pair is sent under the
                         // message mutex so that no other message can come between them.
                         AsmMutex.WaitMutex(AsmMutex.MutexMessage, -1);
+                        try
+                        {
                         SvImageInfoNtyData okCondition = new SvImageInfoNtyData();
                         okCondition.areaMode = (Int32)this._G._areaMode;
                         okCondition.selectArea = (Int32)this._G._selectArea;
@@ -98,7 +100,11 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                         // announced.
                         LiveIP_Assist?.WcfCtl?.StopAllAreaNty(0);
                         LiveIP_Assist?.WcfCtl?.ImageInfoNty(okCondition);
-                        AsmMutex.ReleaseMutex(AsmMutex.MutexMessage);
+                        }
+                        finally
+                        {
+                            AsmMutex.ReleaseMutex(AsmMutex.MutexMessage);
+                        }
 
                         // Acts as if the user clicked the selected area, which refreshes the
                         // selection after the layout change.
@@ -255,13 +261,19 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                             area.Add(imageArea);
                         }
                         AsmMutex.WaitMutex(AsmMutex.MutexMessage, -1);
+                        try
+                        {
                         SvImageInfoNtyData okCondition = new SvImageInfoNtyData();
                         okCondition.areaMode = (Int32)this._G._areaMode;
                         okCondition.selectArea = (Int32)this._G._selectArea;
                         okCondition.area = area;
                         LiveIP_Assist?.WcfCtl?.StopAllAreaNty(0);
                         LiveIP_Assist?.WcfCtl?.ImageInfoNty(okCondition);
-                        AsmMutex.ReleaseMutex(AsmMutex.MutexMessage);
+                        }
+                        finally
+                        {
+                            AsmMutex.ReleaseMutex(AsmMutex.MutexMessage);
+                        }
 
                         imageArea_AreaClick();
                     }
