@@ -949,6 +949,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                         //画像情報も送る
                         AsmMutex.WaitMutex(AsmMutex.MutexMessage, -1);
                         // ネットワーク指令ミューテックス
+                        try
                         {
                             SvImageInfoNtyData data = new SvImageInfoNtyData();
                             data.areaMode = (int)_G._areaMode;
@@ -960,7 +961,10 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                             ClientWcfCtlDic?.StopAllAreaNty(0);
                             ClientWcfCtlDic?.ImageInfoNty(data);
                         }
-                        AsmMutex.ReleaseMutex(AsmMutex.MutexMessage);
+                        finally
+                        {
+                            AsmMutex.ReleaseMutex(AsmMutex.MutexMessage);
+                        }
 
                         //再生中なので再生を再開させる
                         if (_G.PlayState != PlayStateType.STOP)
