@@ -347,11 +347,17 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                         // between them. The areaMode and selectArea written into infodata here are
                         // the already-adjusted values, not the ones the caller passed in.
                         AsmMutex.WaitMutex(AsmMutex.MutexMessage, -1);
-                        infodata.areaMode = (int)this._G._areaMode;
-                        infodata.selectArea = selectArea;
-                        this.ClientWcfCtlDic?.StopAllAreaNty(0);
-                        this.ClientWcfCtlDic?.ImageInfoNty(infodata);
-                        AsmMutex.ReleaseMutex(AsmMutex.MutexMessage);
+                        try
+                        {
+                            infodata.areaMode = (int)this._G._areaMode;
+                            infodata.selectArea = selectArea;
+                            this.ClientWcfCtlDic?.StopAllAreaNty(0);
+                            this.ClientWcfCtlDic?.ImageInfoNty(infodata);
+                        }
+                        finally
+                        {
+                            AsmMutex.ReleaseMutex(AsmMutex.MutexMessage);
+                        }
 
                         if (this._G.PlayState != PlayStateType.Live && !forcedLive)
                         {
