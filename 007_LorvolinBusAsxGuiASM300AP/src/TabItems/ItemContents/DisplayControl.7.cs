@@ -374,15 +374,19 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
 							// mutex is held, waiting without timeout (-1), so they go out as one
 							// pair.
 							AsmMutex.WaitMutex(AsmMutex.MutexMessage, -1);
-
-							Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data.SvImageInfoNtyData aasa = new SvImageInfoNtyData();
-							aasa.areaMode = (int)_G._areaMode;
-							aasa.selectArea = 0;
-							aasa.area = Area;
-							LiveIP_Assist?.WcfCtl?.StopAllAreaNty(0);
-							LiveIP_Assist?.WcfCtl?.ImageInfoNty(aasa);
-
-							AsmMutex.ReleaseMutex(AsmMutex.MutexMessage);
+							try
+							{
+								Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data.SvImageInfoNtyData aasa = new SvImageInfoNtyData();
+								aasa.areaMode = (int)_G._areaMode;
+								aasa.selectArea = 0;
+								aasa.area = Area;
+								LiveIP_Assist?.WcfCtl?.StopAllAreaNty(0);
+								LiveIP_Assist?.WcfCtl?.ImageInfoNty(aasa);
+							}
+							finally
+							{
+								AsmMutex.ReleaseMutex(AsmMutex.MutexMessage);
+							}
 
 							if ((_G.PlayState != LiveMonitorIP.FromMain.ImageAreaUC.PlayStateType.STILL)
 								&& Assistants.RegistryAssistant.Instance.PlayContiniue)
