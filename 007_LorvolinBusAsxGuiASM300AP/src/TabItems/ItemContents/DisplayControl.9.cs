@@ -526,7 +526,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                         // カメラ情報を取得する
                         FW.Account.PermissionController.Instance.QueryCommand(COMMAND_TYPE_CAMERAINFO, null, out cameraCmdInfo);
                         // Here a second permission is checked, for the camera-info command.
-                        if (cameraCmdInfo.CommandStatus == Lorvolin.Bus.Asx.FW.Common.CommandStatus.OKButton)
+                        if (cameraCmdInfo != null && cameraCmdInfo.CommandStatus == Lorvolin.Bus.Asx.FW.Common.CommandStatus.OKButton)
                         {
                             // 4ストリーム対応のカメラの場合
                             Collection<Logic.DataModel.OperationDataModel.CameraModel> list = null;
