@@ -295,6 +295,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
             {
                 // D&Dされたのがカメラなら
                 EquipmentModel equipment = getEquipmentModelInfo(targetEqID);
+                if (equipment == null) return;
                 CameraModel camModel = GetCameraInfo(targetCamID);
 
                 // The camera is keyed by its ChannelId in the freshly fetched equipment model, so
@@ -311,6 +312,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                 if (targetEqID != 0)
                 {
                     dropEqModel = getEquipmentModelInfo(targetEqID);
+                    if (dropEqModel == null) return;
 
                     // check permission
                     CommandInfo commandInfo; //コマンド
