@@ -755,6 +755,8 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                     catch (Exception exception)
                     {
                         APLog.Print("ERROR", APLog.LogLevel.Trace, "picTemporaryStop() " + exception);
+                        this.Dispatcher.BeginInvoke(new Action(() => _owner.Cursor = Cursors.Arrow));
+                        LiveIP_Assist?.WcfCtl?.EndExclusionCtlNty(callControl);
                         throw;
                     }
                     finally
@@ -848,18 +850,24 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                         list.Add(imageAreaInfoData);
                     }
                     // The mutex keeps stop-all and the new image info together as one pair of
-                    // messages. ReleaseMutex is not in finally, so an exception between them
-                    // leaves it held.
+                    // messages. ReleaseMutex runs in finally, so the mutex is freed even when a
+                    // send throws.
                     AsmMutex.WaitMutex(AsmMutex.MutexMessage);
-                    SvImageInfoNtyData svImageInfoNtyData   = new SvImageInfoNtyData();
-                    svImageInfoNtyData.areaMode             = (int)_commonData._areaMode;
-                    svImageInfoNtyData.selectArea           = _commonData._selectArea;
-                    svImageInfoNtyData.area                 = list;
-                    // All areas are stopped before the new layout is sent, so images from the old
-                    // layout are not shown in the new one.
-                    LiveIP_Assist?.WcfCtl?.StopAllAreaNty(SvStopAllAreaNtyData.StopAreaType.StopAllArea);   // #33218
-                    LiveIP_Assist?.WcfCtl?.ImageInfoNty(svImageInfoNtyData);
-                    AsmMutex.ReleaseMutex(AsmMutex.MutexMessage);
+                    try
+                    {
+                        SvImageInfoNtyData svImageInfoNtyData   = new SvImageInfoNtyData();
+                        svImageInfoNtyData.areaMode             = (int)_commonData._areaMode;
+                        svImageInfoNtyData.selectArea           = _commonData._selectArea;
+                        svImageInfoNtyData.area                 = list;
+                        // All areas are stopped before the new layout is sent, so images from the old
+                        // layout are not shown in the new one.
+                        LiveIP_Assist?.WcfCtl?.StopAllAreaNty(SvStopAllAreaNtyData.StopAreaType.StopAllArea);   // #33218
+                        LiveIP_Assist?.WcfCtl?.ImageInfoNty(svImageInfoNtyData);
+                    }
+                    finally
+                    {
+                        AsmMutex.ReleaseMutex(AsmMutex.MutexMessage);
+                    }
                     // ExclusionControl #259,#1382,#1926----e
                     _owner.displayControl.imageArea_AreaClick();
                 }
@@ -991,13 +999,19 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                         list.Add(imageAreaInfoData);
                     }
                     AsmMutex.WaitMutex(AsmMutex.MutexMessage);
-                    SvImageInfoNtyData svImageInfoNtyData = new SvImageInfoNtyData();
-                    svImageInfoNtyData.areaMode = (int)_commonData._areaMode;
-                    svImageInfoNtyData.selectArea = _commonData._selectArea;
-                    svImageInfoNtyData.area = list;
-                    LiveIP_Assist?.WcfCtl?.StopAllAreaNty(SvStopAllAreaNtyData.StopAreaType.StopAllArea);   // #33218
-                    LiveIP_Assist?.WcfCtl?.ImageInfoNty(svImageInfoNtyData);
-                    AsmMutex.ReleaseMutex(AsmMutex.MutexMessage);
+                    try
+                    {
+                        SvImageInfoNtyData svImageInfoNtyData = new SvImageInfoNtyData();
+                        svImageInfoNtyData.areaMode = (int)_commonData._areaMode;
+                        svImageInfoNtyData.selectArea = _commonData._selectArea;
+                        svImageInfoNtyData.area = list;
+                        LiveIP_Assist?.WcfCtl?.StopAllAreaNty(SvStopAllAreaNtyData.StopAreaType.StopAllArea);   // #33218
+                        LiveIP_Assist?.WcfCtl?.ImageInfoNty(svImageInfoNtyData);
+                    }
+                    finally
+                    {
+                        AsmMutex.ReleaseMutex(AsmMutex.MutexMessage);
+                    }
                     // ExclusionControl #259,#1382,#1926----e
                     _owner.displayControl.imageArea_AreaClick();
                 }
@@ -1764,13 +1778,19 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                         list.Add(imageAreaInfoData);
                     }
                     AsmMutex.WaitMutex(AsmMutex.MutexMessage);
-                    SvImageInfoNtyData svImageInfoNtyData = new SvImageInfoNtyData();
-                    svImageInfoNtyData.areaMode = (int)_commonData._areaMode;
-                    svImageInfoNtyData.selectArea = _commonData._selectArea;
-                    svImageInfoNtyData.area = list;
-                    LiveIP_Assist?.WcfCtl?.StopAllAreaNty(SvStopAllAreaNtyData.StopAreaType.StopAllArea);   // #33218
-                    LiveIP_Assist?.WcfCtl?.ImageInfoNty(svImageInfoNtyData);
-                    AsmMutex.ReleaseMutex(AsmMutex.MutexMessage);
+                    try
+                    {
+                        SvImageInfoNtyData svImageInfoNtyData = new SvImageInfoNtyData();
+                        svImageInfoNtyData.areaMode = (int)_commonData._areaMode;
+                        svImageInfoNtyData.selectArea = _commonData._selectArea;
+                        svImageInfoNtyData.area = list;
+                        LiveIP_Assist?.WcfCtl?.StopAllAreaNty(SvStopAllAreaNtyData.StopAreaType.StopAllArea);   // #33218
+                        LiveIP_Assist?.WcfCtl?.ImageInfoNty(svImageInfoNtyData);
+                    }
+                    finally
+                    {
+                        AsmMutex.ReleaseMutex(AsmMutex.MutexMessage);
+                    }
                     // ExclusionControl #259,#1382,#1926----e
                     _owner.displayControl.imageArea_AreaClick();
                 }
