@@ -487,9 +487,10 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
 
                     // The image-info, stop-all and layout notices are sent while holding the
                     // message mutex and waiting without a timeout, so that no other sender's
-                    // notices come between them. An exception between the wait and the release
-                    // skips the release.
+                    // notices come between them. The mutex is released even when a notice throws.
                     AsmMutex.WaitMutex(AsmMutex.MutexMessage, -1);
+                    try
+                    {
                     SvImageInfoNtyData data = new SvImageInfoNtyData()
                     {
                         areaMode = (int)this._G._areaMode,
@@ -542,7 +543,11 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                         LiveIpProcessAssistant liveIpAssist5 = this.LiveIP_Assist;
                         liveIpAssist5?.WcfCtl?.CamLayoutNty(0);
                     }
-                    AsmMutex.ReleaseMutex(AsmMutex.MutexMessage);
+                    }
+                    finally
+                    {
+                        AsmMutex.ReleaseMutex(AsmMutex.MutexMessage);
+                    }
 
                     #region Docking用
 
