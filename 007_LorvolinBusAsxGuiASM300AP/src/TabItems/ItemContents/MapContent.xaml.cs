@@ -622,6 +622,10 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
 
                     CameraModel camera = null;
                     ASDBRemoteObject.ASDBRemoteObjectWrapper.GetCameraInfo(cameraId, ref camera);
+                    if (camera == null)
+                    {
+                        return;
+                    }
 
                     EquipmentModel equipment = null;
                     ASDBRemoteObject.ASDBRemoteObjectWrapper.GetEquipmentInfo(camera.EquipmentId, ref equipment);
