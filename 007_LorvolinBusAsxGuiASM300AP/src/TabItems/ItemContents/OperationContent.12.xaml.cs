@@ -137,9 +137,8 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
 			{
 				OperationDataModel.UserDataModel userDataModel = null;
 				ASDBRemoteObjectWrapper.GetUserInfo(PermissionController.Instance.LogOnUserInfo.UserSeq, ref userDataModel);
-				// Assumes GetUserInfo filled userDataModel. If it did not, this dereference
-				// throws.
-				if (userDataModel.AdminFlag == 1)
+				// The editor is set up only when GetUserInfo filled userDataModel.
+				if (userDataModel != null && userDataModel.AdminFlag == 1)
 				{
 					Size mainAsmWindowSize = RegistryAssistant.Instance.OpeData.MainFormWindowSize;
 					// The MOR editor is sized from the saved main window size; the remaining
