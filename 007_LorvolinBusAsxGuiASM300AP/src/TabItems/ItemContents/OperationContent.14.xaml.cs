@@ -774,13 +774,13 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                                 {
                                     // 遮蔽中のSD画像を含む場合、ダウンロード対象外に変更
                                     CameraModel cam = null;
-                                    // The return value is not checked, and cam is dereferenced
-                                    // right after.
+                                    // The return value is not checked; a camera that could not
+                                    // be read is skipped.
                                     ASDBRemoteObjectWrapper.GetCameraInfo(vs.CameraID, ref cam);
                                     // A camera whose AI privacy guard is Partial is skipped only
                                     // while the reserved SD option is checked. Any other camera
                                     // makes the selection valid.
-                                    if (cam.AIPrivacyGuard == (int)Privacy.AIPrivacyGuard.Partial && DLReservedSDCheckBox.IsChecked == true)
+                                    if (cam == null || (cam.AIPrivacyGuard == (int)Privacy.AIPrivacyGuard.Partial && DLReservedSDCheckBox.IsChecked == true))
                                     {
                                         continue;
                                     }
@@ -815,7 +815,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                                     // 遮蔽中のSD画像を含む場合、ダウンロード対象外に変更
                                     CameraModel cam = null;
                                     ASDBRemoteObjectWrapper.GetCameraInfo(vv.CameraID, ref cam);
-                                    if (cam.AIPrivacyGuard == (int)Privacy.AIPrivacyGuard.Partial && DLReservedSDCheckBox.IsChecked == true)
+                                    if (cam == null || (cam.AIPrivacyGuard == (int)Privacy.AIPrivacyGuard.Partial && DLReservedSDCheckBox.IsChecked == true))
                                     {
                                         continue;
                                     }
@@ -865,9 +865,9 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
             // Use this method to recursively process the nodes.
             if (prtv.IsChecked)
             {
-                // The first checked node with a nonzero EquipmentID is collected, and its children
-                // are not visited.
-                if (prtv.EquipmentID != 0)
+                // The first checked node with a nonzero EquipmentID and CameraID is collected, and
+                // its children are not visited.
+                if (prtv.EquipmentID != 0 && prtv.CameraID != 0)
                 {
                     checkedItems.Add(prtv);
                 }
