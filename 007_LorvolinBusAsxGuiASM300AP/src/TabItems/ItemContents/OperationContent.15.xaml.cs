@@ -258,6 +258,12 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                                     data.type = _commonData._areaInfo[_commonData._selectArea].imageInfo.type;
                                     data.alarmMessage = _commonData._areaInfo[_commonData._selectArea].imageInfo.additionImageInfo.alarmMessage;
                                     ScreenFull = true;
+                                    if (_commonData._selectArea != 0)
+                                    {
+                                        var selectedImageInfo = _commonData._areaInfo[_commonData._selectArea].imageInfo;
+                                        _commonData._areaInfo[_commonData._selectArea].imageInfo = _commonData._areaInfo[0].imageInfo;
+                                        _commonData._areaInfo[0].imageInfo = selectedImageInfo;
+                                    }
                                 }
                                 else
                                 {
@@ -371,17 +377,23 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
 
                     // StopAllAreaNty and ImageInfoNty are sent while holding the shared message
                     // mutex, so no other holder of that mutex can send between the stop and the
-                    // new layout. The release is not in a finally block, so an exception between
-                    // WaitOne and ReleaseMutex leaves the mutex held by this thread.
+                    // new layout. The release is in a finally block, so an exception between
+                    // WaitOne and ReleaseMutex does not leave the mutex held by this thread.
                     AsmMutex.MutexMessage.WaitOne();
-                    //サーバに送る情報作成
-                    SvImageInfoNtyData imageInfo = new SvImageInfoNtyData();
-                    imageInfo.areaMode = (int)_commonData._areaMode;
-                    imageInfo.selectArea = _commonData._selectArea;
-                    imageInfo.area = listData;
-                    _liveIP_Assist?.WcfCtl?.StopAllAreaNty(0);
-                    _liveIP_Assist?.WcfCtl?.ImageInfoNty(imageInfo);
-                    AsmMutex.MutexMessage.ReleaseMutex();
+                    try
+                    {
+                        //サーバに送る情報作成
+                        SvImageInfoNtyData imageInfo = new SvImageInfoNtyData();
+                        imageInfo.areaMode = (int)_commonData._areaMode;
+                        imageInfo.selectArea = _commonData._selectArea;
+                        imageInfo.area = listData;
+                        _liveIP_Assist?.WcfCtl?.StopAllAreaNty(0);
+                        _liveIP_Assist?.WcfCtl?.ImageInfoNty(imageInfo);
+                    }
+                    finally
+                    {
+                        AsmMutex.MutexMessage.ReleaseMutex();
+                    }
 
                     // Playback resume: the areas are stopped again, and then the saved GMT, time
                     // zone and daylight-saving flag (1 or 0) are sent before the continue-end
@@ -690,17 +702,23 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                     }
 
                     // Same pairing as the operator reset: stop-all and the new layout go out
-                    // together under the shared mutex, and an exception before ReleaseMutex leaves
-                    // it held.
+                    // together under the shared mutex, and the release in a finally block frees
+                    // it even if a notice throws.
                     AsmMutex.MutexMessage.WaitOne();
-                    //サーバに全映像停止
-                    _liveIP_Assist?.WcfCtl?.StopAllAreaNty(0);
-                    //サーバに送る情報作成
-                    SvImageInfoNtyData imageInfo = new SvImageInfoNtyData();
-                    imageInfo.areaMode = (int)_commonData._areaMode;
-                    imageInfo.area = listData;
-                    _liveIP_Assist?.WcfCtl?.ImageInfoNty(imageInfo);
-                    AsmMutex.MutexMessage.ReleaseMutex();
+                    try
+                    {
+                        //サーバに全映像停止
+                        _liveIP_Assist?.WcfCtl?.StopAllAreaNty(0);
+                        //サーバに送る情報作成
+                        SvImageInfoNtyData imageInfo = new SvImageInfoNtyData();
+                        imageInfo.areaMode = (int)_commonData._areaMode;
+                        imageInfo.area = listData;
+                        _liveIP_Assist?.WcfCtl?.ImageInfoNty(imageInfo);
+                    }
+                    finally
+                    {
+                        AsmMutex.MutexMessage.ReleaseMutex();
+                    }
 
                     _liveIP_Assist?.WcfCtl?.AreaRefleshNty(true);
 
