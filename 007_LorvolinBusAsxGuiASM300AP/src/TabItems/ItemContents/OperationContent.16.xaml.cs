@@ -471,13 +471,19 @@ public partial class OperationContent : Border, IDisposable, IComponentConnector
 				// The stop and the new image info are sent under the shared message mutex so that
 				// no other message gets between the two.
 				AsmMutex.MutexMessage.WaitOne();
-				SvImageInfoNtyData svImageInfoNtyData = new SvImageInfoNtyData();
-				svImageInfoNtyData.areaMode = (int)_commonData._areaMode;
-				svImageInfoNtyData.selectArea = _commonData._selectArea;
-				svImageInfoNtyData.area = list;
-				LiveIPAssist?.WcfCtl?.StopAllAreaNty(0);
-				LiveIPAssist?.WcfCtl?.ImageInfoNty(svImageInfoNtyData);
-				AsmMutex.MutexMessage.ReleaseMutex();
+				try
+				{
+					SvImageInfoNtyData svImageInfoNtyData = new SvImageInfoNtyData();
+					svImageInfoNtyData.areaMode = (int)_commonData._areaMode;
+					svImageInfoNtyData.selectArea = _commonData._selectArea;
+					svImageInfoNtyData.area = list;
+					LiveIPAssist?.WcfCtl?.StopAllAreaNty(0);
+					LiveIPAssist?.WcfCtl?.ImageInfoNty(svImageInfoNtyData);
+				}
+				finally
+				{
+					AsmMutex.MutexMessage.ReleaseMutex();
+				}
 				displayControl.liveMainFormIP_resize();
 				((MasterWindow)Application.Current.MainWindow).Dispatcher.BeginInvoke(new Action(delegate
 				{
