@@ -275,7 +275,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
 
                                 _commonData._areaInfo[areaNo].imageInfo.equipmentID = equipmentid;
 
-                                _commonData._areaInfo[areaNo].imageInfo.equipmentName = DisplayControl.GetCameraName(equipmentid);
+                                _commonData._areaInfo[areaNo].imageInfo.equipmentName = DisplayControl.GetEquipmentName(equipmentid);
 
                                 _commonData._areaInfo[areaNo].imageInfo.equipmentType = DisplayControl.GetEquipmentType(equipmentid);
 
@@ -345,7 +345,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
 
                         // Slots whose flag is still false are written as empty areas. Existing
                         // entries are overwritten and missing ones are added.
-                        for (no = 0; no < maxScreenNum; no++)
+                        for (no = 1; no <= maxScreenNum; no++)
 
                         {
 
@@ -408,6 +408,8 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                     // Stopping playback and the Primary ImageInfoNty are both done while
                     // MutexMessage is held.
                     AsmMutex.MutexMessage.WaitOne();
+                    try
+                    {
                     data.areaMode = (int)_commonData._areaMode;
                     data.selectArea = _commonData._selectArea;
                     data.area = _areaInfo;
@@ -422,8 +424,11 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                         LiveIPAssist?.WcfCtl?.StopAllAreaNty(0);
                     }
                     LiveIPAssist?.WcfCtl?.ImageInfoNty(data); // Primary処理
-
+                    }
+                    finally
+                    {
                     AsmMutex.MutexMessage.ReleaseMutex();
+                    }
 
                     //操作ﾛｸﾞを出力
 
