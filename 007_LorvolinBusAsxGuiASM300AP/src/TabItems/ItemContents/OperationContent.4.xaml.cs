@@ -327,9 +327,12 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                 {
                     // The child window handles are read on a worker thread to avoid blocking the
                     // UI thread.
-                    foreach (Process process in this._liveIP_Assist?.LiveIP)
+                    if (this._liveIP_Assist?.LiveIP != null)
                     {
-                        this._liveIP_Assist?.HideChildProcess(process.MainWindowHandle);
+                        foreach (Process process in this._liveIP_Assist.LiveIP)
+                        {
+                            this._liveIP_Assist?.HideChildProcess(process.MainWindowHandle);
+                        }
                     }
                 });
                 this.PosGrid.Visibility = Visibility.Visible;
