@@ -177,7 +177,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                     {
                         // Brings the operation tab to the front before the sequence is started.
                         var program = System.Windows.Window.GetWindow(this) as Lorvolin.Bus.Asx.Gui.ASM300AP.MasterWindow;
-                        program.OpeItem.IsSelected = true;
+                        if (program != null) { program.OpeItem.IsSelected = true; }
                         this.LiveIPAssist?.WcfCtl?.SetSeqModeNty((int)Lorvolin.Bus.Asx.Logic.WcfLiveIP.Common.Define.CAM_MODE.SEQ);
                         clFrameData = new Lorvolin.Bus.Asx.Logic.WcfLiveIP.Server.Data.SvClearFrameNtyData();
                         clFrameData.mode = -1;
