@@ -225,7 +225,11 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                     {
                         if (_tabGrpId == 0)
                         {
-                            ((System.Windows.Window.GetWindow(this) as MasterWindow)).OpeItem.IsSelected = true;
+                            MasterWindow masterWindow = System.Windows.Window.GetWindow(this) as MasterWindow;
+                            if (masterWindow != null)
+                            {
+                                masterWindow.OpeItem.IsSelected = true;
+                            }
                             // Live&Sequence IPルームクライアントへの初期化要求
                             this.LiveIPAssist?.WcfCtl?.SetSeqModeNty(3);
                         }
