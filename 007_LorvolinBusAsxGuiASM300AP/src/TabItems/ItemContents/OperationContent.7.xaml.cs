@@ -383,6 +383,11 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
         {
             APLog.PrintEx("TRACE", APLog.LogLevel.DEBUG, $"ライブ開始 StartLive equipmentID={equipmentID}, cameraID={cameraID}");
             var wcfCtrl = this._liveIP_Assist?.WcfCtl;
+            if (wcfCtrl == null)
+            {
+                APLog.PrintEx("TRACE", APLog.LogLevel.DEBUG, $"ライブ開始不可 StartLive equipmentID={equipmentID}, cameraID={cameraID}");
+                return;
+            }
             LiveIpProcessAssistant.GetProcessDisplayArea(Window.GetWindow(this), this.ImageAreaGrid, out var workWidth, out var workHeight);
             Action task = () =>
             {
