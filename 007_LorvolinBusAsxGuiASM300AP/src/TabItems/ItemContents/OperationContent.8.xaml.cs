@@ -173,10 +173,12 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                             // still runs after this.
                             APLog.PrintEx("ASM300", APLog.LogLevel.INFO,
                                 "Error : " + ex);
-                            // This is indexed by _tabGrpId, but CreateLiveIPAny sets slot tabId
-                            // (or cnt - 1), which is one lower for LIVE tabs. The same mismatch
-                            // appears in the catch of CreateLiveIPAny.
-                            LiveIpIndex.Set(_tabGrpId, false);
+                            // CreateLiveIPAny sets slot tabId (or cnt - 1), which is one lower
+                            // than _tabGrpId, and only LIVE tabs hold a slot.
+                            if (_tabName == TabNameType.LIVE && _tabGrpId > 0)
+                            {
+                                LiveIpIndex.Set(_tabGrpId - 1, false);
+                            }
                         }
 
                         try
@@ -294,9 +296,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                                             if (((MasterWindow)Application.Current.MainWindow).IsFullscreenMode)
                                             {
                                                 // コンテキストメニューを非表示に設定
-                                                _liveIP_Assist?.WcfCtl?.SetContextMenuNty(
-                                                                       SvSetContextMenuNtyData.ContextMenuType
-                                                                           .ThumbNailDisplayVisible);
+                                                _liveIP_Assist?.WcfCtl?.FullScreenNty(1);
                                             }
                                             break;
                                         }
@@ -745,9 +745,9 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                                 "Error : " + ex);
                             // The bound check avoids an out-of-range Set for group 5 plugin tabs,
                             // which hold no slot.
-                            if (LiveIpIndex.Count > _tabGrpId)
+                            if (_tabName == TabNameType.LIVE && _tabGrpId > 0 && LiveIpIndex.Count >= _tabGrpId)
                             {
-                                LiveIpIndex.Set(_tabGrpId, false);
+                                LiveIpIndex.Set(_tabGrpId - 1, false);
                             }
                         }
 
