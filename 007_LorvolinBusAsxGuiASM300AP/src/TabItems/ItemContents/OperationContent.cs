@@ -849,6 +849,8 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                     tree.MouseMove -= new System.Windows.Input.MouseEventHandler(DeviceItem_MouseMove);
                     return;
                 }
+                tree.ReleaseMouseCapture();
+                tree.MouseMove -= new System.Windows.Input.MouseEventHandler(DeviceItem_MouseMove);
                 _bWaitStartLive = false;
             }
             finally
