@@ -923,6 +923,8 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                 // DisposeDataMode is true for the whole replay setup and is set back to false only
                 // at the end of this block.
                 _owner.cu950Control.cu950ControllerEventManager.DisposeDataMode = true;
+                try
+                {
                 _owner.displayControl.StopControlTimer();
 
                 // Audio extraction 拡張設定=メモ+音声+メタ
@@ -1150,11 +1152,12 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                 _owner.displayControl.StartTimeLineDataGetThread(_owner.TimeLine.DisplayDate.AddDays(-1), _owner.TimeLine.DisplayDate.AddDays(2).AddSeconds(-1)
                                                         , _owner.TimeLine.DisplayStartDateTime, _owner.TimeLine.DisplayEndDateTime);
                 _commonData._forceSyncMove = true;
-
-
-                // Reached only when nothing above throws; an exception leaves DisposeDataMode
-                // true.
+                }
+                finally
+                {
+                // Reached also when a step above throws, so DisposeDataMode is always reset.
                 _owner.cu950Control.cu950ControllerEventManager.DisposeDataMode = false;
+                }
             }
         }
         #endregion
