@@ -264,9 +264,9 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
             {
                 ASMFreeMessageBox.FreeMessageBoxResult dialogResult = FreeMessageBoxResult.None;
 
-                // This branch dereferences _SystemSettingPart without a null check.
-                // _SystemSettingPart is assigned only when the System tab is selected.
-                if (_SystemSettingPart.SettingUpdateCheck())
+                // _SystemSettingPart is assigned only when the System tab is selected, so it may
+                // still be null here.
+                if (_SystemSettingPart != null && _SystemSettingPart.SettingUpdateCheck())
                 {
                     dialogResult = UpdateCheckFreeMessage();
                     // In the three-button box, Button1 saves to the master and closes, and Button2
@@ -885,6 +885,11 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                         _SystemSettingPart.SettingUpdateCheckClear();
                         me.IsSelected = true;
                     }
+                    else
+                    {
+                        e.Handled = true;
+                        return;
+                    }
                 }
             }
 
@@ -1193,7 +1198,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                     // The lock belongs to another terminal when its first line differs from this
                     // machine's address. Such a lock is honoured until its last write time is at
                     // least one hour old. For example, a lock written 59 minutes ago is kept, and
-                    // the save goes on without rewriting the file. A lock written 61 minutes ago
+                    // the save stops without rewriting the file. A lock written 61 minutes ago
                     // is deleted and recreated empty.
                     if (macAddress != line)
                     {
@@ -1230,6 +1235,18 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                                 dispProcErrorMessage(1);
                                 return;
                             }
+                        }
+                        else
+                        {
+                            sr.Close();
+                            sr.Dispose();
+                            sr = null;
+                            fs.Close();
+                            fs.Dispose();
+                            fs = null;
+                            _progress.CloseProgressBar();
+                            dispProcErrorMessageAny(Lorvolin.Bus.Asx.Gui.ASM300AP.Properties.Resources.COMMON_0015, Lorvolin.Bus.Asx.Gui.ASM300AP.Properties.Resources.COMMON_0014, 1);
+                            return;
                         }
                     }
                 }
