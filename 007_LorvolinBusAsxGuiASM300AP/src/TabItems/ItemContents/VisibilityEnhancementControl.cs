@@ -232,8 +232,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
         {
             if (_ieForm != null)
             {
-                // The argument is ignored: the save button is always disabled.
-                _ieForm.ChangeSaveButtonEnable(false);
+                _ieForm.ChangeSaveButtonEnable(enable);
             }
         }
         /// <summary>
