@@ -91,7 +91,13 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP
         ~TempFolder()
         {
             System.Console.WriteLine("デストラクタ");
-            Dispose(false);
+            try
+            {
+                Dispose(false);
+            }
+            catch (Exception)
+            {
+            }
         }
     }
 }
