@@ -37,9 +37,8 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Themes.Controls
         private void TabHeader_PreviewMouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
             FrameworkElement? ele = sender as FrameworkElement;
-            // Restores only when a controller was stashed and the header still holds mouse
-            // capture.
-            if (ele != null && ele.IsMouseCaptured && _tabController != null)
+            // Restores only when a controller was stashed.
+            if (ele != null && _tabController != null)
             {
                 TabablzControl? tabControl = GetTabablzControl(ele);
                 if (tabControl != null)
