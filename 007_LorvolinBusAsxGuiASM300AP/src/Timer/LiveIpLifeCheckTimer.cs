@@ -103,9 +103,9 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Timer
                     if (LifeCheckEnable == true)
                     {
                         bool res = true;
-                        // A -1 reply, or a missing assistant or WCF control (null is not -1),
-                        // decides the path: only a non -1 result leads to polling the processes.
-                        if (_operationContent.LiveIPAssist?.WcfCtl?.LifeCheckReq() != -1)
+                        // A -1 reply, or a missing assistant or WCF control, marks every slot -1;
+                        // only a non -1 result leads to polling the processes.
+                        if (_operationContent.LiveIPAssist?.WcfCtl?.LifeCheckReq() is int lifeCheck && lifeCheck != -1)
                         {
                             foreach (Process proc in _operationContent.LiveIPAssist.LiveIP)
                             {
@@ -114,6 +114,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Timer
                                 // -1.
                                 for (int i = 0; i < 85; i++)
                                 {
+                                    proc.Refresh();
                                     if (proc.Responding)
                                     {
                                         res = true;
@@ -160,7 +161,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Timer
                             if ((_operationContentData._IPLifeCheck[ipIndex] == -1) || (_operationContentData._SendMsgTimeout[ipIndex] == true))
                             {
                                 APLog.Print(nameof(LiveIpLifeCheckTimer), APLog.LogLevel.ERROR, "LiveMainForm.ipLifeCheckTimer_Elapsed() ipRestart MonitorIdx=" + _operationContent.TabId + " ipIdx=" + ipIndex);
-                                if (ConstantManager.Instance.GetAsInt("PCReboot") == 1)
+                                if (!restart && ConstantManager.Instance.GetAsInt("PCReboot") == 1)
                                 {
                                     TimeSpan PCrestartTime = new(0, ConstantManager.Instance.GetAsInt("PCRebootTime"), 0);
 
