@@ -507,7 +507,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.ViewModel
                 UserName = this.UserName,
                 Version = this.Version,
                 _equipmentType = this.EquipmentType,
-                _camModel = this.CamModel,
+                _camModel = CamModel != null ? (CameraModel)CamModel.Clone() : null,
                 SetDataDic = this.SetDataDic,
                 Cgis = this.Cgis,
                 ParentNodeID = this.ParentNodeID,
