@@ -263,6 +263,7 @@ namespace n3rConverter
                                 System.Data.DataRow dr = n3rFileData.NewRow();
                                 dr["FileName"] = f_name;
                                 dr["Location"] = filePath;
+                                dr["Select"] = 0;
                                 //DataTableにAddしていく
                                 if (n3rFileData.Rows.Count == 0)
                                 {
