@@ -1123,6 +1123,9 @@ namespace n3rConverter{
                     voiceClearLow = DEF_VOICECLEARLOW;
                 }
 
+                setNoiseReduction();
+                setVoiceClear();
+
             }
             catch (Exception ex)
             {
@@ -5230,7 +5233,7 @@ namespace n3rConverter{
             // before the first one is played.
             int strSplit = strId.IndexOf("\r");
             string fType;
-            if (strSplit != 0)
+            if (strSplit > 0)
                 fType = strId.Substring(0, strSplit);
             else
                 fType = strId;

@@ -176,6 +176,32 @@ namespace Lorvolin.Bus.Asx.Tests
             });
         }
 
+        /// <summary>Noise reduction and voice clear set to High and Low in the config reach the player with the configured level and frequency.</summary>
+        [Fact]
+        public void ConfiguredNoiseReductionAndVoiceClearReachThePlayer()
+        {
+            string conf = Path.Combine(TestPaths.OutputFolder, "conf", "ndimageconverter.conf");
+            string text = File.ReadAllText(conf);
+            File.WriteAllText(conf, text.Replace("<param name=\"noiseReduction\">Off</param>", "<param name=\"noiseReduction\">High</param>")
+                .Replace("<param name=\"voiceClear\">Off</param>", "<param name=\"voiceClear\">Low</param>"));
+            try
+            {
+                RunForm(1, "en", delegate
+                {
+                    using (ConverterForm form = new ConverterForm())
+                    {
+                        n3rConverter.ipropsapi.UserPsapi player = Field<n3rConverter.ipropsapi.UserPsapi>(form, "userPsapi1");
+                        Assert.Equal(12, player.NoiseReductionMode);
+                        Assert.Equal(400, player.VoiceClearFrequency);
+                    }
+                });
+            }
+            finally
+            {
+                File.WriteAllText(conf, text);
+            }
+        }
+
         /// <summary>An output path longer than 255 characters (with the first file's name) starts nothing.</summary>
         [Fact]
         public void TooLongOutputPathStartsNothing()
