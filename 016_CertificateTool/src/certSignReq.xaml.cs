@@ -90,7 +90,17 @@ namespace CertificateTool
                 regaccess.getRegist(RegistryAccess.ClsRegAccess.STR_REG, "KeyName", out tempKeyPath);
                 // Unlike the self-signed flow, this key is kept after success; the registry tracks
                 // it under KeyName.
-                regaccess.setRegData(RegistryAccess.ClsRegAccess.STR_REG, "KeyName", keypath);
+                try
+                {
+                    regaccess.setRegData(RegistryAccess.ClsRegAccess.STR_REG, "KeyName", keypath);
+                }
+                catch
+                {
+                    clearTempKey(keypath);
+                    MsgWindow msgwin = new MsgWindow(this, Properties.Resources.Window_Title_Warn, Properties.Resources.Msg_CSRGenFailed, false);
+                    msgwin.ShowDialog();
+                    return false;
+                }
 
                 // Deleting the older key comes after the registry update, so if the delete fails
                 // the registry already points to the new key.

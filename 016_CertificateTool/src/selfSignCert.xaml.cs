@@ -179,7 +179,16 @@ namespace CertificateTool
             //レジストリ設定
             string val = Lorvolin.Bus.Asx.FW.Common.TdesConverter.Encode(new Lorvolin.Bus.Asx.FW.AsEK.AsEKManager().getAsEK(),pfxpass);
             RegistryAccess.ClsRegAccess regaccess = new RegistryAccess.ClsRegAccess();
-            regaccess.setRegData(RegistryAccess.ClsRegAccess.STR_REG, "Pfxpass", val);
+            try
+            {
+                regaccess.setRegData(RegistryAccess.ClsRegAccess.STR_REG, "Pfxpass", val);
+            }
+            catch
+            {
+                MsgWindow msgwin = new MsgWindow(this, Properties.Resources.Window_Title_Warn, Properties.Resources.Msg_SelfCertRegistFailed, false);
+                msgwin.ShowDialog();
+                return false;
+            }
 
             MsgWindow msgwin1 = new MsgWindow(this, Properties.Resources.Window_Title_Confirm, string.Format(Properties.Resources.Msg_SelfCertRegistSuccess,new GetExpireDate().ExpireDate()), false);
             msgwin1.ShowDialog();

@@ -91,14 +91,15 @@ namespace CertificateTool.RegistryAccess
             RegistryKey rk = null;
             try
             {
-                // CreateSubKey opens the subkey or creates it if missing. Errors are only traced,
-                // so the caller cannot tell that a write failed.
+                // CreateSubKey opens the subkey or creates it if missing. Errors are traced and
+                // then passed on to the caller.
                 rk = baseRegKey.CreateSubKey(myRegKey);
                 rk.SetValue(Value, nStr, RegistryValueKind.String);
             }
             catch (Exception e)
             {
                 Trace.WriteLine(e.Message);
+                throw;
             }
             finally
             {
