@@ -676,7 +676,10 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor
                         AcFileIO.DataFileCtrl fileWrite = null;
                         this.CreateNewFileObject(ref fileWrite);
                         fileWrite.PSICTMode = true;
-                        this.SaveAsFile(MainApp.PropRec, fileWrite);
+                        if (false == this.SaveAsFile(MainApp.PropRec, fileWrite))
+                        {
+                            return false;
+                        }
                     }
                     // キャンセルが選択された時は。
                     else if (DialogResult.Cancel == btnReturn)
