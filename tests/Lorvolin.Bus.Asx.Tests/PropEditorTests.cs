@@ -1,7 +1,9 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
 using Lorvolin.Bus.AdminConsole.AcCommon;
 using Lorvolin.Bus.AdminConsole.AcDocument;
 using Lorvolin.Bus.AdminConsole.AcFileIO;
@@ -92,6 +94,35 @@ namespace Lorvolin.Bus.Asx.Tests
             string ntp = null;
             MainApp.PropRec.GetValue(PropRecBase.IndexIDs.recHD_ntpSvrAddr, ref ntp);
             Assert.Equal("10.1.2.3", ntp);
+        }
+
+        /// <summary>Builds an HD600 page on MainApp.PropRec and runs its Load handler (the page is not shown).</summary>
+        private static T LoadPage<T>(string load) where T : Control, new()
+        {
+            T page = new T();
+            typeof(T).GetMethod(load, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { page, EventArgs.Empty });
+            return page;
+        }
+
+        private static T Field<T>(object page, string name)
+        {
+            return (T)page.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page);
+        }
+
+        /// <summary>HD600 time format switched from 12h to 24h: saving the page marks the settings as changed.</summary>
+        [Fact]
+        public void Hd600TimeFormatChangeMarksSettingsChanged()
+        {
+            Start(MngDeviceInfo.ModelCode.HD600, MngDeviceInfo.VersionCode.Ver22x);
+            Load(new RecPropertiesHd600v22x(), new DataFileCtrlHd600v22x(), MainApp.DevInfo.DefaultFile);
+            MainApp.PropRec.SetValue(22, 12);
+            using (var page = LoadPage<Lorvolin.Bus.AdminConsole.PropEditor.RecHD600.PageRecBasTime>("PageRecBasTime_Load"))
+            {
+                Field<RadioButton>(page, "radioTimeFormat24H").Checked = true;
+                Field<RadioButton>(page, "radioTimeFormat12H").Checked = false;
+                Assert.True(page.SaveProperties());
+                Assert.True(MainApp.PropRec.IsChanged);
+            }
         }
 
         /// <summary>A file of another model is not opened as ND400, and a cut-off file is refused.</summary>

@@ -516,8 +516,8 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600
                 defaultData = (int)radioTimeFormat24H.Tag;
             }
             recordData = 0;
-            // Property 22 may already hold the new value, because radioTimeFormatCheckedChanged
-            // writes it directly when the radio changes.
+            // Property 22 still holds the stored value here, because radioTimeFormatCheckedChanged
+            // restores it after rebuilding the hour combo.
             MainApp.PropRec.GetValue(22, ref recordData);
             if (defaultData != recordData)
             {
@@ -817,8 +817,10 @@ private void radioTimeFormatCheckedChanged(object sender, EventArgs e)
     {
         data = (int)radioTimeFormat24H.Tag;
     }
-    // Writes property 22 at once, without CheckValue and without setting IsChanged. The hour combo
-    // rebuild below runs after this write.
+    // Writes property 22 for the hour combo rebuild below, which runs after this write. The stored
+    // value is put back afterwards, so SaveProperties decides whether it changed.
+    int storedData = 0;
+    MainApp.PropRec.GetValue(22, ref storedData);
     MainApp.PropRec.SetValue(22, data);
 
     // 動作時刻を更新する
@@ -834,6 +836,7 @@ private void radioTimeFormatCheckedChanged(object sender, EventArgs e)
         // If the kept value is not among the rebuilt items, the result depends on SetInternalVal.
         this.comboAdjustHour.SetInternalVal(defaultData);
     }
+    MainApp.PropRec.SetValue(22, storedData);
 }
 
     }
