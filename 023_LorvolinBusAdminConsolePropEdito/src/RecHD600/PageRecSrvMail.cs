@@ -252,6 +252,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600
       MainApp.PropRec.SetValue(242, tblNum, popUp.MailWarning);
       MainApp.PropRec.SetValue(243, tblNum, popUp.MailAlm);
       MainApp.PropRec.SetValue(241, tblNum, popUp.ToAddress);
+      MainApp.PropRec.IsChanged = true;
       popUp.Dispose();
 
       DispToAdrList();
