@@ -388,10 +388,9 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600
 			foreach(System.Windows.Forms.ListViewItem item in lstVwSetHost.Items)
 			{
 				if(true == item.Selected){
-					// This stores the list position, not the Tag. It is used as a table number
-					// because the table is kept compacted, so row n holds slot n. Example: three
-					// hosts in slots 0, 1 and 2 appear as rows 0, 1 and 2.
-					SelectedTblNum[nListCnt] = item.Index;
+					// This stores the table slot kept in Tag, not the list position, because free
+					// slots can make row n differ from slot n.
+					SelectedTblNum[nListCnt] = (int)item.Tag;
 					nListCnt++;
 				}
 			}
@@ -400,12 +399,18 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600
 			{
 				int iParam = SelectedTblNum[i];
 				// Data update(Front deployment)
-				for(j = iParam; j < lstVwSetHost.Items.Count - nDelCnt; j++)
+				for(j = iParam; j < m_nMaxHostCnt; j++)
 				{
 					iParam = j + 1;
 					// Reading past the last table slot is stopped here. The slot erased below is
 					// then the final one, m_nMaxHostCnt - 1.
 					if(iParam == m_nMaxHostCnt){
+						break;
+					}
+					// Shifting stops at the next free slot, so only the run of used slots moves.
+					bool bNextEmpty = false;
+					MainApp.PropRec.IsEmpty((int)NVPropRec.RecId.HostTbl, iParam, ref bNextEmpty);
+					if(true == bNextEmpty){
 						break;
 					}
 					string wkStr = null;
