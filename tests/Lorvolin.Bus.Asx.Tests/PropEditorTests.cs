@@ -109,6 +109,31 @@ namespace Lorvolin.Bus.Asx.Tests
             return (T)page.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page);
         }
 
+        /// <summary>HD600 record with one administrator (347) and three user slots (360), as the users page reads them.</summary>
+        private class Hd600Users : RecPropertiesHd600v22x
+        {
+            public override void InitFuncs(bool setDefault)
+            {
+                base.InitFuncs(setDefault);
+                DefineInt(347, 0, 1, 0, 1);
+                DefineInt(360, 0, 1, 0, 3);
+            }
+        }
+
+        /// <summary>HD600 user list: a user stored after a free slot is listed too (administrator, users 1 and 3).</summary>
+        [Fact]
+        public void Hd600UserAfterFreeSlotIsListed()
+        {
+            Start(MngDeviceInfo.ModelCode.HD600, MngDeviceInfo.VersionCode.Ver22x);
+            Load(new Hd600Users(), new DataFileCtrlHd600v22x(), MainApp.DevInfo.DefaultFile);
+            MainApp.PropRec.SetValue(360, 0, 1);
+            MainApp.PropRec.SetValue(360, 2, 1);
+            using (var page = LoadPage<Lorvolin.Bus.AdminConsole.PropEditor.RecHD600.PageRecUsrUser>("PageRecUsrUser_Load"))
+            {
+                Assert.Equal(3, Field<ListView>(page, "lstVwSetUsr").Items.Count);
+            }
+        }
+
         /// <summary>HD600 time format switched from 12h to 24h: saving the page marks the settings as changed.</summary>
         [Fact]
         public void Hd600TimeFormatChangeMarksSettingsChanged()

@@ -223,6 +223,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600
 					if (flag == true)
 					{
 						// データが空であれば、次ループへ
+						nUIndex++;
 						continue;
 					}
 
