@@ -25,8 +25,8 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600
         {
             // 宛先タイトル
             this.Text = string.Format("No.{0}", m_index + 1);
-            // Applies input settings for item 245 to the address box before any text is put in it.
-            CommonControl.SetTextProperty(245, txtToAdr);
+            // Applies input settings for item 241 to the address box before any text is put in it.
+            CommonControl.SetTextProperty(241, txtToAdr);
 
             // A null address means a new entry: the boxes keep their defaults and saving stays off
             // until something is typed. An empty but non-null address is loaded as is, and still

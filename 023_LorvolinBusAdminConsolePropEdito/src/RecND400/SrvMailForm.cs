@@ -96,7 +96,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
             // Index is zero-based, so the caption shows it one-based: Index 0 gives "No.1".
             this.Text = string.Format("No.{0}", m_index + 1);
 
-            CommonControl.SetTextProperty(245, txtToAdr);
+            CommonControl.SetTextProperty(241, txtToAdr);
 
             // A null address marks a new entry; the check boxes then keep their unchecked designer
             // state and Save starts disabled. An empty but non-null address skips this branch, so
