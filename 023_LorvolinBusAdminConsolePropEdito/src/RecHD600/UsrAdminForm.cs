@@ -283,8 +283,8 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600
         
         /// <summary>
         /// Returns false when another non-empty entry has exactly the typed name; the match is
-        /// case-sensitive. The entry being edited is not skipped, so saving it again under its own
-        /// name fails too.
+        /// case-sensitive. The name the entry was opened with is not counted, so saving it again
+        /// under its own name passes.
         /// </summary>
         private bool CheckDuplication()
         {
@@ -306,7 +306,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600
                 }
                 
                 MainApp.PropRec.GetValue((int)PropItem.AdminTableVisiualName, i, ref curAdminName);
-                if (txtAdminName.Text == curAdminName)
+                if (txtAdminName.Text == curAdminName && curAdminName != m_AdminName)
                 {
                     return false;
                 }
