@@ -79,7 +79,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD700
             // combo.
             if ((value == 0) || (1 == value))
             {
-                comboMaxRecRate.SelectedIndex = 0;
+                if (0 < comboMaxRecRate.Items.Count)comboMaxRecRate.SelectedIndex = 0;
             }
             else 
             {
@@ -394,7 +394,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD700
             // unchanged; when the combo is disabled its first entry is chosen instead.
             MainApp.PropRec.SetValue(131, this.ProgramNo, val);
             if (comboMaxRecRate.Enabled)comboMaxRecRate.SetInternalVal(val);
-            else comboMaxRecRate.SelectedIndex = 0;
+            else if (0 < comboMaxRecRate.Items.Count)comboMaxRecRate.SelectedIndex = 0;
 
             //指定スケジュールの設定を、編集中のスケジュールにコピーする
             for (int i = 0; m_nMaxCameraCount > i; i++)
