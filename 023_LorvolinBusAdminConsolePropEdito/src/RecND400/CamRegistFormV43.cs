@@ -1380,9 +1380,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
                     {
                         // 選択したカメラが画面外にいる場合はそちらのデータを見る
                         // メーカー
-                        int checkModel = 0;
-                        MainApp.PropRec.GetValue(190,
-                                                    comboPairingSelectVal - 1, ref checkModel);
+                        int checkModel = this.m_RegistCamInfos[comboPairingSelectVal - 1].Maker;
 
                         // 選択したカメラのメーカーが1の時は選択できない
                         if (checkModel == 1)
@@ -1392,9 +1390,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
                         }
 
                         // 圧縮方式
-                        int checkComp = 0;
-                        MainApp.PropRec.GetValue(193,
-                                                    comboPairingSelectVal - 1, ref checkComp);
+                        int checkComp = this.m_RegistCamInfos[comboPairingSelectVal - 1].Compress;
 
                         // 圧縮方式が 5,6,7,9,10,11,12 以外はエラー
                         switch (checkComp)
