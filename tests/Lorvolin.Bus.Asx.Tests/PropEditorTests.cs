@@ -12,6 +12,7 @@ using Lorvolin.Bus.AdminConsole.ErrCode;
 using Lorvolin.Bus.AdminConsole.PropEditor;
 using Lorvolin.Bus.Asx.FW.Common;
 using Xunit;
+using PageRecBasTime = Lorvolin.Bus.AdminConsole.PropEditor.RecND400.PageRecBasTime;
 
 namespace Lorvolin.Bus.Asx.Tests
 {
@@ -77,6 +78,25 @@ namespace Lorvolin.Bus.Asx.Tests
             string other = Path.Combine(dir, "ND400_192.168.0.250_Nd4V51x_copy.bin");
             Assert.True(new DataFileNd4V51x().Save(1, other, MainApp.PropRec));
             Assert.Equal(File.ReadAllBytes(file), File.ReadAllBytes(other));
+        }
+
+        /// <summary>ND400 clock page: saved again after 24-hour time is picked, it stores the format and marks the file changed.</summary>
+        [Fact]
+        public void Nd400TimeFormatChangeMarksFileChanged()
+        {
+            Start(MngDeviceInfo.ModelCode.ND400, MngDeviceInfo.VersionCode.Ver51x);
+            Load(new RecPropertiesNd4V51x(), new DataFileNd4V51x(), MainApp.DevInfo.DefaultFile);
+            using (var page = LoadPage<PageRecBasTime>("PageRecBasTime_Load"))
+            {
+                Assert.True(page.SaveProperties());
+                MainApp.PropRec.IsChanged = false;
+                Field<RadioButton>(page, "radioTimeFormat24H").Checked = true;
+                Assert.True(page.SaveProperties());
+                int format = 0;
+                MainApp.PropRec.GetValue(22, ref format);
+                Assert.Equal(24, format);
+                Assert.True(MainApp.PropRec.IsChanged);
+            }
         }
 
         /// <summary>Job 3: HD600 NTP server address: an invalid IP address is refused, a valid one is saved.</summary>

@@ -837,9 +837,10 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
             {
                 fmt = (int)radioTimeFormat24H.Tag;
             }
-	    	// Writes the time format straight away rather than at Save. The list for property 25
-	    	// is rebuilt from it, and the step is skipped before Load has filled the combo.
-	    	MainApp.PropRec.SetValue(22, fmt);
+	    	// Sets the time format only while the list for property 25 is rebuilt from it, then
+	    	// puts the stored value back for Save. The step is skipped before Load has filled the combo.
+	    	int		oldFmt		= 0;
+	    	MainApp.PropRec.GetValue(22, ref oldFmt);
 
 			if (0 >= comboAdjustHour.Items.Count)
 			{
@@ -849,7 +850,9 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
 			// 12/24-hour format.
 			int		comboidx		= comboAdjustHour.GetInternalVal();
 
+			MainApp.PropRec.SetValue(22, fmt);
 			CommonForm.AddComboBoxItems(25, comboAdjustHour);
+			MainApp.PropRec.SetValue(22, oldFmt);
 
 			comboAdjustHour.SetInternalVal(comboidx);
 		}
