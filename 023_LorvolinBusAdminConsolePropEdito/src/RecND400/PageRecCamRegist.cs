@@ -438,15 +438,15 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
         /// <param name="e">e</param>
         private void lstVwSetCam_SelectedIndexChanged(object sender, System.EventArgs e)
         {
-            // Edit is enabled only for exactly one selection. MultiSelect is off, so this means
-            // "something is selected".
+            // Editing covers all slots, so Edit stays enabled whether or not a row is selected.
+            // MultiSelect is off, so the count is 0 or 1.
             if(((ListView)sender).SelectedItems.Count == 1)
             {
                 btnEdit.Enabled = true;
             }
             else
             {
-                btnEdit.Enabled = false;
+                btnEdit.Enabled = true;
             }
         }
         #endregion

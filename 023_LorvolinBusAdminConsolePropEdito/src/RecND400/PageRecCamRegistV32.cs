@@ -308,15 +308,15 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
         private void lstVwSetCam_SelectedIndexChanged(object sender, System.EventArgs e)
         {
             ListView lst = (ListView)sender;
-            // MultiSelect is off, so the count is 0 or 1; editing is enabled only while a row is
-            // selected.
+            // MultiSelect is off, so the count is 0 or 1; editing covers all slots, so it stays
+            // enabled whether or not a row is selected.
             if (1 == lst.SelectedItems.Count)
             {
                 this.btnEdit.Enabled = true;
             }
             else
             {
-                this.btnEdit.Enabled = false;
+                this.btnEdit.Enabled = true;
             }
         }
         #endregion

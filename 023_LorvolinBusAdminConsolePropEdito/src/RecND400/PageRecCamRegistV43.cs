@@ -291,15 +291,15 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
         /// <param name="e">イベントデータ</param>
         private void lstVwSetCam_SelectedIndexChanged( object sender, EventArgs e )
         {
-            // MultiSelect is off, so the count is 0 or 1. Edit is enabled only while a row is
-            // selected.
+            // MultiSelect is off, so the count is 0 or 1. Editing covers all slots, so Edit stays
+            // enabled whether or not a row is selected.
             if ( 1 == ( ( ListView ) sender ).SelectedItems.Count )
             {
                 this.btnEdit.Enabled = true;
             }
             else
             {
-                this.btnEdit.Enabled = false;
+                this.btnEdit.Enabled = true;
             }
         }
 
