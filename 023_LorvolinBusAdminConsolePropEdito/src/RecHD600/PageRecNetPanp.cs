@@ -255,7 +255,10 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600
             }
 
             // ----- テーブル「アドレス」書き込み・格納用フォーム破棄 -----
-            MainApp.PropRec.SetValue((int)TblNetAdr, edtTable, frmEdit.Address);
+            if (frmEdit.Address != edtAdr) {
+                MainApp.PropRec.SetValue((int)TblNetAdr, edtTable, frmEdit.Address);
+                MainApp.PropRec.IsChanged = true;
+            }
             frmEdit.Dispose();
 
             // ----- 一覧の最新化 -----
@@ -316,6 +319,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600
                 // Erase works on TblToAdr by slot, and that slot then counts as empty when the
                 // list is rebuilt.
                 MainApp.PropRec.Erase((int)TblToAdr, delTable);
+                MainApp.PropRec.IsChanged = true;
             }
 
             // ----- 一覧の最新化と、編集・削除ボタン無効化 --

@@ -275,7 +275,11 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
             }
 
             // [出力先アドレス]
-            MainApp.PropRec.SetValue(309, tblNum, frmEdit.Address);
+            if (frmEdit.Address != tmpVal)
+            {
+                MainApp.PropRec.SetValue(309, tblNum, frmEdit.Address);
+                MainApp.PropRec.IsChanged = true;
+            }
 
             // リソース開放
             frmEdit.Dispose();
@@ -348,6 +352,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
                 var selItem = lstVwToAdr.SelectedItems[count - 1];
                 intVal = (Int32)selItem.Tag;
                 MainApp.PropRec.Erase(310, intVal);
+                MainApp.PropRec.IsChanged = true;
             }
 
             // 送信先メールアドレスリストを更新
