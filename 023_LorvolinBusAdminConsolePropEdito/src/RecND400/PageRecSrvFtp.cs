@@ -591,6 +591,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
                         MainApp.PropRec.SetValue(228, (i * m_camChSetting.Length) + j, this.chkboxCamChAll.Checked);
                     }
                 }
+                MainApp.PropRec.IsChanged = true;
                 // The visible boxes are also updated; otherwise the next SetItemChecked would
                 // write their old states back over the stored values.
                 for (int i = 0; i < m_camChSetting.Length; i++)
