@@ -80,8 +80,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
         /// </summary>
         private void btnAdd_Click(object sender, EventArgs e)
         {
-            // This array is never filled, so every camera part that comes back nonzero from the
-            // dialog is written, and zero parts are skipped.
+            // Holds the stored camera parts, so only the parts the dialog changed are written.
             int[] camPart = new int[m_nMaxCamPart];
             UsrHostForm form = new UsrHostForm();
             int idx = CommonControl.GetSmallestNum(372);
@@ -110,6 +109,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
                 // The values are read straight into the form's array, which must hold at least
                 // m_nMaxCamPart entries.
                 MainApp.PropRec.GetValue(369, idx, no, ref form.CamPart[no]);
+                camPart[no] = form.CamPart[no];
             }
 
             if (DialogResult.Cancel == form.ShowDialog())
