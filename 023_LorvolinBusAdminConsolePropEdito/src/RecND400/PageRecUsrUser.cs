@@ -380,6 +380,8 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
 
                 for (int i = 0; i < m_nMaxCamTblCnt; ++i)
                 {
+                    MainApp.PropRec.GetValue((int)AcPropRec.RecProperty.UsrCamPart, formUser.UserIndex, i, ref aryCamPartOld[i]);
+
                     if (aryCamPartOld[i] != formUser.CamPart[i])
                     {
                         MainApp.PropRec.SetValue((int)AcPropRec.RecProperty.UsrCamPart, formUser.UserIndex, i, formUser.CamPart[i]);
