@@ -93,6 +93,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
 
         protected PortSetInfo[] m_portSetting = null;
         protected int[] m_TxtNumCam;
+        private int[] m_callerNumCam = null;
 
         private LinkLabel[] m_pageLinks = null;
         protected int m_pageNo = 0;
@@ -252,6 +253,10 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
             radioPortForwardingOn.Checked = m_RadioPortForwarding;
             radioPortForwardingOff.Checked = !m_RadioPortForwarding;
 
+            // Page switches write into a working copy so that Cancel leaves the caller's list as it was.
+            m_callerNumCam = m_TxtNumCam;
+            m_TxtNumCam = (int[])m_TxtNumCam.Clone();
+
             // The labels and links are set first, then the stored values for page 0 are loaded
             // into the cells.
             ChangeItemPage();
@@ -331,6 +336,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
             // Values are stored only after both the port check and the on or off check pass, so a
             // rejected save leaves the array unchanged.
             SetItem();
+            Array.Copy(m_TxtNumCam, m_callerNumCam, m_TxtNumCam.Length);
 
             //ラジオボタン
             m_RadioPortForwarding = radioPortForwardingOn.Checked;
