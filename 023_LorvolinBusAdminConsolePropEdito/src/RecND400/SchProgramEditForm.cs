@@ -265,7 +265,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400 {
 			this.CtrlEnableAudio( this.m_valSchRec );
 
 			// SDメモリーバックアップ制御
-			this.CtrlEnableSdBackup( this.m_program.LiveAudio, this.m_program.AudioRec );
+			this.CtrlEnableSdBackup( this.radioLiveAudioOn.Checked, this.radioRecAudioOn.Checked );
 
 			// ND250は使われない
 			if( this.m_program.CamModel == (int)PropRecND400.eCamModel.ND250 ) {
