@@ -358,7 +358,9 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
                     if (isCopy)
                     {
                         //999999端末の場合は、圧縮方式値を領域分けしない
-                        values[camera] = m_pgInfoBase[camera];
+                        ProgramSetInfo[] ownValues;
+                        this.GetRecordingRate(m_pgIndex, out ownValues);
+                        values[camera] = ownValues[camera];
                         continue;
                     }
                 }
@@ -594,7 +596,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecND400
                     //KD600MODELVER=16、ND400MODELVER=12(アドマイND400V03R03-A)
                     if (12/*ND400MODELVER*/ <= MainApp.DevInfo.IdxModelVer && MainApp.DevInfo.ModelString.Contains("ND400"))
                     {
-                        if (m_pgInfo[camera].CamCompress == 6/*H.265*/ || m_pgInfo[camera].CamCompress == 7/*H.265/I-Frame*/)
+                        if (m_pgInfo[camera].CamCompress == 6/*H.265*/ || m_pgInfo[camera].CamCompress == 7/*H.265/I-Frame*/ || m_pgInfo[camera].CamCompressUnknownModel == 6)
                         {
                             MainApp.PropRec.SetValue(440, m_pgIndex, camera, m_pgInfo[camera].SdRate);
                         }
