@@ -545,7 +545,8 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.FishEyeCamera
                     ///////////////////////////////////////////////////////////////////////////
                     // デコード時の設定
                     DecodeSizeCalculation.ImageFormat ImageDecFormat = DecodeSizeCalculation.ImageFormat.MPEG4;
-                    if (encoderInfo.ImageFormat == (int)VGAImageFormat.H265)
+                    if (encoderInfo.ImageFormat == (int)VGAImageFormat.H264 ||
+                        encoderInfo.ImageFormat == (int)VGAImageFormat.H265)
                     {
                         ImageDecFormat = DecodeSizeCalculation.ImageFormat.H264;
                     }
