@@ -998,6 +998,7 @@ namespace Lorvolin.Bus.Asx.FW.CgiLib
                                     {
                                         List<string> authenticateHeader = new List<string>();
                                         HttpWebResponse response = (HttpWebResponse)ex.Response;
+                                        returnWebResponse = response;
                                         WebHeaderCollection headerCollection = response.Headers;
 
                                         if (Array.IndexOf<String>(headerCollection.AllKeys, "WWW-Authenticate") >= 0)
