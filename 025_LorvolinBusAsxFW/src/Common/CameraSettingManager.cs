@@ -844,6 +844,12 @@ namespace Lorvolin.Bus.Asx.FW.Common
         {
             camsetting etccam = null;
             category etccat = null;
+            if (this._CameraSetting == null)
+            {
+                APLog.PrintEx(LOG_MSG_TITTLE, APLog.LogLevel.ERROR, LOG_MSG_ERROR_FILEUNREAD + "\\" + LOG_MSG_FILE_NAME_CAMERA_SETTING);
+                return null;
+            }
+
             // The etc category is identified by the name in CATEGORY_ETC, and its first setting is
             // used.
             if (!GetEtcCamSetting(ref etccam, ref etccat))
@@ -925,8 +931,13 @@ namespace Lorvolin.Bus.Asx.FW.Common
 
             camsetting setting = null;
 
-			// Unlike the other lookups, this does not check for a null _CameraSetting before
-			// iterating.
+			// Like the other lookups, this checks for a null _CameraSetting before iterating.
+			if (this._CameraSetting == null)
+			{
+				APLog.PrintEx(LOG_MSG_TITTLE, APLog.LogLevel.ERROR, LOG_MSG_ERROR_FILEUNREAD + "\\" + LOG_MSG_FILE_NAME_CAMERA_SETTING);
+				return false;
+			}
+
 			foreach (var category in this._CameraSetting.categorylist.category)
 			{
 				// カテゴリに該当する情報を検索
@@ -1757,6 +1768,12 @@ namespace Lorvolin.Bus.Asx.FW.Common
                 int ret = 1;
                 bool findModel = false;
 
+                if (this._CameraSetting == null)
+                {
+                    APLog.PrintEx(LOG_MSG_TITTLE, APLog.LogLevel.ERROR, LOG_MSG_ERROR_FILEUNREAD + "\\" + LOG_MSG_FILE_NAME_CAMERA_SETTING);
+                    return ret;
+                }
+
                 foreach (var cat in this._CameraSetting.categorylist.category)
                 {
                     // カテゴリに該当する情報を検索
@@ -1859,7 +1876,7 @@ namespace Lorvolin.Bus.Asx.FW.Common
                     findModelName = model;
                 }
 
-                if (!String.IsNullOrEmpty(findModelName))
+                if (!String.IsNullOrEmpty(findModelName) && this._CameraSetting != null)
                 {
 
                     // Unlike the category-ordered searches, this walks every camsetting regardless
