@@ -93,6 +93,29 @@ namespace Lorvolin.Bus.Asx.Tests
             }
         }
 
+        /// <summary>A fish-eye crop position the live monitor saves under a comma-decimal culture reloads with its values.</summary>
+        [Fact]
+        public void FishEyeCropPosReloadsUnderCommaDecimalCulture()
+        {
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                FishEyeCropPosData data = new FishEyeCropPosData { SaveTime = DateTime.Now, Type = 1, X1 = new[] { 0.25 }, Y1 = new[] { -0.5 }, Z1 = new[] { 2.0 } };
+                FishEyeCropPosManager.Instance.SetCropPos(0, 7, data);
+                FishEyeCropPosManager.Instance.SetRegistry();
+                FishEyeCropPosManager.Instance.GetRegistry();
+
+                FishEyeCropPosData read = FishEyeCropPosManager.Instance.GetCropPos(0, 7);
+                Assert.Equal(new[] { 0.25, -0.5, 2.0 }, new[] { read.X1[0], read.Y1[0], read.Z1[0] });
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                FishEyeCropPosManager.Instance.DeleteRegistry();
+            }
+        }
+
         /// <summary>The area mode and area that CU950Control sets through the BaseData base of a live-monitor
         /// notice go over the WCF data contract with the notice's own fields.</summary>
         [Fact]

@@ -537,13 +537,13 @@ namespace Lorvolin.Bus.Asx.FW.Common
             // fields, 12 four-crop fields and DP. X and Y get 15 decimals, while Z keeps only one,
             // so any finer Z precision is lost on save.
             string joinString = string.Format("{0}_{1}", info.SaveTime.ToString(DATETIME_FORMAT), info.Type);
-            joinString += string.Format("_{0}_{1}_{2}", info.X1[0].ToString("F15"), info.Y1[0].ToString("F15"), info.Z1[0].ToString("F1"));
+            joinString += string.Format("_{0}_{1}_{2}", info.X1[0].ToString("F15", CultureInfo.InvariantCulture), info.Y1[0].ToString("F15", CultureInfo.InvariantCulture), info.Z1[0].ToString("F1", CultureInfo.InvariantCulture));
             for (int i = 0; i < 4; i++)
             {
-                joinString += string.Format("_{0}_{1}_{2}", info.X4[i].ToString("F15"), info.Y4[i].ToString("F15"), info.Z4[i].ToString("F1"));
+                joinString += string.Format("_{0}_{1}_{2}", info.X4[i].ToString("F15", CultureInfo.InvariantCulture), info.Y4[i].ToString("F15", CultureInfo.InvariantCulture), info.Z4[i].ToString("F1", CultureInfo.InvariantCulture));
             }
             
-            joinString += string.Format("_{0}", info.DP.ToString("F15"));
+            joinString += string.Format("_{0}", info.DP.ToString("F15", CultureInfo.InvariantCulture));
 
             return joinString;
         }
