@@ -250,7 +250,7 @@ namespace Lorvolin.Bus.Asx.Tests
                 try
                 {
                     Send(example, "image 1 0=41:411:1", "select 411");
-                    foreach (string step in new[] { "search --name 11-1 windowmove 0 0 windowsize 640 480", "mousemove 300 200", "click 3", "mousemove 370 476", "click 1" })
+                    foreach (string step in new[] { "search --name 11-1 windowmove 0 0 windowsize 640 480", "mousemove 300 200", "click 3", "key Up Up Up Up Up Up Return" })
                     {
                         Process.Start("xdotool", step).WaitForExit();
                         Thread.Sleep(1000);

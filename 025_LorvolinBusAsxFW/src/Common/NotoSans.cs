@@ -97,7 +97,7 @@ namespace Lorvolin.Bus.Asx.FW.Common
                     return _font;
                 }
                 // Uses the first family in the collection, at size 9. The result is cached in a
-                // static field, so it outlives a reinitialization.
+                // static field until the next reinitialization.
                 return _font = new Font(_pfc.Families[0], this._fontSize);
             }
         }
@@ -126,13 +126,12 @@ namespace Lorvolin.Bus.Asx.FW.Common
                 foreach (Control c in controls)
                 {
                     Console.Write(c.Name);
-                    // Assigns the cached static _font; if the Font getter was never called, this
-                    // sets null.
-                    c.Font = _font; // MSゴシックからNotoSansに変更
+                    // Assigns the font from the Font property, creating it if not yet cached.
+                    c.Font = this.Font; // MSゴシックからNotoSansに変更
                     DateTimePicker dtp = c as DateTimePicker;
                     if (dtp != null)
                     {
-                        dtp.CalendarFont = _font;
+                        dtp.CalendarFont = this.Font;
                     }
                 }
             }
@@ -148,6 +147,7 @@ namespace Lorvolin.Bus.Asx.FW.Common
         private void ReadFontFile()
         {
             _pfc = new PrivateFontCollection();
+            _font = null;
 
             #region 展開先取得
 
