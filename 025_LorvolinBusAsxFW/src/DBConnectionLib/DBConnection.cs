@@ -270,8 +270,8 @@ namespace Lorvolin.Bus.Asx.FW.DBConnectionLib
 			try
 			{
 				conn.SqlConnection();
-				// When connecting fails, the callback is skipped and the error is only logged, so
-				// callers of this overload cannot tell failure from success.
+				// When connecting fails, the callback is skipped and an InvalidOperationException
+				// is thrown after the connection is closed.
 				if (conn.ErrorCode == 0)
 				{
 					APLog.Print(methodInformation.ReflectedType.Name + "." + methodInformation.Name, APLog.LogLevel.Dump, "call callback(conn)");
@@ -318,6 +318,11 @@ namespace Lorvolin.Bus.Asx.FW.DBConnectionLib
 			{
 				APLog.Print(methodInformation.ReflectedType.Name + "." + methodInformation.Name, APLog.LogLevel.Dump, "call conn.Disconnect()");
 				conn.Disconnect();
+			}
+
+			if (conn.ErrorCode != 0)
+			{
+				throw new InvalidOperationException("Open()でエラーが発生しました。ErrorCode=" + conn.ErrorCode.ToString());
 			}
 		}
 
@@ -378,6 +383,11 @@ namespace Lorvolin.Bus.Asx.FW.DBConnectionLib
 			{
 				APLog.Print(methodInformation.ReflectedType.Name + "." + methodInformation.Name, APLog.LogLevel.Dump, "call conn.Disconnect()");
 				conn.Disconnect();
+			}
+
+			if (conn.ErrorCode != 0)
+			{
+				throw new InvalidOperationException("Open()でエラーが発生しました。ErrorCode=" + conn.ErrorCode.ToString());
 			}
 		}
 
