@@ -502,7 +502,10 @@ namespace Lorvolin.Bus.Asx.FW.DBConnectionLib
                         throw;
                     }
                     // Rollbackによりトランザクション（SaveWork内Serailizeterミス）のためにCommit追加
-                    conn.Commit();
+                    if (conn._trans != null && conn._trans.Connection != null)
+                    {
+                        conn.Commit();
+                    }
                 }
                 catch (Exception ex)
                 {
@@ -560,6 +563,10 @@ namespace Lorvolin.Bus.Asx.FW.DBConnectionLib
                     // only sleeps until the retries are used up.
                     if (conn.ErrorCode == 0)
                     {
+                        if (conn._trans != null && conn._trans.Connection == null)
+                        {
+                            conn._trans = conn._conn.BeginTransaction();
+                        }
                         APLog.Print(me.ReflectedType.Name + "." + me.Name, (APLog.LogLevel)3, "call callback(conn)");
                         callback(conn);
                         APLog.Print(me.ReflectedType.Name + "." + me.Name, (APLog.LogLevel)3, "call conn.Commit()");
@@ -572,8 +579,7 @@ namespace Lorvolin.Bus.Asx.FW.DBConnectionLib
                     APLog.Print(me.ReflectedType.Name + "." + me.Name, (APLog.LogLevel)0, string.Format("e.ErrorCode={0}, ex={1}", ex.ErrorCode, ex.Message));
                     APLog.Print(me.ReflectedType.Name + "." + me.Name, (APLog.LogLevel)0, "call conn.Rollback()");
                     // After this rollback the connection's transaction is finished. A retried
-                    // callback runs without an active transaction unless ExecQuery or the
-                    // table-loading method starts one.
+                    // attempt starts a new transaction before running the callback again.
                     conn.Rollback();
                     if (ex.ErrorCode != 6 || i == retryTimes)
                     {
