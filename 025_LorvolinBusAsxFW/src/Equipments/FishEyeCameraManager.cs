@@ -323,6 +323,7 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
             _fCamMicLinkList = new List<FishEyeCameraMicLinkageInformation>();
             _constants = new Dictionary<string, string>();
             _dewarpEnableCameraList = new List<string>();
+            _singlePTZRestrictedCameraList.Clear();
 
             _reader.Load(_fileName);
             XmlDocument xml = (XmlDocument)_reader.Clone();
@@ -396,8 +397,7 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
                 // other loops would.
                 if (singlePTZRestrictedCameraNames.Item(i) is XmlElement node)
                 {
-                    // Unlike the other lists, this one is not recreated in Load, so calling Load
-                    // again appends duplicate names.
+                    // The list is cleared at the start of Load, so only the current names remain.
                     _singlePTZRestrictedCameraList.Add(node.GetAttribute("DispCatalogName"));
                 }
             }
