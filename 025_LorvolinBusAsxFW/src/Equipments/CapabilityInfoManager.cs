@@ -2332,9 +2332,11 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
                         }
 
                         //ケーパ情報を更新する
-                        Update();
+                        if (!Update())
+                        {
+                            return false;
+                        }
 
-                        // The source file is deleted even when the Update call returns false.
                         File.Delete(path);
                     }
                     return true;

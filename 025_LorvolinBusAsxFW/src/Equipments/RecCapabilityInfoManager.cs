@@ -562,7 +562,10 @@ namespace Lorvolin.Bus.Asx.FW.Equipments
             //C側読み込み
             _xmlInfoDictionaryTemp = LoadFile(path);
             //D+C側の比較してＤ側に上書き
-            Update();
+            if (_xmlInfoDictionaryTemp.Count == 0 || !Update())
+            {
+              return false;
+            }
             File.Delete(path);
           }
           return true;
