@@ -90,5 +90,45 @@ namespace Lorvolin.Bus.Asx.Tests
                 listener.Stop();
             }
         }
+
+        /// <summary>A handler that fails on one command gets that command a 500 reply, and the next command is still served.</summary>
+        [Fact]
+        public void FailingHandlerGetsErrorReplyAndNextCommandIsServed()
+        {
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            var listener = new HttpCommandListener { ListeningUri = @"http://+", ListeningPort = port };
+            int events = 0;
+            listener.HttpCommandArrval += (sender, e) => { if (events++ == 0) throw new System.InvalidOperationException("no such area"); };
+            listener.Start();
+            try
+            {
+                string url = "http://127.0.0.1:" + port + "/?command=CHANGE_AREA&pos=1:5";
+                HttpStatusCode first = 0;
+                for (int i = 0; i < 50 && first == 0; i++)
+                {
+                    var request = (HttpWebRequest)WebRequest.Create(url);
+                    request.Timeout = 5000;
+                    try { request.GetResponse().Close(); }
+                    catch (WebException ex) when (ex.Status == WebExceptionStatus.ProtocolError) { first = ((HttpWebResponse)ex.Response).StatusCode; }
+                    catch (WebException ex) when (ex.Status == WebExceptionStatus.ConnectFailure) { Thread.Sleep(100); }
+                }
+                Assert.Equal(HttpStatusCode.InternalServerError, first);
+
+                var next = (HttpWebRequest)WebRequest.Create(url);
+                next.Timeout = 5000;
+                using (var response = (HttpWebResponse)next.GetResponse())
+                {
+                    Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+                }
+                Assert.Equal(2, events);
+            }
+            finally
+            {
+                listener.Stop();
+            }
+        }
     }
 }

@@ -205,6 +205,9 @@ namespace Lorvolin.Bus.Asx.FW.HttpCommandLib
 
 					APLog.Print(method.ReflectedType.Name + "." + method.Name, APLog.LogLevel.Info, "HttpCommandListener.DoListener() Url = " + request.Url.ToString());
 
+					HttpStatusCode statusCode = HttpStatusCode.InternalServerError;
+					try
+					{
 					HttpCommandoAnalyzer commandAnalyzer = new HttpCommandoAnalyzer(request);
 
 					// The event fires only for requests the analyzer accepted and only when a
@@ -227,13 +230,19 @@ namespace Lorvolin.Bus.Asx.FW.HttpCommandLib
 						// request.
 						HttpCommandArrval(this, e);
 					}
+					statusCode = commandAnalyzer.StatusCode;
+					}
+					catch (Exception ex)
+					{
+						APLog.Print(method.ReflectedType.Name + "." + method.Name, APLog.LogLevel.Severe, "Exception = " + ex.ToString());
+					}
 
 					//ステータスコードを応答
 					try
 					{
 						// The body is the status name, e.g. "OK" for 200.
-						response.StatusCode = (int)commandAnalyzer.StatusCode;
-						string result = commandAnalyzer.StatusCode.ToString();
+						response.StatusCode = (int)statusCode;
+						string result = statusCode.ToString();
 						byte[] bs = System.Text.Encoding.UTF8.GetBytes(result);
 						response.ContentLength64 = bs.Length;
 						response.OutputStream.Write(bs, 0, bs.Length);
