@@ -219,6 +219,7 @@ namespace Lorvolin.Bus.Asx.FW.RemoteObjects
                 Type type = InstanceCreator.GetTypeFromName(ConstantManager.GetAssemblyPath() + @"\" + remoteObjectData.AssemblyName, remoteObjectData.ClassName);
                 IDictionary channelProperties = new Hashtable();
                 channelProperties["port"] = remoteObjectData.PortNo;
+                channelProperties["name"] = remoteObjectName;
                 channelProperties["rejectRemoteRequests"] = true;
                 ChannelServices.RegisterChannel(new TcpChannel(channelProperties, null, null), false);
         
@@ -343,8 +344,16 @@ namespace Lorvolin.Bus.Asx.FW.RemoteObjects
                                         // SQLServerError10061 を検知したらSPを適用してください。
                                         APLog.Print("WaitServices", APLog.LogLevel.PRGFLOW, exSql.ToString());
 
-                                        // スリープ後に再確認
-                                        Thread.Sleep(sleepTime);
+                                        // タイムアウトしてなければスリープ後に再確認
+                                        if (timeCount >= timeOut)
+                                        {
+                                            isNotstarted = true;
+                                        }
+                                        else
+                                        {
+                                            Thread.Sleep(sleepTime);
+                                            timeCount += sleepTime;
+                                        }
                                         continue;
                                     }
                                 }
