@@ -174,7 +174,9 @@ namespace Lorvolin.Bus.Asx.FW.APLogLib.Common
             // There is no try/catch here, so a missing map throws to the caller.
             MemoryMappedViewStream stream = null;
 
-            stream = MemoryMappedFile.OpenExisting(mapName.DisplayName()).CreateViewStream();
+            using (MemoryMappedFile mmap = MemoryMappedFile.OpenExisting(mapName.DisplayName()))
+            using (stream = mmap.CreateViewStream())
+            {
             stream.Position = 0;
 
             // The table is written only if every byte of the view is zero. Any non-zero byte means
@@ -194,6 +196,7 @@ namespace Lorvolin.Bus.Asx.FW.APLogLib.Common
             // from Hashtable, so the readers' cast still works.
             Hashtable hashtable = Hashtable.Synchronized(new Hashtable());
             formatter.Serialize(stream, hashtable);
+            }
 		}
 
 		/// <summary>
@@ -205,9 +208,11 @@ namespace Lorvolin.Bus.Asx.FW.APLogLib.Common
 		public static void AddMemoryMapHashtable(SharedMemoryName mapName, string key, string value)
 		{
             MemoryMappedViewStream stream = null;
+            MemoryMappedFile mmap = null;
             try
             {
-                stream = MemoryMappedFile.OpenExisting(mapName.DisplayName(), MemoryMappedFileRights.FullControl).CreateViewStream();
+                mmap = MemoryMappedFile.OpenExisting(mapName.DisplayName(), MemoryMappedFileRights.FullControl);
+                stream = mmap.CreateViewStream();
 
                 BinaryFormatter formatter = new BinaryFormatter();
                 formatter.Binder = new HashtableBinder();
@@ -235,6 +240,8 @@ namespace Lorvolin.Bus.Asx.FW.APLogLib.Common
             {
                 if (stream != null)
                     stream.Close();
+                if (mmap != null)
+                    mmap.Dispose();
             }
 		}
 
@@ -246,10 +253,12 @@ namespace Lorvolin.Bus.Asx.FW.APLogLib.Common
 		public static bool MemoryMapHashtableContains(SharedMemoryName mapName, string key)
 		{
             MemoryMappedViewStream stream = null;
+            MemoryMappedFile mmap = null;
             try
             {
                 // Errors, including a missing map or a view with no table, throw to the caller.
-                stream = MemoryMappedFile.OpenExisting(mapName.DisplayName(), MemoryMappedFileRights.FullControl).CreateViewStream();
+                mmap = MemoryMappedFile.OpenExisting(mapName.DisplayName(), MemoryMappedFileRights.FullControl);
+                stream = mmap.CreateViewStream();
 
                 BinaryFormatter formatter = new BinaryFormatter();
                 formatter.Binder = new HashtableBinder();
@@ -264,6 +273,8 @@ namespace Lorvolin.Bus.Asx.FW.APLogLib.Common
             {
                 if (stream != null)
                     stream.Close();
+                if (mmap != null)
+                    mmap.Dispose();
             }
 		}
 
