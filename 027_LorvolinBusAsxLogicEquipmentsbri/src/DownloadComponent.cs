@@ -902,7 +902,10 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
             {
                 ExceptionManager.Instance.ThrowException(e);
             }
-            RecorderLogOnCgiSender.Instance.ReleaseRecorderUId(_equipment.HostName, _equipment.HttpPort, _equipment.ProxySetting, _equipment.ProxyName, _equipment.ProxyPort, _equipment.SslFlag, response);
+            finally
+            {
+                RecorderLogOnCgiSender.Instance.ReleaseRecorderUId(_equipment.HostName, _equipment.HttpPort, _equipment.ProxySetting, _equipment.ProxyName, _equipment.ProxyPort, _equipment.SslFlag, response);
+            }
             return ret;
         }
 
@@ -1469,11 +1472,11 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
 
         private bool OnRemoteCertificateValidationCallback2(Object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors sslPolicyErrors)
         {
-            //証明書が空の場合はtrueを返す。
+            //証明書が空の場合は証明書チェック設定に従い結果を返す。
             if ((sender == null) || (certificate == null) || (chain == null))
             {
-                APLog.Print("briveBex", APLog.LogLevel.WARN, "OnRemoteCertificateValidationCallback　nullの為trueを返す");
-                return true;
+                APLog.Print("briveBex", APLog.LogLevel.WARN, "OnRemoteCertificateValidationCallback　nullの為証明書チェック設定に従い結果を返す");
+                return (CgiSender.Instance.SslPlocyMode & 1) != 1;
             }
 
             bool retValue = true;
@@ -1573,11 +1576,11 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
 
         private bool OnRemoteCertificateValidationCallback(Object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors sslPolicyErrors)
         {
-            //証明書が空の場合はtrueを返す。
+            //証明書が空の場合は証明書チェック設定に従い結果を返す。
             if ((sender == null) || (certificate == null) || (chain == null))
             {
-                APLog.Print("briveBex", APLog.LogLevel.WARN, "OnRemoteCertificateValidationCallback　nullの為trueを返す");
-                return true;
+                APLog.Print("briveBex", APLog.LogLevel.WARN, "OnRemoteCertificateValidationCallback　nullの為証明書チェック設定に従い結果を返す");
+                return (CgiSender.Instance.SslPlocyMode & 1) != 1;
             }
 
             bool retValue = true;
@@ -1647,7 +1650,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
                         if ((CgiSender.Instance.SslPlocyMode & 8) == 8)
                         {
                             //IP版はチェックをスキップ
-                            if (Uri.CheckHostName((sender as HttpWebRequest).Address.Host) == UriHostNameType.IPv4)
+                            if (Uri.CheckHostName((sender is HttpWebRequest) ? ((HttpWebRequest)sender).Address.Host : _equipment.HostName) == UriHostNameType.IPv4)
                             {
                                 networkCheck = false;
                             }
