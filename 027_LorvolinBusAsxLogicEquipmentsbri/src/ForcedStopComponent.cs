@@ -96,15 +96,22 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
 				{
 					// 要求されたエリア番号から共有メモの録画機用のエリアを探す
 					WaitMutex(memMutex);
-					// Writing uid 0 into this area before searching means the search counts only
-					// other areas still holding this equipment ID, so the recorder is logged off
-					// only by the last user.
-					SharedMemoryComponent.EquipmentIDProcPartSet(shareMemName, _equipment.EquipmentId, areaNo, uid);
-					// 同名設備一致機器番号を取得
-					long lHitEquipNo = SharedMemoryComponent.EquipmentIDSearch(shareMemName, _equipment.EquipmentId);
-					// The mutex is released before logging off so the network call never holds the
-					// shared-memory lock.
-					ReleaseMutex(memMutex);
+					long lHitEquipNo = 0;
+					try
+					{
+						// Writing uid 0 into this area before searching means the search counts only
+						// other areas still holding this equipment ID, so the recorder is logged off
+						// only by the last user.
+						SharedMemoryComponent.EquipmentIDProcPartSet(shareMemName, _equipment.EquipmentId, areaNo, uid);
+						// 同名設備一致機器番号を取得
+						lHitEquipNo = SharedMemoryComponent.EquipmentIDSearch(shareMemName, _equipment.EquipmentId);
+					}
+					finally
+					{
+						// The mutex is released before logging off so the network call never holds the
+						// shared-memory lock.
+						ReleaseMutex(memMutex);
+					}
 
 					// Zero or negative means no other area shares this recorder; a positive number
 					// means another view still uses the session, so the UID must stay valid.
@@ -123,16 +130,22 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
 				{
 					//ログオフのバグ対応で共有メモリの値をクリアするように修正（IP:reconnect、Port、Proxy）
 					WaitMutex(memMutex);
-					// A count of 1 means this area is the only holder and its entry is left as is;
-					// only when others share the recorder is this area's claim cleared.
-					int sameName = SharedMemoryComponent.EquipmentIDSearchCount(shareMemName, _equipment.EquipmentId);
-					if(sameName > 1)
+					try
 					{
-						// 同名設備が複数あるならば共有の使用状態を解除
-						uid = 0;
-						SharedMemoryComponent.EquipmentIDProcPartSet(shareMemName, _equipment.EquipmentId, areaNo, uid);
+						// A count of 1 means this area is the only holder and its entry is left as is;
+						// only when others share the recorder is this area's claim cleared.
+						int sameName = SharedMemoryComponent.EquipmentIDSearchCount(shareMemName, _equipment.EquipmentId);
+						if(sameName > 1)
+						{
+							// 同名設備が複数あるならば共有の使用状態を解除
+							uid = 0;
+							SharedMemoryComponent.EquipmentIDProcPartSet(shareMemName, _equipment.EquipmentId, areaNo, uid);
+						}
 					}
-					ReleaseMutex(memMutex);
+					finally
+					{
+						ReleaseMutex(memMutex);
+					}
 				}
 			}
 			catch (Exception ex)
