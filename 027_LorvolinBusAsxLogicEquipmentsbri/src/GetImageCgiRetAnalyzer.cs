@@ -38,7 +38,10 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
 					memoryStream = new MemoryStream(aryHttpBody);
 					// A body that is not a valid image, or is null, is logged and yields null
 					// rather than throwing.
-					bitmap = new Bitmap(memoryStream);
+					using (Bitmap decoded = new Bitmap(memoryStream))
+					{
+						bitmap = new Bitmap(decoded);
+					}
 				}
 				catch (Exception exc)
 				{
@@ -48,8 +51,8 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
 				{
 					if (memoryStream != null)
 					{
-						// GDI+ needs the stream alive for the Bitmap's lifetime; closing it here
-						// can make later drawing or saving of this bitmap fail.
+						// The returned bitmap is a copy that does not depend on this stream,
+						// so closing it here is safe.
 						memoryStream.Close();
 						memoryStream = null;
 					}
