@@ -86,10 +86,12 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
 			Mutex memMutex, IVideoActiveX[] activeXList)
 		{
 			LogOnResult result = default(LogOnResult);
+			bool locked = false;
 
 			try
 			{
 				WaitMutex(memMutex);
+				locked = true;
 
 				long equipIDShare = 0;
 				bool checkDispImageCameraImage = false;
@@ -155,10 +157,15 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
 				}
 
 				ReleaseMutex(memMutex);
+				locked = false;
 			}
 			catch(Exception ex)
 			{
 				APLog.Print(PACKAGE_NAME, APLog.LogLevel.Debug, "LiveComponent.RecorderLogOnWithInfoShare() ★Exception ex=" + ex.ToString());
+				if (locked)
+				{
+					ReleaseMutex(memMutex);
+				}
 
 				ExceptionManager.Instance.ThrowException(ex);		// この例外は、上位層にスローして処理を任せます
 			}
@@ -171,6 +178,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
 		{
 			long equipIDShare = 0;
 			long equipIDShareAll = 0;
+			bool locked = false;
 
 			try
 			{
@@ -182,6 +190,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
 					case NetworkErrorStatus.UidLost:
 						{
 							WaitMutex(memMutex);
+							locked = true;
 
 							// 指定エリアの同一機器が存在しているか確認
 							#region 接続数カウント
@@ -196,6 +205,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
 							#endregion
 
 							ReleaseMutex(memMutex);
+							locked = false;
 
 							//ログオフはしない
 						}
@@ -203,6 +213,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
 					default:
 						{
 							WaitMutex(memMutex);
+							locked = true;
 
 							// ログイン情報の削除
 							SharedMemoryComponent.EquipmentIDProcPartSet(shareMemName, _equipment.EquipmentId, areaNo, equipIDShare);
@@ -213,6 +224,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
 							#endregion
 
 							ReleaseMutex(memMutex);
+							locked = false;
 
 							if(equipIDShareAll <= 0)
 							{
@@ -231,6 +243,10 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
 			catch(Exception ex)
 			{
 				APLog.Print(PACKAGE_NAME, APLog.LogLevel.Debug, "LiveComponent.RecorderLogOffWithInfoShare() ★Exception ex=" + ex.ToString());
+				if (locked)
+				{
+					ReleaseMutex(memMutex);
+				}
 
 				ExceptionManager.Instance.ThrowException(ex);		// この例外は、上位層にスローして処理を任せます
 			}
