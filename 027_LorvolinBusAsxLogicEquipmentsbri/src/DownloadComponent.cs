@@ -1378,6 +1378,10 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
 
                     }
 
+                    if (downloadStatus != DownloadStatus.NG && downloadStatus != DownloadStatus.CancelData)
+                    {
+                        outputFileNames.Clear();
+                    }
                     APLog.Print("briveBex", APLog.LogLevel.WARN, "DownLoadComponent.HttpDownloadThread ダウンロード終了：" + FileName);
 
                 }

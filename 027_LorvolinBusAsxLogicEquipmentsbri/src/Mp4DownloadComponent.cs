@@ -725,6 +725,10 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
                             FtpDownloadEvent(new DownloadEventArgs(preFileName, subFolder, errorCode, downloadFileName.Length, copyToFiles));
                         }
                     }
+                    if (errorCode != DownloadStatus.Error && errorCode != DownloadStatus.NetworkErr)
+                    {
+                        tempFileNameLists.Clear();
+                    }
                     APLog.Print("briveBex", APLog.LogLevel.DEBUG, "Mp4DownloadThread ダウンロード終了：" + preFileName);
                 }
 
@@ -877,8 +881,8 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
         {
             if (sender == null || certificate == null || chain == null)
             {
-                APLog.Print("briveBex", APLog.LogLevel.DEBUG, "OnRemoteCertificateValidationCallback　nullの為trueを返す");
-                return true;
+                APLog.Print("briveBex", APLog.LogLevel.DEBUG, "OnRemoteCertificateValidationCallback　nullの為証明書チェック設定に従い結果を返す");
+                return (CgiSender.Instance.SslPlocyMode & 1) != 1;
             }
 
             bool ret = true;

@@ -92,6 +92,41 @@ namespace Lorvolin.Bus.Asx.Tests
             }
         }
 
+        /// <summary>A later file that fails (a folder of its temporary name is in the way) leaves the files already downloaded.</summary>
+        [Fact]
+        public void FailedLaterFileKeepsTheFilesAlreadyDownloaded()
+        {
+            AppDomain serverDomain = AppDomain.CreateDomain("ASDBRemote", null, new AppDomainSetup { ApplicationBase = TestPaths.OutputFolder });
+            RemoteServerHost server = (RemoteServerHost)serverDomain.CreateInstanceAndUnwrap(typeof(RemoteServerHost).Assembly.FullName, typeof(RemoteServerHost).FullName);
+            server.Start("ASDBRemote");
+            AppDomain clientDomain = AppDomain.CreateDomain("download-mp4", null, new AppDomainSetup { ApplicationBase = TestPaths.OutputFolder });
+            try
+            {
+                using (var device = new DeviceServer())
+                {
+                    device.State.Users["operator"] = "pw";
+                    DateTime start = new AsDateTime(new DateTime(2026, 12, 13, 10, 0, 0)).Gmt;
+                    device.State.Recordings[1] = new SortedDictionary<DateTime, byte[]> { { start, Encoding.ASCII.GetBytes("channel-1") } };
+                    device.State.Recordings[2] = new SortedDictionary<DateTime, byte[]> { { start, Encoding.ASCII.GetBytes("channel-2") } };
+                    device.Start();
+                    string dir = TestPaths.NewFolder("download-mp4");
+                    Directory.CreateDirectory(Path.Combine(dir, "tmp_02_2612131000_2612131010.n3r"));
+                    DownloadRunner runner = (DownloadRunner)clientDomain.CreateInstanceAndUnwrap(typeof(DownloadRunner).Assembly.FullName, typeof(DownloadRunner).FullName);
+
+                    Assert.Equal(new[] { DownloadStatus.OK, DownloadStatus.NG }, runner.DownloadMp4(device.Port, dir));
+                    string[] files = Directory.GetFiles(dir, "*", SearchOption.AllDirectories);
+                    Assert.Single(files);
+                    Assert.EndsWith("01_2612131000_2612131010.n3r", files[0]);
+                }
+            }
+            finally
+            {
+                server.Stop();
+                AppDomain.Unload(serverDomain);
+                AppDomain.Unload(clientDomain);
+            }
+        }
+
         /// <summary>File names split the range into pieces of the longest download time (60 minutes): a range of exactly
         /// one piece gives no empty last piece, audio adds an .n3a per piece, and an end before the start is refused.</summary>
         [Fact]
@@ -141,6 +176,28 @@ namespace Lorvolin.Bus.Asx.Tests
             }
         }
 
+        /// <summary>Downloads channels 1 and 2, 10:00-10:10, with the Mp4DownloadComponent; gives each file's result once the download has ended.</summary>
+        public DownloadStatus[] DownloadMp4(int port, string dir)
+        {
+            var password = new SecureString();
+            foreach (char c in "pw") password.AppendChar(c);
+            var recorder = new briveBexComponent { HostName = "127.0.0.1", HttpPort = port, UserName = "operator", Password = password, ProxyName = "" };
+            recorder.Load(7103, new EquipmentType("NX300", null), "1.00");
+            AsDateTime from = new AsDateTime(new DateTime(2026, 12, 13, 10, 0, 0));
+            using (var download = new Mp4DownloadComponent(recorder))
+            {
+                var results = new List<DownloadStatus>();
+                download.DownloadEvent += (s, e) => { if (e.ResultDownloadFilesStatus != DownloadStatus.Running) results.Add(e.ResultDownloadFilesStatus); };
+                download.StartDownloadFiles(download.GetDownloadFileNames(new[] { 1, 2 }, from, new AsDateTime(from.LocalTime.AddMinutes(10)), false, EXTENSION.N3R), dir, false, false, false);
+                for (int i = 0; i < 300 && results.Count < 2; i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(50);
+                }
+                download.StopDownloadFiles();
+                return results.ToArray();
+            }
+        }
 
         /// <summary>The N3R file names of channel 2 from 10:00 for the given seconds.</summary>
         public string[] Names(int seconds, bool audio)
