@@ -1371,10 +1371,12 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
         {
             long wkUId = 0;
             LogOnResult ret = LogOnResult.Undefined;
+            bool wkMutexHeld = false;
 
             try
             {
                 WaitMutex(memMutex);
+                wkMutexHeld = true;
                 //----------共有メモリの検索----------
                 for (int index = 0; index < activeXList.Length; index++)
                 {
@@ -1412,10 +1414,15 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
                 //情報共有
                 SharedMemoryComponent.EquipmentIDProcPartSet(shareMemName, this._equipment.EquipmentId, areaNo, this._equipment.UID);
 
+                wkMutexHeld = false;
                 ReleaseMutex(memMutex);
             }
             catch (Exception ex)
             {
+                if (wkMutexHeld)
+                {
+                    ReleaseMutex(memMutex);
+                }
                 APLog.Print("briveBex", APLog.LogLevel.INFO, string.Format("PlayComponent.RecorderLogOnWithInfoShare() ★Exception ex={0}", ex));
                 ExceptionManager.Instance.ThrowException(ex);
             }
@@ -1448,6 +1455,8 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
             //先周りログオフ
             long wkUId = 0;
 
+            bool wkMutexHeld = false;
+
             try
             {
                 //录制机log(注销)(Log off)
@@ -1461,9 +1470,11 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
                     default:
                         {
                             WaitMutex(memMutex);
+                            wkMutexHeld = true;
                             //自分のエリア情報をクリアしてから検索する
                             SharedMemoryComponent.EquipmentIDProcPartSet(shareMemName, this._equipment.EquipmentId, areaNo, wkUId);
                             long wkUidComponent = SharedMemoryComponent.EquipmentIDSearch(shareMemName, this._equipment.EquipmentId);
+                            wkMutexHeld = false;
                             ReleaseMutex(memMutex);
 
                             //该机器是否在其他进程中处于使用状态
@@ -1485,12 +1496,14 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
                     case NetworkErrorStatus.InternalHealthCheckStatusError:
                         {
                             WaitMutex(memMutex);
+                            wkMutexHeld = true;
                             if (SharedMemoryComponent.EquipmentIDSearchCount(shareMemName, this._equipment.EquipmentId) > 1)
                             {
                                 wkUId = 0;
                                 SharedMemoryComponent.EquipmentIDProcPartSet(shareMemName, this._equipment.EquipmentId, areaNo, wkUId);
                             }
 
+                            wkMutexHeld = false;
                             ReleaseMutex(memMutex);
                         }
                         break;
@@ -1498,6 +1511,10 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
             }
             catch (Exception ex)
             {
+                if (wkMutexHeld)
+                {
+                    ReleaseMutex(memMutex);
+                }
                 APLog.Print("briveBex", APLog.LogLevel.INFO, string.Format("PlayComponent.RecorderLogOffWithInfoShare() ★Exception ex={0}", ex));
                 ExceptionManager.Instance.ThrowException(ex);
             }
