@@ -48,11 +48,11 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
                     wrkInfo.LivePlay = wrkIndex;
 
                     // 録画状態の取得
-                    if (StrFind("REC=", STATUS_LF, cgi, out wrkIndex) == true)
+                    if (LineFind("REC=", STATUS_LF, cgi, out wrkIndex) == true)
                     {
                         // REC= is also a substring of REC_01CH= only if written with an equals
                         // sign directly after REC, so REC_xxCH keys do not match it; the first
-                        // REC= in the body is used.
+                        // line starting with REC= in the body is used.
                         wrkInfo.RecordChannelAll = wrkIndex;
 
                         Dictionary<int, int> wrkRecCh = new Dictionary<int, int>();
@@ -72,14 +72,14 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
                             }
                             wrkRecCh.Add(i, wrkIndex);
 
-                            if (StrFind("AUDIO_" + String.Format("{0:D2}", i) + "CH=", STATUS_LF, cgi, out wrkIndex) == false)
+                            if (LineFind("AUDIO_" + String.Format("{0:D2}", i) + "CH=", STATUS_LF, cgi, out wrkIndex) == false)
                             {
                                 break;
                             }
                             wrkAudioCameraCh.Add(i, wrkIndex);
 
-                            // LIVE_AUDIO_01CH= contains AUDIO_01CH=, so the AUDIO lookup can match
-                            // inside the LIVE_AUDIO line if that line comes first in the body.
+                            // LIVE_AUDIO_01CH= contains AUDIO_01CH=, so the AUDIO lookup only
+                            // matches a key at the start of a line.
                             if (StrFind("LIVE_AUDIO_" + String.Format("{0:D2}", i) + "CH=", STATUS_LF, cgi, out wrkIndex) == false)
                             {
                                 break;
@@ -213,6 +213,18 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
                 }
             }
             return (false);
+        }
+
+        /// <summary>
+        /// 行頭のキーワードから文を抽出
+        /// </summary>
+        private static Boolean LineFind(string KeyWord, string KeyWordEnd, string cgiRetStr, out int info)
+        {
+            if (cgiRetStr.StartsWith(KeyWord, StringComparison.Ordinal))
+            {
+                return StrFind(KeyWord, KeyWordEnd, cgiRetStr, out info);
+            }
+            return StrFind(KeyWordEnd + KeyWord, KeyWordEnd, cgiRetStr, out info);
         }
     }
 }

@@ -124,5 +124,18 @@ namespace Lorvolin.Bus.Asx.Tests
             Assert.Equal(0, ng.Alarm);
             Assert.Equal(0, ng.LivePlay);
         }
+
+        /// <summary>A key is read from its own line: EM_REC before REC and LIVE_AUDIO_01CH before AUDIO_01CH are not taken for them.</summary>
+        [Fact]
+        public void StatusKeysAreReadFromTheirOwnLines()
+        {
+            string reply = "LIVE_PLAY=0\r\nEM_REC=1\r\nREC=0\r\nREC_01CH=0\r\nLIVE_AUDIO_01CH=1\r\nAUDIO_01CH=0\r\nCOPY=0\r\nBUSY=0\r\nDELETE=0\r\n"
+                + "ALARM=0\r\nERR=0\r\nALARM_MSGNO=0\r\nPLAY_MODE=0\r\nPLAY_SPEED=0\r\nSD_DATA=0\r\nSD_BTN=0\r\nALM_SUS=0\r\nPLAY_SDMODE=0\r\n";
+            var info = (StatusInfoData)new StatusCgiRetAnalyzer().Analyze(reply, System.Net.HttpStatusCode.OK, false);
+            Assert.Equal(StatusResultInfo.STATUS_OK, info.StatusResultInfo);
+            Assert.Equal(0, info.RecordChannelAll);
+            Assert.Equal(0, info.AudioCameraChannel[1]);
+            Assert.Equal(1, info.LiveAudioChannel[1]);
+        }
     }
 }
