@@ -25,7 +25,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
                 if (camTblIndex > 0)
                 {
                     int startIndex = cgi.IndexOf("(", camTblIndex);
-                    int endIndex = cgi.IndexOf(");", startIndex);
+                    int endIndex = startIndex < 0 ? -1 : cgi.IndexOf(");", startIndex);
 
                     // An empty span, where "(" is directly followed by ");", is not accepted.
                     if (startIndex < endIndex)
