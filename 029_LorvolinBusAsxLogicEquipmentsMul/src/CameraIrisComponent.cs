@@ -26,7 +26,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.MultiSensorCamera
         /// <summary>
         /// タイマー
         /// </summary>
-        private static System.Timers.Timer _timer;
+        private System.Timers.Timer _timer;
 
         /// <summary>
         /// 機器コンポーネント
@@ -246,7 +246,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.MultiSensorCamera
             // failure of each new run is reported.
             lock (this)
             {
-                // The timer field is static, so one timer exists for all instances. The callers
+                // Each instance owns its own timer. The callers
                 // run StopTimer before this point, so the old timer is already disposed.
                 _timer = new System.Timers.Timer();
 

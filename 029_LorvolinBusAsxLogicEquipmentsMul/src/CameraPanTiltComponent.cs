@@ -12,16 +12,8 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.MultiSensorCamera
 	/// </summary>
 	public class CameraPanTiltComponent : ICameraPanTilt, ICommand
     {
-        /// <summary>
-        /// Static, so every instance shares the last argument set; a command started on one camera
-        /// overwrites the arguments another camera's repeating timer is still sending.
-        /// </summary>
-        private static string[] _args;
-        /// <summary>
-        /// Static, so at most one repeating command runs across all instances; StopTimer on any
-        /// instance cancels whichever camera's timer is active.
-        /// </summary>
-        private static System.Timers.Timer _timer;
+        private string[] _args;
+        private System.Timers.Timer _timer;
         private MultiSensorCameraComponent _equipment;
         /// <summary>
         /// Last HTTP status from a control request. Certificate_Error fires only when this is zero,
