@@ -3596,14 +3596,16 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.CameraH265
                     int iAreaNo = areaNoToShareMemAreaNo(procNo, (Int32)activeX.Tag);
                     SharedMemoryComponent.EquipmentIDProcPartSet(shareMemName, _equipment.EquipmentId, iAreaNo, Int32.Parse(_equipment.LogOnInfo.Uid));
                 }
-
-                //ミューテックス解放
-                ReleaseMutex(memMutex);
             }
             catch (Exception ex)
             {
                 APLog.Print("CameraH265", APLog.LogLevel.INF, "LiveComponent.CameraLogOnWithInfoShare() ★Exception ex=" + ex.ToString());
                 ExceptionManager.Instance.ThrowException(ex);
+            }
+            finally
+            {
+                //ミューテックス解放
+                ReleaseMutex(memMutex);
             }
         }
 
@@ -3619,14 +3621,16 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.CameraH265
 
                 SharedMemoryComponent.EquipmentIDProcPartSet(shareMemName, _equipment.EquipmentId, areaNo, uidValue);
                 SharedMemoryComponent.EquipmentIDSearch(shareMemName, _equipment.EquipmentId);
-
-                //ミューテックス解放
-                ReleaseMutex(memMutex);
             }
             catch (Exception ex)
             {
                 APLog.Print("CameraH265", APLog.LogLevel.INF, "LiveComponent.CameraLogOffWithInfoShare() ★Exception ex=" + ex.ToString());
                 ExceptionManager.Instance.ThrowException(ex);
+            }
+            finally
+            {
+                //ミューテックス解放
+                ReleaseMutex(memMutex);
             }
         }
 

@@ -2119,14 +2119,16 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.FishEyeCamera
                     SharedMemoryComponent.EquipmentIDProcPartSet(shareMemName, _equipment.EquipmentId, azNo,
                         Int32.Parse(encoderInfo.LogOnInfo.Uid));
                 }
-
-                ReleaseMutex(memMutex);
             }
             catch (Exception ex)
             {
                 APLog.Print("CapabilityCamera", APLog.LogLevel.DEBUG,
                                     "LiveComponent.CameraLogOnWithInfoShare() ★Exception ex=" + ex.ToString());
                 ExceptionManager.Instance.ThrowException(ex);
+            }
+            finally
+            {
+                ReleaseMutex(memMutex);
             }
         }
 
@@ -2151,14 +2153,16 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.FishEyeCamera
                 SharedMemoryComponent.EquipmentIDProcPartSet(shareMemName, _equipment.EquipmentId, areaNo,
                     endCode);
                 SharedMemoryComponent.EquipmentIDSearch(shareMemName, _equipment.EquipmentId);
-
-                ReleaseMutex(memMutex);
             }
             catch (Exception ex)
             {
                 APLog.Print("CapabilityCamera", APLog.LogLevel.DEBUG,
                                     "LiveComponent.CameraLogOffWithInfoShare() ★Exception ex=" + ex.ToString());
                 ExceptionManager.Instance.ThrowException(ex);
+            }
+            finally
+            {
+                ReleaseMutex(memMutex);
             }
         }
 

@@ -2562,7 +2562,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.MultiSensorCamera
                         }
                         resolution = this.CheckJpegResolutionRange(resolution);
                     }
-                    else if (this._equipment.LogOnInfo.ImageCaptureMode == ImageCapture.Mode13)
+                    else if (this._equipment.EncoderChDictionary[channel].LogOnInfo.ImageCaptureMode == ImageCapture.Mode13)
                     {
                         switch (screenNumber)
                         {
@@ -3610,13 +3610,15 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.MultiSensorCamera
 
                     SharedMemoryComponent.EquipmentIDProcPartSet(shareMemName, this._equipment.EquipmentId, outAreaNo, int.Parse(multiSensorCameraChInfo.LogOnInfo.Uid));
                 }
-
-                ReleaseMutex(memMutex);
             }
             catch (Exception ex)
             {
                 APLog.Print("MultiSensorCamera", APLog.LogLevel.Debug, "LiveComponent.CameraLogOnWithInfoShare() ★Exception ex=" + ex.ToString());
                 ExceptionManager.Instance.ThrowException(ex);
+            }
+            finally
+            {
+                ReleaseMutex(memMutex);
             }
         }//end private void CameraLogOnWithInfoShare(SharedMemoryName shareMemName, int areaNo, Mutex memMutex, IVideoActiveX[] activeXList, MultiSensorCameraChInfo multiSensorCameraChInfo)
 
@@ -3640,13 +3642,15 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.MultiSensorCamera
 
                 // 対象プロセス画面数取得
                 SharedMemoryComponent.EquipmentIDSearch(shareMemName, this._equipment.EquipmentId);
-
-                ReleaseMutex(memMutex);
             }
             catch (Exception ex)
             {
                 APLog.Print("MultiSensorCamera", APLog.LogLevel.Debug, "LiveComponent.CameraLogOffWithInfoShare() ★Exception ex=" + ex.ToString());
                 ExceptionManager.Instance.ThrowException(ex);
+            }
+            finally
+            {
+                ReleaseMutex(memMutex);
             }
         }//end private void CameraLogOffWithInfoShare(NetworkErrorStatus networkErrorStatus, SharedMemoryName shareMemName, int areaNo, Mutex memMutex)
 
