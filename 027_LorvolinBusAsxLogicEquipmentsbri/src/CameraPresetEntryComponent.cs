@@ -60,8 +60,13 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
 			}
 			int num2 = 0;
 			ControlCgiSender.Instance.PostEquipmentCgi(this._equipment.HostName, this._equipment.HttpPort, this._equipment.UserName, this._equipment.Password, this._equipment.ProxySetting, this._equipment.ProxyName, this._equipment.ProxyPort, this._equipment.HealthCheckResult, "Preset_Entry_Cgi", this._equipment.Uid, array, this._equipment.SslFlag, this._equipment.Authentication, ref num2);
-			// Success is returned whatever the certificate check or the post result was.
+			// The error code (a certificate error) is handed to the equipment for certificate
+			// handling; with an error code nothing was stored, so null is returned.
 			this._equipment.Certificate_Error(num2);
+			if (num2 != 0)
+			{
+				return null;
+			}
 			return new PresetEntryInfoCommon
 			{
 				Result = PresetEntryResult.Success

@@ -106,14 +106,17 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.Nx400
                 _equipment.Authentication,
                 ref error);
 
-            // The error code is handed to the equipment for certificate handling; it does not
-            // change the result built below.
+            // The error code (a certificate error) is handed to the equipment for certificate
+            // handling; with an error code nothing was stored, so null is returned.
             _equipment.Certificate_Error(error);
+            if (error != (int)NetworkErrorStatus.OK)
+            {
+                return null;
+            }
 
             PresetEntryInfoCommon ret = new PresetEntryInfoCommon();
 
-            // OK is reported whatever the CGI error was; callers cannot tell a failed post from
-            // this value.
+            // OK is reported when the post gave no error code.
             ret.Result = PresetEntryResult.OK;
 
             return ret;
