@@ -495,7 +495,14 @@ namespace Lorvolin.Bus.Asx.Logic.AsServices
                     //値が1なら処理実行
                     if ((int)evApiStateList[x] == 1)
                     {
-                        ((NoticeEvAPI)evApiList[x]).EVAPISelect(10);
+                        try
+                        {
+                            ((NoticeEvAPI)evApiList[x]).EVAPISelect(10);
+                        }
+                        catch (Exception ex)
+                        {
+                            APLog.Print(methodBase.ReflectedType.Name + "." + methodBase.Name, APLog.LogLevel.Error, "Exception=" + ex.ToString());
+                        }
                     }
                 }
                 System.Threading.Thread.Sleep(WAITTIME);
