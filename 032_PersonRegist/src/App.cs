@@ -419,6 +419,7 @@ namespace PersonRegist
                             dialog.SetBtnName(PersonRegist.Properties.Resources.STR_03_037);
                             dialog.ShowDialog();
                             Application.Current.Shutdown(-1);
+                            return;
                         }
 
                         if (bWin)
