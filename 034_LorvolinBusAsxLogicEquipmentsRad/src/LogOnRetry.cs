@@ -201,6 +201,8 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.Radar
                         else
                         {
                             APLog.Print("Radar", APLog.LogLevel.Info, "LogOnRetry.SendStatusThread() リトライログイン終了 結果=エラー");
+                            logonInfo = new LogOnInfo();
+                            logonInfo.Result = LogOnResult.Timeout;
                         }
 
                         // 一時停止？
