@@ -168,7 +168,10 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.Radar
                     // A null body throws ArgumentNullException here, and the catch below turns it
                     // into a null result.
                     ms = new MemoryStream(aryHttpBody);
-                    ret = new Bitmap(ms);
+                    using (Bitmap src = new Bitmap(ms))
+                    {
+                        ret = new Bitmap(src);
+                    }
                 }
                 catch (Exception e)
                 {
