@@ -61,7 +61,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                     string s3 = string.Format("\r\n--{0}\r\nContent-Disposition: form-data; name=\"checksum\"\r\n\r\n{1}", (object)boundary, (object)checkSum);
                     byte[] bytes3 = Encoding.UTF8.GetBytes(s3);
                     requestStream.Write(bytes3, 0, bytes3.Length);
-                    string s4 = string.Format("\r\n--{0}\r\nContent-Disposition: form-data; name=\"agreement\"\r\n\r\n{1}", (object)boundary, (object)1);
+                    string s4 = string.Format("\r\n--{0}\r\nContent-Disposition: form-data; name=\"agreement\"\r\n\r\n{1}", (object)boundary, (object)(isAgreement ? 1 : 0));
                     byte[] bytes4 = Encoding.UTF8.GetBytes(s4);
                     requestStream.Write(bytes4, 0, bytes4.Length);
                     // The trailing "--" marks the closing delimiter; without it the form is
