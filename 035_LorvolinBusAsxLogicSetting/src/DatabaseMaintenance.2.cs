@@ -326,13 +326,17 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                        GetDatabaseFilePath(), _sqlMaintenance.ExeDistinction, _sqlMaintenance.BackupDBVersion);
                     // Abort skips copying the carried-over values into this instance but continues
                     // with the rest of the upgrade. The three listed errors return; the databases
-                    // stay as the fresh initial copies, and finally restarts the services on them.
+                    // are restored from the temporary copies, and finally restarts the services on them.
                     if (!Result.Equals((int)MaintenanceRet.Abort))
                     {
                         if (Result.Equals((int)MaintenanceRet.DBOpenError) || Result.Equals((int)MaintenanceRet.DBVersionError) || Result.Equals((int)MaintenanceRet.SettingDifferenceError))
                         {
                             APLog.Print(targetMethod.ReflectedType.Name + "." + targetMethod.Name, APLog.LogLevel.ERROR, string.Format("applyOldDB.ApplyOldDatabase={0}", Result));
                             // 例 バージョンが異なる場合データを復元できません。
+                            File.Copy(_sqlMaintenance.FilePath, _sqlMaintenance.DataFilePath, true);
+                            File.Copy(_sqlMaintenance.FilePath2, _sqlMaintenance.DataFile2Path, true);
+                            File.Copy(_sqlMaintenance.FilePath3, _sqlMaintenance.DataFile3Path, true);
+                            File.Copy(_sqlMaintenance.FilePath4, _sqlMaintenance.DataFile4Path, true);
                             return;
                         }
                         APLog.Print(targetMethod.ReflectedType.Name + "." + targetMethod.Name, APLog.LogLevel.INFO, "applyOldDB.ApplyOldDatabase=Result.OK ?");

@@ -125,6 +125,26 @@ namespace Lorvolin.Bus.Asx.Tests
         }
 
         /// <summary>
+        /// The update at service start with a database of a newer version, which the carry-over
+        /// refuses: the database and its data stay as they were.
+        /// </summary>
+        [Fact]
+        public void NewerDatabaseIsKeptWithItsData()
+        {
+            CopyInitialDatabases();
+            using (DatabaseMaintenance maintenance = new DatabaseMaintenance())
+            {
+                maintenance.LoadDBDataForUpdate();
+                Execute("UPDATE T_MVERSION SET DB_VERSION = 9999");
+                SetLogSaveDays(33);
+
+                maintenance.LoadDBDataForUpdate();
+                Assert.Equal(33, GetLogSaveDays());
+                Assert.Equal("9999", new ApplyOldDatabaseSetting().GetDatabaseVersion(DbFolder + "asdb.db"));
+            }
+        }
+
+        /// <summary>
         /// Issue 10 job 1: the service answers GetStatus 1 once its start-up update is done; the
         /// client saves the database through SMRemoteObjectManager and loads it back.
         /// </summary>
