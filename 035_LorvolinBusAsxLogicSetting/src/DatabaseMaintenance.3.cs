@@ -129,15 +129,15 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
             // mode.
             dbLoadType = (int)DbLoadCode.MASTERIMPORT;
 
-            // Cancels through the dialog if one was stored. Otherwise bgWorker must already exist,
-            // and only SyncDBData without a dialog creates it.
-            if (_workProgressDialog != null)
-            {
-                _workProgressDialog.cancel();
-            }
-            else
+            // Cancels the background worker if it is running. Otherwise cancels through the dialog
+            // if one was stored.
+            if (bgWorker != null && bgWorker.IsBusy)
             {
                 bgWorker.CancelAsync();
+            }
+            else if (_workProgressDialog != null)
+            {
+                _workProgressDialog.cancel();
             }
 
         }
@@ -563,6 +563,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
             // A sentinel value, so ret differs from SUCCESS until a service start has actually
             // run.
             int ret = -9999;
+            bool businessStopped = false;
 
             try
             {
@@ -577,8 +578,10 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                 // ASM300サービス停止
                 Result = this.StopWindowsService(ASMServiceType.ASM300_ASM300BusinessService.ServiceName());
                 // Each stop runs only after the previous one succeeded. A failed stop sets Result
-                // to 2, which stops the finally block from restarting services.
+                // to 2, and the finally block restarts services only if the business service was
+                // stopped.
                 if (Result != DefaultManager.SUCCESS) return;
+                businessStopped = true;
 
                 // ASM300HttpReceiveサービス停止
                 Result = this.StopWindowsService(ASMServiceType.ASM300_HttpReceive.ServiceName());
@@ -678,7 +681,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                 // Restarts ASDB, then the business service, then HTTP receive, each only if the
                 // one before it started. Only these three are restarted here. A start failure is
                 // copied into Result, but no exception is raised.
-                if (Result != 2)
+                if (Result != 2 || businessStopped)
                 {
                     // サービスの起動失敗は初期化結果に影響なし
                     ret = this.StartWindowsService(ASMServiceType.ASM300_ASDB_Service.ServiceName());

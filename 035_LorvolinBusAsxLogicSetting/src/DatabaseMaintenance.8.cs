@@ -28,6 +28,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
             // -9999 means no start has run yet. ret is read only after StartWindowsService has set
             // it.
             int ret = -9999;// 最初にありえない値を入れる
+            bool mainStopped = false;
             // The streams are declared outside the try so that finally can reach dstStream.
             FileStream srcStream = null;
             FileStream dstStream = null;
@@ -58,6 +59,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                 {
                     return;
                 }
+                mainStopped = true;
                 Result = StopWindowsService(ASMServiceType.PSS.ServiceName());
                 if (Result != 0)
                 {
@@ -235,10 +237,10 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
             {
                 // This block runs on every exit, including early returns after a failed stop and
                 // rethrown exceptions. Services stopped so far are therefore started again even
-                // after a partial stop. Only a Result of 2 skips the restart. The services start
-                // in a chain beginning with TrackInformation. The first non-zero start result ends
-                // the chain and becomes Result.
-                if (Result != 2)
+                // after a partial stop. Only a Result of 2 with MainService not stopped skips the
+                // restart. The services start in a chain beginning with TrackInformation. The
+                // first non-zero start result ends the chain and becomes Result.
+                if (Result != 2 || mainStopped)
                 {
                     //サービスの起動をする
                     ret = StartWindowsService(ASMServiceType.TrackInformation.ServiceName());
@@ -547,6 +549,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
         private void workProgressDialog_InitializeDoWork(object sender, DoWorkEventArgs e)
         {
             int ret = -9999;
+            bool mainStopped = false;
 
             try
             {
@@ -588,6 +591,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                 {
                     return;
                 }
+                mainStopped = true;
                 Result = StopWindowsService(ASMServiceType.PSS.ServiceName());
                 if (Result != 0)
                 {
@@ -780,7 +784,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
             }
             finally
             {
-                if (Result != 2)
+                if (Result != 2 || mainStopped)
                 {
                     //サービスの起動をする
                     ret = StartWindowsService(ASMServiceType.TrackInformation.ServiceName());

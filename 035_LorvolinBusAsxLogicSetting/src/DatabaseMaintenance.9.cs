@@ -229,11 +229,13 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                 // StopWindowsService call throws, the finally block sees a nonzero value and
                 // starts nothing.
                 int svrRet = -9999;
+                bool apStopped = false;
                 try
                 {
                     // ASMServiceType.APService
                     APLog.Print(m.ReflectedType.Name + "." + m.Name, APLog.LogLevel.Error, "サービス停止: call StopWindowsService");
                     svrRet = StopWindowsService(ASMServiceType.APService.ServiceName());
+                    apStopped = svrRet == 0;
                     if (svrRet == 0)
                     {
                         //ASMServiceType.APOpeConfService
@@ -337,10 +339,9 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                     APLog.Print(m.ReflectedType.Name + "." + m.Name, APLog.LogSerchKey.Init, "finally:サービス停止はうまくいったか：" + svrRet);
                     APLog.Print(m.ReflectedType.Name + "." + m.Name, APLog.LogSerchKey.Init, "★コードみると、returnしているがfinallyにくる");
                     // This finally block also runs after the early returns in the try block. On
-                    // those paths svrRet is nonzero, so no service is restarted. Services are
-                    // started again only when every stop succeeded, or when a later step in the
-                    // try block threw after the stops.
-                    if (svrRet == 0)
+                    // those paths svrRet is nonzero. Services are started again once APService was
+                    // stopped, also after a later stop failed or a later step in the try block threw.
+                    if (svrRet == 0 || apStopped)
                     {
                         APLog.Print(m.ReflectedType.Name + "." + m.Name, APLog.LogSerchKey.Init, "サービス起動　開始");
 
