@@ -63,7 +63,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                 {
                     // The single _serviceController is shared by every method in this class; it is
                     // rebuilt only when the requested name differs, so consecutive calls for the
-                    // same service reuse one instance and its cached status.
+                    // same service reuse one instance, whose status is refreshed before it is read.
                     if ( _serviceController.ServiceName != serviceName)
                     {
                         // インスタンスを再作成する
@@ -82,6 +82,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                 }
 
                 // 停止中の場合は起動
+                _serviceController.Refresh();
                 if (_serviceController.Status == ServiceControllerStatus.Stopped)
                 {
                     // Start is issued only from Stopped. A service that is StartPending,
@@ -112,8 +113,8 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                     }
                 }
 
-                // Status here is the value refreshed by WaitForStatus or cached when the
-                // controller was created. A service that reaches Running just after the timeout is
+                // Status here is the value refreshed by WaitForStatus or by the Refresh before the
+                // Stopped check. A service that reaches Running just after the timeout is
                 // still reported as DbUnknownError, which makes the callers retry.
                 if (serviceName != ASMServiceType.ASMEnlargedRecServiceName.ServiceName()
                     && _serviceController.Status != ServiceControllerStatus.Running)
