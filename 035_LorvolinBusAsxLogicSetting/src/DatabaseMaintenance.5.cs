@@ -170,7 +170,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                     _key.SetIntValue(PERFORMANCE_ERR_CNT_LIMIT_CONST_KEY_NAME        , performanceErrorCountLimit);
                     _key.SetIntValue(PERFORMANCE_CPU_THRESHOLD_CONST_KEY_NAME        , performanceCpuThreshold);
                     _key.SetIntValue(PERFORMANCE_MEMORY_THRESHOLD_CONST_KEY_NAME     , performanceMemoryThreshold);
-                    _key.SetIntValue("PerformanceCheckDefault"                       , performanceLimitMessage);
+                    _key.SetIntValue(PERFORMANCE_LIMIT_MSG_CONST_KEY_NAME            , performanceLimitMessage);
                     _key.SetIntValue(PERFORMANCE_LIMIT_MSG_AUTO_CLOSE_CONST_KEY_NAME , performanceLimitMessageAutoClose);
                     _key.SetIntValue(ELZOOM_NO_PERMISSION_CHECK_CONST_KEY_NAME       , elzoomNoPermissionCheck);
                     _key.SetIntValue(MONITOR_CONFIRMATION_MESSAGE_CONST_KEY_NAME, monitorConfirmationMessage);
@@ -663,27 +663,36 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
             string strInstalledSqlVersion = null;
             string strBackupSqlVersion = null;
             int ret = 0;
+            int cmp = 0;
             
             // If either array is null, no comparison is made and 0 (agreement) is returned.
             if ((strInstalledSqlVersions != null) && (strBackupSqlVersions != null))
             {
                 // Joins at most the first two parts of each version array, such as {"13","0"} into
                 // "130". A position is used only when both arrays have it, so both strings always
-                // hold the same number of parts. If either array is empty, both strings stay null,
-                // string.Compare(null, null) is 0, and the check passes.
+                // hold the same number of parts. If either array is empty, nothing is compared
+                // and the check passes.
                 for (int i = 0; i < 2; i++)
                 {
                     if ((strInstalledSqlVersions.Length > i) && (strBackupSqlVersions.Length > i))
                     {
                         strInstalledSqlVersion += strInstalledSqlVersions[i];
                         strBackupSqlVersion += strBackupSqlVersions[i];
+                        if (cmp == 0)
+                        {
+                            int iInstalled, iBackup;
+                            if (int.TryParse(strInstalledSqlVersions[i], out iInstalled) && int.TryParse(strBackupSqlVersions[i], out iBackup))
+                                cmp = iInstalled.CompareTo(iBackup);
+                            else
+                                cmp = string.Compare(strInstalledSqlVersions[i], strBackupSqlVersions[i]);
+                        }
                     }
                 }
-                // Compared as culture-sensitive text, not as numbers, so the result follows
-                // character order. For example, installed "130" against backup "120" gives a
-                // positive result and passes. Error 11 is raised only when the installed text
-                // sorts before the backup text.
-                if (string.Compare(strInstalledSqlVersion, strBackupSqlVersion) < 0)
+                // Compared part by part as numbers (as text when a part is not numeric). For
+                // example, installed {"13","0"} against backup {"9","0"} gives a positive result
+                // and passes. Error 11 is raised only when the installed version is lower than
+                // the backup version.
+                if (cmp < 0)
                 {
                     APLog.Print(APLog.LogType.TRACE, APLog.LogLevel.Info, "DataBaseMaintenance.CheckSqlServerVersionAgreement() SQLServerバージョンエラーVer" + strInstalledSqlVersion + "バックアップファイル" + strBackupSqlVersion);
                     // 11 is the SQL Server mismatch code returned to the caller. 0 means the
