@@ -239,7 +239,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                     if (svrRet == 0)
                     {
                         //ASMServiceType.APOpeConfService
-                        Result = StopWindowsService(ASMServiceType.APOpeConfService.ServiceName());
+                        svrRet = StopWindowsService(ASMServiceType.APOpeConfService.ServiceName());
                         if (svrRet != 0)
                         {
                             APLog.Print(m.ReflectedType.Name + "." + m.Name, APLog.LogLevel.Error, "サービス停止　失敗　finally" + ASMServiceType.APOpeConfService.ServiceName());
@@ -406,6 +406,10 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                             // the end of the method. A return already executed inside the try
                             // block keeps the value it had when it ran.
                             ret = true;
+                        }
+                        else
+                        {
+                            ret = false;
                         }
 
                         APLog.Print(m.ReflectedType.Name + "." + m.Name, APLog.LogSerchKey.Init, "サービス起動　終了");
