@@ -670,9 +670,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                 _performanceErrorCountLimit = _key.GetIntValue(PERFORMANCE_ERR_CNT_LIMIT_CONST_KEY_NAME);
                 _performanceCpuThreshold = _key.GetIntValue(PERFORMANCE_CPU_THRESHOLD_CONST_KEY_NAME);
                 _performanceMemoryThreshold = _key.GetIntValue(PERFORMANCE_MEMORY_THRESHOLD_CONST_KEY_NAME);
-                // PerformanceLimitMessage reads the same "PerformanceCheckDefault" entry as
-                // PerformanceCheck, so both fields take one value in this branch.
-                _performanceLimitMessage = _key.GetIntValue("PerformanceCheckDefault");
+                _performanceLimitMessage = _key.GetIntValue(PERFORMANCE_LIMIT_MSG_CONST_KEY_NAME);
                 _performanceLimitMessageAutoClose = _key.GetIntValue(PERFORMANCE_LIMIT_MSG_AUTO_CLOSE_CONST_KEY_NAME);
                 _elZoomNoPermissionCheck = _key.GetIntValue(ELZOOM_NO_PERMISSION_CHECK_CONST_KEY_NAME);
                 _monitorConfirmationMessage = _key.GetIntValue(MONITOR_CONFIRMATION_MESSAGE_CONST_KEY_NAME);

@@ -236,7 +236,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
         private const string PERFORMANCE_MEMORY_THRESHOLD_CONST_KEY_NAME = "PerformanceMemoryThresholdDefault";
 
         private const string PERFORMANCE_LIMIT_MSG_KEY_NAME = "PerformanceLimitMessage";
-        private const string PERFORMANCE_LIMIT_MSG_CONST_KEY_NAME = "PerformanceCheckDefault";
+        private const string PERFORMANCE_LIMIT_MSG_CONST_KEY_NAME = "PerformanceLimitMessageDefault";
 
         private const string PERFORMANCE_LIMIT_MSG_AUTO_CLOSE_KEY_NAME = "PerformanceLimitMessageAutoClose";
         private const string PERFORMANCE_LIMIT_MSG_AUTO_CLOSE_CONST_KEY_NAME = "PerformanceLimitMessageAutoCloseDefault";
