@@ -259,11 +259,16 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                                     if (dig > vlist[i]) {  // この要素はスルー
                                         break;
                                     }
+                                    else if (dig < vlist[i]) {
+                                        i = -1;
+                                        break;
+                                    }
                                 }
                             }
-                            // i reaches 4 only when no part exceeded its limit. This break ends
-                            // the retry loop with ConnectError, so no further requests are sent.
-                            if (i >= vlist.Length) {
+                            // i is -1 only when the first part that differs is below its limit;
+                            // 6.2.18.1 itself is accepted. This break ends the retry loop with
+                            // ConnectError, so no further requests are sent.
+                            if (i < 0) {
                                 APLog.Print("EquipmentCatalogSetting", APLog.LogLevel.Information, $"workProgressDialog_DoWork ★VIサーバーのバージョン不正の為終了");
                                 devStatus = DeviceStatus.ConnectError;
                                 break;
