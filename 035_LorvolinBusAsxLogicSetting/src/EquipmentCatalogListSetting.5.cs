@@ -399,9 +399,10 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                             APLog.PrintEx("ASM300", APLog.LogLevel.Information, "Check device connection: [ERROR]" + eqCt.MacAddress + ":" + eqCt.IpAddress + ":" + eqCt.HttpPort + ", Error = " + e1);
                             this._result = EquipmentCatalogSetting.ResultType.NG;
                             // The continue is reached only after the finally block runs, so
-                            // progress still advances for a failed device. It skips the
-                            // _connCompleted callback, though, so listeners are never told about a
+                            // progress still advances for a failed device. The _connCompleted
+                            // callback is raised here first, so listeners are told about a
                             // device that threw.
+                            this._connCompleted?.Invoke(eqCt, this._result);
                             continue;
                         }
                         finally
