@@ -135,8 +135,12 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                                     if (!_targetOffline)
                                     {
                                         // Offline units are skipped when offline targets are not
-                                        // wanted. This path increments neither deviceCount nor the
-                                        // progress, and it does not invoke _connCompleted.
+                                        // wanted. This path counts the unit in deviceCount, but it
+                                        // does not advance the progress or invoke _connCompleted.
+                                        lock (deviceCountLock)
+                                        {
+                                            ++deviceCount;
+                                        }
                                         continue;
                                     }
                                 }
@@ -191,8 +195,8 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                                             if (isCheck)
                                             {
                                                 _connCompleted?.Invoke(item, result);
-                                                // This early exit increments neither deviceCount nor
-                                                // the progress.
+                                                // This early exit is inside the try, so the finally
+                                                // block below still counts the unit.
                                                 continue;
                                             }
                                         }
@@ -441,9 +445,8 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                 // Wait for all of the requests to complete before continuing
                 while (true)
                 {
-                    // Busy-waits in steps of 50 ms until every unit has been counted. Because the
-                    // offline skip and the recorder early exit do not count their unit, this loop
-                    // has no exit when either path is taken. The extra sleep after the count is
+                    // Busy-waits in steps of 50 ms until every unit has been counted. Every path
+                    // counts its unit, so the loop ends once the last unit has been processed. The extra sleep after the count is
                     // reached gives the tasks time to finish their final result callbacks.
                     if (_eqCtSearchParamList.Count <= deviceCount)
                     {

@@ -93,5 +93,19 @@ namespace Lorvolin.Bus.Asx.Tests
                 Assert.Equal(EquipmentCatalogSetting.ResultType.NG, result);
             }
         }
+
+        /// <summary>The setup read skips an offline unit but counts it, so the worker ends.</summary>
+        [Fact]
+        public void SetupReadOfOfflineUnitEnds()
+        {
+            ConstantManager.Destination = ConstantManager.DestinationType.Recorder;
+            var worker = new BackgroundWorker();
+            var done = new ManualResetEvent(false);
+            worker.RunWorkerCompleted += (s, e) => done.Set();
+            var row = new EquipmentSettingDataModel { IpAddress = "127.0.0.1", EquipmentType = EquipmentSettingType.Recorder, OffLineFlag = true };
+            new EquipmentCatalogListSetting().GetEquipmentCatalogListSettingForSetup(worker, new List<EquipmentSettingDataModel> { row },
+                EquipmentCatalogSetting.EditType.AddType, (device, r) => { }, false, false);
+            Assert.True(done.WaitOne(10000));
+        }
     }
 }
