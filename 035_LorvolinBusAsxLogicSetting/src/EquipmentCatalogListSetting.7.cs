@@ -462,9 +462,9 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                                         }
                                         else
                                         {
-                                            // The loop leaves early only through the break, so an
-                                            // index equal to the window length means no part was
-                                            // greater.
+                                            // The loop leaves early at the first part that differs
+                                            // from the window. An index of -1 means that part was
+                                            // lower, so the version is below the minimum.
                                             for (index = 0; index < version_window.Length; index++)
                                             {
                                                 if (int.TryParse(arrVersion[index], out int correctNum))
@@ -473,11 +473,16 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                                                     {
                                                         break;
                                                     }
+                                                    if (correctNum < version_window[index])
+                                                    {
+                                                        index = -1;
+                                                        break;
+                                                    }
                                                 }
                                             }
                                             // The index keeps its value after the loop, which is
                                             // why it is declared outside the for statement.
-                                            if (index >= version_window.Length)
+                                            if (index < 0)
                                             {
                                                 APLog.Print("EquipmentCatalogSetting", APLog.LogLevel.Info, "workProgressDialog_DoWork ★VIサーバーのバージョン不正の為終了");
                                                 _result = EquipmentCatalogSetting.ResultType.BadVersion;

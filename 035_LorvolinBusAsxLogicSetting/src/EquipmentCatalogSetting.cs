@@ -557,10 +557,10 @@ public class EquipmentCatalogSetting
                                 }
 
                                 // Parts are compared left to right. The first larger part accepts
-                                // the version by leaving ixStart below 4, and the first smaller
-                                // part rejects it by forcing ixStart to 4. Equal parts, and parts
-                                // that are not numbers, move on to the next part, so an all-equal
-                                // version also ends at 4 and is rejected.
+                                // the version, and the first smaller part rejects it by setting
+                                // ixStart to -1. Equal parts, and parts that are not numbers, move
+                                // on to the next part, so an all-equal version (6.2.18.1) is
+                                // accepted.
                                 for (ixStart = 0; ixStart < limitValues.Length; ixStart++)
                                 {
                                     if (!int.TryParse(wkArry[ixStart], out var intValue))
@@ -569,12 +569,12 @@ public class EquipmentCatalogSetting
                                         break;
                                     if (intValue < limitValues[ixStart])
                                     {
-                                        ixStart = limitValues.Length;
+                                        ixStart = -1;
                                         break;
                                     }
                                 }
 
-                                if (ixStart >= limitValues.Length)
+                                if (ixStart < 0)
                                 {
                                     APLog.Print("EquipmentCatalogSetting", APLog.LogLevel.Information,
                                         "workProgressDialog_DoWork ★VIサーバーのバージョン不正の為終了");
