@@ -461,13 +461,13 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                                     for (; istrue < vbrVersions.Length; istrue++)
                                     {
                                         if (int.TryParse(checkVersion[istrue], out var verDef)
-                                            && verDef > vbrVersions[istrue])
+                                            && verDef != vbrVersions[istrue])
                                         {
                                             break;
                                         }
                                     }
 
-                                    if (istrue >= vbrVersions.Length)
+                                    if (istrue < vbrVersions.Length && int.Parse(checkVersion[istrue]) < vbrVersions[istrue])
                                     {
                                         APLog.Print(nameof(EquipmentCatalogSetting),
                                                     APLog.LogLevel.DEBUG,
