@@ -1549,7 +1549,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                 }
                 else
                 {
-                    if (datCameras.ContainsKey(item.EncoderChannel) == false)
+                    if (datCameras.ContainsKey(item.Channel) == false)
                     {
                         APLog.PrintEx("Setting", APLog.LogLevel.Debug, "Update New Device");
                         CreateEncoderInformationForBaseAdd(recorderCatalog, item, ref camera);
