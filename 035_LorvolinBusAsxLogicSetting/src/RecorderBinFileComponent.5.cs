@@ -88,8 +88,8 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                 }
                 else
                 {
-                    //モデルが無効だった場合の表示
-                    CameraData disableModel = cameraData.GetCameraCatalogNameFromModelID(61);
+                    //登録モデルの表示
+                    CameraData disableModel = cameraData.GetCameraCatalogNameFromModelID(tempNum);
                     if (disableModel != null)
                     {
                         dispCatalogName = disableModel.ModelName;
@@ -507,7 +507,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                 }
 
                 // ポスト録画時間
-                if (eventAftTime == -1 || eventPreTime == 0)
+                if (eventAftTime == -1 || eventAftTime == 0)
                 {
                     eventAftStartDay = 12;
                 }

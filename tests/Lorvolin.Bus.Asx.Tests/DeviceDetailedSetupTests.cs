@@ -39,5 +39,20 @@ namespace Lorvolin.Bus.Asx.Tests
             Assert.Equal(18, sch.EventRecordRange[1].EdTime.Hour);
             Assert.Equal(14, sch.EventRecordingTime);
         }
+
+        /// <summary>An ND400 camera with post-recording but no pre-recording keeps its post-recording time.</summary>
+        [Fact]
+        public void Nd400PostRecordingTimeIsReadWithoutPreRecording()
+        {
+            var prop = new RecPropertiesNd4V61x();
+            prop.InitFuncs(true);
+            prop.SetValue((int)RecProperties.PropRecKind.CamRegistered, 0, 0, 1);
+            prop.SetValue((int)RecProperties.PropRecKind.NExtraRecStart, 1, 0, 1);   // pre-recording (PreExtraRecStart) stays 0: off
+            prop.SetValue((int)RecProperties.PropRecKind.NExtraRecStartDay, 1, 0, 3);
+            ScheduleDataModel sch = null;
+            var audio = new Dictionary<int, bool>();
+            Assert.True(new RecorderBinFileComponent().GetSchedule((int)Lorvolin.Bus.Asx.FW.Common.ConstantManager.RecorderModelID.ND400, ref sch, prop, ref audio));
+            Assert.Equal(3, sch.EventRecordingTime);
+        }
     }
 }
