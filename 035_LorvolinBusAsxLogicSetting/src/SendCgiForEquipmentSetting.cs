@@ -13,6 +13,7 @@ using System.Collections.Generic;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using System.Text;
 using System.Web;
+using System.Globalization;
 
 namespace Lorvolin.Bus.Asx.Logic.Setting
 {
@@ -171,9 +172,9 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                 }
                 else if (recModelID == 20014 || recModelID == 20012 || recModelID == 20013 || recModelID == 20011)//NS1      
                 {
-                    // double.Parse uses the current culture, so a comma-decimal locale or a
-                    // non-numeric version throws FormatException.
-                    if (double.Parse(version) >= 5.8)
+                    // The version is read with the invariant culture, so "5.80" is 5.8 in every
+                    // locale; a non-numeric version throws FormatException.
+                    if (double.Parse(version, CultureInfo.InvariantCulture) >= 5.8)
                     {
                         valParamButtomType = "5";
                     }
@@ -181,7 +182,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                 else if (recModelID == 20015 || recModelID == 20016 || recModelID == 20017 || recModelID == 20018 || recModelID == 20022
                          || recModelID == 20019 || recModelID == 20020 || recModelID == 20021)//RG/RM/RX
                 {
-                    if (double.Parse(version) >= 2.1)
+                    if (double.Parse(version, CultureInfo.InvariantCulture) >= 2.1)
                     {
                         valParamButtomType = "5";
                     }
