@@ -480,10 +480,10 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                                                 // A valid auto-login user must be present in both
                                                 // T_MUSER and T_MUSER2. If the stored seq is not in
                                                 // that intersection, the first common seq is used
-                                                // instead. When the intersection is empty, First()
-                                                // throws.
+                                                // instead. When the intersection is empty, the
+                                                // stored value is kept.
                                                 IEnumerable<int> retValue = intersect.Intersect(listUserSeqASM200);
-                                                if (!retValue.Contains(value))
+                                                if (!retValue.Contains(value) && retValue.Any())
                                                 {
                                                     APLog.Print("SqlApplyOldDatabaseSetting", APLog.LogLevel.ERROR, "WriteTableData()" + tableName + "調整 AUTO_LOGIN_USER_SEQ値変換(" + value + "→" + retValue.First() + ")");
                                                     replace = ConvertInsertValue("T_MSYSTEM_SETTING", "AUTO_LOGIN_USER_SEQ", selectData, Sql_Column_SELECT, retValue.First().ToString());
@@ -631,15 +631,15 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
 
                                         string cameraName = GetColumnValue("CAMERA_NAME", getLine, Sql_Column_SELECT);
                                         // NUL characters in camera names are replaced with "_".
-                                        // The first rewrite is built from the raw values rather
-                                        // than the latest insert, so it sees no earlier
+                                        // The first rewrite is built from the latest insert, so
+                                        // it keeps the added column values and any earlier
                                         // replacement for this row.
                                         if (cameraName?.Contains("\0") == true)
                                         {
                                             string convertedName = cameraName.Replace("\0", "_");
                                             APLog.Print(thisMethodBase.ReflectedType.Name + "." + thisMethodBase.Name, APLog.LogLevel.INFO, "CAMERA_NAME: convertedName=" + convertedName);
 
-                                            string replace = ConvertInsertValue("T_MCAMERA", "CAMERA_NAME", Sql_Value_VALUES, Sql_Column_SELECT, convertedName);
+                                            string replace = ConvertInsertValue("T_MCAMERA", "CAMERA_NAME", getLine, Sql_Column_SELECT, convertedName);
                                             if (replace != null)
                                             {
                                                 WriteList[WriteList.Count - 1] = replace;
