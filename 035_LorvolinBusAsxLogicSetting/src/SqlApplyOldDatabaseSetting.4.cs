@@ -185,9 +185,13 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                     datastr = datastr.Substring(0, datastr.LastIndexOf(')'));
                     // Everything from the first table-level PRIMARY KEY clause onward is dropped,
                     // so key definitions are not read as columns. A column declared inline as "ID
-                    // INTEGER PRIMARY KEY" is also cut at that point, and any columns after it are
-                    // lost.
+                    // INTEGER PRIMARY KEY" has no '(' after the keyword, so it is kept along with
+                    // the columns after it.
                     int nPos = datastr.IndexOf("PRIMARY KEY");
+                    while (nPos >= 0 && !datastr.Substring(nPos + "PRIMARY KEY".Length).TrimStart().StartsWith("("))
+                    {
+                        nPos = datastr.IndexOf("PRIMARY KEY", nPos + 1);
+                    }
                     if (nPos >= 0)
                     {
                         datastr = datastr.Substring(0, nPos);
