@@ -40,9 +40,10 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
         [SuppressMessage("Microsoft.Naming", "CA1716:IdentifiersShouldNotMatchKeywords", MessageId = "Start")]
         public void TimeLineServiceControl(BackgroundWorker bw)
         {
-            // Attaches the handler on every call, so reusing the same worker for a second call
-            // would run bw_DoWork twice per start.
+            // Detaches the handler before attaching it, so reusing the same worker for a second call
+            // runs bw_DoWork once per start.
             _bw = bw;
+            this._bw.DoWork -= this.bw_DoWork;
             this._bw.DoWork += this.bw_DoWork;
             _bw.WorkerSupportsCancellation = true;
             _bw.WorkerReportsProgress = true;
