@@ -564,8 +564,8 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.VI
                             if (RegistryRemoteObject.RegistryRemoteObjectWrapper.GetStringRegistry("ASM300_Setting", "LanguageSetting")
                                 == "th")
                             {
-                                th = DateTime.Parse("20" + year + ":" + mon + ":" + day + " " +
-                                    hour + "/" + min + "/" + sec);
+                                th = DateTime.Parse("20" + year + "/" + mon + "/" + day + " " +
+                                    hour + ":" + min + ":" + sec, CultureInfo.InvariantCulture);
                             }
                             else
                             {

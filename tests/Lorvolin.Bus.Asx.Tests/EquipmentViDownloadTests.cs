@@ -1,8 +1,12 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
+using System.Runtime.Remoting;
+using System.Runtime.Remoting.Channels;
+using System.Runtime.Remoting.Channels.Ipc;
 using System.Security;
 using System.Threading;
 using System.Windows.Forms;
@@ -11,6 +15,7 @@ using Lorvolin.Bus.Asx.FW.Equipments;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Lorvolin.Bus.Asx.Logic.Equipments;
 using Lorvolin.Bus.Asx.Logic.Equipments.VI;
+using Lorvolin.Bus.Asx.Logic.RegistryRemoteObject;
 using StandInDevice;
 using Xunit;
 
@@ -54,6 +59,36 @@ namespace Lorvolin.Bus.Asx.Tests
             }
         }
 
+        /// <summary>With the language setting Thai, the file's start time is still read and the recording downloaded.</summary>
+        [Fact]
+        public void SdkDownloadWithThaiLanguageSettingKeepsRecordings()
+        {
+            AppDomain serverDomain = AppDomain.CreateDomain("ASDBRemote", null, new AppDomainSetup { ApplicationBase = TestPaths.OutputFolder });
+            ThaiRegistryHost server = (ThaiRegistryHost)serverDomain.CreateInstanceAndUnwrap(typeof(ThaiRegistryHost).Assembly.FullName, typeof(ThaiRegistryHost).FullName);
+            server.Start();
+            AppDomain clientDomain = AppDomain.CreateDomain("vidownload", null, new AppDomainSetup { ApplicationBase = TestPaths.OutputFolder });
+            try
+            {
+                using (var device = new DeviceServer())
+                {
+                    device.Auth.Scheme = "Basic";
+                    device.State.Users["operator"] = "pw";
+                    device.State.Recordings[11] = new SortedDictionary<DateTime, byte[]> { { DateTime.UtcNow, new byte[5000] } };
+                    device.State.Recordings[12] = new SortedDictionary<DateTime, byte[]> { { DateTime.UtcNow, new byte[100] } };
+                    device.Start();
+                    ViDownloadRunner runner = (ViDownloadRunner)clientDomain.CreateInstanceAndUnwrap(typeof(ViDownloadRunner).Assembly.FullName, typeof(ViDownloadRunner).FullName);
+
+                    Assert.Equal(new[] { DownloadStatus.OK, DownloadStatus.NoData }, runner.Download(device.Port, TestPaths.NewFolder("vidownload-th")));
+                }
+            }
+            finally
+            {
+                server.Stop();
+                AppDomain.Unload(serverDomain);
+                AppDomain.Unload(clientDomain);
+            }
+        }
+
         /// <summary>A device that refuses the SDK's log-on gives no file events, no files, and still ends the download.</summary>
         [Fact]
         public void RefusedSdkLogOnEndsWithoutFiles()
@@ -83,6 +118,27 @@ namespace Lorvolin.Bus.Asx.Tests
                 AppDomain.Unload(serverDomain);
                 AppDomain.Unload(clientDomain);
             }
+        }
+    }
+
+    /// <summary>The registry object of the ASDB service with LanguageSetting "th"; runs in its own AppDomain.</summary>
+    public sealed class ThaiRegistryHost : MarshalByRefObject
+    {
+        private IpcServerChannel _channel;
+        private readonly RegistryRemoteObject _registry = new RegistryRemoteObject();
+
+        public void Start()
+        {
+            _channel = new IpcServerChannel(new Hashtable { { "name", "ASDBRemote" }, { "portName", "ASDBRemote" } }, null);
+            ChannelServices.RegisterChannel(_channel, false);
+            _registry.GetStringRegistryRemote += (keyName, valueName) => valueName == "LanguageSetting" ? "th" : "";
+            RemotingServices.Marshal(_registry, "messageRegistry");
+        }
+
+        public void Stop()
+        {
+            RemotingServices.Disconnect(_registry);
+            ChannelServices.UnregisterChannel(_channel);
         }
     }
 
