@@ -12,7 +12,7 @@ using Xunit;
 namespace Lorvolin.Bus.Asx.Tests
 {
     /// <summary>
-    /// Issues 6 and 8: each job is a client of the running ASDB service through ASDBRemoteObjectWrapper,
+    /// Each case is a client of the running ASDB service through ASDBRemoteObjectWrapper,
     /// so each call goes over IPC to its msg_* handler (ASDBService(.2,.3).cs) in the service process.
     /// </summary>
     [Collection("IPC")]
@@ -33,7 +33,7 @@ namespace Lorvolin.Bus.Asx.Tests
             return ASDBRemoteObjectWrapper.UserAuthentication(userId, password, ref adminFlag, ref status, ref group, ref sequence);
         }
 
-        /// <summary>Issue 6 job 1: a registered user logs on; a wrong password is refused.</summary>
+        /// <summary>A registered user logs on; a wrong password is refused.</summary>
         [Fact]
         public void UserAuthenticationRefusesWrongPassword()
         {
@@ -42,7 +42,7 @@ namespace Lorvolin.Bus.Asx.Tests
             Assert.NotEqual(0, Authenticate("handler-auth", "wrong-pass"));
         }
 
-        /// <summary>Issue 6 job 4: a user is added with a level, listed, given a new password and deleted.</summary>
+        /// <summary>A user is added with a level, listed, given a new password and deleted.</summary>
         [Fact]
         public void UserAddListChangePasswordDelete()
         {
@@ -77,7 +77,7 @@ namespace Lorvolin.Bus.Asx.Tests
             return groups.Single(g => g.GroupName == name);
         }
 
-        /// <summary>Issue 8 job 1: a recorder with cameras is registered, listed, updated and deleted; a camera in a group is in use.</summary>
+        /// <summary>A recorder with cameras is registered, listed, updated and deleted; a camera in a group is in use.</summary>
         [Fact]
         public void EquipmentRegisterListUpdateDeleteAndCameraInUse()
         {
@@ -104,7 +104,7 @@ namespace Lorvolin.Bus.Asx.Tests
             Assert.DoesNotContain(all, e => e.EquipmentId == recorder.EquipmentId);
         }
 
-        /// <summary>Issue 8 job 2: a camera group, a sequence of it and a group hierarchy are made, read back and deleted.</summary>
+        /// <summary>A camera group, a sequence of it and a group hierarchy are made, read back and deleted.</summary>
         [Fact]
         public void GroupSequenceHierarchyCreateReadDelete()
         {
@@ -139,7 +139,7 @@ namespace Lorvolin.Bus.Asx.Tests
             Assert.DoesNotContain(groups, g => g.CameraGroupSeq == group.CameraGroupSeq);
         }
 
-        /// <summary>Issue 8 job 3: a layout and a map with a camera icon are saved and read back (setting and monitor side).</summary>
+        /// <summary>A layout and a map with a camera icon are saved and read back (setting and monitor side).</summary>
         [Fact]
         public void LayoutAndMapWithCameraIcon()
         {
@@ -196,7 +196,7 @@ namespace Lorvolin.Bus.Asx.Tests
             Assert.Equal(new byte[] { 6 }, image);
         }
 
-        /// <summary>Issue 8 job 4: alarm, error, network, mail, secure and display settings are read, changed and read again.</summary>
+        /// <summary>Alarm, error, network, mail, secure and display settings are read, changed and read again.</summary>
         [Fact]
         public void NotificationSettingsReadChangeRead()
         {
@@ -248,7 +248,7 @@ namespace Lorvolin.Bus.Asx.Tests
         }
 
         /// <summary>
-        /// Issue 8 job 5: a level and a user of it are set through the service; the level's cameras (T_MLEVEL_CAMERA)
+        /// A level and a user of it are set through the service; the level's cameras (T_MLEVEL_CAMERA)
         /// limit what the logged-on user may reach.
         /// </summary>
         [Fact]
@@ -278,7 +278,7 @@ namespace Lorvolin.Bus.Asx.Tests
             }
         }
 
-        /// <summary>Issue 8 job 6: the HDD information setting and the threshold messages are saved and read back.</summary>
+        /// <summary>The HDD information setting and the threshold messages are saved and read back.</summary>
         [Fact]
         public void HddSettingsAndThresholdMessages()
         {

@@ -136,7 +136,7 @@ namespace Lorvolin.Bus.Asx.Tests
             Assert.Equal(1, ASDBRemoteObjectWrapper.GetStatus());
         }
 
-        /// <summary>Job 5: an int goes into the registry folder through messageRegistry and comes back.</summary>
+        /// <summary>An int goes into the registry folder through messageRegistry and comes back.</summary>
         [Fact]
         public void RegistryIntThroughMessageRegistry()
         {
@@ -163,7 +163,7 @@ namespace Lorvolin.Bus.Asx.Tests
             Assert.False(RegistryRemoteObjectWrapper.DelRegistryValue(RegistryHive.LocalMachine, key, "Value"));
         }
 
-        /// <summary>Job 2: an operation log and a system log are added and read back in a date range.</summary>
+        /// <summary>An operation log and a system log are added and read back in a date range.</summary>
         [Fact]
         public void LogsAddAndReadInDateRange()
         {
@@ -182,7 +182,7 @@ namespace Lorvolin.Bus.Asx.Tests
             }
         }
 
-        /// <summary>Job 3: the system setting is read from the service, one value changed, and read again.</summary>
+        /// <summary>The system setting is read from the service, one value changed, and read again.</summary>
         [Fact]
         public void SystemSettingChange()
         {
@@ -210,7 +210,7 @@ namespace Lorvolin.Bus.Asx.Tests
             Assert.Equal(monitors.LiveMonitorMax, read.LiveMonitorMax);
         }
 
-        /// <summary>Job 6: a client process calling from 127.0.0.2 (through a relay) that has not authenticated is refused.</summary>
+        /// <summary>A client process calling from 127.0.0.2 (through a relay) that has not authenticated is refused.</summary>
         [Fact]
         public void WcfRefusesUnauthenticatedOtherAddress()
         {
@@ -257,7 +257,7 @@ namespace Lorvolin.Bus.Asx.Tests
         }
 
         /// <summary>
-        /// Job 6: a separate client process (a C# script run by Mono's csharp) authenticates at the timeline
+        /// A separate client process (a C# script run by Mono's csharp) authenticates at the timeline
         /// server over net.tcp and gets the recorded timeline; a wrong password is refused.
         /// </summary>
         [Fact]

@@ -15,7 +15,7 @@ using Xunit;
 
 namespace Lorvolin.Bus.Asx.Tests
 {
-    /// <summary>Issue 9 job 2: EquipmentCatalogListSetting reads the stand-in recorder's cameras; they are registered through the ASDB service.</summary>
+    /// <summary>EquipmentCatalogListSetting reads the stand-in recorder's cameras; they are registered through the ASDB service.</summary>
     [Collection("IPC")]
     public class CatalogRegistrationTests : IClassFixture<AsdbServiceFixture>
     {

@@ -38,7 +38,7 @@ namespace Lorvolin.Bus.Asx.Tests
         }
 
         /// <summary>
-        /// Issue 9 job 4: back up the databases, change a setting, restore: the setting is back.
+        /// Back up the databases, change a setting, restore: the setting is back.
         /// A damaged backup is refused by ValidateDB and changes nothing.
         /// </summary>
         [Fact]
@@ -73,7 +73,7 @@ namespace Lorvolin.Bus.Asx.Tests
             }
         }
 
-        /// <summary>Issue 30: with no licence registered, a save then a load keeps the recorders (only the MPG client's load deletes them).</summary>
+        /// <summary>With no licence registered, a save then a load keeps the recorders (only the MPG client's load deletes them).</summary>
         [Fact]
         public void LoadWithoutLicenceKeepsRecorders()
         {
@@ -145,7 +145,7 @@ namespace Lorvolin.Bus.Asx.Tests
         }
 
         /// <summary>
-        /// Issue 10 job 1: the service answers GetStatus 1 once its start-up update is done; the
+        /// The service answers GetStatus 1 once its start-up update is done; the
         /// client saves the database through SMRemoteObjectManager and loads it back.
         /// </summary>
         [Fact]

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Lorvolin.Bus.Asx.Tests
 {
-    /// <summary>Issue 9 jobs 2 and 3: catalog and registration, and the recorder settings file, against the stand-in recorder.</summary>
+    /// <summary>Catalog and registration, and the recorder settings file, against the stand-in recorder.</summary>
     public class DeviceCatalogSettingsFileTests
     {
         private static SecureString Secure(string text)
@@ -21,7 +21,7 @@ namespace Lorvolin.Bus.Asx.Tests
             return s;
         }
 
-        /// <summary>Job 3: the settings .BIN is downloaded by setbindl.cgi, changed, and uploaded back by FTP.</summary>
+        /// <summary>The settings .BIN is downloaded by setbindl.cgi, changed, and uploaded back by FTP.</summary>
         [Fact]
         public void SettingsFileIsDownloadedAndUploadedBack()
         {

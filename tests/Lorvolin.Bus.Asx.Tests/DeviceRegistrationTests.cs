@@ -47,7 +47,7 @@ namespace Lorvolin.Bus.Asx.Tests
             }
         }
 
-        /// <summary>Job 1: EquipmentDetection finds the stand-in device and reports model and address.</summary>
+        /// <summary>EquipmentDetection finds the stand-in device and reports model and address.</summary>
         [Fact]
         public void EquipmentDetectionFindsStandInDevice()
         {
@@ -86,7 +86,7 @@ namespace Lorvolin.Bus.Asx.Tests
             }
         }
 
-        /// <summary>Job 5: BinaryConvert (001) turns a recorder .BIN into its text form.</summary>
+        /// <summary>BinaryConvert (001) turns a recorder .BIN into its text form.</summary>
         [Fact]
         public void BinaryConvertWritesTextOfRecorderBin()
         {

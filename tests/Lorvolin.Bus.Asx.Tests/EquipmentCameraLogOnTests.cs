@@ -8,7 +8,7 @@ using MultiLogOnResult = Lorvolin.Bus.Asx.Logic.Equipments.MultiSensorCamera.Log
 
 namespace Lorvolin.Bus.Asx.Tests
 {
-    /// <summary>Job 4: camera log on (H.264 and JPEG) against the stand-in camera on 127.0.0.1.</summary>
+    /// <summary>Camera log on (H.264 and JPEG) against the stand-in camera on 127.0.0.1.</summary>
     public class EquipmentCameraLogOnTests
     {
         private static SecureString Secure(string text)

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Lorvolin.Bus.Asx.Tests
 {
-    /// <summary>Job 3: catalog info (hdrinfo, getinfo, terminal info) from the stand-in recorder.</summary>
+    /// <summary>Catalog info (hdrinfo, getinfo, terminal info) from the stand-in recorder.</summary>
     public class EquipmentCatalogTests
     {
         [Fact]
@@ -48,7 +48,7 @@ namespace Lorvolin.Bus.Asx.Tests
             }
         }
 
-        /// <summary>Issue 30: the MAC that registration stores (getinfo) is in the form a PANAP alarm's sender part is matched by.</summary>
+        /// <summary>The MAC that registration stores (getinfo) is in the form a PANAP alarm's sender part is matched by.</summary>
         [Fact]
         public void GetInfoMacMatchesAlarmSenderForm()
         {

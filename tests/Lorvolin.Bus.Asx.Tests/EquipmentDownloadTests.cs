@@ -16,7 +16,7 @@ using Xunit;
 
 namespace Lorvolin.Bus.Asx.Tests
 {
-    /// <summary>Job 5: recorder download (httpdl.cgi multipart reply saved to files) against the stand-in recorder.</summary>
+    /// <summary>Recorder download (httpdl.cgi multipart reply saved to files) against the stand-in recorder.</summary>
     [Collection("IPC")]
     public class EquipmentDownloadTests
     {

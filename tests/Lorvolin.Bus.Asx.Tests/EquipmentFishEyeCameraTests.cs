@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Lorvolin.Bus.Asx.Tests
 {
-    /// <summary>Job 4 for a fish-eye camera: getuid gives the UID, stream settings and the fish-eye settings.</summary>
+    /// <summary>For a fish-eye camera, getuid gives the UID, stream settings and the fish-eye settings.</summary>
     public class EquipmentFishEyeCameraTests
     {
         private static LogOnInfo GetUid(DeviceServer camera)

@@ -13,7 +13,7 @@ using Xunit;
 
 namespace Lorvolin.Bus.Asx.Tests
 {
-    /// <summary>Job 4 (live half): the recorder's live component gives the video control its stream URL and port.</summary>
+    /// <summary>The recorder's live component gives the video control its stream URL and port.</summary>
     public class EquipmentLiveTests
     {
         private static SecureString Secure(string text)

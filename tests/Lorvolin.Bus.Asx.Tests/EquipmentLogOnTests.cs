@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Lorvolin.Bus.Asx.Tests
 {
-    /// <summary>Job 1: recorder log on against the stand-in recorder on 127.0.0.1.</summary>
+    /// <summary>Recorder log on against the stand-in recorder on 127.0.0.1.</summary>
     public class EquipmentLogOnTests
     {
         private static SecureString Secure(string text)

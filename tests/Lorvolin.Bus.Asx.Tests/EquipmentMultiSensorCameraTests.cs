@@ -9,7 +9,7 @@ using MultiLogOnResult = Lorvolin.Bus.Asx.Logic.Equipments.MultiSensorCamera.Log
 
 namespace Lorvolin.Bus.Asx.Tests
 {
-    /// <summary>Job 4 at the camera component: a channel keeps its camera UID until a retry drops it.</summary>
+    /// <summary>At the camera component, a channel keeps its camera UID until a retry drops it.</summary>
     public class EquipmentMultiSensorCameraTests
     {
         [Fact]

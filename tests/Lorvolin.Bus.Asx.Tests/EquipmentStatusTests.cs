@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Lorvolin.Bus.Asx.Tests
 {
-    /// <summary>Job 2: recorder status polling (StatusComponent) against the stand-in recorder on 127.0.0.1.</summary>
+    /// <summary>Recorder status polling (StatusComponent) against the stand-in recorder on 127.0.0.1.</summary>
     public class EquipmentStatusTests
     {
         private static bool WaitFor(Func<bool> condition)

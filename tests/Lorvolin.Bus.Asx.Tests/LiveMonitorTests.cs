@@ -69,21 +69,21 @@ namespace Lorvolin.Bus.Asx.Tests
             }
         }
 
-        /// <summary>Job 1: started with fewer than three arguments the monitor ends with 0.</summary>
+        /// <summary>Started with fewer than three arguments the monitor ends with 0.</summary>
         [Fact]
         public void FewerThanThreeArgumentsExitZero()
         {
             Assert.Equal(0, RunToExit("live-user", "Idx=0 MonitorNo=0"));
         }
 
-        /// <summary>Job 1: with its three arguments but no logged-on user at the operator client, it ends with 1.</summary>
+        /// <summary>With its three arguments but no logged-on user at the operator client, it ends with 1.</summary>
         [Fact]
         public void NoLoggedOnUserExitsOne()
         {
             Assert.Equal(1, RunToExit("-", LiveArguments));
         }
 
-        /// <summary>Job 1: started by the operator client with a logged-on user, the monitor's window opens (title "(1-1)").</summary>
+        /// <summary>Started by the operator client with a logged-on user, the monitor's window opens (title "(1-1)").</summary>
         [Fact]
         public void WindowOpensForLoggedOnUser()
         {
@@ -103,7 +103,7 @@ namespace Lorvolin.Bus.Asx.Tests
         }
 
         /// <summary>
-        /// Job 2: a group of four cameras in a 4-way split: each area's video control plays its own camera's H.264
+        /// A group of four cameras in a 4-way split: each area's video control plays its own camera's H.264
         /// stream from the recorder; the group change finds the group in the monitor's group menu.
         /// </summary>
         [Fact]
@@ -130,7 +130,7 @@ namespace Lorvolin.Bus.Asx.Tests
         }
 
         /// <summary>
-        /// Job 3: the sequence starts (its menu entry is found) and stops; clearing the selected area stops its live.
+        /// The sequence starts (its menu entry is found) and stops; clearing the selected area stops its live.
         /// </summary>
         [Fact]
         public void SequenceStartsAndStopsAndClearStopsTheSelectedArea()
@@ -156,7 +156,7 @@ namespace Lorvolin.Bus.Asx.Tests
         }
 
         /// <summary>
-        /// Job 4: the mouse wheel over the image zooms the selected area electronically to x2. The window is placed
+        /// The mouse wheel over the image zooms the selected area electronically to x2. The window is placed
         /// on the screen as the operator client would (it hosts this monitor in its own window). The image judge answers.
         /// </summary>
         [Fact]
@@ -184,7 +184,7 @@ namespace Lorvolin.Bus.Asx.Tests
             }
         }
 
-        /// <summary>Job 5: a still picture of the selected area is saved as a JPEG file of the size the area plays.</summary>
+        /// <summary>A still picture of the selected area is saved as a JPEG file of the size the area plays.</summary>
         [Fact]
         public void StillPictureOfSelectedAreaIsSavedAsJpeg()
         {
@@ -219,7 +219,7 @@ namespace Lorvolin.Bus.Asx.Tests
             }
         }
 
-        /// <summary>Job 6: the operator client's live start of one camera in one area (LiveStartNty) plays that camera there.</summary>
+        /// <summary>The operator client's live start of one camera in one area (LiveStartNty) plays that camera there.</summary>
         [Fact]
         public void LiveStartPlaysTheCameraInItsArea()
         {
@@ -239,7 +239,7 @@ namespace Lorvolin.Bus.Asx.Tests
         }
 
         /// <summary>
-        /// Job 7: the area menu's Download on the selected live camera tells the operator client, which reads it as its
+        /// The area menu's Download on the selected live camera tells the operator client, which reads it as its
         /// download form's type (ClDownloadNty). Last before quit: under Mono the two-way callback breaks the next request.
         /// </summary>
         [Fact]

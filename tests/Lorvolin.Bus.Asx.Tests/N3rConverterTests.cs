@@ -23,7 +23,7 @@ namespace Lorvolin.Bus.Asx.Tests
     {
         private const string ASM_KEY = @"SOFTWARE\Lorvolin\ASM300";
 
-        /// <summary>Job 1: without ProductCode the installation check refuses; with it the form opens in the registry's language.</summary>
+        /// <summary>Without ProductCode the installation check refuses; with it the form opens in the registry's language.</summary>
         [Fact]
         public void StartNeedsProductCodeAndOpensInConfiguredLanguage()
         {
@@ -41,7 +41,7 @@ namespace Lorvolin.Bus.Asx.Tests
             });
         }
 
-        /// <summary>Job 2: two dropped .n3r files are listed by name, one moves up, one is deleted; a .txt is refused with a message.</summary>
+        /// <summary>Two dropped .n3r files are listed by name, one moves up, one is deleted; a .txt is refused with a message.</summary>
         [Fact]
         public void FileListAddsMovesAndDeletes()
         {
@@ -69,7 +69,7 @@ namespace Lorvolin.Bus.Asx.Tests
             });
         }
 
-        /// <summary>Job 3: a listed file is converted into the output folder under its own name with the chosen size, format and audio.</summary>
+        /// <summary>A listed file is converted into the output folder under its own name with the chosen size, format and audio.</summary>
         [Fact]
         public void ConvertWritesOutputFileWithChosenSettings()
         {

@@ -16,7 +16,7 @@ using Xunit;
 namespace Lorvolin.Bus.Asx.Tests
 {
     /// <summary>
-    /// Issue 15 job "alarm popup on an alarm": the operator client's alarm handler (AlarmEventControl.ExDeviceLinkage)
+    /// The operator client's alarm handler (AlarmEventControl.ExDeviceLinkage)
     /// looks up the alarm's external-device linkage through the ASDB service and starts the lamp and buzzer.
     /// </summary>
     [Collection("IPC")]
@@ -105,7 +105,7 @@ namespace Lorvolin.Bus.Asx.Tests
             }
         }
 
-        /// <summary>Issue 6: an alarm that NotifyAlarm receives on another (remoting) thread reaches the handler through the
+        /// <summary>An alarm that NotifyAlarm receives on another (remoting) thread reaches the handler through the
         /// synchronization context that was current when it was connected (the UI thread's, in the operator client).</summary>
         [Fact]
         public void NotifiedAlarmRunsOnTheContextThatConnectedItsHandler()

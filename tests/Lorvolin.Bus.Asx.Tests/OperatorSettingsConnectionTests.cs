@@ -9,7 +9,7 @@ using Xunit;
 namespace Lorvolin.Bus.Asx.Tests
 {
     /// <summary>
-    /// Issue 16, external connection, controller settings and plug-in registration: what the settings screen saves
+    /// External connection, controller settings and plug-in registration: what the settings screen saves
     /// through the ASDB service's remote objects is what the next reader finds.
     /// </summary>
     [Collection("IPC")]

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Lorvolin.Bus.Asx.Tests
 {
-    /// <summary>Issue 16, controller settings: the camera-number list of the controller tab sorts numbered rows by number, then rows without a number, then rows that cannot be edited.</summary>
+    /// <summary>Controller settings: the camera-number list of the controller tab sorts numbered rows by number, then rows without a number, then rows that cannot be edited.</summary>
     public class OperatorSettingsControllerTests
     {
         [Fact]

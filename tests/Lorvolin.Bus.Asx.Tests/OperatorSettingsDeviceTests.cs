@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Lorvolin.Bus.Asx.Tests
 {
-    /// <summary>Issue 25: the advanced camera settings ask which cameras a recorder supports at its newest listed firmware.</summary>
+    /// <summary>The advanced camera settings ask which cameras a recorder supports at its newest listed firmware.</summary>
     public class OperatorSettingsDeviceTests
     {
         [Fact]

@@ -12,7 +12,7 @@ using Xunit;
 namespace Lorvolin.Bus.Asx.Tests
 {
     /// <summary>
-    /// Issue 16, the settings tabs' inner parts: what a tab's save button hands to the ASDB service's handler
+    /// The settings tabs' inner parts: what a tab's save button hands to the ASDB service's handler
     /// (the 035 class below it) is what the tab reads back on its next open.
     /// </summary>
     [Collection("ASDB database")]

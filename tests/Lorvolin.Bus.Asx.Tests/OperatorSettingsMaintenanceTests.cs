@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Lorvolin.Bus.Asx.Tests
 {
-    /// <summary>Issue 16, maintenance (auto delete): the auto-delete tab's choice is stored in the system setting row and read back by the next open of the tab.</summary>
+    /// <summary>Maintenance (auto delete): the auto-delete tab's choice is stored in the system setting row and read back by the next open of the tab.</summary>
     [Collection("ASDB database")]
     public class OperatorSettingsMaintenanceTests
     {

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace Lorvolin.Bus.Asx.Tests
 {
-    /// <summary>Issue 16, communication (secure): the four checks saved on the secure tab become the SSL policy every device connection gets.</summary>
+    /// <summary>Communication (secure): the four checks saved on the secure tab become the SSL policy every device connection gets.</summary>
     public class OperatorSettingsTests
     {
         [Fact]

@@ -100,7 +100,7 @@ namespace Lorvolin.Bus.Asx.Tests
             Assert.Equal(-1, new PluginSDKAPI().GetEquipmentList(out equipments));
         }
 
-        /// <summary>Issue 31: the example plug-in placed under Plugin/&lt;maker&gt;/ beside the program is listed by the operator client's AddOnManager; running it stays locked without the licence's Plugin option.</summary>
+        /// <summary>The example plug-in placed under Plugin/&lt;maker&gt;/ beside the program is listed by the operator client's AddOnManager; running it stays locked without the licence's Plugin option.</summary>
         [Fact]
         public void ExamplePluginIsListedFromThePluginFolder()
         {

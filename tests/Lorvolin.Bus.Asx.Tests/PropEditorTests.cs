@@ -42,7 +42,7 @@ namespace Lorvolin.Bus.Asx.Tests
             MainApp.PropRec = prop;
         }
 
-        /// <summary>Job 1: a new ND400 file from the template; camera title and recording time changed and saved.</summary>
+        /// <summary>A new ND400 file from the template; camera title and recording time changed and saved.</summary>
         private static string NewNd400File(string dir)
         {
             Start(MngDeviceInfo.ModelCode.ND400, MngDeviceInfo.VersionCode.Ver51x);
@@ -62,7 +62,7 @@ namespace Lorvolin.Bus.Asx.Tests
             Assert.True(new FileInfo(file).Length > 0);
         }
 
-        /// <summary>Job 2: the saved file shows the changed values and can be saved under another name.</summary>
+        /// <summary>The saved file shows the changed values and can be saved under another name.</summary>
         [Fact]
         public void SavedNd400FileOpensWithChangedValues()
         {
@@ -99,7 +99,7 @@ namespace Lorvolin.Bus.Asx.Tests
             }
         }
 
-        /// <summary>Job 3: HD600 NTP server address: an invalid IP address is refused, a valid one is saved.</summary>
+        /// <summary>HD600 NTP server address: an invalid IP address is refused, a valid one is saved.</summary>
         [Fact]
         public void Hd600NetworkSettingRefusesInvalidIp()
         {
@@ -220,7 +220,7 @@ namespace Lorvolin.Bus.Asx.Tests
             }
         }
 
-        /// <summary>Job 4: started with no caller id (debug mode) beside a running main console, it shows the model/version selection form.</summary>
+        /// <summary>Started with no caller id (debug mode) beside a running main console, it shows the model/version selection form.</summary>
         [Fact]
         public void DebugModeShowsModelVersionSelection()
         {

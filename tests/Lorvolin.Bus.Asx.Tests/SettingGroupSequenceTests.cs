@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Lorvolin.Bus.Asx.Tests
 {
-    /// <summary>Issue 8 job 2: a camera group, a sequence and a hierarchy are created, read back and deleted.</summary>
+    /// <summary>A camera group, a sequence and a hierarchy are created, read back and deleted.</summary>
     [Collection("ASDB database")]
     public class SettingGroupSequenceTests
     {

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Lorvolin.Bus.Asx.Tests
 {
-    /// <summary>Issue 8 job 6: HDD SMART settings and threshold messages are saved and read.</summary>
+    /// <summary>HDD SMART settings and threshold messages are saved and read.</summary>
     [Collection("ASDB database")]
     public class SettingHddTests
     {

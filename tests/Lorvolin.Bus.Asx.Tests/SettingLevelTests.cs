@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Lorvolin.Bus.Asx.Tests
 {
-    /// <summary>Issue 8 job 5: a user's level limits the commands and the cameras the user may reach.</summary>
+    /// <summary>A user's level limits the commands and the cameras the user may reach.</summary>
     [Collection("ASDB database")]
     public class SettingLevelTests
     {
