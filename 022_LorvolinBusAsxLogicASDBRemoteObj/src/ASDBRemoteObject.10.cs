@@ -7,7 +7,7 @@ using Lorvolin.Bus.Asx.FW.Equipments;
 namespace Lorvolin.Bus.Asx.Logic.ASDBRemoteObject
 {
     /// <summary>
-    /// ASDBサービスのリモートオブジェクト（ASDBRemoteObjectWrapper.10 の呼び出し先）
+    /// ASDBサービスのリモートオブジェクト（ASDBRemoteObjectWrapper.AuthenticationAndFiles の呼び出し先）
     /// </summary>
     public partial class ASDBRemoteObject
     {

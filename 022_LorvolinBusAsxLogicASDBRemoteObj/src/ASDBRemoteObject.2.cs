@@ -10,7 +10,7 @@ using Lorvolin.Bus.Asx.Logic.Setting;
 namespace Lorvolin.Bus.Asx.Logic.ASDBRemoteObject
 {
     /// <summary>
-    /// ASDBサービスのリモートオブジェクト（ASDBRemoteObjectWrapper.2 の呼び出し先）
+    /// ASDBサービスのリモートオブジェクト（ASDBRemoteObjectWrapper.EquipmentRegistration の呼び出し先）
     /// </summary>
     public partial class ASDBRemoteObject
     {

@@ -11,7 +11,7 @@ using Lorvolin.Bus.Asx.Logic.Setting;
 namespace Lorvolin.Bus.Asx.Logic.ASDBRemoteObject
 {
     /// <summary>
-    /// ASDBサービスのリモートオブジェクト（ASDBRemoteObjectWrapper.3 の呼び出し先）
+    /// ASDBサービスのリモートオブジェクト（ASDBRemoteObjectWrapper.EquipmentUpdateAndExDevice の呼び出し先）
     /// </summary>
     public partial class ASDBRemoteObject
     {

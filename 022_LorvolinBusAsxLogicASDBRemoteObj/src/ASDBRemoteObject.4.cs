@@ -8,7 +8,7 @@ using Lorvolin.Bus.Asx.Logic.Setting;
 namespace Lorvolin.Bus.Asx.Logic.ASDBRemoteObject
 {
     /// <summary>
-    /// ASDBサービスのリモートオブジェクト（ASDBRemoteObjectWrapper.4 の呼び出し先）
+    /// ASDBサービスのリモートオブジェクト（ASDBRemoteObjectWrapper.GroupMailMapSettings の呼び出し先）
     /// </summary>
     public partial class ASDBRemoteObject
     {

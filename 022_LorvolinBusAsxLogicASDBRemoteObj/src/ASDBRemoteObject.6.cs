@@ -8,7 +8,7 @@ using System.Collections.ObjectModel;
 namespace Lorvolin.Bus.Asx.Logic.ASDBRemoteObject
 {
     /// <summary>
-    /// ASDBサービスのリモートオブジェクト（ASDBRemoteObjectWrapper.6 の呼び出し先）
+    /// ASDBサービスのリモートオブジェクト（ASDBRemoteObjectWrapper.SystemInfoAndUsers の呼び出し先）
     /// </summary>
     public partial class ASDBRemoteObject
     {

@@ -8,7 +8,7 @@ using SettingDataModel = Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
 namespace Lorvolin.Bus.Asx.Logic.ASDBRemoteObject
 {
     /// <summary>
-    /// ASDBサービスのリモートオブジェクト（ASDBRemoteObjectWrapper.7 の呼び出し先）
+    /// ASDBサービスのリモートオブジェクト（ASDBRemoteObjectWrapper.CameraLookupAndCropping の呼び出し先）
     /// </summary>
     public partial class ASDBRemoteObject
     {

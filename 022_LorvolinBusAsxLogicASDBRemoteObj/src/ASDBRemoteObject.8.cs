@@ -11,7 +11,7 @@ using SettingDataModel = Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
 namespace Lorvolin.Bus.Asx.Logic.ASDBRemoteObject
 {
     /// <summary>
-    /// ASDBサービスのリモートオブジェクト（ASDBRemoteObjectWrapper.8 の呼び出し先）
+    /// ASDBサービスのリモートオブジェクト（ASDBRemoteObjectWrapper.FishEyeAuxPreset の呼び出し先）
     /// </summary>
     public partial class ASDBRemoteObject
     {

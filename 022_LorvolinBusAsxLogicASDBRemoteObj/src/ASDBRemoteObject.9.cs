@@ -11,7 +11,7 @@ using PCMOR_SETTING_MODEL = Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel.PC
 namespace Lorvolin.Bus.Asx.Logic.ASDBRemoteObject
 {
     /// <summary>
-    /// ASDBサービスのリモートオブジェクト（ASDBRemoteObjectWrapper.9 の呼び出し先）
+    /// ASDBサービスのリモートオブジェクト（ASDBRemoteObjectWrapper.Logs の呼び出し先）
     /// </summary>
     public partial class ASDBRemoteObject
     {
