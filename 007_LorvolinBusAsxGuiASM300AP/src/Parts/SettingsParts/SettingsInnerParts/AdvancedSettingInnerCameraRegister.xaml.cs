@@ -728,7 +728,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
             return hitSearchStr;
         }
 
-        #region ツリーの選択・マウス・ドラッグ＆ドロップ（ドロップは .5 の RegistTree_Drop）、進捗表示
+        #region ツリーの選択・マウス・ドラッグ＆ドロップ（ドロップは .TreeDrop の RegistTree_Drop）、進捗表示
 
         /// <summary>カメラツリーからドラッグ中のノードと押した位置</summary>
         private AdvancedSettingTreeNodeViewModel _dragNode;
