@@ -1,7 +1,7 @@
 namespace Lorvolin.Bus.Asx.Logic.ASDBService
 {
     /// <summary>
-    /// ASDB プログレスサービス（ASDBService(.2,.3).cs の msg_* をリモートオブジェクトのイベントに結び付ける）
+    /// ASDB プログレスサービス（ASDBService(.EquipmentAndGroups,.SystemSettings).cs の msg_* をリモートオブジェクトのイベントに結び付ける）
     /// </summary>
     public partial class ASDB
     {

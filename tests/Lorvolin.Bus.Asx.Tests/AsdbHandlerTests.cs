@@ -13,7 +13,7 @@ namespace Lorvolin.Bus.Asx.Tests
 {
     /// <summary>
     /// Each case is a client of the running ASDB service through ASDBRemoteObjectWrapper,
-    /// so each call goes over IPC to its msg_* handler (ASDBService(.2,.3).cs) in the service process.
+    /// so each call goes over IPC to its msg_* handler (ASDBService(.EquipmentAndGroups,.SystemSettings).cs) in the service process.
     /// </summary>
     [Collection("IPC")]
     public class AsdbHandlerTests : IClassFixture<AsdbServiceFixture>

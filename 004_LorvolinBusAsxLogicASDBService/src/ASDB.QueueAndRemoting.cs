@@ -339,13 +339,13 @@ namespace Lorvolin.Bus.Asx.Logic.ASDBService
             JoinServiceFaceRemoteObjectEvents();
         }
 
-        /// <summary>ASDBService(.2,.3).cs の msg_* を message に結び付ける（ASDB.Events.cs）</summary>
+        /// <summary>ASDBService(.EquipmentAndGroups,.SystemSettings).cs の msg_* を message に結び付ける（ASDB.Events.cs）</summary>
         partial void JoinServiceRemoteObjectEvents();
-        /// <summary>ASDBService(.2,.3).cs の msg_* を messageRegistry に結び付ける（ASDB.Events.cs）</summary>
+        /// <summary>ASDBService(.EquipmentAndGroups,.SystemSettings).cs の msg_* を messageRegistry に結び付ける（ASDB.Events.cs）</summary>
         partial void JoinServiceRegistryRemoteObjectEvents();
-        /// <summary>ASDBService(.2,.3).cs の msg_* を messageFace に結び付ける（ASDB.Events.cs）</summary>
+        /// <summary>ASDBService(.EquipmentAndGroups,.SystemSettings).cs の msg_* を messageFace に結び付ける（ASDB.Events.cs）</summary>
         partial void JoinServiceFaceRemoteObjectEvents();
-        /// <summary>ASDBService(.2,.3).cs の msg_* を messagePlugin に結び付ける（ASDB.Events.cs）</summary>
+        /// <summary>ASDBService(.EquipmentAndGroups,.SystemSettings).cs の msg_* を messagePlugin に結び付ける（ASDB.Events.cs）</summary>
         partial void JoinServicePluginRemoteObjectEvents();
 
         #endregion

@@ -17,7 +17,7 @@ using ExDeviceSettingModel = Lorvolin.Bus.Asx.Logic.Setting.ExDeviceSettingModel
 namespace Lorvolin.Bus.Asx.Logic.ASDBService
 {
     /// <summary>
-    /// ASDB プログレスサービス（ASDBService(.2,.3).cs に処理のないリモート呼び出しの msg_*）
+    /// ASDB プログレスサービス（ASDBService(.EquipmentAndGroups,.SystemSettings).cs に処理のないリモート呼び出しの msg_*）
     /// </summary>
     public partial class ASDB : ServiceBase
     {
