@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Lorvolin.Bus.Asx.Tests
 {
-    /// <summary>007's detailed setup reads a recorder's schedule from its settings .BIN (035 RecorderBinFileComponent.5).</summary>
+    /// <summary>007's detailed setup reads a recorder's schedule from its settings .BIN (035 RecorderBinFileComponent.SettingsRead.cs).</summary>
     public class DeviceDetailedSetupTests
     {
         [Fact]

@@ -319,7 +319,7 @@ namespace Lorvolin.Bus.AdminConsole.AcDocument
             return ret;
         }
 
-        // PropRecKind と out で読む形（035 RecorderBinFileComponent.5）。3 添字の形の先頭（機器単位、呼び出しは常に 0）は
+        // PropRecKind と out で読む形（035 RecorderBinFileComponent.SettingsRead.cs）。3 添字の形の先頭（機器単位、呼び出しは常に 0）は
         // ストアに無いので捨て、残りの 2 添字で読む。読めないときは型の既定値（文字列は空）を返す。
         public int GetValue(PropRecKind id, out int value) { return GetValue(id, 0, 0, out value); }
         public int GetValue(PropRecKind id, int index1, out int value) { return GetValue(id, index1, 0, out value); }
