@@ -27,7 +27,7 @@ namespace Lorvolin.Bus.Asx.Tests
         public static readonly int TLServerPort = FreePort();
         public static readonly string DbFolder = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "/Lorvolin/ASM300/db/";
         public static readonly string[] DbFiles = { "asdb.db", "asuserdb.db", "astldb.db", "ashddInfo.db", "asloginfo.db", "asalarmlog.db" };
-        private static readonly string ServiceFolder = Path.GetFullPath(Path.Combine(TestPaths.OutputFolder, "../../../../004_LorvolinBusAsxLogicASDBService/bin/Debug"));
+        private static readonly string ServiceFolder = Path.GetFullPath(Path.Combine(TestPaths.OutputFolder, "../../../../Lorvolin.Bus.Asx.Logic.ASDBService/bin/Debug"));
         private const string LockFile = "/tmp/ASDB.test.lock";
 
         private Process _service;

@@ -21,7 +21,7 @@ namespace Lorvolin.Bus.Asx.Tests
     public class DatabaseMaintenanceTests
     {
         private static readonly string DbFolder = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "/Lorvolin/ASM300/db/";
-        private static readonly string ServiceFolder = Path.GetFullPath(Path.Combine(TestPaths.OutputFolder, "../../../../010_LorvolinBusAsxLogicASMServicesMa/bin/Debug"));
+        private static readonly string ServiceFolder = Path.GetFullPath(Path.Combine(TestPaths.OutputFolder, "../../../../Lorvolin.Bus.Asx.Logic.ASMServicesManagerService/bin/Debug"));
         private const string LockFile = "/tmp/ASMServiceManager.test.lock";
 
         public DatabaseMaintenanceTests()

@@ -35,8 +35,8 @@ namespace Lorvolin.Bus.Asx.Tests
         public LiveMonitorCameraControlTests(AsdbServiceFixture fixture)
         {
             int remotePort = FreePort();
-            _liveFolder = Copy(Path.Combine(Root, "006_LorvolinBusAsxGuiLiveMonitorIP/bin/Debug"), "liveIP", remotePort);
-            _exampleFolder = Copy(Path.Combine(Root, "006_LorvolinBusAsxGuiLiveMonitorIP/example/bin/Debug"), "operator", remotePort);
+            _liveFolder = Copy(Path.Combine(Root, "Lorvolin.Bus.Asx.Gui.LiveMonitorIP/bin/Debug"), "liveIP", remotePort);
+            _exampleFolder = Copy(Path.Combine(Root, "Lorvolin.Bus.Asx.Gui.LiveMonitorIP/example/bin/Debug"), "operator", remotePort);
             if (!ReferenceEquals(_preparedFixture, fixture))
             {
                 if (_device == null)

@@ -116,8 +116,8 @@ namespace Lorvolin.Bus.Asx.Tests
         private Process StartExample()
         {
             int remotePort = FreePort();
-            string live = Copy(Path.Combine(Root, "006_LorvolinBusAsxGuiLiveMonitorIP/bin/Debug"), "playLiveIP", remotePort);
-            string folder = Copy(Path.Combine(Root, "006_LorvolinBusAsxGuiLiveMonitorIP/example/bin/Debug"), "playOperator", remotePort);
+            string live = Copy(Path.Combine(Root, "Lorvolin.Bus.Asx.Gui.LiveMonitorIP/bin/Debug"), "playLiveIP", remotePort);
+            string folder = Copy(Path.Combine(Root, "Lorvolin.Bus.Asx.Gui.LiveMonitorIP/example/bin/Debug"), "playOperator", remotePort);
             // the monitor finds the operator client's process by its name, asm300ope
             string host = Path.Combine(folder, "asm300ope");
             File.Copy(Process.GetCurrentProcess().MainModule.FileName, host, true);

@@ -35,8 +35,8 @@ namespace Lorvolin.Bus.Asx.Tests
         public LiveMonitorTests(AsdbServiceFixture fixture)
         {
             int remotePort = FreePort();
-            _liveFolder = Copy(Path.Combine(Root, "006_LorvolinBusAsxGuiLiveMonitorIP/bin/Debug"), "liveIP", remotePort);
-            _exampleFolder = Copy(Path.Combine(Root, "006_LorvolinBusAsxGuiLiveMonitorIP/example/bin/Debug"), "operator", remotePort);
+            _liveFolder = Copy(Path.Combine(Root, "Lorvolin.Bus.Asx.Gui.LiveMonitorIP/bin/Debug"), "liveIP", remotePort);
+            _exampleFolder = Copy(Path.Combine(Root, "Lorvolin.Bus.Asx.Gui.LiveMonitorIP/example/bin/Debug"), "operator", remotePort);
             if (!ReferenceEquals(_preparedFixture, fixture))
             {
                 // The service reads its user table when it starts, so it is restarted after the user is added.

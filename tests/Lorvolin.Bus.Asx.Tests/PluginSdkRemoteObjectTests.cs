@@ -106,7 +106,7 @@ namespace Lorvolin.Bus.Asx.Tests
         {
             string maker = Path.Combine(TestPaths.OutputFolder, "Plugin", "Example");
             Directory.CreateDirectory(maker);
-            File.Copy(Path.Combine(TestPaths.OutputFolder, "../../../../008_ASM300PluginSDK/example/bin/Debug/ExamplePlugin.dll"), Path.Combine(maker, "ExamplePlugin.dll"), true);
+            File.Copy(Path.Combine(TestPaths.OutputFolder, "../../../../ASM300PluginSDK/example/bin/Debug/ExamplePlugin.dll"), Path.Combine(maker, "ExamplePlugin.dll"), true);
             AddOnManager.Instance.Load();
             int index = AddOnManager.Instance.Name.IndexOf("Example_ExamplePlugin");
             Assert.Equal("Example plug-in", AddOnManager.Instance.DisplayName[index]);

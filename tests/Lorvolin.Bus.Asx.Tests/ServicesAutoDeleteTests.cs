@@ -14,7 +14,7 @@ namespace Lorvolin.Bus.Asx.Tests
     public class ServicesAutoDeleteTests
     {
         private static readonly string DbFolder = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "/Lorvolin/ASM300/db/";
-        private static readonly string BackupFolder = Path.GetFullPath(Path.Combine(TestPaths.OutputFolder, "../../../../004_LorvolinBusAsxLogicASDBService/bin/Debug/backup/"));
+        private static readonly string BackupFolder = Path.GetFullPath(Path.Combine(TestPaths.OutputFolder, "../../../../Lorvolin.Bus.Asx.Logic.ASDBService/bin/Debug/backup/"));
 
         private static object Scalar(string dbFile, string sql)
         {
