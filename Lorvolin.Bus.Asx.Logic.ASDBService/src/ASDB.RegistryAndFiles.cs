@@ -587,12 +587,18 @@ namespace Lorvolin.Bus.Asx.Logic.ASDBService
         /// <summary>
         /// ファイルを削除 [remote]
         /// </summary>
-        /// <param name="fileName">任意のディレクトリ名</param>
+        /// <param name="fileName">画像フォルダ(FtpStillPictureSavePath)またはその下のディレクトリ名</param>
         /// <returns>成否</returns>
         private bool msg_DeleteImageFilesRemote(string fileName, bool bTopDir)
         {
             try
             {
+                //画像フォルダの外は削除しない(画像フォルダ自体は最上位の指定のみ)
+                if (!IsPathUnderFolder(ConstantManager.Instance.GetAsString("FtpStillPictureSavePath"),
+                    bTopDir ? fileName + Path.DirectorySeparatorChar : fileName))
+                {
+                    return false;
+                }
                 DirectoryInfo d = new DirectoryInfo(fileName);
                 foreach (FileInfo fi in d.GetFiles())
                 {

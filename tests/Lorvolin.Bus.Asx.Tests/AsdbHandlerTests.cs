@@ -298,21 +298,26 @@ namespace Lorvolin.Bus.Asx.Tests
 
         /// <summary>
         /// Image deletion in the service: a folder is emptied and its subfolders removed but the folder itself kept;
-        /// one file is deleted alone; a folder that is not there is reported as a failure.
+        /// one file is deleted alone; a folder that is not there is reported as a failure; a folder outside the
+        /// image folder is refused and keeps its file.
         /// </summary>
         [Fact]
         public void DeleteImageFilesKeepsTopFolderAndFailsOnMissingFolder()
         {
-            string dir = TestPaths.NewFolder("asdb-images");
+            string dir = AsdbServiceFixture.ImageFolder;
             System.IO.Directory.CreateDirectory(System.IO.Path.Combine(dir, "sub"));
             System.IO.File.WriteAllText(System.IO.Path.Combine(dir, "a.jpg"), "x");
             System.IO.File.WriteAllText(System.IO.Path.Combine(dir, "sub", "b.jpg"), "x");
-            string single = System.IO.Path.Combine(TestPaths.NewFolder("asdb-image"), "c.jpg");
-            System.IO.File.WriteAllText(single, "x");
+            string outside = System.IO.Path.Combine(TestPaths.NewFolder("asdb-image"), "c.jpg");
+            System.IO.File.WriteAllText(outside, "x");
 
+            Assert.False(ASDBRemoteObjectWrapper.DeleteImageFiles(System.IO.Path.GetDirectoryName(outside), true, false));
+            Assert.True(System.IO.File.Exists(outside));
             Assert.True(ASDBRemoteObjectWrapper.DeleteImageFiles(dir, true, false));
             Assert.True(System.IO.Directory.Exists(dir));
             Assert.Empty(System.IO.Directory.GetFileSystemEntries(dir));
+            string single = System.IO.Path.Combine(dir, "c.jpg");
+            System.IO.File.WriteAllText(single, "x");
             Assert.True(ASDBRemoteObjectWrapper.DeleteImageFiles(single, false, true));
             Assert.False(System.IO.File.Exists(single));
             Assert.False(ASDBRemoteObjectWrapper.DeleteImageFiles(System.IO.Path.Combine(dir, "none"), true, false));

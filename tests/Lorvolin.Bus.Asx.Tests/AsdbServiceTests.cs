@@ -27,7 +27,9 @@ namespace Lorvolin.Bus.Asx.Tests
         public static readonly int TLServerPort = FreePort();
         public static readonly string DbFolder = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "/Lorvolin/ASM300/db/";
         public static readonly string[] DbFiles = { "asdb.db", "asuserdb.db", "astldb.db", "ashddInfo.db", "asloginfo.db", "asalarmlog.db" };
-        private static readonly string ServiceFolder = Path.GetFullPath(Path.Combine(TestPaths.OutputFolder, "../../../../Lorvolin.Bus.Asx.Logic.ASDBService/bin/Debug"));
+        /// <summary>The service's image folder (constant FtpStillPictureSavePath, empty in the build output).</summary>
+        public static readonly string ImageFolder = TestPaths.NewFolder("asdb-images");
+        private static readonly string ServiceFolder = CopyService(Path.GetFullPath(Path.Combine(TestPaths.OutputFolder, "../../../../Lorvolin.Bus.Asx.Logic.ASDBService/bin/Debug")));
         private const string LockFile = "/tmp/ASDB.test.lock";
 
         private Process _service;
@@ -39,6 +41,21 @@ namespace Lorvolin.Bus.Asx.Tests
             int port = ((System.Net.IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
             return port;
+        }
+
+        /// <summary>Copies the service's output folder and points its image folder at ImageFolder.</summary>
+        private static string CopyService(string source)
+        {
+            string target = TestPaths.NewFolder("asdb-service");
+            foreach (string file in Directory.GetFiles(source, "*", SearchOption.AllDirectories))
+            {
+                string to = Path.Combine(target, file.Substring(source.Length + 1));
+                Directory.CreateDirectory(Path.GetDirectoryName(to));
+                File.Copy(file, to);
+            }
+            string constants = Path.Combine(target, "aplxml/constant.xml");
+            File.WriteAllText(constants, File.ReadAllText(constants).Replace("\"FtpStillPictureSavePath\" value=\"\"", "\"FtpStillPictureSavePath\" value=\"" + ImageFolder + "\""));
+            return target;
         }
 
         /// <summary>The service made all six database files on a clean start.</summary>
