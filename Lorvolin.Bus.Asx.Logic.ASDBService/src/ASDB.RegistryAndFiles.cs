@@ -640,12 +640,17 @@ namespace Lorvolin.Bus.Asx.Logic.ASDBService
         /// <summary>
         /// 単一ファイルを削除 [remote]
         /// </summary>
-        /// <param name="fileName">削除対象ファイル名(フルパス)</param>
+        /// <param name="fileName">削除対象ファイル名(フルパス、画像フォルダ(FtpStillPictureSavePath)の下)</param>
         /// <returns>成否</returns>
         private bool msg_DeleteSingleImageFileRemote(string fileName)
         {
             try
             {
+                //画像フォルダの外のファイルは削除しない
+                if (!IsPathUnderFolder(ConstantManager.Instance.GetAsString("FtpStillPictureSavePath"), fileName))
+                {
+                    return false;
+                }
                 System.IO.File.Delete(fileName);
             }
             catch

@@ -298,8 +298,8 @@ namespace Lorvolin.Bus.Asx.Tests
 
         /// <summary>
         /// Image deletion in the service: a folder is emptied and its subfolders removed but the folder itself kept;
-        /// one file is deleted alone; a folder that is not there is reported as a failure; a folder outside the
-        /// image folder is refused and keeps its file.
+        /// one file is deleted alone; a folder that is not there is reported as a failure; a folder or a file outside
+        /// the image folder is refused and the file stays.
         /// </summary>
         [Fact]
         public void DeleteImageFilesKeepsTopFolderAndFailsOnMissingFolder()
@@ -312,6 +312,7 @@ namespace Lorvolin.Bus.Asx.Tests
             System.IO.File.WriteAllText(outside, "x");
 
             Assert.False(ASDBRemoteObjectWrapper.DeleteImageFiles(System.IO.Path.GetDirectoryName(outside), true, false));
+            Assert.False(ASDBRemoteObjectWrapper.DeleteImageFiles(outside, false, true));
             Assert.True(System.IO.File.Exists(outside));
             Assert.True(ASDBRemoteObjectWrapper.DeleteImageFiles(dir, true, false));
             Assert.True(System.IO.Directory.Exists(dir));
