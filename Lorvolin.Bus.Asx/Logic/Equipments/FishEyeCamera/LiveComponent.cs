@@ -14,6 +14,7 @@ using Lorvolin.Bus.Asx.Logic.Equipments.NetworkMic;
 using Lorvolin.Bus.Asx.Logic.Equipments.FishEyeCamera;
 using Lorvolin.Bus.Asx.Logic.Equipments.NetworkMic.NoiseReduction;
 using Lorvolin.Bus.Asx.FW.Account;
+using Lorvolin.Bus.Asx.FW.CgiLib;
 
 namespace Lorvolin.Bus.Asx.Logic.Equipments.FishEyeCamera
 {
@@ -691,10 +692,10 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.FishEyeCamera
                     }
                     ((WebMediaActiveX)webVideoCtrl).OutputWebMediaProperty();
 
-                    // SSLの場合の設定
+                    // SSLの場合の設定(証明書はセキュア設定の証明書確認に従う)
                     if (_equipment.SslFlag == true)
                     {
-                        webVideoCtrl.IgnoreSSLError = 1;
+                        webVideoCtrl.IgnoreSSLError = (CgiSender.Instance.SslPlocyMode & 1) == 1 ? 0 : 1;
                         webVideoCtrl.RTSPScheme = 1;
                         webVideoCtrl.RTSPSchemeAudio = 1;
                     }
