@@ -72,5 +72,46 @@ namespace Lorvolin.Bus.Asx.Tests
                 recorder.Status.StopStatusCgi();
             }
         }
+
+        /// <summary>With the secure setting's certificate check on, a camera's SSL video does not ignore certificate errors.</summary>
+        [Fact]
+        public void SslCameraVideoChecksTheCertificateWhenTheSecureSettingAsks()
+        {
+            using (var device = new DeviceServer())
+            {
+                device.State.Users["operator"] = "pw-1234";
+                device.Start();
+                ConstantManager.Instance.SetAsString(HsSecurity.HSMOD, "0");
+                var recorder = new briveBexComponent { EquipmentId = 7, HostName = "127.0.0.1", HttpPort = device.Port, UserName = "operator", Password = Secure("pw-1234"), ChildType = "Camera" };
+                typeof(briveBexComponent).GetField("_displayImage", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .SetValue(recorder, new Dictionary<int, int> { { 3, 1 } });
+                recorder.ImageFormat[3] = 3;
+                recorder.CameraDispCatalogName[3] = recorder.CameraBaseCatalogName[3] = "WV-TEST";
+                recorder.CameraCatalogName[3] = "CAMERA";
+                recorder.SslList[3] = true;
+                var activeX = (WebMediaActiveX)FormatterServices.GetUninitializedObject(typeof(WebMediaActiveX));
+                var control = new WEBMEDIALib.WebMediaClass();
+                typeof(WebMediaActiveX).GetField("_control", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(activeX, control);
+                typeof(AxWEBMEDIALib.AxWebMedia).GetField("ocx", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(activeX, control);
+                activeX.EquipmentId = 7;
+                activeX.CameraId = 3;
+                activeX.ChannelNo = 2;
+                var live = new LiveComponent(recorder);
+                CgiSender.SetSecureSettingInfo(true, false, false, false, null);
+                try
+                {
+                    Assert.True(live.StartLive(new IVideoActiveX[] { activeX }, 1));
+
+                    Assert.Equal(1, control.RTSPScheme);
+                    Assert.Equal((int)IgnoreSSLErrorMode.NOTIgnore, control.IgnoreSSLError);
+                }
+                finally
+                {
+                    CgiSender.SetSecureSettingInfo(false, false, false, false, null);
+                    live.StopLive(new IVideoActiveX[] { activeX }, NetworkErrorStatus.Normal);
+                    recorder.Status.StopStatusCgi();
+                }
+            }
+        }
     }
 }

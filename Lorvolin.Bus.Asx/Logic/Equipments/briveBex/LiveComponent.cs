@@ -688,7 +688,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
 						{
 							if (_equipment.SslList[activeX[i].CameraId])
 							{
-								webVideoCtrl.IgnoreSSLError = 1;	//無認証を許可する
+								webVideoCtrl.IgnoreSSLError = (CgiSender.Instance.SslPlocyMode & 1) == 1 ? 0 : 1;	//証明書を確認しない設定なら無認証を許可する
 								webVideoCtrl.RTSPScheme = 1;
 								webVideoCtrl.RTSPSchemeAudio = 1;
 							}
@@ -704,7 +704,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
 					{
 						if (_equipment.SslFlag)
 						{
-							webVideoCtrl.IgnoreSSLError = 1;	//無認証を許可する
+							webVideoCtrl.IgnoreSSLError = (CgiSender.Instance.SslPlocyMode & 1) == 1 ? 0 : 1;	//証明書を確認しない設定なら無認証を許可する
 							webVideoCtrl.RTSPScheme = 1;
 							webVideoCtrl.RTSPSchemeAudio = 1;
 						}
@@ -1104,7 +1104,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
 						{
 							if (_equipment.SslList[activeX[i].CameraId])
 							{
-								webVideoCtrl.IgnoreSSLError = 1;	//無認証を許可する
+								webVideoCtrl.IgnoreSSLError = (CgiSender.Instance.SslPlocyMode & 1) == 1 ? 0 : 1;	//証明書を確認しない設定なら無認証を許可する
 								webVideoCtrl.RTSPScheme = 1;
 								webVideoCtrl.RTSPSchemeAudio = 1;
 							}
@@ -1121,7 +1121,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
 					{
 						if (_equipment.SslFlag)
 						{
-							webVideoCtrl.IgnoreSSLError = 1;	//無認証を許可する
+							webVideoCtrl.IgnoreSSLError = (CgiSender.Instance.SslPlocyMode & 1) == 1 ? 0 : 1;	//証明書を確認しない設定なら無認証を許可する
 							webVideoCtrl.RTSPScheme = 1;
 							webVideoCtrl.RTSPSchemeAudio = 1;
 						}
