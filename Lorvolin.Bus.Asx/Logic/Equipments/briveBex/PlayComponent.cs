@@ -2983,7 +2983,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
                         {
                             if (this._equipment.SslList[activeX[k].CameraId])
                             {
-                                ((Common.WebMediaActiveX)activeX[k]).IgnoreSSLError = (int)IgnoreSSLErrorMode.Ignore;
+                                ((Common.WebMediaActiveX)activeX[k]).IgnoreSSLError = (CgiSender.Instance.SslPlocyMode & 1) == 1 ? (int)IgnoreSSLErrorMode.NOTIgnore : (int)IgnoreSSLErrorMode.Ignore;
                                 ((Common.WebMediaActiveX)activeX[k]).RTSPScheme = (int)RTSPScheme.RTSPSchemeRTSPS;
                                 ((Common.WebMediaActiveX)activeX[k]).RTSPSchemeAudio = (int)RTSPSchemeAudio.RTSPSchemeRTSPS;
                             }
@@ -2999,7 +2999,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
                     {
                         if (_equipment.SslFlag)
                         {
-                            ((Common.WebMediaActiveX)activeX[k]).IgnoreSSLError = (int)IgnoreSSLErrorMode.Ignore;
+                            ((Common.WebMediaActiveX)activeX[k]).IgnoreSSLError = (CgiSender.Instance.SslPlocyMode & 1) == 1 ? (int)IgnoreSSLErrorMode.NOTIgnore : (int)IgnoreSSLErrorMode.Ignore;
                             ((Common.WebMediaActiveX)activeX[k]).RTSPScheme = (int)RTSPScheme.RTSPSchemeRTSPS;
                             ((Common.WebMediaActiveX)activeX[k]).RTSPSchemeAudio = (int)RTSPSchemeAudio.RTSPSchemeRTSPS;
                         }
