@@ -72,6 +72,35 @@ namespace Lorvolin.Bus.Asx.Tests
             }
         }
 
+        /// <summary>SSL live with the secure setting's certificate check on: the control does not ignore certificate errors.</summary>
+        [Fact]
+        public void SslLiveChecksTheCertificateWhenTheSecureSettingAsks()
+        {
+            // 起動しない装置(ポート0): HTTPSのCGIはすぐ失敗し、映像コントロールの設定だけを見る
+            using (var camera = new DeviceServer())
+            {
+                RadarComponent radar = Radar(camera);
+                radar.Ssl = true;
+                // ログオン済みのUIDを持つチャンネル(ログオンCGIは送らない)
+                radar.EncoderChDictionary[1].LogOnInfo.Uid = "1234";
+                WebMediaActiveX activeX = Control(611);
+                var live = new LiveComponent(radar);
+                CgiSender.SetSecureSettingInfo(true, false, false, false, null);
+                try
+                {
+                    Assert.True(live.StartLive(new IVideoActiveX[] { activeX }, 1));
+
+                    Assert.StartsWith("https://", activeX.H264StartUrl);
+                    Assert.Equal((int)IgnoreSSLErrorMode.NOTIgnore, activeX.IgnoreSSLError);
+                }
+                finally
+                {
+                    CgiSender.SetSecureSettingInfo(false, false, false, false, null);
+                    live.StopLive(new IVideoActiveX[] { activeX }, NetworkErrorStatus.Normal);
+                }
+            }
+        }
+
         /// <summary>A camera that refuses the user: the channel's log-on ends with the user error and holds no UID.</summary>
         [Fact]
         public void RefusedUserGivesTheUserErrorAndNoUid()

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Threading;
 using AxWEBMEDIALib;
 using Lorvolin.Bus.Asx.FW.APLogLib;
+using Lorvolin.Bus.Asx.FW.CgiLib;
 using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.FW.Equipments;
 using Lorvolin.Bus.Asx.Logic.Equipments.Common;
@@ -243,7 +244,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.Radar
             webVideoCtrl.MultiCastMode = chInfo.LogOnInfo.Delivery == FishEyeCamera.Delivery.Multicast ? 1 : 0;
             webVideoCtrl.UDPPort = chInfo.LogOnInfo.UdpPort != 0 ? chInfo.LogOnInfo.UdpPort : RandomUdpPort.NextPortNumber();
             webVideoCtrl.FixUDPPort = 0;
-            webVideoCtrl.IgnoreSSLError = _equipment.Ssl ? 1 : 0;
+            webVideoCtrl.IgnoreSSLError = _equipment.Ssl && (CgiSender.Instance.SslPlocyMode & 1) != 1 ? 1 : 0;
             webVideoCtrl.H264StartUrl = prefix + "/cgi-bin/" + mode + "?connect=start&protocol=rtp&UID=" + uid + urlStreamNumber + urlChNumber;
             webVideoCtrl.H264StopUrl = prefix + "/cgi-bin/" + mode + "?connect=stop&protocol=rtp&UID=" + uid + urlStreamNumber + urlChNumber;
             webVideoCtrl.HealthCheckUrl = prefix + "/cgi-bin/keep_alive?mode=" + mode + "&protocol=rtp&UID=" + uid + urlStreamNumber + urlChNumber;
