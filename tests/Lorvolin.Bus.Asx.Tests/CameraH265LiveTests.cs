@@ -76,6 +76,36 @@ namespace Lorvolin.Bus.Asx.Tests
             }
         }
 
+        /// <summary>SSL live with the secure setting's certificate check on: the control does not ignore certificate errors.</summary>
+        [Fact]
+        public void SslLiveChecksTheCertificateWhenTheSecureSettingAsks()
+        {
+            // 起動しない装置(ポート0)とログオン済みのUID: HTTPSのCGIはすぐ失敗し、映像コントロールの設定だけを見る
+            using (var device = new DeviceServer())
+            {
+                CameraH265Component camera = Camera(device, "cam-pw");
+                camera.SslFlag = true;
+                camera.LogOnInfo.Uid = "1234";
+                camera.LogOnInfo.Result = LogOnResult.Ok;
+                WEBMEDIALib.WebMediaClass control;
+                WebMediaActiveX activeX = Control(out control);
+                var live = (LiveComponent)camera.QueryCommand("Live", null).Command;
+                CgiSender.SetSecureSettingInfo(true, false, false, false, null);
+                try
+                {
+                    Assert.True(live.StartLive(new IVideoActiveX[] { activeX }, 1));
+
+                    Assert.Equal(1, control.RTSPScheme);
+                    Assert.Equal((int)IgnoreSSLErrorMode.NOTIgnore, control.IgnoreSSLError);
+                }
+                finally
+                {
+                    CgiSender.SetSecureSettingInfo(false, false, false, false, null);
+                    live.StopLive(new IVideoActiveX[] { activeX }, NetworkErrorStatus.Normal);
+                }
+            }
+        }
+
         [Fact]
         public void RefusedLogOnStartsNoStream()
         {

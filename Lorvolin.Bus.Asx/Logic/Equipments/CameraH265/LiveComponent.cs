@@ -1277,7 +1277,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.CameraH265
                 //SSL対応
                 if (_equipment.SslFlag)
                 {
-                    webVideoCtrl.IgnoreSSLError = 1;
+                    webVideoCtrl.IgnoreSSLError = (CgiSender.Instance.SslPlocyMode & 1) == 1 ? 0 : 1;
                     webVideoCtrl.RTSPScheme = 1;
                     webVideoCtrl.RTSPSchemeAudio = 1;
                 }
