@@ -70,6 +70,34 @@ namespace Lorvolin.Bus.Asx.Tests
             }
         }
 
+        /// <summary>SSL live with the secure setting's certificate check on: the control does not ignore certificate errors.</summary>
+        [Fact]
+        public void SslLiveChecksTheCertificateWhenTheSecureSettingAsks()
+        {
+            // 起動しない装置(ポート0)とログオン済みのUID: HTTPSのCGIはすぐ失敗し、映像コントロールの設定だけを見る
+            using (var device = new DeviceServer())
+            {
+                MultiSensorCameraComponent camera = Camera(device, "cam-pw");
+                camera.SslFlag = true;
+                camera.EncoderChDictionary[2].LogOnInfo.Uid = "1234";
+                WebMediaActiveX activeX = Control();
+                var live = new LiveComponent(camera);
+                CgiSender.SetSecureSettingInfo(true, false, false, false, null);
+                try
+                {
+                    live.StartLive(new IVideoActiveX[] { activeX }, 4);
+
+                    Assert.Equal(1, activeX.RTSPScheme);
+                    Assert.Equal((int)IgnoreSSLErrorMode.NOTIgnore, activeX.IgnoreSSLError);
+                }
+                finally
+                {
+                    CgiSender.SetSecureSettingInfo(false, false, false, false, null);
+                    live.StopLive(new IVideoActiveX[] { activeX }, NetworkErrorStatus.Normal);
+                }
+            }
+        }
+
         [Fact]
         public void RefusedLogOnGivesTheControlNoStream()
         {

@@ -4,6 +4,7 @@ using System.Globalization;
 using Lorvolin.Bus.Asx.FW.Common;
 using Lorvolin.Bus.Asx.FW.Account;
 using Lorvolin.Bus.Asx.FW.APLogLib;
+using Lorvolin.Bus.Asx.FW.CgiLib;
 using Lorvolin.Bus.Asx.FW.Equipments;
 using Lorvolin.Bus.Asx.FW.Exceptions;
 using Lorvolin.Bus.Asx.FW.Properties;
@@ -1225,7 +1226,7 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.MultiSensorCamera
                     //SSL
                     if (this._equipment.SslFlag)
                     {
-                        webVideoCtrl.IgnoreSSLError = 1;
+                        webVideoCtrl.IgnoreSSLError = (CgiSender.Instance.SslPlocyMode & 1) == 1 ? 0 : 1;
                         webVideoCtrl.RTSPScheme = 1;
                         webVideoCtrl.RTSPSchemeAudio = 1;
                     }
