@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
 using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
 using Xunit;
 
@@ -27,6 +29,22 @@ namespace Lorvolin.Bus.Asx.Tests
             Assert.Equal(timeZone, back.Tzn);
             Assert.Equal(summertime, back.Dst);
             Assert.Equal(eventType, (int)back.Event);
+        }
+
+        /// <summary>A POS search condition with an item comes back from its binary form with the item.</summary>
+        [Fact]
+        public void PosSearchConditionWithItemRoundTripsThroughBinaryFormatter()
+        {
+            var condition = new POSSearchConditionModel { InternalSearchConditionID = 4, Title = "Large sales" };
+            condition.Items.Add(new POSSearchConditionItemModel { MainItem = "POS_SEARCH_CONDITION_ALL_AMOUNT", SubItem = SearchType.GreaterThan, Value = 100m });
+            using (var stream = new MemoryStream())
+            {
+                new BinaryFormatter().Serialize(stream, condition);
+                stream.Position = 0;
+                var back = (POSSearchConditionModel)new BinaryFormatter().Deserialize(stream);
+                Assert.Equal("Large sales", back.Title);
+                Assert.Equal(100m, Assert.Single(back.Items).Value);
+            }
         }
     }
 }

@@ -1,8 +1,11 @@
+using System;
+
 namespace Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel
 {
     /// <summary>
     /// POS管理項目データモデルクラス
     /// </summary>
+    [Serializable]
     public class POSSearchConditionItemModel
     {
         #region プロパティ
