@@ -101,6 +101,30 @@ namespace Lorvolin.Bus.Asx.Tests
             }
         }
 
+        /// <summary>Internet mode on an H.265 channel: the camera's H.265 RTSP mode asks for it, so the setting reaches the camera.</summary>
+        [Fact]
+        public void InternetModeOnH265ChannelFollowsTheH265RtspMode()
+        {
+            using (var camera = new DeviceServer())
+            {
+                camera.Auth.Scheme = "Digest";
+                camera.State.Users["admin"] = "cam-pw";
+                camera.Start();
+                RadarComponent radar = Radar(camera);
+                typeof(RadarComponent).GetField("_internetModeSetting", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(radar, true);
+                var channel = new RadarChInfo(1, (int)CompressType.H265, 15, 611, (int)ResolutionType.Vga, (int)StreamType.Stream2);
+                channel.LogOnInfo = new RadarLogOnInfo();
+                radar.EncoderChDictionary[1] = channel;
+                radar.LogOn(channel);
+                channel.LogOnInfo.RtspMode_h265_1 = 2;
+
+                radar.InternetModeSet(channel);
+
+                Assert.Equal(LogOnResult.Ok, channel.LogOnInfo.Result);
+                Assert.Contains(camera.CameraSettings.Keys, k => k.StartsWith("internetmode h265"));
+            }
+        }
+
         /// <summary>A camera that refuses the user: the channel's log-on ends with the user error and holds no UID.</summary>
         [Fact]
         public void RefusedUserGivesTheUserErrorAndNoUid()

@@ -1567,28 +1567,28 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.Radar
         {
           if (RadarChInfo.StreamType == 2)
           {
-            if (RadarChInfo.LogOnInfo.RtspMode_h264_1 == 2)
+            if (RadarChInfo.LogOnInfo.RtspMode_h265_1 == 2)
             {
               return true;
             }
           }
           else if (RadarChInfo.StreamType == 3)
           {
-            if (RadarChInfo.LogOnInfo.RtspMode_h264_2 == 2)
+            if (RadarChInfo.LogOnInfo.RtspMode_h265_2 == 2)
             {
               return true;
             }
           }
           else if (RadarChInfo.StreamType == 4)
           {
-            if (RadarChInfo.LogOnInfo.RtspMode_h264_3 == 2)
+            if (RadarChInfo.LogOnInfo.RtspMode_h265_3 == 2)
             {
               return true;
             }
           }
           else if (RadarChInfo.StreamType == 5)
           {
-            if (RadarChInfo.LogOnInfo.RtspMode_h264_4 == 2)
+            if (RadarChInfo.LogOnInfo.RtspMode_h265_4 == 2)
             {
               return true;
             }
