@@ -250,8 +250,9 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
                         // FULLスクリーンポップアップの抑止を解除
                         _contentData._fullScreenPopupMessageFlg = false;
                         // When the resource flag is false, the event's message text is used as it
-                        // is. When it is true, the message is a resource key that is looked up and
-                        // then formatted with MessageParam.
+                        // is, except that a face-matching server's error ID is converted to its
+                        // error information. When it is true, the message is a resource key that is
+                        // looked up and then formatted with MessageParam.
                         if (e.GetMessageResourceFlag == false)
                         {
                             if (FMServerDataManager.Instance.CheckFMServerID(e.EquipmentId))
@@ -262,7 +263,6 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Controllers
                             {
                                 errorMessage = e.Message;
                             }
-                            errorMessage = e.Message;
                         }
                         else
                         {
