@@ -170,6 +170,8 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants
             advancedSettingDataModel.ImageQualityItem.Columns.Add("Text", typeof(string));
             advancedSettingDataModel.ImageQualityItem.Columns.Add("Value", typeof(int));
             advancedSettingDataModel.ImageQualityItem.Rows.Add(SettingMessageResource.EQP_CTL_UNKNOWN, -1);
+            // Unknown unless the catalog holds an id 0 entry, whose value becomes the default.
+            advancedSettingDataModel.ImageQuality = -1;
             qualitylist tQualityList = CameraSettingManager.Instance.GetAllQuality();
             if (tQualityList != null)
             {
@@ -180,10 +182,6 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants
                         advancedSettingDataModel.ImageQuality = item.value;
                     }
                     advancedSettingDataModel.ImageQualityItem.Rows.Add(item.display, item.value);
-                    // Every row overwrites ImageQuality with -1, so after the loop it stays on the
-                    // Unknown row even when an id 0 entry was met; the value picked up for id 0
-                    // does not survive.
-                    advancedSettingDataModel.ImageQuality = -1;
                 }
             }
 
