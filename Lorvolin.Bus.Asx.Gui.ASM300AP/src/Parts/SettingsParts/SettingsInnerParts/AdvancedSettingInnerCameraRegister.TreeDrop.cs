@@ -85,7 +85,10 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
                         // Skips the GXE100 camera family unless the recorder model ID is 20000, so
                         // for that family on other recorders SearchModelName keeps its earlier
                         // value and later lookups use it.
-                        if( recorderModelId == 20000 || !dropTarget.CamModel.DispCatalogName.Contains( "GXE100" ) )
+                        // A camera dropped again after its removal already carries the suffix
+                        // (and, below, so may its catalog name), so it is not appended twice.
+                        if( ( recorderModelId == 20000 || !dropTarget.CamModel.DispCatalogName.Contains( "GXE100" ) ) &&
+                            !dropTarget.AdvancedViewModel.SearchModelName.EndsWith( "-" + dropTarget.CamModel.EncChannelId ) )
                         {
                             dropTarget.AdvancedViewModel.SearchModelName = dropTarget.CamModel.DispCatalogName + "-" + dropTarget.CamModel.EncChannelId;
                         }
