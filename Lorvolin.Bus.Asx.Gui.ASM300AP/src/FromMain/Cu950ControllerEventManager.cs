@@ -652,10 +652,12 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain
                         else if (_cu950Data.CommunicationMode == ControllerSettingData.Mode.MODE_RS422)
                         {
                             // Stop, pause and go-to-last are routed this way only in RS422 mode.
-                            if (Cu950Function.HD_STOP_CU950 == e.Code || Cu950Function.HD_TEMPORARY_STOP_CU950 == e.Code || Cu950Function.GOTOLAST_CU950 == e.Code)
+                            // They are key-press table entries, as in the unrestricted path below.
+                            if ((Cu950Function.HD_STOP_CU950 == e.Code || Cu950Function.HD_TEMPORARY_STOP_CU950 == e.Code || Cu950Function.GOTOLAST_CU950 == e.Code)
+                                && _keyPressSetEventDictionary.ContainsKey(e.Code))
                             {
                                 Console.WriteLine("Stop or Pause or GotoLast");
-                                OrgEventExecution(sender, e);
+                                JudgmentThread(sender, e.Thread, _keyPressSetEventDictionary[e.Code]);
                             }
                         }
                     }
@@ -1349,8 +1351,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.FromMain
             }
 
             // A code with no entry in the operation-dependent table is ignored. This covers codes
-            // left out because of missing permission or option, such as the stop, pause and
-            // go-to-last codes passed in from the restricted branch.
+            // left out because of missing permission or option.
             if (_orgEventSetEventDictionary.ContainsKey(e.Code))
             {
                 Cu950ControllerOrgEventHandler Event = _orgEventSetEventDictionary[e.Code];
