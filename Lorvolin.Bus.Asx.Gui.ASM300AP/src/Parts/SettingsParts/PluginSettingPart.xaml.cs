@@ -72,8 +72,12 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts
                 while (this.proc.MainWindowHandle == IntPtr.Zero || !IsWindowVisible(this.proc.MainWindowHandle))
                 {
                     // Busy-waits with no timeout until the plugin window exists and is visible,
-                    // blocking the UI thread; Refresh is needed because Process caches
-                    // MainWindowHandle.
+                    // blocking the UI thread, unless the plugin process exits first; Refresh is
+                    // needed because Process caches MainWindowHandle.
+                    if (this.proc.HasExited)
+                    {
+                        throw new InvalidOperationException("plugin process exited");
+                    }
                     Thread.Yield();
                     this.proc.Refresh();
                 }
