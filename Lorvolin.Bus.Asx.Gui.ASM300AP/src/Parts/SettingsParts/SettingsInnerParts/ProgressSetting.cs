@@ -49,7 +49,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts.SettingsInnerParts
             }
             else
             {
-                _progress = new EquipmentProgressView(Visibility.Collapsed, null, null, null);
+                _progress = new EquipmentProgressView(Visibility.Visible, ProgressCanceled, null, null);
             }
 
             // Owner must be set before Show; WPF rejects setting it after the window is shown, and
