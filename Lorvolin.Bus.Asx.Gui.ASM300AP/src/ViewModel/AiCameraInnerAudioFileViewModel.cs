@@ -265,9 +265,8 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.ViewModel
                         item.BtnRegisterIsEnabled = clone.BtnRegisterIsEnabled;
                     }
                 }, DispatcherPriority.Render);
-
-                workStatus.IsWorking = false;
             }
+            workStatus.IsWorking = false;
         }
 
         /// <summary>
