@@ -96,6 +96,13 @@ namespace Lorvolin.Bus.Asx.Gui.LiveMonitorIP
 					_liveEvModeDisplay = regKey.GetIntValue("LiveEvModeDisplay");
 					break;
 			}
+
+			// The operation display values are those the operator client keeps in its own key.
+			regKey = RegistryFolder.Instance.GetKey("ASM300_Operation");
+			_opeFrameDisplay = regKey.GetIntValue("OpeFrameDisplay");
+			_opeTraceDisplay = regKey.GetIntValue("OpeTraceDisplay");
+			_opeFaceFrameDisplay = regKey.GetIntValue("OpeFaceFrameDisplay");
+			_opeEvModeDisplay = regKey.GetIntValue("OpeEvModeDisplay");
 		}
 
 		/// <summary>

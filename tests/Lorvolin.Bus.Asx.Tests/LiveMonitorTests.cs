@@ -7,6 +7,7 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Threading;
+using Lorvolin.Bus.Asx.FW.RegistryLib;
 using StandInDevice;
 using Xunit;
 
@@ -99,6 +100,34 @@ namespace Lorvolin.Bus.Asx.Tests
                 {
                     Quit(example);
                 }
+            }
+        }
+
+        /// <summary>
+        /// A monitor of the operation screen (MonitorNo=10) reads the frame and trace display the operator client keeps
+        /// in its ASM300_Operation key.
+        /// </summary>
+        [Fact]
+        public void OperationMonitorReadsTheOperatorClientsDisplaySettings()
+        {
+            RegistryFolderKey key = RegistryFolder.Instance.GetKey("ASM300_Operation");
+            int frame = key.GetIntValue("OpeFrameDisplay"), trace = key.GetIntValue("OpeTraceDisplay");
+            key.SetIntValue("OpeFrameDisplay", 2);
+            key.SetIntValue("OpeTraceDisplay", 1);
+            key.Save();
+            try
+            {
+                Type type = Assembly.LoadFrom(Path.Combine(_liveFolder, "asm300liveIP.exe")).GetType("Lorvolin.Bus.Asx.Gui.LiveMonitorIP.MaintenanceData");
+                object data = type.GetProperty("Instance").GetValue(null);
+                type.GetMethod("ReadMaintenanceData").Invoke(data, new object[] { 10 });
+                Assert.Equal(2, type.GetProperty("OpeFrameDisplay").GetValue(data));
+                Assert.Equal(1, type.GetProperty("OpeTraceDisplay").GetValue(data));
+            }
+            finally
+            {
+                key.SetIntValue("OpeFrameDisplay", frame);
+                key.SetIntValue("OpeTraceDisplay", trace);
+                key.Save();
             }
         }
 
