@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using Lorvolin.Bus.AdminConsole.AcCommon;
 using Lorvolin.Bus.AdminConsole.AcDocument;
 using Lorvolin.Bus.AdminConsole.AcFileIO;
+using Lorvolin.Bus.AdminConsole.AcForms;
 using Lorvolin.Bus.AdminConsole.CmnUtility;
 using Lorvolin.Bus.AdminConsole.ErrCode;
 using Lorvolin.Bus.AdminConsole.PropEditor;
@@ -167,6 +168,38 @@ namespace Lorvolin.Bus.Asx.Tests
                 Field<RadioButton>(page, "radioTimeFormat12H").Checked = false;
                 Assert.True(page.SaveProperties());
                 Assert.True(MainApp.PropRec.IsChanged);
+            }
+        }
+
+        /// <summary>HD600 record whose two DDNS access intervals offer their five choices.</summary>
+        private class Hd600Ddns : RecPropertiesHd600v22x
+        {
+            public override void InitFuncs(bool setDefault)
+            {
+                base.InitFuncs(setDefault);
+                DefineInt(PropRecDefine.SERVER_FREE_DDNS_INTERVAL, 43014, 43018, PropRecDefine.ServerFreeDdnsIntervalDefine.Hour1);
+                DefineInt(PropRecDefine.SYSTEM_DDNS_INTERVAL, 43019, 43023, PropRecDefine.SystemDdnsIntervalDefine.Hour1);
+            }
+        }
+
+        /// <summary>HD600 DDNS page: a new update interval is stored as its own index and leaves the view-net interval's.</summary>
+        [Fact]
+        public void Hd600DdnsUpdateIntervalKeepsViewNetInterval()
+        {
+            Start(MngDeviceInfo.ModelCode.HD600, MngDeviceInfo.VersionCode.Ver22x);
+            Load(new Hd600Ddns(), new DataFileCtrlHd600v22x(), MainApp.DevInfo.DefaultFile);
+            MainApp.PropRec.SetValue(PropRecDefine.SERVER_FREE_DDNS_INTERVAL, PropRecDefine.ServerFreeDdnsIntervalDefine.Hour1);
+            MainApp.PropRec.SetValue(PropRecDefine.SERVER_FREE_DDNS_INTERVAL_VAL, 2);
+            MainApp.PropRec.SetValue(PropRecDefine.SYSTEM_DDNS_INTERVAL, PropRecDefine.SystemDdnsIntervalDefine.Hour1);
+            using (var page = LoadPage<Lorvolin.Bus.AdminConsole.PropEditor.RecHD600.PageRecNetDdnsV31x>("PageRecNetDdns_Load"))
+            {
+                Field<ComboBoxExt>(page, "comboUpdateInterval").SetInternalVal(PropRecDefine.SystemDdnsIntervalDefine.Hour24);
+                Assert.True(page.SaveProperties());
+                int viewNet = 0, update = 0;
+                MainApp.PropRec.GetValue(PropRecDefine.SERVER_FREE_DDNS_INTERVAL_VAL, ref viewNet);
+                MainApp.PropRec.GetValue(PropRecDefine.SYSTEM_DDNS_INTERVAL_VAL, ref update);
+                Assert.Equal(2, viewNet);
+                Assert.Equal(4, update);
             }
         }
 

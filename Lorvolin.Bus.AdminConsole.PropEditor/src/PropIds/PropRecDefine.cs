@@ -16,6 +16,7 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor
         public const int SERVER_FREE_DDNS_SERVICE_URL = 43009;
         public const int SYSTEM_DDNS_HOST_NAME = 43010;
         public const int SYSTEM_DDNS_INTERVAL = 43011;
+        public const int SYSTEM_DDNS_INTERVAL_VAL = 43026;
         public const int SYSTEM_DDNS_MODE = 43012;
         public const int SYSTEM_DN = 43013;
 

@@ -256,23 +256,23 @@ namespace Lorvolin.Bus.AdminConsole.PropEditor.RecHD600
                 MainApp.PropRec.SetValue((int)PropRecDefine.SYSTEM_DDNS_INTERVAL, comboUpdateInterval.GetInternalVal());
                 MainApp.PropRec.IsChanged = true;
                 // The same 0–4 scale is used here (10 minutes gives 0 … 24 hours gives 4), and it
-                // is written to SERVER_FREE_DDNS_INTERVAL_VAL.
+                // is written to SYSTEM_DDNS_INTERVAL_VAL.
                 switch (comboUpdateInterval.GetInternalVal())
                 {
                     case (int)PropRecDefine.SystemDdnsIntervalDefine.Minute10:
-                        MainApp.PropRec.SetValue((int)PropRecDefine.SERVER_FREE_DDNS_INTERVAL_VAL, 0);
+                        MainApp.PropRec.SetValue((int)PropRecDefine.SYSTEM_DDNS_INTERVAL_VAL, 0);
                         break;
                     case (int)PropRecDefine.SystemDdnsIntervalDefine.Minute30:
-                        MainApp.PropRec.SetValue((int)PropRecDefine.SERVER_FREE_DDNS_INTERVAL_VAL, 1);
+                        MainApp.PropRec.SetValue((int)PropRecDefine.SYSTEM_DDNS_INTERVAL_VAL, 1);
                         break;
                     case (int)PropRecDefine.SystemDdnsIntervalDefine.Hour1:
-                        MainApp.PropRec.SetValue((int)PropRecDefine.SERVER_FREE_DDNS_INTERVAL_VAL, 2);
+                        MainApp.PropRec.SetValue((int)PropRecDefine.SYSTEM_DDNS_INTERVAL_VAL, 2);
                         break;
                     case (int)PropRecDefine.SystemDdnsIntervalDefine.Hour6:
-                        MainApp.PropRec.SetValue((int)PropRecDefine.SERVER_FREE_DDNS_INTERVAL_VAL, 3);
+                        MainApp.PropRec.SetValue((int)PropRecDefine.SYSTEM_DDNS_INTERVAL_VAL, 3);
                         break;
                     case (int)PropRecDefine.SystemDdnsIntervalDefine.Hour24:
-                        MainApp.PropRec.SetValue((int)PropRecDefine.SERVER_FREE_DDNS_INTERVAL_VAL, 4);
+                        MainApp.PropRec.SetValue((int)PropRecDefine.SYSTEM_DDNS_INTERVAL_VAL, 4);
                         break;
                 }
             }
