@@ -839,14 +839,21 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts
                 {
                     message = Properties.SettingMessageResource.EASY_SETTING_INNER_DEVICE_DETECTION_0001_GARSAVIK;
                 }
-                var messageBox = new ASMMessageBox(message
-                    , ""
-                    , MessageBoxButton.OK
-                    , MessageBoxImage.Exclamation
-                    , MessageBoxResult.OK
-                    , Window.GetWindow(this)
-                    , false);
-                messageBox.ShowDialog();
+                this._deviceDetection.EqDetection.EasyIpSettingInfo.DeviceDetectionCompleted -= EquipmentDetection.CompEvent;
+                this._deviceDetection.EqDetection.EasyIpSettingInfo.DeviceDetectionProgressChanged -= EquipmentDetection.ChangeEvent;
+                // This runs on the worker thread, so the message window is made on the UI thread.
+                this.Dispatcher.Invoke(() =>
+                {
+                    var messageBox = new ASMMessageBox(message
+                        , ""
+                        , MessageBoxButton.OK
+                        , MessageBoxImage.Exclamation
+                        , MessageBoxResult.OK
+                        , Window.GetWindow(this)
+                        , false);
+                    messageBox.ShowDialog();
+                });
+                this.CloseProgressBar();
             }
         }
 
