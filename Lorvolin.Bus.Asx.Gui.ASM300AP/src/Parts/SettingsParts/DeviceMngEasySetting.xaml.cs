@@ -987,6 +987,12 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Parts.SettingsParts
                     }
                 }));
             }
+            else
+            {
+                this._deviceDetection.EqDetection.EasyIpSettingInfo.DeviceDetectionCompleted -= EquipmentDetection.CompEvent;
+                this._deviceDetection.EqDetection.EasyIpSettingInfo.DeviceDetectionProgressChanged -= EquipmentDetection.ChangeEvent;
+                this.CloseProgressBar();
+            }
         }
         #endregion
     }
