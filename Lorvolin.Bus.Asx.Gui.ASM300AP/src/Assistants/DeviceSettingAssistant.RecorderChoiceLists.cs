@@ -256,7 +256,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.Assistants
             vm.CompressionTechnology = -1;
             // compress is passed by ref and may be changed to a value the new list offers, so it
             // is written back only after the list is assigned.
-            vm.CompressionTechnologyItem = GetCompressType(vm.SearchModelName, recModelId, vm.ParentDeviceInfo.RecorderInfo.VersionNo, vm.ParentDeviceInfo.RecorderInfo.DispCatalogName, vm.ParentDeviceInfo.OffLineFlag, ref compress, vm.DeviceInfo);
+            vm.CompressionTechnologyItem = GetCompressType(vm.SearchModelName, recModelId, vm.ParentDeviceInfo.RecorderInfo?.VersionNo, vm.ParentDeviceInfo.RecorderInfo?.DispCatalogName, vm.ParentDeviceInfo.OffLineFlag, ref compress, vm.DeviceInfo);
             vm.CompressionTechnology = compress;
 
             #endregion
