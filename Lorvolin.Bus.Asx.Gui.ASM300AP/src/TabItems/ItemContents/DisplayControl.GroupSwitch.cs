@@ -179,9 +179,9 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                                 }
                                 if (isErrorDevice) break;
                             }
-                            // Certificate errors are checked only when a sequence timer object
-                            // exists; otherwise only the ErrorDevices list counts.
-                            if (this._sequenceTimer != null)
+                            // A camera listed under a certificate error (camera 0 again marks the
+                            // whole device) is faulty too; the list is read unless one above matched.
+                            if (!isErrorDevice)
                             {
                                 foreach (KeyValuePair<int, List<int>> ced in mw.CertificateErrorDevices)
                                 {
