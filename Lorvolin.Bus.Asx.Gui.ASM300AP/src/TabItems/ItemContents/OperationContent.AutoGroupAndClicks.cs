@@ -1081,6 +1081,7 @@ namespace Lorvolin.Bus.Asx.Gui.ASM300AP.TabItems.ItemContents
                         if (GetDisconnectedDevices(item.Items, ref equipErrors, ref cameraErrors))
                         {
                             equipErrors.Add(item.EquipmentID);
+                            bDisconnected = true;
                         }
                         continue;
                     }
