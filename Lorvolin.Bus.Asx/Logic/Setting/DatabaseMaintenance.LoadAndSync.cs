@@ -796,7 +796,8 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                         try
                         {
                             // If the stop or the wait throws, the matching process is killed and
-                            // the method reports success whatever the outcome of the kill.
+                            // the method reports success whatever the outcome of the kill. A
+                            // service with no known process reports 2.
                             _serviceController.Stop();
                             _serviceController.WaitForStatus(ServiceControllerStatus.Stopped, new TimeSpan(0, 0, serviceName.GetStartStopTimeOutValue()));
                         }
@@ -806,7 +807,7 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                             // タイムアウトの場合はプロセスKill
                             String processName = ""; // プロセス名
                             // Maps each known service name to its process name. A name not listed
-                            // here leaves processName empty.
+                            // here has no process to kill, so the stop has failed.
                             if ("AutoDeleter" == serviceName || "ASM300AlarmServices" == serviceName)
                             {
                                 processName = "asm300srv";
@@ -831,6 +832,10 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
                             else if ("ASM300 HDD SMART Info Service" == serviceName)
                             {
                                 processName = "asm300hssrv";
+                            }
+                            else
+                            {
+                                return result = 2;
                             }
 
                             foreach (Process p in Process.GetProcessesByName(processName))
