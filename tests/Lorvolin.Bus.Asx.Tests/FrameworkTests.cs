@@ -56,6 +56,36 @@ namespace Lorvolin.Bus.Asx.Tests
             }
         }
 
+        /// <summary>A database file that cannot be opened makes a transaction fail, not return as if it had run.</summary>
+        [Fact]
+        public void ExecTransCommandThrowsWhenDatabaseCannotBeOpened()
+        {
+            string relative = RegistryMove.FileMoveInstallPass("\\Lorvolin\\ASM300\\db\\asdb.db", "\\garsaVik\\ASM300\\db\\asdb.db");
+            string file = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + relative.Replace('\\', '/');
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            string kept = file + ".kept";
+            if (File.Exists(file))
+            {
+                File.Move(file, kept);
+            }
+            // a folder where the database file should be cannot be opened as one
+            Directory.CreateDirectory(file);
+            bool ran = false;
+            try
+            {
+                Assert.Throws<SQLiteException>(() => SQLiteDBConnection.ExecTransCommand(connection => ran = true));
+                Assert.False(ran);
+            }
+            finally
+            {
+                Directory.Delete(file);
+                if (File.Exists(kept))
+                {
+                    File.Move(kept, file);
+                }
+            }
+        }
+
         /// <summary>With no registration key in the registry, the licence reads as unregistered and nothing is granted.</summary>
         [Fact]
         public void LicenceKeyManageRefusesWithoutRegisteredKey()

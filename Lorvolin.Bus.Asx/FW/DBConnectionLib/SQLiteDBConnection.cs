@@ -467,8 +467,7 @@ namespace Lorvolin.Bus.Asx.FW.DBConnectionLib
                     APLog.Print(me.ReflectedType.Name + "." + me.Name, (APLog.LogLevel)3, "call conn.SqlConnection");
                     // A failed open sets ErrorCode instead of throwing. In that case the callback
                     // is skipped, needRetry stays true, and the loop sleeps and tries again. After
-                    // the last attempt, the method returns without error and without having run
-                    // the callback.
+                    // the last attempt, the open failure is thrown as an SQLiteException.
                     conn.SqlConnection(useNewTable);
                     APLog.Print(me.ReflectedType.Name + "." + me.Name, (APLog.LogLevel)3, string.Format("conn.ErrorCode={0}", conn.ErrorCode));
                     if (conn.ErrorCode == 0)
@@ -531,6 +530,10 @@ namespace Lorvolin.Bus.Asx.FW.DBConnectionLib
                 APLog.Print(me.ReflectedType.Name + "." + me.Name, (APLog.LogLevel)0, "ExecTransCommand(a) Retry " + (i + 1));
                 continue;
             }
+            if (conn.ErrorCode != 0)
+            {
+                throw new SQLiteException((SQLiteErrorCode)conn.ErrorCode, "Open()でエラーが発生しました。");
+            }
             APLog.Print(me.ReflectedType.Name + "." + me.Name, (APLog.LogLevel)3, "End");
         }
 
@@ -559,8 +562,8 @@ namespace Lorvolin.Bus.Asx.FW.DBConnectionLib
                 {
                     // The caller owns this connection. It is never opened or disconnected here, so
                     // every retry reuses the same connection and its current transaction state. A
-                    // connection whose ErrorCode is not zero never runs the callback, and the loop
-                    // only sleeps until the retries are used up.
+                    // connection whose ErrorCode is not zero never runs the callback, the loop
+                    // only sleeps until the retries are used up, and the open failure is thrown.
                     if (conn.ErrorCode == 0)
                     {
                         if (conn._trans != null && conn._trans.Connection == null)
@@ -608,6 +611,10 @@ namespace Lorvolin.Bus.Asx.FW.DBConnectionLib
 
                 APLog.Print(me.ReflectedType.Name + "." + me.Name, (APLog.LogLevel)0, "ExecTransCommand(b) Retry " + (i + 1));
                 continue;
+            }
+            if (conn.ErrorCode != 0)
+            {
+                throw new SQLiteException((SQLiteErrorCode)conn.ErrorCode, "Open()でエラーが発生しました。");
             }
 
 
@@ -686,6 +693,10 @@ namespace Lorvolin.Bus.Asx.FW.DBConnectionLib
                 APLog.Print(me.ReflectedType.Name + "." + me.Name, (APLog.LogLevel)0, "ExecTransCommand(c) Retry " + (i + 1));
                 continue;
             }
+            if (conn.ErrorCode != 0)
+            {
+                throw new SQLiteException((SQLiteErrorCode)conn.ErrorCode, "Open()でエラーが発生しました。");
+            }
             APLog.Print(me.ReflectedType.Name + "." + me.Name, (APLog.LogLevel)3, "End");
         }
 
@@ -756,6 +767,10 @@ namespace Lorvolin.Bus.Asx.FW.DBConnectionLib
 
                 APLog.Print(me.ReflectedType.Name + "." + me.Name, (APLog.LogLevel)0, "ExecTransCommand(c) Retry " + (i + 1));
                 continue;
+            }
+            if (conn.ErrorCode != 0)
+            {
+                throw new SQLiteException((SQLiteErrorCode)conn.ErrorCode, "Open()でエラーが発生しました。");
             }
             APLog.Print(me.ReflectedType.Name + "." + me.Name, (APLog.LogLevel)3, "End");
         }
