@@ -1,7 +1,14 @@
 using System;
 using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using Lorvolin.Bus.Asx.FW.CgiLib;
 using Lorvolin.Bus.Asx.FW.RegistryLib;
 using Lorvolin.Bus.Asx.Logic.ASDBRemoteObject;
+using Lorvolin.Bus.Asx.Logic.DataModel.OperationDataModel;
+using Lorvolin.Bus.Asx.Logic.Setting;
 using Lorvolin.Bus.Asx.Logic.RegistryRemoteObject;
 using Lorvolin.Bus.Asx.Logic.DataModel.SettingDataModel;
 using Xunit;
@@ -36,6 +43,55 @@ namespace Lorvolin.Bus.Asx.Tests
             var read = new ControllerBasicSettingModel();
             Assert.Equal(0, ASDBRemoteObjectWrapper.GetControllerBasicSetting(ref read));
             Assert.Equal("1 127.0.0.1 key-1", read.ConnectionMode + " " + read.IPAddress + " " + read.ConnectionKey);
+        }
+
+        /// <summary>
+        /// Audio files of an AI camera: the tab's save (AudioFileCgiSender.UpdateAudioFileInfo, with the connection
+        /// built from the camera and the system setting) sends set_audiofile to the camera and reports 0.
+        /// </summary>
+        [Fact]
+        public void AudioFileInfoUpdateIsSentToTheCamera()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            var requests = new List<string>();
+            var listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Start();
+            new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        HttpListenerContext context = listener.GetContext();
+                        lock (requests) { requests.Add(context.Request.RawUrl); }
+                        byte[] data = Encoding.ASCII.GetBytes("OK");
+                        context.Response.OutputStream.Write(data, 0, data.Length);
+                        context.Response.Close();
+                    }
+                }
+                catch (Exception)
+                {
+                }
+            }) { IsBackground = true }.Start();
+            try
+            {
+                var camera = new CameraModel { IPAddress = "127.0.0.1", HttpPortNo = port, CameraLogId = "admin", CameraLogPass = "pw", Authentication = HttpConnection.AuthenticationType.Basic };
+                var sender = new AudioFileCgiSender(camera, new EquipmentModel { UseHttpFlag = false });
+
+                Assert.Equal(0, sender.UpdateAudioFileInfo(new Dictionary<string, string> { { "audiofile_name1", "chime" } }));
+                lock (requests)
+                {
+                    Assert.Contains("/cgi-bin/set_audiofile?ver=1.0&audiofile_name1=chime", requests);
+                }
+            }
+            finally
+            {
+                listener.Close();
+            }
         }
 
         /// <summary>Plug-in registration: the install tab registers the plug-in under its vendor (messageRegistry); uninstall removes it.</summary>

@@ -89,13 +89,13 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
             return new
             {
                 IpAddress = CameraModel.IPAddress,
-                CameraPortNo = camera_port,
-                ProxyServerAddress = proxy_server,
-                ProxyServerPortNo = proxy_port,
-                UseProxyFlag = using_proxy,
-                CameraLogId = camera_log_id,
-                CameraLogPass = camera_log_pass,
-                UseSslFlag = ssl,
+                Port = camera_port,
+                ProxyIpAddress = proxy_server,
+                ProxyPort = proxy_port,
+                IsProxy = using_proxy,
+                UserName = camera_log_id,
+                Password = camera_log_pass,
+                IsSSL = ssl,
                 AuthenticationType = authType
             };
         }
