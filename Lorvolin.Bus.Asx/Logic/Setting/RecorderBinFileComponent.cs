@@ -453,46 +453,64 @@ namespace Lorvolin.Bus.Asx.Logic.Setting
             /// モード変更
             ftpReq.UsePassive = true;
 
-            FtpWebResponse response = (FtpWebResponse)ftpReq.GetResponse();
-            Stream strm = response.GetResponseStream();
-
-            // ファイルストリームを作る
-            FileStream fs = new FileStream(fPath, FileMode.Create, FileAccess.Write);
-
-            // 読込バイト数取得
-            int readSize;
-            byte[] buf = new byte[1024];
-
-            while (true)
+            FtpWebResponse response = null;
+            Stream strm = null;
+            FileStream fs = null;
+            try
             {
-                // データをバッファするのに十分なバイト数を読み込む(一度に正確な読み込みバイト数が取得できるとは限らない)
-                readSize = strm.Read(buf, 0, buf.Length);
-                if (readSize == 0)
+                response = (FtpWebResponse)ftpReq.GetResponse();
+                strm = response.GetResponseStream();
+
+                // ファイルストリームを作る
+                fs = new FileStream(fPath, FileMode.Create, FileAccess.Write);
+
+                // 読込バイト数取得
+                int readSize;
+                byte[] buf = new byte[1024];
+
+                while (true)
                 {
-                    // 終了
-                    break;
+                    // データをバッファするのに十分なバイト数を読み込む(一度に正確な読み込みバイト数が取得できるとは限らない)
+                    readSize = strm.Read(buf, 0, buf.Length);
+                    if (readSize == 0)
+                    {
+                        // 終了
+                        break;
+                    }
+
+                    ///メモ４：
+                    /// FTPは接続保証です。FTP通信を利用しSETBINのときコネクションの保留は対応しません
+                    /// 無理に対応したら、転送の途中にタイムアウトが発生します
+
+                    // ファイルストリームに書き込む
+                    fs.Write(buf, 0, readSize);
                 }
-
-                ///メモ４：
-                /// FTPは接続保証です。FTP通信を利用しSETBINのときコネクションの保留は対応しません
-                /// 無理に対応したら、転送の途中にタイムアウトが発生します
-
-                // ファイルストリームに書き込む
-                fs.Write(buf, 0, readSize);
+            }
+            finally
+            {
+                // 各データは使ったならClose処理する
+                if (fs != null)
+                {
+                    fs.Close();
+                    fs.Dispose();
+                    fs = null;
+                }
+                if (strm != null)
+                {
+                    strm.Close();
+                    strm.Dispose();
+                    strm = null;
+                }
+                if (response != null)
+                {
+                    APLog.PrintEx("Setting", APLog.LogLevel.DEBUG,
+                                    response.StatusCode.ToString() + " : " + response.StatusDescription);
+                    response.Close();
+                    response.Dispose();
+                    response = null;
+                }
             }
 
-            // 各データは使ったならClose処理する
-            fs.Close();
-            fs.Dispose();
-            fs = null;
-            strm.Close();
-            strm.Dispose();
-            strm = null;
-            APLog.PrintEx("Setting", APLog.LogLevel.DEBUG,
-                            response.StatusCode.ToString() + " : " + response.StatusDescription);
-            response.Close();
-            response.Dispose();
-            response = null;
             return fPath;
         }
 
