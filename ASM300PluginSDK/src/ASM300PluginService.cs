@@ -334,9 +334,14 @@ namespace ASM300PluginSDK
                     if (bitmapImage.Width > 640 || bitmapImage.Height > 640)
                     {
                         double ratio = 1.0 / (Math.Max(bitmapImage.Width, bitmapImage.Height) / 640.0);
-                        bitmapImage = new Bitmap(bitmapImage, (int)(bitmapImage.Width * ratio), (int)(bitmapImage.Height * ratio));
+                        using (Bitmap original = bitmapImage)
+                        {
+                            bitmapImage = new Bitmap(original, (int)(original.Width * ratio), (int)(original.Height * ratio));
+                        }
                     }
 
+                    // Only the encoded bytes leave this method, so the bitmap is disposed once saved.
+                    using (bitmapImage)
                     using (MemoryStream ms = new MemoryStream())
                     {
                         // Encoded as uncompressed BMP. A 640x360 image at 32 bpp is about 900 KB,
