@@ -108,6 +108,40 @@ namespace Lorvolin.Bus.Asx.Tests
             }
         }
 
+        /// <summary>The shared memory's mutex, left by a holder that ended while owning it, is taken by the polling and
+        /// given back after each pass, so another user can take it while the polling goes on.</summary>
+        [Fact]
+        public void AbandonedSharedMemoryMutexIsGivenBackByThePolling()
+        {
+            using (var device = new DeviceServer())
+            using (var mutex = new Mutex(false))
+            {
+                device.State.Users["operator"] = "pw";
+                device.Start();
+                var password = new SecureString();
+                foreach (char c in "pw") password.AppendChar(c);
+                var recorder = new briveBexComponent
+                {
+                    HostName = "127.0.0.1", HttpPort = device.Port, UserName = "operator", Password = password, ProxyName = "",
+                };
+                recorder.Load(7003, new EquipmentType("NX300", null), "1.00");
+                Thread holder = new Thread(() => mutex.WaitOne());
+                holder.Start();
+                holder.Join();
+                try
+                {
+                    recorder.StartStatus(LogOnResult.NOT, SharedMemoryName.NONE, 0, mutex);
+                    Assert.True(WaitFor(() => recorder.Status.Data.StatusResultInfo == StatusResultInfo.OK));
+                    Assert.True(mutex.WaitOne(3000));
+                    mutex.ReleaseMutex();
+                }
+                finally
+                {
+                    recorder.Status.StopStatusCgi();
+                }
+            }
+        }
+
         /// <summary>A status reply is OK only with every key; one key missing gives NG with none of the values read, while missing channel keys still give OK.</summary>
         [Fact]
         public void StatusReplyNeedsEveryKeyButNotTheChannelKeys()

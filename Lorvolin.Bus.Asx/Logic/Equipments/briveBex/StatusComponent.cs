@@ -415,14 +415,15 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
                 if (mutex != null)
                 {
                     // A timeout of 0 polls without blocking, so callers spin with SLEEP_INTERVAL
-                    // and can still check the stop flag. An abandoned mutex is reported as not
-                    // acquired.
+                    // and can still check the stop flag. An abandoned mutex is acquired by this
+                    // wait, so it is reported as acquired and the caller releases it once.
                     return mutex.WaitOne(timeout, false);
                 }
             }
             catch (System.Threading.AbandonedMutexException e)
             {
                 APLog.Print(briveBexComponent.LOG_NAME, APLog.LogLevel.DEBUG, "StatusComponent.WaitMutex() + ex=" + e.ToString());
+                return true;
             }
             return false;
         }
