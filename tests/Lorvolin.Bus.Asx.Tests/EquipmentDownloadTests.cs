@@ -63,6 +63,98 @@ namespace Lorvolin.Bus.Asx.Tests
             }
         }
 
+        /// <summary>The closing part's header coming in two reads (as it can after a long recording) still ends OK and keeps
+        /// every file. The recorder is reached through a relay that sends that header in two pieces.</summary>
+        [Fact]
+        public void ClosingPartInTwoReadsKeepsTheFiles()
+        {
+            AppDomain serverDomain = AppDomain.CreateDomain("ASDBRemote", null, new AppDomainSetup { ApplicationBase = TestPaths.OutputFolder });
+            RemoteServerHost server = (RemoteServerHost)serverDomain.CreateInstanceAndUnwrap(typeof(RemoteServerHost).Assembly.FullName, typeof(RemoteServerHost).FullName);
+            server.Start("ASDBRemote");
+            AppDomain clientDomain = AppDomain.CreateDomain("download-split", null, new AppDomainSetup { ApplicationBase = TestPaths.OutputFolder });
+            var relay = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            try
+            {
+                using (var device = new DeviceServer())
+                {
+                    device.State.Users["operator"] = "pw";
+                    DateTime start = new AsDateTime(new DateTime(2026, 12, 13, 10, 0, 0)).Gmt;
+                    device.State.Recordings[1] = new SortedDictionary<DateTime, byte[]>
+                    {
+                        { start, Encoding.ASCII.GetBytes("first-recording") },
+                        { start.AddMinutes(5), Encoding.ASCII.GetBytes("second-recording") },
+                    };
+                    device.Start();
+                    relay.Start();
+                    new Thread(() =>
+                    {
+                        System.Net.Sockets.TcpClient client;
+                        while ((client = Accept(relay)) != null)
+                        {
+                            var toDevice = new System.Net.Sockets.TcpClient("127.0.0.1", device.Port);
+                            new Thread(() => { try { client.GetStream().CopyTo(toDevice.GetStream()); } catch (IOException) { } }) { IsBackground = true }.Start();
+                            new Thread(() =>
+                            {
+                                try
+                                {
+                                    byte[] buffer = new byte[65536];
+                                    int n;
+                                    while ((n = toDevice.GetStream().Read(buffer, 0, buffer.Length)) > 0)
+                                    {
+                                        // The closing part names the second file as the previous one; it goes out in two pieces.
+                                        int split = Encoding.ASCII.GetString(buffer, 0, n).IndexOf("X-Prev-Filename: filename = \"01_2612131005");
+                                        if (split > 0)
+                                        {
+                                            client.GetStream().Write(buffer, 0, split);
+                                            Thread.Sleep(300);
+                                            client.GetStream().Write(buffer, split, n - split);
+                                        }
+                                        else
+                                        {
+                                            client.GetStream().Write(buffer, 0, n);
+                                        }
+                                    }
+                                }
+                                catch (IOException)
+                                {
+                                }
+                                client.Close();
+                                toDevice.Close();
+                            }) { IsBackground = true }.Start();
+                        }
+                    }) { IsBackground = true }.Start();
+                    string dir = TestPaths.NewFolder("download-split");
+                    DownloadRunner runner = (DownloadRunner)clientDomain.CreateInstanceAndUnwrap(typeof(DownloadRunner).Assembly.FullName, typeof(DownloadRunner).FullName);
+
+                    Assert.Equal(DownloadStatus.OK, runner.Download(((System.Net.IPEndPoint)relay.LocalEndpoint).Port, dir));
+                    string[] files = Directory.GetFiles(dir, "*", SearchOption.AllDirectories).OrderBy(f => f).ToArray();
+                    Assert.Equal(2, files.Length);
+                    Assert.EndsWith("01_2612131005_2612131010.n3r", files[1]);
+                    Assert.Equal("second-recording", File.ReadAllText(files[1]).TrimEnd('\r', '\n'));
+                }
+            }
+            finally
+            {
+                relay.Stop();
+                server.Stop();
+                AppDomain.Unload(serverDomain);
+                AppDomain.Unload(clientDomain);
+            }
+        }
+
+        private static System.Net.Sockets.TcpClient Accept(System.Net.Sockets.TcpListener listener)
+        {
+            try
+            {
+                return listener.AcceptTcpClient();
+            }
+            catch (Exception)
+            {
+                // The relay has been stopped.
+                return null;
+            }
+        }
+
         /// <summary>A range the recorder holds nothing of ends NoData and writes no file.</summary>
         [Fact]
         public void RangeWithoutRecordingsGivesNoData()

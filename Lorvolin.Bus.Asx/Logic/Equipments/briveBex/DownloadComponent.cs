@@ -1180,7 +1180,10 @@ namespace Lorvolin.Bus.Asx.Logic.Equipments.briveBex
                                         APLog.Print("briveBex", APLog.LogLevel.WARN, "DownLoadComponent.HttpDownloadThread() No data");
                                         if (GetFileName(byteList, ref tempFileName, ref prevFileName) == false)
                                         {
-                                            if (((HttpKind == N3R) || (HttpKind == N3R_VIDEO_ONLY)) && (Encoding.UTF8.GetString(byteList.ToArray()).Contains("--myboundary") == false))
+                                            // The closing part (no temp file name) is taken below when its header comes in two
+                                            // reads and leaves nothing here; that reply is complete, not an error.
+                                            if (((HttpKind == N3R) || (HttpKind == N3R_VIDEO_ONLY)) && (Encoding.UTF8.GetString(byteList.ToArray()).Contains("--myboundary") == false)
+                                                && ((isData == false) || (string.IsNullOrEmpty(tempFileName) == false)))
                                             {
                                                 APLog.Print("briveBex", APLog.LogLevel.WARN, "DownLoadComponent.HttpDownloadThread() Header area No data error. IP=" + equipment.HostName);
                                                 AppendSystemLog(SYS_LOG_DOWNLOAD_NOT_COMPATIBLE_VER_ERR, equipment.EquipmentId, equipment.UserName);
